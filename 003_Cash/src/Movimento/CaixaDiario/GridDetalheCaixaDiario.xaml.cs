@@ -1,0 +1,8 @@
+using Titanium.Controles;
+
+namespace Cash.Movimento.CaixaDiario
+{
+    public partial class GridDetalheCaixaDiario : IDetalheGrid
+    {
+    }
+}

@@ -1,0 +1,77 @@
+using System;
+using System.Windows.Data;
+using System.Globalization;
+
+namespace Cash.Utilitarios
+{
+    [ValueConversion(typeof(string), typeof(short))]
+    public class ConversorOrigemCaixaDiario : IValueConverter
+    {
+        /// <summary>
+        /// Converts a numeric daily-cash origin code to its label. 21 and 22 have no label, and any
+        /// unparsed or unknown code gives "".
+        /// </summary>
+        public object Convert(object value, Type targetType,
+        object parameter, CultureInfo culture)
+        {
+            if (value == null) return "";
+
+            short codigoOrigem = 0;
+            short.TryParse(value.ToString(), out codigoOrigem);
+
+            switch (codigoOrigem)
+            {
+                case 1: return "Troco/Abertura de Caixa";
+
+                case 2: return "Sangria de Caixa";
+ 
+                case 3: return "Pagamento SEM PROVISÃO";
+ 
+                case 4: return "Venda";
+ 
+                case 5: return "Troco de Venda";
+ 
+                case 6: return "Devolução de Venda";
+ 
+                case 7: return "Diferença de Troca";
+ 
+                case 8: return "Recebimento Parcial de Conta";
+ 
+                case 9: return "Recebimento Total de Conta";
+ 
+                case 10: return "Troco de Recebto.de Conta";
+ 
+                case 11: return "Pagamento Parcial de Conta";
+ 
+                // The label ends with a trailing space; an exact-text comparison would have to
+                // include it.
+                case 12: return "Pagamento Total de Conta ";
+ 
+                case 13: return "Transf.Financeira";
+ 
+                case 14: return "Estorno de Lançto do Caixa";
+ 
+                case 15: return "Suprimento de Caixa";
+ 
+                case 16: return "Crédito de Cliente";
+ 
+                case 17: return "Redução/Baixa Créd.de Cliente";
+ 
+                case 18: return "Baixa de Cheque Recebido";
+ 
+                case 19: return "Baixa Vale Haver-Venda";
+ 
+                case 20: return "Emissão de Vale Haver";
+
+                case 23: return "Entrada/Lançto.Manual";
+
+            }
+            return "";
+        }
+        public object ConvertBack(object value, Type targetType,
+            object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
+    }
+}

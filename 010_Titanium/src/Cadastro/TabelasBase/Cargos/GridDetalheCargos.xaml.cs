@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Entity;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using Titanium.Controles;
+using Titanium.Utilitarios;
+
+namespace Titanium.Cadastro.TabelasBase.Cargos
+{
+    /// <summary>
+    /// Interaction logic for Cargos.xaml
+    /// </summary>
+    public partial class GridDetalheCargos : UserControl, IDetalheGrid
+    {
+        /// <summary>
+        /// Static, so every instance shares one view; the most recently constructed grid decides
+        /// what ViewAtual returns.
+        /// </summary>
+        private static BindingListCollectionView View;
+
+        public Enum PermissaoTela
+        {
+            get { return Permissoes.Titanium_Cadastro_CargosTL; }
+        }
+
+        public List<string> ErrosValidacao { get; set; }
+
+        public BindingListCollectionView ViewAtual
+        {
+            get { return View; }
+        }
+
+        public Panel ContainerCampos
+        {
+            get { return camposGrid; }
+        }
+
+        public UIElement PrimeiroCampo
+        {
+            get { return this.nomeTextBox;}
+        }
+        
+        /// <summary>
+        /// The DataContext must be set before InitializeComponent so the XAML binding to desc_cargo
+        /// resolves.
+        /// </summary>
+        public GridDetalheCargos(TitaniumEntidades contexto)
+        {
+            DataContext = contexto.geral_cargo;
+
+            InitializeComponent();
+
+            this.ErrosValidacao = new List<string>();
+            View = (BindingListCollectionView) CollectionViewSource.GetDefaultView(DataContext);
+                       
+        }
+
+        /// <summary>
+        /// AddNew appends a blank geral_cargo to the shared view and makes it current; itemPrevio
+        /// is ignored.
+        /// </summary>
+        public void InicializaNovo(Object itemPrevio)
+        {
+            var cargos = (geral_cargo) View.AddNew();
+
+        }
+
+        /// <summary>
+        /// No extra validation or side effects, so saving, cancelling and editing always proceed.
+        /// </summary>
+        public bool AntesDeGravar()
+        {
+            return true;
+        }
+
+        public bool DepoisDeGravar(bool isInsercao, Object item)
+        {
+            return true;
+        }
+
+        public bool AoCancelar()
+        {
+            return true;
+        }
+
+        public bool AoAlterarOuIncluir()
+        {
+            return true;
+        }
+
+        public void AlteracaoEncerrada()
+        {
+
+        }
+    }
+}

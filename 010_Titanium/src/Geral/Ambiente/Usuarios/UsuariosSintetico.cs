@@ -1,0 +1,120 @@
+using System.ComponentModel;
+using System.Drawing;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.ReportSource;
+using CrystalDecisions.Shared;
+
+namespace Titanium.Geral.Ambiente.Usuarios
+{
+    public class UsuariosSintetico : ReportClass
+    {
+        public UsuariosSintetico() {}
+
+        public override string ResourceName
+        {
+            get => "UsuariosSintetico.rpt";
+            set { }
+        }
+
+        public override bool NewGenerator
+        {
+            get => true;
+            set { }
+        }
+
+        public override string FullResourceName
+        {
+            get => "Titanium.Geral.Ambiente.Usuarios.UsuariosSintetico.rpt";
+            set { }
+        }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Section Section1 => ReportDefinition.Sections[0];
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Section Section2 => ReportDefinition.Sections[1];
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Section Section3 => ReportDefinition.Sections[2];
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Section Section4 => ReportDefinition.Sections[3];
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Section Section5 => ReportDefinition.Sections[4];
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IParameterField Parameter_nomeUsuario => DataDefinition.ParameterFields[0];
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IParameterField Parameter_caminhoLogo => DataDefinition.ParameterFields[1];
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IParameterField Parameter_codiEmpresa => DataDefinition.ParameterFields[2];
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IParameterField Parameter_enderecoEmpresa => DataDefinition.ParameterFields[3];
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IParameterField Parameter_versaoSistema => DataDefinition.ParameterFields[4];
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IParameterField Parameter_tipoRelacionamento => DataDefinition.ParameterFields[5];
+    }
+
+    [ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
+    public class CachedUsuariosSintetico : Component, ICachedReport
+    {
+        public CachedUsuariosSintetico() {}
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual bool IsCacheable
+        {
+            get => true;
+            set { }
+        }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual bool ShareDBLogonInfo
+        {
+            get => false;
+            set { }
+        }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual System.TimeSpan CacheTimeOut
+        {
+            get => CachedReportConstants.DEFAULT_TIMEOUT;
+            set { }
+        }
+
+        public virtual ReportDocument CreateReport()
+        {
+            UsuariosSintetico rptH = new UsuariosSintetico();
+            rptH.Site = Site;
+            return rptH;
+        }
+
+        public virtual string GetCustomizedCacheKey(RequestContext request)
+        {
+            string key;
+            key = null;
+
+            return key;
+        }
+    }
+}

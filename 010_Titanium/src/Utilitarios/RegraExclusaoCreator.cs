@@ -1,0 +1,8 @@
+using Titanium.dominio;
+
+namespace Titanium.Utilitarios
+{
+    public class RegraExclusaoCreator
+    {
+    }
+}
