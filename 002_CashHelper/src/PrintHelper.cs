@@ -159,9 +159,9 @@ namespace Cash.Helper
             catch (Exception ex)
             {
                 Log4NetManager.ErrorLog("打印失败", ex);
-                Log4NetManager.ErrorLog("打印执行修复");
+                Log4NetManager.ErrorLog("打印执行修复", null);
                 FontsClearupHelper.FixRegistryFonts();
-                Log4NetManager.ErrorLog("修复完成，再次执行打印");
+                Log4NetManager.ErrorLog("修复完成，再次执行打印", null);
                 dialog.PrintVisual(window, "打印测试");
             }
         }

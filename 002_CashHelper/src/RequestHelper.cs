@@ -1,7 +1,5 @@
 using Cash.Model;
 using Cash.Model.Enum;
-using Cash.Model.PartnerModel;
-using Cash.Model.ZWModel.SeriesModel;
 using Newtonsoft.Json;
 using System;
 using System.Security.Cryptography;

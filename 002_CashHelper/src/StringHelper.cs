@@ -261,20 +261,20 @@ namespace Cash.Helper
             {
                 switch (setting)
                 {
-                    case Model.Enum.RoundSetting.OneToZero:
+                    case Model.Enum.RoundSetting.FloorPercent:
                         // Rounds toward negative infinity: 12.37 gives 12.3, and -1.23 gives -1.3.
                         amount = Math.Floor(amount * 10) / 10.0M;//保留一位小数，舍去后面的位数
                         break;
-                    case Model.Enum.RoundSetting.ZeroToZero:
+                    case Model.Enum.RoundSetting.FloorTenth:
                         // Also rounds toward negative infinity: 12.37 gives 12, and -1.2 gives -2.
                         amount = Math.Floor(amount);
                         break;
-                    case Model.Enum.RoundSetting.OneToOne:
+                    case Model.Enum.RoundSetting.RoundPercent:
                         // Math.Round defaults to banker's rounding: 12.37 gives 12.4, but 2.25
                         // gives 2.2.
                         amount = Math.Round(amount, 1);
                         break;
-                    case Model.Enum.RoundSetting.ZeroToOne:
+                    case Model.Enum.RoundSetting.RoundTenth:
                         // Also banker's rounding: 2.5 gives 2, and 3.5 gives 4.
                         amount = Math.Round(amount, 0);
                         break;

@@ -21,7 +21,7 @@ namespace Cash.Helper
         {
             if (Environment.OSVersion.Version.Major.ToString() == "5")
             {
-                return WinVersion.MicrosoftWindowsXp;
+                return WinVersion.XP;
             }
             else
             {
@@ -35,20 +35,20 @@ namespace Cash.Helper
 
                         if (Environment.OSVersion.Version.Build.ToString() == "7600")
                         {
-                            return WinVersion.Windows7x32x64;
+                            return WinVersion.WIN7;
                         }
                         else  if (Environment.OSVersion.Version.Build.ToString() == "7601")
                         {
-                            return WinVersion.Windows7x64;
+                            return WinVersion.WIN7SP1;
                         }
                         // Any other 6.1 build is treated like 7600.
-                        return WinVersion.Windows7x32x64;
+                        return WinVersion.WIN7;
                     }
                 }
 
                 // Every other version, including 6.0, 6.2 and higher, maps to Windows10. Without a
                 // manifest, Windows 8.1 and 10 also report 6.2.
-                return WinVersion.Windows10;
+                return WinVersion.WIN10;
               
             }
         }

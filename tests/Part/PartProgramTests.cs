@@ -24,7 +24,7 @@ namespace Enterprise.Tests.Part
             info.EnvironmentVariables["APPDATA"] = home;
             using (var p = Process.Start(info))
             {
-                p.StandardInput.WriteLine();
+                p.StandardInput.Close();
                 var saida = p.StandardOutput.ReadToEnd();
                 Assert.True(p.WaitForExit(20000));
                 Assert.Contains("配置文件目录打开失败，目录不存在", saida);

@@ -1,4 +1,3 @@
-using Cash.Model.View;
 
 namespace Cash.Model.Member
 {

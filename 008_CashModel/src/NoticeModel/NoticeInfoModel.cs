@@ -1,7 +1,5 @@
 using Cash.Model.Enum;
-using Cash.Model.Model;
 using Cash.Model.PCModel;
-using Cash.Model.View;
 
 namespace Cash.Model.NoticeModel
 {

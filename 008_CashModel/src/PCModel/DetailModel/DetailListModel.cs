@@ -1,4 +1,3 @@
-using Cash.Model.Model;
 using System.Windows;
 using System.Windows.Media;
 

@@ -1,4 +1,3 @@
-using Cash.Model.Model;
 using System.Collections.Generic;
 
 namespace Cash.Model.PCModel.DetailModel

@@ -1,4 +1,3 @@
-using Cash.Model.Model;
 
 namespace Cash.Model.PayModel.Huabei
 {

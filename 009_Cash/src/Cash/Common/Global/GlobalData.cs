@@ -199,13 +199,13 @@ namespace Cash.Common.Global
         public static bool MemberDetailBalanceBackPage = false;
 
         //是否启用ocr图像识别
-        public static OcrStatus OcrStatus = OcrStatus.On;
+        public static OcrStatus OcrStatus = OcrStatus.ON;
 
         //切换简易窗口/主窗口是否正在改变大小
         public static bool IsWinChanging = false;
 
         //扫描枪属性
-        public static ScanerStyle ScanerStyle = ScanerStyle.Keyboard;
+        public static ScanerStyle ScanerStyle = ScanerStyle.Default;
         #endregion
 
         #region 辅助线程
