@@ -966,7 +966,7 @@ namespace Cash
             pStartInfo.UseShellExecute = true;
           }
           
-          pStartInfo.FileName = "cash.exe";
+          pStartInfo.FileName = System.Reflection.Assembly.GetEntryAssembly().Location;   // this program, whatever its file name
           // The child process receives the script name only, not the full path built above.
           pStartInfo.Arguments = "\"" + scriptName + "\"";
 

@@ -149,7 +149,6 @@ namespace Cash
 							// separator; Windows treats it as a single one.
 							if (getPaths(mDirPaths["CFG_PATH"] + "\\" + "global.xml", exePath) == false)
 								throw new FormatException("Failed to set paths from file'" + exePath + "\\" + "global.xml" + "'");
-							isSuccess = true;
 							break;
 						}
 
@@ -160,8 +159,8 @@ namespace Cash
 
                 } while (doesCfgExist == true);
 
-                // This overwrites the success flag set in the loop; the result depends only on
-                // every path existing.
+                // The result depends only on every path existing; a missing one throws and leaves it
+                // false.
                 isSuccess = validatePaths();
             }
             catch(FormatException exc)

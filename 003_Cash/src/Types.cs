@@ -31,6 +31,7 @@ namespace Cash
         FAILED = -1,
         PATTERN_NOT_FOUND = -2,
         INVALID_PARAM_VALUE = -3,
+        UNKNOWN = -4,
         FATAL = Int32.MinValue
     }
 
@@ -45,7 +46,7 @@ namespace Cash
 
     public enum CLiExeMode
     {
-        SIMULATION, 
+        TEST, 
         PRODUCTION
     }
 

@@ -15,7 +15,8 @@ namespace Enterprise.Tests.CashCommon
             if (!string.IsNullOrEmpty(Environment.GetEnvironmentVariable("XDG_CONFIG_HOME")))
                 return;
             string home = Path.Combine(Path.GetTempPath(), "cashhome" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(home);
+            // The cashier's installer lays the Cash3/Config folder; GlobalData only names files in it.
+            Directory.CreateDirectory(Path.Combine(home, "Cash3", "Config"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home + Path.DirectorySeparatorChar);
         }
     }
