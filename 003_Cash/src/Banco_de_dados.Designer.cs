@@ -26,7 +26,7 @@ namespace Cash
         /// <param name="codi_devolucao_venda">Valor inicial da propriedade codi_devolucao_venda.</param>
         public static supra_devolucao_venda Createsupra_devolucao_venda(global::System.Int32 codi_devolucao_venda)
         {
-            supra_devolucao_ixletia_devolucao_venda = new supra_devolucao_venda();
+            supra_devolucao_venda supra_devolucao_venda = new supra_devolucao_venda();
             supra_devolucao_venda.codi_devolucao_venda = codi_devolucao_venda;
             return supra_devolucao_venda;
         }

@@ -699,15 +699,15 @@ namespace Cash
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::Cash.cash_banco_caixa cash_banco_caixa
+        public global::Titanium.cash_banco_caixa cash_banco_caixa
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Cash.cash_banco_caixa>("CashModelo.cash_meio_pagamento_itemcash_banco_caixa", "cash_banco_caixa").Value;
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Titanium.cash_banco_caixa>("CashModelo.cash_meio_pagamento_itemcash_banco_caixa", "cash_banco_caixa").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Cash.cash_banco_caixa>("CashModelo.cash_meio_pagamento_itemcash_banco_caixa", "cash_banco_caixa").Value = value;
+                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Titanium.cash_banco_caixa>("CashModelo.cash_meio_pagamento_itemcash_banco_caixa", "cash_banco_caixa").Value = value;
             }
         }
         /// <summary>
@@ -715,17 +715,17 @@ namespace Cash
         /// </summary>
         [global::System.ComponentModel.BrowsableAttribute(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::Cash.cash_banco_caixa> cash_banco_caixaReference
+        public global::System.Data.Objects.DataClasses.EntityReference<global::Titanium.cash_banco_caixa> cash_banco_caixaReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Cash.cash_banco_caixa>("CashModelo.cash_meio_pagamento_itemcash_banco_caixa", "cash_banco_caixa");
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::Titanium.cash_banco_caixa>("CashModelo.cash_meio_pagamento_itemcash_banco_caixa", "cash_banco_caixa");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::Cash.cash_banco_caixa>("CashModelo.cash_meio_pagamento_itemcash_banco_caixa", "cash_banco_caixa", value);
+                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::Titanium.cash_banco_caixa>("CashModelo.cash_meio_pagamento_itemcash_banco_caixa", "cash_banco_caixa", value);
                 }
             }
         }

@@ -6,6 +6,7 @@ namespace Cash
     using System.Data.Objects;
     using System.Data.Objects.DataClasses;
     using System.Xml.Serialization;
+    using Titanium;
     
     
     /// <summary>
@@ -1861,7 +1862,7 @@ namespace Cash
         /// <summary>
         /// Adiciona um objeto ao EntitySet supra_venda.
         /// </summary>
-        public void AddTosupra_venda(supra_ixletia_venda)
+        public void AddTosupra_venda(supra_venda supra_venda)
         {
             base.AddObject("supra_venda", supra_venda);
         }
@@ -1909,7 +1910,7 @@ namespace Cash
         /// <summary>
         /// Adiciona um objeto ao EntitySet supra_devolucao_venda.
         /// </summary>
-        public void AddTosupra_devolucao_venda(supra_devolucao_ixletia_devolucao_venda)
+        public void AddTosupra_devolucao_venda(supra_devolucao_venda supra_devolucao_venda)
         {
             base.AddObject("supra_devolucao_venda", supra_devolucao_venda);
         }

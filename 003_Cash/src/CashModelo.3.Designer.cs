@@ -548,7 +548,7 @@ namespace Cash
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CashModelo", "supra_ixletia_venda_item", "supra_venda")]
-        public global::Cash.supra_ixletia_venda
+        public global::Cash.supra_venda supra_venda
         {
             get
             {

@@ -1196,7 +1196,6 @@ namespace Cash
             CashMeioPagamentoItem.Campos.Add(new Titanium.Campo("codi_meio_pagamento_item", "smallint AUTO_INCREMENT", true));
             CashMeioPagamentoItem.Campos.Add(new Titanium.Campo("codi_meio_pagamento", "smallint", false));
             CashMeioPagamentoItem.Campos.Add(new Titanium.Campo("codi_instituicao_financeira", "smallint", false));
-            CashMeioPagamentoItem.Campos.Add(new Titanium.Campo("codi_meio_pagamento", "smallint", false));
             CashMeioPagamentoItem.Campos.Add(new Titanium.Campo("codi_banco_caixa", "smallint", false));
             Tabelas.Add(CashMeioPagamentoItem);
 

@@ -1,3 +1,4 @@
+using Titanium;
 namespace Cash
 {
     #region Entidades

@@ -7,6 +7,7 @@ using System.Data.Objects;
 using System.Data.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
+using Titanium;
 
     [Serializable()]
     [DataContractAttribute(IsReference=true)]

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data.Objects.DataClasses;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
+using Titanium;
 
 namespace Cash
 {

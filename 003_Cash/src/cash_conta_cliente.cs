@@ -5,6 +5,7 @@ namespace Cash
     using System.Runtime.Serialization;
     using System.ComponentModel;
     using System.Xml.Serialization;
+    using Titanium;
 
     [EdmEntityTypeAttribute(NamespaceName = "CashModelo", Name = "cash_conta_cliente")]
     [Serializable()]

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using Cash;
 using System.Runtime.Serialization;
+using Titanium;
 
 namespace Cash
 {

@@ -655,12 +655,12 @@ namespace Cash {
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMember()]
         [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CashModelo", "cash_conta_corrente_transferenciacash_banco_caixa", "cash_banco_caixa")]
-        public Cash.cash_banco_caixa cash_banco_caixa_origem {
+        public Titanium.cash_banco_caixa cash_banco_caixa_origem {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Cash.cash_banco_caixa>("CashModelo.cash_conta_corrente_transferenciacash_banco_caixa", "cash_banco_caixa").Value;
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Titanium.cash_banco_caixa>("CashModelo.cash_conta_corrente_transferenciacash_banco_caixa", "cash_banco_caixa").Value;
             }
             set {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Cash.cash_banco_caixa>("CashModelo.cash_conta_corrente_transferenciacash_banco_caixa", "cash_banco_caixa").Value = value;
+                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Titanium.cash_banco_caixa>("CashModelo.cash_conta_corrente_transferenciacash_banco_caixa", "cash_banco_caixa").Value = value;
             }
         }
         /// <summary>
@@ -668,13 +668,13 @@ namespace Cash {
         /// </summary> 
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMember()]
-        public global::System.Data.Objects.DataClasses.EntityReference<Cash.cash_banco_caixa> cash_banco_caixa_origemReference {
+        public global::System.Data.Objects.DataClasses.EntityReference<Titanium.cash_banco_caixa> cash_banco_caixa_origemReference {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Cash.cash_banco_caixa>("CashModelo.cash_conta_corrente_transferenciacash_banco_caixa", "cash_banco_caixa");
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Titanium.cash_banco_caixa>("CashModelo.cash_conta_corrente_transferenciacash_banco_caixa", "cash_banco_caixa");
             }
             set {
                 if ((value != null)) {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Cash.cash_banco_caixa>("CashModelo.cash_conta_corrente_transferenciacash_banco_caixa", "cash_banco_caixa", value);
+                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Titanium.cash_banco_caixa>("CashModelo.cash_conta_corrente_transferenciacash_banco_caixa", "cash_banco_caixa", value);
                 }
             }
         }
@@ -685,12 +685,12 @@ namespace Cash {
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMember()]
         [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CashModelo", "cash_banco_caixacash_conta_corrente_transferencia", "cash_banco_caixa")]
-        public Cash.cash_banco_caixa cash_banco_caixa_destino {
+        public Titanium.cash_banco_caixa cash_banco_caixa_destino {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Cash.cash_banco_caixa>("CashModelo.cash_banco_caixacash_conta_corrente_transferencia", "cash_banco_caixa").Value;
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Titanium.cash_banco_caixa>("CashModelo.cash_banco_caixacash_conta_corrente_transferencia", "cash_banco_caixa").Value;
             }
             set {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Cash.cash_banco_caixa>("CashModelo.cash_banco_caixacash_conta_corrente_transferencia", "cash_banco_caixa").Value = value;
+                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Titanium.cash_banco_caixa>("CashModelo.cash_banco_caixacash_conta_corrente_transferencia", "cash_banco_caixa").Value = value;
             }
         }
         /// <summary>
@@ -698,13 +698,13 @@ namespace Cash {
         /// </summary> 
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMember()]
-        public global::System.Data.Objects.DataClasses.EntityReference<Cash.cash_banco_caixa> cash_banco_caixa_destinoReference {
+        public global::System.Data.Objects.DataClasses.EntityReference<Titanium.cash_banco_caixa> cash_banco_caixa_destinoReference {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Cash.cash_banco_caixa>("CashModelo.cash_banco_caixacash_conta_corrente_transferencia", "cash_banco_caixa");
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Titanium.cash_banco_caixa>("CashModelo.cash_banco_caixacash_conta_corrente_transferencia", "cash_banco_caixa");
             }
             set {
                 if ((value != null)) {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Cash.cash_banco_caixa>("CashModelo.cash_banco_caixacash_conta_corrente_transferencia", "cash_banco_caixa", value);
+                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Titanium.cash_banco_caixa>("CashModelo.cash_banco_caixacash_conta_corrente_transferencia", "cash_banco_caixa", value);
                 }
             }
         }

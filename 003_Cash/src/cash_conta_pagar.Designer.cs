@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
+using Titanium;
 
 namespace Cash
 {

@@ -4,6 +4,7 @@ using System.Data.EntityClient;
 using System.Data.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
+using Titanium;
 
 namespace Cash
 {

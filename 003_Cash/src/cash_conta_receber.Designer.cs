@@ -7,6 +7,7 @@ namespace Cash
     using System.Data.Objects.DataClasses;
     using System.Runtime.Serialization;
     using System.Xml.Serialization;
+    using Titanium;
     
     
     [Serializable]

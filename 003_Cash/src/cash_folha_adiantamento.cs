@@ -5,6 +5,7 @@ namespace Cash
     using System.Data.Objects.DataClasses;
     using System.Runtime.Serialization;
     using System.Xml.Serialization;
+    using Titanium;
     
     /// <summary>
     /// Entity for a salary advance paid to an employee and posted against a cost centre, department

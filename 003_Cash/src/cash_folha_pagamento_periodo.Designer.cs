@@ -1,3 +1,4 @@
+using Titanium;
 namespace Cash
 {
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]

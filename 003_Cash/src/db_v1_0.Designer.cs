@@ -5,6 +5,7 @@ namespace Cash
     using System.Data.Objects.DataClasses;
     using System.Runtime.Serialization;
     using System.Xml.Serialization;
+    using Titanium;
     
     [EdmEntityTypeAttribute(NamespaceName="CashModelo", Name="cash_conta_receber_rateio")]
     [Serializable()]

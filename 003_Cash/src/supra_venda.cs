@@ -34,7 +34,7 @@ namespace Cash
         {
             // Only the nine values that cannot be null are taken here. Every nullable column
             // starts out null, and every relation starts empty until it is set later.
-            supra_ixletia_venda = new supra_venda();
+            supra_venda supra_venda = new supra_venda();
             // The key is assigned here like any other value. If the database generates it, the
             // value given is replaced when the entity is saved.
             supra_venda.codi_venda = codi_venda;

@@ -374,7 +374,7 @@ namespace Cash
         [SoapIgnoreAttribute()]
         [DataMemberAttribute()]
         [EdmRelationshipNavigationPropertyAttribute("CashModelo", "supra_ixletia_venda_parcela", "supra_venda")]
-        public supra_ixletia_venda
+        public supra_venda supra_venda
         {
             get
             {

@@ -1,5 +1,4 @@
 using Titanium.Controles;
-using Titanium.Entidades;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -10,7 +9,6 @@ using System.Windows;
 using System.Windows.Forms;
 using Titanium.Utilitarios;
 using Titanium.Utilitarios.FtpWeb;
-using Titanium.Properties;
 using System.Security.AccessControl;
 using System.Deployment.Application;
 using System.Data.Entity;
@@ -22,7 +20,7 @@ namespace Titanium
     /// </summary>
     public class GerenciadorAtualizacao
     {
-        private static string NomeRedirectme = (Titanium.Properties.Settings.Default.enderecoBanco.ToUpper().Contains("REDIRECTME")) ? "/" + Titanium.Properties.Settings.Default.nomeBanco.ToUpper() + "//" : "";              
+        private static string NomeRedirectme = (Titanium.Settings.Default.enderecoBanco.ToUpper().Contains("REDIRECTME")) ? "/" + Titanium.Settings.Default.nomeBanco.ToUpper() + "//" : "";              
         private static string ProgramaAtual = Process.GetCurrentProcess().ProcessName.Split('.')[0] ;
         private static FileInfo ArquivoExecutavelLocal = new FileInfo(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + @"\" + ProgramaAtual + ".exe");
         private static string NomeArquivoRar = "" + Process.GetCurrentProcess().ProcessName.Split('.')[0] + ".rar";
@@ -241,16 +239,16 @@ namespace Titanium
 
         public static string VerificaVersoesNaRede() {
             if ((Login.ClienteValrazo == null) && (Login.TestaConexaoClienteValrazo() == "-1")) {
-                MensagemAlerta.Exibe("Não foi possível conectar ao banco de dados\n" + Properties.Settings.Default.nomeBanco.ToUpper(), CorFundo.LARANJA);
+                MensagemAlerta.Exibe("Não foi possível conectar ao banco de dados\n" + Settings.Default.nomeBanco.ToUpper(), CorFundo.LARANJA);
                 return "";
             }
             string versoesAlertaValrazo = "";
             if (Login.ClienteValrazo != null) {
                 versoesAlertaValrazo = Login.ClienteValrazo.nume_versao_instalada ?? "";
-                if (Login.CodigoSoftware == (int)Software.CONTACERTA) versoesAlertaValrazo = Login.ClienteValrazo.nume_versao_contacerta ?? "";                
-                if (Login.CodigoSoftware == (int)Software.PERSONAL_LANCHES) versoesAlertaValrazo = Login.ClienteValrazo.nume_versao_personal ?? "";
-                if (Login.CodigoSoftware == (int)Software.GDOC) versoesAlertaValrazo = Login.ClienteValrazo.nume_versao_gdoc ?? "";
-                if (Login.CodigoSoftware == (int)Software.GOURMET) versoesAlertaValrazo = Login.ClienteValrazo.nume_versao_gourmet ?? "";
+                if (Login.CodigoSoftware == (int)Software.ContaCertaTitanium) versoesAlertaValrazo = Login.ClienteValrazo.nume_versao_contacerta ?? "";                
+                if (Login.CodigoSoftware == (int)Software.PersonalTitanium) versoesAlertaValrazo = Login.ClienteValrazo.nume_versao_personal ?? "";
+                if (Login.CodigoSoftware == (int)Software.GDocTitanium) versoesAlertaValrazo = Login.ClienteValrazo.nume_versao_gdoc ?? "";
+                if (Login.CodigoSoftware == (int)Software.GourmetTitanium) versoesAlertaValrazo = Login.ClienteValrazo.nume_versao_gourmet ?? "";
             }
             string versaoNaRede = versoesAlertaValrazo;
             double valor = 0;
@@ -275,7 +273,7 @@ namespace Titanium
             if (pastaArquivosComunsValrazo.Contains('/') || pastaArquivosComunsValrazo.Contains('*') || pastaArquivosComunsValrazo.Contains('&') || pastaArquivosComunsValrazo.Contains('?') || pastaArquivosComunsValrazo.Contains(',')) {
                 return "ATENÇÃO !!! A Pasta ARQUIVOS_COMUNS_VALRAZO contém caracteres não permitidos: (* / ? , &) ...";
             }
-            if (Titanium.Properties.Settings.Default.enderecoBanco.ToUpper().Contains("REDIRECTME") || !Login.VersaoSistema.Contains("."))
+            if (Titanium.Settings.Default.enderecoBanco.ToUpper().Contains("REDIRECTME") || !Login.VersaoSistema.Contains("."))
                 pastaArquivosComunsValrazo = @"C:\" + Login.NomeSistema.Replace("-", "").ToUpper() + "TITANIUM";
 
             string pastaArquivosXmlNfeNfce;
@@ -331,7 +329,7 @@ namespace Titanium
                     
                 }
             } catch (Exception) {
-                if (Titanium.Properties.Settings.Default.enderecoBanco.ToUpper().Contains("REDIRECTME"))
+                if (Titanium.Settings.Default.enderecoBanco.ToUpper().Contains("REDIRECTME"))
                     return "Ok";
                 return "ATENÇÃO !!! Não foi possível acessar a pasta:\n" + pastaArquivosComunsValrazo;
             }
@@ -367,7 +365,7 @@ namespace Titanium
             //logotipo
             Login.PastaArquivoImagemLogotipo = Titanium.Utilitarios.GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_CAMINHO_IMAGEM_LOGOTIPO);
 
-            if (Titanium.Properties.Settings.Default.nomeBanco.ToUpper().Contains("CALTAZO")) {
+            if (Titanium.Settings.Default.nomeBanco.ToUpper().Contains("CALTAZO")) {
                 Login.PastaArquivoImagemLogotipo = Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "LogoCaltaZo.png");
             } else if (!string.IsNullOrEmpty(Login.PastaArquivoImagemLogotipo) && !File.Exists(Login.PastaArquivoImagemLogotipo)) {
                 Login.PastaArquivoImagemLogotipo = Path.Combine(Login.PastaArquivosComunsValrazo, "Imagens", Titanium.Utilitarios.GerenciadorArquivos.ObterNomeDoArquivo(Login.PastaArquivoImagemLogotipo));

@@ -7,8 +7,8 @@ using System.Windows;
 using System.Windows.Input;
 using MessageBox = System.Windows.Forms.MessageBox;
 
-using Titanium.Properties;
 using Titanium.Utilitarios;
+using FtpWeb = Titanium.Utilitarios.FtpWeb;
 
 namespace Titanium
 {
@@ -150,7 +150,7 @@ namespace Titanium
 
                 // Login.PontoDeAcesso is not checked for null here, unlike above; a null would
                 // throw inside DoWork.
-                bool executarBkpWebpacto = Login.UsuarioRegistrado.logi_usuario == "BKP" || !Login.PontoDeAcesso.stat_desativa_backup_auto_webpacto;
+                bool executarBkpWebpacto = Login.UsuarioRegistrado.logi_usuario == "BKP" || !Login.PontoDeAcesso.stat_desativa_backup_auto_pribenix;
                 try
                 {
                     var pathToFile = Path.Combine(Login.PastaArquivosComunsValrazo, "Log");

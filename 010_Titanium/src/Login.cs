@@ -1,6 +1,5 @@
 using MySql.Data.MySqlClient;
 using Titanium.Controles;
-using Titanium.Modelos.Generico;
 using Titanium.Utilitarios;
 using Titanium.Utilitarios.TefPayGo.PayGoWebLib;
 using System;

@@ -6,16 +6,12 @@ using System.Linq;
 using System.ComponentModel;
 using System.Timers;
 using Titanium.Utilitarios;
-using static Titanium.Controles.MensagemLoadingPage;
 using Titanium.Controles;
 using System.Windows.Controls;
-using Titanium.Controles.Padroes;
 using MahApps.Metro.Controls;
 using System.Windows.Media;
 using System.Data;
 using System.Management;
-using Titanium.Utilitarios.BackupRestore;
-using Titanium.Utilitarios.ControlesUsuario;
 
 namespace Titanium
 {

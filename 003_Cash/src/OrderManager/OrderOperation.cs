@@ -12,7 +12,7 @@ using Cash.Model.Enum;
 using Cash.Model.NoticeModel;
 using Cash.Model.PayModel;
 using Cash.Model.PCModel;
-using Cash.Model.Struct.StructModel;
+using static Cash.Model.Struct.StructModel;
 using Cash.Service;
 using Cash.ViewModel;
 using Cash.ViewModel.Setting.Print;

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Data;
 using System.Linq;
 using Titanium.Utilitarios;
+using Titanium;
 
 namespace Cash.Utilitarios
 {

@@ -49,7 +49,7 @@ namespace Cash.Utilitarios
                 if (GerenciadorParametros.ObterParametro(Titanium.Login.EmpresaRegistrada, Parametros.E_UTILIZA_DEVOLUCAO_DE_VENDAS_SN) != "S" && codigo == 9)
                     continue;
 
-                if (GerenciadorParametros.ObterParametro(Titanium.Login.EmpresaRegistrada, Titanium.Parametros.E_ACEITA_FORMA_PAGAMENTO_CARTAO_PRE_PAGO_SN) != "S" && codigo == 12)
+                if (GerenciadorParametros.ObterParametro(Titanium.Login.EmpresaRegistrada, Parametros.E_ACEITA_FORMA_PAGAMENTO_CARTAO_PRE_PAGO_SN) != "S" && codigo == 12)
                     continue;
 
                 if (GerenciadorParametros.ObterParametro(Titanium.Login.EmpresaRegistrada, Parametros.E_ACEITA_FORMA_PAGAMENTO_CREDITO_RECORRENTE_SN) != "S" && codigo == 16)

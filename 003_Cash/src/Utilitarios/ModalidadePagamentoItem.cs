@@ -15,11 +15,11 @@ namespace Cash.Utilitarios
         public ModalidadePagamentoItem()
         {
             ListaItens = new List<ItemCaixaCombinacao>() {
-                                                            new ItemCaixaCombinacao() { chaveNumerica=(short)TipoMeioDePagamento.E_DINHEIRO, 
+                                                            new ItemCaixaCombinacao() { chaveNumerica=(short)TipoMeioDePagamento.Dinheiro, 
                                                                                         texto="Dinheiro do Caixa Diário",
                                                                                         figura = new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/Titanium;component/Images/dinheiro_icone.png"))
                                                                                       },
-                                                            new ItemCaixaCombinacao() { chaveNumerica=(short)TipoMeioDePagamento.E_VALE_HAVER, 
+                                                            new ItemCaixaCombinacao() { chaveNumerica=(short)TipoMeioDePagamento.ValeHaver, 
                                                                                         texto="Vale Crédito",
                                                                                         figura = new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/Titanium;component/Images/troco_icone.png"))
                                                                                       }

@@ -16,7 +16,7 @@ namespace Cash.Utilitarios
         {
             // Cash is always listed first, whatever the settings.
             ListaItens = new List<ItemCaixaCombinacao>() {
-                                                            new ItemCaixaCombinacao() { chaveNumerica=(short)TipoMeioDePagamento.E_DINHEIRO, 
+                                                            new ItemCaixaCombinacao() { chaveNumerica=(short)TipoMeioDePagamento.Dinheiro, 
                                                                                         texto="Dinheiro"
                                                                                       }
                                                          };
@@ -28,21 +28,21 @@ namespace Cash.Utilitarios
                 ListaItens.Add(
                     new ItemCaixaCombinacao()
                     {
-                        chaveNumerica = (short)TipoMeioDePagamento.E_CARTAO_DEBITO_TEF,
+                        chaveNumerica = (short)TipoMeioDePagamento.CartaoDebitoTef,
                         texto = "Cart. Débito TEF"
                     });
 
                 ListaItens.Add(
                     new ItemCaixaCombinacao()
                     {
-                        chaveNumerica = (short)TipoMeioDePagamento.E_CARTAO_CREDITO_TEF,
+                        chaveNumerica = (short)TipoMeioDePagamento.CartaoCreditoTef,
                         texto = "Cart. Crédito TEF"
                     });
 
                 ListaItens.Add(
                     new ItemCaixaCombinacao()
                     {
-                        chaveNumerica = (short)TipoMeioDePagamento.E_PIX_QRCODE,
+                        chaveNumerica = (short)TipoMeioDePagamento.PixQrCode,
                         texto = "Pix QrCode"
                     });
             }
@@ -51,28 +51,28 @@ namespace Cash.Utilitarios
             ListaItens.Add(
                 new ItemCaixaCombinacao()
                 {
-                    chaveNumerica = (short)TipoMeioDePagamento.E_CARTAO_DEBITO,
+                    chaveNumerica = (short)TipoMeioDePagamento.CartaoDebitoMaq,
                     texto = "Cartão de Débito"
                 });
 
             ListaItens.Add(
                 new ItemCaixaCombinacao()
                 {
-                    chaveNumerica = (short)TipoMeioDePagamento.E_CARTAO_CREDITO,
+                    chaveNumerica = (short)TipoMeioDePagamento.CartaoCreditoMaq,
                     texto = "Cartão de Crédito"
                 });         
 
             ListaItens.Add(
                 new ItemCaixaCombinacao()
                 {
-                    chaveNumerica = (short)TipoMeioDePagamento.E_PIX_MANUAL,
+                    chaveNumerica = (short)TipoMeioDePagamento.PixManual,
                     texto = "Pix Manual"
                 });
 
             ListaItens.Add(
                 new ItemCaixaCombinacao()
                 {
-                    chaveNumerica = (short)TipoMeioDePagamento.E_BOLETO_LIQUIDADO,
+                    chaveNumerica = (short)TipoMeioDePagamento.BoletoBancario,
                     texto = "Boleto Liquidado"
                 });
 
@@ -80,10 +80,10 @@ namespace Cash.Utilitarios
             // in the list.
             if (GerenciadorParametros.ObterParametro(Titanium.Login.EmpresaRegistrada, Parametros.E_ACEITA_FORMA_PAGAMENTO_CHEQUE_SN) == "S")
             {
-                ListaItens.Add(new ItemCaixaCombinacao() { chaveNumerica = (short)TipoMeioDePagamento.E_CHEQUE_A_VISTA, 
+                ListaItens.Add(new ItemCaixaCombinacao() { chaveNumerica = (short)TipoMeioDePagamento.ChequeAVista, 
                                                            texto = "Cheque a Vista" 
                                                          });
-                ListaItens.Add(new ItemCaixaCombinacao() { chaveNumerica = (short)TipoMeioDePagamento.E_CHEQUE_A_PRAZO, 
+                ListaItens.Add(new ItemCaixaCombinacao() { chaveNumerica = (short)TipoMeioDePagamento.ChequeAPrazo, 
                                                            texto = "Cheque a Prazo" 
                                                          });
             }
@@ -91,25 +91,25 @@ namespace Cash.Utilitarios
             ListaItens.Add(
                 new ItemCaixaCombinacao()
                 {
-                    chaveNumerica = (short)TipoMeioDePagamento.E_CREDITO_EM_CONTA,
+                    chaveNumerica = (short)TipoMeioDePagamento.CreditoBancoCaixa,
                     texto = "Crédito em Conta"
                 });
 
             // Each optional item below needs its setting to be exactly "S".
             if (GerenciadorParametros.ObterParametro(Titanium.Login.EmpresaRegistrada, Parametros.E_UTILIZA_TROCO_COM_VALE_HAVER_SN) == "S")
-                    ListaItens.Add(new ItemCaixaCombinacao() { chaveNumerica = (short)TipoMeioDePagamento.E_VALE_HAVER, 
+                    ListaItens.Add(new ItemCaixaCombinacao() { chaveNumerica = (short)TipoMeioDePagamento.ValeHaver, 
                                                                texto = "Vale Haver"
                                                              });
 
-            if (GerenciadorParametros.ObterParametro(Titanium.Login.EmpresaRegistrada, Titanium.Parametros.E_ACEITA_FORMA_PAGAMENTO_CARTAO_PRE_PAGO_SN) == "S")
-                   ListaItens.Add(new ItemCaixaCombinacao() { chaveNumerica = (short)TipoMeioDePagamento.E_CARTAO_DE_CREDITO_PRE_PAGO, 
+            if (GerenciadorParametros.ObterParametro(Titanium.Login.EmpresaRegistrada, Parametros.E_ACEITA_FORMA_PAGAMENTO_CARTAO_PRE_PAGO_SN) == "S")
+                   ListaItens.Add(new ItemCaixaCombinacao() { chaveNumerica = (short)TipoMeioDePagamento.CartaoPrePago, 
                                                               texto = "Pré-Pago" 
                                                             });
 
             // Customer credit depends on the customer/supplier current-account setting, not on a
             // payment setting.
             if (GerenciadorParametros.ObterParametro(Titanium.Login.EmpresaRegistrada, Parametros.E_UTILIZA_CONTA_CORRENTE_DE_CLIENTE_FORNECEDOR_SN) == "S")
-                   ListaItens.Add(new ItemCaixaCombinacao() { chaveNumerica = (short)TipoMeioDePagamento.E_CREDITO_DE_CLIENTE, 
+                   ListaItens.Add(new ItemCaixaCombinacao() { chaveNumerica = (short)TipoMeioDePagamento.CreditoCliente, 
                                                               texto = "Crédito de Cliente"
                                                             });
 

@@ -1,4 +1,3 @@
-using Cash.Controladores;
 using System.Collections.Generic;
 using System.Data.Entity.Migrations;
 using Titanium.Controles;

@@ -1,4 +1,3 @@
-using Cash.Utilitarios.Criptografia;
 using System.Collections.Generic;
 using Titanium;
 using Titanium.Controles;

@@ -1,4 +1,3 @@
-using Cash.Utilitarios.Criptografia;
 using System;
 using System.Collections.Generic;
 using System.Linq;

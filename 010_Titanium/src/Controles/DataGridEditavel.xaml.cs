@@ -134,6 +134,11 @@ namespace Titanium.Controles
             }
         }
 
+        public bool getValid()
+        {
+            return string.IsNullOrEmpty(MensagemErro);
+        }
+
         public string getMensagemErro()
         {
             return MensagemErro;

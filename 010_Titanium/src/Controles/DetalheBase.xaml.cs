@@ -211,7 +211,7 @@ namespace Titanium.Controles
 				labelTitulo.Foreground = frente;
 		}
 
-		public void iniciaInsercao(object itemPrevio)
+		public void iniciaInsercao(object itemPrevio = null)
 		{
 			// The check prevents the prefix from being added twice when insertion restarts after a
 			// save, and it is skipped for screens whose save button reads "Finalizar".
@@ -362,8 +362,8 @@ namespace Titanium.Controles
 					(objGenerico as IControleValrazo).defineEditavel(!p);
 				else if (objGenerico is DataGrid)
 					(objGenerico as DataGrid).IsReadOnly = p;
-				else if (objGenerico is PasswordBox)
-					(objGenerico as PasswordBox).Focusable = !p;
+				else if (objGenerico is System.Windows.Controls.PasswordBox)
+					(objGenerico as System.Windows.Controls.PasswordBox).Focusable = !p;
 				else if (objGenerico is TabControl)
 				{
 					// Each tab's Content is expected to be a Panel. Any other content is passed as
@@ -943,7 +943,7 @@ namespace Titanium.Controles
 		public bool GravaRegistro(bool gravacaoAutomatica = false)
 		{
 			if (!gravacaoAutomatica)
-				((Button)gravarButton).Focus();
+				((System.Windows.Controls.Button)gravarButton).Focus();
 			var itemCurrent = ((IDetalheGrid)GridDetalheEspecifico).ViewAtual.CurrentItem;
 			var isAddingNew = ((IDetalheGrid)GridDetalheEspecifico).ViewAtual.IsAddingNew;
 			//segunranca
@@ -1010,7 +1010,7 @@ namespace Titanium.Controles
 						ExcecaoValrazo.mostrarMensagem(Login.UsuarioRegistrado.nome_usuario + ", o Sistema gravou o registro com sucesso, mas falhou na operação subsequente DepoisDeGravar().\n Caso essa mensagem se repita, por favor, avise o Suporte Técnico.", null, err);
 						return false;
 					}
-					((Button)gravarButton).Focus();
+					((System.Windows.Controls.Button)gravarButton).Focus();
 					if (EstaInserindo)
 					{
 						if (Titanium.Utilitarios.TreeHelper.TryFindParent<Popup>(this) == null) cancelarButton.Focus();

@@ -725,7 +725,7 @@ namespace Titanium.Controles
 
                 if (!Trava.SolicitaTrava(ItemSelecionado)) return;
 
-                var excluir = MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", você pressionou " + excluirButton.Titulo + "\nQuer mesmo fazer isso ?", CorFundo.BORDO);
+                var excluir = MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", você pressionou " + excluirButton.Titulo + "\nQuer mesmo fazer isso ?", CorFundo.BORDO, BotoesVisiveis.SIM_NAO);
                 if (excluir != BotaoSelecao.SIM) return;
 
                 MensagemStatus.ExibeStatus("Checando restrições que impedem a Exclusão...", CorFundo.CINZACLARO);

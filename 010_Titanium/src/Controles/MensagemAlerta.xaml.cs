@@ -19,7 +19,7 @@ namespace Titanium.Controles
         /// </summary>
         public static BotaoSelecao BotaoRetorno;
 
-        public static void Exibe(string mensagem, CorFundo tipoJanela, short tempoEspera = 0)
+        public static void Exibe(string mensagem, CorFundo tipoJanela = CorFundo.AZUL, short tempoEspera = 0)
         {
             try
             {

@@ -1,4 +1,3 @@
-using Titanium.Alertas.Alerta;
 namespace Titanium.Controles
 {
     public static class MensagemStatus

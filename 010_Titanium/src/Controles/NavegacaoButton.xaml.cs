@@ -9,7 +9,7 @@ namespace Titanium.Controles
   /// <summary>
   /// Interaction logic for NavegacaoButton.xaml
   /// </summary>
-  public partial class NavegacaoButton : Button
+  public partial class NavegacaoButton : System.Windows.Controls.Button
   {
     private TitaniumCorFundo _fundo;
     private bool orientacaoHorizontal = false;

@@ -10,7 +10,7 @@ namespace Titanium.Controles
     /// <summary>
     /// Lógica interna para Panorama.xaml
     /// </summary>
-    public partial class Panorama : StackPanel
+    public partial class Panorama : System.Windows.Controls.StackPanel
     {
         public List<PrincipalButton> Principal { get; set; }
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using MouseKeyboardLibrary;
 using Titanium.Utilitarios;
 
 // ReSharper disable once CheckNamespace

@@ -21,7 +21,7 @@ namespace Titanium.Controles
     /// <summary>
     /// Lógica interna para PrincipalButton.xaml
     /// </summary>
-    public partial class PrincipalButton : Button
+    public partial class PrincipalButton : System.Windows.Controls.Button
     {
         #region Construtor do PrincipalButton
 

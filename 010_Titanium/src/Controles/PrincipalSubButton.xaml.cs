@@ -16,7 +16,7 @@ namespace Titanium.Controles
     /// <summary>
     /// Lógica interna para PrincipalSubButton.xaml
     /// </summary>
-    public partial class PrincipalSubButton : Button
+    public partial class PrincipalSubButton : System.Windows.Controls.Button
     {
         #region Construtor do PrincipalSubButton
 

@@ -4,7 +4,6 @@ using System.Timers;
 using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Input;
-using Titanium.WpfGif.Gif;
 using KeyEventArgs = System.Windows.Input.KeyEventArgs;
 using Timer = System.Timers.Timer;
 

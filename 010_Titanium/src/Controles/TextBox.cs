@@ -10,7 +10,6 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
 using MouseKeyboardLibrary;
-using Titanium.AjudaClasses;
 namespace Titanium.Controles
 {
     /// <summary>

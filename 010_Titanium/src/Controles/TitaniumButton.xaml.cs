@@ -13,7 +13,7 @@ namespace Titanium.Controles
     /// <summary>
     /// Interaction logic for TitaniumButton.xaml
     /// </summary>
-    public partial class TitaniumButton : Button, IControleValrazo
+    public partial class TitaniumButton : System.Windows.Controls.Button, IControleValrazo
     {
         //Armazena o título informado ao botão
         private string _titulo;

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Entity;
 using System.Linq;
 using System.Windows;
-using Titanium.Configuracoes;
 using Titanium.Controles;
 
 namespace Titanium.Utilitarios

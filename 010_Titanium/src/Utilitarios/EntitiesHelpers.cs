@@ -496,7 +496,7 @@ namespace Titanium.Utilitarios
       }
     }
 
-    public CategoriaImobilizadoItem(Func<geral_categoria_imobilizado, bool> filtro, string primeiroItem)
+    public CategoriaImobilizadoItem(Func<geral_categoria_imobilizado, bool> filtro, string primeiroItem = null)
     {
       ListaItens = new List<ItemCaixaCombinacao>();
 

@@ -25,7 +25,7 @@ namespace Titanium.Utilitarios
             {
                 // Ignoro se foi um erro do Crystal Reports.
                 if ((e.ExceptionObject as Exception).StackTrace.Contains("SAPBusinessObjects")) return;
-                var mensagemMyssa = "Ocorreu uma falha de execução. Lamentamos, mas o " + Properties.Settings.Default.Sistema + " será finalizado.";
+                var mensagemMyssa = "Ocorreu uma falha de execução. Lamentamos, mas o " + Settings.Default.Sistema + " será finalizado.";
                 mostrarMensagem(mensagemMyssa, null, e.ExceptionObject as Exception);
             }
         }
@@ -64,7 +64,7 @@ namespace Titanium.Utilitarios
                 else
                 if (ex.InnerException != null && (ex1.ToUpper().Contains("UNKNOWN DATABASE") || ex.InnerException.Message.Contains("Unable to connect")))
                 {
-                    mensMyssa = "Não foi possível estabelecer a Conexão com o Banco de Dados:\n    " + Properties.Settings.Default.nomeBanco.ToUpper() + " no Servidor " + Properties.Settings.Default.enderecoBanco.ToUpper();
+                    mensMyssa = "Não foi possível estabelecer a Conexão com o Banco de Dados:\n    " + Settings.Default.nomeBanco.ToUpper() + " no Servidor " + Settings.Default.enderecoBanco.ToUpper();
                     mensMyssa += "\nNesse caso, verifique: ";
                     mensMyssa += "\n- Se ATUALIZOU o " + Login.NomeSistema + " Titanium RECENTEMENTE, deve reiniciá-lo;";
                     mensMyssa += "\n- Verique se o nome do SERVIDOR e do BANCO DE DADOS estão CORRETOS;";

@@ -6,8 +6,8 @@ using Titanium.Controles;
 using System.Windows;
 using Ionic.Zip;
 using SharpCompress.Common;
-using SharpCompress.Archive;
-using SharpCompress.Writer;
+using SharpCompress.Archives;
+using SharpCompress.Writers;
 namespace Titanium.Utilitarios
 {
     public class GerenciadorArquivos
@@ -124,7 +124,7 @@ namespace Titanium.Utilitarios
             // past the new content.
             using (FileStream stream = File.OpenWrite(arquivoZip2Destino))
             {
-                using (var zip = WriterFactory.Open(stream, ArchiveType.Zip, CompressionType.Deflate))
+                using (var zip = WriterFactory.Open(stream, ArchiveType.Zip, new WriterOptions(CompressionType.Deflate)))
                 {
                     foreach (var arq in arquivos)
                     {
@@ -232,7 +232,7 @@ namespace Titanium.Utilitarios
                     // Same containment check as the zip extraction, applied to each entry key
                     // before writing with full paths.
                     if (!CaminhoDentroDaPasta(diretorio, entry.Key)) continue;
-                    entry.WriteToDirectory(diretorio, ExtractOptions.ExtractFullPath | ExtractOptions.Overwrite);
+                    entry.WriteToDirectory(diretorio, new ExtractionOptions { ExtractFullPath = true, Overwrite = true });
                 }
             }
             catch (Exception e)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Titanium.Ambiente.Usuarios;
 using Titanium.Controles;
-using Titanium.Ferramentas;
 using System.Windows;
 namespace Titanium.Utilitarios
 {
@@ -81,7 +80,7 @@ namespace Titanium.Utilitarios
         /// <param name="operacao">Tipo da permissão</param>
         /// <param name="permissao">Nivel da operação</param>
         /// <returns>Retorna se sistema pode executar a operação</returns>
-        public static bool UsuarioPossui(short codigoEmpresa,sistema_usuario usuario,Enum operacao, TipoPermissao tipoPermissao,Window origem)
+        public static bool UsuarioPossui(short codigoEmpresa,sistema_usuario usuario,Enum operacao, TipoPermissao tipoPermissao,Window origem = null)
         {
             // Same check as UsuarioAtualPossui, but for any user and company. The warning is
             // always shown on denial and no administrator login is offered.

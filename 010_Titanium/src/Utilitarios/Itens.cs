@@ -1,7 +1,7 @@
-using Titanium.Configuracoes;
 using Titanium.Controles;
 using System;
 using System.Collections.Generic;
+using System.Data.Entity;
 using System.Linq;
 
 namespace Titanium.Utilitarios

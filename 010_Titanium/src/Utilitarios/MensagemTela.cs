@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Data.Entity;
 using System.Windows.Controls;
 using Titanium.Controles;
-using Titanium.Relatorios;
 
 namespace Titanium.Utilitarios
 {

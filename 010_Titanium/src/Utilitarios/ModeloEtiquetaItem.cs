@@ -1,4 +1,3 @@
-using SAPBusinessObjects.WPF.Viewer;
 using System.Collections.Generic;
 using Titanium.Controles;
 using System.Data.Entity;

@@ -1,4 +1,3 @@
-using Titanium.dominio;
 
 namespace Titanium.Utilitarios
 {

@@ -1,6 +1,3 @@
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
-using MahApps.Metro.Controls;
 using System;
 using System.Data.Entity;
 using System.Linq;

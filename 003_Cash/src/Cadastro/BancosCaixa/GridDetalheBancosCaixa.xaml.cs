@@ -107,7 +107,7 @@ namespace Cash.Cadastro.BancosCaixa
             // an edit without changing the short code does not report it as a duplicate of itself.
             if (Contexto.cash_banco_caixa.Any(p => p.nume_codigo_reduzido == itemAtual.nume_codigo_reduzido && p.codi_banco_caixa != itemAtual.codi_banco_caixa))
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Já existe uma Conta de Banco ou Caixa cadastrada com esse Código Reduzido.");
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Já existe uma Conta de Banco ou Caixa cadastrada com esse Código Reduzido.", CorFundo.VERMELHO);
                 nume_codigo_reduzidoTextBox.Focus();
                 return false;
             }
@@ -130,7 +130,7 @@ namespace Cash.Cadastro.BancosCaixa
             {
                if (string.IsNullOrEmpty(itemAtual.nume_banco_conta_corrente) || itemAtual.nume_banco_conta_corrente.Contains("-") == false)
                {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Nº da Conta deve conter o dígito verificador separado por hífen.");
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Nº da Conta deve conter o dígito verificador separado por hífen.", CorFundo.VERMELHO);
                     nume_banco_conta_correnteTextBox.Focus();
                     return false;
                 }
@@ -139,7 +139,7 @@ namespace Cash.Cadastro.BancosCaixa
                 // while "1234" fails.
                 if (string.IsNullOrEmpty(itemAtual.nume_banco_agencia) || itemAtual.nume_banco_agencia.Length < 5)
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Nº da Agência deve conter 4 posições + o dígito verificador.");
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Nº da Agência deve conter 4 posições + o dígito verificador.", CorFundo.VERMELHO);
                     nume_banco_agenciaTextBox.Focus();
                     return false;
                 }
@@ -148,7 +148,7 @@ namespace Cash.Cadastro.BancosCaixa
                 // selected value. The combo text must therefore begin with the bank number.
                 if (bancoCompensacaoComboBox.Text.StartsWith("748") && string.IsNullOrEmpty(itemAtual.nume_banco_operacao))
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", informme o Nº do Posto de Serviço/Cooperativa do SICREDI");
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", informme o Nº do Posto de Serviço/Cooperativa do SICREDI", CorFundo.VERMELHO);
                     nume_banco_operacaoTextBox.Focus();
                     return false;
                 }
@@ -158,7 +158,7 @@ namespace Cash.Cadastro.BancosCaixa
                 // check.
                 if (bancoCompensacaoComboBox.Text.StartsWith("748") && string.IsNullOrEmpty(itemAtual.nume_variacao_carteira))
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", confirme se a Variação da Carteira de Cobrança é 'A'.", CorFundo.Alerta);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", confirme se a Variação da Carteira de Cobrança é 'A'.", CorFundo.AMARELO);
                     itemAtual.nume_variacao_carteira = "A";
                     variacaoCarteiraCobrancaTextBox.Focus();
                     return false;
@@ -166,7 +166,7 @@ namespace Cash.Cadastro.BancosCaixa
 
                 if (string.IsNullOrEmpty(itemAtual.nume_carteira))
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", informe a Carteira de Cobrança.");
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", informe a Carteira de Cobrança.", CorFundo.VERMELHO);
                     carteiraCobrancaTextBox.Focus();
                     return false;
                 }
@@ -182,7 +182,7 @@ namespace Cash.Cadastro.BancosCaixa
                 // filled, since the switch has no case for them.
                 if (string.IsNullOrEmpty(chavePixTextBox.Text))
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a chave PIX não foi preenchida!");
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a chave PIX não foi preenchida!", CorFundo.VERMELHO);
                     chavePixTextBox.Focus();
                     return false;
                 }
@@ -193,7 +193,7 @@ namespace Cash.Cadastro.BancosCaixa
                         var valida = new ValidaCPF();
                         if (valida.Validate(itemAtual.chav_pix, System.Globalization.CultureInfo.CurrentCulture) != ValidationResult.ValidResult)
                         {
-                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o CPF informado é inválido!");
+                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o CPF informado é inválido!", CorFundo.VERMELHO);
                             chavePixTextBox.Focus();
                             return false;
                         }
@@ -202,16 +202,15 @@ namespace Cash.Cadastro.BancosCaixa
                         var valida2 = new ValidaCNPJ();
                         if (valida2.Validate(itemAtual.chav_pix, System.Globalization.CultureInfo.CurrentCulture) != ValidationResult.ValidResult)
                         {
-                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o CNPJ informado é inválido!");
+                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o CNPJ informado é inválido!", CorFundo.VERMELHO);
                             chavePixTextBox.Focus();
                             return false;
                         }
                         break;
                     case 4:
-                        var valida4 = new ValidaEMail();
-                        if (valida4.Validate(itemAtual.chav_pix, System.Globalization.CultureInfo.CurrentCulture) != ValidationResult.ValidResult)
+                        if (!Preenchimento.ValidaEmail(itemAtual.chav_pix))
                         {
-                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o E-mail informado é inválido!");
+                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o E-mail informado é inválido!", CorFundo.VERMELHO);
                             chavePixTextBox.Focus();
                             return false;
                         }

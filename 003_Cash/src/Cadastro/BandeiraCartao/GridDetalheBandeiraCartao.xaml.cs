@@ -8,7 +8,7 @@ using Titanium;
 using Titanium.Cadastro.ContaOperacional;
 using Titanium.Cadastro.TabelasBase.Municipios;
 using Titanium.Controles;
-using Titanium.Login;
+using static Titanium.Login;
 using Titanium.Utilitarios;
 
 namespace Cash.Cadastro.BandeiraCartao
@@ -140,7 +140,7 @@ namespace Cash.Cadastro.BandeiraCartao
 
             if (linhaSelecionada.taxa_credito < 0 || linhaSelecionada.taxa_credito >= taxaMaxima)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a taxa de crédito informada não é válida.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a taxa de crédito informada não é válida.", CorFundo.VERMELHO);
                 taxaCreditoTextBox.Focus();
                 return false;
             }
@@ -148,20 +148,20 @@ namespace Cash.Cadastro.BandeiraCartao
             // means nothing is selected.
             if (linhaSelecionada.taxa_credito > 0 && contaOperacionalTaxaCreditoComboBox.SelectedIndex < 0)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", é necessário informar uma conta operacional para rateio da taxa de crédito.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", é necessário informar uma conta operacional para rateio da taxa de crédito.", CorFundo.VERMELHO);
                 contaOperacionalTaxaCreditoComboBox.Focus();
                 return false;
             }
 
             if (linhaSelecionada.taxa_debito < 0 || linhaSelecionada.taxa_debito >= taxaMaxima)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a taxa de débito informada não é válida", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a taxa de débito informada não é válida", CorFundo.VERMELHO);
                 taxaDebitoTextBox.Focus();
                 return false;
             }
             if (linhaSelecionada.taxa_debito > 0 && contaOperacionalTaxaDebitoComboBox.SelectedIndex < 0)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", é necessário informar uma conta operacional para rateio da taxa de debito.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", é necessário informar uma conta operacional para rateio da taxa de debito.", CorFundo.VERMELHO);
                 contaOperacionalTaxaDebitoComboBox.Focus();
                 return false;
             }

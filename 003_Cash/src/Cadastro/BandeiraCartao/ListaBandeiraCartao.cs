@@ -39,11 +39,11 @@ namespace Cash.Cadastro.BandeiraCartao
                 new ColunaTexto("Código", new Binding("codi_bandeira_cartao"), 0.1),
                 new ColunaTexto("Nome", new Binding("nome_bandeira_cartao"), 0.3),
                 new ColunaTexto("CNPJ", new Binding("nume_cnpj"), 0.15),
-                new ColunaTexto("Dias de prazo para débito", new Binding("dias_prazo_debito"), 0.2, AlinhamentoColuna.Direita),
-                new ColunaTexto("Dias de prazo para crédito", new Binding("dias_prazo_credito"), 0.2, AlinhamentoColuna.Direita),
-                new ColunaTexto("Taxa de Débito", new Binding("taxa_debito"), 0.2, AlinhamentoColuna.Direita),
-                new ColunaTexto("Taxa de Crédito", new Binding("taxa_credito"), 0.2, AlinhamentoColuna.Direita),
-                new ColunaTexto("Prioridade", new Binding("indi_prioridade"), 0.05, AlinhamentoColuna.Centro),
+                new ColunaTexto("Dias de prazo para débito", new Binding("dias_prazo_debito"), 0.2, AlinhamentoColuna.DIREITA),
+                new ColunaTexto("Dias de prazo para crédito", new Binding("dias_prazo_credito"), 0.2, AlinhamentoColuna.DIREITA),
+                new ColunaTexto("Taxa de Débito", new Binding("taxa_debito"), 0.2, AlinhamentoColuna.DIREITA),
+                new ColunaTexto("Taxa de Crédito", new Binding("taxa_credito"), 0.2, AlinhamentoColuna.DIREITA),
+                new ColunaTexto("Prioridade", new Binding("indi_prioridade"), 0.05, AlinhamentoColuna.CENTRO),
             };
 
             ListaBaseTela = new ListaBase(Titulo, Contexto, Colecao, colunas)
@@ -72,7 +72,7 @@ namespace Cash.Cadastro.BandeiraCartao
             // deletion stops before the confirmation prompt.
             if (mensagem != "")
             {
-                MensagemAlerta.Exibe(mensagem, CorFundo.Vermelho);
+                MensagemAlerta.Exibe(mensagem, CorFundo.VERMELHO);
                 return;
             }
 
@@ -80,7 +80,7 @@ namespace Cash.Cadastro.BandeiraCartao
             {
                 (ListaBaseTela.Contexto as CashEntidades).cash_bandeira_cartao.DeleteObject((cash_bandeira_cartao)ListaBaseTela.ItemSelecionado);
                 ListaBaseTela.Contexto.SaveChanges();
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Bandeira excluída com sucesso", CorFundo.Verde);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Bandeira excluída com sucesso", CorFundo.VERDE);
             }
         }
     }

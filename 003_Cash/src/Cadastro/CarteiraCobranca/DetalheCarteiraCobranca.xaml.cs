@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Titanium;
 using System.Windows.Data;
-using Titanium.Cadastro.Permissao;
 using Titanium.Controles;
 
 namespace Cash.Cadastro.CarteiraCobranca {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
 using Titanium;
-using Titanium.Cadastro.Permissao;
 
 using System.Windows.Data;
 using Cash.Cadastro.CarteiraCobranca.Relatorios;
@@ -58,7 +57,7 @@ namespace Cash.Cadastro.CarteiraCobranca {
       // An empty string means deletion is allowed; any other text is the reason it is blocked.
       var msgErroValidacao = GerenciadorExclusao.SolicitarExclusao(ListaBaseTela.ItemSelecionado);
       if (msgErroValidacao != "") {
-        MensagemAlerta.Exibe(msgErroValidacao, CorFundo.Laranja);
+        MensagemAlerta.Exibe(msgErroValidacao, CorFundo.LARANJA);
       } else {
         if (!MensagemAlerta.ConfirmaExclusao("a Carteira selecionada "))
           return;
@@ -66,7 +65,7 @@ namespace Cash.Cadastro.CarteiraCobranca {
           (ListaBaseTela.Contexto as CashEntidades).cash_carteira_cobranca.DeleteObject((cash_carteira_cobranca)ListaBaseTela.ItemSelecionado);
           // Saves at once, so a confirmed delete is permanent.
           ListaBaseTela.Contexto.SaveChanges();
-          MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", Item excluído com sucesso", CorFundo.Verde);
+          MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", Item excluído com sucesso", CorFundo.VERDE);
         }
       }
     }

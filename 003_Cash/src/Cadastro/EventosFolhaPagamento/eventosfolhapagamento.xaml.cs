@@ -23,7 +23,7 @@ namespace Cash.Cadastro.EventosFolhaPagamento
         {
             get
             {
-                return Permissoes.Eventos_Folha_Pagamento;
+                return Titanium.Permissoes.Titanium_Cadastro_EventosFolhaDePagamentoTL;
             }
         }
 
@@ -93,14 +93,14 @@ namespace Cash.Cadastro.EventosFolhaPagamento
             // system events still save while new ones cannot claim the range.
             if( (itemAtual.nume_evento < 70) && (!Contexto.cash_evento_folha_pagamento.Any(p => p.nume_evento == itemAtual.nume_evento)) )
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", eventos de 1 a 70 são RESERVADOS PELO SISTEMA.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", eventos de 1 a 70 são RESERVADOS PELO SISTEMA.", CorFundo.VERMELHO);
                 nume_eventoTextBox.Text = (Contexto.cash_evento_folha_pagamento.Max(p => p.nume_evento) + 1).ToString();
                 nume_eventoTextBox.Focus();
                 return false;
             }
             else if( Contexto.cash_evento_folha_pagamento.Any(p => p.nume_evento == itemAtual.nume_evento && p.codi_evento != itemAtual.codi_evento))
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", esse Código de Evento JÁ ESTÁ CADASTRADO.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", esse Código de Evento JÁ ESTÁ CADASTRADO.", CorFundo.VERMELHO);
                 nume_eventoTextBox.Focus();
                 return false;
             }
@@ -142,7 +142,7 @@ namespace Cash.Cadastro.EventosFolhaPagamento
                 foreach (PesquisaButton pesquisaButton in Titanium.Utilitarios.TreeHelper.FindChildren<PesquisaButton>(ContainerCampos))
                     pesquisaButton.defineEditavel(false);
 
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", esse Evento é INTERNO DO SISTEMA. Alterações limitadas", CorFundo.Azul);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", esse Evento é INTERNO DO SISTEMA. Alterações limitadas", CorFundo.AZUL);
                 percSalarioBaseTextBox.defineEditavel(true);
                 valorFixoTextBox.defineEditavel(true);
                 historico_padraoTextBox.defineEditavel(true);
@@ -231,7 +231,7 @@ namespace Cash.Cadastro.EventosFolhaPagamento
             detalheBase.Titulo = Titulo;
             detalheBase.inicializaBanco(contexto, View);
             if (itemEdicao == null)
-                detalheBase.iniciaInsercao();
+                detalheBase.iniciaInsercao(null);
             else
                 detalheBase.iniciaVisualizacao(itemEdicao);
         }

@@ -69,12 +69,12 @@ namespace Cash.Cadastro.FormaPagamento
 
             var itemBancoSelecionado = contaBaixaAutomaticaComboBox.SelectedValue;
             System.Collections.Generic.List<ItemCaixaCombinacao> itensBancoCaixa
-                = new BancoCaixaItem(p => p.stat_caixa_diario == false).ListaItens;
+                = new BancoCaixaItem(p => p.stat_caixa_diario == false, null).ListaItens;
             if (itemAtual.codi_modalidade_venda != null)
                 switch (itemAtual.codi_modalidade_venda)
                 {
                     case 1:
-                    itensBancoCaixa = new BancoCaixaItem(p => p.stat_caixa_diario).ListaItens;
+                    itensBancoCaixa = new BancoCaixaItem(p => p.stat_caixa_diario, null).ListaItens;
                         break;
                     case 2:
                     case 3:
@@ -83,7 +83,7 @@ namespace Cash.Cadastro.FormaPagamento
                     case 19:
                     case 20:
                     case 21:
-                        itensBancoCaixa = new BancoCaixaItem(p => p.tipo_banco_caixa == "B").ListaItens;
+                        itensBancoCaixa = new BancoCaixaItem(p => p.tipo_banco_caixa == "B", null).ListaItens;
                         break;
                 }
 
@@ -131,7 +131,7 @@ namespace Cash.Cadastro.FormaPagamento
                                                                                              && p.codi_forma_pagamento != codigoFormaPagamentoAtual);
             if (outraFormaRepetida != null)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Uma Forma de Pagamento de mesmo nome já está cadastrada.", CorFundo.Warning);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Uma Forma de Pagamento de mesmo nome já está cadastrada.", CorFundo.AMARELO);
                 descricaoFormaPagamentoTextBox.Focus();
                 return false;
             }
@@ -147,7 +147,7 @@ namespace Cash.Cadastro.FormaPagamento
                                                                              itemAtual.codi_forma_pagamento));
                 if (formaPagamentoPadrao != null)
                 {
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Forma de Pagamento " + formaPagamentoPadrao.desc_forma_pagamento + " já está definida como Forma de Pagamento padrão das vendas.", CorFundo.Informacao);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Forma de Pagamento " + formaPagamentoPadrao.desc_forma_pagamento + " já está definida como Forma de Pagamento padrão das vendas.", CorFundo.AZUL);
                     (View.CurrentItem as cash_forma_pagamento).stat_forma_pagamento_padrao_venda = false;
                     formaPagamentoPadraoCheckBox.Focus();
                     return false;
@@ -163,7 +163,7 @@ namespace Cash.Cadastro.FormaPagamento
                 // customer is found, the check is skipped.
                 if (item != null && item.nume_codigo_reduzido < 11)
                 {
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", esta forma de pagamento exige cliente cadastrado. Não é possível selecionar um dos clientes padrão (A VISTA, CHEQUE, CARTÃO DE CRÉDITO e CARTÃO DE DÉBITO).", CorFundo.Informacao);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", esta forma de pagamento exige cliente cadastrado. Não é possível selecionar um dos clientes padrão (A VISTA, CHEQUE, CARTÃO DE CRÉDITO e CARTÃO DE DÉBITO).", CorFundo.AZUL);
                     clienteComboBox.Focus();
                     return false;
                 }
@@ -174,14 +174,14 @@ namespace Cash.Cadastro.FormaPagamento
             // must be non-null.
             if (itemAtual.nume_parcelas >= 2 && itemAtual.dias_intervalo_prim_segunda == null)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O intervalo informado entre a primeira e a segunda parcelas não é válido.", CorFundo.Informacao);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O intervalo informado entre a primeira e a segunda parcelas não é válido.", CorFundo.AZUL);
                 diasPrimeiraSegundaTextBox.Focus();
                 return false;
             }
 
             if (itemAtual.nume_parcelas >= 3 && itemAtual.dias_intervalo_seg_terceira == null)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O intervalo informado entre a segunda e a tarceira parcelas não é válido.", CorFundo.Informacao);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O intervalo informado entre a segunda e a tarceira parcelas não é válido.", CorFundo.AZUL);
                 diasDemaisParcelasTextBox.Focus();
                 return false;
             }
@@ -194,7 +194,7 @@ namespace Cash.Cadastro.FormaPagamento
             // A fee above zero needs an expense account; a zero or null fee does not.
             if (itemAtual.perc_taxa_adm > 0 && itemAtual.codi_conta_operacional_taxa_adm.EstaNuloOuZero())
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", não foi informada a Conta de Despesa para Tx.Administrativa.", CorFundo.Informacao);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", não foi informada a Conta de Despesa para Tx.Administrativa.", CorFundo.AZUL);
                 contaOperacionalTaxaAdmComboBox.Focus();
                 return false;
             }
@@ -424,7 +424,7 @@ namespace Cash.Cadastro.FormaPagamento
             janela.ShowDialog();
 
             var itemSelecionado = contaBaixaAutomaticaComboBox.SelectedValue;
-            contaBaixaAutomaticaComboBox.ItemsSource = new BancoCaixaItem(p => p.stat_caixa_diario != true).ListaItens;
+            contaBaixaAutomaticaComboBox.ItemsSource = new BancoCaixaItem(p => p.stat_caixa_diario != true, null).ListaItens;
             contaBaixaAutomaticaComboBox.SelectedValue = itemSelecionado;
         }
 

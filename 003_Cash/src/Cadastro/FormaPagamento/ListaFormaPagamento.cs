@@ -61,14 +61,14 @@ namespace Cash.Cadastro.FormaPagamento
             var regras = GerenciadorExclusao.SolicitarExclusao(ListaBaseTela.ItemSelecionado);
             if (regras != "")
             {
-                MensagemAlerta.Exibe(regras, CorFundo.Vermelha);
+                MensagemAlerta.Exibe(regras, CorFundo.VERMELHO);
                 return;
             }
             if (!MensagemAlerta.ConfirmaExclusao("a Forma de Pagamento selecionada "))
                 return;
             ((CashEntidades) ListaBaseTela.Contexto).cash_forma_pagamento.DeleteObject((cash_forma_pagamento) ListaBaseTela.ItemSelecionado);
             ((ObjectContext) ListaBaseTela.Contexto).SaveChanges();
-            MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", Item excluído com sucesso");
+            MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", Item excluído com sucesso", CorFundo.VERDE);
         }
         
         public bool AplicaPesquisa(object o)

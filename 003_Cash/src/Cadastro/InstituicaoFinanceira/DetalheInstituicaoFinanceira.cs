@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using Titanium.Controles;
-using Cash.Entidades;
 
 namespace Cash.Cadastro.InstituicaoFinanceira
 {

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Titanium.Controles;
 using Titanium.Utilitarios;
-using Cash.Entidades;
 using Titanium;
 
 

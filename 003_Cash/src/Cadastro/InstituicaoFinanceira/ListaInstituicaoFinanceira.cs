@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using Titanium.Controles;
 using Titanium.Utilitarios;
-using Cash.Entidades;
 using Titanium;
 
 namespace Cash.Cadastro.InstituicaoFinanceira
@@ -45,7 +44,7 @@ namespace Cash.Cadastro.InstituicaoFinanceira
                 new ColunaTexto("Nome", new Binding(nameof(cash_instituicao_financeira.nome_instituicao_financeira)), 0.30),
                 new ColunaTexto("Razão Social", new Binding(nameof(cash_instituicao_financeira.nome_razao_social)), 0.30),
                 new ColunaTexto("CNPJ", new Binding(nameof(cash_instituicao_financeira.nume_cnpj)), 0.15),
-                new ColunaTexto("Prioridade", new Binding(nameof(cash_instituicao_financeira.indi_prioridade)), 0.05, AlinhamentoColuna.Direita),
+                new ColunaTexto("Prioridade", new Binding(nameof(cash_instituicao_financeira.indi_prioridade)), 0.05, AlinhamentoColuna.DIREITA),
             };
 
             ListaBaseTela = new ListaBase(Titulo, Contexto, Colecao, listaColunas) { TipoTelaDetalhe = typeof(DetalheInstituicaoFinanceira) };
@@ -62,7 +61,7 @@ namespace Cash.Cadastro.InstituicaoFinanceira
 
             if (msg != "")
             {
-                MensagemAlerta.Exibe(msg, CorFundo.Laranja);
+                MensagemAlerta.Exibe(msg, CorFundo.LARANJA);
                 return;
             }
 
@@ -73,7 +72,7 @@ namespace Cash.Cadastro.InstituicaoFinanceira
 
             ListaBaseTela.Contexto.SaveChanges();
 
-            MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", Instituição Financeira excluída com sucesso", CorFundo.Verde);
+            MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", Instituição Financeira excluída com sucesso", CorFundo.VERDE);
         }
 
         public bool AplicaPesquisa(object o)

@@ -106,7 +106,7 @@ namespace Cash.Cadastro.MeioPagamento
             {
                 MensagemAlerta.Exibe(
                     "Opa! É necessario entrar no modo de Alteração para Incluir.",
-                    CorFundo.Amarel);
+                    CorFundo.AMARELO);
                 return;
             }
 
@@ -124,7 +124,7 @@ namespace Cash.Cadastro.MeioPagamento
             {
                 MensagemAlerta.Exibe(
                     "Opa! É necessario entrar no modo de Alteração para Incluir.",
-                    CorFundo.Amarel);
+                    CorFundo.AMARELO);
                 return;
             }
 
@@ -146,7 +146,7 @@ namespace Cash.Cadastro.MeioPagamento
             {
                 MensagemAlerta.Exibe(
                     "Opa! É necessario entrar no modo de Alteração para Excluir.",
-                    CorFundo.Amarel);
+                    CorFundo.AMARELO);
                 return;
             }
 
@@ -154,7 +154,7 @@ namespace Cash.Cadastro.MeioPagamento
             {
                 MensagemAlerta.Exibe(
                     "Opa! É necessario selecionar a Instituição Financeira que deseja Excluir.",
-                    CorFundo.Amarel);
+                    CorFundo.AMARELO);
                 return;
             }
 
@@ -175,7 +175,7 @@ namespace Cash.Cadastro.MeioPagamento
                 MensagemAlerta.Exibe(
                     Login.UsuarioRegistrado.nome_usuario + 
                     ", a Instituição Financeira não foi informada corretamente.",
-                    CorFundo.Vermelha);
+                    CorFundo.VERMELHO);
 
                 instituicaoFinanceiraComboBox.Focus();
                 return;
@@ -186,7 +186,7 @@ namespace Cash.Cadastro.MeioPagamento
                 MensagemAlerta.Exibe(
                     Login.UsuarioRegistrado.nome_usuario + 
                     ", o Banco não foi  informado corretamente.",
-                    CorFundo.Vermelha);
+                    CorFundo.VERMELHO);
 
                 bancoContaComboBox.Focus();
                 return;
@@ -204,7 +204,7 @@ namespace Cash.Cadastro.MeioPagamento
                 MensagemAlerta.Exibe(
                     Login.UsuarioRegistrado.nome_usuario +
                     ", esta Instituição Financeira já está cadastrada como gestora do " + nomeMeioPagamentoLabel.Content,
-                    CorFundo.Vermelha);
+                    CorFundo.VERMELHO);
 
                 instituicaoFinanceiraComboBox.Focus();
                 return;
@@ -277,7 +277,7 @@ namespace Cash.Cadastro.MeioPagamento
             // Reloads the items because the popup may have added or changed accounts; the filter
             // matches the one passed to the popup, with a null flag treated as false.
             bancoContaComboBox.ItemsSource =
-                new BancoCaixaItem(p => !(p.stat_caixa_diario ?? false)).ListaItens;
+                new BancoCaixaItem(p => !p.stat_caixa_diario, null).ListaItens;
 
             bancoContaComboBox.SelectedValue = valorAnterir;
         }
@@ -310,7 +310,7 @@ namespace Cash.Cadastro.MeioPagamento
             // A null item starts insertion; any other item opens in view mode, and editing is
             // entered from there.
             if (ItemEdicao == null)
-                detalheBase.iniciaInsercao();
+                detalheBase.iniciaInsercao(null);
             else
                 detalheBase.iniciaVisualizacao(ItemEdicao);
         }
@@ -355,14 +355,14 @@ namespace Cash.Cadastro.MeioPagamento
                     {
                         Converter = new ConversorMeioDePagamentoDescricao()
                     },
-                    0.20, AlinhamentoColuna.Esquerda),
+                    0.20, AlinhamentoColuna.ESQUERDA),
 
                 new ColunaTexto("Instituição Financeira Gestora",
                     new Binding("codi_meio_pagamento")
                     {
                         Converter = new ConversorInstituicoesMeioPagamento()
                     },
-                    0.80,AlinhamentoColuna.Esquerda)
+                    0.80,AlinhamentoColuna.ESQUERDA)
             };
 
             ListaBaseTela = new ListaBase(Titulo, Contexto, Colecao, Colunas)
@@ -421,7 +421,7 @@ namespace Cash.Cadastro.MeioPagamento
             string mensagemErro = GerenciadorExclusao.SolicitarExclusao(itemSelecionado);
             if (mensagemErro != "")
             {
-                MensagemAlerta.Exibe(mensagemErro, CorFundo.Vermelha);
+                MensagemAlerta.Exibe(mensagemErro, CorFundo.VERMELHO);
                 return;
             }
 
@@ -431,7 +431,7 @@ namespace Cash.Cadastro.MeioPagamento
                 .DeleteObject((cash_meio_pagamento)ListaBaseTela.ItemSelecionado);
             ListaBaseTela.Contexto.SaveChanges();
             MensagemAlerta.Exibe(
-                Login.UsuarioRegistrado.nome_usuario + ", o Meio de Pagamento foi excluído com sucesso", CorFundo.Verde);
+                Login.UsuarioRegistrado.nome_usuario + ", o Meio de Pagamento foi excluído com sucesso", CorFundo.VERDE);
         }
 
         public bool AplicaPesquisa(object o)

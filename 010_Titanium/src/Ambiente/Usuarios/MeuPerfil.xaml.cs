@@ -9,7 +9,6 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using Titanium.Controles;
-using Titanium.Excecoes;
 using Titanium.Utilitarios;
 
 namespace Titanium.Ambiente.Usuarios

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Titanium.Controles;
-using Titanium.DataContexts;
 
 namespace Titanium.Ambiente.Usuarios
 {

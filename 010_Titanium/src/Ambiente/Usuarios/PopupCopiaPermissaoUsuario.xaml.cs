@@ -2,8 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using Titanium.Controles;
-using Titanium.DataContexts;
-using Titanium.Controles.Privilegios;
 
 
 namespace Titanium.Ambiente.Usuarios

@@ -9,7 +9,6 @@ using System.Windows.Media;
 using Titanium.Utilitarios;
 using System.Windows.Data;
 using System.Drawing.Imaging;
-using Titanium.Cadastro.Produtos;
 
 namespace Titanium.Cadastro.Funcionarios
 {

@@ -8,9 +8,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Titanium.Cadastra.Relacionamentos;
 using Titanium.Controles;
-using Titanium.Forms;
 using Titanium.Utilitarios;
-using Titanium.Utilitarios.Classes;
 
 namespace Titanium.Cadastro.Relacionamentos
 {

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Titanium.Controles;
 using Titanium.Utilitarios;
-using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 
 namespace Titanium.Cadastro.SafraEspecieSemente
 {

@@ -64,12 +64,12 @@ namespace Titanium.Movimento.CartaFrete
 
             // Titles come in label/value pairs; index 1 is the period value written by
             // exibeFiltrosAtivos.
-            ListaBaseTela.AdicionaNovoTituloFiltro("Período:", cor: Brushes.Black);
-            ListaBaseTela.AdicionaNovoTituloFiltro("", cor:Brushes.DarkMagenta);
-            ListaBaseTela.AdicionaNovoTituloFiltro("Transportador:", cor: Brushes.Black);
-            ListaBaseTela.AdicionaNovoTituloFiltro("", cor: Brushes.Green);
-            ListaBaseTela.AdicionaNovoTituloFiltro("Cliente:", cor: Brushes.Black);
-            ListaBaseTela.AdicionaNovoTituloFiltro("", cor:Brushes.Green);
+            ListaBaseTela.AdicionaNovoTituloFiltro("Período:", frente: Brushes.Black);
+            ListaBaseTela.AdicionaNovoTituloFiltro("", frente: Brushes.DarkMagenta);
+            ListaBaseTela.AdicionaNovoTituloFiltro("Transportador:", frente: Brushes.Black);
+            ListaBaseTela.AdicionaNovoTituloFiltro("", frente: Brushes.Green);
+            ListaBaseTela.AdicionaNovoTituloFiltro("Cliente:", frente: Brushes.Black);
+            ListaBaseTela.AdicionaNovoTituloFiltro("", frente: Brushes.Green);
 
 
             ListaBaseTela.AdicionaNovoBotaoOperacao("Imprimir Carta Frete", "Ctrl P", imprimirRomaneioButton_Click, ListaBase.AlinhamentoBotao.DIREITA);

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows;
-using Titanium.Cadastro.Usuarios;
 using Titanium.Controles;
 using Titanium.Movimento.MarcacaoPonto;
 using Titanium.Utilitarios;

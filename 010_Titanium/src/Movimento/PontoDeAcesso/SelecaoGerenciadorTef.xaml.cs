@@ -98,11 +98,11 @@ namespace Titanium.Movimento.PontoDeAcesso
             enderecoServidorTefStackPanel.Visibility = pontoDeCapturaStackPanel.Visibility = payGoStackPanel.Visibility = Visibility.Visible;
             elginStackPanel.Visibility = Visibility.Collapsed;
 
-            if (PontoDeAcessoAtual.prov_tef == (int)E_PROVEDOR_TEF.E_MULTI_TEF_BRASIL_9)
+            if (PontoDeAcessoAtual.prov_tef == (int)EnumTEF.MultiTefBrasil)
             {
                 enderecoServidorTextBox.Text = @"esba-hom01.tpgweb.io:17500";
             }
-            else if (PontoDeAcessoAtual.prov_tef == (int)E_PROVEDOR_TEF.E_PAY_GO_2)
+            else if (PontoDeAcessoAtual.prov_tef == (int)EnumTEF.PayGo)
             {
                 enderecoServidorTextBox.Text = @"prd.pgweb.io:31732";
             }
@@ -117,7 +117,7 @@ namespace Titanium.Movimento.PontoDeAcesso
 
         private void InstalarTefButton_OnClick(object sender, RoutedEventArgs e)
         {
-            if (PontoDeAcessoAtual.prov_tef == (int)E_PROVEDOR_TEF.E_PAY_GO_2)
+            if (PontoDeAcessoAtual.prov_tef == (int)EnumTEF.PayGo)
             {
                 PGWLib iPW = new PGWLib();
                 // Install, configure and admin operations pass a zero amount. Only the sale
@@ -128,7 +128,7 @@ namespace Titanium.Movimento.PontoDeAcesso
 
         private void ConfigurarTefButton_OnClick(object sender, RoutedEventArgs e)
         {
-            if (PontoDeAcessoAtual.prov_tef == (int)E_PROVEDOR_TEF.E_PAY_GO_2)
+            if (PontoDeAcessoAtual.prov_tef == (int)EnumTEF.PayGo)
             {
                 PGWLib iPW = new PGWLib();
                 int iRet = iPW.ExecutaTransacao(PayGoWebLib.Enums.E_PWOPER.PWOPER_CONFIG.ToString(), (decimal)0.00);
@@ -137,7 +137,7 @@ namespace Titanium.Movimento.PontoDeAcesso
 
         private void AdminTefButton_OnClick(object sender, RoutedEventArgs e)
         {
-            if (PontoDeAcessoAtual.prov_tef == (int)E_PROVEDOR_TEF.E_PAY_GO_2)
+            if (PontoDeAcessoAtual.prov_tef == (int)EnumTEF.PayGo)
             {
                 PGWLib iPW = new PGWLib();
                 int iRet = iPW.ExecutaTransacao(PayGoWebLib.Enums.E_PWOPER.PWOPER_ADMIN.ToString(), (decimal)0.00);
@@ -146,7 +146,7 @@ namespace Titanium.Movimento.PontoDeAcesso
 
         private void homologacaoButton_OnClick(object sender, RoutedEventArgs e)
         {
-            if (PontoDeAcessoAtual.prov_tef == (int)E_PROVEDOR_TEF.E_PAY_GO_2)
+            if (PontoDeAcessoAtual.prov_tef == (int)EnumTEF.PayGo)
             {
                 PGWLib iPW = new PGWLib();
                 iPW.ExecutaTransacao(PayGoWebLib.Enums.E_PWOPER.PWOPER_SALE.ToString(), (decimal)0.00);

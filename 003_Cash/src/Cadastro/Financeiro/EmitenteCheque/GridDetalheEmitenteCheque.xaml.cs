@@ -5,7 +5,6 @@ using System.Windows.Data;
 using System.Windows.Controls;
 using Titanium;
 using Titanium.Controles;
-using Titanium.Pesquisa;
 
 namespace Cash.Cadastro.Financeiro.EmitenteCheque
 {

@@ -47,7 +47,7 @@ namespace Cash.Cadastro.Financeiro.EmitenteCheque
             Contexto = new CashEntidades(Login.ConexaoStringCash); 
             var colunas = new List<DataGridColumn>
             {
-                new ColunaTexto("Emitente", new Binding("nome_emitente") { }, 1, AlinhamentoColuna.Esquerda),                
+                new ColunaTexto("Emitente", new Binding("nome_emitente") { }, 1, AlinhamentoColuna.ESQUERDA),                
             };
 
             ListaBaseTela = new ListaBase(Titulo, Contexto, Colecao, colunas) { 
@@ -69,7 +69,7 @@ namespace Cash.Cadastro.Financeiro.EmitenteCheque
 
             if (mensagemExclusao != "")
             {
-                MensagemAlerta.Exibe(mensagemExclusao, CorFundo.Vermelho);
+                MensagemAlerta.Exibe(mensagemExclusao, CorFundo.VERMELHO);
                 return;
             }
 
@@ -77,7 +77,7 @@ namespace Cash.Cadastro.Financeiro.EmitenteCheque
             {
                 ((CashEntidades)ListaBaseTela.Contexto).cash_cheque_proprio_emitente.DeleteObject((cash_cheque_proprio_emitente)ListaBaseTela.ItemSelecionado);
                 ListaBaseTela.Contexto.SaveChanges();
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Item excluído com sucesso");
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Item excluído com sucesso", CorFundo.VERDE);
             }
         }
 

@@ -49,8 +49,8 @@ namespace Cash.Cadastro.Financeiro.StatusCheque
             Contexto = new CashEntidades(Login.ConexaoStringCash); 
             var colunas = new List<DataGridColumn>
             {
-                new ColunaTexto("Abreviação", new Binding("abre_cheque_status") { }, 0.2, AlinhamentoColuna.Esquerda),
-                new ColunaTexto("Status", new Binding("desc_cheque_status") { }, 0.5, AlinhamentoColuna.Esquerda)
+                new ColunaTexto("Abreviação", new Binding("abre_cheque_status") { }, 0.2, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto("Status", new Binding("desc_cheque_status") { }, 0.5, AlinhamentoColuna.ESQUERDA)
             };
 
             // Colecao is read once here. ListaBase gets the sequence as it stands when it is
@@ -74,7 +74,7 @@ namespace Cash.Cadastro.Financeiro.StatusCheque
             // a red alert and the handler stops.
             if (mensagemExclusao != "")
             {
-                MensagemAlerta.Exibe(mensagemExclusao, CorFundo.Vermelho);
+                MensagemAlerta.Exibe(mensagemExclusao, CorFundo.VERMELHO);
                 return;
             }
 
@@ -84,7 +84,7 @@ namespace Cash.Cadastro.Financeiro.StatusCheque
                 // SaveChanges goes through the list's context, the same one that tracks the
                 // deleted object.
                 ListaBaseTela.Contexto.SaveChanges();
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Item excluído com sucesso");
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Item excluído com sucesso", CorFundo.VERDE);
             }
         }
 

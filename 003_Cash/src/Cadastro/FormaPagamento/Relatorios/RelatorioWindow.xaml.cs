@@ -30,7 +30,7 @@ namespace Cash.Cadastro.FormaPagamento.Relatorios
         {
             // Parameters are cleared before each run so values from a previous run are not reused.
             relatorio.Parametros.Clear();
-            new Report(relatorio: relatorio, isPreview: exibeRelatorio, recarregar: false);
+            new Report(relatorio, exibeRelatorio);
         }
         
         public void relatorioButton_Click(object sender, RoutedEventArgs e)
@@ -40,7 +40,7 @@ namespace Cash.Cadastro.FormaPagamento.Relatorios
             var classeRelatorio = relatorioSelecionado.ClasseRelatorio;
             if (classeRelatorio == null)
             {
-                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.Amarela);
+                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.AMARELO);
                 return;
             }
             GerarRelatorio(relatorio: relatorioSelecionado, exibeRelatorio: true);

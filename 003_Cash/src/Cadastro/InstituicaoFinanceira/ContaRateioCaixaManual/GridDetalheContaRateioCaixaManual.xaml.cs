@@ -98,7 +98,7 @@ namespace Cash.Cadastro.InstituicaoFinanceira.ContaRateioCaixaManual {
             // A fourth-level number of 0 marks a group; picking one is refused with a warning and
             // the popup stays open.
             if((o as cash_conta_operacional).nume_nivel_quarto == 0){
-              MensagemAlerta.Exibe("A conta selecionada corresponde a um grupo, e portanto não aceita lançamentos.", CorFundo.Laranja);
+              MensagemAlerta.Exibe("A conta selecionada corresponde a um grupo, e portanto não aceita lançamentos.", CorFundo.LARANJA);
               return false;
             }
             return true;

@@ -4,9 +4,6 @@ using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Data;
 using Titanium;
-using Titanium.Cadastro.CentroDeCustos;
-using Titanium.Cadastro.Permissao;
-using Titanium.Cadastro.PlanoContaOperacional.Form;
 using Titanium.Controles;
 using Titanium.Utilitarios;
 
@@ -67,7 +64,7 @@ namespace Cash.Cadastro.InstituicaoFinanceira.ContaRateioCaixaManual {
       // shown to the user.
       var msgErroValidacao = GerenciadorExclusao.SolicitarExclusao(ListaBaseTela.ItemSelecionado);
       if (msgErroValidacao != "") {
-        MensagemAlerta.Exibe(msgErroValidacao, CorFundo.Laranja);
+        MensagemAlerta.Exibe(msgErroValidacao, CorFundo.LARANJA);
       } else {
         if (!MensagemAlerta.ConfirmaExclusao("a Conta selecionada "))
           return;
@@ -75,7 +72,7 @@ namespace Cash.Cadastro.InstituicaoFinanceira.ContaRateioCaixaManual {
           Contexto.cash_caixa_diario_manual_conta_rateio.DeleteObject((cash_caixa_diario_manual_conta_rateio)ListaBaseTela.ItemSelecionado);
           // Saves at once, so a confirmed delete cannot be undone from this screen.
           Contexto.SaveChanges();
-          MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", Conta excluída com sucesso", CorFundo.Verde);
+          MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", Conta excluída com sucesso", CorFundo.VERDE);
         }
       }
     }

@@ -5,7 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using Titanium.Controles;
 using Titanium.Utilitarios;
-using Cash.Entidades;
+using Titanium;
 
 namespace Cash.Cadastro.InstituicaoFinanceira.Safra
 {
@@ -62,13 +62,13 @@ namespace Cash.Cadastro.InstituicaoFinanceira.Safra
         /// </summary>
         public void InicializaPopupEdicao(bool estaAdicionando, object itemEdicao)
         {
-            MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", Inclusão, Alteração e Exclusão de Safra SOMENTE pelo Farm-S.", CorFundo.Laranja);
+            MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", Inclusão, Alteração e Exclusão de Safra SOMENTE pelo Farm-S.", CorFundo.LARANJA);
         }
 
         void ListaBaseExcluiSelecionado(object sender, System.EventArgs e)
         {
             // Deleting is likewise refused with the same warning and nothing is removed.
-            MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", Inclusão, Alteração e Exclusão de Safra SOMENTE pelo Farm-S.", CorFundo.Laranja);
+            MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", Inclusão, Alteração e Exclusão de Safra SOMENTE pelo Farm-S.", CorFundo.LARANJA);
         }
 
         public bool AplicaPesquisa(object o)

@@ -9,7 +9,6 @@ using System.Windows.Input;
 using Titanium.Controles;
 using Titanium.Utilitarios;
 using KeyEventArgs = System.Windows.Input.KeyEventArgs;
-using MessageBoxButton = Xceed.Wpf.Toolkit.MessageBoxButton;
 
 namespace Titanium.Cadastro.Transportadoras.Relatorios
 {

@@ -59,7 +59,7 @@ namespace Cash.Cadastro.Financeiro.EmitenteCheque.Relatorios
             var relatorio = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
 
             if (relatorio == null || relatorio.ClasseRelatorio == null)
-                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.VERMELHO);
             else
                 GerarRelatorio(relatorio, true);
         }

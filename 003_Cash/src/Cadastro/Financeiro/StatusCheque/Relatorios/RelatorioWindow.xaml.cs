@@ -99,7 +99,7 @@ namespace Cash.Cadastro.Financeiro.StatusCheque.Relatorios {
             // generating.
             if (classeRelatorio == null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.Amarelo);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.AMARELO);
                 return;
             }
 

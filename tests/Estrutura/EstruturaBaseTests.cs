@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using MySql.Data.MySqlClient;
+using Titanium;
+using Xunit;
+
+namespace Enterprise.Tests.Estrutura
+{
+    /// <summary>
+    /// The structure check as LoginCashTitanium runs it, against an empty MariaDB database made
+    /// for each test. The server comes from TITANIUM_TEST_DB (a MySQL connection string without a
+    /// database; default: the test user that .ci/mariadb.sh makes on 127.0.0.1).
+    /// </summary>
+    public class EstruturaBaseTests : IDisposable
+    {
+        static readonly MySqlConnectionStringBuilder Servidor = new MySqlConnectionStringBuilder(
+            Environment.GetEnvironmentVariable("TITANIUM_TEST_DB") ?? "server=127.0.0.1;port=3306;uid=titanium;password=titanium");
+        readonly string banco = "titanium_teste_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        public EstruturaBaseTests()
+        {
+            Executa("CREATE DATABASE " + banco, false);
+            EstruturaBase.ConexaoString = Conexao(banco);
+        }
+
+        public void Dispose() => Executa("DROP DATABASE IF EXISTS " + banco, false);
+
+        static string Conexao(string banco) => new MySqlConnectionStringBuilder(Servidor.ConnectionString) { Database = banco }.ConnectionString;
+
+        object Executa(string sql, bool noBanco = true)
+        {
+            using (var conexao = new MySqlConnection(Conexao(noBanco ? banco : "")))
+            {
+                conexao.Open();
+                var comando = new MySqlCommand(sql, conexao);
+                comando.Parameters.AddWithValue("@banco", banco);
+                return comando.ExecuteScalar();
+            }
+        }
+
+        // Every column of the database: table.column type null default key extra
+        List<string> Colunas() {
+            var lista = new List<string>();
+            using (var conexao = new MySqlConnection(Conexao(banco)))
+            {
+                conexao.Open();
+                var comando = new MySqlCommand("SELECT CONVERT(CONCAT_WS(' ', TABLE_NAME, COLUMN_NAME, COLUMN_TYPE, IS_NULLABLE, IFNULL(COLUMN_DEFAULT, '-'), COLUMN_KEY, EXTRA) USING utf8mb4) " +
+                    "FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = @banco ORDER BY TABLE_NAME, ORDINAL_POSITION", conexao);
+                comando.Parameters.AddWithValue("@banco", banco);
+                using (var leitor = comando.ExecuteReader())
+                    while (leitor.Read()) lista.Add(leitor.GetString(0));
+            }
+            return lista;
+        }
+
+        static List<Tabela> TabelasCashTitanium()
+        {
+            var tabelas = new List<Tabela>();
+            tabelas.AddRange(new Titanium.Estrutura().Tabelas);
+            tabelas.AddRange(new Cash.Estrutura().Tabelas);
+            return tabelas;
+        }
+
+        static void Verifica(List<Tabela> tabelas) =>
+            new EstruturaBase(tabelas).VerificaEstruturaAsync(true, new List<Type> { typeof(Titanium.Dados) });
+
+        [Fact]
+        public void CriaTodasAsTabelasEColunas_ESegundaVerificacaoNaoMudaNada()
+        {
+            var tabelas = TabelasCashTitanium();
+            Verifica(tabelas);
+
+            var colunas = Colunas();
+            Assert.Equal(tabelas.Sum(t => t.Campos.Count), colunas.Count);
+            Assert.Contains("cash_banco_caixa codi_banco_caixa smallint(6) NO - PRI auto_increment", colunas);
+            Assert.Contains("cash_banco_caixa stat_caixa_diario tinyint(1) NO 0  ", colunas);
+            Assert.Contains("cash_cheque_proprio_layout codi_cheque_proprio_layout smallint(2) NO - PRI ", colunas);
+            Assert.Contains("sistema_empresa nume_ultNSU varchar(15) NO ''  ", colunas);
+
+            Verifica(TabelasCashTitanium());
+            Assert.Equal(colunas, Colunas());
+        }
+
+        [Fact]
+        public void AcrescentaAColunaQueFalta_SemPerderAsLinhas()
+        {
+            Verifica(TabelasCashTitanium());
+            Executa("ALTER TABLE cash_banco_caixa DROP COLUMN stat_caixa_diario, DROP COLUMN nome_titular");
+            Executa("INSERT INTO cash_banco_caixa (nome_banco_caixa) VALUES ('CAIXA')");
+
+            Verifica(TabelasCashTitanium());
+
+            Assert.Equal(1L, Convert.ToInt64(Executa("SELECT COUNT(*) FROM cash_banco_caixa WHERE nome_banco_caixa = 'CAIXA' AND stat_caixa_diario = 0 AND nome_titular IS NULL")));
+            Assert.Contains("cash_banco_caixa stat_caixa_diario tinyint(1) NO 0  ", Colunas());
+        }
+    }
+}
