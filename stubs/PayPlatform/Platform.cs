@@ -1,5 +1,6 @@
 // Stand-in for the payment platform: its state and rules. PAYMENTS HERE ARE NOT REAL.
-// Accounts, stores and members come from platform.json; trades, refunds, tokens and balances are kept in memory.
+// Accounts, stores and members come from platform.json; trades, pre-authorisations, refunds, tokens and balances
+// are kept in memory.
 // Amounts are in cents. Calls after login must carry key_sign = md5(key=value& sorted by key, then access_token=TOKEN).
 using System;
 using System.Collections.Generic;
@@ -18,8 +19,9 @@ namespace PayPlatform
         public class Member { public string member_no, phone, nick_name; public long balance; }
         public class Trade
         {
-            public string out_trade_no, pay_type, auth_no, order_body, attach, terminal_id, user_id, status = "1", time, member_no;
-            public long total_fee, refunded;
+            public string out_trade_no, pay_type, auth_no, order_body, attach, terminal_id, user_id, status = "1", time, member_no, hb_fq_num;
+            public long total_fee, refunded, finish;
+            public bool pre;
             public List<string> refunds = new List<string>();
         }
         private class Session { public User user; public string terminal_no, storeid; }
@@ -62,6 +64,12 @@ namespace PayPlatform
                     case "Pay_Query": return WithTrade(req, Detail);
                     case "Pay_Cancel": return WithTrade(req, Cancel);
                     case "Pay_Refund": return WithTrade(req, t => Refund(t, req));
+                    case "Pre_Freeze": return PreFreeze(session, req);
+                    case "Pre_Complete": return WithTrade(req, t => PreComplete(t, req));
+                    case "Pre_Cancel": return WithTrade(req, t => PreCancel(t));
+                    case "Pre_CompleteCancel": return WithTrade(req, t => PreCompleteCancel(t, req));
+                    case "Pre_Query": return WithTrade(req, PreDetail);
+                    case "PC_PreAuthdetailQuery_One": return WithTrade(req, t => Ok(new Dictionary<string, object> { ["Singel_detail"] = PreDetail(t) }));
                     case "PC_OrderDetails": return WithTrade(req, t => Ok(new Dictionary<string, object> { ["singel_detail"] = Detail(t) }));
                     case "QueryMember": return QueryMember(Get(req, "member_info"));
                     case "MemberRecharge": return MemberRecharge(session, req);
@@ -134,12 +142,15 @@ namespace PayPlatform
             string pay_type = PayType(Get(req, "auth_no"));
             if (pay_type == null) return Fail("付款码无效");
             if (!long.TryParse(Get(req, "total_fee"), out long fee) || fee <= 0) return Fail("金额有误");
+            string hb_fq_num = Get(req, "hb_fq_num");
+            if (hb_fq_num != null && (pay_type != "020" || !new[] { "3", "6", "12" }.Contains(hb_fq_num)))
+                return Fail("花呗分期只收支付宝付款码，期数为 3、6 或 12");
             var trade = new Trade
             {
                 out_trade_no = merchant_no + DateTime.Now.ToString("yyyyMMddHHmmss") + (++sequence).ToString("D4"),
                 pay_type = pay_type, auth_no = Get(req, "auth_no"), total_fee = fee, order_body = Get(req, "order_body"),
                 attach = Get(req, "attach"), terminal_id = session.terminal_no, user_id = session.user.userid,
-                time = DateTime.Now.ToString("yyyyMMddHHmmss"), member_no = member_no
+                time = DateTime.Now.ToString("yyyyMMddHHmmss"), member_no = member_no, hb_fq_num = hb_fq_num
             };
             trades[trade.out_trade_no] = trade;
             return Detail(trade);
@@ -170,6 +181,7 @@ namespace PayPlatform
 
         private Dictionary<string, object> Cancel(Trade t)
         {
+            if (t.pre) return PreCancel(t);
             if (t.refunded > 0) return Fail("已退款的订单不能撤销");
             t.status = "4";
             return Detail(t);
@@ -177,7 +189,7 @@ namespace PayPlatform
 
         private Dictionary<string, object> Refund(Trade t, Dictionary<string, string> req)
         {
-            if (t.status != "1" && t.status != "5") return Fail("订单状态不可退款");
+            if (t.pre || (t.status != "1" && t.status != "5")) return Fail("订单状态不可退款");
             if (!long.TryParse(Get(req, "refund_fee"), out long fee) || fee <= 0) return Fail("退款金额有误");
             if (fee > t.total_fee - t.refunded) return Fail("退款金额超过可退金额");
             t.refunded += fee;
@@ -190,6 +202,57 @@ namespace PayPlatform
             answer["pay_status_code"] = "5";
             answer["pay_status_msg"] = StatusMsg("5");
             return answer;
+        }
+
+        /// <summary>预授权：冻结（状态 7）后可完成（1，金额不超过冻结额）或撤销（5）；完成后可撤销（4）</summary>
+        private Dictionary<string, object> PreFreeze(Session session, Dictionary<string, string> req)
+        {
+            var answer = BarcodePay(session, req, null);
+            if (!answer.TryGetValue("out_trade_no", out object no)) return answer;
+            var t = trades[(string)no];
+            t.pre = true;
+            t.status = "7";
+            return PreDetail(t);
+        }
+
+        private Dictionary<string, object> PreComplete(Trade t, Dictionary<string, string> req)
+        {
+            if (!t.pre || t.status != "7") return Fail("预授权订单状态不可完成");
+            if (!long.TryParse(Get(req, "finish_amt"), out long fee) || fee <= 0 || fee > t.total_fee) return Fail("完成金额有误");
+            t.finish = fee;
+            t.status = "1";
+            return PreDetail(t);
+        }
+
+        private Dictionary<string, object> PreCancel(Trade t)
+        {
+            if (!t.pre || t.status != "7") return Fail("预授权订单状态不可撤销");
+            t.status = "5";
+            return PreDetail(t);
+        }
+
+        private Dictionary<string, object> PreCompleteCancel(Trade t, Dictionary<string, string> req)
+        {
+            if (!t.pre || t.status != "1") return Fail("预授权订单未完成");
+            if (!long.TryParse(Get(req, "refund_fee"), out long fee) || fee <= 0 || fee > t.finish) return Fail("撤销金额有误");
+            t.refunded = fee;
+            t.status = "4";
+            var answer = PreDetail(t);
+            answer["out_refund_no"] = t.out_trade_no + "R1";
+            return answer;
+        }
+
+        private Dictionary<string, object> PreDetail(Trade t)
+        {
+            if (!t.pre) return Fail("不是预授权订单");
+            return Ok(new Dictionary<string, object>
+            {
+                ["out_trade_no"] = t.out_trade_no, ["merchant_no"] = merchant_no, ["merchant_name"] = merchant_name, ["terminal_id"] = t.terminal_id,
+                ["terminal_no"] = t.terminal_id, ["terminal_time"] = t.time, ["end_time"] = t.time, ["pay_type"] = t.pay_type,
+                ["pay_status_code"] = t.status, ["order_type"] = "3", ["order_amt"] = t.total_fee.ToString(), ["order_amount"] = t.total_fee.ToString(),
+                ["finish_amt"] = t.finish.ToString(), ["final_amount"] = t.finish.ToString(), ["total_fee"] = t.total_fee.ToString(),
+                ["receipt_fee"] = (t.finish - t.refunded).ToString(), ["refund_fee"] = t.refunded.ToString(), ["attach"] = t.attach
+            });
         }
 
         private Dictionary<string, object> QueryMember(string info)

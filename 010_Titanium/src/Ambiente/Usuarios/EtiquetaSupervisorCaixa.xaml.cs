@@ -29,7 +29,7 @@ namespace Titanium.Ambiente.Usuarios
 
             impressoraComboBox.Items.Clear();
 
-            foreach (var printer in PrinterSettings.InstalledPrinters)
+            foreach (string printer in PrinterSettings.InstalledPrinters)
             {
                 string printerName = printer.ToUpper().Trim();
 

@@ -51,7 +51,10 @@ namespace Titanium.Cadastro.Relacionamentos
                 new ColunaTexto("CNPJ", new Binding("nume_cnpj"), 0.2, AlinhamentoColuna.ESQUERDA),
                 new ColunaTexto("Telefone", new Binding("fone_primario"), 0.15, AlinhamentoColuna.ESQUERDA),
             };
-            ListaBaseTela = new ListaBase(tipoRelacionamento == 'C' ? "Clientes" : tipoRelacionamento == 'F' ? "Fornecedores" : Titulo, Contexto, Colecao, colunas);
+            ListaBaseTela = new ListaBase(tipoRelacionamento == 'C' ? "Clientes" : tipoRelacionamento == 'F' ? "Fornecedores" : Titulo, Contexto, Colecao, colunas)
+            {
+                TipoTelaDetalhe = typeof(DetalheRelacionamentos)
+            };
             AddChild(ListaBaseTela);
         }
 

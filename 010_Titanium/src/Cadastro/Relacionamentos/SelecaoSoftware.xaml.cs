@@ -9,6 +9,7 @@ using System.Windows.Media;
 using Titanium.Cadastra.Relacionamentos;
 using Titanium.Controles;
 using Titanium.Utilitarios;
+using TextBox = System.Windows.Controls.TextBox;
 
 namespace Titanium.Cadastro.Relacionamentos
 {
