@@ -7,6 +7,7 @@ using System.Windows.Input;
 using MouseKeyboardLibrary;
 using Titanium.Controles;
 using Titanium.Utilitarios;
+using TextBox = System.Windows.Controls.TextBox;
 
 namespace Titanium.Cadastro.Relacionamentos
 {
