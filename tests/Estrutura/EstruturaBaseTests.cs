@@ -57,13 +57,13 @@ namespace Enterprise.Tests.Estrutura
         static List<Tabela> TabelasCashTitanium()
         {
             var tabelas = new List<Tabela>();
-            tabelas.AddRange(new Titanium.Estrutura().Tabelas);
-            tabelas.AddRange(new Cash.Estrutura().Tabelas);
+            tabelas.AddRange(new global::Titanium.Estrutura().Tabelas);
+            tabelas.AddRange(new global::Cash.Estrutura().Tabelas);
             return tabelas;
         }
 
         static void Verifica(List<Tabela> tabelas) =>
-            new EstruturaBase(tabelas).VerificaEstruturaAsync(true, new List<Type> { typeof(Titanium.Dados) });
+            new EstruturaBase(tabelas).VerificaEstruturaAsync(true, new List<Type> { typeof(global::Titanium.Dados) });
 
         [Fact]
         public void CriaTodasAsTabelasEColunas_ESegundaVerificacaoNaoMudaNada()
