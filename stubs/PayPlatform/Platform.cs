@@ -45,19 +45,18 @@ namespace PayPlatform
         {
             lock (locker)
             {
-                Session session = null;
-                if (req.TryGetValue("user_id", out string user_id) && user_id != null)
-                {
-                    session = sessions.Values.FirstOrDefault(s => s.user.userid == user_id && Sign(req, Token(s)) == Get(req, "key_sign"));
-                    if (session == null) return Fail("签名错误或未登录");
-                }
-                else if (method != "PC_FindUserList" && method != "PC_Login")
-                    return Fail("未登录");
+                // The caller is the session whose token signs the request; before login the token is empty.
+                string token = sessions.Keys.FirstOrDefault(t => Sign(req, t) == Get(req, "key_sign"));
+                Session session = token == null ? null : sessions[token];
+                if (session == null && method != "PC_FindUserList" && method != "PC_Login")
+                    return Fail("签名错误或未登录");
                 switch (method)
                 {
                     case "PC_FindUserList": return FindUserList(req);
                     case "PC_Login": return Login(req);
-                    case "PC_LoginOut": sessions.Remove(Token(session)); return Ok();
+                    case "PC_LoginOut": sessions.Remove(token); return Ok();
+                    case "PC_StoreList": return Ok(new Dictionary<string, object> { ["store_list"] = stores });
+                    case "PC_DetailedQuery_All": return DetailedQuery(req);
                     case "FindStoreList": return FindStoreList(req);
                     case "CheckStore": return CheckStore(session, req);
                     case "Pay_BarcodePay": return BarcodePay(session, req, null);
@@ -307,6 +306,33 @@ namespace PayPlatform
             });
         }
 
+        /// <summary>流水：时间段内的收款（不含预授权与会员交易），可按支付方式、状态、单号、备注、终端、收银员筛选，分页</summary>
+        private Dictionary<string, object> DetailedQuery(Dictionary<string, string> req)
+        {
+            DateTime from = DateTime.TryParse(Get(req, "begin_time"), out DateTime b) ? b : DateTime.MinValue;
+            DateTime to = DateTime.TryParse(Get(req, "end_time"), out DateTime e) ? e : DateTime.MaxValue;
+            bool Is(string key, string value) => string.IsNullOrEmpty(Get(req, key)) || Get(req, key) == "0" || Get(req, key) == value;
+            var found = trades.Values.Where(t => !t.pre && t.member_no == null && t.pay_type != "000")
+                .Where(t => { var at = DateTime.ParseExact(t.time, "yyyyMMddHHmmss", null); return at >= from && at <= to; })
+                .Where(t => Is("pay_type", t.pay_type) && Is("pay_status_code", t.status) && Is("terminal_id", t.terminal_id) && Is("user_id", t.user_id))
+                .Where(t => t.out_trade_no.Contains(Get(req, "out_trade_no") ?? "") && (t.attach ?? "").Contains(Get(req, "attach") ?? ""))
+                .OrderByDescending(t => t.time).ToList();
+            int size = int.TryParse(Get(req, "page_size"), out int z) && z > 0 ? z : 10;
+            int page = int.TryParse(Get(req, "current_pageid"), out int p) ? p : 0;
+            return Ok(new Dictionary<string, object>
+            {
+                ["trade_sum"] = found.Where(t => t.status == "1" || t.status == "5").Sum(t => t.total_fee - t.refunded).ToString(),
+                ["trade_num"] = found.Count.ToString(), ["total_size"] = found.Count.ToString(), ["current_pageid"] = page.ToString(),
+                ["total_page"] = ((found.Count + size - 1) / size).ToString(),
+                ["trade_pagelist"] = found.Skip(page * size).Take(size).Select(t => new Dictionary<string, object>
+                {
+                    ["out_trade_no"] = t.out_trade_no, ["pay_type"] = t.pay_type, ["total_fee"] = t.total_fee.ToString(),
+                    ["pay_status_code"] = t.status, ["pay_status_msg"] = StatusMsg(t.status), ["settle_time"] = t.time, ["attach"] = t.attach,
+                    ["refund_status"] = t.refunded == 0 ? "0" : t.refunded < t.total_fee ? "1" : "2"
+                })
+            });
+        }
+
         private Dictionary<string, object> WithTrade(Dictionary<string, string> req, Func<Trade, Dictionary<string, object>> action)
         {
             return trades.TryGetValue(Get(req, "out_trade_no") ?? "", out Trade t) ? action(t) : Fail("订单不存在");
@@ -317,8 +343,6 @@ namespace PayPlatform
             string account = Get(req, "account");
             return users.Where(u => (u.account == account || u.phone == account) && PasswordDigest(u.password) == Get(req, "password"));
         }
-
-        private string Token(Session s) => sessions.First(x => x.Value == s).Key;
 
         private static string Get(Dictionary<string, string> req, string key) => req.TryGetValue(key, out string v) ? v : null;
 
