@@ -20,7 +20,6 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using System.Data.Common;
 using System.Deployment.Application;
-using Titanium.Relatorios;
 
 namespace CashTitanium
 {
@@ -93,6 +92,7 @@ namespace CashTitanium
 
             StreamResourceInfo sre = Application.GetResourceStream(new Uri("pack://application:,,,/Titanium;component/Images/arara.ani", UriKind.RelativeOrAbsolute));
             AraraCursor = new System.Windows.Input.Cursor(sre.Stream);
+            Titanium.App.AraraCursor = AraraCursor;
 
 
             login.Show();

@@ -109,7 +109,7 @@ namespace CashTitanium
 
                     //Atualizando a Empresa
                     Login.CarregaListaParametros(Login.ContextoTitanium);
-                    string codigoEmpresa = Titanium.Utilitarios.GerenciadorParametros.ObterParametro(Login.UsuarioRegistrado, (Enum)Parametros.ec_vinculoUsuarioEmpresaCashTitaniumUltimoEmpresaAcessada);
+                    string codigoEmpresa = Titanium.Utilitarios.GerenciadorParametros.ObterParametro(Login.UsuarioRegistrado, (Enum)Parametros.U_ULTIMA_EMPRESA_ACESSADA);
 
                     short paramCodigoEmpresa = 0;
                     short.TryParse(codigoEmpresa, out paramCodigoEmpresa);
@@ -297,7 +297,7 @@ namespace CashTitanium
                 if (Login.VersaoAtualizadaNaRede > Login.VersaoInstaladaNaEstacao)
                 {
                     System.Windows.Input.Mouse.OverrideCursor = null;
-                    MensagemAlerta.Exibe("Opa! O Sistema já foi atualizado com a versão " + checaVersaoNaRede + ".", Titanium.Controles.CorFundo.AlertaCritico3);
+                    MensagemAlerta.Exibe("Opa! O Sistema já foi atualizado com a versão " + checaVersaoNaRede + ".", Titanium.Controles.CorFundo.VERMELHO);
                     return;
                 }
             }
@@ -361,16 +361,16 @@ namespace CashTitanium
             string nomeBD = this.listaNomesBDComboBox.Text.Replace(" ", "_").Replace("-", "_").Replace(".", "_");
             if (!nomeBD.Contains("_") && nomeBD.ToUpper() != "TITANIUM")
             {
-                MensagemAlerta.Exibe("O nome do Banco de Dados " + nomeBD + " está fora do padrão\nfalta o caracter '_' separando o código indicador da CIDADE.", Titanium.Controles.CorFundo.AlertaCritico3);
+                MensagemAlerta.Exibe("O nome do Banco de Dados " + nomeBD + " está fora do padrão\nfalta o caracter '_' separando o código indicador da CIDADE.", Titanium.Controles.CorFundo.VERMELHO);
                 if (Login.VersaoSistema.Contains("."))
                 {
                     this.listaNomesBDComboBox.Focus();
                     return;
                 }
             }
-            if (MensagemAlerta.Pergunta("Você tem certeza que quer INICIALIZAR\no Banco de Dados " + nomeBD + " ?", Titanium.Controles.CorFundo.AlertaAmarelo3, Titanium.Controles.BotoesVisiveis.Sim_e_Nao) == Titanium.Controles.BotaoSelecao.Nao) return;
+            if (MensagemAlerta.Pergunta("Você tem certeza que quer INICIALIZAR\no Banco de Dados " + nomeBD + " ?", Titanium.Controles.CorFundo.AMARELO, Titanium.Controles.BotoesVisiveis.SIM_NAO) == Titanium.Controles.BotaoSelecao.NAO) return;
 
-            Titanium.Controles.MensagemStatus.ExibeStatus("Inicializando o Banco de Dados \n" + nomeBD, Titanium.Controles.CorFundo.AlertaPositivo4);
+            Titanium.Controles.MensagemStatus.ExibeStatus("Inicializando o Banco de Dados \n" + nomeBD, Titanium.Controles.CorFundo.VERDE);
 
             string servidorAcesso = Settings.Default.enderecoBanco;
             if (Settings.Default.enderecoBanco.ToUpper() == System.Windows.Forms.SystemInformation.ComputerName.ToUpper())
@@ -397,10 +397,10 @@ namespace CashTitanium
                 bool restaurou = gerenciadorBackup.RestauraBackupSistemaArquivosLocal(localBanco, false);
 
                 if (!restaurou)
-                    MensagemAlerta.Exibe("Ocorreu um erro ao Criar BD Zerado.\n" + gerenciadorBackup.ErroOcorrido.Message, Titanium.Controles.CorFundo.AlertaCritico3);
+                    MensagemAlerta.Exibe("Ocorreu um erro ao Criar BD Zerado.\n" + gerenciadorBackup.ErroOcorrido.Message, Titanium.Controles.CorFundo.VERMELHO);
                 else
                 {
-                    MensagemAlerta.Pergunta("Banco de Dados " + nomeBD + " inicializado", Titanium.Controles.CorFundo.AlertaVerde5, Titanium.Controles.BotoesVisiveis.Nenhum, 2);
+                    MensagemAlerta.Pergunta("Banco de Dados " + nomeBD + " inicializado", Titanium.Controles.CorFundo.VERDE, Titanium.Controles.BotoesVisiveis.NENHUM, 2);
                     EstruturaButton_Click(null, null);
                 }
             }
@@ -413,7 +413,7 @@ namespace CashTitanium
                 if (er.Message.Contains("database exist"))
                     MensagemAlerta.Exibe("O Banco de Dados " + nomeBD + " JÁ existe !");
                 else
-                    MensagemAlerta.Exibe("Erro:" + er.Message.ToString(), Titanium.Controles.CorFundo.AlertaCritico3);
+                    MensagemAlerta.Exibe("Erro:" + er.Message.ToString(), Titanium.Controles.CorFundo.VERMELHO);
             }
         }
 
