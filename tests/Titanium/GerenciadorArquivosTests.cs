@@ -5,7 +5,7 @@ using Ionic.Zip;
 using Titanium.Utilitarios;
 using Xunit;
 
-namespace Enterprise.Tests.Titanium
+namespace Enterprise.Tests.TitaniumBase
 {
     // The zip packing that the backup and update managers rest on.
     public class GerenciadorArquivosTests : IDisposable

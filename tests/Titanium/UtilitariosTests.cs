@@ -6,7 +6,7 @@ using System.Threading;
 using Titanium.Utilitarios;
 using Xunit;
 
-namespace Enterprise.Tests.Titanium
+namespace Enterprise.Tests.TitaniumBase
 {
     // Titanium's validators and formatters that run without WPF (the ValidationRule/IValueConverter
     // classes need PresentationFramework, which Mono lacks).

@@ -51,7 +51,7 @@ namespace Titanium.Controles
             return BotaoRetorno;
         }
 
-        public static bool ConfirmaExclusao(string mensagem)
+        public static bool ConfirmaExclusao(string mensagem = "o item selecionado")
         {
             FechaJanelaMensagemAberta();
             // The answer counts as a confirmation only when it is SIM. NAO, a timeout and every

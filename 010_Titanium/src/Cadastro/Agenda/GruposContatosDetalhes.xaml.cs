@@ -7,6 +7,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using Titanium.Controles;
 using Titanium.Utilitarios;
+using StackPanel = System.Windows.Controls.StackPanel;
 
 namespace Titanium.Cadastro.Agenda
 {

@@ -94,17 +94,35 @@ namespace Titanium.Utilitarios.FtpWeb
             using (CriaRequisicao(arquivoRemoto, WebRequestMethods.Ftp.DeleteFile).GetResponse()) { }
         }
 
+        /// <summary>Data do arquivo remoto; 30/12/1899 quando não se consegue lê-la.</summary>
         public static DateTime ObterDataDoArquivo(string arquivoRemoto)
         {
-            using (var resposta = (FtpWebResponse)CriaRequisicao(arquivoRemoto, WebRequestMethods.Ftp.GetDateTimestamp).GetResponse())
-                return resposta.LastModified;
+            try
+            {
+                using (var resposta = (FtpWebResponse)CriaRequisicao(arquivoRemoto, WebRequestMethods.Ftp.GetDateTimestamp).GetResponse())
+                    return resposta.LastModified;
+            }
+            catch (Exception)
+            {
+                return new DateTime(1899, 12, 30);
+            }
         }
 
-        /// <summary>Tamanho em bytes do arquivo remoto; lança exceção quando não o encontra.</summary>
+        /// <summary>
+        /// Tamanho em bytes do arquivo remoto; 0 quando o servidor diz que ele não existe. Outras falhas
+        /// (conexão, acesso) lançam exceção.
+        /// </summary>
         public static int ObterTamanhoDoArquivo(string arquivoRemoto)
         {
-            using (var resposta = (FtpWebResponse)CriaRequisicao(arquivoRemoto, WebRequestMethods.Ftp.GetFileSize).GetResponse())
-                return (int)resposta.ContentLength;
+            try
+            {
+                using (var resposta = (FtpWebResponse)CriaRequisicao(arquivoRemoto, WebRequestMethods.Ftp.GetFileSize).GetResponse())
+                    return (int)resposta.ContentLength;
+            }
+            catch (WebException e) when ((e.Response as FtpWebResponse)?.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
+            {
+                return 0;
+            }
         }
     }
 }
