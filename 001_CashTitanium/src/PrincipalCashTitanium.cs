@@ -12,18 +12,21 @@ using Titanium.Ambiente.Empresa;
 using Titanium.Cadastro.CentroDeCustos;
 using Titanium.Cadastro.ContaOperacional;
 using Titanium.Cadastro.DepartamentoSetor;
+using Titanium.Cadastro.Funcionarios;
 using Titanium.Cadastro.MarcasFabricantes;
 using Titanium.Cadastro.MotoristaOperador;
 using Titanium.Cadastro.PontoAcesso;
 using Titanium.Cadastro.Relacionamentos;
-using Titanium.Cadastro.SafraEspecieSemente;
 using Titanium.Cadastro.TabelasBase.Cargos;
 using Titanium.Cadastro.TabelasBase.Cnae;
 using Titanium.Cadastro.TabelasBase.Municipios;
 using Titanium.Cadastro.TabelasBase.UnidadeMedida;
+using Titanium.Cadastro.Transportadores;
 using Titanium.Cadastro.VeiculosMaquinasImobilizado;
 using Titanium.Cadastro.VeiculosMaquinasImoveis;
 using Titanium.Cadastro.VendedoresRepresentantes;
+using Titanium.Movimento.CartaFrete;
+using Titanium.Movimento.MarcacaoPonto;
 using Cash.Cadastro.BancosCaixa;
 using Cash.Cadastro.BandeiraCartao;
 using Cash.Cadastro.CarteiraCobranca;
@@ -63,13 +66,17 @@ namespace CashTitanium
                 { Titanium.Permissoes.Titanium_Cadastro_CentroDeCustosTL, () => new ListaCentroDeCustos() },
                 { Titanium.Permissoes.Titanium_Cadastro_ContaOperacionalTL, () => new ListaContaOperacional() },
                 { Titanium.Permissoes.Titanium_Cadastro_DepartamentoSetorTL, () => new ListaDepartamentoSetor(null) },
+                { Titanium.Permissoes.Titanium_Cadastro_FuncionariosTL, () => new ListaFuncionarios() },
                 { Titanium.Permissoes.Titanium_Cadastro_MarcaFabricanteTL, () => new ListaMarcasFabricantes() },
                 { Titanium.Permissoes.Titanium_Cadastro_MunicipiosTL, () => new ListaMunicipios("") },
                 { Titanium.Permissoes.Titanium_Cadastro_Motorista_OperadorTL, () => new ListaMotoristaOperador() },
                 { Titanium.Permissoes.Titanium_Cadastro_RelacionamentosTL, () => new ListaRelacionamentos('T') },
                 { Titanium.Permissoes.Titanium_Cadastro_Safras_Especies_SementesTL, () => new Titanium.Cadastro.SafraEspecieSemente.ListaSafras() },
+                { Titanium.Permissoes.Titanium_Cadastro_TransportadoresTL, () => new ListaTransportadores() },
                 { Titanium.Permissoes.Titanium_Cadastro_VeiculosMaquinasTL, () => new ListaVeiculosMaquinasImobilizado() },
                 { Titanium.Permissoes.Titanium_Cadastro_VendedorRepresentantesTL, () => new ListaVendedoresRepresentantes() },
+                { Titanium.Permissoes.Titanium_Movimento_CartaFreteTL, () => new ListaCartaFrete() },
+                { Titanium.Permissoes.Titanium_Movimento_MarcacaoPontoTL, () => new ListaMarcacaoPonto() },
             });
 
             AdicionaPanorama("Cash", new Dictionary<Enum, Func<UIElement>>
