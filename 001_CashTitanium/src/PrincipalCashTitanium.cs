@@ -117,8 +117,7 @@ namespace CashTitanium
 
         /// <summary>
         /// Abre a lista no PainelPrincipal no lugar do Panorama, se a licença não bloqueou o sistema e o usuário pode
-        /// visualizá-la; o Fechar da lista
-        /// (ListaBase.FecharButton_OnClick) esvazia o painel e mostra o Panorama de novo.
+        /// visualizá-la; o Fechar da lista (ListaBase.FecharButton_OnClick) esvazia o painel e mostra o Panorama de novo.
         /// </summary>
         private void AbreTela(Enum permissao, Func<UIElement> criaTela)
         {
