@@ -4,7 +4,6 @@ using Cash.ViewModel;
 using Cash.Views.Main.Cashier;
 using GalaSoft.MvvmLight.Messaging;
 using GalaSoft.MvvmLight.Threading;
-using Lierda.WPFHelper;
 using System;
 using System.Collections.Generic;
 using System.Timers;

@@ -18,7 +18,6 @@ using Window = Cash.Model.PCModel.Window;
 using System.Windows.Forms;
 using GalaSoft.MvvmLight.Threading;
 using Cash.ViewModel;
-using Cash.Core.Event;
 
 namespace Cash.Discern
 {

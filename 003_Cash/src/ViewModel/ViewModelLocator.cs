@@ -29,7 +29,6 @@ using System.Windows;
 using Cash.Core;
 using Cash.Interfaces;
 using Cash.ViewModel.Pre;
-using Cash.Service.Main.Pre;
 using Cash.ViewModel.Common;
 using Cash.Views.Main.Cashier;
 using Cash.Views.Pre;

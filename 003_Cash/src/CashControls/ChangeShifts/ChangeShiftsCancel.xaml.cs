@@ -1,5 +1,4 @@
 using Cash.Common;
-using Cash.Common.SqliteDatabase;
 using Cash.ViewModel;
 using GalaSoft.MvvmLight.Command;
 using System;

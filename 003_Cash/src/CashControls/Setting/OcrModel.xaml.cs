@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Cash.Model.PCModel;
 using Cash.Common;
-using Cash.Model.Custom;
 using Cash.LogManager;
 using Cash.Common.Win32;
 using Cash.Model.Struct;

@@ -14,7 +14,6 @@ using Cash.Win;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
-using Lierda.WPFHelper;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using GalaSoft.MvvmLight.Command;
 using System.Windows;
-using Lierda.WPFHelper;
 using Cash.Common.Global;
 
 namespace Cash.ViewModel.Detail

@@ -13,11 +13,11 @@ using Cash.Model.PayModel;
 using System.Windows.Controls;
 using Cash.Core.Database.BLL;
 using Cash.Model.PCModel;
-using Cash.View;
 using Cash.Common;
 using Cash.LogManager;
 using Cash.Core.ClearPlat;
 using Cash.Discern;
+using Window = System.Windows.Window;
 using Cash.Model.Enum;
 
 namespace Cash.ViewModel.FloatingWin

@@ -1,17 +1,13 @@
 using Cash.CashControls;
 using Cash.Common;
-using Cash.Common.Base;
 using Cash.Common.Global;
-using Cash.Common.Utils;
 using Cash.Core.Database.BLL;
 using Cash.Core.Scan;
 using Cash.Discern;
+using Window = System.Windows.Window;
 using Cash.Helper;
 using Cash.Model.Enum;
 using Cash.Model.PCModel;
-using Cash.View.IndexUC;
-using Cash.View.MasterCarouselUC;
-using Cash.ViewModel.Suspension;
 using Cash.Win;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;

@@ -4,8 +4,6 @@ using Cash.Model.Member;
 using Cash.Models;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using Lierda.WPFHelper.Helper.Resources;
-using Lierda.WPFHelper.WindowHelper;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -13,7 +13,6 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
 using HandyControl.Data;
-using Lierda.WPFHelper.Printer;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

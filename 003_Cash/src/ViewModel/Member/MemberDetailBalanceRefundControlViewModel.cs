@@ -1,7 +1,5 @@
 using Cash.Common.Global;
-using Cash.Common.Method;
 using Cash.Core.Database.BLL;
-using Cash.Helpers;
 using Cash.Interfaces;
 using Cash.Model;
 using Cash.Model.Enum;

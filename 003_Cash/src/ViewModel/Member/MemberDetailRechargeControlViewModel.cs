@@ -1,5 +1,4 @@
 using Cash.Common.Global;
-using Cash.Interfaces.Member;
 using Cash.Win;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;

@@ -7,7 +7,6 @@ using Cash.Service;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
-using Lierda.WPFHelper;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -4,7 +4,6 @@ using Cash.Model.Member;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
-using Lierda.WPFHelper;
 using System;
 using System.Windows;
 using System.Windows.Controls;

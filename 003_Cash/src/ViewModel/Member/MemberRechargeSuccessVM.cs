@@ -1,7 +1,5 @@
 using Cash.Common.Global;
 using Cash.Core.Database.BLL;
-using Cash.Core.Database.BLL.Member;
-using Cash.Core.Database.Model;
 using Cash.Helper;
 using Cash.Model.Enum;
 using Cash.Model.Member;

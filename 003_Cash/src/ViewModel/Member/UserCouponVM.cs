@@ -1,10 +1,7 @@
 using Cash.Common.Global;
-using Cash.Common.Method;
-using Cash.Helpers;
 using Cash.LogManager;
 using Cash.Model;
 using Cash.Model.Member;
-using Cash.Model.Setting;
 using Cash.Models;
 using Cash.Service;
 using GalaSoft.MvvmLight;

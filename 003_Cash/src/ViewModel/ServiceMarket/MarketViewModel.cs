@@ -4,8 +4,6 @@ using Cash.Views.ServiceMarket;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using HandyControl.Controls;
-using Lierda.WPFHelper;
-using Lierda.WPFHelper.QrCode;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;

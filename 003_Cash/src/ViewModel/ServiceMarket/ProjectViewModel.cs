@@ -2,7 +2,6 @@ using Cash.Common.Global;
 using Cash.Model.MarketModel;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using Lierda.WPFHelper;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows;

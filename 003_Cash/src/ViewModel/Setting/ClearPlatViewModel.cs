@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using Cash.Core.Database.BLL;
-using Cash.CashControls.Pay;
 using Cash.CashControls.Setting;
 using Cash.Common.Global;
 using Cash.Helper;

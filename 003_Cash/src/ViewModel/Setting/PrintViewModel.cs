@@ -1,14 +1,12 @@
 using Cash.CashControls;
 using Cash.Common.Global;
 using Cash.Core.Database.BLL;
-using Cash.Excesslog.Service;
 using Cash.Helper;
 using Cash.LogManager;
 using Cash.Model.PCModel;
 using Cash.Win;
 using Cash.ViewModel.Setting.Print;
 using Cash.Views.Setting.Print;
-using Cash.Model.Server;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;

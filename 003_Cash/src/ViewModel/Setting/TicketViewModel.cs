@@ -6,14 +6,10 @@ using Cash.Common.Global;
 using Cash.Model.PCModel;
 
 using Cash.Service;
-using Cash.Model.Result;
 using Cash.Core.Database.BLL;
 using Cash.Helper;
 using Cash.Model.Enum;
 
-using Cash.Model.ReqParam;
-using Cash.Model.ResponseResult;
-using Cash.Common.Net;
 using Cash.LogManager;
 using Cash.Win;
 using Cash.Views.Setting.Print;

@@ -1,5 +1,4 @@
 using Cash.Common.Global;
-using Cash.Common.NotifyCenterHepler;
 using Cash.Core.Database;
 using Cash.Core.Database.BLL;
 using Cash.Core.Tool;

@@ -1,7 +1,5 @@
-using Cash.Common.NotifyCenterHepler;
 using Cash.Core.Database;
 using Cash.Core.Database.BLL;
-using Cash.Core.Database.DAL;
 using Cash.Core.Tool;
 using Cash.Model;
 using Cash.Model.PCModel;

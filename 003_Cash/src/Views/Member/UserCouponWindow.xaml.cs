@@ -1,10 +1,7 @@
-using Cash.Core.Request.Payment;
 using Cash.Core;
 using Cash.Models;
 using Cash.ViewModel;
 using Cash.ViewModel.Member;
-using Cash.ViewModel.Payment;
-using HandyControl.Tools.Command;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,9 +1,7 @@
 using Cash.Win;
 using Cash.Common.Global;
-using Cash.Core.Respone.Pre;
 using Cash.Service;
 using Cash.ViewModel;
-using HandyControl.Tools.Command;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

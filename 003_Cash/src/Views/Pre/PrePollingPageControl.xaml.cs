@@ -1,13 +1,10 @@
 using Cash.Common.Global;
 using Cash.Core;
-using Cash.Core.Request.Payment;
 using Cash.ViewModel;
 using Cash.Win;
 using HandyControl.Data;
-using HandyControl.Tools.Command;
 using System.Windows;
 using System.Windows.Controls;
-using static Cash.Win.DialogHelper;
 
 namespace Cash.Views.Pre
 {

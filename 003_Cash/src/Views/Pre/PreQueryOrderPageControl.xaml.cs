@@ -1,11 +1,8 @@
 using Cash.Common.Global;
-using Cash.Controllers;
 using Cash.Discern;
-using Cash.Discern.Model;
 using Cash.Helper;
 using Cash.Model.Combobox;
 using Cash.Model.Enum;
-using Cash.Service.BusinessService.PrepayOrderService;
 using Cash.ViewModel;
 using HandyControl.Controls;
 using HandyControl.Data;

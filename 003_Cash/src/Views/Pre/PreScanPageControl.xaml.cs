@@ -1,7 +1,6 @@
 using Cash.Common.Global;
 using Cash.CashControls;
 using Cash.ViewModel;
-using HandyControl.Tools.Command;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,14 +1,10 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Cash.CashControls.TipMessage;
-using Cash.Core.Common;
 using Cash.Core.Database.BLL;
-using Cash.Core.GalaSoft.MvvmLight.Messaging;
 using Cash.Helper;
 using Cash.LogManager;
 using Cash.Model.Enum;
-using Cash.Model.Pub;
 using Cash.ViewModel;
 
 namespace Cash.Views.Setting

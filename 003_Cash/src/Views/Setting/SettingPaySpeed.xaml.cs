@@ -1,12 +1,5 @@
 using System.Windows.Controls;
-using Cash.CashControls.Authority;
-using Cash.CashControls.TipMessage;
-using Cash.Core.Common;
 using Cash.Core.Database.BLL;
-using Cash.Core.GalaSoft.MvvmLight.Messaging;
-using Cash.Core.Net;
-using Cash.Core.Net.Http;
-using Cash.Core.Net.Http.Request;
 using Cash.LogManager;
 using Cash.Model.Enum;
 using Cash.Model.PCModel;

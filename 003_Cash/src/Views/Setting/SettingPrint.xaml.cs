@@ -1,8 +1,5 @@
 using System.Windows.Controls;
-using Cash.Core.GalaSoft.MvvmLight.Messaging;
 using Cash.Model.Enum;
-using Cash.Model.Pub;
-using Cash.Model.Source;
 using Cash.ViewModel.Setting;
  
 using Cash.Views.Setting.Print;

@@ -1,14 +1,9 @@
 using System.Windows.Controls;
 using System.Windows.Input;
 using Cash.Core.Database.BLL;
-using Cash.Core.GalaSoft.MvvmLight.Messaging;
 using Cash.Helper;
 using Cash.Model.Enum;
-using Cash.CashControls.TipMessage;
 using Cash.ViewModel.Setting;
-using Cash.Core.Cache;
-using Cash.Core.Common;
-using Cash.Core.Net;
 using Cash.LogManager;
 
 namespace Cash.Views.Setting

@@ -1,11 +1,8 @@
 using Cash.Common.Global;
 using Cash.Core.Database.BLL;
 using Cash.LogManager;
-using Cash.Model.DBModel;
 using Cash.Model.Enum;
 using Cash.Model.PCModel;
-using Cash.ViewModel.Main.Card;
-using Cash.ViewModel.Main.Receivable;
 using Cash.ViewModel.Main.Refund;
 using Cash.ViewModel.Setting.Print;
 using Cash.Win;

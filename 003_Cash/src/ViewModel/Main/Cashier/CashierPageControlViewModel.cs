@@ -1,13 +1,11 @@
 using Cash.Common.Global;
 using Cash.Core.Database.BLL;
 using Cash.Helper;
-using Cash.Model.ComplexModel;
 using Cash.Model.Enum;
 using Cash.Model.PCModel;
 using Cash.Win;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using Lierda.WPFHelper;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,6 +1,5 @@
 using Cash.Common;
 using Cash.Common.Global;
-using Cash.Core.Database.Log;
 using Cash.Core.Pay;
 using Cash.Core.Scan;
 using Cash.Core.Sound;
@@ -10,7 +9,6 @@ using Cash.Model.Enum;
 using Cash.Model.PCModel;
 using Cash.Model.PreModel;
 using Cash.OrderManager;
-using Cash.Telecontrol.Start;
 using Cash.Win;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;

@@ -1,7 +1,5 @@
 using Cash.Common.Global;
 using Cash.Core.Database.BLL;
-using Cash.Core.HttpServers;
-using Cash.Core.LanIpNetwork;
 using Cash.Core.Pay;
 using Cash.Core.Scan;
 using Cash.Core.Sound;

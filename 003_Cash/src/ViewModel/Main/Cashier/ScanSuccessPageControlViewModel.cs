@@ -1,7 +1,6 @@
 using Cash.Common.Global;
 using Cash.Core.ClearPlat;
 using Cash.Core.Database.BLL;
-using Cash.Core.LanIpNetwork;
 using Cash.Core.Scan;
 using Cash.Core.Sound;
 using Cash.Model.Enum;

@@ -1,7 +1,6 @@
 using Cash.CashControls;
 using Cash.Common.Global;
 using Cash.Helper;
-using Cash.Interface;
 using Cash.Model;
 using Cash.Model.Member;
 using Cash.Model.PCModel;

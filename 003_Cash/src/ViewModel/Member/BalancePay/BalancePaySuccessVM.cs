@@ -3,8 +3,6 @@ using Cash.Common.Global;
 using Cash.Core;
 using Cash.Core.ClearPlat;
 using Cash.Core.Database.BLL;
-using Cash.Core.Database.DAL;
-using Cash.Core.Database.Model;
 using Cash.Model;
 using Cash.Model.Member;
 using Cash.Win;

@@ -30,7 +30,6 @@ using Cash.Views.Setting.Print;
 using Cash.Common.Global;
 using Cash.Common;
 using ThoughtWorks.QRCode.Codec;
-using Cash.Model.Print;
 using System.Threading;
 
 namespace Cash.ViewModel.Setting.Print

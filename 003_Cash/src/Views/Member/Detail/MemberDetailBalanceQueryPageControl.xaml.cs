@@ -2,10 +2,8 @@ using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
-using Cash.CashControls.NumericUpDown;
 using Cash.Helper;
 using Cash.Model;
-using Cash.Service.Utility;
 using Cash.ViewModel;
 
 namespace Cash.Views.Member.Detail

@@ -1,6 +1,5 @@
 using Cash.Common.Global;
 using Cash.ViewModel;
-using HandyControl.Tools.Command;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

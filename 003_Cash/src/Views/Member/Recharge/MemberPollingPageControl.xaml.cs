@@ -1,13 +1,9 @@
 using Cash.Common.Global;
 using Cash.Core;
-using Cash.Core.Request.Member.Recharge;
 using Cash.ViewModel;
-using Cash.ViewModel.Member.Recharge;
 using HandyControl.Data;
-using HandyControl.Tools.Command;
 using System.Windows;
 using System.Windows.Controls;
-using static Cash.Win.DialogHelper;
 
 namespace Cash.Views.Member.Recharge
 {

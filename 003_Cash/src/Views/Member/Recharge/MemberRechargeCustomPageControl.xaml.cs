@@ -1,4 +1,3 @@
-using Cash.Service.Utility;
 using Cash.ViewModel;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,4 +1,3 @@
-using Cash.Service.TicketService;
 using HandyControl.Controls;
 using System.Windows;
 using System.Windows.Controls;
