@@ -6,7 +6,7 @@ namespace Cash.Helper
     /// <summary>
     /// 网络打印机端口工具
     /// </summary>
-    public static class Command
+    public static partial class Command
     {
         /// <summary>
         /// 判断端口连接状态：已关闭（释放）或对端已断开的套接字返回 false，

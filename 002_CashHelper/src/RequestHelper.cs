@@ -15,7 +15,7 @@ namespace Cash.Helper
         /// Parses the reply twice: first as BaseModel to read the codes, then fully as T only when
         /// both codes are "01".
         /// </summary>
-        public static T ResponseCheck<T>(string str) where T : BaseModel, new()
+        public static T ResponseCheck<T>(this string str) where T : BaseModel, new()
         {
             // Returned as is for empty or unparseable input, so callers always get a non-null
             // result.

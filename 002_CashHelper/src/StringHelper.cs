@@ -7,7 +7,7 @@ namespace Cash.Helper
 {
     public static class StringHelper
     {
-        public static string GetEnumDesc(System.Enum e)
+        public static string GetEnumDesc(this System.Enum e)
         {
             // GetField is null for values with no single named field, such as undefined numbers or
             // combined flags, which then give "".

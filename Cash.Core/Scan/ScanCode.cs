@@ -20,8 +20,8 @@ namespace Cash.Core.Scan
         public static event SacnBarCodeEventHandler SacnBarCodeEvent;
         /// <summary>扫到订单码：返回 true 允许输出到前台程序，false 阻止</summary>
         public static Func<PayCodeModel, bool> OutPutOrderCodeDelegate { get; set; }
-        /// <summary>扫到会员码：返回 true 允许输出到前台程序，false 阻止</summary>
-        public static Func<PayCodeModel, bool> OutPutMemberCodeDelegate { get; set; }
+        /// <summary>扫到其他码（会员码）：交给收银台，返回 true 允许输出到前台程序，false 阻止</summary>
+        public static Func<string, bool> OutPutMemberCodeDelegate { get; set; }
 
         /// <summary>扫码枪两键之间的最大间隔（毫秒）</summary>
         public const int MaxInterval = 50;
@@ -79,6 +79,8 @@ namespace Cash.Core.Scan
                     }
                     else if (data.codeType == CodeType.Order && OutPutOrderCodeDelegate != null)
                         output = OutPutOrderCodeDelegate(data);
+                    else if (!data.isOk && OutPutMemberCodeDelegate != null)
+                        output = OutPutMemberCodeDelegate(data.code);
                     bool hadHeld = held.Count > 0;
                     if (output && hadHeld) held.Add(VK_RETURN);
                     if (output) Replay();

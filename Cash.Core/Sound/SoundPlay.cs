@@ -60,11 +60,11 @@ namespace Cash.Core.Sound
         }
 
         /// <summary>
-        /// 试听音量（0-10 档）
+        /// 试听音量（0-100）
         /// </summary>
-        public static void Audition(string voice_size)
+        public static void Audition(int volume)
         {
-            Speak("收款成功", Convert.ToInt32(voice_size) * 10);
+            Speak("收款成功", volume);
         }
 
         private static void Speak(string text, int volume)

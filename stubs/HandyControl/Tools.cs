@@ -69,7 +69,10 @@ namespace HandyControl.Controls
             (FluidMoveBehavior)element.GetValue(FluidMoveBehaviorProperty);
     }
 
-    public class TabItem : System.Windows.Controls.TabItem { }
+    public class TabItem : System.Windows.Controls.TabItem
+    {
+        public bool ShowCloseButton { get; set; }
+    }
 
     /// <summary>The tray icon element of a window (text and icon); this stand-in shows no tray icon.</summary>
     public class NotifyIcon : FrameworkElement, IDisposable
@@ -88,5 +91,49 @@ namespace HandyControl.Controls
         }
 
         public void Dispose() => Visibility = Visibility.Collapsed;
+    }
+}
+
+namespace HandyControl.Tools.Extension
+{
+    public static class WindowExtension
+    {
+        /// <summary>Shows the window, taking the focus only when <paramref name="activated"/> is true.</summary>
+        public static void Show(this Window window, bool activated)
+        {
+            window.ShowActivated = activated;
+            window.Show();
+        }
+    }
+}
+
+namespace HandyControl.Controls
+{
+    /// <summary>A ScrollViewer with the inertia switch (touch panning keeps moving); this stand-in only holds it.</summary>
+    public class ScrollViewer : System.Windows.Controls.ScrollViewer
+    {
+        public bool IsInertiaEnabled { get; set; }
+    }
+
+    /// <summary>Attached corner radius of a control's border.</summary>
+    public static class BorderElement
+    {
+        public static readonly DependencyProperty CornerRadiusProperty = DependencyProperty.RegisterAttached(
+            "CornerRadius", typeof(CornerRadius), typeof(BorderElement), new FrameworkPropertyMetadata(default(CornerRadius), FrameworkPropertyMetadataOptions.Inherits));
+
+        public static void SetCornerRadius(DependencyObject element, CornerRadius value) => element.SetValue(CornerRadiusProperty, value);
+
+        public static CornerRadius GetCornerRadius(DependencyObject element) => (CornerRadius)element.GetValue(CornerRadiusProperty);
+    }
+
+    /// <summary>Attached icon geometry of a control.</summary>
+    public static class IconElement
+    {
+        public static readonly DependencyProperty GeometryProperty = DependencyProperty.RegisterAttached(
+            "Geometry", typeof(System.Windows.Media.Geometry), typeof(IconElement), new PropertyMetadata(null));
+
+        public static void SetGeometry(DependencyObject element, System.Windows.Media.Geometry value) => element.SetValue(GeometryProperty, value);
+
+        public static System.Windows.Media.Geometry GetGeometry(DependencyObject element) => (System.Windows.Media.Geometry)element.GetValue(GeometryProperty);
     }
 }

@@ -30,7 +30,7 @@ namespace Cash.CashControls
         /// </summary>
         public static readonly DependencyProperty CurrentTypeProperty =
             DependencyProperty.Register("CurrentType", typeof(Cash.Model.Enum.PayStyle), typeof(CountdownButton)
-                , new PropertyMetadata(Cash.Model.Enum.PayStyle.WeChatPay));
+                , new PropertyMetadata(Cash.Model.Enum.PayStyle.Commonpay));
 
         /// <summary>
         /// 是否显示倒计时按钮
@@ -67,7 +67,7 @@ namespace Cash.CashControls
             });
             
             // Pre-pay cancels at once, without asking for confirmation.
-            if (CurrentType==Cash.Model.Enum.PayStyle.PrePay)
+            if (CurrentType==Cash.Model.Enum.PayStyle.Prelicensing)
             {
                 StopTimer();
                 return;
@@ -211,7 +211,7 @@ namespace Cash.CashControls
             {
                 // Only these three pay styles cancel or navigate. Any other style just stops the
                 // timer and re-enables the buttons.
-                if (CurrentType == Cash.Model.Enum.PayStyle.WeChatPay)
+                if (CurrentType == Cash.Model.Enum.PayStyle.Commonpay)
                 {
                     ViewModelLocator.Instance.MainVM.OpenCashierPageMethod();
 
@@ -224,7 +224,7 @@ namespace Cash.CashControls
 
                     ViewModelLocator.Instance.MainVM.OpenCashierPageMethod();
                 }
-                else if (CurrentType == Cash.Model.Enum.PayStyle.PrePay)
+                else if (CurrentType == Cash.Model.Enum.PayStyle.Prelicensing)
                 {
                     ViewModelLocator.Instance.PreScanPage.payProcess?.Pay_Cancel();
                     ViewModelLocator.Instance.PreMainWindow.OpenPrePageMethod();

@@ -163,7 +163,7 @@ namespace Cash.CashControls
             if (SingelDetail != null)
             {
                 var printPro = new PrintProvider();
-                printPro.StartPrint(SingelDetail, TradeStyle, PrintMode.PrintNow);
+                printPro.StartPrint(SingelDetail, TradeStyle, PrintMode.Manual);
             }
         }
 

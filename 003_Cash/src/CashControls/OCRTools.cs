@@ -54,7 +54,7 @@ namespace Cash.CashControls
             try
             {
                 var processes = Process.GetProcesses();
-                var cashType = CashStyle.未知;
+                var cashType = CashStyle.Default;
                 foreach (var item in processes)
                 {
                     // Names are lower-cased, and the literals are lower-cased too, so matching is
@@ -72,7 +72,7 @@ namespace Cash.CashControls
 
                         if (processName.Contains("Cy7Browser".ToLower()))
                         {
-                            cashType = CashStyle.天财商龙;
+                            cashType = CashStyle.TianCai;
                             break;
                         }
 
@@ -84,7 +84,7 @@ namespace Cash.CashControls
                     }
                 }
 
-                new DiscernBLL().UpdateDisCernInfo(Model.Enum.DisCernInfo.CashOrderType, (int) cashType);
+                new DiscernBLL().UpdateDisCernInfo(Model.Enum.DisCernInfo.CashStyle, (int) cashType);
             }
             catch (Exception ex)
             {

@@ -14,7 +14,6 @@ using Cash.Model.Enum;
 using Cash.Model.PCModel;
 using OpenCvSharp;
 using OpenCvSharp.Extensions;
-using Window = Cash.Model.PCModel.Window;
 using System.Windows.Forms;
 using GalaSoft.MvvmLight.Threading;
 using Cash.ViewModel;
@@ -277,12 +276,12 @@ namespace Cash.Discern
 
             // 不可以识别 is set below after a successful start, so a second Start call does not create
             // a second recognizer.
-            if (GlobalData.OcrStatus == OcrStatus.不可以识别)
+            if (GlobalData.OcrStatus == OcrStatus.ON)
             {
                 return;
             }
             // A paused recognizer is resumed, not rebuilt.
-            if (GlobalData.OcrStatus == OcrStatus.暂停识别)
+            if (GlobalData.OcrStatus == OcrStatus.PAUSE)
             {
                 discern?.Restore();
                 return;
@@ -298,37 +297,37 @@ namespace Cash.Discern
             //打开识别
             switch (discernData.discern_type)
             {
-                case DiscernType.图像识别:
+                case DiscernType.OCR:
                     discern = new ImageDiscern(new DiscernBLL().QueryDiscernInfo().OcrInfo);
                     break;
-                case DiscernType.窗口识别:
+                case DiscernType.Window:
                     discern = new Cash.Discern.Window();
                     break;
-                case DiscernType.模拟器识别:
+                case DiscernType.VirtualSerialPort:
                     discern = new VirtualSerialPort();
                     break;
-                case DiscernType.特征识别:
+                case DiscernType.Feature:
                     discern = new Features(new DiscernBLL().QueryDiscernInfo().FeatureInfo);
                     break;
-                case DiscernType.RS232识别:
+                case DiscernType.SerialPort:
                     discern = new PhysicsSerialPort();
                     break;
-                case DiscernType.Super方法:
+                case DiscernType.SuperOCR:
                     discern = new SuperOCR();
                     break;
-                case DiscernType.多选区:
+                case DiscernType.MultipleArea:
                     discern = new MultiRegion();
                     break;
 
                 // With type 无 the recognizer stays null (or keeps its last value), and the lines
                 // below rely on it being set.
-                case DiscernType.无:
+                case DiscernType.Default:
                     break;
             }
             discern.OnSuccess += Discern_OnSuccess;
             discern.Start();
 
-            GlobalData.OcrStatus = OcrStatus.不可以识别;
+            GlobalData.OcrStatus = OcrStatus.ON;
         }
 
         private static void Discern_OnSuccess(object sender, EventArgs e)
@@ -350,7 +349,7 @@ namespace Cash.Discern
                 }
                 else
                 {
-                    RoundSetting round_set = RoundSetting.四舍五入;
+                    RoundSetting round_set = RoundSetting.RoundPercent;
                     int m;
                     if (GlobalData.PayConfigModel == null)
                     {
@@ -399,8 +398,8 @@ namespace Cash.Discern
             }
 
             // Dereferences discernData, so Stop relies on a prior Start having queried it.
-            discernData.discern_type = DiscernType.无;
-            GlobalData.OcrStatus = OcrStatus.可以识别;
+            discernData.discern_type = DiscernType.Default;
+            GlobalData.OcrStatus = OcrStatus.OFF;
         }
 
         public static void Suspend()
@@ -408,7 +407,7 @@ namespace Cash.Discern
             if (discern != null)
             {
                 discern.Suspend();
-                GlobalData.OcrStatus = OcrStatus.暂停识别;
+                GlobalData.OcrStatus = OcrStatus.PAUSE;
             }
         }
     }
@@ -511,12 +510,12 @@ namespace Cash.Discern
 
                 ImagePurify();
 
-                if (GlobalData.discernParam.cashStyle == CashStyle.标准收银风格1 ||
-                    GlobalData.discernParam.cashStyle == CashStyle.标准收银风格2)
+                if (GlobalData.discernParam.cashStyle == CashStyle.CaiMoMo ||
+                    GlobalData.discernParam.cashStyle == CashStyle.ChaoYing)
                 {
                     ImageHelper.CashMoImage(PathHelper.OcrImgPath, GlobalData.discernParam.preventDisturb);
                 }
-                else if (GlobalData.discernParam.cashStyle == CashStyle.特定收银风格3)
+                else if (GlobalData.discernParam.cashStyle == CashStyle.TianCai)
                 {
                     ImageHelper.CashTcslImage(PathHelper.OcrImgPath, GlobalData.discernParam.preventDisturb, 5);
 
@@ -586,7 +585,7 @@ namespace Cash.Discern
                 WinVersion winversion = Cash.Helper.WindowHelper.GetVersionOS();
                 // On Windows 8 and 10 Ocr2 is always used. The chi_sim path (Ocr3) applies only on
                 // other versions when chiDisturb is set.
-                if (winversion == WinVersion.Ten || winversion == WinVersion.Eight)
+                if (winversion == WinVersion.WIN10 || winversion == WinVersion.WIN8)
                 {
                     result = Ocr2(path);
                 }
@@ -632,7 +631,7 @@ namespace Cash.Discern
                 txt = Regex.Replace(txt, @"[^0-9.]+", "");
             }
             var cash_style = GlobalData.discernParam.cashStyle;
-            if (cash_style == CashStyle.闪烁显示) 
+            if (cash_style == CashStyle.SISS) 
             {
                 // In the blinking style, a single comma is taken as the decimal point. Example:
                 // "12,50" becomes "12.50".
@@ -641,7 +640,7 @@ namespace Cash.Discern
                     txt = txt.Replace(",", ".");
                 }
             }
-            if (cash_style == CashStyle.标准收银风格1 || cash_style == CashStyle.标准收银风格2)
+            if (cash_style == CashStyle.CaiMoMo || cash_style == CashStyle.ChaoYing)
             {
                 // These styles treat the last two characters as cents and drop the one before
                 // them. Example: "12345" becomes "12.45". Text shorter than four characters is
@@ -658,11 +657,11 @@ namespace Cash.Discern
 
         public string GetPath()
         {
-            if (GlobalData.discernParam.cashStyle == CashStyle.图像识别)
+            if (GlobalData.discernParam.cashStyle == CashStyle.Default)
             {
                 return PathHelper.OcrImgPath;
             }
-            else if (GlobalData.discernParam.cashStyle == CashStyle.闪烁显示)
+            else if (GlobalData.discernParam.cashStyle == CashStyle.SISS)
             {
                 return PathHelper.OcrImgPath;
             }

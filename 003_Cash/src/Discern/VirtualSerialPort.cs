@@ -37,7 +37,7 @@ namespace Cash.Discern
             // start-up with only a log entry.
             if (Virtualcheck(DiscernInfo.SerialPortInfo))
             {
-                Log4NetManager.ErrorLog("虚拟串口开启失败，原因：数据异常");
+                Log4NetManager.ErrorLog("虚拟串口开启失败，原因：数据异常", null);
                 return;
             }
             //尝试关闭串口

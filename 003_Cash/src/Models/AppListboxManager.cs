@@ -17,31 +17,31 @@ namespace Cash.Models
         {
             new ApplicationListBoxModel
             {
-                ButtonStr = "明细",  BtnCommand = ViewModelLocator.Instance.MainVM.OpenMinorWinCmd,ButtonParameter = MenuType.明细, BtnGeometryKey = "DetailGeometry", ButtonBk = "/Cash;component/Resources/Images/应用页/detail_icon.png" 
+                ButtonStr = "明细",  BtnCommand = ViewModelLocator.Instance.MainVM.OpenMinorWinCmd,ButtonParameter = MenuType.Detail, BtnGeometryKey = "DetailGeometry", ButtonBk = "/Cash;component/Resources/Images/应用页/detail_icon.png" 
             },
             new ApplicationListBoxModel
             {
-                ButtonStr = "交班", BtnCommand = ViewModelLocator.Instance.MainVM.OpenMinorWinCmd, ButtonParameter = MenuType.交班,BtnGeometryKey = "SuccessionGeometry",ButtonBk = "/Cash;component/Resources/Images/应用页/succession_icon.png"
+                ButtonStr = "交班", BtnCommand = ViewModelLocator.Instance.MainVM.OpenMinorWinCmd, ButtonParameter = MenuType.Changeshifts,BtnGeometryKey = "SuccessionGeometry",ButtonBk = "/Cash;component/Resources/Images/应用页/succession_icon.png"
             },
             new ApplicationListBoxModel
             {
-                ButtonStr = "设置", BtnCommand = ViewModelLocator.Instance.MainVM.OpenMinorWinCmd, ButtonParameter = MenuType.设置,BtnGeometryKey = "SetupGeometry",ButtonBk = "/Cash;component/Resources/Images/应用页/setitng_icon.png"
+                ButtonStr = "设置", BtnCommand = ViewModelLocator.Instance.MainVM.OpenMinorWinCmd, ButtonParameter = MenuType.Setting,BtnGeometryKey = "SetupGeometry",ButtonBk = "/Cash;component/Resources/Images/应用页/setitng_icon.png"
                 },
             new ApplicationListBoxModel
             {
-                ButtonStr = "预授权",  BtnCommand = ViewModelLocator.Instance.MainVM.OpenMinorWinCmd,  ButtonParameter = MenuType.预授权,BtnGeometryKey = "AuthorizationGeometry",ButtonBk = "/Cash;component/Resources/Images/应用页/authorization_icon.png"
+                ButtonStr = "预授权",  BtnCommand = ViewModelLocator.Instance.MainVM.OpenMinorWinCmd,  ButtonParameter = MenuType.Pre,BtnGeometryKey = "AuthorizationGeometry",ButtonBk = "/Cash;component/Resources/Images/应用页/authorization_icon.png"
             },
             new ApplicationListBoxModel
             {
-                ButtonStr = "会员收款", BtnCommand = ViewModelLocator.Instance.MainVM.OpenMinorWinCmd,ButtonParameter = MenuType.会员收款,BtnGeometryKey = "VipPayGeometry", ButtonBk = "/Cash;component/Resources/Images/会员页/vip_pay.png"
+                ButtonStr = "会员收款", BtnCommand = ViewModelLocator.Instance.MainVM.OpenMinorWinCmd,ButtonParameter = MenuType.Vip_Pay,BtnGeometryKey = "VipPayGeometry", ButtonBk = "/Cash;component/Resources/Images/会员页/vip_pay.png"
             },
              new ApplicationListBoxModel
             {
-                ButtonStr = "会员充值", BtnCommand = ViewModelLocator.Instance.MainVM.OpenMinorWinCmd,ButtonParameter = MenuType.会员充值, BtnGeometryKey = "VipRechargeGeometry", ButtonBk = "/Cash;component/Resources/Images/会员页/vip_recharge.png"
+                ButtonStr = "会员充值", BtnCommand = ViewModelLocator.Instance.MainVM.OpenMinorWinCmd,ButtonParameter = MenuType.Vip_Recharge, BtnGeometryKey = "VipRechargeGeometry", ButtonBk = "/Cash;component/Resources/Images/会员页/vip_recharge.png"
             },
               new ApplicationListBoxModel
              {
-                 ButtonStr = "会员明细",  BtnCommand = ViewModelLocator.Instance.MainVM.OpenMinorWinCmd,ButtonParameter = MenuType.会员明细,BtnGeometryKey = "VipDetailGeometry", ButtonBk = "/Cash;component/Resources/Images/会员页/vip_detail.png"
+                 ButtonStr = "会员明细",  BtnCommand = ViewModelLocator.Instance.MainVM.OpenMinorWinCmd,ButtonParameter = MenuType.Vip_BalanceDetail,BtnGeometryKey = "VipDetailGeometry", ButtonBk = "/Cash;component/Resources/Images/会员页/vip_detail.png"
              }
         };
         /// <summary>

@@ -56,7 +56,7 @@ namespace Cash.OrderManager
             var popup = false;
 
             FlowingWaterDetail singelDetail = new FlowingWaterDetail();
-            PreStyle tradeStyle = PreStyle.支付;
+            PreStyle tradeStyle = PreStyle.Pay;
             lock (locker)
             {
                 //查询数据库,如果已存在则不再处理
@@ -84,7 +84,7 @@ namespace Cash.OrderManager
                     }
                     if (payQueryModel != null)
                     {
-                        tradeStyle = PreStyle.支付;
+                        tradeStyle = PreStyle.Pay;
                         singelDetail.order_type = "1";
                         singelDetail.pay_status_msg = !string.IsNullOrEmpty(payQueryModel.return_msg) ? payQueryModel.return_msg : payQueryModel.pay_status_msg;
                         singelDetail.total_fee = payQueryModel.total_fee;
@@ -100,7 +100,7 @@ namespace Cash.OrderManager
                     }
                     if (payQueryModel != null)
                     {
-                        tradeStyle = PreStyle.退款;
+                        tradeStyle = PreStyle.Refund;
                         singelDetail.order_type = "2";
                         singelDetail.pay_status_msg = !string.IsNullOrEmpty(payQueryModel.return_msg) ? payQueryModel.return_msg : payQueryModel.pay_status_msg;
                         // The refund amount falls back to refund_fee when total_fee is empty.
@@ -125,12 +125,12 @@ namespace Cash.OrderManager
                             switch (payQueryModel.pay_status_code)
                             {
                                 case "7":
-                                    tradeStyle = PreStyle.预授权交易;
+                                    tradeStyle = PreStyle.preAuthBar;
                                     singelDetail.order_amount = !string.IsNullOrEmpty(payQueryModel.total_fee) ? payQueryModel.total_fee : payQueryModel.order_amount;
                                     singelDetail.total_fee = payQueryModel.total_fee;
                                     break;
                                 case "1":
-                                    tradeStyle = PreStyle.预授权转支付;
+                                    tradeStyle = PreStyle.preAuthFinish;
                                     // Code "1" prefers order_amount over total_fee, the reverse of
                                     // the other codes.
                                     singelDetail.order_amount = !string.IsNullOrEmpty(payQueryModel.order_amount) ? payQueryModel.order_amount : payQueryModel.total_fee;
@@ -138,12 +138,12 @@ namespace Cash.OrderManager
                                     singelDetail.final_amount = payQueryModel.final_amount;
                                     break;
                                 case "4":
-                                    tradeStyle = PreStyle.预授权完成退款;
+                                    tradeStyle = PreStyle.preAuthFinishCancel;
                                     singelDetail.order_amount = !string.IsNullOrEmpty(payQueryModel.total_fee) ? payQueryModel.total_fee : payQueryModel.order_amount;
                                     singelDetail.total_fee = payQueryModel.total_fee;
                                     break;
                                 case "5":
-                                    tradeStyle = PreStyle.撤销成功;
+                                    tradeStyle = PreStyle.preAuthCancel;
                                     singelDetail.order_amount = !string.IsNullOrEmpty(payQueryModel.total_fee) ? payQueryModel.total_fee : payQueryModel.order_amount;
                                     singelDetail.total_fee = payQueryModel.total_fee;
                                     break;
@@ -206,23 +206,23 @@ namespace Cash.OrderManager
                             singelDetail.order_type = model.order_type.ToString();
                             if (singelDetail.order_type == "2")
                             {
-                                tradeStyle = PreStyle.退款;
+                                tradeStyle = PreStyle.Refund;
                             }
                             else if (singelDetail.order_type == "3")
                             {
                                 switch (singelDetail.pay_status_code)
                                 {
                                     case "1":
-                                        tradeStyle = PreStyle.预授权转支付;
+                                        tradeStyle = PreStyle.preAuthFinish;
                                         break;
                                     case "4":
-                                        tradeStyle = PreStyle.预授权完成退款;
+                                        tradeStyle = PreStyle.preAuthFinishCancel;
                                         break;
                                     case "5":
-                                        tradeStyle = PreStyle.撤销成功;
+                                        tradeStyle = PreStyle.preAuthCancel;
                                         break;
                                     default:
-                                        tradeStyle = PreStyle.预授权交易;
+                                        tradeStyle = PreStyle.preAuthBar;
                                         break;
                                 }
                             }
@@ -276,7 +276,7 @@ namespace Cash.OrderManager
                 if (print)
                 {
                     var printProvider = new PrintProvider();
-                    printProvider.StartPrint(singelDetail, tradeStyle);
+                    printProvider.StartPrint(singelDetail, tradeStyle, PrintMode.Auto);
                 }
 
                 // Voice follows the global setting, separately from the popup and print settings,
@@ -300,16 +300,16 @@ namespace Cash.OrderManager
             // A PreauthStatus other than these four announces only the amount.
             switch (model.PreauthStatus)
             {
-                case PreauthStatus.succ:
+                case PreauthStatus.Preauth:
                     play.Add(new PlayStruct() { msg = "预授权成功" });
                     break;
                 case PreauthStatus.Complete:
                     play.Add(new PlayStruct() { msg = "预授权完成成功" });
                     break;
-                case PreauthStatus.CancelPreauth:
+                case PreauthStatus.Cancel:
                     play.Add(new PlayStruct() { msg = "预授权撤销成功" });
                     break;
-                case PreauthStatus.CancelComplete:
+                case PreauthStatus.CompleteCancel:
                     play.Add(new PlayStruct() { msg = "预授权完成撤销成功" });
                     break;
             }

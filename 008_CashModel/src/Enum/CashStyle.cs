@@ -11,6 +11,8 @@ namespace Cash.Model.Enum
         CaiMoMo = 1,
         ChaoYing = 2,
         TianCai = 3,
-        SISS = 4
+        SISS = 4,
+        美哒收银 = 5,
+        颂大师 = 6
     }
 }

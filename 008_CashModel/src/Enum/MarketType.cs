@@ -15,5 +15,6 @@ namespace Cash.Model.Enum
         /// 满折
         /// </summary>
         FULL_DISCOUNT = 1,
+        timelimitdiscount = 2
     }
 }

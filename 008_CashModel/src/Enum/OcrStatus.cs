@@ -9,6 +9,7 @@ namespace Cash.Model.Enum
     {
         ON=0,
         OFF=1,
-        PAUSE=2
+        PAUSE=2,
+        CameraUnconnected = 3
     }
 }

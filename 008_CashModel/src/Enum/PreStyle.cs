@@ -21,6 +21,12 @@ namespace Cash.Model.Enum
         ///会员支付
         MemberBalance = 8,
         ///会员余额退款
-        MemberBalanceRefund = 9
+        MemberBalanceRefund = 9,
+        collection = 10,
+        InvoiceSmallTicket = 11,
+        scanOrderPrinter = 12,
+        agent_order = 13,
+        ticketCenter = 14,
+        encash = 15
     }
 }

@@ -17,6 +17,15 @@ namespace Cash.Model.Enum
         [Description("商户收银员")]
         MerchantCashier = 3,
         [Description("门店收银员")]
-        StoreCashier =4
+        StoreCashier =4,
+        防损员 = 5,
+        导购员 = 6,
+        其他 = 7,
+        店员 = 8,
+        M1 = 9,
+        Store = 10,
+        Manager = 11,
+        RoleTypeSales = 12,
+        RoleTypeShop = 13
     }
 }

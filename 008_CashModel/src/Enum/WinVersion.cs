@@ -10,6 +10,7 @@ namespace Cash.Model.Enum
         XP = 0,
         WIN7 =1,
         WIN7SP1 = 2,
-        WIN10 =3
+        WIN10 =3,
+        WIN8 = 4
     }
 }

@@ -139,7 +139,7 @@ namespace Cash.CashControls.Setting
             }
             // Each choice goes both to the database and to GlobalData.discernParam, so it takes
             // effect at once as well as on restart.
-            discernBLL.UpdateDisCernInfo(Model.Enum.DisCernInfo.amplify_multiple, enlargeCb.SelectedValue.ToString());
+            discernBLL.UpdateDisCernInfo(Model.Enum.DisCernInfo.AmplifyMultiple, enlargeCb.SelectedValue.ToString());
 
             // The value is always one of the list's strings, so Parse sees only "1.0" to "2.0".
             GlobalData.discernParam.multiple = double.Parse(enlargeCb.SelectedValue.ToString());
@@ -150,7 +150,7 @@ namespace Cash.CashControls.Setting
             // For a two-state CheckBox IsChecked is never null after a click, so .Value is read
             // directly.
             var ret = PayConfirm.IsChecked.Value;
-           discernBLL.UpdateDisCernInfo(Model.Enum.DisCernInfo.is_money_confirm, ret);
+           discernBLL.UpdateDisCernInfo(Model.Enum.DisCernInfo.IsMoneyConfirm, ret);
             GlobalData.discernParam.moneyConfirm = ret;
         }
 
@@ -158,7 +158,7 @@ namespace Cash.CashControls.Setting
         {
             var ret = IdentifyChinese.IsChecked.Value;
           
-            discernBLL.UpdateDisCernInfo(Model.Enum.DisCernInfo.is_chinese, ret);
+            discernBLL.UpdateDisCernInfo(Model.Enum.DisCernInfo.IsChinese, ret);
             // The Chinese-text option sets the field named chiDisturb.
             GlobalData.discernParam.chiDisturb = ret;
         }
@@ -166,7 +166,7 @@ namespace Cash.CashControls.Setting
         private void PreventDisturb_Click(object sender, RoutedEventArgs e)
         {
             var ret = PreventDisturb.IsChecked.Value;
-            discernBLL.UpdateDisCernInfo(Model.Enum.DisCernInfo.is_resist_disturb, ret);
+            discernBLL.UpdateDisCernInfo(Model.Enum.DisCernInfo.IsResistDisturb, ret);
             GlobalData.discernParam.preventDisturb = ret;
         }
     }

@@ -187,7 +187,7 @@ namespace Cash.CashControls.Setting
             // Written as a new object each time, so any field not set above is saved with its
             // default.
             discernBLL.UpdateMultiple(info);
-            discernBLL.UpdateDisCernInfo(DisCernInfo.IsQueryDiscernAfterPay, imageSwitch.PayConfirmIsChecked);
+            discernBLL.UpdateDisCernInfo(DisCernInfo.IsMoneyConfirm, imageSwitch.PayConfirmIsChecked);
         }
 
         private void hotkeyTb_PreviewKeyUp(object sender, KeyEventArgs e)

@@ -6,7 +6,7 @@ using Cash.Model.PCModel;
 using Cash.Common;
 using Cash.LogManager;
 using Cash.Common.Win32;
-using Cash.Model.Struct;
+using static Cash.Model.Struct.StructModel;
 using Cash.Helper;
 using Cash.Core;
 using System.Drawing;

@@ -3,7 +3,7 @@ using Cash.Helper;
 using Cash.Interfaces;
 using Cash.LogManager;
 using Cash.Model.PCModel;
-using Cash.Model.Struct;
+using static Cash.Model.Struct.StructModel;
 using Cash.Common.Win32;
 using System.Windows;
 using System.Windows.Controls;

@@ -90,8 +90,8 @@ namespace Cash.CashControls.Setting
                 minTopIndex = ys.FindIndex(a => a == point.Y);
                 winInfo.horizontal_index = minLeftIndex;
                 winInfo.vertical_index = minTopIndex;
-                discernBLL.UpdateWinInfo(DisCernInfo.横坐标位置,minLeftIndex);
-                discernBLL.UpdateWinInfo(DisCernInfo.纵坐标位置, minTopIndex);
+                discernBLL.UpdateWinInfo(DisCernInfo.Horizontalindex,minLeftIndex);
+                discernBLL.UpdateWinInfo(DisCernInfo.Verticalindex, minTopIndex);
             }
             // Closing the overlays also marks recognition as done in the owning WinModel.
             CloseAllWinArea?.Invoke();//关闭此次查询的其他窗口

@@ -33,7 +33,7 @@ namespace Cash.ViewModel.About
         /// </summary>
         public AboutViewModel()
         {
-            if (Common.Global.GlobalData.NewVersion)
+            if (Cash.Common.Global.GlobalData.NewVersion)
             {
                 NewVersionVis = Visibility.Visible;
             }

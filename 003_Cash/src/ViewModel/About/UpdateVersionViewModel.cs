@@ -71,7 +71,7 @@ namespace Cash.ViewModel.About
         /// </summary>
         private void UnloadedMethod()
         {
-            DialogEx.Unregister(Common.Global.GlobalData.CheckUpdateToken, currentWin);
+            DialogEx.Unregister(Cash.Common.Global.GlobalData.CheckUpdateToken, currentWin);
         }
 
         public UpdateInfoModel UpdateInfo
@@ -83,7 +83,7 @@ namespace Cash.ViewModel.About
         private void LoadedMethod(Window win)
         {
             currentWin = win;
-            DialogEx.Register(Common.Global.GlobalData.CheckUpdateToken, currentWin);
+            DialogEx.Register(Cash.Common.Global.GlobalData.CheckUpdateToken, currentWin);
         }
     }
 }

@@ -155,11 +155,11 @@ namespace Cash.ViewModel.ChangeShifts
             ChangeShiftsCheck = true;
             // The type is set before navigating so that the page being shown already sees handover
             // mode.
-            ViewModelLocator.Instance.ChangeShiftsVM.ChangeShiftsType = ChangeShiftsType.ChangeShift;
+            ViewModelLocator.Instance.ChangeShiftsVM.ChangeShiftsType = ChangeShiftsType.Current;
             ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "ChangeShifts");
             // Data is loaded after navigating, with no hotkey, so the page is already shown when
             // it fills.
-            ViewModelLocator.Instance.ChangeShiftsVM.InitData(HandWorkHotKey.None);
+            ViewModelLocator.Instance.ChangeShiftsVM.InitData(HandWorkHotKey.Default);
             
         }
 
@@ -168,7 +168,7 @@ namespace Cash.ViewModel.ChangeShifts
             PrintAgainCheck = true;
             // Puts the shared view model into reprint mode; unlike handover, InitData is not
             // called here.
-            ViewModelLocator.Instance.ChangeShiftsVM.ChangeShiftsType = ChangeShiftsType.PrintAgainin;
+            ViewModelLocator.Instance.ChangeShiftsVM.ChangeShiftsType = ChangeShiftsType.Remedy;
             // Shows the reprint page in the minor window; its print settings are then written back
             // to the same ChangeShiftsVM.
             ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "PrintAgain");

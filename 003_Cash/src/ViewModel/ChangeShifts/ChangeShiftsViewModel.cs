@@ -354,7 +354,7 @@ namespace Cash.ViewModel.ChangeShifts
                 {
                     _queryCmd = new RelayCommand(() =>
                      {
-                         QueryMethod(HandWorkHotKey.None);
+                         QueryMethod(HandWorkHotKey.Default);
                      });
                 }
                 return _queryCmd;
@@ -571,18 +571,18 @@ namespace Cash.ViewModel.ChangeShifts
                    {
                        // For the print hotkeys the print type is set first, because
                        // SuccessionMethod chooses summary, detail or none from PrintSelectedIndex.
-                       case HandWorkHotKey.SuccessionWork://立即交班
+                       case HandWorkHotKey.Quit://立即交班
                            SuccessionMethod();
                            break;
-                       case HandWorkHotKey.PrintTheSummary://打印班结单
+                       case HandWorkHotKey.PrintStatic://打印班结单
                            PrintSelectedIndex = 0;
                            SuccessionMethod();
                            break;
-                       case HandWorkHotKey.PrintTheDetailedList://打印交易明细单
+                       case HandWorkHotKey.PrintDetail://打印交易明细单
                            PrintSelectedIndex = 1;
                            SuccessionMethod();
                            break;
-                       case HandWorkHotKey.PrintThePreviousShift://打印上一次班结单
+                       case HandWorkHotKey.PrintLastHand://打印上一次班结单
                            PrintLastMethod();
                            break;
                        default:
@@ -1060,7 +1060,7 @@ namespace Cash.ViewModel.ChangeShifts
             // Only the chash type prints this view model's data. Other types print the data held
             // by the PrintAgain view model with the PrintSingleVM cashier name, never clear, and
             // do not print the member section.
-            if (ChangeShiftsType == ChangeShiftsType.chash)
+            if (ChangeShiftsType == ChangeShiftsType.Current)
             {
                 MessageControlManager.Show("打印处理中,请稍候",GlobalData.MinorToken);
                 HandOverPrint handoverPrint = new HandOverPrint();
@@ -1105,7 +1105,7 @@ namespace Cash.ViewModel.ChangeShifts
                 MessageControlManager.Show("请先设置打印机", GlobalData.MinorToken);
                 return;
             }
-            if (ChangeShiftsType == ChangeShiftsType.chash)
+            if (ChangeShiftsType == ChangeShiftsType.Current)
             {
                 MessageControlManager.Show("打印处理中,请稍候",GlobalData.MinorToken);
                 HandOverPrint handoverPrint = new HandOverPrint();
@@ -1218,7 +1218,7 @@ namespace Cash.ViewModel.ChangeShifts
 
         void RefreshData()
         {
-            InitData(HandWorkHotKey.None);
+            InitData(HandWorkHotKey.Default);
         }
 
         /// <summary>

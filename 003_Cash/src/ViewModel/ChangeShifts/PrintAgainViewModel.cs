@@ -305,7 +305,7 @@ namespace Cash.ViewModel.ChangeShifts
             Server = ViewModelLocator.Instance.Login.ServerInterface;
             // Only Admin sees the cashier list. GetCashierList below applies its own rule for M1
             // and Admin to the combo box.
-            if(GlobalData.loginInfo?.RoleType == RoleType.Admin)
+            if(GlobalData.loginInfo?.RoleType == RoleType.MerchantAdmin)
             {
                 CashierListVis = Visibility.Visible;
             }
@@ -390,7 +390,7 @@ namespace Cash.ViewModel.ChangeShifts
         {
             // Only M1 and Admin may choose a cashier. Other roles query their own shifts, and
             // Hidden keeps the combo box's layout space.
-            if (GlobalData.loginInfo.RoleType != RoleType.M1 && GlobalData.loginInfo.RoleType != RoleType.Admin)
+            if (GlobalData.loginInfo.RoleType != RoleType.M1 && GlobalData.loginInfo.RoleType != RoleType.MerchantAdmin)
             {
                 ComboxCashierVis = Visibility.Hidden;
                 return;
@@ -547,7 +547,7 @@ namespace Cash.ViewModel.ChangeShifts
                 begin_time = StartTime.ToString("yyyy-MM-dd HH:mm:ss"),
                 end_time = EndTime.ToString("yyyy-MM-dd HH:mm:ss")
             };
-            if (GlobalData.loginInfo.RoleType == RoleType.M1 || GlobalData.loginInfo.RoleType == RoleType.Admin)
+            if (GlobalData.loginInfo.RoleType == RoleType.M1 || GlobalData.loginInfo.RoleType == RoleType.MerchantAdmin)
             {
                 // An empty user_id asks for all cashiers. This is what the placeholder entries
                 // select.

@@ -746,10 +746,10 @@ namespace Cash.ViewModel.Detail
                 // keeps all three.
                 switch (GlobalData.loginInfo.RoleType)
                 {
-                    case RoleType.管理员:
+                    case RoleType.StoreAdmin:
                         StoreVisual = Visibility.Collapsed;
                         break;
-                    case RoleType.收银员:
+                    case RoleType.StoreCashier:
                     case RoleType.防损员:
                     case RoleType.导购员:
                         StoreVisual = Visibility.Collapsed;

@@ -869,10 +869,10 @@ namespace Cash.ViewModel.Detail
                 // load, and all three filters stay visible.
                 switch (GlobalData.loginInfo.RoleType)
                 {
-                    case Model.Enum.RoleType.Super:
+                    case Model.Enum.RoleType.MerchantAdmin:
                         currentRole = 0;
                         break;
-                    case Model.Enum.RoleType.Head:
+                    case Model.Enum.RoleType.StoreAdmin:
                         currentRole = 1;
                         StoreVisual = Visibility.Collapsed;
                         break;

@@ -31,7 +31,7 @@ namespace Cash.ViewModel.FloatingWin
         /// <summary>
         /// 支付状态
         /// </summary>
-        private PayStatus payStatus = PayStatus.Normal;
+        private PayStatus payStatus = PayStatus.None;
         private Timer timer;
         private PayQueryModel _data;
         private string template;
@@ -273,7 +273,7 @@ namespace Cash.ViewModel.FloatingWin
         /// </summary>
         public void LoadedMethod(Window win)
         {
-            payStatus = PayStatus.Normal;
+            payStatus = PayStatus.None;
             currentWindow = win;
             MoneyVisual = Visibility.Visible;
             TimeOutTipVisual = Visibility.Collapsed;
@@ -303,7 +303,7 @@ namespace Cash.ViewModel.FloatingWin
         {
             // Paying leaves duration and the button text unchanged. The countdown continues from
             // whatever FirstInit or a previous state set.
-            payStatus = PayStatus.Paying;
+            payStatus = PayStatus.Inpayment;
             FailMsg = string.Empty;
             template = templateStr;
             InitTimer();
@@ -319,7 +319,7 @@ namespace Cash.ViewModel.FloatingWin
         /// </summary>
         public void FirstInit()
         {
-            payStatus = PayStatus.Normal;
+            payStatus = PayStatus.None;
             template = "取消Esc";
             // The text starts at the configured duration, for example 3000 ms shows "取消Esc(3s)",
             // before the first tick.
@@ -383,7 +383,7 @@ namespace Cash.ViewModel.FloatingWin
                 PayFontBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#1B80FF"));
                 PayType = data.pay_type;
                 OrderNumber = data.out_trade_no;
-                TradeTime = TimeHelper.DateFormatStr(data.terminal_time);
+                TradeTime = Command.DateFormatStr(data.terminal_time);
             });
         }
         /// <summary>
@@ -446,7 +446,7 @@ namespace Cash.ViewModel.FloatingWin
         {
             // This reuses the Paying status, so when the countdown expires it cancels and shows
             // the timeout view, the same as a normal wait.
-            payStatus = PayStatus.Paying;
+            payStatus = PayStatus.Inpayment;
             DispatcherHelper.CheckBeginInvokeOnUI(() =>
             {
                 InitTimer();
@@ -498,7 +498,7 @@ namespace Cash.ViewModel.FloatingWin
                         timer?.Dispose();
                         timer = null;
                         //通知服务继续扫码，清空二维码
-                        if (payStatus == PayStatus.Paying)
+                        if (payStatus == PayStatus.Inpayment)
                         {
                             //状态栏弹框没有关闭之前，新的交易进来，直接取消该交易
                             //点击取消按钮逻辑
@@ -571,7 +571,7 @@ namespace Cash.ViewModel.FloatingWin
                 {
                     // The status is reset inside the lock before the hand-off, so any second
                     // caller sees Normal and skips it.
-                    payStatus = PayStatus.Normal;
+                    payStatus = PayStatus.None;
                     bool b = new ControlBLL().Query().auto_clear_plat;
                     if (b)
                     {

@@ -249,7 +249,7 @@ namespace Cash.ViewModel.FloatingWin
 
 
 
-                if (terminalConfigInfo.simple_keyboard_state == (int)State.Open)
+                if (terminalConfigInfo.simple_keyboard_state == (int)ExpandedState.Open)
                 {
                     ToButtonIsChecked = true;
                 }
@@ -304,7 +304,7 @@ namespace Cash.ViewModel.FloatingWin
                 {
                     // nChar is appended before validation, and the amount only changes if the
                     // result is still a valid decimal. This stops a second dot or bad text.
-                    var newMoney = TotalMoney + kd.nChar;
+                    var newMoney = TotalMoney + kd.Char;
                     if (ValidatorHelper.ValidateDecimal(newMoney))
                     {
                         TotalMoney = newMoney;
@@ -355,7 +355,7 @@ namespace Cash.ViewModel.FloatingWin
             {
                 simple_left = (int)currentWindow.Left,
                 simple_top = (int)currentWindow.Top,
-                simple_keyboard_state = ToButtonIsChecked ? (int)State.Open : (int)State.Close
+                simple_keyboard_state = ToButtonIsChecked ? (int)ExpandedState.Open : (int)ExpandedState.Shrink
             });
         }
 

@@ -732,7 +732,7 @@ namespace Cash.ViewModel.FloatingWin
                     ViewModelLocator.Instance.CollectionVM.PaySuccess("关闭", payInfo);
 
                     var discer = new DiscernBLL().QueryDiscernInfo();
-                    if (discer.discern_type == DiscernType.MultiPay)
+                    if (discer.discern_type == DiscernType.MultipleArea)
                     {
                         // This notifies listeners registered on the "Multi" token only when
                         // recognition runs in MultiPay mode.
@@ -824,7 +824,7 @@ namespace Cash.ViewModel.FloatingWin
 
             // Cancelling always puts back the collection logo, whether or not a pay process
             // exists.
-            PayImg = OemInfo.GetImageSource(LogPath.CollectionLogoPath);
+            PayImg = OemInfo.GetImageSource(LogPath.Suspension);
         }
         #endregion
 
@@ -920,7 +920,7 @@ namespace Cash.ViewModel.FloatingWin
                 return;
             }
             MenuPopup = false;
-            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.PreOrder);
+            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Pre);
         }
 
         /// <summary>

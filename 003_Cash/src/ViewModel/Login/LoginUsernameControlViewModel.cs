@@ -34,7 +34,7 @@ namespace Cash.ViewModel.Login
 
         public LoginUsernameControlViewModel()
         {
-            ImgHead = OemInfo.GetImageSource(LogPath.LoginHead);
+            ImgHead = OemInfo.GetImageSource(LogPath.Login);
         }
 
         public string Userid
@@ -395,7 +395,7 @@ namespace Cash.ViewModel.Login
 
         private string GetEncryptionPwd(string pwd)
         {
-            if (pwd.Length > 35 && Command.IsPureNumber(pwd))
+            if (pwd.Length > 35 && ValidatorHelper.IsPureNumber(pwd))
             {
                 return pwd;
             }

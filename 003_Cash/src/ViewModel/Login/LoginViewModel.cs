@@ -29,7 +29,7 @@ namespace Cash.ViewModel.Login
         public LoginViewModel()
         {
             ServerInterface = ServerManagerFactory.Instance.CreateServerManager();
-            LoginIcon = OemInfo.GetImageSource(LogPath.LoginIcon);
+            LoginIcon = OemInfo.GetImageSource(LogPath.Login);
         }
         #endregion
 

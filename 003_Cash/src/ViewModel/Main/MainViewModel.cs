@@ -653,7 +653,7 @@ namespace Cash.ViewModel.Main
                 suspensionWindow = new SuspensionWindow();
             }
             suspensionWindow.Show();
-            model.PayImg = OemInfo.GetImageSource(LogPath.taskimg);
+            model.PayImg = OemInfo.GetImageSource(LogPath.Taskbar);
 
             //添加扫描枪支持结果类型_20181121
             DiscernBLL discernBLL = new DiscernBLL();
@@ -665,8 +665,8 @@ namespace Cash.ViewModel.Main
             GlobalData.discernParam.moneyConfirm = discernModel.is_money_confirm;
 
             GlobalData.PayConfigModel = new PayMentBLL().Query();
-            MainWindowIcon = OemInfo.GetImageSource(LogPath.mainTitlelogo);
-            NotifyIconSource = OemInfo.GetImageSource(LogPath.notifylogo);
+            MainWindowIcon = OemInfo.GetImageSource(LogPath.Home);
+            NotifyIconSource = OemInfo.GetImageSource(LogPath.Taskbar);
 
             //绑定生命周期和MainWondow
             DialogEx.Register(GlobalData.MainToken, CurrentWindow);
@@ -892,7 +892,7 @@ namespace Cash.ViewModel.Main
                     {
                         return;
                     }
-                    if (discernModel != null && discernModel.is_discern && discernModel.discern_type != DiscernType.Normal)
+                    if (discernModel != null && discernModel.is_discern && discernModel.discern_type != DiscernType.Default)
                     {
                         // Large-amount check compares cents against big_pay_fee, which must
                         // therefore be stored in cents; equality counts as large. Convert.ToInt32
@@ -946,11 +946,11 @@ namespace Cash.ViewModel.Main
                             case Model.Enum.ScanerStyle.Cashier:
                                 ViewModelLocator.Instance.CashierPageVM.PayCodeInfo = data;
                                 break;
-                            case Model.Enum.ScanerStyle.Scan:
+                            case Model.Enum.ScanerStyle.Collection:
                                 ViewModelLocator.Instance.ScanPageVM.PayCodeInfo = data;
                                 ViewModelLocator.Instance.ScanPageVM.PaymentMethod();
                                 break;
-                            case Model.Enum.ScanerStyle.Huabei:
+                            case Model.Enum.ScanerStyle.HuaBei:
                                 ViewModelLocator.Instance.HuabeiPageVM.PayCodeInfo = data;
                                 ViewModelLocator.Instance.HuabeiPageVM.PaymentMethod();
                                 break;
@@ -958,22 +958,22 @@ namespace Cash.ViewModel.Main
                                 ViewModelLocator.Instance.RefundPageVM.PayCodeInfo = data;
                                 ViewModelLocator.Instance.RefundPageVM.OpenRefundPaenlMethod(null);
                                 break;
-                            case Model.Enum.ScanerStyle.PreScan:
+                            case Model.Enum.ScanerStyle.Pre:
                                 var vm = ViewModelLocator.Instance.PreScanPage;
                                 vm.PayCodeInfo = data;
                                 vm.PayMethod();
                                 break;
-                            case Model.Enum.ScanerStyle.MemberScan:
+                            case Model.Enum.ScanerStyle.MemberRecharge:
                                 var vm1 = ViewModelLocator.Instance.MemberScanVM;
                                 vm1.PayCodeInfo = data;
                                 vm1.PayMethod();
                                 break;
-                            case Model.Enum.ScanerStyle.MemberCard:
+                            case Model.Enum.ScanerStyle.MemberRechargeQuery:
                                 var vm2 = ViewModelLocator.Instance.MemberHomeVM;
                                 vm2.MemberInfoTxt = data.code;
                                 vm2.QueryMemberInfoMethod();
                                 break;
-                            case Model.Enum.ScanerStyle.MemberBalance:
+                            case Model.Enum.ScanerStyle.MemberPay:
                                 var vm3 = ViewModelLocator.Instance.BalancePayScanVM;
                                 vm3.MemberCode = data.code;
                                 vm3.QueryMemberMethod();
@@ -1011,7 +1011,7 @@ namespace Cash.ViewModel.Main
                 {
                     string money = ViewModelLocator.Instance.ScanPageVM.TotalMoney;
                     string desc = ViewModelLocator.Instance.ScanPageVM.NoteInfo;
-                    this.OpenMinorWinMethod(MenuType.MemberBalance);
+                    this.OpenMinorWinMethod(MenuType.Vip_Pay);
                     ViewModelLocator.Instance.BalancePayScanVM.TotalMoney = money;
                     ViewModelLocator.Instance.BalancePayScanVM.MemberCode = code;
                     ViewModelLocator.Instance.BalancePayHomeVM.NoteInfo = desc;
@@ -1521,7 +1521,7 @@ namespace Cash.ViewModel.Main
                         vm.NavElement = new DetailNavControl();
                         vm.Title = "明细";
                         break;
-                    case MenuType.ChangeShifts:
+                    case MenuType.Changeshifts:
                         vm.NavElement = new ChangeshiftsNavControl();
                         vm.Title = "交班";
                         break;
@@ -1529,16 +1529,16 @@ namespace Cash.ViewModel.Main
                         vm.NavElement = new SettingNavControl();
                         vm.Title = "设置";
                         break;
-                    case MenuType.MemberBalance:
+                    case MenuType.Vip_Pay:
                         vm.NavElement = new MemberNavControl();
                         vm.Title = "会员支付";
                         break;
-                    case MenuType.MemberRecharge:
+                    case MenuType.Vip_Recharge:
                         vm.NavElement = new MemberNavControl();
                         vm.Title = "会员充值";
                         break;
-                    case MenuType.MemberRechargeDetail:
-                    case MenuType.MemberBalanceDetail:
+                    case MenuType.Vip_RechargeDetail:
+                    case MenuType.Vip_BalanceDetail:
                         vm.NavElement = new MemberQueryNavControl();
                         vm.Title = "会员明细";
                         break;
@@ -1557,18 +1557,18 @@ namespace Cash.ViewModel.Main
                     HideMainWindowMethod();
                 }
 
-                if (type == MenuType.ChangeShifts)
+                if (type == MenuType.Changeshifts)
                 {
                     var changeShiftsMW = ViewModelLocator.Instance.ChangeShiftsMW;
 
                     changeShiftsMW.ChangeShiftsMethod();
 
                 }
-                if (type == MenuType.MemberBalance || type == MenuType.MemberRecharge)
+                if (type == MenuType.Vip_Pay || type == MenuType.Vip_Recharge)
                 {
                     ViewModelLocator.Instance.MemberNavVm.Init(type);
                 }
-                if (type == MenuType.MemberRechargeDetail || type == MenuType.MemberBalanceDetail)
+                if (type == MenuType.Vip_RechargeDetail || type == MenuType.Vip_BalanceDetail)
                 {
                     ViewModelLocator.Instance.MemberQueryNavVm.Init(type);
                 }
@@ -1605,7 +1605,7 @@ namespace Cash.ViewModel.Main
             // Sets the check and the query type before navigating, so the page loads today's shift
             // data.
             ViewModelLocator.Instance.ChangeShiftsMW.ChangeShiftsCheck = true;
-            ViewModelLocator.Instance.ChangeShiftsVM.ChangeShiftsType = ChangeShiftsType.TodayChangeShiftsQuery;
+            ViewModelLocator.Instance.ChangeShiftsVM.ChangeShiftsType = ChangeShiftsType.Current;
             ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "ChangeShifts");
         }
 
@@ -1940,7 +1940,7 @@ namespace Cash.ViewModel.Main
                         return;
                     }
                     //交班
-                    this.OpenMinorWinMethod(MenuType.ChangeShifts);
+                    this.OpenMinorWinMethod(MenuType.Changeshifts);
                     return;
                 }
             }
@@ -1963,7 +1963,7 @@ namespace Cash.ViewModel.Main
                         CurrentMinorWin = null;
                     }
                     this.OpenChangeShiftsPageMethod();
-                    ViewModelLocator.Instance.ChangeShiftsVM.InitData(HandWorkHotKey.HandWorkOut);
+                    ViewModelLocator.Instance.ChangeShiftsVM.InitData(HandWorkHotKey.Quit);
                     return;
                 }
             }
@@ -1988,7 +1988,7 @@ namespace Cash.ViewModel.Main
                     if (ViewModelLocator.Instance.ChangeShiftsVM.changeShifts == null)
                     {
                         this.OpenChangeShiftsPageMethod();
-                        ViewModelLocator.Instance.ChangeShiftsVM.InitData(HandWorkHotKey.PrintStaticTickets);
+                        ViewModelLocator.Instance.ChangeShiftsVM.InitData(HandWorkHotKey.PrintStatic);
                     }
 
                     return;
@@ -2014,7 +2014,7 @@ namespace Cash.ViewModel.Main
                     if (ViewModelLocator.Instance.ChangeShiftsVM.changeShifts == null)
                     {
                         this.OpenChangeShiftsPageMethod();
-                        ViewModelLocator.Instance.ChangeShiftsVM.InitData(HandWorkHotKey.PrintDetailTickets);
+                        ViewModelLocator.Instance.ChangeShiftsVM.InitData(HandWorkHotKey.PrintDetail);
                     }
                     return;
                 }
@@ -2032,7 +2032,7 @@ namespace Cash.ViewModel.Main
                         return;
                     }
                     this.OpenChangeShiftsPageMethod();
-                    ViewModelLocator.Instance.ChangeShiftsVM.InitData(HandWorkHotKey.PrintHandTicket);
+                    ViewModelLocator.Instance.ChangeShiftsVM.InitData(HandWorkHotKey.PrintLastHand);
                 }
             }
 
@@ -2044,7 +2044,7 @@ namespace Cash.ViewModel.Main
                 {
                     DiscernBLL discernBLL = new DiscernBLL();
                     DiscernModel discernModel = discernBLL.QueryDiscernInfo();
-                    if (discernModel.discern_type == DiscernType.MultipleAreaRecognition)
+                    if (discernModel.discern_type == DiscernType.MultipleArea)
                     {
                         //识别区域
                         Messenger.Default.Send<string>("", "Multi");
@@ -2063,7 +2063,7 @@ namespace Cash.ViewModel.Main
                     {
                         return;
                     }
-                    this.OpenMinorWinMethod(MenuType.MemberRecharge);
+                    this.OpenMinorWinMethod(MenuType.Vip_Recharge);
                 }
             }
 
@@ -2078,7 +2078,7 @@ namespace Cash.ViewModel.Main
                     {
                         return;
                     }
-                    this.OpenMinorWinMethod(MenuType.MemberBalance);
+                    this.OpenMinorWinMethod(MenuType.Vip_Pay);
                 }
             }
 
@@ -2093,7 +2093,7 @@ namespace Cash.ViewModel.Main
                     {
                         return;
                     }
-                    this.OpenMinorWinMethod(MenuType.MemberRechargeDetail);
+                    this.OpenMinorWinMethod(MenuType.Vip_RechargeDetail);
                 }
             }
 
@@ -2108,7 +2108,7 @@ namespace Cash.ViewModel.Main
                     {
                         return;
                     }
-                    this.OpenMinorWinMethod(MenuType.MemberBalanceDetail);
+                    this.OpenMinorWinMethod(MenuType.Vip_BalanceDetail);
                 }
             }
         }
@@ -2142,21 +2142,21 @@ namespace Cash.ViewModel.Main
                         var model = RequestHelper.ResponseCheck<SingleOrderInfoModel>(res);
                         if (model.success)
                         {
-                            PreStyle preStyle = PreStyle.ConsumerTicket;
+                            PreStyle preStyle = PreStyle.Pay;
                             // Only micropay reprints as a consumer ticket; every other non-pre
                             // order type reprints as a pre ticket.
                             if (data.order_type == (int)ProjectType.Micropay)
                             {
-                                preStyle = PreStyle.ConsumerTicket;
+                                preStyle = PreStyle.Pay;
                                 model.singel_detail.order_type = "1";
                             }
                             else
                             {
-                                preStyle = PreStyle.PreTicket;
+                                preStyle = PreStyle.preAuthBar;
                                 model.singel_detail.order_type = "2";
                             }
                             PrintProvider printProvider = new PrintProvider();
-                            printProvider.StartPrint(model.singel_detail, preStyle, PrintMode.Reprint);
+                            printProvider.StartPrint(model.singel_detail, preStyle, PrintMode.Manual);
                         }
                     }
                     else
@@ -2165,26 +2165,26 @@ namespace Cash.ViewModel.Main
                         var model = RequestHelper.ResponseCheck<SinglePreQueryModel>(res);
                         if (model.success)
                         {
-                            PreStyle preStyle = PreStyle.PreAuthTicket;
+                            PreStyle preStyle = PreStyle.preAuthBar;
                             // Pre-auth status picks the ticket style; an unlisted status falls
                             // back to the pre-auth ticket.
                             switch (data.pre_status)
                             {
                                 case (int)PreOrderStatus.Revoke:
-                                    preStyle = PreStyle.PreAuthTicket;
+                                    preStyle = PreStyle.preAuthBar;
                                     break;
                                 case (int)PreOrderStatus.Done:
-                                    preStyle = PreStyle.FreezeTicket;
+                                    preStyle = PreStyle.preAuthBar;
                                     break;
                                 case (int)PreOrderStatus.Unfreeze:
-                                    preStyle = PreStyle.UnfreezeTicket;
+                                    preStyle = PreStyle.preAuthCancel;
                                     break;
                                 case (int)PreOrderStatus.Refund:
-                                    preStyle = PreStyle.RefundTicket;
+                                    preStyle = PreStyle.Refund;
                                     break;
                             }
                             PrintProvider printProvider = new PrintProvider();
-                            printProvider.StartPrint(PreToFlowingWater.Data(model), preStyle, PrintMode.Reprint);
+                            printProvider.StartPrint(PreToFlowingWater.Data(model), preStyle, PrintMode.Manual);
                         }
                     }
                 }

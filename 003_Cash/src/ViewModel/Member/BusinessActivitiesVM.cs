@@ -197,7 +197,7 @@ namespace Cash.ViewModel.Member
 					// throws.
 					switch ((MarketType)Enum.Parse(typeof(MarketType), activity.activities_list[i].market_type))
 					{
-					case MarketType.Reduction:
+					case MarketType.FULL_REDUCTION:
 						model = new MenberRechargeListModel();
 						if (money >= Convert.ToInt32(discount_threshold))
 						{
@@ -218,7 +218,7 @@ namespace Cash.ViewModel.Member
 						// show as 满100减15.
 						model.Tips = $"满{double.Parse(discount_threshold) / 100.0}减{double.Parse(discount_detail) / 100.0}";
 						break;
-					case MarketType.Discount:
+					case MarketType.FULL_DISCOUNT:
 					{
 						model = new MenberRechargeListModel();
 						// The detail is in tenths of a tenth: 85 shows as 8.50折, and on money

@@ -683,7 +683,7 @@ namespace Cash.ViewModel.Member
                 return;
             }
             PrintProvider pp = new PrintProvider();
-            pp.MemberStartPrint(singel_detail, Model.Enum.PreStyle.MemberBalanceDetail);
+            pp.MemberStartPrint(singel_detail, Model.Enum.PreStyle.MemberBalance);
         }
     }
 }

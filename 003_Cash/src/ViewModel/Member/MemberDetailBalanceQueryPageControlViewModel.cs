@@ -643,11 +643,11 @@ namespace Cash.ViewModel.Member
                 // sees both pickers.
                 switch (GlobalData.loginInfo.RoleType)
                 {
-                    case RoleType.店长:
+                    case RoleType.StoreAdmin:
                         StoreVisual = Visibility.Collapsed;
                         break;
                     case RoleType.店员:
-                    case RoleType.收银员:
+                    case RoleType.StoreCashier:
                     case RoleType.其他:
                         StoreVisual = Visibility.Collapsed;
                         TerminalVisual = Visibility.Collapsed;
@@ -983,8 +983,8 @@ namespace Cash.ViewModel.Member
             // query_type.
             switch (GlobalData.loginInfo.RoleType)
             {
-                case RoleType.管理员:
-                case RoleType.店长:
+                case RoleType.MerchantAdmin:
+                case RoleType.StoreAdmin:
                     tradeInfo.query_type = "1";
                     break;
                 default:

@@ -378,7 +378,7 @@ namespace Cash.ViewModel.Member
         Cash.Model.Member.MemberTradeDetailModel singel_detail;
         private void PrintMethod()
         {
-            PrinterConfig printerConfig = new PrinterConfigBLL().Query();
+            Model.PCModel.PrinterConfigModel printerConfig = new PrinterConfigBLL().Query();
             // A print_type of 0 means no printer is configured, and printing stops here. When
             // Query returns null, the comparison is false and printing goes ahead.
             if (printerConfig?.print_type == 0)
@@ -389,7 +389,7 @@ namespace Cash.ViewModel.Member
             PrintProvider printHelper = new PrintProvider();
             // The receipt is printed from the record stored by GetDetail, not from the bound
             // properties. It uses the Member style.
-            printHelper.MemberStartPrint(singel_detail, PreStyle.Member);
+            printHelper.MemberStartPrint(singel_detail, PreStyle.MemberBalance);
 
 
         }

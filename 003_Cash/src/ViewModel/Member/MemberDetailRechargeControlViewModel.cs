@@ -437,7 +437,7 @@ namespace Cash.ViewModel.Member
             var vrm = ViewModelLocator.Instance.RefundPageVM;
             vrm.OutTradeNumber = Member_trade_no;
             vrm.OpenRefundPaenlMethod(() => {
-                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(Model.Enum.MenuType.OrderList);
+                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(Model.Enum.MenuType.Vip_RechargeDetail);
             });
             // Closing happens last so the refund page already holds the trade number when this
             // window goes away.
@@ -464,7 +464,7 @@ namespace Cash.ViewModel.Member
             PrintProvider pp = new PrintProvider();
             // Prints the stored record with the recharge layout; if GetDetail was never called, a
             // null record is passed.
-            pp.MemberStartPrint(singel_detail, Model.Enum.PreStyle.MemberRechargePrintDetail);
+            pp.MemberStartPrint(singel_detail, Model.Enum.PreStyle.MemberRecharge);
         }
     }
 }

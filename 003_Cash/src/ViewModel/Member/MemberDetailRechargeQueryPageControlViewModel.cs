@@ -777,16 +777,16 @@ namespace Cash.ViewModel.Member
             //根据角色调整页面布局
             switch (GlobalData.loginInfo.RoleType)
             {
-                case RoleType.RoleTypeChain:
+                case RoleType.MerchantCashier:
                     StoreVisual = Visibility.Collapsed;
                     break;
-                case RoleType.RoleTypeStore:
+                case RoleType.StoreAdmin:
                 case RoleType.RoleTypeShop:
                 case RoleType.RoleTypeSales:
                     StoreVisual = Visibility.Collapsed;
                     TerminalVisual = Visibility.Collapsed;
                     break;
-                case RoleType.RoleTypeCashier:
+                case RoleType.StoreCashier:
                 default:
                     break;
             }
@@ -1133,8 +1133,8 @@ namespace Cash.ViewModel.Member
             {
                 // Cashier and chain roles set query_type to "1". This limits results to the
                 // logged-in account's own trades. Other roles leave query_type unset.
-                case RoleType.RoleTypeCashier:
-                case RoleType.RoleTypeChain:
+                case RoleType.StoreCashier:
+                case RoleType.MerchantCashier:
                     tradeInfo.query_type = "1"; //是否只查询当前登录账号的交易信息。1为是
                     break;
                 default:

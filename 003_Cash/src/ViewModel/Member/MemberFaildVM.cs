@@ -88,13 +88,13 @@ namespace Cash.ViewModel.Member
         {
             // A pay-code failure goes back to the recharge menu; every other operation type goes
             // to the member menu.
-            if (_type == MemberOperationType.PayCode)
+            if (_type == MemberOperationType.Recharge)
             {
-                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Recharge);
+                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Vip_Recharge);
             }
             else
             {
-                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Member);
+                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Vip_Pay);
             }
         }
     }

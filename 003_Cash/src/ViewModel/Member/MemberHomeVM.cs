@@ -16,6 +16,7 @@ using Cash.Model.PCModel;
 using Newtonsoft.Json;
 using Cash.Win;
 
+using Cash.Core.Scan;
 namespace Cash.ViewModel.Member
 {
     public class MemberHomeVM : ViewModelBase
@@ -139,7 +140,7 @@ namespace Cash.ViewModel.Member
         private void LoadedMethod()
         {
             // Sends scanner input to the member page while it is shown.
-            GlobalData.ScanerStyle = ScanerStyle.Member;
+            GlobalData.ScanerStyle = ScanerStyle.MemberPay;
             MemberInfoTxt = "";
         }
         private void UnLoadedMethod()
@@ -185,7 +186,7 @@ namespace Cash.ViewModel.Member
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
                         dialog?.Close();
-                        ViewModelLocator.Instance.MemberTimeOutVM.Type = MemberOperationType.PayCode;
+                        ViewModelLocator.Instance.MemberTimeOutVM.Type = MemberOperationType.Recharge;
                         // The page is navigated to before its message is set; the message is
                         // applied to the page's view model afterwards.
                         ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "MemberTimeOut");
@@ -210,7 +211,7 @@ namespace Cash.ViewModel.Member
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
                         dialog?.Close();
-                        ViewModelLocator.Instance.MemberTimeOutVM.Type = MemberOperationType.PayCode;
+                        ViewModelLocator.Instance.MemberTimeOutVM.Type = MemberOperationType.Recharge;
                         ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "MemberTimeOut");
                         ViewModelLocator.Instance.MemberTimeOutVM.TipMessage = "网络异常,请检查网络是否正常";
                     });
@@ -225,7 +226,7 @@ namespace Cash.ViewModel.Member
                     {
                         dialog?.Close();
                         ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "MemberFaild");
-                        ViewModelLocator.Instance.MemberFaildVM.Init("会员查询失败", memberInfo.return_msg, MemberOperationType.PayCode);
+                        ViewModelLocator.Instance.MemberFaildVM.Init("会员查询失败", memberInfo.return_msg, MemberOperationType.Recharge);
                     });
                     return;
                 }
@@ -240,7 +241,7 @@ namespace Cash.ViewModel.Member
                     {
                         dialog?.Close();
                         ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "MemberFaild");
-                        ViewModelLocator.Instance.MemberFaildVM.Init("会员已停用", memberInfo.return_msg, MemberOperationType.PayCode);
+                        ViewModelLocator.Instance.MemberFaildVM.Init("会员已停用", memberInfo.return_msg, MemberOperationType.Recharge);
                     });
                     return;
                 }
@@ -250,7 +251,7 @@ namespace Cash.ViewModel.Member
                     {
                         dialog?.Close();
                         ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "MemberFaild");
-                        ViewModelLocator.Instance.MemberFaildVM.Init("会员信息不存在", memberInfo.return_msg, MemberOperationType.PayCode);
+                        ViewModelLocator.Instance.MemberFaildVM.Init("会员信息不存在", memberInfo.return_msg, MemberOperationType.Recharge);
                     });
                     return;
                 }
@@ -260,7 +261,7 @@ namespace Cash.ViewModel.Member
                     {
                         dialog?.Close();
                         ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "MemberFaild");
-                        ViewModelLocator.Instance.MemberFaildVM.Init("会员状态异常", memberInfo.return_msg, MemberOperationType.PayCode);
+                        ViewModelLocator.Instance.MemberFaildVM.Init("会员状态异常", memberInfo.return_msg, MemberOperationType.Recharge);
                     });
                     return;
                 }
@@ -269,10 +270,10 @@ namespace Cash.ViewModel.Member
 
                 #region 获取充值活动
                 // 校验码类型
-                PayCodeModel validModel = ValidatorHelper.ValidateCode(MemberInfoTxt);
-                if (validModel.isOk && validModel.codeType == CodeType.Code)
+                PayCodeModel validModel = ScanCode.Parse(MemberInfoTxt);
+                if (validModel.isOk && validModel.codeType == CodeType.PayCode)
                 {
-                    if (validModel.paymentType == PaymentType.WeChatPay)
+                    if (validModel.paymentType == PaymentType.WeChat)
                     {
                         sence_no = trace_no;
                     }

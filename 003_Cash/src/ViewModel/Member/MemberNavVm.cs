@@ -205,13 +205,13 @@ namespace Cash.ViewModel.Member
             MemberRechargeCheck = false;
             // Only one tab is visible at a time: the recharge menu shows recharge, and every other
             // menu type shows balance pay.
-            if (menuType == MenuType.Member)
+            if (menuType == MenuType.Vip_Pay)
             {
                 MenberRechargeVisibility = System.Windows.Visibility.Collapsed;
                 MenberPayVisibility = System.Windows.Visibility.Visible;
                 MemberPayMethod();
             }
-            else if (menuType == MenuType.Recharge)
+            else if (menuType == MenuType.Vip_Recharge)
             {
                 MenberPayVisibility = System.Windows.Visibility.Collapsed;
                 MenberRechargeVisibility = System.Windows.Visibility.Visible;

@@ -387,7 +387,7 @@ namespace Cash.ViewModel.Member
 					CloseTimer();
 					recharge_PayProcess?.Pay_Cancel();
 					UnloadPayProcess();
-					ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Cashier);
+					ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Vip_Recharge);
 					GlobalData.isPay = false;
 				}
 			});

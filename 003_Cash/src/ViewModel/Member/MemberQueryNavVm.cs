@@ -205,7 +205,7 @@ namespace Cash.ViewModel.Member
         public void Init(MenuType menuType)
         {
             // The query menu opens recharge history; every other menu type opens the balance view.
-            if (menuType == MenuType.Query)
+            if (menuType == MenuType.Vip_RechargeDetail)
             {
                 MemberRechargeMethod();
             }

@@ -134,7 +134,7 @@ namespace Cash.ViewModel.Member
         /// </summary>
         private void BackMethod()
         {
-            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Recharge);
+            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Vip_Recharge);
         }
         /// <summary>
         /// 重新充值方法

@@ -447,7 +447,7 @@ namespace Cash.ViewModel.Member
             // The timer is stopped before navigating so that no further ticks fire for a screen
             // that has been left.
             CloseTimer();
-            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.ScanPayMentWin);
+            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Vip_Recharge);
         }
 
         /// <summary>

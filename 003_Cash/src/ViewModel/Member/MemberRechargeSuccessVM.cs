@@ -313,11 +313,11 @@ namespace Cash.ViewModel.Member
             });
 
             //支付成功具备的打印功能，不受打印全局控制影响，只受付款码打印影响
-            NewPaymentModel payment = new PayMentBLL().Query();
+            PayConfigModel payment = new PayMentBLL().Query();
             if (payment.receivable_printer)
             {
                 PrintProvider provider = new PrintProvider();
-                provider.MemberAutoPrint(info.trade_no, PreStyle.MemberRechargePre);
+                provider.MemberAutoPrint(info.trade_no, PreStyle.MemberRecharge);
             }
         }
 
@@ -376,7 +376,7 @@ namespace Cash.ViewModel.Member
             CloseTimer();
             DispatcherHelper.CheckBeginInvokeOnUI(() =>
             {
-                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.MemberMenu);
+                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Vip_Recharge);
 
                 //判断是否关闭订单详情
                 if (GlobalData.PayConfigModel.pay_close_success == true)
@@ -391,7 +391,7 @@ namespace Cash.ViewModel.Member
         /// </summary>
         public void ReturnMemberPayMethod()
         {
-            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.MemberPayHome);
+            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Vip_Pay);
         }
     }
 }

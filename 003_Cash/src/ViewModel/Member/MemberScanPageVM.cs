@@ -12,6 +12,7 @@ using System;
 using System.Timers;
 using System.Windows;
 
+using Cash.Core.Scan;
 namespace Cash.ViewModel.Member
 {
     /// <summary>
@@ -24,7 +25,7 @@ namespace Cash.ViewModel.Member
         #region 属性
         /// <summary>
         /// Forwarded with the order only when the validated code matches MemberInfoTxt and is
-        /// PaymentType.Three.
+        /// PaymentType.YunPay.
         /// </summary>
         private string sence_no = null;
         public string SenceNo
@@ -100,11 +101,11 @@ namespace Cash.ViewModel.Member
                 // scan view is visible.
                 if (_scanOrderVisual == Visibility.Visible)
                 {
-                    GlobalData.ScanerStyle = ScanerStyle.MemberScanHome;//配置信控制器工作类型
+                    GlobalData.ScanerStyle = ScanerStyle.MemberRecharge;//配置信控制器工作类型
                 }
                 else
                 {
-                    GlobalData.ScanerStyle = ScanerStyle.IdleStyle;//配置信控制器工作类型
+                    GlobalData.ScanerStyle = ScanerStyle.Default;//配置信控制器工作类型
                 }
                 RaisePropertyChanged(() => ScanOrderVisual);
             }
@@ -240,7 +241,7 @@ namespace Cash.ViewModel.Member
             CurrentPageTime = string.Format("取消({0}s)", duration / 1000);
 
             //如果有效则直接进行支付
-            PayCodeModel payCodeInfo = ValidatorHelper.ValidateCode(_memberInfoTxt);
+            PayCodeModel payCodeInfo = ScanCode.Parse(_memberInfoTxt);
             // When the code is valid, PayMethod runs before any timer exists, so its CloseTimer
             // has nothing to stop.
             if (payCodeInfo.isOk)
@@ -327,7 +328,7 @@ namespace Cash.ViewModel.Member
         private void ReturnHomeMethod()
         {
             CloseTimer();
-            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.MemberMenu);
+            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Vip_Recharge);
         }
 
         /// <summary>
@@ -372,7 +373,7 @@ namespace Cash.ViewModel.Member
                 return;
             }
 
-            PayCodeInfo = ValidatorHelper.ValidateCode(UserBarcode);
+            PayCodeInfo = ScanCode.Parse(UserBarcode);
             if (!PayCodeInfo.isOk)
             {
                 // Cleared so the next scan replaces the rejected code instead of being appended.
@@ -401,7 +402,7 @@ namespace Cash.ViewModel.Member
                 // Amount entered in yuan is sent in cents, e.g. "12.5" becomes "1250".
                 newOrder.total = (Convert.ToDouble(TotalMoney) * 100).ToString();
                 newOrder.payCode = PayCodeInfo;
-                if (PayCodeInfo.code == _memberInfoTxt && PayCodeInfo.paymentType == PaymentType.Three)
+                if (PayCodeInfo.code == _memberInfoTxt && PayCodeInfo.paymentType == PaymentType.YunPay)
                 {
                     newOrder.sence_no = sence_no;
                 }

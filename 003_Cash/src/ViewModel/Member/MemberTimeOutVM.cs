@@ -46,12 +46,12 @@ namespace Cash.ViewModel.Member
             if (Type == MemberOperationType.Recharge)
             {
                 //跳转会员首页
-                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.MemberMenu);
+                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Vip_Recharge);
             }
             else
             {
                 //跳转会员支付
-                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.MemberPayHome);
+                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Vip_Pay);
             }
         }
     }

@@ -158,7 +158,7 @@ namespace Cash.ViewModel.OpenScreen {
 
                     //获取终端信息,请求远程参数
                     MerchantInfoBLL bll = new MerchantInfoBLL();
-                    MerchantModel model = bll.Query();
+                    MerchantInfoModel model = bll.Query();
                     // The update check needs a registered terminal, so it is skipped when
                     // terminal_no is empty.
                     if (!String.IsNullOrEmpty(model.terminal_no)) {

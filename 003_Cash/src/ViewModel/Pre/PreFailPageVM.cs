@@ -200,16 +200,16 @@ namespace Cash.ViewModel.Pre
             // nothing.
             switch (preStatus)
             {
-                case PreauthStatus.Prepare:///预授权
+                case PreauthStatus.Preauth:///预授权
                     ViewModelLocator.Instance.PreMainWindow.OpenPrePageMethod();
                     break;
-                case PreauthStatus.PreComplete:///预授权完成
+                case PreauthStatus.Complete:///预授权完成
                     ViewModelLocator.Instance.PreMainWindow.OpenPreCompletePageMethod();
                     break;
-                case PreauthStatus.PreCancel:///预授权撤销
+                case PreauthStatus.Cancel:///预授权撤销
                     ViewModelLocator.Instance.PreMainWindow.OpenPreCancelPageMethod();
                     break;
-                case PreauthStatus.PreUnfreeze:///预授权完成撤销
+                case PreauthStatus.CompleteCancel:///预授权完成撤销
                     ViewModelLocator.Instance.PreMainWindow.OpenPreCompleteCancelPageMethod();
                     break;
                 default:

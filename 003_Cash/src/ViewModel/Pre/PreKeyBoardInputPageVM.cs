@@ -241,7 +241,7 @@ namespace Cash.ViewModel.Pre
                 return;
             }
            
-            if (_preStatus == PreauthStatus.PreComplete)
+            if (_preStatus == PreauthStatus.Complete)
             {
                 // A completion may capture at most the authorized amount held in Money. Equal
                 // amounts pass, for example 100.00 against 100.00.
@@ -263,9 +263,9 @@ namespace Cash.ViewModel.Pre
                 }
             }
             PreQequestParam preParam = new PreQequestParam();
-            if (_preStatus == PreauthStatus.PreComplete)
+            if (_preStatus == PreauthStatus.Complete)
             {
-                preParam.preauth = PreauthStatus.PreComplete;
+                preParam.preauth = PreauthStatus.Complete;
                 preParam.out_trade_no = _preOutTradeNo;
                 // The amount is sent in cents as text, for example "12.34" becomes "1234". Because
                 // the conversion goes through double, the result can carry a fractional tail
@@ -395,7 +395,7 @@ namespace Cash.ViewModel.Pre
 
             PreQequestParam preParam = new PreQequestParam();
             preParam.preauth = PreauthStatus.Cancel;
-            preParam.model = RefundModel.SmsCodeVerification;
+            preParam.model = RefundModel.VerCode;
             preParam.out_trade_no = _preCompleteOrderId;
             preParam.money = (Convert.ToDouble(TotalMoney) * 100).ToString();
             preParam.auth_code = result.VerifyCode;
@@ -407,7 +407,7 @@ namespace Cash.ViewModel.Pre
 
             PreQequestParam preParam = new PreQequestParam();
             preParam.preauth = PreauthStatus.Cancel;
-            preParam.model = RefundModel.Password;
+            preParam.model = RefundModel.ServicePwd;
             preParam.out_trade_no = _preCompleteOrderId;
             preParam.money = (Convert.ToDouble(TotalMoney) * 100).ToString();
             CreatFrame(preParam);
@@ -436,7 +436,7 @@ namespace Cash.ViewModel.Pre
                     payProcess.SuccessEvent -= PayProcess_SuccessEvent;
                     payProcess.PayFailEvent -= PayProcess_PayFailEvent;
                 }
-                payProcess = PayProcessFactory.Create(PayStyle.Pre, preParam);
+                payProcess = PayProcessFactory.Create(PayStyle.Prelicensing, preParam);
                 //设置主动轮训委托
                 payProcess.TimeOutEvent += PayProcess_TimeOutEvent;
                 payProcess.UnAnsweredEvent += PayProcess_UnAnsweredEvent;
@@ -505,7 +505,7 @@ namespace Cash.ViewModel.Pre
                 ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "PreFail");
             });
             // The sound plays right away, while navigation is only queued on the dispatcher.
-            if (_preStatus == PreauthStatus.PreComplete)
+            if (_preStatus == PreauthStatus.Complete)
             {
                 SoundPlay.Play("预授权完成失败");
             }
@@ -602,7 +602,7 @@ namespace Cash.ViewModel.Pre
             TotalMoney = null;
             _preStatus = status;
             _singel_detail = singel_detail;
-            if (status == PreauthStatus.PreComplete)
+            if (status == PreauthStatus.Complete)
             {
 
                 PreCompleteVisual = Visibility.Visible;

@@ -227,7 +227,7 @@ namespace Cash.ViewModel.Pre
             // Init sets KeyTextVis back to Visible straight after this, so the Collapsed value
             // does not last.
             ViewModelLocator.Instance.PreQueryOrderPage.KeyTextVis = System.Windows.Visibility.Collapsed;
-            ViewModelLocator.Instance.PreQueryOrderPage.Init(PreauthStatus.PreComplete);
+            ViewModelLocator.Instance.PreQueryOrderPage.Init(PreauthStatus.Complete);
         }
 
         /// <summary>
@@ -238,7 +238,7 @@ namespace Cash.ViewModel.Pre
             PreCancelCheck = true;
             ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "QueryOrder");
             ViewModelLocator.Instance.PreQueryOrderPage.KeyTextVis = System.Windows.Visibility.Collapsed;
-            ViewModelLocator.Instance.PreQueryOrderPage.Init(PreauthStatus.PreCancel);
+            ViewModelLocator.Instance.PreQueryOrderPage.Init(PreauthStatus.Cancel);
         }
 
         /// <summary>
@@ -249,7 +249,7 @@ namespace Cash.ViewModel.Pre
             PreCompleteCancelCheck = true;
             ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "QueryOrder");
             ViewModelLocator.Instance.PreQueryOrderPage.KeyTextVis = System.Windows.Visibility.Collapsed;
-            ViewModelLocator.Instance.PreQueryOrderPage.Init(PreauthStatus.PreUnfreeze);
+            ViewModelLocator.Instance.PreQueryOrderPage.Init(PreauthStatus.CompleteCancel);
         }
         #endregion
     }

@@ -177,11 +177,11 @@ namespace Cash.ViewModel.Pre
 
             TitleMsg = status.GetEnumDesc();
             // For these statuses the hint replaces the description title set just above.
-            if (status == PreauthStatus.PreComplete || status == PreauthStatus.PreCancel)
+            if (status == PreauthStatus.Complete || status == PreauthStatus.Cancel)
             {
                 TitleMsg = "(只能选择预授权成功订单)";
             }
-            else if (status == PreauthStatus.PreUnfreeze)
+            else if (status == PreauthStatus.CompleteCancel)
             {
                 TitleMsg = "(只能选择预授权完成订单)";
             }

@@ -148,7 +148,7 @@ namespace Cash.ViewModel.Pre
             KeyTextVis = Visibility.Visible;
 
             ///预授权完成撤销不显示备注输入
-            if (status == PreauthStatus.PreUnfreeze)
+            if (status == PreauthStatus.CompleteCancel)
             {
                 // Hidden rather than Collapsed, so the note field keeps its layout space while the
                 // completion-reversal screen shows only the order number.
@@ -163,7 +163,7 @@ namespace Cash.ViewModel.Pre
             PreStatus = status.GetEnumDesc();
             // Title shown on the not-found dialog: completion and cancellation both look for
             // authorised orders, while a completion reversal looks for completed ones.
-            FineTitle = preauthStatus == PreauthStatus.PreComplete || preauthStatus == PreauthStatus.PreCancel ? "预授权完成" : "预授权完成成功";
+            FineTitle = preauthStatus == PreauthStatus.Complete || preauthStatus == PreauthStatus.Cancel ? "预授权完成" : "预授权完成成功";
         }
 
         /// <summary>
@@ -226,7 +226,7 @@ namespace Cash.ViewModel.Pre
 
                     param.pay_type = "0";//预授权只有聚合和微信，不适用支付方式支付方式
                     ///预授权完成撤销只展示预授权完成成功的订单
-                    if(preauthStatus == PreauthStatus.PreUnfreeze)
+                    if(preauthStatus == PreauthStatus.CompleteCancel)
                     {
                         // Status code "1" selects completed orders for a completion reversal, and
                         // "7" selects authorised orders for completion or cancellation; QueryOrder
@@ -316,7 +316,7 @@ namespace Cash.ViewModel.Pre
                     switch (status)
                     {
                         ///预授权完成只能选择预授权成功的订单
-                        case PreauthStatus.PreComplete:
+                        case PreauthStatus.Complete:
                             if (outFormatData.singel_detail.pay_status_code != "7")
                             {
                                 MessageControlManager.Show("请输入预授权成功订单号", GlobalData.MinorToken);
@@ -325,7 +325,7 @@ namespace Cash.ViewModel.Pre
                             break;
 
                         ///预授权撤销只能选择预授权成功的订单
-                        case PreauthStatus.PreCancel:
+                        case PreauthStatus.Cancel:
                             if (outFormatData.singel_detail.pay_status_code != "7")
                             {
                                 MessageControlManager.Show("请输入预授权成功订单号" , GlobalData.MinorToken);
@@ -334,7 +334,7 @@ namespace Cash.ViewModel.Pre
                             break;
 
                         ///预授权完成撤销只能选择预授权完成成功的订单
-                        case PreauthStatus.PreUnfreeze:
+                        case PreauthStatus.CompleteCancel:
                             if (outFormatData.singel_detail.pay_status_code != "1")
                             {
                                 MessageControlManager.Show("请输入预授权完成成功订单号", GlobalData.MinorToken);
@@ -347,19 +347,19 @@ namespace Cash.ViewModel.Pre
 
                     switch (status)
                     {
-                        case PreauthStatus.PreComplete:
+                        case PreauthStatus.Complete:
                             PreCompleteMethod(outFormatData.singel_detail);
                             break;
-                        case PreauthStatus.PreCancel:
+                        case PreauthStatus.Cancel:
                             PreAllCancel(outFormatData.singel_detail);
                             break;
-                        case PreauthStatus.PreUnfreeze:
+                        case PreauthStatus.CompleteCancel:
                             // A completion allowing partial refund goes to amount entry; any other
                             // completion is reversed in full.
                             if (outFormatData.singel_detail.is_refund_partial == "1")
                             {
                                 PreKeyBoardInputPageVM vm = ViewModelLocator.Instance.PreKeyBoardInputPage;
-                                vm.Init(PreauthStatus.PreUnfreeze , outFormatData.singel_detail);
+                                vm.Init(PreauthStatus.CompleteCancel , outFormatData.singel_detail);
                                 vm.PreCompleteOrderId = outFormatData.singel_detail.final_no;
                                 vm.Attach = outFormatData.singel_detail.attach;
                                 // Server amounts are integer minor units, divided by 100 for
@@ -388,7 +388,7 @@ namespace Cash.ViewModel.Pre
         private void PreCompleteMethod(Singel_detail singel_detail)
         {
             PreKeyBoardInputPageVM vm = ViewModelLocator.Instance.PreKeyBoardInputPage;
-            vm.Init(PreauthStatus.PreComplete , singel_detail);
+            vm.Init(PreauthStatus.Complete , singel_detail);
             vm.PreOutTradeNo = singel_detail.trade_no;
             vm.Attach = singel_detail.attach;
             // An order that already has a completion number opens with an amount of "0"; otherwise
@@ -406,11 +406,11 @@ namespace Cash.ViewModel.Pre
             // The amount is the remaining balance for a cancellation and the completed amount for
             // a completion reversal, both converted from minor units.
             ViewModelLocator.Instance.PreRevealOrderPage.Init(preauthStatus ,singel_Detail);
-            if (preauthStatus == PreauthStatus.PreCancel)
+            if (preauthStatus == PreauthStatus.Cancel)
             {
                 ViewModelLocator.Instance.PreRevealOrderPage.Money = (Convert.ToDouble(singel_Detail?.balance)/100).ToString();
             }
-            if (preauthStatus == PreauthStatus.PreUnfreeze)
+            if (preauthStatus == PreauthStatus.CompleteCancel)
             {
                 ViewModelLocator.Instance.PreRevealOrderPage.Money = (Convert.ToDouble(singel_Detail?.final_amount)/100).ToString();
             }

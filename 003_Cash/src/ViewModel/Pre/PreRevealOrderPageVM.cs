@@ -165,12 +165,12 @@ namespace Cash.ViewModel.Pre
         #region 按钮操作命令
         private void CancelCmdMethod()
         {
-            if (preStatus == PreauthStatus.Status_3)
+            if (preStatus == PreauthStatus.Cancel)
             {
                 //预授权-撤销
                 ViewModelLocator.Instance.PreMainWindow.OpenPreCancelPageMethod();
             }
-            else if (preStatus == PreauthStatus.Status_4)
+            else if (preStatus == PreauthStatus.CompleteCancel)
             {
                 //预授权完成-撤销
                 ViewModelLocator.Instance.PreMainWindow.OpenPreCompleteCancelPageMethod();
@@ -185,7 +185,7 @@ namespace Cash.ViewModel.Pre
             preStatus = status;
             _singel_detail = singel_Detail;
 
-            if (status == PreauthStatus.Status_3)
+            if (status == PreauthStatus.Cancel)
             {
                 PreCancelVisual = Visibility.Visible;
                 PreCompleteCancelVisual= Visibility.Collapsed;
@@ -305,14 +305,14 @@ namespace Cash.ViewModel.Pre
         #region 支付流程
 
         /// <summary>
-        /// Password-authorised request, sent with RefundModel.Status_1 and no auth code.
+        /// Password-authorised request, sent with RefundModel.ServicePwd and no auth code.
         /// </summary>
         private void Pwd()
         {
            
             PreQequestParam preParam = new PreQequestParam();
             preParam.preauth = preStatus;   
-            preParam.model = RefundModel.Status_1;
+            preParam.model = RefundModel.ServicePwd;
             // This uses _orderId, the backing field of OrderId, so it is whatever the view has
             // bound there.
             preParam.out_trade_no = _orderId;
@@ -354,13 +354,13 @@ namespace Cash.ViewModel.Pre
          
             PreQequestParam preParam = new PreQequestParam();
             preParam.preauth = preStatus;               
-            preParam.model = RefundModel.Status_2;
+            preParam.model = RefundModel.VerCode;
             preParam.out_trade_no = _orderId  ;
             preParam.money = (Convert.ToDouble(Money) * 100).ToString();
 
             preParam.auth_code = result.VerifyCode;
             // Sends both the verification code and the id of the matched phone, using
-            // RefundModel.Status_2.
+            // RefundModel.VerCode.
             preParam.auth_id = phoneInfo.phoneid;
 
             CreatFrame(preParam);
@@ -388,7 +388,7 @@ namespace Cash.ViewModel.Pre
                 dialog = LoadingControlManager.Show(GlobalData.MinorToken);
 
                 //0微信，1支付宝，2代金券，3预授权;
-                payProcess = PayProcessFactory.Create(PayStyle.Status_3, preParam);
+                payProcess = PayProcessFactory.Create(PayStyle.Prelicensing, preParam);
                 payProcess.TimeOutEvent += PayProcess_TimeOutEvent;
                 payProcess.UnAnsweredEvent += PayProcess_UnAnsweredEvent;
                 payProcess.InPaymentEvent += PayProcess_InPaymentEvent;
@@ -444,12 +444,12 @@ namespace Cash.ViewModel.Pre
             // The amount stored depends on the status: order_amt for a pre-authorisation cancel,
             // refund_fee for a completed cancel. The same choice is repeated for the pay record
             // and the success page.
-            if (preStatus == PreauthStatus.Status_3)
+            if (preStatus == PreauthStatus.Cancel)
             {
                 //预授权订单的总金额
                 preModel.total_fee = model.order_amt;
             }
-            else if (preStatus == PreauthStatus.Status_4)
+            else if (preStatus == PreauthStatus.CompleteCancel)
             {
                 preModel.total_fee = model.refund_fee;
             }
@@ -477,12 +477,12 @@ namespace Cash.ViewModel.Pre
                 receipt_fee = model.receipt_fee,
                 out_refund_no = model.out_refund_no,
             };
-            if (preStatus == PreauthStatus.Status_3)
+            if (preStatus == PreauthStatus.Cancel)
             {
                 //预授权订单的总金额
                 payModel.total_fee = model.order_amt;
             }
-            else if (preStatus == PreauthStatus.Status_4)
+            else if (preStatus == PreauthStatus.CompleteCancel)
             {
                 payModel.total_fee = model.refund_fee;
             }
@@ -500,7 +500,7 @@ namespace Cash.ViewModel.Pre
                 Terminal_no = model.terminal_id,
                 terminal_time = model.terminal_time,
                 channel_trade_no = model.channel_trade_no,
-                tatal_fee = preStatus == PreauthStatus.Status_3 ? model.order_amt : model.refund_fee
+                tatal_fee = preStatus == PreauthStatus.Cancel ? model.order_amt : model.refund_fee
             };
 
             DispatcherHelper.CheckBeginInvokeOnUI(() =>
@@ -528,12 +528,12 @@ namespace Cash.ViewModel.Pre
                 ViewModelLocator.Instance.PreFailPage.Init(preStatus, msg);
                 ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "PreFail");
             });
-            if (preStatus == PreauthStatus.Status_3)
+            if (preStatus == PreauthStatus.Cancel)
             {
                 //预授权撤销-失败
                 SoundPlay.Play("预授权撤销失败");
             }
-            else if (preStatus == PreauthStatus.Status_4)
+            else if (preStatus == PreauthStatus.CompleteCancel)
             {
                 //预授权完成撤销-失败
                 SoundPlay.Play("预授权完成撤销失败");

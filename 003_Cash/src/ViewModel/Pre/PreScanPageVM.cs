@@ -17,6 +17,7 @@ using Newtonsoft.Json;
 using System;
 using System.Windows;
 
+using Cash.Core.Scan;
 namespace Cash.ViewModel.Pre {
     /// <summary>
     /// View model for the pre-authorization scan page. One pay process is kept per page visit: it
@@ -87,9 +88,9 @@ namespace Cash.ViewModel.Pre {
                 // visibility selects USBScan, so toggling panels changes how scanned input is
                 // routed.
                 if (_scanOrderVisual == Visibility.Visible) {
-                    GlobalData.ScanerStyle = ScanerStyle.OutScan;
+                    GlobalData.ScanerStyle = ScanerStyle.Pre;
                 } else {
-                    GlobalData.ScanerStyle = ScanerStyle.USBScan;
+                    GlobalData.ScanerStyle = ScanerStyle.Default;
                 }
                 RaisePropertyChanged(() => ScanOrderVisual);
             }
@@ -182,7 +183,7 @@ namespace Cash.ViewModel.Pre {
             PreParam.payCodeModel = PayCodeInfo;
             PreParam.preauth = PreauthStatus.Preauth;
             PreParam.attach = ViewModelLocator.Instance.PreauthPage.NoteInfo?.Trim();
-            payProcess = PayProcessFactory.Create(PayStyle.pa, PreParam);
+            payProcess = PayProcessFactory.Create(PayStyle.Prelicensing, PreParam);
             payProcess.TimeOutEvent += PayProcess_TimeOutEvent;
             payProcess.UnAnsweredEvent += PayProcess_UnAnsweredEvent;
             payProcess.InPaymentEvent += PayProcess_InPaymentEvent;
@@ -207,7 +208,7 @@ namespace Cash.ViewModel.Pre {
                 PreParam.payCodeModel = PayCodeInfo;
                 PreParam.preauth = PreauthStatus.Preauth;
                 PreParam.attach = ViewModelLocator.Instance.PreauthPage.NoteInfo?.Trim();
-                payProcess = PayProcessFactory.Create(PayStyle.pa, PreParam);
+                payProcess = PayProcessFactory.Create(PayStyle.Prelicensing, PreParam);
                 payProcess.TimeOutEvent += PayProcess_TimeOutEvent;
                 payProcess.UnAnsweredEvent += PayProcess_UnAnsweredEvent;
                 payProcess.InPaymentEvent += PayProcess_InPaymentEvent;
@@ -287,7 +288,7 @@ namespace Cash.ViewModel.Pre {
                 MessageControlManager.Show("输入的金额不正确，请重试", GlobalData.MinorToken);
                 return;
             }
-            PayCodeInfo = ValidatorHelper.ValidateCode(UserBarcode);
+            PayCodeInfo = ScanCode.Parse(UserBarcode);
             // The request parameters are kept in step with the validated code even when it is
             // rejected.
             PreParam.payCodeModel = PayCodeInfo;

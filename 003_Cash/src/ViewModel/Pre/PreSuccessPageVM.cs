@@ -280,7 +280,7 @@ namespace Cash.ViewModel.Pre
                     //关闭界面
                     if (ViewModelLocator.Instance.PreMainWindow.IsJump)
                     {
-                        ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Status_0);
+                        ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Detail);
                         ViewModelLocator.Instance.DetailVM.PreDetailMethod();
                     }
                     // PayConfigModel is read here without a null check, unlike in LoadedMethod.

@@ -74,16 +74,16 @@ namespace Cash.ViewModel.Pre
             // does nothing, so the button has no effect for it.
             switch (preStatus)
             {
-                case Model.Enum.PreauthStatus.Pre:
+                case Model.Enum.PreauthStatus.Preauth:
                     ViewModelLocator.Instance.PreMainWindow.OpenPrePageMethod();
                     break;
-                case Model.Enum.PreauthStatus.PreComplete:
+                case Model.Enum.PreauthStatus.Complete:
                     ViewModelLocator.Instance.PreMainWindow.OpenPreCompletePageMethod();
                     break;
-                case Model.Enum.PreauthStatus.PreCancel:
+                case Model.Enum.PreauthStatus.Cancel:
                     ViewModelLocator.Instance.PreMainWindow.OpenPreCancelPageMethod();
                     break;
-                case Model.Enum.PreauthStatus.PreWipe:
+                case Model.Enum.PreauthStatus.CompleteCancel:
                     ViewModelLocator.Instance.PreMainWindow.OpenPreCompleteCancelPageMethod();
                     break;
             }

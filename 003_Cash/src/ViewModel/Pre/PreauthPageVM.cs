@@ -105,7 +105,7 @@ namespace Cash.ViewModel.Pre
         {
             // Scans from here on are handled as pre-authorization scans, and the inputs are
             // cleared each time the page loads.
-            GlobalData.ScanerStyle = Model.Enum.ScanerStyle.PreScan;
+            GlobalData.ScanerStyle = Model.Enum.ScanerStyle.Pre;
             NoteInfo = null;
             TotalMoney = null;
         }

@@ -341,7 +341,7 @@ namespace Cash.ViewModel.Setting
             }
             switch (DiscernType)
             {
-                case DiscernType.null_model:
+                case DiscernType.Default:
                     TipVisual = Visibility.Visible;
                     BtnViusal = Visibility.Collapsed;
                     FastPayConfirmVisual = Visibility.Collapsed;
@@ -349,7 +349,7 @@ namespace Cash.ViewModel.Setting
                     // return before calling discern.Check.
                     discern = null;
                     break;
-                case DiscernType.box_model:
+                case DiscernType.OCR:
                     //通用模式
                     discern = new OcrModel(1);
                     IdentifyChineseVisual = Visibility.Visible;
@@ -360,26 +360,26 @@ namespace Cash.ViewModel.Setting
                         curWin.imageDiscernSwitch.PayConfirmIsChecked = true;
                     }
                     break;
-                case DiscernType.win_model:
+                case DiscernType.Window:
                     //Win
                     discern = new WinModel();
                     break;
-                case DiscernType.virtual_model:
+                case DiscernType.VirtualSerialPort:
                     //虚拟串口
                     discern = new VirtualSerialPortModel();
                     break;
-                case DiscernType.feature_model:
+                case DiscernType.Feature:
                     //识别并快速匹配图像
                     IdentifyChineseVisual = Visibility.Visible;
                     PreventDisturbVisual = Visibility.Visible;
                     EnlargeVisual = Visibility.Visible;
                     discern = new FeatureModel();
                     break;
-                case DiscernType.series_model:
+                case DiscernType.SerialPort:
                     //读取串口数据
                     discern = new SerialPortModel();
                     break;
-                case DiscernType.super_model:
+                case DiscernType.SuperOCR:
                     //OCR超级模式
                     discern = new SuperOcrModel();
                     if (!discernModel.is_discern)
@@ -387,7 +387,7 @@ namespace Cash.ViewModel.Setting
                         curWin.imageDiscernSwitch.PayConfirmIsChecked = true;
                     }
                     break;
-                case DiscernType.multiple_model:
+                case DiscernType.MultipleArea:
                     discern = new MultipleArea();
                     FastPayConfirmVisual = Visibility.Collapsed;
                     break;
@@ -406,7 +406,7 @@ namespace Cash.ViewModel.Setting
         {
             IsStartVisual = Visibility.Visible;
             //关闭识别并调整界面
-            discernBLL.UpdateDisCernInfo<bool>(DisCernInfo.IS_DISCERN, false);
+            discernBLL.UpdateDisCernInfo<bool>(DisCernInfo.IsDiscern, false);
             ElementIsEnabled = true;
             DiscernManager.Stop();
             //显示默认的0.00。以保证下一次进入可正常显示为已停止的状态
@@ -441,9 +441,9 @@ namespace Cash.ViewModel.Setting
             }
             // null_model only clears the running flag; nothing is started and the UI is not
             // locked.
-            if (DiscernType == DiscernType.null_model)
+            if (DiscernType == DiscernType.Default)
             {
-                discernBLL.UpdateDisCernInfo<bool>(DisCernInfo.IS_DISCERN, false);
+                discernBLL.UpdateDisCernInfo<bool>(DisCernInfo.IsDiscern, false);
                 return;
             }
             // A failed Check stops the sequence before anything is written, and the mode's own
@@ -454,7 +454,7 @@ namespace Cash.ViewModel.Setting
                 return;
             }
             //保存数据
-            discernBLL.UpdateDisCernInfo<bool>(DisCernInfo.PAY_CONFIRM, curWin.imageDiscernSwitch.PayConfirmIsChecked);
+            discernBLL.UpdateDisCernInfo<bool>(DisCernInfo.IsMoneyConfirm, curWin.imageDiscernSwitch.PayConfirmIsChecked);
             GlobalData.discernParam.moneyConfirm = curWin.imageDiscernSwitch.PayConfirmIsChecked;
             discern.Save();
             //启动识别并调整界面
@@ -462,9 +462,9 @@ namespace Cash.ViewModel.Setting
             IsStartVisual = Visibility.Collapsed;
             // Saves the raw combo index as the type, which LoadedMethod casts back into
             // DiscernType.
-            discernBLL.UpdateDisCernInfo<int>(DisCernInfo.DISCERN_TYPE, SelectIndex);
+            discernBLL.UpdateDisCernInfo<int>(DisCernInfo.DiscernType, SelectIndex);
             //开启识别并调整界面
-            discernBLL.UpdateDisCernInfo<bool>(DisCernInfo.IS_DISCERN, true);
+            discernBLL.UpdateDisCernInfo<bool>(DisCernInfo.IsDiscern, true);
             DiscernManager.Start();
         }
         #endregion

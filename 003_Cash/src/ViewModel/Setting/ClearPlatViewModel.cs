@@ -311,7 +311,7 @@ namespace Cash.ViewModel.Setting
             {
                 //默认显示第一个
                 RecordingControl recordingControl = new RecordingControl();
-                recordingControl.BtnStyle = ActionBtnStyle.First;
+                recordingControl.BtnStyle = ActionBtnStyle.Add;
                 recordingControl.AddItemEvent += Control_AddItemEvent;
                 mainWork.Children.Add(recordingControl);
                 // Default interval is 300 when nothing has been saved.
@@ -382,7 +382,7 @@ namespace Cash.ViewModel.Setting
             // buttons, middle ones get Middle, and the last keeps the style it was created with.
             var recordingContols = mainWork.FindVisualChildren<RecordingControl>().ToList();
             if (recordingContols.Count == 1)
-                recordingContols[0].BtnStyle = ActionBtnStyle.First;
+                recordingContols[0].BtnStyle = ActionBtnStyle.Add;
             else if (recordingContols.Count > 1)
             {
                 for (int i = 0; i < recordingContols.Count; i++)
@@ -398,7 +398,7 @@ namespace Cash.ViewModel.Setting
                     }
                     else
                     {
-                        recordingContols[i].BtnStyle = ActionBtnStyle.Middle;
+                        recordingContols[i].BtnStyle = ActionBtnStyle.Reduce;
                     }
                 }
             }

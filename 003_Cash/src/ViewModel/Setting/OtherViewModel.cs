@@ -21,10 +21,8 @@ using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Cash.Model;
-using ButtonType = Cash.Text.ButtonType;
 using System.Linq;
 using Application = System.Windows.Application;
-using MessageBox = Cash.CashControls.Input.WPFMessageBox;
 
 namespace Cash.ViewModel.Setting
 {
@@ -159,7 +157,7 @@ namespace Cash.ViewModel.Setting
                 // This runs on every assignment, including the one from Init, so loading the page
                 // writes the stored time back to settings. Because value is either a positive
                 // integer string or "3" here, int.Parse does not throw.
-                controlBLL.Update(RegulateType.MSG_SHOW_TIME, int.Parse(value));
+                controlBLL.Update(RegulateType.MsgShowTime, int.Parse(value));
             }
         }
 
@@ -574,7 +572,7 @@ namespace Cash.ViewModel.Setting
         private void Init()
         {
             // Only the BOSS role sees the detail option.
-            if (GlobalData.loginInfo.RoleType != RoleType.BOSS)
+            if (GlobalData.loginInfo.RoleType != RoleType.MerchantAdmin)
             {
                 IsDetailVisual = Visibility.Collapsed;
             }
@@ -593,7 +591,7 @@ namespace Cash.ViewModel.Setting
             // The first entry carries the ADD button and takes the first stored row. Each further
             // stored row gets its own entry with a REDUCE button.
             BootOrderMode boot = CreaetBoot();
-            boot.ActionBtnStyle = ActionBtnStyle.ADD;
+            boot.ActionBtnStyle = ActionBtnStyle.Add;
             boot.AddBootOrder = AddBootOrder;
             mainBoot.Children.Add(boot);
 
@@ -716,7 +714,7 @@ namespace Cash.ViewModel.Setting
 
         private void AutomaticWriteOffClick()
         {
-            controlBLL.Update(RegulateType.AUTOMATIC_WRITE_OFF, automaticWriteOff);
+            controlBLL.Update(RegulateType.AutomaticWriteOff, automaticWriteOff);
         }
 
         private void IsDetailClick()
@@ -732,7 +730,7 @@ namespace Cash.ViewModel.Setting
             ViewModelLocator.Instance.SuspensionVM.IsDetailVis = inti;
             GlobalData.IsDetailOpen = isDetail;
             Messenger.Default.Send(inti, "DetailMenu");
-            controlBLL.Update(RegulateType.IS_DETAIL, isDetail);
+            controlBLL.Update(RegulateType.IsDetail, isDetail);
         }
 
         /// <summary>
@@ -782,7 +780,7 @@ namespace Cash.ViewModel.Setting
                             ViewModelLocator.Instance.MainVM.RemoveChildren("会员明细");
                         }
                         GlobalData.IsMemberOpen = isMember;
-                        controlBLL.Update(RegulateType.IS_MEMBER, isMember);
+                        controlBLL.Update(RegulateType.IsMember, isMember);
                     });
                 });
             }
@@ -795,19 +793,19 @@ namespace Cash.ViewModel.Setting
                     ViewModelLocator.Instance.MainVM.RemoveChildren("会员明细");
                 }
                 GlobalData.IsMemberOpen = isMember;
-                controlBLL.Update(RegulateType.IS_MEMBER, isMember);
+                controlBLL.Update(RegulateType.IsMember, isMember);
             }
         }
 
         private void MemberCodeClick()
         {
-            controlBLL.Update(RegulateType.IS_MEMBER_CODE, IsMemberCode);
+            controlBLL.Update(RegulateType.IsMemberCode, IsMemberCode);
             GlobalData.IsMemberCode = IsMemberCode;
         }
 
         private void IsScanCodeRefundClick()
         {
-            controlBLL.Update(RegulateType.IS_SCANCODE_REFUND, IsScanCodeRefund);
+            controlBLL.Update(RegulateType.IsScanCodeRefund, IsScanCodeRefund);
             GlobalData.IsScancodeRefund = IsScanCodeRefund;
         }
 
@@ -822,7 +820,7 @@ namespace Cash.ViewModel.Setting
         private void IsHuaBeiClick()
         {
             ViewModelLocator.Instance.CashierPageVM.IsInstallment = isHuaBei;
-            controlBLL.Update(RegulateType.IS_HUABEI, isHuaBei);
+            controlBLL.Update(RegulateType.IsHuaBei, isHuaBei);
         }
 
         private void IsPreClick()
@@ -835,7 +833,7 @@ namespace Cash.ViewModel.Setting
             ViewModelLocator.Instance.SuspensionVM.IsPreVis = inti;
             GlobalData.IsPreOpen = isPre;
             Messenger.Default.Send(inti, "PreMenu");
-            controlBLL.Update(RegulateType.IS_PRE, isPre);
+            controlBLL.Update(RegulateType.IsPre, isPre);
         }
 
         private void IsWorkSettClick()
@@ -848,17 +846,17 @@ namespace Cash.ViewModel.Setting
             ViewModelLocator.Instance.SuspensionVM.IsWorkVis = inti;
             GlobalData.IsWorkSettOpen = isWorkSett;
             Messenger.Default.Send(inti, "ChangeMenu");
-            controlBLL.Update(RegulateType.IS_WORK_SETT, isWorkSett);
+            controlBLL.Update(RegulateType.IsWorkSett, isWorkSett);
         }
 
         private void MessageWinClick()
         {
-            controlBLL.Update(RegulateType.MSG_WINDOW, messageWin);
+            controlBLL.Update(RegulateType.MsgWin, messageWin);
         }
 
         private void FloatWinClick()
         {
-            controlBLL.Update(RegulateType.FLOAT_WINDOW, floatWin);
+            controlBLL.Update(RegulateType.FloatWin, floatWin);
             if (!floatWin)
             {
                 ViewModelLocator.Instance.SuspensionVM.SuspensionVisual = Visibility.Collapsed;
@@ -871,7 +869,7 @@ namespace Cash.ViewModel.Setting
 
         private void ShowLastClick()
         {
-            controlBLL.Update(RegulateType.SHOW_LAST, showLast);
+            controlBLL.Update(RegulateType.ShowLast, showLast);
             if (showLast)
             {
                 ViewModelLocator.Instance.SuspensionVM.DisplayLastMoney();
@@ -884,7 +882,7 @@ namespace Cash.ViewModel.Setting
 
         private void BootOrderClick()
         {
-            controlBLL.Update(RegulateType.IS_BOOT_ORDER, bootOrder);
+            controlBLL.Update(RegulateType.BootOrder, bootOrder);
         }
 
         /// <summary>
@@ -898,7 +896,7 @@ namespace Cash.ViewModel.Setting
             // This replaces the id CreaetBoot assigned, and the same id is written to the row
             // below, so a later ReduceBootOrder can delete that row by id.
             boot.Id = Guid.NewGuid().ToString("N");
-            boot.Number = ElementHelper.FindVisualChildren<BootOrderMode>(mainBoot).Count() + 1;
+            boot.Number = Command.FindVisualChildren<BootOrderMode>(mainBoot).Count() + 1;
             mainBoot.Children.Add(boot);
 
             BootOrderModel bootOrderModel = new BootOrderModel();
@@ -918,7 +916,7 @@ namespace Cash.ViewModel.Setting
         {
             BootOrderMode boot = new BootOrderMode();
             boot.Id = Guid.NewGuid().ToString("N");
-            boot.ActionBtnStyle = ActionBtnStyle.REDUCE;
+            boot.ActionBtnStyle = ActionBtnStyle.Reduce;
             boot.ReduceBootOrder = ReduceBootOrder;
             boot.Margin = new Thickness(27, 14, 0, 0);
             return boot;

@@ -3,6 +3,7 @@ using Cash.Common.Global;
 using Cash.Core.Database.BLL;
 using Cash.Helper;
 using Cash.LogManager;
+using Cash.Model.Enum;
 using Cash.Model.PCModel;
 using Cash.Win;
 using Cash.ViewModel.Setting.Print;
@@ -156,7 +157,7 @@ namespace Cash.ViewModel.Setting
             mode.Settle = data.is_scancode_settle;
             switch (print_type)
             {
-                case (int)PrintType.UsbPrint://usb打印
+                case (int)PrinterType.USB://usb打印
                     if (!string.IsNullOrEmpty(data.print_name))//打印机型号
                     {
                         var index = mode.LoadPrinterInfo().FindIndex(a => a == data.print_name);
@@ -170,7 +171,7 @@ namespace Cash.ViewModel.Setting
                         }
                     }
                     break;
-                case (int)PrintType.NetPrint://网络打印
+                case (int)PrinterType.NetWork://网络打印
                     if (!string.IsNullOrEmpty(data.print_ip))//打印机IP地址
                     {
                         // This assumes a stored IP with at least four dot-separated parts; fewer
@@ -183,14 +184,14 @@ namespace Cash.ViewModel.Setting
                     mode.NetPort.Text = data.print_port;
                   
                     break;
-                case (int)PrintType.SerialPortPrint:
+                case (int)PrinterType.SeriapPort:
                     // FindIndex returns -1 when the saved port is no longer present, which leaves
                     // the port list with no selection.
                     int index2 = SerialPort.GetPortNames().ToList().FindIndex(a => a == data.print_serialport);
                     mode.SerialPortList.SelectedIndex = index2;
                     mode.Btl.Text = data.print_baudrate.ToString();
                     break;
-                case (int)PrintType.LptPortPrint://并口打印
+                case (int)PrinterType.LPT://并口打印
                     mode.LptPortList.SelectedIndex = mode.lptList.FindIndex(a => a == data.print_lptport);
                     break;
                 default:
@@ -334,23 +335,23 @@ namespace Cash.ViewModel.Setting
 
             switch (printChecedIndex)
             {
-                case (int)PrintType.FontPrint://前台
+                case (int)PrinterType.Default://前台
                     break;
-                case (int)PrintType.UsbPrint://usb打印
+                case (int)PrinterType.USB://usb打印
                     SelectModel.USBPrintName.Visibility = Visibility.Visible;
                     break;
-                case (int)PrintType.NetPrint://网络打印
+                case (int)PrinterType.NetWork://网络打印
                     SelectModel.NetWorkPrintIP.Visibility = Visibility.Visible;
                     SelectModel.NetWorkPrintPort.Visibility = Visibility.Visible;
                     break;
-                case (int)PrintType.SerialPortPrint://串口打印
+                case (int)PrinterType.SeriapPort://串口打印
                     SelectModel.SerialPortPrintInput.Visibility = Visibility.Visible;
                     SelectModel.SerialPortPrintBaudRate.Visibility = Visibility.Visible;
                     break;
-                case (int)PrintType.LptPortPrint://并口打印
+                case (int)PrinterType.LPT://并口打印
                     SelectModel.LptPrintOutPut.Visibility = Visibility.Visible;
                     break;
-                case (int)PrintType.DriverFreePrint://驱动自由打印
+                case (int)PrinterType.DriveFree://驱动自由打印
                     SelectModel.LptPrintOutPut.Visibility = Visibility.Hidden;//驱动自由
                     break;
                 default:
@@ -1032,19 +1033,19 @@ namespace Cash.ViewModel.Setting
             };
             switch (printerInfo.print_type)
             {
-                case (int)PrintType.FontPrint:
+                case (int)PrinterType.Default:
                     break;
-                case (int)PrintType.UsbPrint://USB打印机绑定并保存
+                case (int)PrinterType.USB://USB打印机绑定并保存
                     printerInfo.print_name = getModel.usbPrintList.SelectedValue?.ToString();
                     break;
-                case (int)PrintType.NetPrint://网络打印机绑定参数
+                case (int)PrinterType.NetWork://网络打印机绑定参数
                     if (!string.IsNullOrEmpty(getModel.IP1.Text) && !string.IsNullOrEmpty(getModel.IP2.Text) && !string.IsNullOrEmpty(getModel.IP3.Text) && !string.IsNullOrEmpty(getModel.IP4.Text))
                     {
                         printerInfo.print_ip = getModel.IP1.Text + "." + getModel.IP2.Text + "." + getModel.IP3.Text + "." + getModel.IP4.Text;
                     }
                     printerInfo.print_port = getModel.NetPort.Text;
                     break;
-                case (int)PrintType.SerialPortPrint://串口打印绑定
+                case (int)PrinterType.SeriapPort://串口打印绑定
                     if (getModel.Btl.SelectedIndex != -1)
                     {
                         printerInfo.print_baudrate = getModel.Btl.Text;
@@ -1054,10 +1055,10 @@ namespace Cash.ViewModel.Setting
                         printerInfo.print_serialport = getModel.SerialPortList.Text;
                     }
                     break;
-                case (int)PrintType.LptPortPrint:
+                case (int)PrinterType.LPT:
                     printerInfo.print_lptport = getModel.LptPortList.Text;
                     break;
-                case (int)PrintType.DriverFreePrint:
+                case (int)PrinterType.DriveFree:
                     break;
                 default:
                     break;
@@ -1088,16 +1089,16 @@ namespace Cash.ViewModel.Setting
 
             switch (objIndex)
             {
-                case (int)PrintType.FontPrint:
+                case (int)PrinterType.Default:
                     break;
-                case (int)PrintType.UsbPrint://USB打印机绑定并保存
+                case (int)PrinterType.USB://USB打印机绑定并保存
                     if (string.IsNullOrEmpty(printerInfo.print_name))//打印机型号
                     {
                         MessageControlManager.Show($"USB打印机型号不能为空", GlobalData.MinorToken);
                         return false;
                     }
                     break;
-                case (int)PrintType.NetPrint://网络打印机绑定参数
+                case (int)PrinterType.NetWork://网络打印机绑定参数
                     if (string.IsNullOrEmpty(printerInfo.print_ip))
                     {
                         MessageControlManager.Show("网络打印机IP不能为空", GlobalData.MinorToken);
@@ -1109,7 +1110,7 @@ namespace Cash.ViewModel.Setting
                         return false;
                     }
                     break;
-                case (int)PrintType.SerialPortPrint:
+                case (int)PrinterType.SeriapPort:
                     if (string.IsNullOrEmpty(printerInfo.print_serialport))//串口
                     {
                         MessageControlManager.Show($"串口输入端口不能为空", GlobalData.MinorToken);
@@ -1122,7 +1123,7 @@ namespace Cash.ViewModel.Setting
                         return false;
                     }
                     break;
-                case (int)PrintType.LptPortPrint://并口绑定
+                case (int)PrinterType.LPT://并口绑定
                     if (string.IsNullOrEmpty(printerInfo.print_lptport))//打印机端口
                     {
                         MessageControlManager.Show("并口不能为空", GlobalData.MinorToken);
@@ -1130,7 +1131,7 @@ namespace Cash.ViewModel.Setting
                         return false;
                     }
                     break;
-                case (int)PrintType.DriverFreePrint://驱动自由
+                case (int)PrinterType.DriveFree://驱动自由
                     break;
                 default:
                     break;

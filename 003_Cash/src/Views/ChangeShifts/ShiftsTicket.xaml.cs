@@ -104,13 +104,13 @@ namespace Cash.Views.ChangeShifts
                 {
                     // A custom name applies only when it is non-empty; otherwise the login
                     // merchant name is used, as when the custom flag is off.
-                    merchant_name.Text = string.IsNullOrEmpty(ticketInfo.merchant_custom_name) ? Common.Global.GlobalData.loginInfo.merchant_name : ticketInfo.merchant_custom_name;
+                    merchant_name.Text = string.IsNullOrEmpty(ticketInfo.merchant_custom_name) ? Cash.Common.Global.GlobalData.loginInfo.merchant_name : ticketInfo.merchant_custom_name;
                 }
                 else
                 {
-                    merchant_name.Text = Common.Global.GlobalData.loginInfo.merchant_name;
+                    merchant_name.Text = Cash.Common.Global.GlobalData.loginInfo.merchant_name;
                 }
-                merchant_no.Text = Common.Global.GlobalData.loginInfo.merchant_no;
+                merchant_no.Text = Cash.Common.Global.GlobalData.loginInfo.merchant_no;
                 terminal_id.Text = new MerchantInfoBLL().Query().terminal_no;
 
                 login_start_time.Text = hand.CashierSummary.login_start_time;
@@ -785,7 +785,7 @@ namespace Cash.Views.ChangeShifts
                 // Any failure is logged and reported once. DetailTxt keeps whatever text was built
                 // before the failure, and the controls keep the values set so far.
                 Log4NetManager.ErrorLog("交班打印异常", ex);
-                Win.MessageControlManager.Show("打印失败", Common.Global.GlobalData.MinorToken);
+                Win.MessageControlManager.Show("打印失败", Cash.Common.Global.GlobalData.MinorToken);
             }
         }
 

@@ -129,7 +129,7 @@ namespace Cash.Views.Main
             {
                 return;
             }
-            ViewModel.ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(Model.Enum.MenuType.Detail_Menu);
+            ViewModel.ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(Model.Enum.MenuType.Detail);
         }
 
         private void Pre_Menu_Click(object sender, RoutedEventArgs e)
@@ -142,7 +142,7 @@ namespace Cash.Views.Main
             {
                 return;
             }
-            ViewModel.ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(Model.Enum.MenuType.Pre_Menu);
+            ViewModel.ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(Model.Enum.MenuType.Pre);
         }
 
         private void Change_Menu_Click(object sender, RoutedEventArgs e)
@@ -155,7 +155,7 @@ namespace Cash.Views.Main
             {
                 return;
             }
-            ViewModel.ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(Model.Enum.MenuType.Work_Changes);
+            ViewModel.ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(Model.Enum.MenuType.Changeshifts);
         }
 
         private void Setting_Menu_Click(object sender, RoutedEventArgs e)
@@ -168,7 +168,7 @@ namespace Cash.Views.Main
             {
                 return;
             }
-            ViewModel.ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(Model.Enum.MenuType.System_Setting);
+            ViewModel.ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(Model.Enum.MenuType.Setting);
         }
 
         private void Exit_Menu_Click(object sender, RoutedEventArgs e)

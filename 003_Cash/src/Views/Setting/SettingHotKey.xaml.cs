@@ -1,3 +1,4 @@
+using Cash.Core.Setting;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;

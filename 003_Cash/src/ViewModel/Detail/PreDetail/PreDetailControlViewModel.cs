@@ -27,7 +27,7 @@ namespace Cash.ViewModel.Detail.PreDetail
         /// <summary>
         /// Defaults to the unfinished style until GetDetail converts the real status.
         /// </summary>
-        private PreStyle preStyle = PreStyle.StatusUnComplete;
+        private PreStyle preStyle = PreStyle.preAuthBar;
         private Visibility _statusVis;
         private Visibility _preOldOrderNoVis;
         private Visibility _preBackoutVis;
@@ -314,7 +314,7 @@ namespace Cash.ViewModel.Detail.PreDetail
             // The main window is asked to restore its width before the secondary window opens.
             Messenger.Default.Send(true, "RestoreWidth");
             
-            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.睿易科技秒结);
+            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Pre);
             PreMainWindowVM preMainWindowVM = ViewModelLocator.Instance.PreMainWindow;
             PreQueryOrderPageVM preQueryOrderPageVM = ViewModelLocator.Instance.PreQueryOrderPage;
             // IsJump is set before any page opens so the pre-authorization window can tell this
@@ -377,7 +377,7 @@ namespace Cash.ViewModel.Detail.PreDetail
 
             // Prints with the style from GetDetail; without a prior GetDetail the record is null
             // and the default style is used.
-            new PrintProvider().StartPrint(flowingWaterDetail, preStyle, PrintMode.PRINT_MODE_BODY);
+            new PrintProvider().StartPrint(flowingWaterDetail, preStyle, PrintMode.Manual);
         }
     }
 }

@@ -439,7 +439,7 @@ namespace Cash.ViewModel.Detail.TradeDetail
             pvm.OutTradeNumber = TradeOrderNo;
             pvm.OpenRefundPaenlMethod(() =>
             {
-                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.CouponPackage);
+                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Detail);
             });
             ViewModelLocator.Instance.MinorVM.CloseMinorMethod();
         }
@@ -484,7 +484,7 @@ namespace Cash.ViewModel.Detail.TradeDetail
             // changed afterwards.
             singel_detail.order_type = "1";
 
-            new PrintProvider().StartPrint(singel_detail, PreStyle.Other, PrintMode.SinglePrint);
+            new PrintProvider().StartPrint(singel_detail, PreStyle.Pay, PrintMode.Manual);
         }
     }
 }

@@ -352,7 +352,7 @@ namespace Cash.ViewModel.Detail.TradeDetail
             pvm.OutTradeNumber = TradeOrderNo;
             pvm.OpenRefundPaenlMethod(() =>
             {
-                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.CouponPackage);
+                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Detail);
             });
             ViewModelLocator.Instance.MinorVM.CloseMinorMethod();
         }
@@ -381,11 +381,11 @@ namespace Cash.ViewModel.Detail.TradeDetail
             }
             if (singel_detail.pay_status_code == "1")
             {
-                new PrintProvider().StartPrint(singel_detail, PreStyle.Other, PrintMode.SinglePrint);
+                new PrintProvider().StartPrint(singel_detail, PreStyle.Pay, PrintMode.Manual);
             }
             else if (singel_detail.pay_status_code == "3" || singel_detail.pay_status_code == "4" || singel_detail.pay_status_code == "5" || singel_detail.pay_status_code == "7")
             {
-                new PrintProvider().StartPrint(singel_detail, PreStyle.PreNormal, PrintMode.SinglePrint);
+                new PrintProvider().StartPrint(singel_detail, PreStyle.Pay, PrintMode.Manual);
             }
         }
     }

@@ -314,7 +314,7 @@ namespace Cash.ViewModel.Detail.TradeDetail
                     singel_detail.order_type = "1";
                     // order_type is written onto the shared record before printing, so the record
                     // passed to GetDetail is changed in place.
-                    new PrintProvider().StartPrint(singel_detail, PreStyle.StatusPaySuccess, PrintMode.PRINT_MODE_BODY);
+                    new PrintProvider().StartPrint(singel_detail, PreStyle.Pay, PrintMode.Manual);
                     break;
                 // Codes 3, 4, 5 and 7 fall through to the same refund receipt with order_type "2".
                 case "3":
@@ -326,7 +326,7 @@ namespace Cash.ViewModel.Detail.TradeDetail
                 case "7":
                     //跨天迁移作废
                     singel_detail.order_type = "2";
-                    new PrintProvider().StartPrint(singel_detail, PreStyle.StatusRefundSuccess, PrintMode.PRINT_MODE_BODY);
+                    new PrintProvider().StartPrint(singel_detail, PreStyle.Refund, PrintMode.Manual);
                     break;
                 default:
                     break;

@@ -296,7 +296,7 @@ namespace Cash.ViewModel.Main.Cashier
             IsInstallment = new ControlBLL().Query().is_huabei;
             PayCodeInfo = new PayCodeModel();
             // Tells global scanner handling that scans now belong to the cashier page.
-            GlobalData.ScanerStyle = ScanerStyle.CashierPage;
+            GlobalData.ScanerStyle = ScanerStyle.Cashier;
         }
 
         /// <summary>

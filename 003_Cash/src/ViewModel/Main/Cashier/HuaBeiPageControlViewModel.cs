@@ -56,7 +56,7 @@ namespace Cash.ViewModel.Main.Cashier
         /// Decides what the countdown and the return to the till do at the end: only 成功 clears the
         /// cashier and hides on success, and only 失败 with FailClose open hides the window.
         /// </summary>
-        private PayStatus payStatus = PayStatus.无;
+        private PayStatus payStatus = PayStatus.None;
 
         public HuaBeiPageControlViewModel()
         {
@@ -208,9 +208,9 @@ namespace Cash.ViewModel.Main.Cashier
                 // Global scanner state: while the scan area shows, scans are read as a wallet
                 // payment code; hiding it blocks scanning, so the last visibility set wins.
                 if (_scanInputVis) 
-                    GlobalData.ScanerStyle = ScanerStyle.花呗付款码;
+                    GlobalData.ScanerStyle = ScanerStyle.HuaBei;
                 else
-                    GlobalData.ScanerStyle = ScanerStyle.不允许;
+                    GlobalData.ScanerStyle = ScanerStyle.Default;
 
                 RaisePropertyChanged(() => ScanInputVis);
             }
@@ -415,7 +415,7 @@ namespace Cash.ViewModel.Main.Cashier
 
             // A new pay process is made on each load, and the handlers are added here and removed
             // in UnloadedMethod so that unloading and reloading never leave an event wired twice.
-            payProcess_Huabei = PayProcessFactory.Create(PayStyle.花呗, null);
+            payProcess_Huabei = PayProcessFactory.Create(PayStyle.HuabeiPay, null);
             payProcess_Huabei.TimeOutEvent += PayProcess_Huabei_TimeOutEvent;
             payProcess_Huabei.UnAnsweredEvent += PayProcess_Huabei_UnAnsweredEvent;
             payProcess_Huabei.InPaymentEvent += PayProcess_Huabei_InPaymentEvent;
@@ -476,7 +476,7 @@ namespace Cash.ViewModel.Main.Cashier
                 }
                 // The success branch is the only one that reads payQueryModel; total_fee comes in
                 // fen, so 1250 becomes "12.5" yuan.
-                if (payStatus == PayStatus.成功)
+                if (payStatus == PayStatus.Success)
                 {
                     DispatcherHelper.CheckBeginInvokeOnUI(new Action(() =>  
                     {
@@ -489,7 +489,7 @@ namespace Cash.ViewModel.Main.Cashier
                     string total_fee = (Convert.ToDouble(payQueryModel.total_fee) / 100).ToString();
                     ViewModelLocator.Instance.ScanSuccessPageVM.ClearPlat(total_fee, payQueryModel.pay_type);
                 }
-                if (payStatus == PayStatus.失败 && FailClose.IsOpen())
+                if (payStatus == PayStatus.Fail && FailClose.IsOpen())
                 {
                     DispatcherHelper.CheckBeginInvokeOnUI(new Action(() =>
                     {
@@ -499,7 +499,7 @@ namespace Cash.ViewModel.Main.Cashier
                 }
 
                 // Reset so that later Esc or return actions do not clear or hide a second time.
-                payStatus = PayStatus.无;
+                payStatus = PayStatus.None;
             }
         }
 
@@ -525,7 +525,7 @@ namespace Cash.ViewModel.Main.Cashier
 
             // payQueryModel can be null if a success came in but the handler failed before storing
             // it, hence the check here that the timer path does not make.
-            if (payStatus == PayStatus.成功)
+            if (payStatus == PayStatus.Success)
             {
                 if (payQueryModel != null)
                 {
@@ -545,7 +545,7 @@ namespace Cash.ViewModel.Main.Cashier
 
             // The window switch is queued before this reset, but it reads only config, not
             // payStatus.
-            payStatus = PayStatus.无;
+            payStatus = PayStatus.None;
         }
 
         /// <summary>
@@ -574,7 +574,7 @@ namespace Cash.ViewModel.Main.Cashier
                 {
                     ViewModelLocator.Instance.MainVM.OperationButtonIsEnabled = true;
                 }));
-                payStatus = PayStatus.成功;
+                payStatus = PayStatus.Success;
                 payQueryModel = sender as PayQueryModel;
                 //存储订单信息
                 OrderModel orderModel = new OrderModel
@@ -630,7 +630,7 @@ namespace Cash.ViewModel.Main.Cashier
 
         private void PayProcess_Huabei_PayFailEvent(string msg)
         {
-            payStatus = PayStatus.失败;
+            payStatus = PayStatus.Fail;
             Messenger.Default.Send<bool>(true, "StopTimer");
             DispatcherHelper.CheckBeginInvokeOnUI(new Action(() =>
             {
@@ -672,12 +672,12 @@ namespace Cash.ViewModel.Main.Cashier
         /// </summary>
         private void ReturnDetailMethod()
         {
-            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.交易明细);
+            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Detail);
         }
 
         private void PayProcess_Huabei_InPaymentEvent()
         {
-            payStatus = PayStatus.支付中;
+            payStatus = PayStatus.Inpayment;
             PayTipStr = "等待用户支付...";
             PayingStatusVis = true;
             ScanInputVis = false;
@@ -711,7 +711,7 @@ namespace Cash.ViewModel.Main.Cashier
             timer = null;
             // Timeout has no countdown: the result is unknown, so the clerk is sent to the
             // transaction details instead of a result page.
-            payStatus = PayStatus.超时;
+            payStatus = PayStatus.TimeOut;
             PayTipStr = "交易超时,请前往明细中查看订单状态";
             ScanInputVis = false;
             ManualInputVis = false;
@@ -745,7 +745,7 @@ namespace Cash.ViewModel.Main.Cashier
             }
             // This replaces PayCodeInfo, and through its setter UserBarcode becomes the checked
             // code.
-            PayCodeInfo = ValidatorHelper.ValidateCode(UserBarcode);
+            PayCodeInfo = ScanCode.Parse(UserBarcode);
             if (!PayCodeInfo.isOk)
             {
                 UserBarcode = "";
@@ -766,7 +766,7 @@ namespace Cash.ViewModel.Main.Cashier
             DiscernManager.Suspend();
 
             token = Guid.NewGuid().ToString("N");
-            payStatus = PayStatus.支付中;
+            payStatus = PayStatus.Inpayment;
             CancelButtonVis = Visibility.Visible;
             var payModel = new PayCodeModel
             {

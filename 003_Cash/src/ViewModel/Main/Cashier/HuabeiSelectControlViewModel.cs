@@ -147,12 +147,12 @@ namespace Cash.ViewModel.Main.Cashier
                         MessageControlManager.Show("超出商贴免息范围,无法获取费率", GlobalData.HuabeiSelectToken);
                         return;
                     }
-                    GetHuabeiRateList(DiscountinterestStyle.贴息);
+                    GetHuabeiRateList(DiscountinterestStyle.business);
                     return;
                 }
                 else
                 {
-                    GetHuabeiRateList(DiscountinterestStyle.普通);
+                    GetHuabeiRateList(DiscountinterestStyle.consumer);
                 }
             });
         }
@@ -201,7 +201,7 @@ namespace Cash.ViewModel.Main.Cashier
             var rate = Convert.ToDouble(model?.rate);
             var totalMoney = Convert.ToDouble(TotalMoney);
             string money = null, poundage = null; //计算
-            if (style == DiscountinterestStyle.普通)
+            if (style == DiscountinterestStyle.consumer)
             {
                 // rate is in units of 1/10000 of the total; for example 100 yuan at 230 gives 2.30
                 // yuan fee and 102.30 overall.
@@ -215,7 +215,7 @@ namespace Cash.ViewModel.Main.Cashier
                 //产生的手续费 元
                 poundage = Math.Round(totalMoney * (rate / 10000) / per, 2).ToString();
             }
-            else if (style == DiscountinterestStyle.贴息)
+            else if (style == DiscountinterestStyle.business)
             {
                 // When subsidised the customer pays no fee, so the monthly amount is only the
                 // principal; the fee shown is still worked out per period for reference.

@@ -149,7 +149,7 @@ namespace Cash.ViewModel.Main.Cashier
         /// </summary>
         private void ReturnDetailMethod()
         {
-            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.交易记录);//使用异步方式打开子页面（默认新开一个子页面）
+            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Detail);//使用异步方式打开子页面（默认新开一个子页面）
         }
 
         private void HookManager_KeyPressEscEvent()

@@ -151,7 +151,7 @@ namespace Cash.ViewModel.Main.Cashier
             // Integer division: 65000 / 1000 gives "65"; a partial second is dropped.
             CurrentPageTime = (duration / 1000).ToString();
 
-            payProcess = PayProcessFactory.Create(PayStyle.扫码支付);//创建新的支付过程
+            payProcess = PayProcessFactory.Create(PayStyle.Commonpay);//创建新的支付过程
             payProcess.TimeOutEvent += PayProcess_TimeOutEvent;
             payProcess.UnAnsweredEvent += PayProcess_UnAnsweredEvent;
             payProcess.InPaymentEvent += PayProcess_InPaymentEvent;
@@ -338,7 +338,7 @@ namespace Cash.ViewModel.Main.Cashier
             // cleared it is a new one made and hooked.
             if (payProcess == null)
             {
-                payProcess = PayProcessFactory.Create(PayStyle.扫码支付);//创建新的支付过程
+                payProcess = PayProcessFactory.Create(PayStyle.Commonpay);//创建新的支付过程
                 payProcess.TimeOutEvent += PayProcess_TimeOutEvent;
                 payProcess.UnAnsweredEvent += PayProcess_UnAnsweredEvent;
                 payProcess.InPaymentEvent += PayProcess_InPaymentEvent;

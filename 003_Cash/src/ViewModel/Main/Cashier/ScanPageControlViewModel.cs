@@ -106,11 +106,11 @@ namespace Cash.ViewModel.Main.Cashier
                     // While the scan view is visible, scanner input is routed as Remote; hiding it
                     // switches the global style to Local, so every show or hide of this view
                     // changes how scans are read app-wide.
-                    GlobalData.ScanerStyle = ScanerStyle.Remote;
+                    GlobalData.ScanerStyle = ScanerStyle.Collection;
                 }
                 else
                 {
-                    GlobalData.ScanerStyle = ScanerStyle.Local;
+                    GlobalData.ScanerStyle = ScanerStyle.Default;
                 }
                 RaisePropertyChanged(() => ScanInputVis);
             }
@@ -368,7 +368,7 @@ namespace Cash.ViewModel.Main.Cashier
                 return;
             }
             // Replaced even when invalid, which also resets UserBarcode to the returned code.
-            PayCodeInfo = ValidatorHelper.ValidateCode(UserBarcode);
+            PayCodeInfo = ScanCode.Parse(UserBarcode);
             if (!PayCodeInfo.isOk)
             {
                 UserBarcode = "";

@@ -140,7 +140,7 @@ namespace Cash.ViewModel.Main.Refund
                 }
                 else
                 {
-                    GlobalData.ScanerStyle = ScanerStyle.None;
+                    GlobalData.ScanerStyle = ScanerStyle.Default;
                 }
                 RaisePropertyChanged(() => ManualInputVis);
             }
@@ -731,12 +731,12 @@ namespace Cash.ViewModel.Main.Refund
             if (!string.IsNullOrEmpty(OrderInfo.singel_detail?.period))
             {
                 //退分期
-                RefundInfo.PayStyle = PayStyle.Credit;
+                RefundInfo.PayStyle = PayStyle.HuabeiPay;
             }
             else
             {
                 //退款
-                RefundInfo.PayStyle = PayStyle.Refund;
+                RefundInfo.PayStyle = PayStyle.Commonpay;
             }
             RefundInfo.refund_trade_no = OutTradeNumber;
             // Converts yuan to cents as a double. A value such as 0.29 * 100 can come out as
@@ -837,11 +837,11 @@ namespace Cash.ViewModel.Main.Refund
             // null and the refund reports "退款失败".
             TaskExHelper.Run(() =>
             {
-                if (RefundInfo.PayStyle == PayStyle.Refund)
+                if (RefundInfo.PayStyle == PayStyle.Commonpay)
                 {
                     result = Server?.Pay_Refund((Convert.ToDouble(RefundMoney) * 100).ToString(), OutTradeNumber, VerifyCodeStr);
                 }
-                else if (RefundInfo.PayStyle == PayStyle.Credit)
+                else if (RefundInfo.PayStyle == PayStyle.HuabeiPay)
                 {
                     result = Server?.Pay_FenqiRefund((Convert.ToDouble(RefundMoney) * 100).ToString(), OutTradeNumber, VerifyCodeStr);
                 }

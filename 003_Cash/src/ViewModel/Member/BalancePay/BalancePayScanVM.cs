@@ -16,6 +16,7 @@ using Newtonsoft.Json;
 using System;
 using System.Windows;
 
+using Cash.Core.Scan;
 namespace Cash.ViewModel.Member.BalancePay
 {
     /// <summary>
@@ -72,7 +73,7 @@ namespace Cash.ViewModel.Member.BalancePay
                 // puts the scanner back to its default mode.
                 if (_scanOrderVisual == Visibility.Visible)
                 {
-                    GlobalData.ScanerStyle = ScanerStyle.Member;
+                    GlobalData.ScanerStyle = ScanerStyle.MemberPay;
                 }
                 else
                 {
@@ -207,7 +208,7 @@ namespace Cash.ViewModel.Member.BalancePay
         private void ReturnHomeMethod()
         {
             CloseTimer();
-            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Home);
+            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Vip_Pay);
         }
 
         private void CloseTimer()
@@ -284,7 +285,7 @@ namespace Cash.ViewModel.Member.BalancePay
                 {
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
-                        ViewModelLocator.Instance.MemberTimeOutVM.Type = MemberOperationType.Query;
+                        ViewModelLocator.Instance.MemberTimeOutVM.Type = MemberOperationType.Pay;
                         ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "MemberTimeOut");
                         ViewModelLocator.Instance.MemberTimeOutVM.TipMessage = "网络异常,请检查网络是否正常";
                     });
@@ -304,7 +305,7 @@ namespace Cash.ViewModel.Member.BalancePay
                 {
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
-                        ViewModelLocator.Instance.MemberTimeOutVM.Type = MemberOperationType.Query;
+                        ViewModelLocator.Instance.MemberTimeOutVM.Type = MemberOperationType.Pay;
                         ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "MemberTimeOut");
                         ViewModelLocator.Instance.MemberTimeOutVM.TipMessage = "网络异常,请检查网络是否正常";
                     });
@@ -318,7 +319,7 @@ namespace Cash.ViewModel.Member.BalancePay
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
                         ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "MemberFaild");
-                        ViewModelLocator.Instance.MemberFaildVM.Init("会员信息不存在", memberInfo.return_msg, MemberOperationType.Query);
+                        ViewModelLocator.Instance.MemberFaildVM.Init("会员信息不存在", memberInfo.return_msg, MemberOperationType.Pay);
                     });
                     return;
                 }
@@ -330,7 +331,7 @@ namespace Cash.ViewModel.Member.BalancePay
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
                         ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "MemberFaild");
-                        ViewModelLocator.Instance.MemberFaildVM.Init("会员已停用", memberInfo.return_msg, MemberOperationType.Query);
+                        ViewModelLocator.Instance.MemberFaildVM.Init("会员已停用", memberInfo.return_msg, MemberOperationType.Pay);
                     });
                     return;
                 }
@@ -339,7 +340,7 @@ namespace Cash.ViewModel.Member.BalancePay
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
                         ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "MemberFaild");
-                        ViewModelLocator.Instance.MemberFaildVM.Init("会员信息不存在", memberInfo.return_msg, MemberOperationType.Query);
+                        ViewModelLocator.Instance.MemberFaildVM.Init("会员信息不存在", memberInfo.return_msg, MemberOperationType.Pay);
                     });
                     return;
                 }
@@ -348,16 +349,16 @@ namespace Cash.ViewModel.Member.BalancePay
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
                         ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "MemberFaild");
-                        ViewModelLocator.Instance.MemberFaildVM.Init("会员状态异常", memberInfo.return_msg, MemberOperationType.Query);
+                        ViewModelLocator.Instance.MemberFaildVM.Init("会员状态异常", memberInfo.return_msg, MemberOperationType.Pay);
                     });
                     return;
                 }
                 //成功
-                PayCodeModel model = ValidatorHelper.ValidateCode(UserBarcode);
+                PayCodeModel model = ScanCode.Parse(UserBarcode);
                 // sence_no is only set when the scanned code is a balance-payment code; for a
                 // typed member code it keeps whatever value it had before, and that value is
                 // handed to the top-up page.
-                if (model.isOk && model.codeType == CodeType.UnionPay && model.paymentType == PaymentType.Balance)
+                if (model.isOk && model.codeType == CodeType.PayCode && model.paymentType == PaymentType.YunPay)
                 {
                     sence_no = trace_no;
                 }

@@ -247,11 +247,11 @@ namespace Cash.ViewModel.Member.BalancePay
             timer.Elapsed += Timer_Elapsed; ;
             timer.Start();
             //小票打印
-            ReceivableModel receiveModel = new PayMentBLL().Query();
+            Model.PCModel.PayConfigModel receiveModel = new PayMentBLL().Query();
             if (receiveModel.receivable_printer)
             {
                 PrintProvider helper = new PrintProvider();
-                helper.MemberAutoPrint(orderInfo.trade_no, PreStyle.BalancePay);
+                helper.MemberAutoPrint(orderInfo.trade_no, PreStyle.MemberBalance);
             }
         }
 
@@ -302,7 +302,7 @@ namespace Cash.ViewModel.Member.BalancePay
                 CloseTimer();
                 DispatcherHelper.CheckBeginInvokeOnUI(() =>
                 {
-                    ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Home);
+                    ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Vip_Pay);
                 });
                 // OrderFee is in minor units, so "1250" is passed on as "12.5".
                 string money = (Convert.ToDouble(OrderFee) / 100).ToString();
@@ -346,7 +346,7 @@ namespace Cash.ViewModel.Member.BalancePay
                 // clearing step instead.
                 if (!GlobalData.PayConfigModel.pay_close_success)
                 {
-                    ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Home);
+                    ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Vip_Pay);
                 }
             });
         }

@@ -512,7 +512,7 @@ namespace Cash.ViewModel.Member.BalancePay
                 #region 优惠券对接
                 try
                 {
-                    string result = server.QueryUserCoupons(MemberUserType.phone, memberInfo.phone, order_money.ToString(), 20, "");
+                    string result = server.QueryUserCoupons(MemberUserType.PHONE, memberInfo.phone, order_money.ToString(), 20, "");
 
                     if (!string.IsNullOrEmpty(result))
                     {
@@ -688,7 +688,7 @@ namespace Cash.ViewModel.Member.BalancePay
                         Activitie activitie = activity.activities_list.Find(p => p.activity_no == ActivityVM.activity_no);
                         Discount discount = activitie.discounts.Find(p => p.serial_number == ActivityVM.serial_number);
                         MarketType marketType = (MarketType)Enum.Parse(typeof(MarketType), activitie.market_type);
-                        if (marketType == MarketType.normaldiscount)
+                        if (marketType == MarketType.FULL_DISCOUNT)
                         {
                             // For a plain discount, discount_detail holds the amount in cents
                             // directly.
@@ -1113,7 +1113,7 @@ namespace Cash.ViewModel.Member.BalancePay
             // Stops the countdown first so a tick already queued cannot send the screen home a
             // second time.
             CloseTimer();
-            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.homeVip);
+            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Vip_Pay);
             // Clears the in-progress flag that blocks MemberBalancePayMethod from starting another
             // payment.
             GlobalData.isPay = false;
@@ -1256,7 +1256,7 @@ namespace Cash.ViewModel.Member.BalancePay
         {
             DispatcherHelper.CheckBeginInvokeOnUI(() =>
             {
-                ViewModelLocator.Instance.MemberTimeOutVM.Type = Model.Enum.MemberOperationType.Money;
+                ViewModelLocator.Instance.MemberTimeOutVM.Type = Model.Enum.MemberOperationType.Pay;
                 ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "MemberTimeOut");
                 ViewModelLocator.Instance.MemberTimeOutVM.TipMessage = "网络异常,请检查网络是否正常";
             });
@@ -1267,7 +1267,7 @@ namespace Cash.ViewModel.Member.BalancePay
             DispatcherHelper.CheckBeginInvokeOnUI(() =>
             {
                 ViewModelLocator.Instance.NavService.NavigateTo("MinorWindow", "MemberFaild");
-                ViewModelLocator.Instance.MemberFaildVM.Init("会员收款失败", msg, Model.Enum.MemberOperationType.Money);
+                ViewModelLocator.Instance.MemberFaildVM.Init("会员收款失败", msg, Model.Enum.MemberOperationType.Pay);
             });
         }
         /// <summary>

@@ -339,7 +339,7 @@ namespace Cash.ViewModel.Member.BalancePay
             // Reached from both the button and the countdown; stopping the timer first keeps it
             // from firing again.
             CloseTimer();
-            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.SystemSet);
+            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Vip_Pay);
         }
     }
 }

@@ -153,7 +153,7 @@ namespace Cash.ViewModel.Member.Refund
             // Marshalled because the Esc handler can call this from a non-UI thread.
             DispatcherHelper.CheckBeginInvokeOnUI(() =>
             {
-                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.EnterMemberPayCode);
+                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Vip_BalanceDetail);
             });
         }
     }

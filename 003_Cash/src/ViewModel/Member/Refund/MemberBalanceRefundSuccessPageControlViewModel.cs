@@ -219,7 +219,7 @@ namespace Cash.ViewModel.Member.Refund
                 var _printProvider = new PrintProvider();
                 // Printing runs synchronously before the timer is created, so a slow printer
                 // delays the countdown rather than cutting it short.
-                _printProvider.MemberAutoPrint(this.Refund_trade_no, PreStyle.memberRefund);
+                _printProvider.MemberAutoPrint(this.Refund_trade_no, PreStyle.MemberBalanceRefund);
             }
             else
             {
@@ -300,7 +300,7 @@ namespace Cash.ViewModel.Member.Refund
 
                 DispatcherHelper.CheckBeginInvokeOnUI(() =>
                 {
-                    ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(Model.Enum.MenuType.MemberRefundQueryPage);
+                    ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(Model.Enum.MenuType.Vip_BalanceDetail);
                 });
             }
         }

@@ -136,7 +136,7 @@ namespace Cash.ViewModel.Member.Refund
             {
                 // The refund outcome is unknown here, so the only way forward is the refund query
                 // page, where the cashier can look the refund up.
-                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(Model.Enum.MenuType.MemberRefundQueryPage);
+                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(Model.Enum.MenuType.Vip_BalanceDetail);
             });
         }
         #endregion  

@@ -82,7 +82,7 @@ namespace Cash.ViewModel.Setting.Print
                 ticket = new TicketConfigBLL().Query(mode);    //查询打印模板
                 // Refund, encash and recharge receipts never carry the order QR code, whatever the
                 // template says.
-                if (mode == PreStyle.refund || mode == PreStyle.encash || mode == PreStyle.recharge)
+                if (mode == PreStyle.Refund || mode == PreStyle.encash || mode == PreStyle.MemberRecharge)
                 {
                     ticket.is_qrcode = (int)QueryMethod.disable;
                 }
@@ -160,9 +160,9 @@ namespace Cash.ViewModel.Setting.Print
                 ticket = new TicketConfigBLL().Query(mode);    //查询打印模板
                 // A member recharge takes its merchant name and QR settings from the refund
                 // template, not from its own.
-                if (mode == PreStyle.member_recharge)
+                if (mode == PreStyle.MemberRecharge)
                 {
-                    TicketInfoModel defaultPrint = new TicketConfigBLL().Query(PreStyle.refund);
+                    TicketInfoModel defaultPrint = new TicketConfigBLL().Query(PreStyle.Refund);
                     ticket.merchant_custom = defaultPrint.merchant_custom;
                     ticket.merchant_custom_name = defaultPrint.merchant_custom_name;
                     ticket.is_qrcode = defaultPrint.is_qrcode;
@@ -219,12 +219,12 @@ namespace Cash.ViewModel.Setting.Print
             }
         }
 
-        public void MemberAutoPrint(string trade_no, PreStyle mode = PreStyle.member)
+        public void MemberAutoPrint(string trade_no, PreStyle mode = PreStyle.MemberBalance)
         {
             PrinterConfigModel param = new PrinterConfigBLL().Query();
             // The null-conditional means a missing printer configuration does not stop printing
             // here. Only an explicit "none" type does.
-            if (param?.print_type == (int)PrinterType.none)
+            if (param?.print_type == (int)PrinterType.Default)
             {
                 return;
             }
@@ -299,11 +299,11 @@ namespace Cash.ViewModel.Setting.Print
         public bool IsPrint(PreStyle preStyle)
         {
             PayConfigModel man = new PayMentBLL().Query();
-            if (preStyle == PreStyle.pay)
+            if (preStyle == PreStyle.Pay)
             {
                 return man.receivable_printer;
             }
-            else if (preStyle == PreStyle.refund)
+            else if (preStyle == PreStyle.Refund)
             {
                 return man.refund_printer;
             }
@@ -311,7 +311,7 @@ namespace Cash.ViewModel.Setting.Print
             {
                 return man.receivable_printer;
             }
-            else if (preStyle == PreStyle.member)
+            else if (preStyle == PreStyle.MemberBalance)
             {
                 return man.receivable_printer;
             }
@@ -368,7 +368,7 @@ namespace Cash.ViewModel.Setting.Print
                     #region 打印
                     // USB printers print the rendered window through the Windows print dialog.
                     // Every other type is sent raw printer commands.
-                    if (printer.print_type == (int)PrinterType.usb)
+                    if (printer.print_type == (int)PrinterType.USB)
                     {
                         PrinterConfigModel pmodele = new PrinterConfigBLL().GetDefaultPrinter();
                         status = USBPrintPayData(printTemp, "交易信息", pmodele.print_name);
@@ -377,16 +377,16 @@ namespace Cash.ViewModel.Setting.Print
                     {
                         switch ((PrinterType)printer.print_type)
                         {
-                            case PrinterType.net: //网络
+                            case PrinterType.NetWork: //网络
                                 status = NetworkPrint(printTemp, printer, ticket);
                                 break;
-                            case PrinterType.serialport: //串口
+                            case PrinterType.SeriapPort: //串口
                                 status = SerialPortPrint(printTemp, printer, ticket);
                                 break;
-                            case PrinterType.lpt://并口
+                            case PrinterType.LPT://并口
                                 status = LptPrint(printTemp, printer, ticket);
                                 break;
-                            case PrinterType.undrive:    //无驱打印
+                            case PrinterType.DriveFree:    //无驱打印
                                 status = UnDrive(printTemp, printer, ticket);
                                 break;
                             default:
@@ -447,7 +447,7 @@ namespace Cash.ViewModel.Setting.Print
                     printTemp = MemberInitTemplateData(printTemp, data, ticket, count, order);   //初始化模板数据 
                     #endregion
                     #region 打印
-                    if (printer.print_type == (int)PrinterType.usb)
+                    if (printer.print_type == (int)PrinterType.USB)
                     {
                         PrinterConfigModel pmodele = new PrinterConfigBLL().GetDefaultPrinter();
                         status = USBPrintPayData(printTemp, "交易信息(会员)", pmodele.print_name);
@@ -456,16 +456,16 @@ namespace Cash.ViewModel.Setting.Print
                     {
                         switch ((PrinterType)printer.print_type)
                         {
-                            case PrinterType.net: //网络
+                            case PrinterType.NetWork: //网络
                                 status = NetworkPrint(printTemp, printer, ticket);
                                 break;
-                            case PrinterType.serialport: //串口
+                            case PrinterType.SeriapPort: //串口
                                 status = SerialPortPrint(printTemp, printer, ticket);
                                 break;
-                            case PrinterType.lpt://并口
+                            case PrinterType.LPT://并口
                                 status = LptPrint(printTemp, printer, ticket);
                                 break;
-                            case PrinterType.undrive:    //无驱打印
+                            case PrinterType.DriveFree:    //无驱打印
                                 status = UnDrive(printTemp, printer, ticket);
                                 break;
                             default:
@@ -1169,7 +1169,7 @@ namespace Cash.ViewModel.Setting.Print
                 }
                 if (data.trade_type == "0")
                 {
-                    if (ticket.ticket_type == (int)OrderStatus.Refunded)
+                    if (ticket.ticket_type == (int)PreStyle.Refund)
                     {
                         printTemp.CashPanel.Text = "原订单金额";
                         if (!string.IsNullOrEmpty(data.total_fee))
@@ -1234,7 +1234,7 @@ namespace Cash.ViewModel.Setting.Print
                         int totalFee = int.Parse(data.total_fee);
                         // A reversed recharge shows its amount as negative, using the balance when
                         // present.
-                        if (data.pay_status_code == ((int)MemberPayStatus.reverse).ToString())  //支付完成后故接收到退款单 实收总金额为负
+                        if (data.pay_status_code == ((int)MemberPayStatus.退款成功).ToString())  //支付完成后故接收到退款单 实收总金额为负
                         {
                             if (!string.IsNullOrEmpty(data.balance))
                             {
@@ -1252,7 +1252,7 @@ namespace Cash.ViewModel.Setting.Print
                         printTemp.total_fee.Text = "0.00";
                     }
                 }
-                if (ticket.ticket_type == (int)OrderStatus.Refunded)
+                if (ticket.ticket_type == (int)PreStyle.Refund)
                 {
                     printTemp.TradeNum.Text = data.member_trade_no;
                     printTemp.TradeNumTxt.Text = "流水号：";
@@ -1325,7 +1325,7 @@ namespace Cash.ViewModel.Setting.Print
                 // 是否显示条目
                 printTemp.TicketTemplateMchName.Visibility = ticket.is_print_merchant_name ? Visibility.Visible : Visibility.Collapsed;
                 printTemp.TicketTemplateMchNo.Visibility = ticket.is_print_merchant_no ? Visibility.Visible : Visibility.Collapsed;
-                if (ticket.ticket_type == (int)OrderStatus.Refunded)
+                if (ticket.ticket_type == (int)PreStyle.Refund)
                 {
                     printTemp.TicketTemplatePayType.Visibility = Visibility.Hidden;
                 }
@@ -1670,22 +1670,22 @@ namespace Cash.ViewModel.Setting.Print
             // sent, the printer is reset and then set to left alignment.
             nomalFont.AddRange(Left.ToList());
             //订单详情字体
-            if (ticket.body_font == (int)TicketBodyFont.big) //大字体
+            if (ticket.body_font == (int)PrintFrontSize.Big) //大字体
             {
                 nomalCmd = PrintHelper.getFontSizeCmd(PrintHelper.FONT_BIG);
             }
-            else if (ticket.body_font == (int)TicketBodyFont.middle)//中字体
+            else if (ticket.body_font == (int)PrintFrontSize.Middle)//中字体
             {
                 nomalCmd = PrintHelper.getFontSizeCmd(PrintHelper.FONT_MIDDLE);
             }
             //支付状态字体
             if (ticket.is_pay_status_font)
             {
-                if (ticket.pay_status_font == (int)TicketBodyFont.big) //大字体
+                if (ticket.pay_status_font == (int)PrintFrontSize.Big) //大字体
                 {
                     tradstateCmd = PrintHelper.getFontSizeCmd(PrintHelper.FONT_BIG) + PrintHelper.getFontBoldCmd(PrintHelper.FONT_BOLD);
                 }
-                else if (ticket.pay_status_font == (int)TicketBodyFont.middle)//中字体
+                else if (ticket.pay_status_font == (int)PrintFrontSize.Middle)//中字体
                 {
                     tradstateCmd = PrintHelper.getFontSizeCmd(PrintHelper.FONT_MIDDLE) + PrintHelper.getFontBoldCmd(PrintHelper.FONT_BOLD);
                 }
@@ -1697,11 +1697,11 @@ namespace Cash.ViewModel.Setting.Print
             //支付金额字体
             if (ticket.is_money_font)
             {
-                if (ticket.money_font == (int)TicketBodyFont.big) //大字体
+                if (ticket.money_font == (int)PrintFrontSize.Big) //大字体
                 {
                     moneyCmd = PrintHelper.getFontSizeCmd(PrintHelper.FONT_BIG) + PrintHelper.getFontBoldCmd(PrintHelper.FONT_BOLD);
                 }
-                else if (ticket.money_font == (int)TicketBodyFont.middle)//中字体
+                else if (ticket.money_font == (int)PrintFrontSize.Middle)//中字体
                 {
                     moneyCmd = PrintHelper.getFontSizeCmd(PrintHelper.FONT_MIDDLE) + PrintHelper.getFontBoldCmd(PrintHelper.FONT_BOLD);
                 }
@@ -1713,11 +1713,11 @@ namespace Cash.ViewModel.Setting.Print
             //备注字体
             if (ticket.is_remark_font)
             {
-                if (ticket.remark_font == (int)TicketBodyFont.big) //大字体
+                if (ticket.remark_font == (int)PrintFrontSize.Big) //大字体
                 {
                     remarkCmd = PrintHelper.getFontSizeCmd(PrintHelper.FONT_BIG) + PrintHelper.getFontBoldCmd(PrintHelper.FONT_BOLD);
                 }
-                else if (ticket.remark_font == (int)TicketBodyFont.middle)//中字体
+                else if (ticket.remark_font == (int)PrintFrontSize.Middle)//中字体
                 {
                     remarkCmd = PrintHelper.getFontSizeCmd(PrintHelper.FONT_MIDDLE) + PrintHelper.getFontBoldCmd(PrintHelper.FONT_BOLD);
                 }
@@ -1790,14 +1790,14 @@ namespace Cash.ViewModel.Setting.Print
                 // On the parallel port SendMsg already ends each line with CRLF, and SendLineFeed
                 // sends nothing there. The extra line feed is skipped only to keep this rule
                 // clear.
-                if (type != PrinterType.lpt)
+                if (type != PrinterType.LPT)
                     SendLineFeed(type, 1);  //换行
             }
             if (!string.IsNullOrEmpty(printTemp.discountMoney.Text))
             {
                 string top = "优惠金额：        ￥" + printTemp.discountMoney.Text;
                 SendMsg(type, top ?? ""); //金额
-                if (type != PrinterType.lpt)
+                if (type != PrinterType.LPT)
                     SendLineFeed(type, 1);  //换行
                 SendMsg(type, DividingLine());
             }
@@ -1808,7 +1808,7 @@ namespace Cash.ViewModel.Setting.Print
                 // font. The label keeps the body font.
                 string top = printTemp.balancePanel.Text + "：     " + moneyCmd + "￥" + printTemp.balanceMoney.Text;
                 SendMsg(type, top ?? ""); //交易金额
-                if (type != PrinterType.lpt)
+                if (type != PrinterType.LPT)
                     SendLineFeed(type, 1);  //换行
                 SendMsg(type, nomalFont.ToArray()); //正常字体不变
                 SendMsg(type, DividingLine());
@@ -1819,14 +1819,14 @@ namespace Cash.ViewModel.Setting.Print
             {
                 string top = "预授权金额：     ￥" + printTemp.PrePayMoney.Text;
                 SendMsg(type, top ?? ""); //预授权金额
-                if (type != PrinterType.lpt)
+                if (type != PrinterType.LPT)
                     SendLineFeed(type, 1);  //换行
             }
             if (!string.IsNullOrEmpty(printTemp.PrePayRefundMoney.Text))
             {
                 string top = printTemp.PrePayRefundText.Text + "：       " + moneyCmd + "￥" + printTemp.PrePayRefundMoney.Text;
                 SendMsg(type, top ?? ""); //退还金额
-                if (type != PrinterType.lpt)
+                if (type != PrinterType.LPT)
                     SendLineFeed(type, 1);  //换行
                 SendMsg(type, nomalFont.ToArray()); //正常字体不变
                 SendMsg(type, DividingLine());
@@ -1840,17 +1840,17 @@ namespace Cash.ViewModel.Setting.Print
                 {
                     string top = printTemp.PrePayFinishText.Text + "： " + moneyCmd + "￥" + printTemp.PrePayFinishMoney.Text;
                     SendMsg(type, top ?? ""); //交易金额
-                    if (type != PrinterType.lpt)
+                    if (type != PrinterType.LPT)
                         SendLineFeed(type, 1);  //换行
                 }
                 else
                 {
                     string top = printTemp.PrePayFinishText.Text + "：";
                     SendMsg(type, top ?? ""); //交易金额
-                    if (type != PrinterType.lpt)
+                    if (type != PrinterType.LPT)
                         SendLineFeed(type, 1);  //换行
                     SendMsg(type, PrintHelper.getAlignCmd(PrintHelper.ALIGN_RIGHT) + moneyCmd + "￥" + printTemp.PrePayFinishMoney.Text);
-                    if (type != PrinterType.lpt)
+                    if (type != PrinterType.LPT)
                         SendLineFeed(type, 1);  //换行
                 }
                 SendMsg(type, nomalFont.ToArray()); //正常字体不变
@@ -1860,7 +1860,7 @@ namespace Cash.ViewModel.Setting.Print
             if (!string.IsNullOrEmpty(printTemp.TicketTemplateAttachText.Text))
             {
                 SendMsg(type, "备注：" + remarkCmd + printTemp.TicketTemplateAttachText.Text); //备注
-                if (type != PrinterType.lpt)
+                if (type != PrinterType.LPT)
                     SendLineFeed(type, 1);  //换行
                 SendMsg(type, nomalFont.ToArray()); //正常字体不变
                 SendMsg(type, DividingLine());
@@ -1883,7 +1883,7 @@ namespace Cash.ViewModel.Setting.Print
                 // The parallel port cannot feed lines through SendLineFeed, so blank strings are
                 // sent instead. Each one becomes a CRLF line. Three are added to the configured
                 // count. Other ports get the configured count plus five line feeds.
-                if (type == PrinterType.lpt)//并口直打 走纸
+                if (type == PrinterType.LPT)//并口直打 走纸
                 {
                     for (int i = 0; i < ticket.leave_blank_num + 3; i++)
                     {
@@ -2116,24 +2116,24 @@ namespace Cash.ViewModel.Setting.Print
             // set once through the Left command at the next steps.
             List<byte> nomalFont = GlobalData.PRINT_ENCODING.GetBytes(nomalCmd).ToList();
             //订单详情字体
-            if (ticket.body_font == (int)TicketBodyFont.big) //大字体
+            if (ticket.body_font == (int)PrintFrontSize.Big) //大字体
             {
                 nomalCmd = PrintHelper.getFontSizeCmd(PrintHelper.FONT_BIG);
             }
-            else if (ticket.body_font == (int)TicketBodyFont.middle)//中字体
+            else if (ticket.body_font == (int)PrintFrontSize.Middle)//中字体
             {
                 nomalCmd = PrintHelper.getFontSizeCmd(PrintHelper.FONT_MIDDLE);
             }
             //支付状态字体
             if (ticket.is_pay_status_font)
             {
-                if (ticket.pay_status_font == (int)TicketBodyFont.big) //大字体
+                if (ticket.pay_status_font == (int)PrintFrontSize.Big) //大字体
                 {
                     // Member receipts only change the size for status, money and remark fonts.
                     // They never send a bold command.
                     tradstateCmd = PrintHelper.getFontSizeCmd(PrintHelper.FONT_BIG);
                 }
-                else if (ticket.pay_status_font == (int)TicketBodyFont.middle)//中字体
+                else if (ticket.pay_status_font == (int)PrintFrontSize.Middle)//中字体
                 {
                     tradstateCmd = PrintHelper.getFontSizeCmd(PrintHelper.FONT_MIDDLE);
                 }
@@ -2145,11 +2145,11 @@ namespace Cash.ViewModel.Setting.Print
             //支付金额字体
             if (ticket.is_money_font)
             {
-                if (ticket.money_font == (int)TicketBodyFont.big) //大字体
+                if (ticket.money_font == (int)PrintFrontSize.Big) //大字体
                 {
                     moneyCmd = PrintHelper.getFontSizeCmd(PrintHelper.FONT_BIG);
                 }
-                else if (ticket.money_font == (int)TicketBodyFont.middle)//中字体
+                else if (ticket.money_font == (int)PrintFrontSize.Middle)//中字体
                 {
                     moneyCmd = PrintHelper.getFontSizeCmd(PrintHelper.FONT_MIDDLE);
                 }
@@ -2161,11 +2161,11 @@ namespace Cash.ViewModel.Setting.Print
             //备注字体
             if (ticket.is_remark_font)
             {
-                if (ticket.remark_font == (int)TicketBodyFont.big) //大字体
+                if (ticket.remark_font == (int)PrintFrontSize.Big) //大字体
                 {
                     remarkCmd = PrintHelper.getFontSizeCmd(PrintHelper.FONT_BIG);
                 }
-                else if (ticket.remark_font == (int)TicketBodyFont.middle)//中字体
+                else if (ticket.remark_font == (int)PrintFrontSize.Middle)//中字体
                 {
                     remarkCmd = PrintHelper.getFontSizeCmd(PrintHelper.FONT_MIDDLE);
                 }
@@ -2291,7 +2291,7 @@ namespace Cash.ViewModel.Setting.Print
             SendMsg(type, Encoding.Default.GetString(Center));//居中对齐
             if (!string.IsNullOrEmpty(printTemp.TicketTemplateRemarkText.Text))
             {
-                if (type == PrinterType.lpt)
+                if (type == PrinterType.LPT)
                 {
                     //并口无法设置打印机模式 只能全角打印并且固定大小 每行16个字
                     if (printTemp.TicketTemplateRemarkText.Text.Length < 16)
@@ -2315,7 +2315,7 @@ namespace Cash.ViewModel.Setting.Print
             SendMsg(type, nomalFont.ToArray()); //正常字体不变
             if (ticket.leave_blank_num > 0) //打印机走纸条数
             {
-                if (type == PrinterType.lpt)//并口直打 走纸
+                if (type == PrinterType.LPT)//并口直打 走纸
                 {
                     for (int i = 0; i < ticket.leave_blank_num + 3; i++)
                     {
@@ -2377,16 +2377,16 @@ namespace Cash.ViewModel.Setting.Print
             {
                 switch ((PrinterType)printer.print_type)
                 {
-                    case PrinterType.net: //网络
+                    case PrinterType.NetWork: //网络
                         NetPrint(printer, Text);
                         break;
-                    case PrinterType.serialport: //串口
+                    case PrinterType.SeriapPort: //串口
                         SerialPrint(printer, Text);
                         break;
-                    case PrinterType.lpt://并口
+                    case PrinterType.LPT://并口
                         LptPrint(printer, Text);
                         break;
-                    case PrinterType.undrive:    //无驱打印
+                    case PrinterType.DriveFree:    //无驱打印
                         DriverFreePrint(Text, PrintTxt);
                         break;
                     default:
@@ -2456,16 +2456,16 @@ namespace Cash.ViewModel.Setting.Print
             }
             switch (type)
             {
-                case PrinterType.net: //网络
+                case PrinterType.NetWork: //网络
                     socket.Send(buf);
                     break;
-                case PrinterType.serialport: //串口
+                case PrinterType.SeriapPort: //串口
                     serialPort.Write(buf, 0, buf.Length);
                     break;
-                case PrinterType.lpt://并口
+                case PrinterType.LPT://并口
                     lpt.SendData(buf);
                     break;
-                case PrinterType.undrive:    //无驱打印
+                case PrinterType.DriveFree:    //无驱打印
                     SendData2USB(buf);
                     break;
                 default:
@@ -2478,17 +2478,17 @@ namespace Cash.ViewModel.Setting.Print
         {
             switch (type)
             {
-                case PrinterType.net: //网络
+                case PrinterType.NetWork: //网络
                     socket.Send(GlobalData.PRINT_ENCODING.GetBytes(str));
                     break;
-                case PrinterType.serialport: //串口
+                case PrinterType.SeriapPort: //串口
                     serialPort.Write(str);
                     break;
-                case PrinterType.lpt://并口
+                case PrinterType.LPT://并口
                     // Each string sent to the parallel port becomes its own line with CRLF added.
                     lpt.PrintLine(str + "\r\n");
                     break;
-                case PrinterType.undrive:    //无驱打印
+                case PrinterType.DriveFree:    //无驱打印
                     SendData2USB(str);
                     break;
                 default:
@@ -2515,13 +2515,13 @@ namespace Cash.ViewModel.Setting.Print
             {
                 switch (type)
                 {
-                    case PrinterType.net: //网络
+                    case PrinterType.NetWork: //网络
                         socket.Send(LineFeed);
                         break;
-                    case PrinterType.serialport: //串口
+                    case PrinterType.SeriapPort: //串口
                         serialPort.Write(GlobalData.PRINT_ENCODING.GetString(LineFeed));
                         break;
-                    case PrinterType.undrive:    //无驱打印
+                    case PrinterType.DriveFree:    //无驱打印
                         SendData2USB(new byte[] { 0X0A });
                         break;
                     default:

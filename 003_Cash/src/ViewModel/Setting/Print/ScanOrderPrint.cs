@@ -79,22 +79,22 @@ namespace Cash.ViewModel.Setting.Print
                         printerInfo = allPrinter[j];
                         switch ((PrinterType)printerInfo.print_type)
                         {
-                            case PrinterType.UNKNOWN:
+                            case PrinterType.Default:
                                 break;
                             case PrinterType.USB:
                                 ScanOrderPrintTemplate spt = new ScanOrderPrintTemplate();
                                 UsbPrint(spt);
                                 break;
-                            case PrinterType.NETWORK:
+                            case PrinterType.NetWork:
                                 NetworkPrint();
                                 break;
-                            case PrinterType.SERIALPORT:
+                            case PrinterType.SeriapPort:
                                 SerialPortPrint();
                                 break;
                             case PrinterType.LPT:
                                 LptPrint();
                                 break;
-                            case PrinterType.UNDRIVE:
+                            case PrinterType.DriveFree:
                                 UnDrive();
                                 break;
                             default:
@@ -311,7 +311,7 @@ namespace Cash.ViewModel.Setting.Print
             SendMsg(Encoding.Default.GetString(PrintCommand.Left));
             SendMsg(GetDotLine());
             LineFeed();
-            if (printType == PrinterType.NETWORK)
+            if (printType == PrinterType.NetWork)
             {
                 // The raw Left command is sent a second time only over the network.
                 socket.Send(PrintCommand.Left);
@@ -338,13 +338,13 @@ namespace Cash.ViewModel.Setting.Print
             LineFeed();
             GoodListInfo();
             EatPack();
-            if (printType == PrinterType.NETWORK ||printType==PrinterType.SERIALPORT)
+            if (printType == PrinterType.NetWork ||printType==PrinterType.SeriapPort)
             {
                 SendMsg(Encoding.Default.GetString(PrintCommand.SmallFont));
             }
             SendMsg(GetDotLine());
             LineFeed();
-            if (printType == PrinterType.UNDRIVE)
+            if (printType == PrinterType.DriveFree)
             {
                 SendMsg(Encoding.Default.GetString(PrintCommand.SmallFont));
                 LineFeed();
@@ -438,19 +438,19 @@ namespace Cash.ViewModel.Setting.Print
             {
                 switch ((PrinterType)printerInfo.print_type)
                 {
-                    case PrinterType.UNKNOWN:
+                    case PrinterType.Default:
                         break;
                     case PrinterType.USB:
                         break;
-                    case PrinterType.NETWORK:
+                    case PrinterType.NetWork:
                         socket.Send(PrintCommand.LineFeed);
                         break;
-                    case PrinterType.SERIALPORT:
+                    case PrinterType.SeriapPort:
                         serialPort.Write(Encoding.Default.GetString(PrintCommand.LineFeed));
                         break;
                     case PrinterType.LPT:
                         break;
-                    case PrinterType.UNDRIVE:
+                    case PrinterType.DriveFree:
                         SendData2USB(PrintCommand.LineFeed);
                         break;
                     default:
@@ -468,20 +468,20 @@ namespace Cash.ViewModel.Setting.Print
         {
             switch ((PrinterType)printerInfo.print_type)
             {
-                case PrinterType.UNKNOWN:
+                case PrinterType.Default:
                     break;
                 case PrinterType.USB:
                     break;
-                case PrinterType.NETWORK:
+                case PrinterType.NetWork:
                     socket.Send(Encoding.Default.GetBytes(str));
                     break;
-                case PrinterType.SERIALPORT:
+                case PrinterType.SeriapPort:
                     serialPort.Write(str);
                     break;
                 case PrinterType.LPT:
                     lpt.PrintLine(str);
                     break;
-                case PrinterType.UNDRIVE:
+                case PrinterType.DriveFree:
                     SendData2USB(str);
                     break;
                 default:

@@ -46,7 +46,7 @@ namespace Cash.Views.Setting.ClearPlat
                 btnStyle = value;
                 // Only the first row shows the add button; every other row shows remove, so the
                 // list always keeps one row that can grow it.
-                if (value == ActionBtnStyle.first)
+                if (value == ActionBtnStyle.Add)
                 {
                     this.add.Visibility = Visibility.Visible;
                     this.reduce.Visibility = Visibility.Hidden;
