@@ -1,4 +1,6 @@
 // Stand-in for the payment platform: its state and rules. PAYMENTS HERE ARE NOT REAL.
+// The cashier's refund check (service password), shift summary and detail, and member activity queries (none defined) are
+// answered too; the shift report is accepted and not kept.
 // Accounts, stores and members come from platform.json; trades, pre-authorisations, refunds, tokens and balances
 // are kept in memory.
 // Amounts are in cents. Calls after login must carry key_sign = md5(key=value& sorted by key, then access_token=TOKEN).
@@ -15,7 +17,7 @@ namespace PayPlatform
     public class Platform
     {
         public class Store { public string store_id, store_code, store_name; }
-        public class User { public string userid, account, password, nick_name, roles_type, phone; }
+        public class User { public string userid, account, password, nick_name, roles_type, phone, server_password; }
         public class Member { public string member_no, phone, nick_name; public long balance; }
         public class Trade
         {
@@ -74,6 +76,15 @@ namespace PayPlatform
                     case "MemberRecharge": return MemberRecharge(session, req);
                     case "MemberRechargeQuery": return WithTrade(req, MemberOrder);
                     case "MemberBalancePay": return BalancePay(session, req);
+                    case "PC_RefundAuthPhone": return Ok(new Dictionary<string, object>
+                        { ["type"] = "3", ["phonelist"] = new[] { new { phoneid = session.user.userid, refund_phone = session.user.phone } } });
+                    case "PC_VerSer": return Get(req, "server_password") == session.user.server_password ? Ok() : Fail("服务密码错误");
+                    case "PC_DetailedQuery": return Ok(new Dictionary<string, object> { ["datalist"] = ShiftTrades(req).Select(t => Detail(t)) });
+                    case "PC_AggregationQuery": return Aggregation(req);
+                    case "PC_ReportStatistics": return Ok();
+                    case "QueryRechargeActivity": return Ok(new Dictionary<string, object> { ["recharge_type"] = "ANY", ["manual_switch"] = "1", ["fixed_rule"] = "" });
+                    case "QueryDiscoutActivity": return Ok(new Dictionary<string, object> { ["activities"] = "[]" });
+                    case "QueryUserCoupons": return Ok(new Dictionary<string, object> { ["coupons"] = "[]" });
                     default: return Fail("不支持的接口：" + method);
                 }
             }
@@ -331,6 +342,34 @@ namespace PayPlatform
                     ["refund_status"] = t.refunded == 0 ? "0" : t.refunded < t.total_fee ? "1" : "2"
                 })
             });
+        }
+
+        /// <summary>交班：时间段内该收银员（user_id 为空时全部）的收款，不含预授权与会员交易</summary>
+        private IEnumerable<Trade> ShiftTrades(Dictionary<string, string> req)
+        {
+            DateTime from = DateTime.TryParse(Get(req, "begin_time"), out DateTime b) ? b : DateTime.MinValue;
+            DateTime to = DateTime.TryParse(Get(req, "end_time"), out DateTime e) ? e : DateTime.MaxValue;
+            string user = Get(req, "user_id");
+            return trades.Values.Where(t => !t.pre && t.member_no == null && t.pay_type != "000" && (string.IsNullOrEmpty(user) || t.user_id == user))
+                .Where(t => { var at = DateTime.ParseExact(t.time, "yyyyMMddHHmmss", null); return at >= from && at <= to; })
+                .OrderBy(t => t.time).ToList();
+        }
+
+        /// <summary>交班汇总：按支付方式（1 微信、2 支付宝、4 云闪付）与合计（0）统计收款笔数金额、退款笔数金额</summary>
+        private Dictionary<string, object> Aggregation(Dictionary<string, string> req)
+        {
+            var shift = ShiftTrades(req).Where(t => t.status == "1" || t.status == "5").ToList();
+            var codes = new Dictionary<string, string> { ["010"] = "1", ["020"] = "2", ["110"] = "4" };
+            var names = new Dictionary<string, string> { ["0"] = "合计", ["1"] = "微信", ["2"] = "支付宝", ["4"] = "云闪付" };
+            object Row(string code, List<Trade> list) => new Dictionary<string, string>
+            {
+                ["pay_type"] = code, ["pay_type_msg"] = names[code],
+                ["total_success_num"] = list.Count.ToString(), ["total_success_fee"] = list.Sum(t => t.total_fee).ToString(),
+                ["total_refund_num"] = list.Count(t => t.refunded > 0).ToString(), ["total_refund_fee"] = list.Sum(t => t.refunded).ToString()
+            };
+            var rows = new List<object> { Row("0", shift) };
+            rows.AddRange(codes.Select(c => Row(c.Value, shift.Where(t => t.pay_type == c.Key).ToList())));
+            return Ok(new Dictionary<string, object> { ["datalist"] = rows });
         }
 
         private Dictionary<string, object> WithTrade(Dictionary<string, string> req, Func<Trade, Dictionary<string, object>> action)
