@@ -35,6 +35,13 @@ namespace Titanium.Controles
             }
         }
 
+        // Form used by ClienteValrazo: the buttons shown are chosen (NENHUM falls back to OK in the window).
+        public static void Exibe(string mensagem, CorFundo tipoJanela, BotoesVisiveis botoes, short tempoEspera = 0)
+        {
+            FechaJanelaMensagemAberta();
+            new MensagemAlertaWindow(mensagem, tipoJanela, botoes, tempoEspera).ShowDialog();
+        }
+
         public static void ExibeTempoDecorrido(DateTime horaInicio)
         {
             FechaJanelaMensagemAberta();

@@ -17,7 +17,7 @@ namespace Titanium.Controles
     {
         public RelatorioBase Relatorio;
 
-        public Report(RelatorioBase relatorio, bool exibeRelatorio, bool capaOsAnac = false, string nomeImpressoraDestino = "", bool ehDanfe = false, string arquivoPdfSalvar = "", short numeroCopias = 1)
+        public Report(RelatorioBase relatorio, bool exibeRelatorio = true, bool capaOsAnac = false, string nomeImpressoraDestino = "", bool ehDanfe = false, string arquivoPdfSalvar = "", short numeroCopias = 1)
         {
             InitializeComponent();
             Relatorio = relatorio;

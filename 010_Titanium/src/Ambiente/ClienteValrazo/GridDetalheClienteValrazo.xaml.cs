@@ -78,7 +78,7 @@ namespace Titanium.Ambiente.ClienteValrazo
 
             #region Inicializa variáveis para preenchimento default
             if (string.IsNullOrEmpty(itemAtual.nome_razao_social))
-                itemAtual.nome_razao_social = Properties.Settings.Default.nomeBanco.ToUpper();
+                itemAtual.nome_razao_social = Settings.Default.nomeBanco.ToUpper();
             else if (itemAtual.nome_razao_social.Contains("CADASTRO AUTOMATICO") && !Login.EmpresaRegistrada.nome_razao_social.Contains("CADASTRO AUTOMATICO"))
             {
                 //Atualiza os dados da empresa se ainda estiver no estado de cadastro automatico executado na primeira inicialização

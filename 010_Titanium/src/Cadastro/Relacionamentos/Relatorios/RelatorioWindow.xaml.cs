@@ -101,7 +101,9 @@ namespace Titanium.Cadastro.Relacionamentos.Relatorios
             //Valida datas do período
             if (periodoStackPanel.Visibility == Visibility.Visible)
             {
-                if (!TrataString.EhDataValida(dataInicialTextBox.Text,ignorarDiaMes:true,ignorarAno:true) || !TrataString.EhDataValida(dataFinalTextBox.Text, ignorarDiaMes: true, ignorarAno: true))
+                // A blank box is no period; a filled one is day/month (TryParse takes the current year).
+                Func<string, bool> periodoValido = texto => texto.Trim(' ', '_', '/') == "" || TrataString.EhDataValida(texto.Trim(' ', '_'));
+                if (!periodoValido(dataInicialTextBox.Text) || !periodoValido(dataFinalTextBox.Text))
                 {
                     MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", informe um período válido");
                     dataInicialTextBox.Focus();

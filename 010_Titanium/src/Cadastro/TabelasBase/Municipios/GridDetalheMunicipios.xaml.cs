@@ -40,5 +40,13 @@ namespace Titanium.Cadastro.TabelasBase.Municipios
         {
             
         }
+
+        public bool AntesDeGravar() { return true; }
+
+        public bool DepoisDeGravar(bool isInsercao, Object item) { return true; }
+
+        public bool AoCancelar() { return true; }
+
+        public bool AoAlterarOuIncluir() { return true; }
     }
 }
