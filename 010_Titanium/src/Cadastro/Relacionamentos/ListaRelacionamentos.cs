@@ -53,7 +53,8 @@ namespace Titanium.Cadastro.Relacionamentos
             };
             ListaBaseTela = new ListaBase(tipoRelacionamento == 'C' ? "Clientes" : tipoRelacionamento == 'F' ? "Fornecedores" : Titulo, Contexto, Colecao, colunas)
             {
-                TipoTelaDetalhe = typeof(DetalheRelacionamentos)
+                TipoTelaDetalhe = typeof(DetalheRelacionamentos),
+                TipoJanelaRelatorio = typeof(Relatorios.RelatorioWindow)
             };
             AddChild(ListaBaseTela);
         }
