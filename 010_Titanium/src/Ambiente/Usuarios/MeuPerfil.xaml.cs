@@ -129,7 +129,7 @@ namespace Titanium.Ambiente.Usuarios
             PopupAlteraSenha popupSenha = new PopupAlteraSenha(System.Windows.Window.GetWindow(this), senhaAtual);
             popupSenha.SelecaoSucesso += delegate(object o, EventArgs args)
             {
-             itemAtual.senh_usuario = popupSenha.NovaSenha;
+             itemAtual.senh_usuario = valrazoCrypt.Criptografa(popupSenha.NovaSenha.ToUpper());
 
               Contexto.SaveChanges();
             };
@@ -141,7 +141,7 @@ namespace Titanium.Ambiente.Usuarios
             if (System.Windows.MessageBox.Show("Ao confirmar, a senha do usuário se tornará igual a seu login. Deseja reiniciar a senha?","Confirmação", MessageBoxButton.YesNo) != MessageBoxResult.Yes)
                 return;
             
-                (View.CurrentItem as sistema_usuario).senh_usuario = (View.CurrentItem as sistema_usuario).logi_usuario;
+                (View.CurrentItem as sistema_usuario).senh_usuario = new ValrazoCrypto(3637, 4515).Criptografa((View.CurrentItem as sistema_usuario).logi_usuario.ToUpper());
                 Contexto.SaveChanges();
             MensagemAlerta.Exibe(
                     Login.UsuarioRegistrado.nome_usuario + ", senha reiniciada com sucesso", CorFundo.VERDE);

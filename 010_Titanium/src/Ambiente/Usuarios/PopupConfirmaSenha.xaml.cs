@@ -62,7 +62,7 @@ namespace Titanium.Ambiente.Usuarios
             }
             else
             {
-                if (senhaDigitada != Usuario.senh_usuario)
+                if (new ValrazoCrypto(3637, 4515).Criptografa(senhaDigitada) != Usuario.senh_usuario)
                 {
                     TentativasRestantes -= 1;
                     if (TentativasRestantes <= 0)
