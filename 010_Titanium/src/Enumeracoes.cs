@@ -111,7 +111,10 @@ namespace Titanium
         /// Named for a date although every member here is only a key; the stored value's format is
         /// decided where it is read.
         /// </summary>
-        U_DATA_NAO_EXIBIR_TELA_AVISO_AO_LOGAR
+        U_DATA_NAO_EXIBIR_TELA_AVISO_AO_LOGAR,
+        // read by Cash's receivables (Movimento/ContasReceber) under these names
+        Cash_C_E_FORNECE_BOLETO_VIA_CHAMADA_EDI,
+        P_RECEBE_PAGAMENTOS_POR_BOLETO_BANCARIO
     }
 
 

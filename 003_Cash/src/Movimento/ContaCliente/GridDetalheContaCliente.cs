@@ -10,7 +10,6 @@ using Cash.Utilitarios;
 using Titanium;
 using Titanium.Cadastro.Relacionamentos;
 using Titanium.Controles;
-using Titanium.cpProvider;
 using Titanium.Utilitarios;
 
 namespace Cash.Movimento.ContaCliente
@@ -72,7 +71,7 @@ namespace Cash.Movimento.ContaCliente
             origemLabel.Content = new ConversorOrigemCreditoCliente().Convert(registro.tipo_origem_movimento, null, null, null);
 
             // The customer list only offers active relationships whose type includes "C".
-            clienteComboBox.ItemsSource = new RelacionamentosItem(p => p.tipo_relacionamento.Contains("C") && p.stat_ativo).ListaItens;
+            clienteComboBox.ItemsSource = new RelacionamentosItem(p => p.tipo_relacionamento.Contains("C") && p.stat_ativo, null).ListaItens;
         }
 
         public void InicializaNovo(object itemPrevio)
@@ -108,7 +107,7 @@ namespace Cash.Movimento.ContaCliente
             // Zero is rejected as well as negative amounts, so 0,00 can't be saved.
             if (itemNovo.valo_movimento <= 0)
             {
-                MensagemAlerta.Exibe(string.Format("{0}, O valor do lançamento deve ser MAIOR que 0,00. Por favor, corrija.", Login.UsuarioRegistrado.nome_usuario), CorFundo.Vermelho);
+                MensagemAlerta.Exibe(string.Format("{0}, O valor do lançamento deve ser MAIOR que 0,00. Por favor, corrija.", Login.UsuarioRegistrado.nome_usuario), CorFundo.VERMELHO);
                 valorMovimentoTextBox.Focus();
 
                 return false;
@@ -160,7 +159,7 @@ namespace Cash.Movimento.ContaCliente
                 // means none is open.
                 if (codigoCaixaDiarioControle == -1)
                 {
-                    MensagemAlerta.Exibe(string.Format("{0}, O Movimento de Caixa Diário aberto ainda NÃO FOI SELECIONADO.", Login.UsuarioRegistrado.nome_usuario), CorFundo.Amarelo);
+                    MensagemAlerta.Exibe(string.Format("{0}, O Movimento de Caixa Diário aberto ainda NÃO FOI SELECIONADO.", Login.UsuarioRegistrado.nome_usuario), CorFundo.AMARELO);
                     bancoCaixaDestinoComboBox.Focus();
 
                     return false;
@@ -179,7 +178,7 @@ namespace Cash.Movimento.ContaCliente
 
                 if (codigoCaixaDiarioControle == 0)
                 {
-                    MensagemAlerta.Exibe("Opa! Não foi possível identificar Movimento aberto p/ o Caixa Diário para prosseguir com a Transferência.", CorFundo.Vermelho);
+                    MensagemAlerta.Exibe("Opa! Não foi possível identificar Movimento aberto p/ o Caixa Diário para prosseguir com a Transferência.", CorFundo.VERMELHO);
                     return false;
                 }
 
@@ -193,7 +192,7 @@ namespace Cash.Movimento.ContaCliente
                     if (caixaDiarioControle.data_movimento != itemNovo.data_movimento)
                     {
                         MensagemAlerta.Exibe("Hum... A data do Lançamento (" + itemNovo.data_movimento.Value.ToShortDateString() +
-                            ") ESTÁ DIFERENTE da data do CAIXA DIÁRIO aberto (" + caixaDiarioControle.data_movimento.Value.ToShortDateString() + ").", CorFundo.Vermelho);
+                            ") ESTÁ DIFERENTE da data do CAIXA DIÁRIO aberto (" + caixaDiarioControle.data_movimento.Value.ToShortDateString() + ").", CorFundo.VERMELHO);
 
                         data_emissaoTextBox.Focus();
 
@@ -250,7 +249,7 @@ namespace Cash.Movimento.ContaCliente
 
         private void RecibosButtonOnClick(object sender, RoutedEventArgs routedEventArgs)
         {
-            MensagemAlerta.Exibe(string.Format("{0}, a rotina de Impressão ainda não foi implementada.", Login.UsuarioRegistrado.nome_usuario), CorFundo.Vermelho);
+            MensagemAlerta.Exibe(string.Format("{0}, a rotina de Impressão ainda não foi implementada.", Login.UsuarioRegistrado.nome_usuario), CorFundo.VERMELHO);
         }
 
         private void tipoDestinoComboBox_SourceUpdated(object sender, SelectionChangedEventArgs e)
@@ -268,9 +267,9 @@ namespace Cash.Movimento.ContaCliente
             // Bank accounts are the entries not flagged as daily registers, and daily registers
             // are the flagged ones. The two lists never overlap.
             if (registro.tipo_destino_movimento.Equals("C"))
-                bancoCaixaDestinoComboBox.ItemsSource = new BancoCaixaItem(p => !p.stat_caixa_diario).ListaItens;
+                bancoCaixaDestinoComboBox.ItemsSource = new BancoCaixaItem(p => !p.stat_caixa_diario, null).ListaItens;
             else if (registro.tipo_destino_movimento.Equals("D"))
-                bancoCaixaDestinoComboBox.ItemsSource = new BancoCaixaItem(p => p.stat_caixa_diario).ListaItens;
+                bancoCaixaDestinoComboBox.ItemsSource = new BancoCaixaItem(p => p.stat_caixa_diario, null).ListaItens;
 
             if (registro.tipo_destino_movimento.Equals("N"))
             {
@@ -306,7 +305,7 @@ namespace Cash.Movimento.ContaCliente
             // Otherwise, after saving it would not appear there.
             if (itemNovo.data_movimento < SelecaoFiltroContaCliente.DataInicialAtual || itemNovo.data_movimento > SelecaoFiltroContaCliente.DataFinalAtual)
             {
-                MensagemAlerta.Exibe(string.Format("{0}, a data do Movimento está FORA DO PERÍODO filtrado.", Login.UsuarioRegistrado.nome_usuario), CorFundo.Amarelo);
+                MensagemAlerta.Exibe(string.Format("{0}, a data do Movimento está FORA DO PERÍODO filtrado.", Login.UsuarioRegistrado.nome_usuario), CorFundo.AMARELO);
                 data_emissaoTextBox.Focus();
 
                 return false;
@@ -316,7 +315,7 @@ namespace Cash.Movimento.ContaCliente
             // confirmation.
             if (itemNovo.data_movimento > DateTime.Today)
             {
-                MensagemAlerta.Exibe(string.Format("{0}, a data do Movimento NÃO PODE ser posterior à data de hoje.", Login.UsuarioRegistrado.nome_usuario), CorFundo.Amarelo);
+                MensagemAlerta.Exibe(string.Format("{0}, a data do Movimento NÃO PODE ser posterior à data de hoje.", Login.UsuarioRegistrado.nome_usuario), CorFundo.AMARELO);
                 data_emissaoTextBox.Focus();
 
                 return false;
@@ -324,9 +323,9 @@ namespace Cash.Movimento.ContaCliente
 
             if (itemNovo.data_movimento.Value.Date != DateTime.Today)
             {
-                var resultado = MensagemAlerta.Pergunta(string.Format("ATENÇÃO! A data do Movimento é diferente da data atual. Confirma esse lançamento?"), CorFundo.Cinza);
+                var resultado = MensagemAlerta.Pergunta(string.Format("ATENÇÃO! A data do Movimento é diferente da data atual. Confirma esse lançamento?"), CorFundo.CINZA, BotoesVisiveis.SIM_NAO);
 
-                if (resultado == BotaoSelecao.Nao)
+                if (resultado == BotaoSelecao.NAO)
                 {
                     data_emissaoTextBox.Focus();
                     return false;

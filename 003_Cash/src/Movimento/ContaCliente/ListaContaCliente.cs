@@ -12,7 +12,6 @@ using Titanium.Controles;
 using System.Linq.Expressions;
 using System.ComponentModel;
 using Cash.Utilitarios;
-using Cash.Movimento.Cheque;
 using System.Data.Objects;
 
 namespace Cash.Movimento.ContaCliente
@@ -78,24 +77,24 @@ namespace Cash.Movimento.ContaCliente
 
             System.Collections.Generic.List<DataGridColumn> Colunas = new System.Collections.Generic.List<DataGridColumn>()
             {
-                new ColunaTexto("Nº Lançamento", new Binding("codi_conta_cliente"), .085, AlinhamentoColuna.Direita) ,
-                new ColunaTexto("Cliente", new Binding("geral_relacionamento.nome_razao_social"), .15, AlinhamentoColuna.Esquerda),
+                new ColunaTexto("Nº Lançamento", new Binding("codi_conta_cliente"), .085, AlinhamentoColuna.DIREITA) ,
+                new ColunaTexto("Cliente", new Binding("geral_relacionamento.nome_razao_social"), .15, AlinhamentoColuna.ESQUERDA),
                 new ColunaTexto("Data", new Binding("data_movimento")
                 { 
                     StringFormat = "{0:d}" 
-                }, .09, AlinhamentoColuna.Esquerda),
-                new ColunaTexto("Documento", new Binding("nume_documento"), .1, AlinhamentoColuna.Esquerda),
+                }, .09, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto("Documento", new Binding("nume_documento"), .1, AlinhamentoColuna.ESQUERDA),
                 new ColunaTexto("Origem", new Binding("tipo_origem_movimento")
                 { 
                     Converter = new ConversorOrigemCreditoCliente() 
-                }, .1, AlinhamentoColuna.Esquerda),
-                new ColunaTexto("Histórico", new Binding("desc_movimento"), .25, AlinhamentoColuna.Esquerda) ,
-                new ColunaComposta("Valor (R$)", "valo_movimento", .09, AlinhamentoColuna.Direita)
+                }, .1, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto("Histórico", new Binding("desc_movimento"), .25, AlinhamentoColuna.ESQUERDA) ,
+                new ColunaComposta("Valor (R$)", "valo_movimento", .09, AlinhamentoColuna.DIREITA)
                 {
                     BindingTexto = new Binding("valo_movimento") { StringFormat = "{0:N2}" },
-                    BindingFrente = new Binding("tipo_movimento") { Converter = new ConversorNaturezaContaOperacionalCor()}
+                    BindingFrente = new Binding("tipo_movimento") { Converter = new ConversorTipoDebitoCreditoCor()}
                 },
-                new ColunaComposta("Saldo R$", "valo_saldo", .11, AlinhamentoColuna.Direita)
+                new ColunaComposta("Saldo R$", "valo_saldo", .11, AlinhamentoColuna.DIREITA)
                 {
                     BindingTexto = new Binding(".") { Converter = new ConversorSaldoAtualContaCliente(), StringFormat = "{0:c}" },
                     BindingFrente = new Binding("valo_saldo") { Converter = new ConversorTipoPositivoNegativoCor()}
@@ -290,14 +289,14 @@ namespace Cash.Movimento.ContaCliente
                 if (ExcluiNaoEstorna)
                 {
                     if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", Confirma a Exclusão do Lançamento nº " + contaCliente.codi_conta_cliente.ToString(),
-                        CorFundo.Vermelho, BotoesVisiveis.Sim, (int)BotaoSelecao.NaoSelecionadoAindicial).Equals(BotaoSelecao.Sim))
+                        CorFundo.VERMELHO, BotoesVisiveis.SIM_NAO, 0).Equals(BotaoSelecao.SIM))
                     {
                         // In delete mode, "M" (manual) entries are always deletable.
                         if (!contaCliente.tipo_origem_movimento.Equals("M"))
                         {
                             if (contaCliente.codi_conta_estornado == 0 && contaCliente.codi_conta_estorno == 0) //se for estorno (em um ou outro lado), permite excluir.
                             {
-                                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", somente lançamentos de ORIGEM MANUAL podem ser " + (ExcluiNaoEstorna ? " Excluídos" : " estornados "), CorFundo.Vermelho);
+                                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", somente lançamentos de ORIGEM MANUAL podem ser " + (ExcluiNaoEstorna ? " Excluídos" : " estornados "), CorFundo.VERMELHO);
                                 return;
                             }
                         }
@@ -312,25 +311,25 @@ namespace Cash.Movimento.ContaCliente
                 {
                     if (!contaCliente.tipo_origem_movimento.Equals("M"))
                     {
-                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", somente lançamentos de ORIGEM MANUAL podem ser " + (ExcluiNaoEstorna ? " Excluídos" : " estornados "), CorFundo.Vermelho);
+                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", somente lançamentos de ORIGEM MANUAL podem ser " + (ExcluiNaoEstorna ? " Excluídos" : " estornados "), CorFundo.VERMELHO);
 
                         return;
                     }
 
                     if (contaCliente.codi_conta_estorno > 0)
                     {
-                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Lançamento selecionada JÁ FOI ESTORNADO. Código do estorno: " + contaCliente.codi_conta_estorno + ".", CorFundo.Amarelo_Claro);
+                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Lançamento selecionada JÁ FOI ESTORNADO. Código do estorno: " + contaCliente.codi_conta_estorno + ".", CorFundo.AMARELO);
                         return;
                     }
 
                     if (contaCliente.codi_conta_estornado > 0)
                     {
-                        MensagemAlerta.Exibe("O Lançamento selecionado JÁ É ESTORNO de outro e por sua vez não pode ser estornado.", CorFundo.Amarelo_Claro);
+                        MensagemAlerta.Exibe("O Lançamento selecionado JÁ É ESTORNO de outro e por sua vez não pode ser estornado.", CorFundo.AMARELO);
                         return;
                     }
 
                     if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", Confirma o ESTORNO do Lançamento nº " + contaCliente.codi_conta_cliente.ToString(),
-                        CorFundo.Vermelho, BotoesVisiveis.Sim, (int)BotaoSelecao.NaoSelecionadoAindicial).Equals(BotaoSelecao.Não))
+                        CorFundo.VERMELHO, BotoesVisiveis.SIM_NAO, 0).Equals(BotaoSelecao.NAO))
                         return;
 
                     string descMovimento = DateTime.Today.ToShortDateString() + "-" + TrataString.Trunca(Login.UsuarioRegistrado.nome_usuario, 15) +
@@ -378,7 +377,7 @@ namespace Cash.Movimento.ContaCliente
                         // saved, so the context still holds the unsaved clone.
                         if (caixaDiario == null)
                             return;
-                        caixaDiario.tipo_origem_movimento = (short?)(contaCliente.tipo_movimento.Equals("D") ? TipoOrigemMovimento.EstornoCreditoClienteDebito : TipoOrigemMovimento.EstornoCreditoClienteCredito);
+                        caixaDiario.tipo_origem_movimento = (short?)(contaCliente.tipo_movimento.Equals("D") ? Utilitarios.OrigemLancamentoCaixaDiarioEnum.Estorno : Utilitarios.OrigemLancamentoCaixaDiarioEnum.Estorno);
 
                         contaClenteEstorno.cash_caixa_diario = caixaDiario;
                         // The reversal is dated by the cash reversal, not by the original entry's

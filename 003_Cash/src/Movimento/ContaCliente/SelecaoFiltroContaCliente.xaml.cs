@@ -1,3 +1,4 @@
+using Titanium;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -261,7 +262,7 @@ namespace Cash.Movimento.ContaCliente
             if (relacionamentoComboBox.SelectedIndex < 0)
             {
                 MensagemAlerta.Exibe(
-                   UsuarioRegistrado.nome_usuario + ", O Cliente não foi selecionado corretamente.", CorFundo.Vermelha
+                   UsuarioRegistrado.nome_usuario + ", O Cliente não foi selecionado corretamente.", CorFundo.VERMELHO
               );
                 relacionamentoComboBox.Focus();
 
@@ -281,7 +282,7 @@ namespace Cash.Movimento.ContaCliente
                 else
                 {
                     MensagemAlerta.Exibe(
-                        UsuarioRegistrado.nome_usuario + ", Data Inválida:" + dataInicialTextBox.Text + ".", CorFundo.Marron);
+                        UsuarioRegistrado.nome_usuario + ", Data Inválida:" + dataInicialTextBox.Text + ".", CorFundo.BORDO);
                     dataInicialTextBox.Focus();
                     return;
                 }
@@ -292,7 +293,7 @@ namespace Cash.Movimento.ContaCliente
             else
             {
                 MensagemAlerta.Exibe(
-                  UsuarioRegistrado.nome_usuario + ", Data Inválida:" + dataFinalTextBox.Text + ".", CorFundo.Marron);
+                  UsuarioRegistrado.nome_usuario + ", Data Inválida:" + dataFinalTextBox.Text + ".", CorFundo.BORDO);
                 dataFinalTextBox.Focus();
                 return;
             }
@@ -301,7 +302,7 @@ namespace Cash.Movimento.ContaCliente
             if (DataFinal < DataInicial)
             {
                 MensagemAlerta.Exibe(
-                UsuarioRegistrado.nome_usuario + ", a Data Final NÃO PODE SER ANTERIOR a Data Inicial.", CorFundo.Vermelha);
+                UsuarioRegistrado.nome_usuario + ", a Data Final NÃO PODE SER ANTERIOR a Data Inicial.", CorFundo.VERMELHO);
                 dataInicialTextBox.Focus();
                 return;
             }

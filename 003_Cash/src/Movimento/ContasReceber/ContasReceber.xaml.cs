@@ -65,7 +65,7 @@ namespace Cash.Movimento.ContasReceber
 
             // Atualiza na memória o Relacionamento relacionado e na ItemSource do combobox
             clienteComboBox.ItemsSource = new RelacionamentosItem(p => (p.tipo_relacionamento.Contains("C")
-                                                                        && (p.stat_ativo || p.codi_relacionamento == itemAtual.codi_relacionamento))).ListaItens;
+                                                                        && (p.stat_ativo || p.codi_relacionamento == itemAtual.codi_relacionamento)), null).ListaItens;
 
             boletoStackPanel.Visibility = infoAdicBoletoStackPanel.Visibility =
                 GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_UTILIZA_COBRANCA_COM_BOLETO_BANCARIO_SN) == "S"
@@ -108,7 +108,7 @@ namespace Cash.Movimento.ContasReceber
                 if (itemAgrupamento == null)
                 {
                     MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", este lançamento está vinculado ao Agrupamento nº " + itemAtual.codi_agrupamento + " que NÃO EXISTE." +
-                                         "\n\nO Lançamento foi DESAGRUPADO.", CorFundo.VerdeClaro, 0);
+                                         "\n\nO Lançamento foi DESAGRUPADO.", CorFundo.VERDECLARO, 0);
                     // The link points to a group that does not exist, so it is cleared and saved
                     // to keep the record consistent.
                     itemAtual.codi_agrupamento = 0;
@@ -160,7 +160,7 @@ namespace Cash.Movimento.ContasReceber
             // Valida consistência de campos
             if (itemAtual.valo_documento <= 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do documento não pode ser negativo ou 0,00. Por favor, verifique.", CorFundo.Vermelho, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do documento não pode ser negativo ou 0,00. Por favor, verifique.", CorFundo.VERMELHO, 0);
                 valo_documentoTextBox.Focus();
                 return false;
             }
@@ -168,7 +168,7 @@ namespace Cash.Movimento.ContasReceber
             // it is saved.
             if ((itemAtual.data_emissao != DateTime.Today) && View.IsAddingNew)
             {
-                if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", a Emissão da Conta está diferente de HOJE. Posso gravar assim mesmo ?") == BotaoSelecao.Nao)
+                if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", a Emissão da Conta está diferente de HOJE. Posso gravar assim mesmo ?", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                 {
                     data_emissaoTextBox.Focus();
                     return false;
@@ -219,7 +219,7 @@ namespace Cash.Movimento.ContasReceber
 
 
                 if (GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_IMPRIME_AP_CTF_CCR_E_CONTROLES_DE_LANCAMENTOS_FINANCEIROS_SN) == "S")
-                if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", quer imprimir o CCR dessa Conta agora ?", CorFundo.Azul) == BotaoSelecao.Sim)
+                if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", quer imprimir o CCR dessa Conta agora ?", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.SIM)
                         CCRButton_OnClick(null, null);
 
                 // Verifica se o filtro de pesquisa não ocultará o novo registro
@@ -296,7 +296,7 @@ namespace Cash.Movimento.ContasReceber
             if (itemAtual != null && !GerenciadorObjetos.EstaNuloOuZero(itemAtual.codi_contrato_recorrencia))
             {
                 clienteComboBox.IsEnabled = clientePesquisaButton.IsEnabled = data_emissaoTextBox.IsEnabled = valo_documentoTextBox.IsEnabled = false;
-                MensagemAlerta.Exibe("Este Lançamento foi gerado por Recorrência. Alterações limitadas", CorFundo.Laranja);
+                MensagemAlerta.Exibe("Este Lançamento foi gerado por Recorrência. Alterações limitadas", CorFundo.LARANJA);
             }
 
             return true;
@@ -308,12 +308,12 @@ namespace Cash.Movimento.ContasReceber
             // the context, so they are refused while an edit is pending.
             if (!nume_documentoTextBox.IsReadOnly)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário sair do modo de edição para concluir essa ação.", CorFundo.AmareloClaro);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário sair do modo de edição para concluir essa ação.", CorFundo.AMARELO);
                 return;
             }
             if (!valo_documentoTextBox.IsReadOnly)
             {
-                MensagemAlerta.Exibe("Para efetuar rateios, é necessário sair do modo de alteração, gravando ou cancelando as alterações efetuadas.", CorFundo.AmareloClaro);
+                MensagemAlerta.Exibe("Para efetuar rateios, é necessário sair do modo de alteração, gravando ou cancelando as alterações efetuadas.", CorFundo.AMARELO);
                 valo_documentoTextBox.Focus();
                 return;
             }
@@ -351,14 +351,14 @@ namespace Cash.Movimento.ContasReceber
             if (!nume_documentoTextBox.IsReadOnly)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário sair do modo de Alteração para BAIXAR.",
-                                     CorFundo.AmareloClaro);
+                                     CorFundo.AMARELO);
                 return;
             }
 
             var itemAtual = View.CurrentItem as cash_conta_receber;
             if (itemAtual.geral_relacionamento == null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", sem Cliente não consigo exibir a tela de Baixa e Recebtos.", CorFundo.AmareloClaro);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", sem Cliente não consigo exibir a tela de Baixa e Recebtos.", CorFundo.AMARELO);
                 return;
             }
             
@@ -370,7 +370,7 @@ namespace Cash.Movimento.ContasReceber
             if (GerenciadorObjetos.EstaNuloOuZero(itemAtual.codi_agrupamento) && itemAtual.valo_aberto > 0 && itemAtual.cash_conta_receber_rateio.Sum(p => p.valo_rateio) != itemAtual.valo_liquido)
             {
                 rateadoComSucesso = false;
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Rateio inconsistente. Corrija antes de efetuar a Baixa.", CorFundo.AmareloClaro);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Rateio inconsistente. Corrija antes de efetuar a Baixa.", CorFundo.AMARELO);
                 baixaButton.Focus();
                 var selecao = new SelecaoRateio(Window.GetWindow(this), itemAtual);
                 selecao.SelecaoSucesso += (o, args) =>
@@ -407,7 +407,7 @@ namespace Cash.Movimento.ContasReceber
             if (itemVendaRelacionada != null && itemVendaRelacionada.situ_venda != "F")
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a Venda nº " + itemVendaRelacionada.nume_venda_empresa + " de " + itemVendaRelacionada.data_venda.Value.ToShortDateString() + 
-                    "\nque originou essa Conta a Receber NÃO ESTÁ FINALIZADA !", CorFundo.AmareloClaro);
+                    "\nque originou essa Conta a Receber NÃO ESTÁ FINALIZADA !", CorFundo.AMARELO);
                 return;
             }
 
@@ -626,13 +626,13 @@ namespace Cash.Movimento.ContasReceber
         {
             if (!nume_documentoTextBox.IsReadOnly)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário sair do modo de edição para concluir essa ação.", CorFundo.AmareloClaro);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário sair do modo de edição para concluir essa ação.", CorFundo.AMARELO);
                 return;
             }
 
             // ReSharper disable once ArrangeStaticMemberQualifier
             var selecao = new SelecaoAcrescimoDesconto(Contexto, Window.GetWindow(this), View.CurrentItem as cash_conta_receber,
-                                                       TipoAcrescimoDeducao.Desconto);
+                                                       TipoAcrescimoDeducao.DeducaoContaReceber);
             selecao.SelecaoSucesso += (o1, o2) =>
             {
                 AtualizaTotais(null, null);
@@ -675,13 +675,13 @@ namespace Cash.Movimento.ContasReceber
         {
             if (!nume_documentoTextBox.IsReadOnly)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário sair do modo de edição para concluir essa ação.", CorFundo.AmareloClaro);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário sair do modo de edição para concluir essa ação.", CorFundo.AMARELO);
                 return;
             }
 
             // ReSharper disable once ArrangeStaticMemberQualifier
             var selecao = new SelecaoAcrescimoDesconto(Contexto, Window.GetWindow(this), View.CurrentItem as cash_conta_receber,
-                                                       TipoAcrescimoDeducao.Acrescimo);
+                                                       TipoAcrescimoDeducao.AcrescimoContaReceber);
             selecao.SelecaoSucesso += (o1, o2) =>
             {
                 AtualizaTotais(null, null);
@@ -723,13 +723,13 @@ namespace Cash.Movimento.ContasReceber
         {
             if (!nume_documentoTextBox.IsReadOnly)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário sair do modo de edição para concluir essa ação.", CorFundo.AmareloClaro);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário sair do modo de edição para concluir essa ação.", CorFundo.AMARELO);
                 return;
             }
 
             // ReSharper disable once ArrangeStaticMemberQualifier
             var selecao = new SelecaoAcrescimoDesconto(Contexto, Window.GetWindow(this), View.CurrentItem as cash_conta_receber,
-                                                       TipoAcrescimoDeducao.Juros);
+                                                       TipoAcrescimoDeducao.JurosContaReceber);
 
             selecao.SelecaoSucesso += (o1, o2) =>
             {
@@ -768,12 +768,12 @@ namespace Cash.Movimento.ContasReceber
         {
             if (!nume_documentoTextBox.IsReadOnly)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário sair do modo de edição para concluir essa ação.", CorFundo.AmareloClaro);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário sair do modo de edição para concluir essa ação.", CorFundo.AMARELO);
                 return;
             }
 
             // ReSharper disable once ArrangeStaticMemberQualifier
-            var selecao = new SelecaoAcrescimoDesconto(Contexto, Window.GetWindow(this), View.CurrentItem as cash_conta_receber, TipoAcrescimoDeducao.Multa);
+            var selecao = new SelecaoAcrescimoDesconto(Contexto, Window.GetWindow(this), View.CurrentItem as cash_conta_receber, TipoAcrescimoDeducao.MultaContaReceber);
             selecao.SelecaoSucesso += (o1, o2) =>
             {
                 AtualizaTotais(null, null);
@@ -880,7 +880,7 @@ namespace Cash.Movimento.ContasReceber
             relatorio.Parametros.Clear();
             // Clears the report parameters before defining the number of copies per page.
             relatorio.DefineParametro("numeroViasPorPagina", GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_NUMERO_DE_VIAS_DA_DUPLICATA_MERCANTIL_A_RECEBER_NA_MESMA_PAGINA));
-            new Report(relatorio);
+            new Report(relatorio, true);
         }
 
         private void visualizarVendaButtonOnClick(object sender, RoutedEventArgs e)
@@ -1017,24 +1017,24 @@ namespace Cash.Movimento.ContasReceber
             var itemAtual = View.CurrentItem as cash_conta_receber;
             if (!string.IsNullOrEmpty(itemAtual.nume_boleto))
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o boleto já foi gerado.\nPara gerar um novo Boleto\né necessário remover a o Nº atual.", CorFundo.Vermelho, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o boleto já foi gerado.\nPara gerar um novo Boleto\né necessário remover a o Nº atual.", CorFundo.VERMELHO, 0);
                 return;
             }
             // Slip generation needs a CEP of at least 8 characters, a CPF of at least 11 for
             // individuals and a CNPJ of at least 14 for companies.
             if (string.IsNullOrEmpty(itemAtual.geral_relacionamento.ende_cep) || itemAtual.geral_relacionamento.ende_cep.Length < 8)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o CEP do endereço do Cliente não está preenchido corretamente no Cadastro.", CorFundo.Vermelho, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o CEP do endereço do Cliente não está preenchido corretamente no Cadastro.", CorFundo.VERMELHO, 0);
                 return;
             }
             if (itemAtual.geral_relacionamento.tipo_fisica_juridica == "F" && (itemAtual.geral_relacionamento.nume_cpf ?? "").Length < 11)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o CPF do Cliente não está preenchido corretamente no Cadastro.", CorFundo.Vermelho, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o CPF do Cliente não está preenchido corretamente no Cadastro.", CorFundo.VERMELHO, 0);
                 return;
             }
             if (itemAtual.geral_relacionamento.tipo_fisica_juridica == "J" && (itemAtual.geral_relacionamento.nume_cnpj ?? "").Length < 14)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o CNPJ do Cliente não está preenchido corretamente no Cadastro.", CorFundo.Vermelho, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o CNPJ do Cliente não está preenchido corretamente no Cadastro.", CorFundo.VERMELHO, 0);
                 return;
             }
 
@@ -1048,7 +1048,7 @@ namespace Cash.Movimento.ContasReceber
                 selecaoContaCobranca.ShowDialog();
                 if (selecaoContaCobranca.CodigoBancoCaixaSelecionado == 0)
                 {
-                    MensagemAlerta.Exibe("A Conta para Cobrança não foi informada.", CorFundo.Vermelho, 0);
+                    MensagemAlerta.Exibe("A Conta para Cobrança não foi informada.", CorFundo.VERMELHO, 0);
                     return;
                 }
                 cobranca = Contexto.cash_banco_caixa.FirstOrDefault(p => p.codi_banco_caixa == selecaoContaCobranca.CodigoBancoCaixaSelecionado);
@@ -1088,13 +1088,13 @@ namespace Cash.Movimento.ContasReceber
                 cnpj = Login.EmpresaRegistrada.nume_cpf;
             else
             {
-                MensagemAlerta.Exibe("Falta informar o CNPJ ou CPF no Cadastro da Empresa", CorFundo.Laranja);
+                MensagemAlerta.Exibe("Falta informar o CNPJ ou CPF no Cadastro da Empresa", CorFundo.LARANJA);
                 return;
             }
             var boletoGerado = Contexto.cash_boleto_cobranca.FirstOrDefault(p => p.codi_conta_receber == itemAtual.codi_conta_receber && p.nume_boleto == itemAtual.nume_boleto);
             if (boletoGerado == null)
             {
-                MensagemAlerta.Exibe("Não localizei o Boleto na lista de Boletos Gerados.", CorFundo.Laranja);
+                MensagemAlerta.Exibe("Não localizei o Boleto na lista de Boletos Gerados.", CorFundo.LARANJA);
                 return;
             }
 
@@ -1126,7 +1126,7 @@ namespace Cash.Movimento.ContasReceber
             }
             catch (Exception)
             {
-                MensagemAlerta.Exibe("Não localizei o Boleto\n" + caminhodoPDF, CorFundo.AmareloClaro);
+                MensagemAlerta.Exibe("Não localizei o Boleto\n" + caminhodoPDF, CorFundo.AMARELO);
             }
 
         }
@@ -1172,7 +1172,7 @@ namespace Cash.Movimento.ContasReceber
                 gerarBoletoButton.Visibility = Visibility.Visible;
                 return;
             }
-            if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", posso CANCELAR o Boleto nº " + itemAtual.nume_boleto + " ?", CorFundo.Amarelo) == BotaoSelecao.Nao) return;
+            if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", posso CANCELAR o Boleto nº " + itemAtual.nume_boleto + " ?", CorFundo.AMARELO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO) return;
 
             var boletoGerado = Contexto.cash_boleto_cobranca.FirstOrDefault(p => p.codi_conta_receber == itemAtual.codi_conta_receber && p.nume_boleto == itemAtual.nume_boleto);
             // Marks the stored slip as cancelled ("C") and clears the number on the account, so a

@@ -12,7 +12,6 @@ using System.Windows.Input;
 using System.Data.SqlClient;
 using System.Data.Objects;
 using Cash.Movimento.ContaCorrente;
-using Titanium.entityFramework.planocontas;
 
 
 namespace Cash.Movimento.ContasReceber
@@ -45,7 +44,7 @@ namespace Cash.Movimento.ContasReceber
                     // empty value or "0" keeps the cutoff at Today, meaning anything due before
                     // today.
                     if (parametroQDias != "" && parametroQDias != "0")
-                        dataAtualizacao = DateTime.Today.AddDays(1 - parametroQDias.ToInt());
+                        dataAtualizacao = DateTime.Today.AddDays(1 - Convert.ToInt32(parametroQDias));
 
 
                     // Grouped receivables (codi_agrupamento set and non-zero) are excluded, so
@@ -133,7 +132,7 @@ namespace Cash.Movimento.ContasReceber
                 //Data de Vencimento da Parcela deverá ser a do último dia útil caso a data de vencimento caia em um feriado
                 //Alguns clientes não querem cobrar até o VENCIMENTO então fica setado a variável diasVencimento como data de VENCIMENTO
                 //Outros clientes não querem cobrar ate o primeiro dia útil do VENCIMENTO.
-                var diasVencimento = contaReceber.data_vencimento.Value.EhDiaUtil() ? contaReceber.data_vencimento.Value : contaReceber.data_vencimento.Value.DiaUtilProximo();
+                var diasVencimento = GerenciadorData.EhDiaUtil(contaReceber.data_vencimento.Value) ? contaReceber.data_vencimento.Value : GerenciadorData.DiaUtilProximo(contaReceber.data_vencimento.Value);
 
                 #region Multa
                 // Verifica se precisa ou não adicionar multa e se existe ou não multa na data de atualiacao  (Verifico se a Mulata está zerada)
@@ -141,7 +140,7 @@ namespace Cash.Movimento.ContasReceber
                 {
                     // MULTA das contas vencidas que Precisa de atualiacao        
                     // Se a data de vencimento não  for útil e o dia de atualização for anterior ao primeiro dia útil então deixa  retorna falso few nada
-                    if (!(contaReceber.data_vencimento.Value.EhDiaUtil()) && dataAtualizacaoMulta < diasVencimento)
+                    if (!(GerenciadorData.EhDiaUtil(contaReceber.data_vencimento.Value)) && dataAtualizacaoMulta < diasVencimento)
                         return false;
 
                     //insere as sporra dentro do  banco de dados....
@@ -235,7 +234,7 @@ namespace Cash.Movimento.ContasReceber
             }
             catch (Exception exec)
             {
-                MensagemAlerta.Exibe(exec.Message, CorFundo.Vermelho);
+                MensagemAlerta.Exibe(exec.Message, CorFundo.VERMELHO);
                 return false;
             }
         }
@@ -269,9 +268,9 @@ namespace Cash.Movimento.ContasReceber
                     //Alguns clientes não querem cobrar até o VENCIMENTO então fica setado a variável diasVencimento como data de VENCIMENTO
                     //Outros clientes não querem cobrar ate o primeiro dia útil do VENCIMENTO.
                     DateTime diasVencimento =
-                            contaReceber.data_vencimento.Value.EhDiaUtil()
+                            GerenciadorData.EhDiaUtil(contaReceber.data_vencimento.Value)
                                 ? contaReceber.data_vencimento.Value
-                                : contaReceber.data_vencimento.Value.DiaUtilProximo();
+                                : GerenciadorData.DiaUtilProximo(contaReceber.data_vencimento.Value);
 
 
 
@@ -416,7 +415,7 @@ namespace Cash.Movimento.ContasReceber
             catch (Exception exec)
             {
 
-                MensagemAlerta.Exibe(exec.Message, CorFundo.Vermelho);
+                MensagemAlerta.Exibe(exec.Message, CorFundo.VERMELHO);
                 return false;
             }
 
@@ -441,7 +440,7 @@ namespace Cash.Movimento.ContasReceber
                 // Não faz mais a baixa automática do cartão, pois com o Pagar.me agora eles irão enviar os retornos das vendas via API,
                 // mudamos o cash_processamento de atualização cartões de crédito e débito, para fazer a baixa na chegada da API
                 if (Titanium.Utilitarios.GerenciadorParametros.ObterParametro(Titanium.Login.ClienteValrazo,
-                    Cash.Utilitarios.Parametros.C_BLOQUEAR_BAIXA_AUTOMATICA_DE_CONTAS_RECEBER_CARTAO_DB_CR_SN)
+                    Cash.Parametros.C_BLOQUEAR_BAIXA_AUTOMATICA_DE_CONTAS_RECEBER_CARTAO_DB_CR_SN)
                     != "S" )
                 {
                     // Verifica se existe alguma conta crédito ou débito liberada para realizar a baixa automática
@@ -583,7 +582,7 @@ namespace Cash.Movimento.ContasReceber
                                 newRecebimento.data_recebimento = dataVencimentoSequencia;
                                 newRecebimento.codi_empresa = contaReceber.codi_empresa;
                                 // a baixa sempre será manual, independentemente da modalidade de transação efetuada no cartão
-                                newRecebimento.nume_modalidade = (short)Cash.Utilitarios.Parametros.M_BAIXA_DE_CONTAS;
+                                newRecebimento.nume_modalidade = (short)Utilitarios.TipoMeioDePagamento.CreditoBancoCaixa;
                                 newRecebimento.usua_responsavel = "Baixa Automática " + DateTime.Now;
 
                                 contaReceber.cash_conta_receber_recebimento.Add(newRecebimento);
@@ -644,10 +643,10 @@ namespace Cash.Movimento.ContasReceber
 
                 // Verifica se existe alguma forma de pagamento com baixa automática que não seja de cheque ou cartão
                 if (contexto.cash_forma_pagamento.Any(p => p.stat_baixa_automatica
-                                                            && p.codi_modalidade_venda != ((short)Cash.Utilitarios.Parametros.M_CHEQUE)
-                                                            && p.codi_modalidade_venda != ((short)Cash.Utilitarios.Parametros.M_CRED_CARTAO_DE_DEBITO)
-                                                            && p.codi_modalidade_venda != ((short)Cash.Utilitarios.Parametros.M_CRED_CARTAO_DE_CREDITO)
-                                                            && p.codi_modalidade_venda != ((short)Cash.Utilitarios.Parametros.M_CRED_CARTAO_MULTIPLO)))
+                                                            && p.codi_modalidade_venda != ((short)Utilitarios.TipoMeioDePagamento.ChequeAVista)
+                                                            && p.codi_modalidade_venda != ((short)Utilitarios.TipoMeioDePagamento.CartaoDebitoMaq)
+                                                            && p.codi_modalidade_venda != ((short)Utilitarios.TipoMeioDePagamento.CartaoCreditoMaq)
+                                                            && p.codi_modalidade_venda != ((short)Utilitarios.TipoMeioDePagamento.CartaoCreditoTef)))
                 {
 
 
@@ -677,10 +676,10 @@ namespace Cash.Movimento.ContasReceber
 
                         // Não realiza a baixa automática para as contas de crédito,débito e mulytiplo cartão, pois as mesmas foram tratadas no if anterior
                         // o uso dos ints é pegar a modalidade sem o cast para cash_forma_pagamento, basta fazer o acesso direto na parcela para saber se não é CARTAO de DEBITO ou CREDITO
-                        if (parcela.nume_modalidade == (short)Cash.Utilitarios.Parametros.M_CHEQUE
-                            || parcela.nume_modalidade == (short)Cash.Utilitarios.Parametros.M_CRED_CARTAO_DE_DEBITO
-                            || parcela.nume_modalidade == (short)Cash.Utilitarios.Parametros.M_CRED_CARTAO_DE_CREDITO
-                            || parcela.nume_modalidade == (short)Cash.Utilitarios.Parametros.M_CRED_CARTAO_MULTIPLO
+                        if (parcela.nume_modalidade == (short)Utilitarios.TipoMeioDePagamento.ChequeAVista
+                            || parcela.nume_modalidade == (short)Utilitarios.TipoMeioDePagamento.CartaoDebitoMaq
+                            || parcela.nume_modalidade == (short)Utilitarios.TipoMeioDePagamento.CartaoCreditoMaq
+                            || parcela.nume_modalidade == (short)Utilitarios.TipoMeioDePagamento.CartaoCreditoTef
                             ) continue;
 
                         cash_forma_pagamento formaPagamento;
@@ -722,7 +721,7 @@ namespace Cash.Movimento.ContasReceber
                                 newRecebimento.codi_banco_caixa = formaPagamento.codi_banco_caixa_baixa_automatica;
                                 newRecebimento.data_recebimento = dataVencimentoSequencia;
                                 newRecebimento.codi_empresa = contaReceber.codi_empresa;
-                                newRecebimento.nume_modalidade = (short)Cash.Utilitarios.Parametros.M_BAIXA_DE_CONTAS;
+                                newRecebimento.nume_modalidade = (short)Utilitarios.TipoMeioDePagamento.CreditoBancoCaixa;
                                 newRecebimento.usua_responsavel = "Baixa Automática " + DateTime.Now;
 
                                 // adiciono o recebimento na conta para que ela seja adicionada ao mesmo contexto, assim todas possuirão a referência ao objeto conta corrente

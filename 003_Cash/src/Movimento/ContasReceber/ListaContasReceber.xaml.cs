@@ -8,14 +8,13 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using Cash.Movimento.ContasReceber.Relatorios;
 using Cash.Movimento.Reprocessamento;
-using Cash.Relatorios.RelatorioView;
 using Cash.Utilitarios;
 using MouseKeyboardLibrary;
 using Titanium;
 using Titanium.Cadastro.Relacionamentos;
 using Titanium.Controles;
 using Titanium.Utilitarios;
-using Parametros = Cash.Utilitarios.Parametros;
+using Parametros = Cash.Parametros;
 using System.Windows.Input;
 using Brushes = System.Windows.Media.Brushes;
 
@@ -222,7 +221,7 @@ namespace Cash.Movimento.ContasReceber
             // shown. All changes are written in a single SaveChanges.
             if (e.Key == Key.Space && (Keyboard.Modifiers & System.Windows.Input.ModifierKeys.Control) == System.Windows.Input.ModifierKeys.Control)
             {
-                MensagemStatus.ExibeStatus("Desmarcando...", CorFundo.Laranja);
+                MensagemStatus.ExibeStatus("Desmarcando...", CorFundo.LARANJA);
                 Contexto.cash_conta_receber
                     .Where(p => p.codi_empresa == Login.EmpresaRegistrada.codi_empresa)
                     .ToList().ForEach(q => q.stat_marcada = (false));
@@ -336,7 +335,7 @@ namespace Cash.Movimento.ContasReceber
             {
                 MensagemAlerta.Exibe(
                     "A Conta a Receber selecionada possui recebimentos. É necessário estornar seus recebimentos antes de excluí-la.",
-                    CorFundo.Amarelo);
+                    CorFundo.AMARELO);
                 return;
             }
 
@@ -352,7 +351,7 @@ namespace Cash.Movimento.ContasReceber
                     MensagemAlerta.Exibe(
                         Login.UsuarioRegistrado.nome_usuario +
                         ", a Conta a Receber selecionada foi gerada automaticamente.\n" +
-                        "Para excluí-la, cancele a VENDA que a gerou.", CorFundo.Amarelo);
+                        "Para excluí-la, cancele a VENDA que a gerou.", CorFundo.AMARELO);
                     return;
                 }
             }
@@ -362,7 +361,7 @@ namespace Cash.Movimento.ContasReceber
                 MensagemAlerta.Exibe(
                     Login.UsuarioRegistrado.nome_usuario +
                     ", a Conta a Receber selecionada ESTÁ AGRUPADA.\n" + "Para excluí-la, primeiramente EXCLUA o Agrupamento.",
-                    CorFundo.Amarelo);
+                    CorFundo.AMARELO);
                 return;
             }
 
@@ -372,7 +371,7 @@ namespace Cash.Movimento.ContasReceber
                     Login.UsuarioRegistrado.nome_usuario +
                     ", essa Conta a Receber foi gerada automaticamente.\n" +
                     "Para excluí-la, cancele o RECEBIMENTO DO AGRUPAMENTO que a gerou.",
-                    CorFundo.Amarelo);
+                    CorFundo.AMARELO);
                 return;
             }
 
@@ -382,7 +381,7 @@ namespace Cash.Movimento.ContasReceber
                     Login.UsuarioRegistrado.nome_usuario +
                     ", essa Conta a Receber foi gerada automaticamente.\n" +
                     "Para excluí-la, cancele o RECEBIMENTO DA CONTA A RECEBER que a gerou.",
-                    CorFundo.Amarelo);
+                    CorFundo.AMARELO);
                 return;
             }
             // Only a slip whose number matches the one stored on the entry is cancelled. Other
@@ -392,13 +391,13 @@ namespace Cash.Movimento.ContasReceber
             if (boletoOriginal != null)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o boleto nº " + boletoOriginal.nume_boleto + " será CANCELADO.",
-                                     CorFundo.Vermelho);
+                                     CorFundo.VERMELHO);
             }
             if (
                 MensagemAlerta.Pergunta(
                     Login.UsuarioRegistrado.nome_usuario + ", posso EXCLUIR o lançto nº " +
-                    itemSelecionado.codi_conta_receber.ToString() + " ?", CorFundo.Cinza, BotoesVisiveis.CANCELA_CONFIRMA) ==
-                BotaoSelecao.CANCELA) return;
+                    itemSelecionado.codi_conta_receber.ToString() + " ?", CorFundo.CINZA, BotoesVisiveis.CONTINUAR_CANCELAR) ==
+                BotaoSelecao.CANCELAR) return;
             try
             {
                 // Child apportionment and deduction/addition rows are deleted before the parent,
@@ -417,7 +416,7 @@ namespace Cash.Movimento.ContasReceber
                 GerenciadorBoletos.ExcluirBoletoAreaDoClienteValrazo(boletoOriginal, itemSelecionado.data_vencimento ?? DateTime.MinValue);
                 if (!codigoRelacionmento.EstaNuloOuZero())
                     new GerenciadorLimiteClientes().ReprocessaLimiteClientes(codigoRelacionmento.Value, false);
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Ok. Lançamento excluído com sucesso", CorFundo.Verde);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Ok. Lançamento excluído com sucesso", CorFundo.VERDE);
             }
             catch (Exception ex)
             {
@@ -431,7 +430,7 @@ namespace Cash.Movimento.ContasReceber
             if (contaSelecionada == null)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione a Conta a Receber para gerar o CCR.",
-                                     CorFundo.Azul);
+                                     CorFundo.AZUL);
                 return;
             }
             GridDetalheContasReceber.ImprimeCCR(Contexto,contaSelecionada,"");

@@ -5,13 +5,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Cash.Cadastro.CarteiraCobranca;
-using Cash.EntityFramework;
 using Cash.Utilitarios;
 using Titanium;
 using Titanium.Cadastro.Relacionamentos;
 using Titanium.Controles;
-using Titanium.Login;
-using Titanium.Objetos;
+using static Titanium.Login;
 using Titanium.Utilitarios;
 using Keys = System.Windows.Forms.Keys;
 
@@ -34,7 +32,7 @@ namespace Cash.Movimento.ContasReceber
             gravarParcelasButton.Visibility = Visibility.Hidden;
             gerarLimparParcelasButton.IsEnabled = false;
 
-            clienteComboBox.ItemsSource = new RelacionamentosItem(p => p.nume_codigo_reduzido > 10 && p.tipo_relacionamento.Contains("C")).ListaItens;
+            clienteComboBox.ItemsSource = new RelacionamentosItem(p => p.nume_codigo_reduzido > 10 && p.tipo_relacionamento.Contains("C"), null).ListaItens;
             clienteComboBox.SelectedIndex = 0;
             dataEmissaoTextBox.Text = DateTime.Today.ToShortDateString();
 
@@ -208,7 +206,7 @@ namespace Cash.Movimento.ContasReceber
             }
             if (carteiraCobrancaComboBox.SelectedValue == null)
             {
-                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + " informe a Carteira para Cobranças.", CorFundo.Atencao);
+                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + " informe a Carteira para Cobranças.", CorFundo.AMARELO);
                 carteiraCobrancaComboBox.Focus();
                 return;
             }
@@ -218,7 +216,7 @@ namespace Cash.Movimento.ContasReceber
 
             if (nroParcelas == 0)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + " informe a quantidade de parcelas.", CorFundo.Atencao);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + " informe a quantidade de parcelas.", CorFundo.AMARELO);
                 qtdeParcelasTextBox.Focus();
                 return;
             }
@@ -229,7 +227,7 @@ namespace Cash.Movimento.ContasReceber
             decimal.TryParse(valorParcelaTextBox.Text.Replace(".", ""), out valorParcela);
             if (valorParcela == 0)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + " informe o Valor de cada parcela.", CorFundo.Atencao);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + " informe o Valor de cada parcela.", CorFundo.AMARELO);
                 valorParcelaTextBox.Focus();
                 return;
             }
@@ -237,7 +235,7 @@ namespace Cash.Movimento.ContasReceber
             DateTime dataEmissao;
             if (!DateTime.TryParse(dataEmissaoTextBox.Text, out dataEmissao))
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + " informe corretamente a Data da Emissão.", CorFundo.Atencao);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + " informe corretamente a Data da Emissão.", CorFundo.AMARELO);
                 dataEmissaoTextBox.Focus();
                 return;
             }
@@ -245,7 +243,7 @@ namespace Cash.Movimento.ContasReceber
             DateTime vencimento;
             if (!DateTime.TryParse(vencimentoTextBox.Text, out vencimento))
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + " informe o Vencimento da 1ª parcela.", CorFundo.Atencao);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + " informe o Vencimento da 1ª parcela.", CorFundo.AMARELO);
                 vencimentoTextBox.Focus();
                 return;
             }
@@ -256,7 +254,7 @@ namespace Cash.Movimento.ContasReceber
             // built.
             if (diaDoVencimento == 0 || diaDoVencimento > 30)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + " o dia do Vencimento deve ser de 1 a 30", CorFundo.Atencao);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + " o dia do Vencimento deve ser de 1 a 30", CorFundo.AMARELO);
                 diaDoVencimentoTextBox.Focus();
                 return;
             }
@@ -266,12 +264,12 @@ namespace Cash.Movimento.ContasReceber
             // always present here.
             if (ValorTotal != ContaReceberFake.cash_conta_receber_rateio.Sum(p=>p.valo_rateio))
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a SOMA do RATEIO está DIFERENTE do VALOR TOTAL.", CorFundo.Atencao);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a SOMA do RATEIO está DIFERENTE do VALOR TOTAL.", CorFundo.AMARELO);
                 vencimentoTextBox.Focus();
                 return;
             }
 
-            MensagemStatus.ExibeStatus("Aguarde, estou gerando as parcelas...");
+            MensagemStatus.ExibeStatus("Aguarde, estou gerando as parcelas...", CorFundo.CINZA);
             CriaMultiplasParcelas(valorParcela, nroParcelas, diaDoVencimento, vencimento);
 
             gravarParcelasButton.Visibility = Visibility.Visible;
@@ -440,7 +438,7 @@ namespace Cash.Movimento.ContasReceber
             // changed customers. This reload keeps only active customers, unlike the list loaded
             // in the constructor.
             clienteComboBox.ItemsSource =
-                new RelacionamentosItem(p => p.tipo_relacionamento.Contains("C") && p.nume_codigo_reduzido > 10 && p.stat_ativo).ListaItens;
+                new RelacionamentosItem(p => p.tipo_relacionamento.Contains("C") && p.nume_codigo_reduzido > 10 && p.stat_ativo, null).ListaItens;
 
             // The value picked in the popup is put back after ItemsSource is replaced.
             clienteComboBox.SelectedValue = selecionado;
@@ -461,7 +459,7 @@ namespace Cash.Movimento.ContasReceber
             decimal.TryParse(valorTotalTextBox.Text, out ValorTotal);
             if (ValorTotal <= 0)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", o VALOR TOTAL deve ser Maior que 0,00.", CorFundo.Atencao);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", o VALOR TOTAL deve ser Maior que 0,00.", CorFundo.AMARELO);
                 qtdeParcelasTextBox.Focus();
                 return;
             }
@@ -544,11 +542,11 @@ namespace Cash.Movimento.ContasReceber
             // this is checked again here.
             if (ValorTotal != parcelasStackPanel.FindChildren<ParcelaRecorrenteItem>().Sum(p => p.Parcela.valo_documento))
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a SOMA das PARCELAS está DIFERENTE do VALOR TOTAL.", CorFundo.Atencao);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a SOMA das PARCELAS está DIFERENTE do VALOR TOTAL.", CorFundo.AMARELO);
                 vencimentoTextBox.Focus();
                 return;
             }
-            MensagemStatus.ExibeStatus("Aguarde, estou gravando as parcelas...");
+            MensagemStatus.ExibeStatus("Aguarde, estou gravando as parcelas...", CorFundo.CINZA);
 
             // Each item is saved first. The numbering, issue date, billing wallet and cost split
             // are filled in afterwards on the same tracked entities, and they reach the database
@@ -609,7 +607,7 @@ namespace Cash.Movimento.ContasReceber
             Contexto.SaveChanges();
             gerarLimparParcelasButton.IsEnabled = false;
 
-            MensagemAlerta.Exibe("Parcelas recorrentes gravadas com sucesso !", CorFundo.OK);
+            MensagemAlerta.Exibe("Parcelas recorrentes gravadas com sucesso !", CorFundo.VERDE);
             parcelasStackPanel.Children.Cast<ParcelaRecorrenteItem>().ToList()
                 .ForEach(p => parcelasStackPanel.Children.Remove(p));
 

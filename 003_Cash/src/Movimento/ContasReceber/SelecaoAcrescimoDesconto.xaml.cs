@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Linq;
 using System.Windows.Media;
-using Cash.Financeiro;
 using Titanium;
 
 namespace Cash.Movimento.ContasReceber
@@ -46,37 +45,37 @@ namespace Cash.Movimento.ContasReceber
 			// Each type maps to a one-letter code stored in tipo_dedu_acres. That code filters the
 			// list and is given to new entries, so the letters must match the ones used in
 			// AtualizaTotais.
-			if (TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.Juros)
+			if (TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.JurosContaReceber)
 			{
 				TipoDeducaoAcrescimoChar = "J";
 				tituloLabel.Content = "Lançamentos de Juros";
 				tituloStackPanel.Background = Brushes.OliveDrab;
 			}
-			if (TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.Multa)
+			if (TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.MultaContaReceber)
 			{
 				TipoDeducaoAcrescimoChar = "M";
 				tituloLabel.Content = "Lançamentos de Multa";
 				tituloStackPanel.Background = Brushes.Orange;
 			}
-			if (TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.Acrescimo)
+			if (TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.AcrescimoContaReceber)
 			{
 				TipoDeducaoAcrescimoChar = "A";
 				tituloLabel.Content = "Lançamentos de Outros Acréscimos";
 				tituloStackPanel.Background = Brushes.LightSeaGreen;
 			}
-			if (TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.Desconto)
+			if (TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.DeducaoContaReceber)
 			{
 				TipoDeducaoAcrescimoChar = "D";
 				tituloLabel.Content = "Lançamentos de Deduções/Abatimentos";
 				tituloStackPanel.Background = Brushes.LightSeaGreen;
 			}
-			if (TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.AcrescimoAgrupamento)
+			if (TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.AcrescimoAgrupContaReceber)
 			{
 				TipoDeducaoAcrescimoChar = "S";
 				tituloLabel.Content = "Lançamentos de Acrésc.Agrupamento";
 				tituloStackPanel.Background = Brushes.OrangeRed;
 			}
-			if (TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.DescontoAgrupamento)
+			if (TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.DeducaoAgrupContaReceber)
 			{
 				TipoDeducaoAcrescimoChar = "U";
 				tituloLabel.Content = "Lançamentos de Deduções/Abat.Agrupamento";
@@ -87,19 +86,19 @@ namespace Cash.Movimento.ContasReceber
 			var contaSemAgrupamento = !ContaReceber.situ_conta.Equals("LIQUIDADA") && Titanium.Utilitarios.GerenciadorObjetos.EstaNuloOuZero(ContaReceber.codi_agrupamento);
 			confirmarButton.Visibility = contaSemAgrupamento ? Visibility.Visible : Visibility.Collapsed;
 			//*** Verifica se é uma conta a receber em aberto e não é um agrupamento ***
-			if (contaSemAgrupamento && ContaReceber.valo_aberto > 0 && TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.Multa)
+			if (contaSemAgrupamento && ContaReceber.valo_aberto > 0 && TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.MultaContaReceber)
 			{
 				//*** Primeiro chama o método para verificar as datas e adicionar a multa ***
-				decimal multa = 0; decimal.TryParse(Titanium.Utilitarios.GerenciadorParametros.ObterParametro(Titanium.Login.EmpresaRegistrada, (Enum) Financeiro.
+				decimal multa = 0; decimal.TryParse(Titanium.Utilitarios.GerenciadorParametros.ObterParametro(Titanium.Login.EmpresaRegistrada, (Enum)
 					Parametros.E_TAXA_DE_MULTA_POR_ATRASO_CONTAS_RECEBER).Replace(".", ","), out multa);
 				if (multa > 0)
 					GerenciadorContasReceber.AtualizaMultaIndividual(ContaReceber, multa, DateTime.Today);
 			}
 			//*** Verifica se é uma conta a receber em aberto e não é um agrupamento ***
-			if (contaSemAgrupamento && ContaReceber.valo_aberto > 0 && TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.Juros)
+			if (contaSemAgrupamento && ContaReceber.valo_aberto > 0 && TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.JurosContaReceber)
 			{
 				//*** Primeiro chama o método para verificar as datas e adicionar os juros ***
-				var jurosStr = Titanium.Utilitarios.GerenciadorParametros.ObterParametro(Titanium.Login.EmpresaRegistrada, (Enum) Financeiro.
+				var jurosStr = Titanium.Utilitarios.GerenciadorParametros.ObterParametro(Titanium.Login.EmpresaRegistrada, (Enum)
 					Parametros.E_TAXA_DE_JUROS_DIARIOS_CONTAS_A_RECEBER).Replace(".", ",");
 				decimal juros = 0; decimal.TryParse(jurosStr, out juros);
 				if (juros > 0)
@@ -110,8 +109,8 @@ namespace Cash.Movimento.ContasReceber
 			Contexto.SaveChanges();
 			// Preenche a lista de lançamentos
 			foreach (cash_conta_receber_dedu_acres contaReceberDeduAcres in ContaReceber.cash_conta_receber_dedu_acres.Where(p =>
-				p.tipo_dedu_acres == TipoDeducaoAcrescimoChar || (TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.Acrescimo && p.tipo_dedu_acres == "S") ||
-					  (TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.Desconto && p.tipo_dedu_acres == "U")))
+				p.tipo_dedu_acres == TipoDeducaoAcrescimoChar || (TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.AcrescimoContaReceber && p.tipo_dedu_acres == "S") ||
+					  (TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.DeducaoContaReceber && p.tipo_dedu_acres == "U")))
 			{
 				AcrescimoDescontos.Add(contaReceberDeduAcres);
 
@@ -130,7 +129,7 @@ namespace Cash.Movimento.ContasReceber
 		/// </summary>
 		public SelecaoAcrescimoDesconto(CashEntidades contexto, Window owner, cash_agrupamento_conta_receber agrupamentoContaReceber, Titanium.Utilitarios.TipoAcrescimoDeducao tipoAcrescimoDeducao)
 		{
-			Titanium.Controles.MensagemAlerta.Exibe("FALTA FAZER", Titanium.Controles.CorFundo.Cinza);
+			Titanium.Controles.MensagemAlerta.Exibe("FALTA FAZER", Titanium.Controles.CorFundo.CINZA);
 		}
 
 		///<summary>
@@ -185,20 +184,20 @@ namespace Cash.Movimento.ContasReceber
 				if (string.IsNullOrWhiteSpace(acrescimoDesconto.desc_dedu_acres))
 				{
 					Titanium.Controles.MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario +
-															  ", existem lançamentos sem descrição. Por favor, verifique.", Titanium.Controles.CorFundo.Vermelho);
+															  ", existem lançamentos sem descrição. Por favor, verifique.", Titanium.Controles.CorFundo.VERMELHO);
 					return;
 				}
 				//*** Verifica se o lançamento está sem data ***
 				if (acrescimoDesconto.data_dedu_acres.Value.Year == 1)
 				{
 					Titanium.Controles.MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario +
-															  ", existem lançamentos sem data. Por favor, verifique.", Titanium.Controles.CorFundo.Vermelho);
+															  ", existem lançamentos sem data. Por favor, verifique.", Titanium.Controles.CorFundo.VERMELHO);
 					return;
 				}
 				if (acrescimoDesconto.valo_dedu_acres < 0)
 				{
 					Titanium.Controles.MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario +
-															  ", existem lançamentos com valor incorreto ou menor que R$ 0,00. Por favor, verifique.", Titanium.Controles.CorFundo.Laranja);
+															  ", existem lançamentos com valor incorreto ou menor que R$ 0,00. Por favor, verifique.", Titanium.Controles.CorFundo.LARANJA);
 					return;
 				}
 				//*** Verifica se o valor total é menor que R$ 0,00
@@ -210,7 +209,7 @@ namespace Cash.Movimento.ContasReceber
 				if (totalLiquido < 0)
 				{
 					Titanium.Controles.MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario +
-															  ", o Valor TOTAL LÍQUIDO da Conta a Receber não pode ser MENOR que R$ 0,00. Por favor, verifique.", Titanium.Controles.CorFundo.Laranja);
+															  ", o Valor TOTAL LÍQUIDO da Conta a Receber não pode ser MENOR que R$ 0,00. Por favor, verifique.", Titanium.Controles.CorFundo.LARANJA);
 					return;
 				}
 				acrescimoDesconto.usua_responsavel =

@@ -15,7 +15,7 @@ namespace Cash.Movimento.ContasReceber
 	/// <summary>
     /// Dados da Seleção do Ajuste
 	/// </summary>
-    public partial class SelecaoAcrescimoDescontoItem : StackPanel
+    public partial class SelecaoAcrescimoDescontoItem : System.Windows.Controls.StackPanel
 	{
         /// <summary>
         /// Bound as the DataContext, so edits in the row's text boxes write straight into this

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using CashModelo;
 using Cash.Movimento.ContasReceberAgrupamentoSemNfe;
 using System.Windows.Forms;
 using MouseKeyboardLibrary;
@@ -54,7 +53,7 @@ namespace Cash.Movimento.ContasReceber
             Contexto.cash_conta_receber.Where(
                 p => p.valo_aberto > 0 && (p.codi_agrupamento == null || p.codi_agrupamento == 0) &&
                      p.codi_empresa == Login.EmpresaRegistrada.codi_empresa && p.geral_relacionamento != null)
-                .AsNoTracking().Select(g => g.geral_relacionamento).Distinct().OrderBy(q => q.nome_razao_social).
+                .Select(g => g.geral_relacionamento).Distinct().OrderBy(q => q.nome_razao_social).
                 ToList().ForEach(r =>
                 {
                     var nomeRazaoSocial = r.nome_razao_social ?? "NÃO CADASTRADO";
@@ -92,7 +91,7 @@ namespace Cash.Movimento.ContasReceber
                 dataFinalTextBox.Focus();
                 return;
             }
-            MensagemStatus.ExibeStatus("Agrupando os Lançamentos...", CorFundo.amarelo);
+            MensagemStatus.ExibeStatus("Agrupando os Lançamentos...", CorFundo.AMARELO);
 
             ItensAgrupamentoDataGrid.ItemsSource = null;
             // This query does not filter by grouping. Grouped receivables are still loaded so they
@@ -156,12 +155,12 @@ namespace Cash.Movimento.ContasReceber
             ItensAgrupamentoDataGrid.ItemsSource = ListaItensAgrupados;
             if (valoresJaAgrupados > 0)
             {
-                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, nessa Totalização são exibidos apenas os Lançamentos NÃO AGRUPADOS.\nEsse cliente possui {numLancAgrupados} Lançamentos AGRUPADOS EM ABERTO no Valor de {valoresJaAgrupados:c2}", CorFundo.laranja);
+                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, nessa Totalização são exibidos apenas os Lançamentos NÃO AGRUPADOS.\nEsse cliente possui {numLancAgrupados} Lançamentos AGRUPADOS EM ABERTO no Valor de {valoresJaAgrupados:c2}", CorFundo.LARANJA);
             }
             if (ListaItensAgrupados.Count == 0)
             {
                 agruparButton.IsEnabled = false;
-                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, não há lançamentos para agrupar.", CorFundo.laranja);
+                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, não há lançamentos para agrupar.", CorFundo.LARANJA);
                 relacionamentoComboBox.Focus();
             }else
             {
@@ -169,7 +168,7 @@ namespace Cash.Movimento.ContasReceber
                 KeyboardSimulator.KeyPress(Keys.Tab);
                 ItensAgrupamentoDataGrid.Focus();
             }
-        MensagemStatus.ExibeStatus("", CorFundo.verde);
+        MensagemStatus.ExibeStatus("", CorFundo.VERDE);
         }
 
         private void CancelarButton_OnClick(object sender, RoutedEventArgs e)
@@ -255,7 +254,7 @@ namespace Cash.Movimento.ContasReceber
         private void agruparButton_OnClick(object sender, RoutedEventArgs e)
         {
             if (ListaItensAgrupados == null || ListaItensAgrupados.Count == 0) return;
-            MensagemStatus.ExibeStatus("Gravando o Agrupamento..." + ListaItensAgrupados.Count + " lançtos", CorFundo.amarelo);
+            MensagemStatus.ExibeStatus("Gravando o Agrupamento..." + ListaItensAgrupados.Count + " lançtos", CorFundo.AMARELO);
 
             // The first and last items set the issue and due date range. The range is only correct
             // because the items stay in the order the query returned them. The .Value reads
@@ -354,17 +353,17 @@ namespace Cash.Movimento.ContasReceber
             decimal taxaJurosDiaria;
             if (!decimal.TryParse(percJurosAtrasoTextBox.Text.Replace(".", ","), out taxaJurosDiaria))
             {
-                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, você não informou a Taxa de Juros Diários corretamente.", CorFundo.vermelho);
+                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, você não informou a Taxa de Juros Diários corretamente.", CorFundo.VERMELHO);
                 return;
             }
             // Rates above 1% a day ask for confirmation, showing the monthly rate as 30 times the
             // daily one. Example: 1.5 shows as 45.00.
-            if (taxaJurosDiaria > 1 && MensagemAlerta.Pergunta($"{Login.UsuarioRegistrado.nome_usuario} você confirma a taxa de Juros de {30 * taxaJurosDiaria:n2} ao MÊS ?") == BotaoSelecao.Nao)
+            if (taxaJurosDiaria > 1 && MensagemAlerta.Pergunta($"{Login.UsuarioRegistrado.nome_usuario} você confirma a taxa de Juros de {30 * taxaJurosDiaria:n2} ao MÊS ?", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                 return;
             DateTime dataBaseJuros;
             if (!DateTime.TryParse(dataJurosTextBox.Text, out dataBaseJuros))
             {
-                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, você não informou a Data Base dos Juros corretamente.", CorFundo.vermelho);
+                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, você não informou a Data Base dos Juros corretamente.", CorFundo.VERMELHO);
                 return;
             }
             decimal valorDeducoesTotais = 0;
@@ -372,10 +371,10 @@ namespace Cash.Movimento.ContasReceber
             {
                 if (!decimal.TryParse(deducoesTextBox.Text.Replace(".", ","), out valorDeducoesTotais))
                 {
-                    MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, você não informou o Valor da Dedução corretamente.", CorFundo.vermelho);
+                    MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, você não informou o Valor da Dedução corretamente.", CorFundo.VERMELHO);
                     return;
                 }
-                if (valorDeducoesTotais == 0 && MensagemAlerta.Pergunta($"{Login.UsuarioRegistrado.nome_usuario} você confirma o ZERAMENTO das DEDUÇÕES ?") == BotaoSelecao.Nao)
+                if (valorDeducoesTotais == 0 && MensagemAlerta.Pergunta($"{Login.UsuarioRegistrado.nome_usuario} você confirma o ZERAMENTO das DEDUÇÕES ?", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                     return;
             }
             decimal valorDeDeducoesRateado = 0;           

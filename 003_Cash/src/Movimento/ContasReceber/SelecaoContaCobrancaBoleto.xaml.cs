@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Input;
 using Titanium.Controles;
 using Titanium.Utilitarios;
-using Titanium.Login;
+using static Titanium.Login;
 
 namespace Cash.Movimento.ContasReceber
 {
@@ -56,7 +56,7 @@ namespace Cash.Movimento.ContasReceber
         {
             if (contaBancariaComboBox.SelectedIndex < 0)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", por favor informe corretamente a Bandeira do Cartão.", CorFundo.Alerta);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", por favor informe corretamente a Bandeira do Cartão.", CorFundo.AMARELO);
                 contaBancariaComboBox.Focus();
                 return;
             }

@@ -159,7 +159,7 @@ namespace Cash.Movimento.ContasReceber
             {
                 if (bandeiraComboBox.SelectedIndex < 0)
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", por favor informe corretamente a Bandeira do Cartão.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", por favor informe corretamente a Bandeira do Cartão.", CorFundo.LARANJA);
                     bandeiraComboBox.Focus();
                     return;
                 }
@@ -168,7 +168,7 @@ namespace Cash.Movimento.ContasReceber
             {
                 if (carteiraComboBox.SelectedIndex < 0)
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", por favor informe corretamente a Carteira de Cobrança.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", por favor informe corretamente a Carteira de Cobrança.", CorFundo.LARANJA);
                     carteiraComboBox.Focus();
                     return;
                 }
@@ -178,37 +178,37 @@ namespace Cash.Movimento.ContasReceber
             {
                 if (bancoComboBox.SelectedIndex < 0)
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", por favor informe corretamente o Banco.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", por favor informe corretamente o Banco.", CorFundo.LARANJA);
                     bancoComboBox.Focus();
                     return;
                 }
                 if (string.IsNullOrWhiteSpace(agenciaTextBox.Text))
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a agência deve ser preenchida.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a agência deve ser preenchida.", CorFundo.LARANJA);
                     agenciaTextBox.Focus();
                     return;
                 }
                 if (string.IsNullOrWhiteSpace(contaCorrenteTextBox.Text))
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a conta corrente deve ser preenchida.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a conta corrente deve ser preenchida.", CorFundo.LARANJA);
                     contaCorrenteTextBox.Focus();
                     return;
                 }
                 if (string.IsNullOrWhiteSpace(numeroChequeTextBox.Text))
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O número do cheque deve ser preenchido.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O número do cheque deve ser preenchido.", CorFundo.LARANJA);
                     numeroChequeTextBox.Focus();
                     return;
                 }
                 if (cnpjTextBox.Visibility == Visibility.Visible && string.IsNullOrWhiteSpace(cnpjTextBox.Text))
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O CNPJ deve ser preenchido.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O CNPJ deve ser preenchido.", CorFundo.LARANJA);
                     cnpjTextBox.Focus();
                     return;
                 }
                 if (cpfTextBox.Visibility == Visibility.Visible && string.IsNullOrWhiteSpace(cpfTextBox.Text))
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O CPF deve ser preenchido.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O CPF deve ser preenchido.", CorFundo.LARANJA);
                     cpfTextBox.Focus();
                     return;
                 }
@@ -222,7 +222,7 @@ namespace Cash.Movimento.ContasReceber
                     var valida = new ValidaCNPJ();
                     if (valida.Validate(cnpj, CultureInfo.CurrentCulture) != ValidationResult.ValidResult)
                     {
-                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", CNPJ inválido.", CorFundo.Laranja);
+                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", CNPJ inválido.", CorFundo.LARANJA);
                         cnpjTextBox.Focus();
                         return;
                     }
@@ -234,7 +234,7 @@ namespace Cash.Movimento.ContasReceber
                     var valida = new ValidaCPF();
                     if (valida.Validate(cpf, CultureInfo.CurrentCulture) != ValidationResult.ValidResult)
                     {
-                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", CPF inválido.", CorFundo.Laranja);
+                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", CPF inválido.", CorFundo.LARANJA);
                         cpfTextBox.Focus();
                         return;
                     }
@@ -246,7 +246,7 @@ namespace Cash.Movimento.ContasReceber
                 {
                     if (statusChequeComboBox.SelectedIndex < 0)
                     {
-                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", status de cheque inválido.", CorFundo.Laranja);
+                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", status de cheque inválido.", CorFundo.LARANJA);
                         statusChequeComboBox.Focus();
                         return;
                     }

@@ -69,7 +69,7 @@ namespace Cash.Movimento.ContasReceber
                 return;
             }
             processarSelecaoButton.Titulo = gerarBoletosRadioButton.IsChecked.EhVerdadeiro() ? "GerarBoletos" : "CancelarBoletos";
-            MensagemStatus.ExibeStatus("Agrupando os Lançamentos...", CorFundo.Amarela);
+            MensagemStatus.ExibeStatus("Agrupando os Lançamentos...", CorFundo.AMARELO);
             ItensAgrupamentoDataGrid.ItemsSource = null;
             var listaContasReceber = Contexto.cash_conta_receber.Where(p => p.codi_empresa == Login.EmpresaRegistrada.codi_empresa &&
                                                                      p.codi_relacionamento == CodigoRelacionamento && p.valo_aberto > 0).ToList();
@@ -130,7 +130,7 @@ namespace Cash.Movimento.ContasReceber
                 KeyboardSimulator.KeyPress(System.Windows.Forms.Keys.Tab);
                 ItensAgrupamentoDataGrid.Focus();
             }
-            MensagemStatus.ExibeStatus("", CorFundo.Original);
+            MensagemStatus.ExibeStatus("", CorFundo.CINZA);
         }
 
         private void CancelarButton_OnClick(object sender, RoutedEventArgs e)
@@ -273,7 +273,7 @@ namespace Cash.Movimento.ContasReceber
             // Fewer marked than listed means overdue items were skipped.
             if (gerarBoletosRadioButton.IsChecked.EhVerdadeiro() && (ctLancamentosMarcados < ListaItensAgrupados.Count))
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", existem Lançamentos VENCIDOS que não podem Gerar Boletos", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", existem Lançamentos VENCIDOS que não podem Gerar Boletos", CorFundo.VERMELHO);
             }
 
 
@@ -318,7 +318,7 @@ namespace Cash.Movimento.ContasReceber
                     selecaoContaCobranca.ShowDialog();
                     if (selecaoContaCobranca.CodigoBancoCaixaSelecionado == 0)
                     {
-                        MensagemAlerta.Exibe("A Conta para Cobrança não foi informada.", CorFundo.Vermelha);
+                        MensagemAlerta.Exibe("A Conta para Cobrança não foi informada.", CorFundo.VERMELHO);
                         return;
                     }
                     ContaBanco = Contexto.cash_banco_caixa.FirstOrDefault(p => p.codi_banco_caixa == selecaoContaCobranca.CodigoBancoCaixaSelecionado);
@@ -351,7 +351,7 @@ namespace Cash.Movimento.ContasReceber
                     // Skips unmarked items and items that already have a slip, so running the
                     // process again does not issue a second slip for the same receivable.
                     if (!contaReceber.stat_marcada || !string.IsNullOrEmpty(contaReceber.nume_boleto)) continue;
-                    MensagemStatus.ExibeStatus("Gerando Boletos...Documento:" + contaReceber.nume_documento, CorFundo.Amarela);
+                    MensagemStatus.ExibeStatus("Gerando Boletos...Documento:" + contaReceber.nume_documento, CorFundo.AMARELO);
                     BoletoBancario boleto = new BoletoBancario();
                     GerenciadorBoletos gerenciadorBoleto = new GerenciadorBoletos(ContaBanco, numeroBanco);
                     boleto = gerenciadorBoleto.ProcessaBoleto(Contexto, contaReceber, "");
@@ -407,12 +407,12 @@ namespace Cash.Movimento.ContasReceber
                 // Rebinding makes the grid show the new slip numbers.
                 ItensAgrupamentoDataGrid.ItemsSource = null;
                 ItensAgrupamentoDataGrid.ItemsSource = ListaItensAgrupados;
-                if (ctQtLancamentos > 0) MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", gerei " + ctQtLancamentos.ToString() + (ctQtLancamentos > 1 ? " Boletos" : " Boleto") + " com sucesso.", CorFundo.Verde);
-                else MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario +", NENHUM boleto foi gerado.", CorFundo.Vermelha);
+                if (ctQtLancamentos > 0) MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", gerei " + ctQtLancamentos.ToString() + (ctQtLancamentos > 1 ? " Boletos" : " Boleto") + " com sucesso.", CorFundo.VERDE);
+                else MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario +", NENHUM boleto foi gerado.", CorFundo.VERMELHO);
             }
             else
             {
-                MensagemAlerta.Exibe("O cancelamento de Boleto em lotes ainda não foi implementado", CorFundo.Amarela);
+                MensagemAlerta.Exibe("O cancelamento de Boleto em lotes ainda não foi implementado", CorFundo.AMARELO);
             }
         }
 

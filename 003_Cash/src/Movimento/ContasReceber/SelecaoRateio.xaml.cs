@@ -7,9 +7,7 @@ using System.Windows.Documents;
 
 using Titanium;
 using Titanium.Controles;
-using Titanium.Etiquetas;
 using Titanium.Utilitarios;
-using Titanium.DataBaseCore;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Collections.ObjectModel;
@@ -74,7 +72,7 @@ namespace Cash.Movimento.ContasReceber
                         if (ValorARatear < 0)
                         {
                             MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do rateio não pode ser superior ao valor a ratear.",
-                                        CorFundo.Vermelho);
+                                        CorFundo.VERMELHO);
                             itemRateio.Rateio.valo_rateio = 0;
                             AtualizaTotais();
                             itemRateio.centroCustoComboBox.Focus();
@@ -141,7 +139,7 @@ namespace Cash.Movimento.ContasReceber
             if (Rateios.Any(Rateio=> !Rateio.codi_centro_custo.HasValue || !Rateio.codi_conta_operacional.HasValue))
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não é possível prosseguir pois nem todas as contas operacionais, máquinas ou centros de custos foram selecionados. Por favor, verifique.",
-                                        CorFundo.Vermelho);
+                                        CorFundo.VERMELHO);
                 return;
             }
 
@@ -149,7 +147,7 @@ namespace Cash.Movimento.ContasReceber
             if (labelVeiculoMaquina.Visibility == Visibility.Visible && Rateios.Any(Rateio=> !Rateio.codi_veiculo_maquina.HasValue))
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Falta informar o Rateio p/ Veículo/Máquina.",
-                                        CorFundo.Vermelho);
+                                        CorFundo.VERMELHO);
                 finalizarButton.Focus();
                 return;
             }
@@ -243,7 +241,7 @@ namespace Cash.Movimento.ContasReceber
                                                              if (ValorARatear < 0)
                                                              {
                                                                  MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do rateio não pode ser superior ao valor a ratear.",
-                                                                             CorFundo.Vermelho);
+                                                                             CorFundo.VERMELHO);
                                                                  itemRateio.Rateio.valo_rateio = 0;
                                                                  AtualizaTotais();
                                                                  itemRateio.valorTextBox.SelectAll();

@@ -13,7 +13,7 @@ namespace Cash.Movimento.ContasReceber
     /// <summary>
     /// Lógica interna para SelecaoRateioItem.xaml
     /// </summary>
-    public partial class SelecaoRateioItem : StackPanel
+    public partial class SelecaoRateioItem : System.Windows.Controls.StackPanel
     {
         public cash_conta_receber_rateio Rateio { get; set; }
 

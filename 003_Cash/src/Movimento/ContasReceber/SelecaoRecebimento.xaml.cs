@@ -5,7 +5,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using MouseKeyboardLibrary;
 using Titanium.Controles;
-using Titanium.Login;
+using static Titanium.Login;
 using Titanium.Utilitarios;
 
 namespace Cash.Movimento.ContasReceber
@@ -33,7 +33,7 @@ namespace Cash.Movimento.ContasReceber
             {
                 foreach (cash_conta_receber_recebimento itemConta in ContaAReceberAtual.cash_conta_receber_recebimento)
                 {
-                    var itemRecebimento = new SelecaoRecebimentoItem(recebimento: itemConta, contexto: Contexto, conta: ContaAReceberAtual)
+                    var itemRecebimento = new SelecaoRecebimentoItem(recebimento: itemConta, contexto: Contexto, contaReceberAtual: ContaAReceberAtual)
                         {Background = Brushes.Transparent};
                     parcelasStackPanel.Children.Add(itemRecebimento);
                     itemRecebimento.RecebimentoExcluido += (c, e) =>
@@ -89,7 +89,7 @@ namespace Cash.Movimento.ContasReceber
                 {
                     MensagemAlerta
                         .Exibe(UsuarioRegistrado.nome_usuario + ", grave todas as parcelas antes de incluir uma nova.",
-                            CorFundo.Vermelho);
+                            CorFundo.VERMELHO);
                     recebimentoItem.gravarButton.Focus();
                     return;
                 }
@@ -113,7 +113,7 @@ namespace Cash.Movimento.ContasReceber
                 codi_empresa = ContaAReceberAtual.codi_empresa
             };
 
-            var itemRecebimento = new SelecaoRecebimentoItem(recebimento: recebimento, contexto: Contexto, conta: ContaAReceberAtual);
+            var itemRecebimento = new SelecaoRecebimentoItem(recebimento: recebimento, contexto: Contexto, contaReceberAtual: ContaAReceberAtual);
             parcelasStackPanel.Children.Add(itemRecebimento);
 
             itemRecebimento.RecebimentoGravado += (c, e) =>

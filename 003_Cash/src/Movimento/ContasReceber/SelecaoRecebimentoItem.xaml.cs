@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using Cash.Movimento.ContaCorrente;
-using Cash.Movimento.ContasPagar;
 using Cash.Movimento.ContasReceber;
 using Cash.Movimento.ContasReceber.Relatorios;
 using Cash.Movimento.CaixaDiario;
@@ -171,7 +170,7 @@ namespace Cash.Movimento.ContasReceber
 
             if (valorRecebido <= 0)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", o valor Recebido não é válido.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", o valor Recebido não é válido.", CorFundo.VERMELHO);
                 valorRecebimentoTextBox.Focus();
                 return;
             }
@@ -180,7 +179,7 @@ namespace Cash.Movimento.ContasReceber
             // so the user can confirm a full settlement.
             if (valorRecebido > ContaReceberAtual.valo_aberto)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", o valor Recebido não pode ser Maior que o Valor A RECEBER.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", o valor Recebido não pode ser Maior que o Valor A RECEBER.", CorFundo.VERMELHO);
                 valorRecebimentoTextBox.Text = string.Format("{0:N2}", ContaReceberAtual.valo_aberto);
                 valorRecebimentoTextBox.Focus();
                 return;
@@ -204,7 +203,7 @@ namespace Cash.Movimento.ContasReceber
                 // 2016.
                 if (!DateTime.TryParse(dataRecebimentoTextBox.Text, out dataRecebimento) || dataRecebimento > DateTime.Today || dataRecebimento.Year < 2016)
                 {
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Data do Recebimento Recusada.", CorFundo.Vermelho);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Data do Recebimento Recusada.", CorFundo.VERMELHO);
                     dataRecebimentoTextBox.Focus();
                     return;
                 }
@@ -215,7 +214,7 @@ namespace Cash.Movimento.ContasReceber
             // used as it stands.
             if (Recebimento.data_recebimento < ContaReceberAtual.data_emissao)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", não é permitida DATA de Recebimento anterior à Data da Emissão.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", não é permitida DATA de Recebimento anterior à Data da Emissão.", CorFundo.LARANJA);
                 dataRecebimentoTextBox.Focus();
                 return;
             }
@@ -226,9 +225,9 @@ namespace Cash.Movimento.ContasReceber
                 || Recebimento.nume_modalidade == 21 || Recebimento.nume_modalidade ==17))
             {
                 if (contaCaixaBancoComboBox.Items.Count == 0)   
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", NÃO HÁ Conta de CAIXA DIÁRIO cadastrada para concluir a Baixa.", CorFundo.Rosa);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", NÃO HÁ Conta de CAIXA DIÁRIO cadastrada para concluir a Baixa.", CorFundo.ROXO);
                 else
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", selecione corretamente o Caixa/Banco para concluir a Baixa.", CorFundo.Rosa);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", selecione corretamente o Caixa/Banco para concluir a Baixa.", CorFundo.ROXO);
 
                 contaCaixaBancoComboBox.Focus();
                 return;
@@ -245,7 +244,7 @@ namespace Cash.Movimento.ContasReceber
                 DateTime.TryParse(dataVencimentoChequeTextBox.Text, out dataVencimentoCheque);
                 if (GerenciadorObjetos.EstaNullOuMinValue(dataVencimentoCheque))
                 {
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Data de Vencimento do Cheque RECUSADA.", CorFundo.Vermelho);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Data de Vencimento do Cheque RECUSADA.", CorFundo.VERMELHO);
                     dataVencimentoChequeTextBox.Focus();
                     return;
                 }
@@ -254,7 +253,7 @@ namespace Cash.Movimento.ContasReceber
                 // date is refused.
                 if (dataVencimentoCheque <= Recebimento.data_recebimento && Recebimento.nume_modalidade == 05)
                 {
-                    MensagemAlerta.Exibe("Para cheque A PRAZO, o Vencimento deve ser posterior ao Recebimento.", CorFundo.Vermelho);
+                    MensagemAlerta.Exibe("Para cheque A PRAZO, o Vencimento deve ser posterior ao Recebimento.", CorFundo.VERMELHO);
                     dataVencimentoChequeTextBox.Focus();
                     return;
                 }
@@ -264,7 +263,7 @@ namespace Cash.Movimento.ContasReceber
             // compared with the limit.
             if (Recebimento.nume_modalidade == 12 && ContaReceberAtual.geral_relacionamento.limi_pre_pago == 0)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Limite Pré-Pago insuficiente.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Limite Pré-Pago insuficiente.", CorFundo.VERMELHO);
                 return;
             }
 
@@ -295,7 +294,7 @@ namespace Cash.Movimento.ContasReceber
                     // weight must fit in the contract weight that is left.
                     if (PesoKgRecebido > (vendaGraoComercial.peso_kg_venda - pesoKgRecebido))
                     {
-                        MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", o Saldo a RECEBER do Contrato é " + string.Format("{0:n0}", vendaGraoComercial.peso_kg_venda - pesoKgRecebido) + " Kg.", CorFundo.Vermelho);
+                        MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", o Saldo a RECEBER do Contrato é " + string.Format("{0:n0}", vendaGraoComercial.peso_kg_venda - pesoKgRecebido) + " Kg.", CorFundo.VERMELHO);
                         pesoKgRecebidoTextBox.Focus();
                         return;
                     }
@@ -303,7 +302,7 @@ namespace Cash.Movimento.ContasReceber
                     // The Real amount must also fit in what remains of the contract's Real total.
                     if (Recebimento.valo_recebimento > (vendaGraoComercial.valo_total_venda_real - valorRecebidoReal))
                     {
-                        MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", o Saldo a RECEBER do Contrato é R$ " + string.Format("{0:n2}", vendaGraoComercial.valo_total_venda_real - valorRecebidoReal), CorFundo.Vermelho);
+                        MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", o Saldo a RECEBER do Contrato é R$ " + string.Format("{0:n2}", vendaGraoComercial.valo_total_venda_real - valorRecebidoReal), CorFundo.VERMELHO);
                         valorRecebimentoTextBox.Focus();
                         return;
                     }
@@ -314,14 +313,14 @@ namespace Cash.Movimento.ContasReceber
                     {
                         if (ValorRecebidoDolar == 0)
                         {
-                            MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", como o Contrato de Venda foi fixado em US$\n, você deve informar a Taxa de Conversão para US$ na data do Recebimento.", CorFundo.Vermelho);
+                            MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", como o Contrato de Venda foi fixado em US$\n, você deve informar a Taxa de Conversão para US$ na data do Recebimento.", CorFundo.VERMELHO);
                             valorPtaxDolarTextBox.Focus();
                             return;
                         }
 
                         if (ValorRecebidoDolar > (vendaGraoComercial.valo_total_venda_dolar - valorRecebidoDolar))
                         {
-                            MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", o Saldo a RECEBER do Contrato é US$ " + string.Format("{0:n2}", vendaGraoComercial.valo_total_venda_dolar - valorRecebidoDolar), CorFundo.Vermelho);
+                            MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", o Saldo a RECEBER do Contrato é US$ " + string.Format("{0:n2}", vendaGraoComercial.valo_total_venda_dolar - valorRecebidoDolar), CorFundo.VERMELHO);
                             valorRecebimentoTextBox.Focus();
                             return;
                         }
@@ -366,7 +365,7 @@ namespace Cash.Movimento.ContasReceber
                         if (codigoCaixaDiario == -2)
                             dataRecebimentoTextBox.Focus(); 
                         else
-                            MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", não localizei movimento de Caixa Diário aberto.", CorFundo.Laranja);
+                            MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", não localizei movimento de Caixa Diário aberto.", CorFundo.LARANJA);
                         return;
                     }
 
@@ -381,7 +380,7 @@ namespace Cash.Movimento.ContasReceber
                         if (codigoCaixaDiario == -2)
                             dataRecebimentoTextBox.Focus();
                         else
-                        MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", não localizei movimento de Caixa Diário aberto.", CorFundo.Laranja);
+                        MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", não localizei movimento de Caixa Diário aberto.", CorFundo.LARANJA);
                         return;
                     }
 
@@ -657,7 +656,7 @@ namespace Cash.Movimento.ContasReceber
                         if (Recebimento.nume_modalidade == 21 && PontoDeAcesso.prov_tef == 1)
                         {
                             string numerodocumento_temp = ContaReceberAtual.nume_documento + "-" + ContaReceberAtual.nume_parcela_atual.ToString();
-                            bool autorizado = GerenciadorTef.GravaReqVendaElgin(numerodocumento_temp, Recebimento.valo_recebimento ?? 0, TipoVendaTef.VendaPixElginGp, 1);
+                            bool autorizado = GerenciadorTef.GravaReqVendaElgin(numerodocumento_temp, Recebimento.valo_recebimento ?? 0, TipoVendaTef.PixAVista, 1);
                             if (autorizado)
                             {
                                 GerenciadorTef.ConfirmaTransacaoTefElgin();
@@ -669,7 +668,7 @@ namespace Cash.Movimento.ContasReceber
 
                             if (!autorizado)
                             {
-                                MensagemAlerta.Exibe("Operação Cancelada !", CorFundo.Laranja);
+                                MensagemAlerta.Exibe("Operação Cancelada !", CorFundo.LARANJA);
                                 valorRecebimentoTextBox.Focus();
                                 return;
                             }
@@ -705,7 +704,7 @@ namespace Cash.Movimento.ContasReceber
                         if (PontoDeAcesso.prov_tef == 01 && (Recebimento.nume_modalidade == 19 || Recebimento.nume_modalidade == 20) )
                         {
                             string numerodocumento_temp = ContaReceberAtual.nume_documento + "-" + ContaReceberAtual.nume_parcela_atual.ToString();
-                            bool autorizado = GerenciadorTef.GravaReqVendaElgin(numerodocumento_temp, Recebimento.valo_recebimento ?? 0, Recebimento.nume_modalidade == 20 ? TipoVendaTef.VendaDebitoElginGp : TipoVendaTef.VendaCreditoElginGp, 1);
+                            bool autorizado = GerenciadorTef.GravaReqVendaElgin(numerodocumento_temp, Recebimento.valo_recebimento ?? 0, Recebimento.nume_modalidade == 20 ? TipoVendaTef.DebitoAVista : TipoVendaTef.CreditoAVista, 1);
                             if (autorizado)
                             {
                                 GerenciadorTef.ConfirmaTransacaoTefElgin();
@@ -727,7 +726,7 @@ namespace Cash.Movimento.ContasReceber
 
                             if (!autorizado)
                             {
-                                MensagemAlerta.Exibe("Operação Cancelada !", CorFundo.Laranja);
+                                MensagemAlerta.Exibe("Operação Cancelada !", CorFundo.LARANJA);
                                 valorRecebimentoTextBox.Focus();
                                 return;
                             }
@@ -923,7 +922,7 @@ namespace Cash.Movimento.ContasReceber
             // Grouped receivables cannot print an individual receipt.
             if ( ! GerenciadorObjetos.EstaNuloOuZero( ContaReceberAtual.codi_agrupamento ))
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", esse Lançamento está AGRUPADO.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", esse Lançamento está AGRUPADO.", CorFundo.VERMELHO);
                 return;
             }
 
@@ -945,7 +944,7 @@ namespace Cash.Movimento.ContasReceber
             var listaRecibo = new List<ReciboContaReceber> {reciboContaReceber};
 
             relatorio.ClasseRelatorio.Database.Tables[0].SetDataSource(listaRecibo);
-            new Report(relatorio, descarregarRelatorioAposCarregar: true);
+            new Report(relatorio, true);
         }
 
         private void ExcluirButton_OnClick(object sender, RoutedEventArgs e)
@@ -953,14 +952,14 @@ namespace Cash.Movimento.ContasReceber
             // The support login may bypass the grouping and reversal checks below.
             bool ehSuporte = (UsuarioRegistrado.logi_usuario == "SUPORTE");
 
-            bool permissao = GerenciadorPermissoes.UsuarioAtualPossui(Permissoes.Cash_Movimento_EstornarBaixaDeContaAReceberSN, TipoPermissao.Nao_Alterar, Window.GetWindow(this), abreTelaPermissao: true);
+            bool permissao = GerenciadorPermissoes.UsuarioAtualPossui(Permissoes.Cash_Movimento_EstornarBaixaDeContaAReceberSN, TipoPermissao.Sim, Window.GetWindow(this), solicitaAdministrador: true);
 
             if (!permissao) { excluirButton.Focus(); return; }
 
 
             if (!GerenciadorObjetos.EstaNuloOuZero(ContaReceberAtual.codi_agrupamento))
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", esse Lançamento está AGRUPADO.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", esse Lançamento está AGRUPADO.", CorFundo.VERMELHO);
                 excluirButton.Focus();
 
                 #region Quem pode excluir mesmo no Agrupamento
@@ -968,7 +967,7 @@ namespace Cash.Movimento.ContasReceber
                 if (!ehSuporte)
                     return;
 
-                if (MensagemAlerta.Pergunta("Posso excluir assim mesmo ?", CorFundo.Laranja, BotoesVisiveis.Sim_e_Nao, 0) == BotaoSelecao.Nao)
+                if (MensagemAlerta.Pergunta("Posso excluir assim mesmo ?", CorFundo.LARANJA, BotoesVisiveis.SIM_NAO, 0) == BotaoSelecao.NAO)
                     return;
 
 #endregion
@@ -1024,7 +1023,7 @@ namespace Cash.Movimento.ContasReceber
                     // A cheque that has already been cleared cannot be removed.
                     if (!GerenciadorObjetos.EstaNullOuMinValue(cheque.data_baixa))
                     {
-                        MensagemAlerta.Exibe("O cheque recebido Nº " + cheque.nume_cheque + " JÁ FOI BAIXADO em " + cheque.data_baixa.Value.ToShortDateString() + ", portanto NÃO PODE SER EXCLUÍDO.", CorFundo.Rosa);
+                        MensagemAlerta.Exibe("O cheque recebido Nº " + cheque.nume_cheque + " JÁ FOI BAIXADO em " + cheque.data_baixa.Value.ToShortDateString() + ", portanto NÃO PODE SER EXCLUÍDO.", CorFundo.ROXO);
                         excluirButton.Focus();
                         return;
                     }
@@ -1051,14 +1050,14 @@ namespace Cash.Movimento.ContasReceber
 
                 if (contaReceberOrigem != null && contaReceberOrigem.valo_liquidado > 0)
                 {
-                    MensagemAlerta.Exibe("O lançto de Conta a Receber Nº " + contaReceberOrigem.codi_conta_receber + " POSSUI BAIXA , portanto NÃO PODE SER EXCLUÍDO.", CorFundo.Rosa);
+                    MensagemAlerta.Exibe("O lançto de Conta a Receber Nº " + contaReceberOrigem.codi_conta_receber + " POSSUI BAIXA , portanto NÃO PODE SER EXCLUÍDO.", CorFundo.ROXO);
                     excluirButton.Focus();
                     return;
                 }
 
                 if (contaReceberOrigem != null && contaReceberOrigem.codi_agrupamento > 0)
                 {
-                    MensagemAlerta.Exibe("O lançto de Conta a Receber Nº " + contaReceberOrigem.codi_conta_receber + " está no Agrupamento nº " + contaReceberOrigem.codi_agrupamento + ", portanto NÃO PODE SER EXCLUÍDO.", CorFundo.Rosa);
+                    MensagemAlerta.Exibe("O lançto de Conta a Receber Nº " + contaReceberOrigem.codi_conta_receber + " está no Agrupamento nº " + contaReceberOrigem.codi_agrupamento + ", portanto NÃO PODE SER EXCLUÍDO.", CorFundo.ROXO);
                     excluirButton.Focus();
                     return;
                 }

@@ -129,7 +129,7 @@ namespace Cash.Movimento.ContasReceber {
             if (situacaoComboBox.SelectedIndex < 0) {
                 MensagemAlerta.Exibe(
                     Login.UsuarioRegistrado.nome_usuario + ", situação das Contas inválida:" + situacaoComboBox.Text + ".",
-                    CorFundo.Vermelha);
+                    CorFundo.VERMELHO);
                 situacaoComboBox.Focus();
                 return;
             }
@@ -141,7 +141,7 @@ namespace Cash.Movimento.ContasReceber {
                 if (DateTime.TryParse(dataInicialTextBox.Text, out dataInicialTeste))
                     DataInicial = dataInicialTeste;
                 else {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data Inválida:" + dataInicialTextBox.Text + ".", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data Inválida:" + dataInicialTextBox.Text + ".", CorFundo.LARANJA);
                     dataInicialTextBox.Focus();
                     return;
                 }
@@ -151,14 +151,14 @@ namespace Cash.Movimento.ContasReceber {
             if (DateTime.TryParse(dataFinalTextBox.Text, out dataFinalTeste))
                 DataFinal = dataFinalTeste;
             else {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data Inválida:" + dataFinalTextBox.Text + ".", CorFundo.Laranja);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data Inválida:" + dataFinalTextBox.Text + ".", CorFundo.LARANJA);
                 dataFinalTextBox.Focus();
                 return;
             }
 
             // Equal start and end dates pass.
             if (DataFinal < DataInicial) {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a Data Final NÃO PODE SER ANTERIOR a Data Inicial.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a Data Final NÃO PODE SER ANTERIOR a Data Inicial.", CorFundo.VERMELHO);
                 dataInicialTextBox.Focus();
                 return;
             }

@@ -119,14 +119,14 @@ namespace Cash.Movimento.ContasReceberAgrupamento
             // grouping.
             if (AgrupamentoAtual.cash_agrupamento_conta_receber_item.Any(p => p.codi_conta_receber == contaReceber.codi_conta_receber))
             {
-                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", o Lançamento já está lançado nesse agrupamento.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", o Lançamento já está lançado nesse agrupamento.", CorFundo.VERMELHO);
                 LimparTela();
                 contaReceberTextBox.Focus();
                 return false;
             }
             if (!contaReceber.codi_agrupamento.EstaNuloOuZero())
             {
-                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", o Lançamento já está lançado no AGRUPAMENTO nº " + contaReceber.codi_agrupamento, CorFundo.Vermelha);
+                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", o Lançamento já está lançado no AGRUPAMENTO nº " + contaReceber.codi_agrupamento, CorFundo.VERMELHO);
                 LimparTela();
                 contaReceberTextBox.Focus();
                 return false;
@@ -134,10 +134,10 @@ namespace Cash.Movimento.ContasReceberAgrupamento
             
             if (contaReceber.valo_aberto <= 0)
             {
-                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", o Lançamento já está TOTALMENTE RECEBIDO.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", o Lançamento já está TOTALMENTE RECEBIDO.", CorFundo.VERMELHO);
                 // Only the login compared here is asked whether to include a fully received entry.
                 // Every other login is always refused.
-                if (Titanium.Login.UsuarioRegistrado.logi_usuario != "TPS" || MensagemAlerta.Pergunta("Posso incluir assim mesmo ? ") == BotaoSelecao.Nao)
+                if (Titanium.Login.UsuarioRegistrado.logi_usuario != "TPS" || MensagemAlerta.Pergunta("Posso incluir assim mesmo ? ", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                 {
                     LimparTela();
                     contaReceberTextBox.Focus();

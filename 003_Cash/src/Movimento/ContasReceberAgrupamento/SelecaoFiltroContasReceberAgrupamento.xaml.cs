@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Input;
 using Titanium;
 using Titanium.Controles;
-using Titanium.Entidades;
 using Titanium.Utilitarios;
 
 namespace Cash.Movimento.ContasReceberAgrupamento
@@ -164,20 +163,20 @@ namespace Cash.Movimento.ContasReceberAgrupamento
             if (!DateTime.TryParse(dataInicialTextBox.Text, out DataInicialAtual))
             {
                 MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario +
-                        ", a Data Inicial informada é inválida.", CorFundo.Laranja);
+                        ", a Data Inicial informada é inválida.", CorFundo.LARANJA);
                 dataInicialTextBox.Focus();
             }
 
             else if (!DateTime.TryParse(dataFinalTextBox.Text, out DataFinalAtual))
             {
                 MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario +
-                        ", a Data Final informada é inválida.", CorFundo.Laranja);
+                        ", a Data Final informada é inválida.", CorFundo.LARANJA);
                 dataFinalTextBox.Focus();
             }
             else if (DataInicialAtual > DataFinalAtual)
             {
                 MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario +
-                        ", a Data Final deve ser MAIOR que a DATA INICIAL.", CorFundo.Laranja);
+                        ", a Data Final deve ser MAIOR que a DATA INICIAL.", CorFundo.LARANJA);
                 dataFinalTextBox.Focus();
             }
             else if (clienteComboBox.SelectedValue == null)

@@ -92,7 +92,7 @@ namespace Cash.Movimento.ContasReceberAgrupamento
             // the balance offered to a new row.
             if (valorSaldo <= 0)
             {
-                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, NÃO HÁ saldo a Receber.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, NÃO HÁ saldo a Receber.", CorFundo.VERMELHO);
                 return;
             }
             // A new row is refused while any row still shows its save button, so the balance never
@@ -101,7 +101,7 @@ namespace Cash.Movimento.ContasReceberAgrupamento
             {
                 if (item.gravarButton.Visibility == Visibility.Visible)
                 {
-                    MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, é necessário gravar todas as parcelas antes de incluir uma nova.", CorFundo.Amarela);
+                    MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, é necessário gravar todas as parcelas antes de incluir uma nova.", CorFundo.AMARELO);
                     item.gravarButton.Focus();
                     return;
                 }

@@ -4,7 +4,6 @@ using System.Data;
 using Titanium;
 using Titanium.Controles;
 using Titanium.Utilitarios;
-using Titanium.Movimento.Pedidos;
 
 namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 {

@@ -13,7 +13,6 @@ using Cash.Cadastro.CarteiraCobranca;
 using Cash.Movimento.ContasReceber;
 using Cash.Movimento.ContasReceberAgrupamento;
 using Cash.Movimento.ContasReceberAgrupamentoSemNfe.Relatorios;
-using Cash.Tools;
 using Cash.Utilitarios;
 using MouseKeyboardLibrary;
 using Titanium;
@@ -194,7 +193,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe {
             // The grouping date must not be in the future, and its year must be 2016 or later.
             if (agrupamentoAdicionado.data_agrupamento > DateTime.Today||Convert.ToDateTime(agrupamentoAdicionado.data_agrupamento).Year<2016) {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Data do Agrupamento Recusada. Verifique !",
-                        CorFundo.Vermelha);
+                        CorFundo.VERMELHO);
                     dataAgrupamentoTextBox.Focus();
                 return false;
             }
@@ -202,7 +201,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe {
             if (agrupamentoAdicionado.valo_liquido <= 0) {
                 MensagemAlerta.Exibe(
                         UsuarioRegistrado.nome_usuario + ", O Agrupamento não pode ter valor igual ou menor que zero.",
-                        CorFundo.Vermelha);
+                        CorFundo.VERMELHO);
                 clienteComboBox.Focus();
                 // After focus returns to the customer box, a Tab keypress is simulated to move
                 // focus to the next field.
@@ -211,7 +210,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe {
             }
 
             if (agrupamentoAdicionado.codi_relacionamento.EstaNuloOuZero()) {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Cliente inválido.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Cliente inválido.", CorFundo.VERMELHO);
                 clienteComboBox.Focus();
                 return false;
             }
@@ -437,7 +436,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe {
             // allowed.
             if ((TreeHelper.TryFindParent<DetalheBase>(this)).alterarButton.Visibility == Visibility.Visible)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", é necessário entrar em modo de edição para alterar dados da venda.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", é necessário entrar em modo de edição para alterar dados da venda.", CorFundo.LARANJA);
                 return;
             }
 
@@ -447,7 +446,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe {
             if (agrupamento.cash_agrupamento_conta_receber_item.Count == 1)
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", não é permitido o Agrupamento sem Lançamentos.",
-                    CorFundo.Laranja);
+                    CorFundo.LARANJA);
                 return;
             }
 
@@ -458,7 +457,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe {
             // open value.
             if (contaReceber.valo_aberto >= agrupamento.valo_aberto)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O valor do Lançamento é MAIOR que o VALOR ABERTO.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O valor do Lançamento é MAIOR que o VALOR ABERTO.", CorFundo.LARANJA);
                 return;
             }
 
@@ -467,7 +466,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe {
             {
                 MensagemAlerta.Exibe(
                     UsuarioRegistrado.nome_usuario + ", não é permitido excluir Lançamento quando já há baixa Parcial ou Total.",
-                    CorFundo.Laranja);
+                    CorFundo.LARANJA);
                 return;
             }
 
@@ -555,7 +554,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe {
             catch (Exception ex) {
                 MessageBox.Show("Erro no TryFind<DetalheBase> exclusão do Lançamento Agrupado:" + ex.Message);
             }
-            MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", exclusão efetuada com sucesso.", CorFundo.VerdeEscuro, 0);
+            MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", exclusão efetuada com sucesso.", CorFundo.VERDE, 0);
             confirmarPeriodoButton.Focus();
             KeyboardSimulator.KeyPress(Keys.Tab);
         }
@@ -581,12 +580,12 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe {
             if (itemAtual.situ_conta =="LIQUIDADA")
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", não é permitido incluir Lançamento em Agrupamento LIQUIDADO.",
-               CorFundo.Laranja);
+               CorFundo.LARANJA);
 
                 // In a LIQUIDADA grouping, only one specific login may go on, and only after
                 // answering Sim.
-                if (UsuarioRegistrado.logi_usuario != "BELLENO" || MensagemAlerta.Pergunta("Posso incluir assim mesmo ?",CorFundo.Amarela,
-                        BotoesVisiveis.SimNao, 0) == BotaoSelecao.Nao)
+                if (UsuarioRegistrado.logi_usuario != "BELLENO" || MensagemAlerta.Pergunta("Posso incluir assim mesmo ?",CorFundo.AMARELO,
+                        BotoesVisiveis.SIM_NAO, 0) == BotaoSelecao.NAO)
                     return;
                 
             }
@@ -689,12 +688,12 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe {
             if (itemAtual.data_agrupamento > DateTime.Today || Convert.ToDateTime(itemAtual.data_agrupamento).Year < 2016)
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Data do Agrupamento Recusada. Verifique !",
-                        CorFundo.Vermelha);
+                        CorFundo.VERMELHO);
                 dataAgrupamentoTextBox.Focus();
                 return;
             }
 
-            MensagemStatus.ExibeStatus("Agrupando os lançamentos...", CorFundo.Verde);
+            MensagemStatus.ExibeStatus("Agrupando os lançamentos...", CorFundo.VERDE);
 
             var codigoCarteiraCob = itemAtual.codi_carteira_cobranca_agrupar;
             var codigoCliente = itemAtual.codi_relacionamento;
@@ -733,7 +732,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe {
             // grouping's items.
             if (!contaRecString.Any() && !Contexto.cash_agrupamento_conta_receber_item.Any())
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", sem lançamentos para agrupar.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", sem lançamentos para agrupar.", CorFundo.LARANJA);
                 clienteComboBox.Focus();
                 return;
             }
@@ -1004,7 +1003,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe {
             decimal valor = 0;
             if (decimal.TryParse(valorDeducaoTextBox.Text, out valor))
                 if (valor > agrupamento.valo_documento) {
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O valor da Dedução NÃO PODE ser MAIOR que o Valor A RECEBER", CorFundo.Vermelha);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O valor da Dedução NÃO PODE ser MAIOR que o Valor A RECEBER", CorFundo.VERMELHO);
                     valorDeducaoTextBox.Focus();
                 }
                 else {

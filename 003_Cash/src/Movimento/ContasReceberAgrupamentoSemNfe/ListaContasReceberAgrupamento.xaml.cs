@@ -69,22 +69,22 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
             // cria a lista de colunas pra lista de itens
             List<System.Windows.Controls.DataGridColumn> colunas = new List<System.Windows.Controls.DataGridColumn>();
 
-            colunas.Add(new Titanium.Utilitarios.ColunaTexto("NºLançto", new Binding("codi_agrupamento_conta_receber"), 0.1, AlinhamentoColuna.Direita));
-            colunas.Add(new Titanium.Utilitarios.ColunaTexto("  Emissão  ", new Binding("data_agrupamento") { StringFormat = "{0:d}" }, 0.15, AlinhamentoColuna.Centro));
-            colunas.Add(new Titanium.Utilitarios.ColunaTexto("Cliente", new Binding("geral_relacionamento.nome_razao_social"), 0.35, AlinhamentoColuna.Esquerda));
-            colunas.Add(new Titanium.Utilitarios.ColunaTexto("Carteira", new Binding("cash_carteira_cobranca.abre_carteira_cobranca"), 0.05, AlinhamentoColuna.Centro));
-            colunas.Add(new Titanium.Utilitarios.ColunaComposta("Vencimento", @"data_vencimento", 0.15, AlinhamentoColuna.Centro)
+            colunas.Add(new Titanium.Controles.ColunaTexto("NºLançto", new Binding("codi_agrupamento_conta_receber"), 0.1, AlinhamentoColuna.DIREITA));
+            colunas.Add(new Titanium.Controles.ColunaTexto("  Emissão  ", new Binding("data_agrupamento") { StringFormat = "{0:d}" }, 0.15, AlinhamentoColuna.CENTRO));
+            colunas.Add(new Titanium.Controles.ColunaTexto("Cliente", new Binding("geral_relacionamento.nome_razao_social"), 0.35, AlinhamentoColuna.ESQUERDA));
+            colunas.Add(new Titanium.Controles.ColunaTexto("Carteira", new Binding("cash_carteira_cobranca.abre_carteira_cobranca"), 0.05, AlinhamentoColuna.CENTRO));
+            colunas.Add(new Titanium.Controles.ColunaComposta("Vencimento", @"data_vencimento", 0.15, AlinhamentoColuna.CENTRO)
                                                                 {
                                                                     BindingTexto = new Binding("data_vencimento") { StringFormat = "{0:d}" },
                                                                     BindingFrente = new System.Windows.Data.MultiBinding() { Bindings = {
                                                                         new Binding("data_vencimento"),
                                                                         new Binding("valo_aberto") }, Converter = new Cash.Utilitarios.ContasStatusForegroundConverter() }
                                                                 });
-            colunas.Add(new Titanium.Utilitarios.ColunaTexto("Valor Líquido", new Binding("valo_liquido") { StringFormat = "{0:n}" }, 0.1, AlinhamentoColuna.Direita));
-            colunas.Add(new Titanium.Utilitarios.ColunaTexto("Valor Recebido", new Binding("valo_liquidado") { StringFormat = "{0:n}" }, 0.12, AlinhamentoColuna.Direita));
-            colunas.Add(new Titanium.Utilitarios.ColunaTexto("Vlr.A RECEBER", new Binding("valo_aberto") { StringFormat = "{0:n}" }, 0.12, AlinhamentoColuna.Direita));
-            colunas.Add(new Titanium.Utilitarios.ColunaTexto("Baixa", new Binding("data_recebimento") { Converter = new ConversorDataNulo() }, 0.15, AlinhamentoColuna.Centro));
-            colunas.Add(new Titanium.Utilitarios.ColunaTexto("Status", new Binding("situ_conta"), 0.17, AlinhamentoColuna.Centro));
+            colunas.Add(new Titanium.Controles.ColunaTexto("Valor Líquido", new Binding("valo_liquido") { StringFormat = "{0:n}" }, 0.1, AlinhamentoColuna.DIREITA));
+            colunas.Add(new Titanium.Controles.ColunaTexto("Valor Recebido", new Binding("valo_liquidado") { StringFormat = "{0:n}" }, 0.12, AlinhamentoColuna.DIREITA));
+            colunas.Add(new Titanium.Controles.ColunaTexto("Vlr.A RECEBER", new Binding("valo_aberto") { StringFormat = "{0:n}" }, 0.12, AlinhamentoColuna.DIREITA));
+            colunas.Add(new Titanium.Controles.ColunaTexto("Baixa", new Binding("data_recebimento") { Converter = new ConversorDataNulo() }, 0.15, AlinhamentoColuna.CENTRO));
+            colunas.Add(new Titanium.Controles.ColunaTexto("Status", new Binding("situ_conta"), 0.17, AlinhamentoColuna.CENTRO));
             
             #endregion
 
@@ -156,13 +156,13 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
             var agrupamentoSelecionado = ListaBaseTela.ItemSelecionado as cash_agrupamento_conta_receber;
             if (agrupamentoSelecionado == null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione o Agrupamento que deseja Excluir.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione o Agrupamento que deseja Excluir.", CorFundo.VERMELHO);
                 ListaBaseTela.TextoPesquisaTextBox.Focus();
                 return;
             }
             else if (agrupamentoSelecionado.valo_liquidado > 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", esse Agrupamento já possui RECEBIMENTOS portanto, NÃO PODE SER EXCLUÍDO.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", esse Agrupamento já possui RECEBIMENTOS portanto, NÃO PODE SER EXCLUÍDO.", CorFundo.VERMELHO);
                 ListaBaseTela.TextoPesquisaTextBox.Focus();
                 return;
             }
@@ -237,7 +237,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
             Contexto.SaveChanges();
 
             ListaBaseTela.AtualizaLista(false);
-            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", agrupamento excluído com sucesso", CorFundo.Verde);
+            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", agrupamento excluído com sucesso", CorFundo.VERDE);
         }
         #endregion
 

@@ -1,3 +1,4 @@
+using Titanium;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,7 +14,7 @@ using Cash.Movimento.ContasReceberAgrupamento;
 using Cash.Movimento.ValeHaver;
 using MouseKeyboardLibrary;
 using Titanium.Controles;
-using Titanium.Login;
+using static Titanium.Login;
 using Titanium.Utilitarios;
 
 namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
@@ -21,7 +22,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 	/// <summary>
 	/// Interaction logic for SelecaoRecebimentoAgrupamentoItem.xaml
 	/// </summary>
-	public partial class SelecaoRecebimentoAgrupamentoItem : StackPanel
+	public partial class SelecaoRecebimentoAgrupamentoItem : System.Windows.Controls.StackPanel
 	{
 		public cash_agrupamento_conta_receber_recebimento Recebimento;
 		public cash_agrupamento_conta_receber AgrupamentoAtual;
@@ -103,11 +104,11 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 				if (composicaoTrocoStackPanel.Visibility == Visibility.Visible)
 				{
 					cash_caixa_diario caixaDiarioTroco = Contexto.cash_caixa_diario.FirstOrDefault(p => p.codi_agrupamento_conta_receber_recebimento == Recebimento.codi_agrupamento_conta_receber_recebimento &&
-																											p.tipo_origem_movimento == (int)TipoOrigemMovimentoCaixa.TROCO_RECEBTO_CONTAS_A_RECEBER_AGRUPADAS);
+																											p.tipo_origem_movimento == (int)Utilitarios.OrigemLancamentoCaixaDiarioEnum.TrocoRecebtoConta);
 					ValorTrocoDinheiro = caixaDiarioTroco?.valo_movimento ?? 0;
 
 					cash_vale_haver valeHaverTroco = Contexto.cash_vale_haver.FirstOrDefault(p => p.codi_agrupamento_recebimento_origem == Recebimento.codi_agrupamento_conta_receber_recebimento &&
-																											p.tipo_origem_vale_haver == (int)TipoOrigemValeHaver.TROCO_RECEBIMENTO_CR_AGRUPADAS_COM_NFE && !p.stat_cancelado);
+																											p.tipo_origem_vale_haver == (int)Utilitarios.OrigemValeHaverEmitidoEnum.TrocoRecebimentoConta && !p.stat_cancelado);
 					ValorTrocoValeHaver = valeHaverTroco?.valo_vale_haver ?? 0;
 					descEquivalenciaValeHaverTextBox.Text = valeHaverTroco?.desc_equivalencia ?? "";
 
@@ -135,7 +136,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 			// touched, so a failed check leaves the receipt unchanged.
 			if (!decimal.TryParse(valorRecebimentoTextBox.Text, out valorRecebimento) || valorRecebimento <= 0)
 			{
-				MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, O valor Recebido não é válido.", CorFundo.Vermelha);
+				MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, O valor Recebido não é válido.", CorFundo.VERMELHO);
 				valorRecebimentoTextBox.Focus();
 				return false;
 			}
@@ -164,7 +165,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 				if (ValorTrocoDinheiro + ValorTrocoValeHaver != Cash.Movimento.ContasReceberAgrupamento.SelecaoRecebimentoAgrupamento.ValorTroco)
 				{
 					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, a soma do Troco em Dinheiro + Vale Haver deve ser igual ao VALOR TOTAL DO TROCO.",
-										 CorFundo.Vermelha);
+										 CorFundo.VERMELHO);
 					trocoDinheiroTextBox.Focus();
 					return false;
 				}
@@ -178,7 +179,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 				// The date must not be in the future and the year must be 2016 or later.
 				if (!DateTime.TryParse(dataRecebimentoTextBox.Text, out dataRecebimento) || dataRecebimento > DateTime.Today || dataRecebimento.Year < 2016)
 				{
-					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, Data do Recebimento Recusada.", CorFundo.Vermelha);
+					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, Data do Recebimento Recusada.", CorFundo.VERMELHO);
 					dataRecebimentoTextBox.Focus();
 					return false;
 				}
@@ -189,7 +190,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 			// the date box is hidden, using the date already stored on the entity.
 			if (Recebimento.data_recebimento < AgrupamentoAtual.data_agrupamento)
 			{
-				MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, não é permitida DATA de Recebimento anterior à Data da Emissão.", CorFundo.Magenta);
+				MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, não é permitida DATA de Recebimento anterior à Data da Emissão.", CorFundo.ROXO);
 				dataRecebimentoTextBox.Focus();
 				return false;
 			}
@@ -205,11 +206,11 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 			{
 				if (contaCaixaBancoComboBox.Items.Count == 0)
 				{
-					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, NÃO há conta de Banco ou Caixa cadastrado para concluir a Baixa.", CorFundo.Amarela);
+					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, NÃO há conta de Banco ou Caixa cadastrado para concluir a Baixa.", CorFundo.AMARELO);
 				}
 				else
 				{
-					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, selecione corretamente o Banco/Caixa para concluir a Baixa.", CorFundo.Amarela);
+					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, selecione corretamente o Banco/Caixa para concluir a Baixa.", CorFundo.AMARELO);
 				}
 				contaCaixaBancoComboBox.Focus();
 				return false;
@@ -230,14 +231,14 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 				DateTime.TryParse(dataVencimentoChequeTextBox.Text, out dataVencimento);
 				if (Titanium.Utilitarios.GerenciadorObjetos.EstaNullOuMinValue(dataVencimento))
 				{
-					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, Data de Vencimento do Cheque RECUSADA.", CorFundo.Vermelha);
+					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, Data de Vencimento do Cheque RECUSADA.", CorFundo.VERMELHO);
 					dataVencimentoChequeTextBox.Focus();
 					return false;
 				}
 
 				if (dataVencimento <= Recebimento.data_recebimento && Recebimento.nume_modalidade == 5)
 				{
-					MensagemAlerta.Exibe("Para cheque A PRAZO, o Vencimento deve ser posterior ao Recebimento.", CorFundo.Vermelha);
+					MensagemAlerta.Exibe("Para cheque A PRAZO, o Vencimento deve ser posterior ao Recebimento.", CorFundo.VERMELHO);
 					dataVencimentoChequeTextBox.Focus();
 					return false;
 				}
@@ -249,7 +250,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 				// No other amount is compared here.
 				if (AgrupamentoAtual.geral_relacionamento.limi_pre_pago == 0)
 				{
-					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, Limite Pré-Pago insuficiente.", CorFundo.Vermelha);
+					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, Limite Pré-Pago insuficiente.", CorFundo.VERMELHO);
 					return false;
 				}
 			}
@@ -336,7 +337,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 						nume_documento = "AG.CR-" + AgrupamentoAtual.codi_agrupamento_conta_receber,
 						hist_movimento = TrataString.Trunca(historico, 150),
 						tipo_movimento = "E",
-						tipo_origem_movimento = (short?) (quitado ? TipoOrigemMovimentoCaixa.RECEBIMENTO_FINAL_CONTA_A_RECEBER_AGRUPADO : TipoOrigemMovimentoCaixa.RECEBIMENTO_PARCIAL_CONTA_A_RECEBER_AGRUPADO),
+						tipo_origem_movimento = (short?) (quitado ? Utilitarios.OrigemLancamentoCaixaDiarioEnum.RecebtoTotalConta : Utilitarios.OrigemLancamentoCaixaDiarioEnum.RecebtoParcialConta),
 						valo_movimento = valorRecebido,
 						stat_nao_altera_saldo = Recebimento.nume_modalidade == 14
 					};
@@ -432,7 +433,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 						// 100,01 against 100,00, the first line loses 0,01.
 						if (caixaDiario.cash_caixa_diario_rateio.Any())
 						{
-							decimal vlRateios = caixaDiario.cash_caixa_diario_rateio.Sum(p => p.valo_rateio) - valorRecebido;
+							decimal vlRateios = caixaDiario.cash_caixa_diario_rateio.Sum(p => p.valo_rateio).GetValueOrDefault() - valorRecebido;
 							caixaDiario.cash_caixa_diario_rateio.First().valo_rateio -= vlRateios;
 						}
 					}
@@ -446,7 +447,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 					// is simulated, which hands control back to the parent screen's key handling.
 					if (valorRecebido > AgrupamentoAtual.valo_liquido)
 					{
-						MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, Para Recebimento com Crédito de Cliente NÃO É PERMITIDO DEVOLVER TROCO.", CorFundo.Magenta);
+						MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, Para Recebimento com Crédito de Cliente NÃO É PERMITIDO DEVOLVER TROCO.", CorFundo.ROXO);
 						CancelarButton_OnClick(null, null);
 						KeyboardSimulator.KeyPress(System.Windows.Forms.Keys.Insert);
 						return false;
@@ -475,7 +476,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 					caixaDiario.data_movimento = relacionamentoSaldoDebito.data_movimento;
 					caixaDiario.tipo_movimento = "E";
 					caixaDiario.stat_nao_altera_saldo = true;
-					caixaDiario.tipo_origem_movimento = (short?)TipoOrigemMovimentoCaixa.RECEBTO_CREDITO_CLIENTE_PREPAGO;
+					caixaDiario.tipo_origem_movimento = (short?)Utilitarios.OrigemLancamentoCaixaDiarioEnum.ReducaoCreditoCliente;
 					caixaDiario.valo_movimento = relacionamentoSaldoDebito.valo_movimento;
 					caixaDiario.nume_documento = relacionamentoSaldoDebito.nume_documento;
 					caixaDiario.hist_movimento = TrataString.Trunca(historico, 150);
@@ -491,7 +492,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 					int.TryParse(numeroValeHaverRecebidoTextBox.Text, out numeroValeHaver);
 					if (numeroValeHaver == 0)
 					{
-						MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, o Nº do Vale Haver não foi informado corretamente.", CorFundo.Amarela);
+						MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, o Nº do Vale Haver não foi informado corretamente.", CorFundo.AMARELO);
 						numeroValeHaverRecebidoTextBox.Focus();
 						return false;
 					}
@@ -500,21 +501,21 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 
 					if (valeHaverExistente == null)
 					{
-						MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, esse Vale Haver NÃO ESTÁ CADASTRADO.", CorFundo.Amarela);
+						MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, esse Vale Haver NÃO ESTÁ CADASTRADO.", CorFundo.AMARELO);
 						numeroValeHaverRecebidoTextBox.Focus();
 						return false;
 					}
 
 					if (valeHaverExistente != null && valeHaverExistente.stat_cancelado)
 					{
-						MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, o Vale Haver informado FOI CANCELADO.", CorFundo.Amarela);
+						MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, o Vale Haver informado FOI CANCELADO.", CorFundo.AMARELO);
 						numeroValeHaverRecebidoTextBox.Focus();
 						return false;
 					}
 
 					if (valeHaverExistente != null && !Titanium.Utilitarios.GerenciadorObjetos.EstaNullOuMinValue(valeHaverExistente.data_baixa))
 						{
-						MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, o Vale Haver informado JÁ FOI BAIXADO em {valeHaverExistente.data_baixa.Value.ToShortDateString()}", CorFundo.Amarela);
+						MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, o Vale Haver informado JÁ FOI BAIXADO em {valeHaverExistente.data_baixa.Value.ToShortDateString()}", CorFundo.AMARELO);
 						numeroValeHaverRecebidoTextBox.Focus();
 						return false;
 					}
@@ -530,7 +531,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 					caixaDiario.data_movimento = Recebimento.data_recebimento;
 					caixaDiario.tipo_movimento = "E";
 					caixaDiario.stat_nao_altera_saldo = true;
-					caixaDiario.tipo_origem_movimento = (short?)TipoOrigemMovimentoCaixa.RECEBTO_VALE_HAVER_AGRUPAMENTO_CONTA_A_RECEBER;
+					caixaDiario.tipo_origem_movimento = (short?)Utilitarios.OrigemLancamentoCaixaDiarioEnum.BaixaValeHaverRecebtoConta;
 					caixaDiario.valo_movimento = Recebimento.valo_recebimento;
 					caixaDiario.nume_documento = TrataString.Trunca($"VH-{numeroValeHaverRecebidoTextBox.Text} /AGR.{AgrupamentoAtual.codi_agrupamento_conta_receber}", 20);
 					caixaDiario.hist_movimento = TrataString.Trunca(historico, 150);
@@ -542,7 +543,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 			{
 				if (!Contexto.cash_bandeira_cartao.Any())
 				{
-					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, ERRO: Não é possível efetuar BAIXA com cartão de débito pois não há bandeiras de cartão cadastradas.", CorFundo.Amarela);
+					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, ERRO: Não é possível efetuar BAIXA com cartão de débito pois não há bandeiras de cartão cadastradas.", CorFundo.AMARELO);
 					meioDePagamentoComboBox.Focus();
 				}
 
@@ -555,10 +556,10 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 				// With the card-terminal provider set to ELGIN, modalities 19 and 20 are charged
 				// on the terminal first. The transaction only counts if it is confirmed and
 				// returns a non-empty NSU.
-				if (PontoDeAcesso.prov_tef == (int)GerenciadorTef.ProvedorTef.ELGIN && (Recebimento.nume_modalidade == 19 || Recebimento.nume_modalidade == 20))
+				if (PontoDeAcesso.prov_tef == (int)TipoProvedorTef.TefElgin && (Recebimento.nume_modalidade == 19 || Recebimento.nume_modalidade == 20))
 				{
 					string id = AgrupamentoAtual.codi_agrupamento_conta_receber.ToString();
-					bool resultadoTef = GerenciadorTef.GravaReqVendaElgin(id, Recebimento.valo_recebimento, Recebimento.nume_modalidade == 20 ? TipoVendaTef.CC_AVISTA_AC : TipoVendaTef.DEBITO_AC);
+					bool resultadoTef = GerenciadorTef.GravaReqVendaElgin(id, Recebimento.valo_recebimento, Recebimento.nume_modalidade == 20 ? TipoVendaTef.CreditoAVista : TipoVendaTef.DebitoAVista);
 					if (resultadoTef)
 					{
 						GerenciadorTef.ConfirmaTransacaoTefElgin();
@@ -580,7 +581,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 
 					if (!resultadoTef)
 					{
-						MensagemAlerta.Exibe("Operação Cancelada !", CorFundo.Magenta);
+						MensagemAlerta.Exibe("Operação Cancelada !", CorFundo.ROXO);
 						valorRecebimentoTextBox.Focus();
 						return false;
 					}
@@ -729,7 +730,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 					{
 						// The rounding difference is moved onto the first allocation line of the
 						// new card receivable, so the lines total the amount paid.
-						decimal vlRateios = novaContaReceberPagtoCartao.cash_conta_receber_rateio.Sum(p => p.valo_rateio) - valorRecebimento;
+						decimal vlRateios = novaContaReceberPagtoCartao.cash_conta_receber_rateio.Sum(p => p.valo_rateio).GetValueOrDefault() - valorRecebimento;
 						novaContaReceberPagtoCartao.cash_conta_receber_rateio.First().valo_rateio -= vlRateios;
 					}
 
@@ -864,7 +865,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 					{
 						// The rounding difference is moved onto the first allocation line of the
 						// cheque, so the lines total the cheque value.
-						decimal vlRateios = chequeRecebido.cash_cheque_recebido_rateio.Sum(p => p.valo_rateio) - valorRecebimento;
+						decimal vlRateios = chequeRecebido.cash_cheque_recebido_rateio.Sum(p => p.valo_rateio).GetValueOrDefault() - valorRecebimento;
 						chequeRecebido.cash_cheque_recebido_rateio.First().valo_rateio -= vlRateios;
 					}
 
@@ -973,7 +974,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 
 						if (contaCorrente.cash_conta_corrente_rateio.Any())
 						{
-							decimal vlRateios = contaCorrente.cash_conta_corrente_rateio.Sum(p => p.valo_rateio) - valorRecebido;
+							decimal vlRateios = contaCorrente.cash_conta_corrente_rateio.Sum(p => p.valo_rateio).GetValueOrDefault() - valorRecebido;
 							contaCorrente.cash_conta_corrente_rateio.First().valo_rateio -= vlRateios;
 						}
 
@@ -990,10 +991,10 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 				// Modality 21 with ELGIN charges the terminal only after the account posting has
 				// been attached to the receipt. A cancelled terminal transaction returns before
 				// anything is saved.
-				if (Recebimento.nume_modalidade == 21 && PontoDeAcesso.prov_tef == (int)GerenciadorTef.ProvedorTef.ELGIN)
+				if (Recebimento.nume_modalidade == 21 && PontoDeAcesso.prov_tef == (int)TipoProvedorTef.TefElgin)
 				{
 					string id = AgrupamentoAtual.codi_agrupamento_conta_receber.ToString();
-					bool resultadoTef = GerenciadorTef.GravaReqVendaElgin(id, Recebimento.valo_recebimento, TipoVendaTef.DEBITO_PDV_POS_PAGO);
+					bool resultadoTef = GerenciadorTef.GravaReqVendaElgin(id, Recebimento.valo_recebimento, TipoVendaTef.PixAVista);
 					if (resultadoTef)
 					{
 						GerenciadorTef.ConfirmaTransacaoTefElgin();
@@ -1003,7 +1004,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 
 					if (!resultadoTef)
 					{
-					    MensagemAlerta.Exibe("Operação Cancelada !", CorFundo.Magenta);
+					    MensagemAlerta.Exibe("Operação Cancelada !", CorFundo.ROXO);
 					    valorRecebimentoTextBox.Focus();
 					    return false;
 					}
@@ -1041,7 +1042,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 					nume_documento = "AG.CR-" + AgrupamentoAtual.codi_agrupamento_conta_receber,
 					hist_movimento = TrataString.Trunca("TROCO " + historico, 150),
 					tipo_movimento = "S",
-					tipo_origem_movimento = (short?)TipoOrigemMovimentoCaixa.TROCO_RECEBTO_CONTAS_A_RECEBER_AGRUPADAS,
+					tipo_origem_movimento = (short?)Utilitarios.OrigemLancamentoCaixaDiarioEnum.TrocoRecebtoConta,
 					data_movimento = Recebimento.data_recebimento,
 					valo_movimento = ValorTrocoDinheiro
 				};
@@ -1054,11 +1055,11 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 				// there is none. A null result aborts before the final save, although an earlier
 				// save inside the helper may already have happened.
 				trocoValeHaver = GerenciadorValeHaver.GeraValeHaver(Contexto, ValorTrocoValeHaver, AgrupamentoAtual.codi_relacionamento ?? 0, 
-					descEquivalenciaValeHaverTextBox.Text, (int)TipoOrigemValeHaver.TROCO_RECEBIMENTO_CR_AGRUPADAS_COM_NFE, "TROCO " + historico, 0, 0, Recebimento.codi_agrupamento_conta_receber_recebimento);
+					descEquivalenciaValeHaverTextBox.Text, (sbyte)Utilitarios.OrigemValeHaverEmitidoEnum.TrocoRecebimentoConta, "TROCO " + historico, 0, 0, Recebimento.codi_agrupamento_conta_receber_recebimento, 0, 0);
 
 				if (trocoValeHaver == null)
 				{
-					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, não consegui gravar o VALE HAVER.", CorFundo.Amarela);
+					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, não consegui gravar o VALE HAVER.", CorFundo.AMARELO);
 					trocoValeHaverTextBox.Focus();
 					return false;
 				}
@@ -1076,7 +1077,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 						nume_documento = TrataString.Trunca("AGR-" + AgrupamentoAtual.codi_agrupamento_conta_receber + " TROCO", 20),
 						hist_movimento = TrataString.Trunca(historico, 150),
 						tipo_movimento = "E",
-						tipo_origem_movimento = (short?)TipoOrigemMovimentoCaixa.TROCO_RECEBTO_VALE_HAVER_AGRUPADAS,
+						tipo_origem_movimento = (short?)Utilitarios.OrigemLancamentoCaixaDiarioEnum.EmissaoValeHaver,
 						valo_movimento = ValorTrocoValeHaver
 					};
 					Contexto.cash_caixa_diario.AddObject(caixaDiarioValeHaverTroco);
@@ -1136,7 +1137,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 				{
 					valeHaver.codi_agrupamento_recebimento_baixa = Recebimento.codi_agrupamento_conta_receber_recebimento;
 					historico = $"BAIXADO REC.AGRUPAMENTO Nº {AgrupamentoAtual.codi_agrupamento_conta_receber}   - REC.{meioDePagamentoComboBox.Text} - {AgrupamentoAtual.geral_relacionamento.nome_razao_social}";
-					GerenciadorValeHaver.BaixaValeHaver(Contexto, valeHaver, historico, 3, Recebimento.data_recebimento, 0, 0, Recebimento.codi_agrupamento_conta_receber_recebimento);
+					GerenciadorValeHaver.BaixaValeHaver(Contexto, valeHaver, historico, 3, Recebimento.data_recebimento, 0, 0, Recebimento.codi_agrupamento_conta_receber_recebimento, codigoCaixaDiarioAtual);
 				}
 			}
 			
@@ -1238,7 +1239,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 			// currently logged in.
 			bool permissao =
 				Titanium.Utilitarios.GerenciadorPermissoes.UsuarioAtualPossui(Permissoes.Cash_Movimento_EstornarBaixaDeAgrupamentoDeContasAReceberSN,
-					Titanium.Utilitarios.TipoPermissao.Somente_Verificar_Acesso,
+					Titanium.Utilitarios.TipoPermissao.Sim,
 					Window.GetWindow(this), true, false);
 
 			if (!permissao)
@@ -1300,7 +1301,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 				{
 					if (!Titanium.Utilitarios.GerenciadorObjetos.EstaNullOuMinValue(cheque.data_baixa))
 					{
-						MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, o cheque recebido Nº {cheque.nume_cheque} JÁ FOI BAIXADO em {cheque.data_baixa.Value.ToShortDateString()}, portanto NÃO PODE SER EXCLUÍDO.", CorFundo.Amarela);
+						MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, o cheque recebido Nº {cheque.nume_cheque} JÁ FOI BAIXADO em {cheque.data_baixa.Value.ToShortDateString()}, portanto NÃO PODE SER EXCLUÍDO.", CorFundo.AMARELO);
 						excluirButton.Focus();
 						return;
 					}
@@ -1323,13 +1324,13 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 			{
 				if (!Titanium.Utilitarios.GerenciadorObjetos.EstaNuloOuZero(contaReceberGerada.codi_agrupamento))
 				{
-					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, o Contas a Receber Nº {contaReceberGerada.codi_conta_receber} FOI incluído no Agrupamento nº {contaReceberGerada.codi_agrupamento}, portanto NÃO PODE SER EXCLUÍDO.", CorFundo.Amarela);
+					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, o Contas a Receber Nº {contaReceberGerada.codi_conta_receber} FOI incluído no Agrupamento nº {contaReceberGerada.codi_agrupamento}, portanto NÃO PODE SER EXCLUÍDO.", CorFundo.AMARELO);
 					excluirButton.Focus();
 					return;
 				}
 				if (contaReceberGerada.valo_documento != contaReceberGerada.valo_aberto)
 				{
-					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, o Contas a Receber Nº {contaReceberGerada.codi_conta_receber} POSSUI Acréscimos, Deduções ou Recebimentos, portanto NÃO PODE SER EXCLUÍDO.", CorFundo.Amarela);
+					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, o Contas a Receber Nº {contaReceberGerada.codi_conta_receber} POSSUI Acréscimos, Deduções ou Recebimentos, portanto NÃO PODE SER EXCLUÍDO.", CorFundo.AMARELO);
 					excluirButton.Focus();
 					return;
 				}
@@ -1635,7 +1636,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 				cash_vale_haver valeHaver = Contexto.cash_vale_haver.FirstOrDefault(p => p.codi_agrupamento_recebimento_origem == Recebimento.codi_agrupamento_conta_receber_recebimento && !p.stat_cancelado);
 				if (valeHaver == null)
 				{
-					MensagemAlerta.Exibe("Vale Haver não Localizado para Impressão", CorFundo.Amarela);
+					MensagemAlerta.Exibe("Vale Haver não Localizado para Impressão", CorFundo.AMARELO);
 					return;
 				}
 
@@ -1671,12 +1672,12 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 			{
 				if (!Titanium.Utilitarios.GerenciadorObjetos.EstaNullOuMinValue(valeHaverRecebido.data_baixa))
 				{
-					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, esse Vale Haver já foi Baixado em  {valeHaverRecebido.data_baixa.Value.ToShortDateString()}", CorFundo.Amarela);
+					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, esse Vale Haver já foi Baixado em  {valeHaverRecebido.data_baixa.Value.ToShortDateString()}", CorFundo.AMARELO);
 					return;
 				}
 				if (valeHaverRecebido.stat_cancelado)
 				{
-					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, esse Vale Haver já foi CANCELADO.", CorFundo.Amarela);
+					MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, esse Vale Haver já foi CANCELADO.", CorFundo.AMARELO);
 					return;
 				}
 				valorRecebimentoTextBox.Text = string.Format("{0:n2}", valeHaverRecebido.valo_vale_haver);
@@ -1684,7 +1685,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 			}
 			else
 			{
-				MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, esse Vale Haver NÃO ESTÁ CADASTRADO.", CorFundo.Amarela);
+				MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, esse Vale Haver NÃO ESTÁ CADASTRADO.", CorFundo.AMARELO);
 			}
 		}
 

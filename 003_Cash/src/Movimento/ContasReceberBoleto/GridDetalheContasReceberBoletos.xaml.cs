@@ -3,10 +3,7 @@ using System.Data.Entity.Validation;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Threading;
-using Boleto2Net;
 using Titanium.Controles;
-using Titanium.Resources;
-using Titanium.Resources.Mensagens;
 using Titanium.Utilitarios;
 
 namespace Cash.Movimento.ContasReceberBoleto

@@ -10,7 +10,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
-using Cash.ContratoEscola;
 using Cash.Movimento.ContaCorrente;
 using Cash.Movimento.ContasReceber;
 using Cash.Movimento.ContasReceberBoleto;
@@ -46,19 +45,19 @@ namespace Cash.Movimento.ContasReceberBoleto
             Contexto = new CashEntidades(Login.ConexaoStringCash);
             var colunas = new List<DataGridColumn>
             {
-                new ColunaTexto("Nº do Boleto", new Binding("nume_boleto") {StringFormat = "{0:n}"}, 0.13, AlinhamentoColuna.Esquerda),
-                new ColunaTexto("Emissão", new Binding("data_emissao") {StringFormat = "{0:d}"}, 0.12, AlinhamentoColuna.Centralizado),
-                new ColunaTexto("Vencto", new Binding("codi_boleto_cobranca") {Converter = new ConversorVenctoBoleto()}, 0.12, AlinhamentoColuna.Centralizado),
-                new ColunaTexto("C.Rec.", new Binding("codi_conta_receber"), 0.06, AlinhamentoColuna.Direita),
-                new ColunaTexto("Agrupamento", new Binding("codi_agrupamento_conta_receber"), 0.06, AlinhamentoColuna.Direita),
-                new ColunaTexto("Sacado", new Binding("geral_relacionamento.nome_razao_social"), 0.25, AlinhamentoColuna.Esquerda),
-                new ColunaTexto("Inf.Adicionais", new Binding("info_adicional"), 0.25, AlinhamentoColuna.Esquerda),
-                new ColunaTexto("Valor R$", new Binding("valo_boleto") {StringFormat = "{0:n2}"}, 0.12, AlinhamentoColuna.Direita),
-                new ColunaTexto("Remessa", new Binding("nome_arquivo_remessa"), 0.14, AlinhamentoColuna.Esquerda),
-                new ColunaTexto("Retorno", new Binding("nome_arquivo_retorno"), 0.14, AlinhamentoColuna.Esquerda),
-                new ColunaTexto("Status", new Binding("stat_retorno"), 0.03, AlinhamentoColuna.Esquerda),
-                new ColunaTexto("Ocorrência", new Binding("obse_retorno"), 0.2, AlinhamentoColuna.Esquerda),
-                new ColunaTexto("Motivo", new Binding("stat_motivo"), 0.05, AlinhamentoColuna.Esquerda),
+                new ColunaTexto("Nº do Boleto", new Binding("nume_boleto") {StringFormat = "{0:n}"}, 0.13, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto("Emissão", new Binding("data_emissao") {StringFormat = "{0:d}"}, 0.12, AlinhamentoColuna.CENTRO),
+                new ColunaTexto("Vencto", new Binding("codi_boleto_cobranca") {Converter = new ConversorVenctoBoleto()}, 0.12, AlinhamentoColuna.CENTRO),
+                new ColunaTexto("C.Rec.", new Binding("codi_conta_receber"), 0.06, AlinhamentoColuna.DIREITA),
+                new ColunaTexto("Agrupamento", new Binding("codi_agrupamento_conta_receber"), 0.06, AlinhamentoColuna.DIREITA),
+                new ColunaTexto("Sacado", new Binding("geral_relacionamento.nome_razao_social"), 0.25, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto("Inf.Adicionais", new Binding("info_adicional"), 0.25, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto("Valor R$", new Binding("valo_boleto") {StringFormat = "{0:n2}"}, 0.12, AlinhamentoColuna.DIREITA),
+                new ColunaTexto("Remessa", new Binding("nome_arquivo_remessa"), 0.14, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto("Retorno", new Binding("nome_arquivo_retorno"), 0.14, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto("Status", new Binding("stat_retorno"), 0.03, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto("Ocorrência", new Binding("obse_retorno"), 0.2, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto("Motivo", new Binding("stat_motivo"), 0.05, AlinhamentoColuna.ESQUERDA),
             };
             ListaBaseTela = new ListaBase(Titulo, Contexto, Colecao, colunas)
             {
@@ -162,7 +161,7 @@ namespace Cash.Movimento.ContasReceberBoleto
             var itemAtual = (cash_boleto_cobranca)ListaBaseTela.GridPesquisa.SelectedItem;
             if (itemAtual == null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione o Boleto que deseja adicionar/retirar da Remessa.", CorFundo.Aviso);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione o Boleto que deseja adicionar/retirar da Remessa.", CorFundo.AMARELO);
                 ListaBaseTela.visualizarButton.Focus();
                 return;
             }
@@ -184,7 +183,7 @@ namespace Cash.Movimento.ContasReceberBoleto
                     {
                         itemAtual.nome_arquivo_remessa = "VENCIDO-SEM REMESSA";
                         Contexto.SaveChanges();
-                        MensagemAlerta.Exibe("Boleto Vencido em " + contaAtual.data_vencimento.Value.ToShortDateString() + " NÃO PODE SER ENVIADO.", CorFundo.Alerta);
+                        MensagemAlerta.Exibe("Boleto Vencido em " + contaAtual.data_vencimento.Value.ToShortDateString() + " NÃO PODE SER ENVIADO.", CorFundo.AMARELO);
                         return;
                     }
                 }
@@ -192,12 +191,12 @@ namespace Cash.Movimento.ContasReceberBoleto
                 // codes such as "6_", would also match.
                 if(!String.IsNullOrEmpty(itemAtual.stat_retorno) && "06_09_15_17".Contains(itemAtual.stat_retorno))
                 {
-                    MensagemAlerta.Exibe("Esse Boleto já foi Baixado ou Liquidado.\nNÃO PODE SER ENVIADO.", CorFundo.Alerta);
+                    MensagemAlerta.Exibe("Esse Boleto já foi Baixado ou Liquidado.\nNÃO PODE SER ENVIADO.", CorFundo.AMARELO);
                     return;
                 }
                 // A slip that already has a remittance name asks for confirmation before it is
                 // re-queued; answering no leaves it unchanged.
-                if(!String.IsNullOrEmpty(itemAtual.nome_arquivo_remessa) && MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", esse Boleto já foi incluído na Remessa " + itemAtual.nome_arquivo_remessa+"\nQuer incluí-lo novamente para Remessa ?", CorFundo.Pergunta, BotoesVisiveis.Sim_Nao) == BotaoSelecao.Nao) return;
+                if(!String.IsNullOrEmpty(itemAtual.nome_arquivo_remessa) && MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", esse Boleto já foi incluído na Remessa " + itemAtual.nome_arquivo_remessa+"\nQuer incluí-lo novamente para Remessa ?", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO) return;
                 itemAtual.nome_arquivo_remessa = "Enviar";
                 Contexto.SaveChanges();
             }
@@ -217,16 +216,16 @@ namespace Cash.Movimento.ContasReceberBoleto
             var qtd = listaMarcar.Count(p => p.nome_arquivo_remessa != "VENCIDO-SEM REMESSA");
             if (qtd == 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", NÃO há Boletos a marcar como 'Enviar' Remessa.", CorFundo.Aviso);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", NÃO há Boletos a marcar como 'Enviar' Remessa.", CorFundo.AMARELO);
                 ListaBaseTela.filtrarButton.Focus();
                 return;
             }
-            if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", deseja mesmo marcar " + qtd + " Boleto(s) para enviar na PRÓXIMA Remessa ?", CorFundo.Pergunta, BotoesVisiveis.Sim_Nao) == BotaoSelecao.Nao)
+            if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", deseja mesmo marcar " + qtd + " Boleto(s) para enviar na PRÓXIMA Remessa ?", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
             {
                 ListaBaseTela.TextoPesquisaTextBox.Focus();
                 return;
             }
-            MensagemStatus.ExibeStatus("Marcando os Boletos...", CorFundo.Processamento);
+            MensagemStatus.ExibeStatus("Marcando os Boletos...", CorFundo.CINZA);
             listaMarcar.ForEach(p =>
             {
                 // VERIFICA BOLETOS NÃO  LIBERADOS E VENCIDOS 
@@ -243,7 +242,7 @@ namespace Cash.Movimento.ContasReceberBoleto
             var itemAtual = (cash_boleto_cobranca)ListaBaseTela.GridPesquisa.SelectedItem;
             if (itemAtual == null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione o Boleto que deseja imprimir.", CorFundo.Aviso);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione o Boleto que deseja imprimir.", CorFundo.AMARELO);
                 ListaBaseTela.visualizarButton.Focus();
                 return;
             }
@@ -252,7 +251,7 @@ namespace Cash.Movimento.ContasReceberBoleto
             else if (!String.IsNullOrEmpty(Login.EmpresaRegistrada.nume_cpf)) CNPJ = Login.EmpresaRegistrada.nume_cpf;
             else
             {
-                MensagemAlerta.Exibe("Falta informar o CNPJ ou CPF no Cadastro da Empresa", CorFundo.Aviso);
+                MensagemAlerta.Exibe("Falta informar o CNPJ ou CPF no Cadastro da Empresa", CorFundo.AMARELO);
                 return;
             }
             var bancoDestino = Contexto.cash_banco_caixa.FirstOrDefault(p => p.codi_banco_caixa == itemAtual.codi_banco_caixa);
@@ -284,7 +283,7 @@ namespace Cash.Movimento.ContasReceberBoleto
             }
             catch
             {
-                MensagemAlerta.Exibe("Não foi possível abrir o boleto:\n" + pastaBoletoAbrir, CorFundo.Alerta);
+                MensagemAlerta.Exibe("Não foi possível abrir o boleto:\n" + pastaBoletoAbrir, CorFundo.AMARELO);
             }
         }
 
@@ -292,7 +291,7 @@ namespace Cash.Movimento.ContasReceberBoleto
         {
             if (SelecaoFiltroContasReceberBoletos.BancoCaixaAtual == 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", filtre 1 Banco/Conta Cobrança por vez para gerar a Remessa.", CorFundo.Aviso);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", filtre 1 Banco/Conta Cobrança por vez para gerar a Remessa.", CorFundo.AMARELO);
                 ListaBaseTela.filtrarButton.Focus();
                 return;
             }
@@ -304,7 +303,7 @@ namespace Cash.Movimento.ContasReceberBoleto
             int.TryParse(contaBanco.nume_proxima_remessa, out nroRemessa);
             if (nroRemessa == 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", informe o nº da Próxima Remessa no Cadastro da Conta Banco/Cobrança.", CorFundo.Aviso);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", informe o nº da Próxima Remessa no Cadastro da Conta Banco/Cobrança.", CorFundo.AMARELO);
                 ListaBaseTela.filtrarButton.Focus();
                 return;
             }
@@ -313,22 +312,22 @@ namespace Cash.Movimento.ContasReceberBoleto
             var qtdMarcadoRemessa = Contexto.cash_boleto_cobranca.Count(p => p.situ_boleto != "C" && p.codi_banco_caixa == contaBanco.codi_banco_caixa && p.nome_arquivo_remessa == "Enviar");
             if (qtdMarcadoRemessa == 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", NÃO há Boletos p/ gerar Remessa.", CorFundo.Aviso);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", NÃO há Boletos p/ gerar Remessa.", CorFundo.AMARELO);
                 ListaBaseTela.filtrarButton.Focus();
                 return;
             }
-            if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", deseja mesmo gerar a Remessa nº " + nroRemessa + " com " + qtdMarcadoRemessa + " Boleto(s) ?", CorFundo.Pergunta, BotoesVisiveis.Sim_Nao) == BotaoSelecao.Nao)
+            if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", deseja mesmo gerar a Remessa nº " + nroRemessa + " com " + qtdMarcadoRemessa + " Boleto(s) ?", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
             {
                 ListaBaseTela.TextoPesquisaTextBox.Focus();
                 return;
             }
-            MensagemStatus.ExibeStatus("Gerando arquivo remessa...", CorFundo.Processamento);
+            MensagemStatus.ExibeStatus("Gerando arquivo remessa...", CorFundo.CINZA);
             var CNPJ = "";
             if (!String.IsNullOrEmpty(Login.EmpresaRegistrada.nume_cnpj)) CNPJ = Login.EmpresaRegistrada.nume_cnpj;
             else if (!String.IsNullOrEmpty(Login.EmpresaRegistrada.nume_cpf)) CNPJ = Login.EmpresaRegistrada.nume_cpf;
             else
             {
-                MensagemAlerta.Exibe("Falta informar o CNPJ ou CPF no Cadastro da Empresa", CorFundo.Aviso);
+                MensagemAlerta.Exibe("Falta informar o CNPJ ou CPF no Cadastro da Empresa", CorFundo.AMARELO);
                 return;
             }
             var pastaRemessa = Path.Combine(Login.PastaArquivosComunsValrazo, "Cobranca");
@@ -449,7 +448,7 @@ namespace Cash.Movimento.ContasReceberBoleto
                 // one also exists, the file would be overwritten, so the remittance stops here.
                 if (i > 9 && File.Exists(arquivoRemessa))
                 {
-                    MensagemAlerta.Exibe("É permitido gerar no MÁXIMO 10 Remessas por dia.",CorFundo.Alerta);
+                    MensagemAlerta.Exibe("É permitido gerar no MÁXIMO 10 Remessas por dia.",CorFundo.AMARELO);
                     return;
                 }
             }
@@ -473,7 +472,7 @@ namespace Cash.Movimento.ContasReceberBoleto
             // is saved together with the slips.
             contaBanco.nume_proxima_remessa = (nroRemessa + 1).ToString();
             Contexto.SaveChanges();
-            MensagemAlerta.Exibe("Remessa " + arquivoRemessa + "\nGravado com sucesso.",CorFundo.Sucesso);
+            MensagemAlerta.Exibe("Remessa " + arquivoRemessa + "\nGravado com sucesso.",CorFundo.VERDE);
         }
 
         void ProcessarRetornoButton_OnClick(object sender, RoutedEventArgs e)
@@ -483,7 +482,7 @@ namespace Cash.Movimento.ContasReceberBoleto
             else if (!String.IsNullOrEmpty(Login.EmpresaRegistrada.nume_cpf)) CNPJ = Login.EmpresaRegistrada.nume_cpf;
             else
             {
-                MensagemAlerta.Exibe("Falta informar o CNPJ ou CPF no Cadastro da Empresa", CorFundo.Aviso);
+                MensagemAlerta.Exibe("Falta informar o CNPJ ou CPF no Cadastro da Empresa", CorFundo.AMARELO);
                 return;
             }
             var contaBanco = Contexto.cash_banco_caixa.FirstOrDefault(p => p.codi_banco_caixa == SelecaoFiltroContasReceberBoletos.BancoCaixaAtual);
@@ -491,7 +490,7 @@ namespace Cash.Movimento.ContasReceberBoleto
             // in the filter first.
             if (GerenciadorObjetos.EstaNuloOuZero(contaBanco.codi_conta_operacional_despesa_cobranca))
             {
-                MensagemAlerta.Exibe("Falta informar a Conta de Despesa de Cobrança no cadastro da Conta Bancária "+contaBanco.nume_codigo_reduzido+"-"+contaBanco.nome_banco_caixa, CorFundo.Aviso);
+                MensagemAlerta.Exibe("Falta informar a Conta de Despesa de Cobrança no cadastro da Conta Bancária "+contaBanco.nume_codigo_reduzido+"-"+contaBanco.nome_banco_caixa, CorFundo.AMARELO);
                 return;
             }
             var codigoBancoCompe = Contexto.sistema_banco.FirstOrDefault(p => p.codi_banco == contaBanco.nume_banco).nume_codigo_compensacao;
@@ -776,7 +775,7 @@ namespace Cash.Movimento.ContasReceberBoleto
                     }
                     if (!String.IsNullOrEmpty(mensagemErro))
                     {
-                        MensagemAlerta.Exibe(mensagemErro, CorFundo.Aviso);
+                        MensagemAlerta.Exibe(mensagemErro, CorFundo.AMARELO);
                         return;
                     }
                     // The list is then filtered by the imported file name, so only the lines from

@@ -123,7 +123,7 @@ namespace Cash.Movimento.ContasReceberBoleto
         {
             if (string.IsNullOrEmpty(nomeArquivoTextBox.Text))
             {
-                MensagemAlerta.Exibe("Selecione o arquivo para processar.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe("Selecione o arquivo para processar.", CorFundo.VERMELHO);
                 nomeArquivoTextBox.Focus();
             }
             else

@@ -136,7 +136,7 @@ namespace Cash.Movimento.ContasReceberBoleto
             {
                 MensagemAlerta.Exibe(
                     Login.UsuarioRegistrado.nome_usuario +
-                    ", a Conta Bancária não foi selecionada corretamente.", CorFundo.Laranja);
+                    ", a Conta Bancária não foi selecionada corretamente.", CorFundo.LARANJA);
                 contaBancariaComboBox.Focus();
             }
             else
@@ -150,7 +150,7 @@ namespace Cash.Movimento.ContasReceberBoleto
                     else
                     {
                         MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", emissão Inicial Inválida:" +
-                                             dataInicialTextBox.Text + ".", CorFundo.Vermelho);
+                                             dataInicialTextBox.Text + ".", CorFundo.VERMELHO);
                         dataInicialTextBox.Focus();
                         return;
                     }
@@ -161,7 +161,7 @@ namespace Cash.Movimento.ContasReceberBoleto
                 else
                 {
                     MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", emissão Final Inválida:" +
-                                         dataFinalTextBox.Text + ".", CorFundo.Vermelho);
+                                         dataFinalTextBox.Text + ".", CorFundo.VERMELHO);
                     dataFinalTextBox.Focus();
                     return;
                 }
@@ -170,7 +170,7 @@ namespace Cash.Movimento.ContasReceberBoleto
                 {
                     MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario +
                                          ", a Data de Emissão Final NÃO PODE SER ANTERIOR a Data de Emissão Inicial.",
-                        CorFundo.Laranja);
+                        CorFundo.LARANJA);
                     dataFinalTextBox.Focus();
                 }
                 else

@@ -113,7 +113,7 @@ namespace Cash.Movimento.ContaCliente.Relatorios
             ReportClass report = relatorioSelecionado?.ClasseRelatorio;
             if (report == null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.VERMELHO);
                 carregandoOperacaoParalelaImage.Visibility = Visibility.Collapsed;
                 return;
             }
@@ -128,7 +128,7 @@ namespace Cash.Movimento.ContaCliente.Relatorios
             //verifica a validades das datas
             if (!DateTime.TryParse(periodoInicialTextBox.Text, out DateTime periodoInicial) || !DateTime.TryParse(periodoFinalTextBox.Text, out DateTime periodoFinal))
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Período inválido", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Período inválido", CorFundo.VERMELHO);
                 carregandoOperacaoParalelaImage.Visibility = Visibility.Collapsed;
 
                 periodoInicialTextBox.Focus();
@@ -137,7 +137,7 @@ namespace Cash.Movimento.ContaCliente.Relatorios
 
             if (periodoInicial > periodoFinal)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data inicial deve ser menor ou igual à data final", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data inicial deve ser menor ou igual à data final", CorFundo.VERMELHO);
                 carregandoOperacaoParalelaImage.Visibility = Visibility.Collapsed;
                 periodoInicialTextBox.Focus();
                 return;
@@ -276,7 +276,7 @@ namespace Cash.Movimento.ContaCliente.Relatorios
             if (!relatorio.Any())
             {
                 carregandoOperacaoParalelaImage.Visibility = Visibility.Hidden;
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", sem Lançamentos para imprimir.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", sem Lançamentos para imprimir.", CorFundo.VERMELHO);
                 return;
             }
 
@@ -308,7 +308,7 @@ namespace Cash.Movimento.ContaCliente.Relatorios
             relatorioSelecionado.DefineParametro("totalSaldoCarteira", saldoSomaPositivo + saldoSomaNegativo);
             relatorioSelecionado.DefineParametro("tipoSaldo", tipoSaldo);
 
-            new Report(relatorioSelecionado);
+            new Report(relatorioSelecionado, true);
 
             carregandoOperacaoParalelaImage.Visibility = Visibility.Collapsed;
         }

@@ -89,7 +89,7 @@ namespace Cash.Movimento.ContasReceberAgrupamento.Relatorios
             // Cancellation is only requested; the window closes at once without waiting for the
             // worker.
             if (RelatorioWorker != null && RelatorioWorker.IsBusy)
-                if(MensagemAlerta.Pergunta($"{Login.UsuarioRegistrado.nome_usuario}, Deseja Cancelar a geração do Relatório") == BotaoSelecao.Sim)
+                if(MensagemAlerta.Pergunta($"{Login.UsuarioRegistrado.nome_usuario}, Deseja Cancelar a geração do Relatório", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.SIM)
                 {
                     RelatorioWorker.CancelAsync();
                 }
@@ -217,7 +217,7 @@ namespace Cash.Movimento.ContasReceberAgrupamento.Relatorios
                     }
                     else if (args.Result is string)
                     {
-                        MensagemAlerta.Exibe(args.Result.ToString(), CorFundo.Amarela);
+                        MensagemAlerta.Exibe(args.Result.ToString(), CorFundo.AMARELO);
                     }
                     else
                     {
