@@ -47,6 +47,13 @@ namespace Cash
         E_UTILIZA_TROCO_COM_VALE_HAVER_SN,
         E_VINCULA_MEIO_DE_PAGAMENTO_COM_INSTITUICAO_FINANCEIRA_SN,
         R_PARAMETRO_MULTA_JUROS_VENCIDAS_MOSTRAR_SOMENTE_VENCIDO_A_x_DIAS,
-        U_PASTA_DO_USUARIO_PARA_SALVAR_BOLETOS_E_REMESSAS_DE_COBRANCA
+        U_PASTA_DO_USUARIO_PARA_SALVAR_BOLETOS_E_REMESSAS_DE_COBRANCA,
+        // Read by the payables and cheque screens (Movimento) under these names.
+        A10_UtilizarMovimentosSeparativosPorEmpresaNumeroBaseEList,
+        ExibirVeiculoMaquinaNoAplicar,
+        MovimentarCentroCustoRateio,
+        PERMITE_EXIBIR_VEICULO_MAQUINA_ROTEIRO_VIAGEM,
+        RestringirAcessoSomenteFuncionarioLogado,
+        UtilizaVeiculoMaquina
     }
 }

@@ -111,7 +111,11 @@ namespace Titanium
         /// Named for a date although every member here is only a key; the stored value's format is
         /// decided where it is read.
         /// </summary>
-        U_DATA_NAO_EXIBIR_TELA_AVISO_AO_LOGAR
+        U_DATA_NAO_EXIBIR_TELA_AVISO_AO_LOGAR,
+        // Read by Cash's payables, provisions and cheque screens as Titanium.Parametros.
+        E_DEBITA_CONTA_COMISSAO_SN,
+        EXIBIR_FUNCIONARIOS_DEMITIDOS_SN,
+        V_EXIBIR_APENAS_FUNCIONARIOS_ATIVOS_SN
     }
 
 

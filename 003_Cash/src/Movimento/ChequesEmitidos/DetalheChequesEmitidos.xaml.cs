@@ -1,4 +1,4 @@
-using Titanium; using System.Data.Objects.DataClasses; using System.Data.Objects; using System.Data; using System.Linq; using System.Windows.Controls; using System.Windows; using System.Windows.Input; using System.Windows.Media; using System.Collections.Generic; using System.Data.Objects.SqlClient; using System.Windows.Data; using Titanium.Controles; using Cash.Movimento.ContaCorrente; using Cash.Movimento.RecebimentoDividaGeral; using Titanium.Utilitarios; using Cash.Cadastros;
+using Titanium; using System.Data.Objects.DataClasses; using System.Data.Objects; using System.Data; using System.Linq; using System.Windows.Controls; using System.Windows; using System.Windows.Input; using System.Windows.Media; using System.Collections.Generic; using System.Data.Objects.SqlClient; using System.Windows.Data; using Titanium.Controles; using Cash.Movimento.ContaCorrente; using Titanium.Utilitarios;
 namespace Cash.Movimento.ChequesEmitidos
 {
     public class DetalheChequesEmitidos : UserControl

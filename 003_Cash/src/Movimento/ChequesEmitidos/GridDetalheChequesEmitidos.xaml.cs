@@ -98,11 +98,11 @@ namespace Cash.Movimento.ChequesEmitidos
 
 		public bool AntesDeGravar()
 		{
-			Titanium.Controles.MensagemAlerta msg;
+
 			if ((View.CurrentItem as cash_cheque_proprio).valo_cheque_proprio <= 0)
 			{
-				msg = MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do cheque não pode ser negativo ou 0,00. Por favor, verifique.",
-				                           CorFundo.Vermelho);
+				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do cheque não pode ser negativo ou 0,00. Por favor, verifique.",
+				                           CorFundo.VERMELHO);
 				valorChequeTextBox.Focus();
 				return false;
 			}
@@ -115,8 +115,8 @@ namespace Cash.Movimento.ChequesEmitidos
 			if (lista.Any(p => p.codi_banco_caixa == chequeAtual.codi_banco_caixa && p.nume_cheque_proprio == chequeAtual.nume_cheque_proprio
 			                   && p.codi_cheque_proprio != chequeAtual.codi_cheque_proprio))
 			{
-				msg = MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Já existe um cheque de mesmo número e mesma conta lançado. Por favor, verifique.",
-				                           CorFundo.Vermelho);
+				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Já existe um cheque de mesmo número e mesma conta lançado. Por favor, verifique.",
+				                           CorFundo.VERMELHO);
 				bancoCaixaComboBox.Focus();
 				return false;
 			}
@@ -155,8 +155,8 @@ namespace Cash.Movimento.ChequesEmitidos
 
 			if (!rateadoSucesso)
 			{
-				msg = MensagemAlerta.Exibe("O rateio não foi concluído. É necessário concluir o rateio antes de salvar a conta corrente.",
-				                           CorFundo.Vermelho);
+				MensagemAlerta.Exibe("O rateio não foi concluído. É necessário concluir o rateio antes de salvar a conta corrente.",
+				                           CorFundo.VERMELHO);
 
 				valorChequeTextBox.Focus();
 				return false;
@@ -218,7 +218,7 @@ namespace Cash.Movimento.ChequesEmitidos
 			if (!dataEmissaoTextBox.IsReadOnly)
 			{
 				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário sair do modo de edição para concluir essa ação.",
-				                     CorFundo.Amarelo);
+				                     CorFundo.AMARELO);
 
 				return;
 			}
@@ -226,7 +226,7 @@ namespace Cash.Movimento.ChequesEmitidos
 			if (!valorChequeTextBox.IsReadOnly)
 			{
 				MensagemAlerta.Exibe("Para efetuar rateios, é necessário sair do modo de alteração, gravando ou cancelando as alterações efetuadas.",
-				                     CorFundo.Amarelo);
+				                     CorFundo.AMARELO);
 
 				valorChequeTextBox.Focus();
 

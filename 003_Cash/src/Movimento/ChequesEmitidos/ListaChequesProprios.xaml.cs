@@ -4,14 +4,11 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Cash.Cadastros;
-using Cash.Cadastros.ContaBancaria.Baixa;
 using Cash.Movimento.ContaCorrente;
-using Cash.Movimento.RecebimentoDividaGeral;
 using Titanium;
 using Titanium.Controles;
 using Titanium.Utilitarios;
-using Titanium.Utilitarios.ColunaTemplate;
+using Cash.Utilitarios;
 using Cash.Movimento.ChequesEmitidos.Relatorios;
 
 namespace Cash.Movimento.ChequesEmitidos
@@ -45,13 +42,13 @@ namespace Cash.Movimento.ChequesEmitidos
             Contexto = new CashEntidades(Login.ConexaoStringCash);
             var lista = new List<DataGridColumn>
                 {
-                    new ColunaTexto(" Emissão  ", new System.Windows.Data.Binding("data_emissao"){StringFormat = "{0:d}"}, 0.1,AlinhamentoColuna.Centro),
-                    new ColunaTexto(" Número ", new System.Windows.Data.Binding("nume_cheque_proprio"), 0.1,AlinhamentoColuna.Direita),
-                    new ColunaTexto("Favorecido", new System.Windows.Data.Binding("nome_favorecido"), 0.4,AlinhamentoColuna.Esquerda),
-                    new ColunaTexto("Vencimento", new System.Windows.Data.Binding("data_vencimento"){StringFormat = "{0:d}"},0.1,AlinhamentoColuna.Centro),
-                    new ColunaTexto("Compensação", new System.Windows.Data.Binding("data_compensacao"){Converter = new ConversorDataNulo()},0.1,AlinhamentoColuna.Centro),
-                    new ColunaTexto("Cancelado", new System.Windows.Data.Binding("stat_cancelado"){Converter= new ConversorLogicoSimVazio()},0.05,AlinhamentoColuna.Esquerda),
-                    new ColunaTexto("Valor", new System.Windows.Data.Binding("valo_cheque_proprio"){StringFormat="{0:n}"}, 0.1,AlinhamentoColuna.Direita)
+                    new ColunaTexto(" Emissão  ", new System.Windows.Data.Binding("data_emissao"){StringFormat = "{0:d}"}, 0.1,AlinhamentoColuna.CENTRO),
+                    new ColunaTexto(" Número ", new System.Windows.Data.Binding("nume_cheque_proprio"), 0.1,AlinhamentoColuna.DIREITA),
+                    new ColunaTexto("Favorecido", new System.Windows.Data.Binding("nome_favorecido"), 0.4,AlinhamentoColuna.ESQUERDA),
+                    new ColunaTexto("Vencimento", new System.Windows.Data.Binding("data_vencimento"){StringFormat = "{0:d}"},0.1,AlinhamentoColuna.CENTRO),
+                    new ColunaTexto("Compensação", new System.Windows.Data.Binding("data_compensacao"){Converter = new ConversorDataNulo()},0.1,AlinhamentoColuna.CENTRO),
+                    new ColunaTexto("Cancelado", new System.Windows.Data.Binding("stat_cancelado"){Converter= new ConversorLogicoSimVazio()},0.05,AlinhamentoColuna.ESQUERDA),
+                    new ColunaTexto("Valor", new System.Windows.Data.Binding("valo_cheque_proprio"){StringFormat="{0:n}"}, 0.1,AlinhamentoColuna.DIREITA)
                 };
             ListaBaseTela = new ListaBase(Titulo, Contexto, Colecao, lista);
             ListaBaseTela.TipoJanelaRelatorio = typeof(RelatorioWindowAsync); ListaBaseTela.TipoTelaDetalhe = typeof(DetalheChequesEmitidos);
@@ -79,9 +76,9 @@ namespace Cash.Movimento.ChequesEmitidos
             // Footer index 0 shows the cleared total and index 1 the pending total.
             ListaBaseTela.AdicionaNovoTituloRodape("", Brushes.DarkKhaki, Brushes.Black);
             ListaBaseTela.AdicionaNovoTituloRodape("", Brushes.DarkKhaki, Brushes.Black);
-            ListaBaseTela.AdicionaNovoBotaoOperacao("Baixar", "Ctrl B", new RoutedEventHandler(BaixarButton_Click), ListaBase.AlinhamentoBotao.Esquerda);
-            ListaBaseTela.AdicionaNovoBotaoOperacao("Estornar Baixa", "Ctrl E", new RoutedEventHandler(EstornarBaixaButtonOnClick), ListaBase.AlinhamentoBotao.Esquerda);
-            ListaBaseTela.AdicionaNovoBotaoOperacao("Cancelar Cheque", "Ctrl K", new RoutedEventHandler(cancelarButton_OnClick), ListaBase.AlinhamentoBotao.Esquerda);
+            ListaBaseTela.AdicionaNovoBotaoOperacao("Baixar", "Ctrl B", new RoutedEventHandler(BaixarButton_Click), ListaBase.AlinhamentoBotao.ESQUERDA);
+            ListaBaseTela.AdicionaNovoBotaoOperacao("Estornar Baixa", "Ctrl E", new RoutedEventHandler(EstornarBaixaButtonOnClick), ListaBase.AlinhamentoBotao.ESQUERDA);
+            ListaBaseTela.AdicionaNovoBotaoOperacao("Cancelar Cheque", "Ctrl K", new RoutedEventHandler(cancelarButton_OnClick), ListaBase.AlinhamentoBotao.ESQUERDA);
             AddChild(ListaBaseTela);
             exibeFiltrosAtivos();
         } 
@@ -115,7 +112,7 @@ namespace Cash.Movimento.ChequesEmitidos
         {
             if (ListaBaseTela.GridPesquisa.SelectedItems.Count == 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum cheque foi selecionado.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum cheque foi selecionado.", CorFundo.VERMELHO);
                 ListaBaseTela.TextoPesquisaTextBox.Focus();
                 return;
             }
@@ -125,13 +122,13 @@ namespace Cash.Movimento.ChequesEmitidos
             // same year-1 rule as the totals.
             if (listaTransacoesSelecionadas.Any(p => p.data_compensacao != null && p.data_compensacao.Value.Year > 1))
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Um dos cheques selecionados já foi baixado. Por favor, refaça a seleção. ", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Um dos cheques selecionados já foi baixado. Por favor, refaça a seleção. ", CorFundo.VERMELHO);
                 ListaBaseTela.TextoPesquisaTextBox.Focus();
                 return;
             }
             if (listaTransacoesSelecionadas.Any(p => p.stat_cancelado != null && p.stat_cancelado.Value))
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", entre os cheques selecionados existe ao menos um cheque cancelado.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", entre os cheques selecionados existe ao menos um cheque cancelado.", CorFundo.VERMELHO);
                 return;
             }
 
@@ -139,7 +136,7 @@ namespace Cash.Movimento.ChequesEmitidos
             var janela = new SelecaoChequesBaixar(listaTransacoesSelecionadas, Contexto);
             janela.SelecaoSucesso += (c, e) =>
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Blz.Cheques baixados com sucesso.", CorFundo.Verde);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Blz.Cheques baixados com sucesso.", CorFundo.VERDE);
                 ListaBaseTela.TextoPesquisaTextBox.Focus();
             };
             janela.Owner = Window.GetWindow(this);
@@ -150,7 +147,7 @@ namespace Cash.Movimento.ChequesEmitidos
         {
             if (ListaBaseTela.GridPesquisa.SelectedItems.Count == 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum cheque foi selecionado.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum cheque foi selecionado.", CorFundo.VERMELHO);
                 ListaBaseTela.TextoPesquisaTextBox.Focus();
                 return;
             }
@@ -159,11 +156,11 @@ namespace Cash.Movimento.ChequesEmitidos
             // here, and one such cheque blocks the whole batch.
             if (listaTransacoesSelecionadas.Any(p => p.cash_conta_corrente_transferencia.Any()))
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", entre os cheques selecionados existe ao menos um cheque originado de Transferência Financeira.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", entre os cheques selecionados existe ao menos um cheque originado de Transferência Financeira.", CorFundo.VERMELHO);
                 return;
             }
-            var resultado = MensagemAlerta.Pergunta("Deseja estornar as baixas do(s) " + listaTransacoesSelecionadas.Count + " cheque(s) selecionado(s)?", CorFundo.Amarelo, BotoesVisiveis.SimNao);
-            if (resultado == BotaoSelecao.Nao) return;
+            var resultado = MensagemAlerta.Pergunta("Deseja estornar as baixas do(s) " + listaTransacoesSelecionadas.Count + " cheque(s) selecionado(s)?", CorFundo.AMARELO, BotoesVisiveis.SIM_NAO);
+            if (resultado == BotaoSelecao.NAO) return;
             foreach (var cheque in listaTransacoesSelecionadas)
             {
                 //Atualiza a data de compensação do cheque e cria estorno da conta corrente que baixou o cheque
@@ -189,11 +186,11 @@ namespace Cash.Movimento.ChequesEmitidos
             var mensagem = GerenciadorExclusao.SolicitarExclusao(ListaBaseTela.GridPesquisa.SelectedItem);
                 if (mensagem != "")
                 {
-                    MensagemAlerta.Exibe(mensagem, CorFundo.Vermelho);
+                    MensagemAlerta.Exibe(mensagem, CorFundo.VERMELHO);
                 }
                 else if (ListaBaseTela.GridPesquisa.SelectedItems.Count > 1)
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não é possível selecionar mais de um cheque para efetuar exclusão.", CorFundo.Vermelho);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não é possível selecionar mais de um cheque para efetuar exclusão.", CorFundo.VERMELHO);
                 }
                 else
                 {
@@ -202,18 +199,18 @@ namespace Cash.Movimento.ChequesEmitidos
                     // and the cast item are checked.
                     if (ListaBaseTela.GridPesquisa.SelectedItems.Count == 0 || cDeletar == null)
                     {
-                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário selecionar um cheque para efetuar sua exclusão.", CorFundo.Vermelho);
+                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário selecionar um cheque para efetuar sua exclusão.", CorFundo.VERMELHO);
                     }
                     else if (cDeletar.data_compensacao.EstaNullOuMinValue() == false)
                     {
-                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", este cheque está compensado. É necessário estornar a compensação antes de excluir o cheque.", CorFundo.Laranja);
+                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", este cheque está compensado. É necessário estornar a compensação antes de excluir o cheque.", CorFundo.LARANJA);
                     }
                     else if (cDeletar.cash_conta_pagar_pagamento.Any())
                     {
                         MensagemAlerta.Exibe(
                             "O cheque selecionado corresponde ao pagamento da conta a pagar Nº " +
                             ((cash_cheque_proprio)ListaBaseTela.ItemSelecionado).cash_conta_pagar_pagamento.First().codi_conta_pagar +
-                            ". Para efetuar seu cancelamento, acesse a conta a pagar e remova o pagamento correspondente.", CorFundo.Laranja);
+                            ". Para efetuar seu cancelamento, acesse a conta a pagar e remova o pagamento correspondente.", CorFundo.LARANJA);
                     }
                     else
                     {
@@ -221,15 +218,15 @@ namespace Cash.Movimento.ChequesEmitidos
                         {
                             // Deleting a cancelled cheque needs its own permission and a
                             // confirmation; missing either one stops the deletion.
-                            if (!GerenciadorPermissoes.UsuarioAtualPossui(Permissoes.Cash_Movimento_ExcluirChequeCanceladoSN, TipoPermissao.Acesso, Window.GetWindow(this), false, false)
-                                || MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", esse cheque está cancelado. Deseja excluir assim mesmo ?", CorFundo.Laranja, BotoesVisiveis.SimNao) == BotaoSelecao.Nao)
+                            if (!GerenciadorPermissoes.UsuarioAtualPossui(Permissoes.Cash_Movimento_ExcluirChequeCanceladoSN, TipoPermissao.Sim, Window.GetWindow(this), false, false)
+                                || MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", esse cheque está cancelado. Deseja excluir assim mesmo ?", CorFundo.LARANJA, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                             {
                                 return;
                             }
                         }
                         (ListaBaseTela.Contexto as CashEntidades).cash_cheque_proprio.DeleteObject((cash_cheque_proprio)ListaBaseTela.ItemSelecionado);
                         ListaBaseTela.Contexto.SaveChanges();
-                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Cheque excluído com sucesso.", CorFundo.Azul);
+                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Cheque excluído com sucesso.", CorFundo.AZUL);
                     }
                 }
         }
@@ -239,36 +236,36 @@ namespace Cash.Movimento.ChequesEmitidos
             // Cancellation works on one cheque at a time.
             if (ListaBaseTela.GridPesquisa.SelectedItems.Count > 1)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não é possível selecionar mais de um cheque para efetuar cancelamentos.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não é possível selecionar mais de um cheque para efetuar cancelamentos.", CorFundo.VERMELHO);
                 return;
             }
             var cCancelar = (cash_cheque_proprio)ListaBaseTela.GridPesquisa.SelectedItem;
             if (ListaBaseTela.GridPesquisa.SelectedItems.Count == 0 || cCancelar == null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário selecionar um cheque para efetuar seu cancelamento.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário selecionar um cheque para efetuar seu cancelamento.", CorFundo.VERMELHO);
             }
             else if (cCancelar.data_compensacao.EstaNullOuMinValue() == false)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", este cheque está compensado. É necessário estornar a compensação antes de cancelar o cheque.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", este cheque está compensado. É necessário estornar a compensação antes de cancelar o cheque.", CorFundo.LARANJA);
             }
             else if (cCancelar.cash_conta_pagar_pagamento.Any())
             {
                 MensagemAlerta.Exibe(
                     "O lançamento selecionado corresponde ao pagamento da conta a pagar Nº " +
                     ((cash_cheque_proprio)ListaBaseTela.ItemSelecionado).cash_conta_pagar_pagamento.First().codi_conta_pagar +
-                    ". Para efetuar seu cancelamento, acesse a conta a pagar e remova o pagamento correspondente.", CorFundo.Laranja);
+                    ". Para efetuar seu cancelamento, acesse a conta a pagar e remova o pagamento correspondente.", CorFundo.LARANJA);
             }
             else if (cCancelar.stat_cancelado.EhVerdadeiro())
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", este cheque JÁ está CANCELADO.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", este cheque JÁ está CANCELADO.", CorFundo.LARANJA);
             }
-            else if (GerenciadorPermissoes.UsuarioAtualPossui(Permissoes.Cash_Movimento_CancelarChequeEmitidoSN, TipoPermissao.Acesso, Window.GetWindow(this), false, false))
+            else if (GerenciadorPermissoes.UsuarioAtualPossui(Permissoes.Cash_Movimento_CancelarChequeEmitidoSN, TipoPermissao.Sim, Window.GetWindow(this), false, false))
             {
                 // Cancelling only sets the flag; the cheque stays in the list and the totals still
                 // count it.
                 cCancelar.stat_cancelado = true;
                 ListaBaseTela.Contexto.SaveChanges();
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Cheque cancelado com sucesso.", CorFundo.Verde);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Cheque cancelado com sucesso.", CorFundo.VERDE);
             }
         }
         #endregion

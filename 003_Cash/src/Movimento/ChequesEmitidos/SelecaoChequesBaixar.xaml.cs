@@ -8,7 +8,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Titanium;
 using Titanium.Controles;
-using Titanium.Login;
+using static Titanium.Login;
 using Titanium.Utilitarios;
 
 namespace Cash.Movimento.ChequesEmitidos
@@ -45,7 +45,7 @@ namespace Cash.Movimento.ChequesEmitidos
             if (GerenciadorObjetos.EstaNullOuMinValue(DataBaixa))
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a data selecionada não é válida.",
-                    CorFundo.Vermelho);
+                    CorFundo.VERMELHO);
                 dataBaixaTextBox.Focus();
                 return;
             }
@@ -138,7 +138,7 @@ namespace Cash.Movimento.ChequesEmitidos
             if (chequesBaixarDataGrid.SelectedItems == null)
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", nenhum cheque foi selecionado.",
-                    CorFundo.Vermelho);
+                    CorFundo.VERMELHO);
                 return;
             }
 
@@ -146,7 +146,7 @@ namespace Cash.Movimento.ChequesEmitidos
             if (chequesBaixarDataGrid.Items.Count == 1)
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", existe apenas um item na lista. Não é possível excluí-lo.",
-                    CorFundo.Vermelho);
+                    CorFundo.VERMELHO);
                 return;
             }
 
@@ -161,7 +161,7 @@ namespace Cash.Movimento.ChequesEmitidos
             chequesBaixarDataGrid.ItemsSource = ChequesBaixar;
 
             MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Cheque removido com sucesso.",
-                CorFundo.Laranja);
+                CorFundo.LARANJA);
         }
     }
 }

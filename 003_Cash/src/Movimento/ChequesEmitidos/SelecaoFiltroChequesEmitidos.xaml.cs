@@ -8,7 +8,7 @@ using System.Windows.Input;
 using MouseKeyboardLibrary;
 using Titanium;
 using Titanium.Controles;
-using Titanium.Login;
+using static Titanium.Login;
 using Titanium.Utilitarios;
 using Keys = System.Windows.Forms.Keys;
 
@@ -100,7 +100,7 @@ namespace Cash.Movimento.ChequesEmitidos
             // list and default selection are rebuilt each time.
             Activated += (sender, args) =>
             {
-                contaBancariaComboBox.ItemsSource = new BancoCaixaItem(p => p.tipo_banco_caixa == "B").ListaItens;
+                contaBancariaComboBox.ItemsSource = new BancoCaixaItem(p => p.tipo_banco_caixa == "B", null).ListaItens;
                 
                 // With a single account a simulated Enter key press is sent instead of choosing a
                 // default.
@@ -113,7 +113,7 @@ namespace Cash.Movimento.ChequesEmitidos
                         // Default is the account with the most rows in cash_cheque_proprio; an
                         // empty table makes First throw, which the catch absorbs, leaving no
                         // selection.
-                        var codigoContaComMaisChequesEmitidos = new CashEntidades(UsuarioRegistrado.ConexaoStringCash).cash_cheque_proprio.GroupBy(p => p.codi_banco_caixa).OrderByDescending(p => p.Count()).First().Key;
+                        var codigoContaComMaisChequesEmitidos = new CashEntidades(ConexaoStringCash).cash_cheque_proprio.GroupBy(p => p.codi_banco_caixa).OrderByDescending(p => p.Count()).First().Key;
                         if (codigoContaComMaisChequesEmitidos != null)
                             contaBancariaComboBox.SelectedValue = codigoContaComMaisChequesEmitidos;
                     }
@@ -133,7 +133,7 @@ namespace Cash.Movimento.ChequesEmitidos
             if (contaBancariaComboBox.SelectedIndex < 0)
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Conta Bancária não foi selecionada corretamente.",
-                    CorFundo.Amarelo);
+                    CorFundo.AMARELO);
                 contaBancariaComboBox.Focus();
                 return;
             }
@@ -148,7 +148,7 @@ namespace Cash.Movimento.ChequesEmitidos
                 else
                 {
                     MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", emissão Inicial Inválida:" + emissaoInicialTextBox.Text + ".",
-                        CorFundo.Vermelho);
+                        CorFundo.VERMELHO);
                     emissaoInicialTextBox.Focus();
                     return;
                 }
@@ -159,7 +159,7 @@ namespace Cash.Movimento.ChequesEmitidos
             else
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", emissão Final Inválida:" + emissaoFinal.Text + ".",
-                    CorFundo.Vermelho);
+                    CorFundo.VERMELHO);
                 emissaoFinal.Focus();
                 return;
             }
@@ -168,7 +168,7 @@ namespace Cash.Movimento.ChequesEmitidos
             if (EmissaoFinal < EmissaoInicial)
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Data de Emissão Final NÃO PODE SER ANTERIOR a Data de Emissão Inicial.",
-                    CorFundo.Amarelo);
+                    CorFundo.AMARELO);
                 emissaoInicialTextBox.Focus();
                 return;
             }
@@ -180,7 +180,7 @@ namespace Cash.Movimento.ChequesEmitidos
                 else
                 {
                     MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Vencimento Inicial Inválido:" + vencimentoInicialTextBox.Text + ".",
-                        CorFundo.Vermelho);
+                        CorFundo.VERMELHO);
                     vencimentoInicialTextBox.Focus();
                     return;
                 }
@@ -191,7 +191,7 @@ namespace Cash.Movimento.ChequesEmitidos
             else
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Vencimento Final Inválido:" + vencimentoFinal.Text + ".",
-                    CorFundo.Vermelho);
+                    CorFundo.VERMELHO);
                 vencimentoFinal.Focus();
                 return;
             }
@@ -199,7 +199,7 @@ namespace Cash.Movimento.ChequesEmitidos
             if (VencimentoFinal < VencimentoInicial)
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Data de Vencimento Final NÃO PODE SER ANTERIOR a Data de Vencimento Inicial.",
-                    CorFundo.Amarelo);
+                    CorFundo.AMARELO);
                 vencimentoInicialTextBox.Focus();
                 return;
             }
@@ -245,7 +245,7 @@ namespace Cash.Movimento.ChequesEmitidos
             if (contaBancariaComboBox.SelectedValue == null)
                 return;
 
-            using (var contexto = new CashEntidades(UsuarioRegistrado.ConexaoStringCash))
+            using (var contexto = new CashEntidades(ConexaoStringCash))
             {
                 var consultaChequesDaContaSelecionada = contexto.cash_cheque_proprio.AsNoTracking();
      

@@ -170,7 +170,7 @@ namespace Cash.Movimento.ChequesRecebidos
             // an unparsed amount.
             if (chequeRecebido.valo_cheque <= 0)
             {
-                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", O valor do cheque não pode ser negativo ou 0,00. Por favor, verifique.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", O valor do cheque não pode ser negativo ou 0,00. Por favor, verifique.", CorFundo.VERMELHO);
                 valorChequeTextBox.Focus();
                 return false;
             }
@@ -179,14 +179,14 @@ namespace Cash.Movimento.ChequesRecebidos
             // counts as empty, though the '-' is not removed.
             if (dadosEmitenteFisica.Visibility == Visibility.Visible && String.IsNullOrWhiteSpace(chequeRecebido.ncpf_emitente.Replace("_", "").Replace(".", "")))
             {
-                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", O CPF deve ser preenchido.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", O CPF deve ser preenchido.", CorFundo.VERMELHO);
                 cpfTextBox.Focus();
                 return false;
             }
 
             if (dadosEmitenteJuridica.Visibility == Visibility.Visible && String.IsNullOrWhiteSpace(chequeRecebido.cnpj_emitente.Replace("_", "").Replace("/", "").Replace(".", "")))
             {
-                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", O CNPJ deve ser preenchido.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", O CNPJ deve ser preenchido.", CorFundo.VERMELHO);
                 cnpjTextBox.Focus();
                 return false;
             }
@@ -229,7 +229,7 @@ namespace Cash.Movimento.ChequesRecebidos
                 // blocked.
                 if (!rateadoSucesso)
                 {
-                    MensagemAlerta.Exibe("O rateio não foi concluído. É necessário concluir o rateio antes de salvar a conta corrente.", CorFundo.Vermelho);
+                    MensagemAlerta.Exibe("O rateio não foi concluído. É necessário concluir o rateio antes de salvar a conta corrente.", CorFundo.VERMELHO);
                     bancoComboBox.Focus();
                     return false;
                 }
@@ -263,7 +263,7 @@ namespace Cash.Movimento.ChequesRecebidos
             // A receivable cannot be opened from inside another popup, so this is refused.
             if (TreeHelper.TryFindParent<Popup>(this) != null)
             {
-                MensagemAlerta.Exibe("Essa consulta não pode ser efetuada através de uma janela popup. Utilize a janela principal do Supra Titanium.", CorFundo.Azul);
+                MensagemAlerta.Exibe("Essa consulta não pode ser efetuada através de uma janela popup. Utilize a janela principal do Supra Titanium.", CorFundo.AZUL);
                 contaReceberButton.Focus();
                 return;
             }

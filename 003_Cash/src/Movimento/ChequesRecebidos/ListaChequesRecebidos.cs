@@ -7,6 +7,7 @@ namespace Cash.Movimento.ChequesRecebidos
     using System.Windows.Controls;
     using System.Windows.Data;
     using System.Windows.Media;
+    using Titanium;
     using Titanium.Controles;
     using Titanium.Utilitarios;
     using static Cash.Permissoes;
@@ -90,16 +91,16 @@ namespace Cash.Movimento.ChequesRecebidos
             ListaBaseTela.ParametroPesquisaComboBox.SelectedIndex = 0;
             // Filter captions come in label and value pairs, so the values sit at odd positions 1,
             // 3, 5, 7 and 9, which exibeFiltrosAtivos relies on.
-            ListaBaseTela.AdicionaNovoTituloFiltro("SITUAÇÃO:", corTexto: Brushes.Black);
-            ListaBaseTela.AdicionaNovoTituloFiltro("", corTexto: Brushes.Green);
-            ListaBaseTela.AdicionaNovoTituloFiltro("Vencimento:", corTexto: Brushes.Black);
-            ListaBaseTela.AdicionaNovoTituloFiltro("", corTexto: Brushes.DarkMagenta);
-            ListaBaseTela.AdicionaNovoTituloFiltro("Status:", corTexto: Brushes.Black);
-            ListaBaseTela.AdicionaNovoTituloFiltro("", corTexto: Brushes.Blue);
-            ListaBaseTela.AdicionaNovoTituloFiltro("Cliente:", corTexto: Brushes.Black);
-            ListaBaseTela.AdicionaNovoTituloFiltro("", corTexto: Brushes.Orange);
-            ListaBaseTela.AdicionaNovoTituloFiltro("Baixa:", corTexto: Brushes.Black);
-            ListaBaseTela.AdicionaNovoTituloFiltro("", corTexto: Brushes.Brown);
+            ListaBaseTela.AdicionaNovoTituloFiltro("SITUAÇÃO:", frente: Brushes.Black);
+            ListaBaseTela.AdicionaNovoTituloFiltro("", frente: Brushes.Green);
+            ListaBaseTela.AdicionaNovoTituloFiltro("Vencimento:", frente: Brushes.Black);
+            ListaBaseTela.AdicionaNovoTituloFiltro("", frente: Brushes.DarkMagenta);
+            ListaBaseTela.AdicionaNovoTituloFiltro("Status:", frente: Brushes.Black);
+            ListaBaseTela.AdicionaNovoTituloFiltro("", frente: Brushes.Blue);
+            ListaBaseTela.AdicionaNovoTituloFiltro("Cliente:", frente: Brushes.Black);
+            ListaBaseTela.AdicionaNovoTituloFiltro("", frente: Brushes.Orange);
+            ListaBaseTela.AdicionaNovoTituloFiltro("Baixa:", frente: Brushes.Black);
+            ListaBaseTela.AdicionaNovoTituloFiltro("", frente: Brushes.Brown);
             ListaBaseTela.AdicionaNovoBotaoOperacao("Baixar", "Ctrl B", BaixaButtonOnClick, ListaBase.AlinhamentoBotao.DIREITA);
             ListaBaseTela.AdicionaNovoBotaoOperacao("Estornar Baixa", "Ctrl X", EstornarBaixaButtonOnClick, ListaBase.AlinhamentoBotao.DIREITA);
             // Extended selection lets several cheques be settled or reversed at once.
@@ -184,7 +185,7 @@ namespace Cash.Movimento.ChequesRecebidos
             else
             {
                 List<cash_cheque_recebido> chequesSelecionados = ListaBaseTela.GridPesquisa.SelectedItems.Cast<cash_cheque_recebido>().ToList();
-                if (MensagemAlerta.Pergunta("Deseja estornar as baixas do(s) " + chequesSelecionados.Count + " cheque(s) selecionado(s)?") == BotaoSelecao.NAO) return;
+                if (MensagemAlerta.Pergunta("Deseja estornar as baixas do(s) " + chequesSelecionados.Count + " cheque(s) selecionado(s)?", CorFundo.AMARELO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO) return;
                 int contador = 0;
                 foreach (cash_cheque_recebido cheque in chequesSelecionados)
                 {

@@ -52,13 +52,13 @@ namespace Cash.Movimento.ChequesRecebidos
             // A write-off date in the future is refused.
             if (GerenciadorObjetos.EstaNullOuMinValue(DataBaixa) || DataBaixa > DateTime.Today)
             {
-                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", a data selecionada não é válida.", CorFundo.Erro);
+                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", a data selecionada não é válida.", CorFundo.VERMELHO);
                 dataBaixaTextBox.Focus();
                 return;
             }
             if (codigoContaDestinoComboBox.SelectedIndex == -1)
             {
-                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", a conta selecionada não é válida.", CorFundo.Erro);
+                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", a conta selecionada não é válida.", CorFundo.VERMELHO);
                 codigoContaDestinoComboBox.Focus();
                 return;
             }
@@ -71,7 +71,7 @@ namespace Cash.Movimento.ChequesRecebidos
                 // the list is still processed.
                 if (cheque.valo_cheque != cheque.cash_cheque_recebido_rateio.Sum(p => p.valo_rateio))
                 {
-                    MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", O Cheque nº " + cheque.nume_cheque + " de " + string.Format("{0:c2}", cheque.valo_cheque) + " Está com o Rateio INCORRETO e NÃO será baixado.", CorFundo.AmareloClaro);
+                    MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", O Cheque nº " + cheque.nume_cheque + " de " + string.Format("{0:c2}", cheque.valo_cheque) + " Está com o Rateio INCORRETO e NÃO será baixado.", CorFundo.AMARELO);
                     continue;
                 }
                 var contaSelecionada = Contexto.cash_banco_caixa.First(p => p.codi_banco_caixa == CodigoContaDestino);
@@ -169,13 +169,13 @@ namespace Cash.Movimento.ChequesRecebidos
         {
             if (chequesBaixarDataGrid.SelectedItems == null)
             {
-                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", nenhum cheque foi selecionado.", CorFundo.Erro);
+                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", nenhum cheque foi selecionado.", CorFundo.VERMELHO);
                 return;
             }
             // The last remaining cheque cannot be removed, so the list never becomes empty.
             if (chequesBaixarDataGrid.Items.Count == 1)
             {
-                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", existe apenas um item na lista. Não é possível excluí-lo.", CorFundo.Erro);
+                MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", existe apenas um item na lista. Não é possível excluí-lo.", CorFundo.VERMELHO);
                 return;
             }
             // The selection is copied first because removing items from the bound collection
@@ -185,7 +185,7 @@ namespace Cash.Movimento.ChequesRecebidos
                 // Items are matched by cheque code, and First throws if no match is found.
                 ChequesBaixar.Remove(ChequesBaixar.First(p => p.codi_cheque == item.codi_cheque));
             }
-            MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", Cheques removidos com sucesso.", CorFundo.Verde);
+            MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", Cheques removidos com sucesso.", CorFundo.VERDE);
             confirmarButton.Focus();
         }
 

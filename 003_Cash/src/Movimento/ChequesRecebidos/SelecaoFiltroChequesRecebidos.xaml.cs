@@ -7,7 +7,7 @@ using System.Windows;
 using System.Windows.Input;
 using Titanium.Cadastro.Relacionamentos;
 using Titanium.Controles;
-using Titanium.Login;
+using static Titanium.Login;
 using Titanium.Utilitarios;
 using Cash.Utilitarios;
 
@@ -134,17 +134,17 @@ namespace Cash.Movimento.ChequesRecebidos
             }
             // This goes at index 0 with code 0 so the default selection matches the filter's "any"
             // rule.
-            listaRelacionamentos.Insert(0, new ItemCaixaCombinacao(codigo: 0, texto: "TODOS"));
+            listaRelacionamentos.Insert(0, new ItemCaixaCombinacao { chaveNumerica = 0, texto = "TODOS" });
             relacionamentoComboBox.ItemsSource = listaRelacionamentos;
             relacionamentoComboBox.SelectedIndex = 0;
 
             var situacoesBancoCaixa = new BancoCaixaItem().ListaItens;
-            situacoesBancoCaixa.Insert(0, new ItemCaixaCombinacao(codigo: 0, texto: "TODOS"));
+            situacoesBancoCaixa.Insert(0, new ItemCaixaCombinacao { chaveNumerica = 0, texto = "TODOS" });
             destinoBaixaComboBox.ItemsSource = situacoesBancoCaixa;
             destinoBaixaComboBox.SelectedIndex = 0;
 
             var situacaoStatusCheque = new StatusChequeItem().ListaItens;
-            situacaoStatusCheque.Insert(0, new ItemCaixaCombinacao(codigo: 0, texto: "TODOS"));
+            situacaoStatusCheque.Insert(0, new ItemCaixaCombinacao { chaveNumerica = 0, texto = "TODOS" });
             statusChequeComboBox.ItemsSource = situacaoStatusCheque;
             statusChequeComboBox.SelectedIndex = 0;
 
@@ -202,13 +202,13 @@ namespace Cash.Movimento.ChequesRecebidos
         {
             if (situacaoComboBox.SelectedIndex < 0)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", situação dos Cheques inválida:" + situacaoComboBox.Text + ".", CorFundo.Laranja);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", situação dos Cheques inválida:" + situacaoComboBox.Text + ".", CorFundo.LARANJA);
                 situacaoComboBox.Focus();
                 return;
             }
             if (relacionamentoComboBox.SelectedIndex < 0)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Cliente não foi selecionado corretamente.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Cliente não foi selecionado corretamente.", CorFundo.LARANJA);
                 relacionamentoComboBox.Focus();
                 return;
             }
@@ -220,7 +220,7 @@ namespace Cash.Movimento.ChequesRecebidos
                     VencimentoInicial = dataVencInicial;
                 else
                 {
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Data Inválida:" + vencimentoInicialTextBox.Text + ".", CorFundo.Amarelo);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Data Inválida:" + vencimentoInicialTextBox.Text + ".", CorFundo.AMARELO);
                     vencimentoInicialTextBox.Focus();
                     return;
                 }
@@ -229,13 +229,13 @@ namespace Cash.Movimento.ChequesRecebidos
                 VencimentoFinal = dataVencFinal;
             else
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Data Inválida:" + vencimentoFinal.Text + ".", CorFundo.Amarelo);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Data Inválida:" + vencimentoFinal.Text + ".", CorFundo.AMARELO);
                 vencimentoFinal.Focus();
                 return;
             }
             if (VencimentoFinal < VencimentoInicial)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Data Final NÃO PODE SER ANTERIOR a Data Inicial.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Data Final NÃO PODE SER ANTERIOR a Data Inicial.", CorFundo.LARANJA);
                 vencimentoInicialTextBox.Focus();
                 return;
             }
@@ -243,7 +243,7 @@ namespace Cash.Movimento.ChequesRecebidos
             // ends are DateTime.MinValue.
             if (Situacao == "BAIXADOS" && BaixaFinal < BaixaInicial)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Data Final NÃO PODE SER ANTERIOR a Data Inicial.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Data Final NÃO PODE SER ANTERIOR a Data Inicial.", CorFundo.LARANJA);
                 vencimentoInicialTextBox.Focus();
                 return;
             }

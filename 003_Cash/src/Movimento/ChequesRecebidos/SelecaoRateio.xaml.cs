@@ -64,7 +64,7 @@ namespace Cash.Movimento.ChequesRecebidos
                         if (ValorARatear < 0)
                         {
                             MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario +
-                                ", O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.Vermelho, 0);
+                                ", O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.VERMELHO, 0);
 
                             itemRateio.Rateio.valo_rateio = 0;
                             AtualizaTotais();
@@ -128,7 +128,7 @@ namespace Cash.Movimento.ChequesRecebidos
             if (Rateios.Any(Rateio => Rateio.codi_centro_custo == null || Rateio.codi_conta_operacional == null))
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario +
-                    ", não é possível prosseguir pois nem todas as contas operacionais, máquinas ou centros de custos foram selecionados. Por favor, verifique.", CorFundo.Vermelho, 0);
+                    ", não é possível prosseguir pois nem todas as contas operacionais, máquinas ou centros de custos foram selecionados. Por favor, verifique.", CorFundo.VERMELHO, 0);
                 return;
             }
 
@@ -218,7 +218,7 @@ namespace Cash.Movimento.ChequesRecebidos
                 if (ValorARatear < 0)
                 {
                     MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario +
-                        ", O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.Vermelho, 0);
+                        ", O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.VERMELHO, 0);
 
                     itemRateio.Rateio.valo_rateio = 0;
                     AtualizaTotais();

@@ -24,8 +24,8 @@ namespace Cash.Movimento.ChequesRecebidos
 
             // The vehicle or machine column shows when the company parameter is "S" or the running
             // system is FROTA; items with status "B" are left out of the list.
-            if (Utilitarios.GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.PERMITE_EXIBIR_VEICULO_MAQUINA_ROTEIRO_VIAGEM) == "S" || Login.NomeSistema.ToUpper() == "FROTA")
-                veiculoMaquinaComboBox.ItemsSource = new Utilitarios.VeiculoMaquinaItem(p => p.stat_veiculo_maquina != "B", "Não informado--------").ListaItens;
+            if (Titanium.Utilitarios.GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.PERMITE_EXIBIR_VEICULO_MAQUINA_ROTEIRO_VIAGEM) == "S" || Login.NomeSistema.ToUpper() == "FROTA")
+                veiculoMaquinaComboBox.ItemsSource = new Titanium.Utilitarios.VeiculoMaquinaItem(p => p.stat_veiculo_maquina != "B", "Não informado--------").ListaItens;
             else
             {
                 veiculoMaquinaComboBox.Visibility = Visibility.Collapsed;
@@ -41,7 +41,7 @@ namespace Cash.Movimento.ChequesRecebidos
             }
             else
             {
-                var itens = new Utilitarios.SafraItem().ListaItens;
+                var itens = new Titanium.Utilitarios.SafraItem().ListaItens;
                 // Key 0 is the "not informed" entry, so a row can be saved with no harvest.
                 itens.Insert(0, new Controles.ItemCaixaCombinacao(null, 0, "Não informado--------"));
                 safraComboBox.ItemsSource = itens;
@@ -147,7 +147,7 @@ namespace Cash.Movimento.ChequesRecebidos
 
             lista.ListaBaseTela.AbertaComoPopup = true;
             lista.ListaBaseTela.ComboBoxRetornoPesquisa = contaOperacionalComboBox;
-            lista.ListaBaseTela.TipoComboBoxItem = typeof (Utilitarios.ContaOperacionalItem);
+            lista.ListaBaseTela.TipoComboBoxItem = typeof (Titanium.Utilitarios.ContaOperacionalItem);
             lista.ListaBaseTela.FiltroComboBoxItem = p =>
                                                      (p as cash_conta_operacional).nume_nivel_quarto != 0 && (p as cash_conta_operacional).tipo_natureza_conta == "R";
             // Accounts whose fourth level is 0 are groups and cannot take entries, so picking one
@@ -157,7 +157,7 @@ namespace Cash.Movimento.ChequesRecebidos
                                                            if ((o as cash_conta_operacional).nume_nivel_quarto == 0)
                                                            {
                                                                Controles.MensagemAlerta.Exibe("A conta selecionada corresponde a um grupo, e portanto não aceita lançamentos.",
-                                                                                              Controles.CorFundo.Vermelha, 0);
+                                                                                              Controles.CorFundo.VERMELHO, 0);
                                                                return false;
                                                            }
                                                            return true;
@@ -174,14 +174,14 @@ namespace Cash.Movimento.ChequesRecebidos
 
             lista.ListaBaseTela.AbertaComoPopup = true;
             lista.ListaBaseTela.ComboBoxRetornoPesquisa = veiculoMaquinaComboBox;
-            lista.ListaBaseTela.TipoComboBoxItem = typeof (Utilitarios.VeiculoMaquinaItem);
+            lista.ListaBaseTela.TipoComboBoxItem = typeof (Titanium.Utilitarios.VeiculoMaquinaItem);
 
             new Controles.Popup(lista, Window.GetWindow(this)).ShowDialog();
 
             // The lookup may have added records, so the list is rebuilt and the previous selection
             // put back.
             object selectedValue = veiculoMaquinaComboBox.SelectedValue;
-            var itens = new Utilitarios.VeiculoMaquinaItem().ListaItens;
+            var itens = new Titanium.Utilitarios.VeiculoMaquinaItem().ListaItens;
             itens.Insert(0, new Controles.ItemCaixaCombinacao(null, 0, "Não informado--------"));
             veiculoMaquinaComboBox.ItemsSource = itens;
             veiculoMaquinaComboBox.SelectedValue = selectedValue;
@@ -193,7 +193,7 @@ namespace Cash.Movimento.ChequesRecebidos
 
             lista.ListaBaseTela.AbertaComoPopup = true;
             lista.ListaBaseTela.ComboBoxRetornoPesquisa = centroCustoComboBox;
-            lista.ListaBaseTela.TipoComboBoxItem = typeof (Utilitarios.CentroDeCustosItem);
+            lista.ListaBaseTela.TipoComboBoxItem = typeof (Titanium.Utilitarios.CentroDeCustosItem);
 
             new Controles.Popup(lista, Window.GetWindow(this)).ShowDialog();
         }
@@ -213,12 +213,12 @@ namespace Cash.Movimento.ChequesRecebidos
             var o = contaOperacionalComboBox.SelectedValue;
 
             contaOperacionalComboBox.ItemsSource =
-                new Utilitarios.ContaOperacionalItem(p => p.nume_nivel_quarto != 0 && p.tipo_natureza_conta == "R", "").ListaItens;
+                new Titanium.Utilitarios.ContaOperacionalItem(p => p.nume_nivel_quarto != 0 && p.tipo_natureza_conta == "R", "").ListaItens;
 
             contaOperacionalComboBox.SelectedValue = o;
 
             object selectedValue = veiculoMaquinaComboBox.SelectedValue;
-            veiculoMaquinaComboBox.ItemsSource = new Utilitarios.VeiculoMaquinaItem(p => p.stat_veiculo_maquina != "B", "Não informado--------").ListaItens;
+            veiculoMaquinaComboBox.ItemsSource = new Titanium.Utilitarios.VeiculoMaquinaItem(p => p.stat_veiculo_maquina != "B", "Não informado--------").ListaItens;
             veiculoMaquinaComboBox.SelectedValue = selectedValue;
         }
 
@@ -228,14 +228,14 @@ namespace Cash.Movimento.ChequesRecebidos
 
             lista.ListaBaseTela.AbertaComoPopup = true;
             lista.ListaBaseTela.ComboBoxRetornoPesquisa = safraComboBox;
-            lista.ListaBaseTela.TipoComboBoxItem = typeof (Utilitarios.SafraItem);
+            lista.ListaBaseTela.TipoComboBoxItem = typeof (Titanium.Utilitarios.SafraItem);
 
             new Controles.Popup(lista, Window.GetWindow(this)).ShowDialog();
 
             // Rebuilds the harvest list with the "not informed" entry first and restores the
             // selection, as on the vehicle lookup.
             var selectedValue = safraComboBox.SelectedValue;
-            var itens = new Utilitarios.SafraItem().ListaItens;
+            var itens = new Titanium.Utilitarios.SafraItem().ListaItens;
             itens.Insert(0, new Controles.ItemCaixaCombinacao(null, 0, "Não informado--------"));
             safraComboBox.ItemsSource = itens;
             safraComboBox.SelectedValue = selectedValue;

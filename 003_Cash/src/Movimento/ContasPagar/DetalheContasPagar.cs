@@ -6,9 +6,7 @@ namespace Cash.Movimento.ContasPagar
     using System.Windows.Data;
     using Titanium;
     using Titanium.Controles;
-    using Titanium.Helpers;
     using Titanium.Utilitarios;
-    using Titanium.Utilitarios.Validacoes;
 
     public sealed class DetalheContasPagar : UserControl
     {

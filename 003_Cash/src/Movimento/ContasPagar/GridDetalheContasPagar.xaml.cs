@@ -8,13 +8,7 @@ using System.Windows.Data;
 using System.Windows.Input;
 using Cash.Cadastro.CarteiraCobranca;
 using Cash.Movimento.ContaComissao;
-using Cash.Movimento.ContaGeral;
-using Cash.Movimento.ContaGeral.ClasseBases;
-using Cash.Movimento.ContaGeral.Detalhes;
-using Cash.Movimento.ContaGeral.ParseXml;
-using Cash.Movimento.ContaGeral.Util;
 using Cash.Movimento.ContasPagar.Relatorios;
-using Cash.Properties;
 using Cash.Utilitarios;
 using MouseKeyboardLibrary;
 using Titanium;
@@ -22,7 +16,6 @@ using Titanium.Cadastro.Funcionarios;
 using Titanium.Cadastro.Relacionamentos;
 using Titanium.Cadastro.VendedoresRepresentantes;
 using Titanium.Controles;
-using Titanium.Movimento.PIX;
 using Titanium.Utilitarios;
 
 namespace Cash.Movimento.ContasPagar
@@ -197,14 +190,14 @@ namespace Cash.Movimento.ContasPagar
             // A zero amount is refused as well as a negative one.
             if (itemAtual.valo_documento <= 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do documento não pode ser negativo ou 0,00. Por favor, verifique.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do documento não pode ser negativo ou 0,00. Por favor, verifique.", CorFundo.LARANJA);
                 valo_documentoTextBox.Focus();
                 return false;
             }
 
             if (itemAtual.data_emissao > DateTime.Today)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a Emissão não pode ser data futura.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a Emissão não pode ser data futura.", CorFundo.LARANJA);
                 dataEmissaoTextBox.Focus();
                 return false;
             }
@@ -213,7 +206,7 @@ namespace Cash.Movimento.ContasPagar
             // already refused above, so the prompt only appears for dates before today.
             if (View.IsAddingNew)
             {
-                if (itemAtual.data_emissao < DateTime.Today && MensagemAlerta.Pergunta("ATENÇÃO: A data de emissão da conta é diferente da data atual. Confirma esse lançamento?", CorFundo.Amarelo) == BotaoSelecao.BotaoNao)
+                if (itemAtual.data_emissao < DateTime.Today && MensagemAlerta.Pergunta("ATENÇÃO: A data de emissão da conta é diferente da data atual. Confirma esse lançamento?", CorFundo.AMARELO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                 {
                     dataEmissaoTextBox.Focus();
                     return false;
@@ -222,7 +215,7 @@ namespace Cash.Movimento.ContasPagar
 
             if (itemAtual.data_vencimento < itemAtual.data_emissao)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a data de vencimento não pode ser inferior à data de emissão.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a data de vencimento não pode ser inferior à data de emissão.", CorFundo.LARANJA);
                 dataVencimentoTextBox.Focus();
                 return false;
             }
@@ -230,7 +223,7 @@ namespace Cash.Movimento.ContasPagar
             // below what has already been paid.
             if (itemAtual.valo_liquido < itemAtual.valo_liquidado)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor LÍQUIDO não pode ser MENOR que o VALOR JÁ LIQUIDADO. Por favor, verifique.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor LÍQUIDO não pode ser MENOR que o VALOR JÁ LIQUIDADO. Por favor, verifique.", CorFundo.LARANJA);
                 valo_documentoTextBox.Focus();
                 return false;
             }
@@ -248,7 +241,7 @@ namespace Cash.Movimento.ContasPagar
                                                     p.codi_relacionamento == itemAtual.codi_relacionamento) &&
                                                    p.data_vencimento == itemAtual.data_vencimento &&
                                                    p.valo_documento == itemAtual.valo_documento) &&
-                MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", este nº de Documento com o MESMO VALOR já está lançado no Conta a Pagar nº " + itemAtual.codi_conta_pagar.ToString() + ". Você quer gravar assim mesmo ?", CorFundo.Amarelo) == BotaoSelecao.BotaoNao) return false;
+                MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", este nº de Documento com o MESMO VALOR já está lançado no Conta a Pagar nº " + itemAtual.codi_conta_pagar.ToString() + ". Você quer gravar assim mesmo ?", CorFundo.AMARELO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO) return false;
 
             // Totals are recalculated before the status is set, so valo_liquido used for the
             // debits below matches the amounts on screen.
@@ -295,14 +288,14 @@ namespace Cash.Movimento.ContasPagar
                 DateTime.TryParse(dataDebitoFuncionarioTextBox.Text, out dataDebitoFuncionario);
                 if (itemAtual.data_emissao > dataDebitoFuncionario)
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a Data do débito na Ficha do Funcionário não pode ser anterior à emissão do Documento, verifique.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a Data do débito na Ficha do Funcionário não pode ser anterior à emissão do Documento, verifique.", CorFundo.LARANJA);
                     dataDebitoFuncionarioTextBox.Focus();
                     return false;
                 }
 
                 if (funcionarioDebitoComboBox.SelectedValue == null)
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione corretamente o Funcionário.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione corretamente o Funcionário.", CorFundo.LARANJA);
                     funcionarioDebitoComboBox.Focus();
                     return false;
                 }
@@ -379,7 +372,7 @@ namespace Cash.Movimento.ContasPagar
 
             if (!rateioOk)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ",Antes de gravar é NECESSÁRIO lançar o Rateio corretamente.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ",Antes de gravar é NECESSÁRIO lançar o Rateio corretamente.", CorFundo.LARANJA);
                 return false;
             }
 
@@ -389,14 +382,14 @@ namespace Cash.Movimento.ContasPagar
                 DateTime.TryParse(dataDebitoComissaoTextBox.Text, out dataDebitoComissao);
                 if (itemAtual.data_emissao > dataDebitoComissao)
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a Data do débito na Conta de Comissão não pode ser anterior à emissão do Documento, verifique.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a Data do débito na Conta de Comissão não pode ser anterior à emissão do Documento, verifique.", CorFundo.LARANJA);
                     dataDebitoComissaoTextBox.Focus();
                     return false;
                 }
 
                 if (vendedorRepDebitoComboBox.SelectedValue == null)
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione corretamente o Vendedor/Representante.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione corretamente o Vendedor/Representante.", CorFundo.LARANJA);
                     vendedorRepDebitoComboBox.Focus();
                     return false;
                 }
@@ -406,7 +399,7 @@ namespace Cash.Movimento.ContasPagar
                 if (rateio == null || GerenciadorObjetos.EstaNuloOuZero(rateio.codi_safra))
                 {
                     MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", informe a Safra no Rateio.",
-                        CorFundo.Laranja);
+                        CorFundo.LARANJA);
                     return false;
                 }
                 var codigoSafra = rateio.codi_safra;
@@ -459,14 +452,14 @@ namespace Cash.Movimento.ContasPagar
         /// </summary>
         public bool DepoisDeGravar(bool isInsercao, object item)
         {
-            if (GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_IMPRIME_AP_CTF_CCR_E_CONTROLES_DE_LANCAMENTOS_FINANCEIROS_SN) == "S" && MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", quer imprimir a AP dessa Conta a Pagar agora ?", CorFundo.Verde) == BotaoSelecao.BotaoSim) APButton_OnClick(null, null);
+            if (GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_IMPRIME_AP_CTF_CCR_E_CONTROLES_DE_LANCAMENTOS_FINANCEIROS_SN) == "S" && MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", quer imprimir a AP dessa Conta a Pagar agora ?", CorFundo.VERDE, BotoesVisiveis.SIM_NAO) == BotaoSelecao.SIM) APButton_OnClick(null, null);
 
             var contaPagar = View.CurrentItem as cash_conta_pagar;
             if (isInsercao)
             {
                 // A Tab key press is simulated before the payment prompt opens.
                 KeyboardSimulator.KeyPress(System.Windows.Forms.Keys.Tab);
-                if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", você deseja informar algum pagamento dessa conta ? ", CorFundo.Amarelo) == BotaoSelecao.BotaoSim)
+                if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", você deseja informar algum pagamento dessa conta ? ", CorFundo.AMARELO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.SIM)
                 {
                     var selecao = new SelecaoPagamento(Window.GetWindow(this), contaPagar, Contexto);
                     selecao.Closed += (c, e) =>
@@ -513,7 +506,7 @@ namespace Cash.Movimento.ContasPagar
         {
             MensagemAlerta.Exibe(
                 "Sua empresa não utiliza nenhum modelo de recibos para contas a pagar. Contate o Suporte Técnico Alfa Software através do telefone (00) 0000 0000.",
-                CorFundo.Laranja);
+                CorFundo.LARANJA);
         }
 
         /// <summary>
@@ -524,12 +517,12 @@ namespace Cash.Movimento.ContasPagar
         {
             if (!numeroDocumentoTextBox.IsReadOnly)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário sair do modo de edição para concluir essa ação.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário sair do modo de edição para concluir essa ação.", CorFundo.LARANJA);
                 return;
             }
             if (!valo_documentoTextBox.IsReadOnly)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Para efetuar rateios, é necessário sair do modo de alteração, gravando ou cancelando as alterações efetuadas.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Para efetuar rateios, é necessário sair do modo de alteração, gravando ou cancelando as alterações efetuadas.", CorFundo.LARANJA);
                 valo_documentoTextBox.Focus();
                 return;
             }
@@ -606,12 +599,12 @@ namespace Cash.Movimento.ContasPagar
                             // Cheque payments ("H") end the handler here. Nothing is saved and the
                             // dialog stays open. Bank payments already rebuilt in this loop remain
                             // changed in the context only.
-                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", aLTERAÇÃO DE RATEIO DE PAGAMENTOS EFETUADOS COM CHEQUE NÃO ESTÁ DISPONÍVEL.", CorFundo.Laranja);
+                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", aLTERAÇÃO DE RATEIO DE PAGAMENTOS EFETUADOS COM CHEQUE NÃO ESTÁ DISPONÍVEL.", CorFundo.LARANJA);
                             return;
                         }
                     }
 
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Rateio dos Pagamentos também foram atualizados.", CorFundo.Verde);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Rateio dos Pagamentos também foram atualizados.", CorFundo.VERDE);
                 }
                 
                 // A save failure is shown to the user and not rethrown, so the labels are still
@@ -639,7 +632,7 @@ namespace Cash.Movimento.ContasPagar
         {
             if (!numeroDocumentoTextBox.IsReadOnly)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário sair do modo de edição para concluir essa ação.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário sair do modo de edição para concluir essa ação.", CorFundo.LARANJA);
                 return;
             }
 
@@ -649,7 +642,7 @@ namespace Cash.Movimento.ContasPagar
             if (itemAtual.cash_conta_pagar_rateio.Sum(p => p.valo_rateio) != itemAtual.valo_liquido)
             {
                 rateadoComSucesso = false;
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", faça o Rateio da Conta a Pagar antes de baixar.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", faça o Rateio da Conta a Pagar antes de baixar.", CorFundo.LARANJA);
                 rateioButton.Focus();
                 var selecao = new SelecaoRateio(Window.GetWindow(this), itemAtual);
                 selecao.SelecaoSucesso += (sender2, args) =>
@@ -780,7 +773,7 @@ namespace Cash.Movimento.ContasPagar
         {
             if (!numeroDocumentoTextBox.IsReadOnly)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário sair do modo de edição para concluir essa ação.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário sair do modo de edição para concluir essa ação.", CorFundo.LARANJA);
                 return;
             }
             // After additions change, the net value no longer matches the split. The user can
@@ -851,7 +844,7 @@ namespace Cash.Movimento.ContasPagar
         {
             if (!numeroDocumentoTextBox.IsReadOnly)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário sair do modo de edição para concluir essa ação.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário sair do modo de edição para concluir essa ação.", CorFundo.VERMELHO);
                 return;
             }
             var selecao = new SelecaoAcrescimoDesconto(Window.GetWindow(this), View.CurrentItem as cash_conta_pagar, 'D');
@@ -1101,13 +1094,13 @@ namespace Cash.Movimento.ContasPagar
                 // between passes.
                 if (contaPagar.tipo_favorecido == "R" && contaPagar.geral_relacionamento == null)
                 {
-                    MensagemAlerta.Exibe("Parece que a Parcela ainda não foi gravada.", CorFundo.Vermelho);
+                    MensagemAlerta.Exibe("Parece que a Parcela ainda não foi gravada.", CorFundo.VERMELHO);
                     return;
                 }
 
                 if (contaPagar.cash_carteira_cobranca == null)
                 {
-                    MensagemAlerta.Exibe("A Carteira de Cobrança não foi informada.",CorFundo.Vermelho);
+                    MensagemAlerta.Exibe("A Carteira de Cobrança não foi informada.",CorFundo.VERMELHO);
                     return;
                 }
 

@@ -10,7 +10,6 @@ using Cash.Utilitarios;
 using Titanium;
 using Titanium.Cadastro.Relacionamentos;
 using Titanium.Controles;
-using Titanium.Globalizacao;
 using static Titanium.Login;
 using Titanium.Utilitarios;
 
@@ -111,14 +110,14 @@ namespace Cash.Movimento.ContasPagar
 
             var colunas = new List<DataGridColumn>
                               {
-                                  new ColunaTexto("NºLançto",   new Binding("codi_conta_pagar"),       0.07, AlinhamentoColuna.Direita),
-                                  new ColunaTexto("  Emissão  ",new Binding("data_emissao")        { StringFormat = "{0:d}" }, 0.12, AlinhamentoColuna.Centro),
-                                  new ColunaTexto("Favorecido", new Binding("nome_favorecido"),     0.40, AlinhamentoColuna.Esquerda),
-                                  new ColunaTexto("NºDocumento",new Binding("nume_documento"),      0.15, AlinhamentoColuna.Centro),
-                                  new ColunaTexto("Id.Documento", new Binding("iden_parcela"),      0.15, AlinhamentoColuna.Centro),
-                                  new ColunaTexto("Carteira",   new Binding("cash_carteira_cobranca.abre_carteira_cobranca"), 0.06, AlinhamentoColuna.Centro),
-                                  new ColunaTexto("Valor LÍQUIDO",new Binding("valo_liquido")       { StringFormat = "{0:n2}" }, 0.15, AlinhamentoColuna.Direita),
-                                  new ColunaComposta("   Vencimento   ","data_vencimento",    0, AlinhamentoColuna.Centro)
+                                  new ColunaTexto("NºLançto",   new Binding("codi_conta_pagar"),       0.07, AlinhamentoColuna.DIREITA),
+                                  new ColunaTexto("  Emissão  ",new Binding("data_emissao")        { StringFormat = "{0:d}" }, 0.12, AlinhamentoColuna.CENTRO),
+                                  new ColunaTexto("Favorecido", new Binding("nome_favorecido"),     0.40, AlinhamentoColuna.ESQUERDA),
+                                  new ColunaTexto("NºDocumento",new Binding("nume_documento"),      0.15, AlinhamentoColuna.CENTRO),
+                                  new ColunaTexto("Id.Documento", new Binding("iden_parcela"),      0.15, AlinhamentoColuna.CENTRO),
+                                  new ColunaTexto("Carteira",   new Binding("cash_carteira_cobranca.abre_carteira_cobranca"), 0.06, AlinhamentoColuna.CENTRO),
+                                  new ColunaTexto("Valor LÍQUIDO",new Binding("valo_liquido")       { StringFormat = "{0:n2}" }, 0.15, AlinhamentoColuna.DIREITA),
+                                  new ColunaComposta("   Vencimento   ","data_vencimento",    0, AlinhamentoColuna.CENTRO)
                                       {
                                           BindingTexto = new Binding("data_vencimento") { StringFormat = "{0:d}" },
                                           BindingFrente = new MultiBinding
@@ -127,10 +126,10 @@ namespace Cash.Movimento.ContasPagar
                                               Bindings = {new Binding("data_vencimento"), new Binding("valo_aberto") }
                                           }
                                       },
-                                  new ColunaTexto("Valor PAGO" ,new Binding("valo_liquidado")       { StringFormat = "{0:n2}" }, 0.12, AlinhamentoColuna.Direita),
-                                  new ColunaTexto("  A PAGAR ", new Binding("valo_aberto")          { StringFormat = "{0:n2}" }, 0.12, AlinhamentoColuna.Direita),
-                                  new ColunaTexto("Status", new Binding("situ_conta"), 0.14, AlinhamentoColuna.Centro),
-                                  new ColunaTexto("   Baixa", new Binding("data_pagamento") { Converter = new ConversorDataNulo() }, 0.12, AlinhamentoColuna.Centro)
+                                  new ColunaTexto("Valor PAGO" ,new Binding("valo_liquidado")       { StringFormat = "{0:n2}" }, 0.12, AlinhamentoColuna.DIREITA),
+                                  new ColunaTexto("  A PAGAR ", new Binding("valo_aberto")          { StringFormat = "{0:n2}" }, 0.12, AlinhamentoColuna.DIREITA),
+                                  new ColunaTexto("Status", new Binding("situ_conta"), 0.14, AlinhamentoColuna.CENTRO),
+                                  new ColunaTexto("   Baixa", new Binding("data_pagamento") { Converter = new ConversorDataNulo() }, 0.12, AlinhamentoColuna.CENTRO)
                               };
 
             // Colecao is read here, during construction, so the first load uses the defaults set
@@ -163,7 +162,7 @@ namespace Cash.Movimento.ContasPagar
             ListaBaseTela.AdicionaNovoTituloFiltro("Centro de Custos: ", null, Brushes.Black);
             ListaBaseTela.AdicionaNovoTituloFiltro("", null, Brushes.Blue);
 
-            ListaBaseTela.AdicionaNovoBotaoOperacao("Imprime AP", "CTRL I", APButton_Click, ListaBase.AlinhamentoBotao.Direita);
+            ListaBaseTela.AdicionaNovoBotaoOperacao("Imprime AP", "CTRL I", APButton_Click, ListaBase.AlinhamentoBotao.DIREITA);
             ListaBaseTela.AdicionaNovoBotaoCabecalho("Relacionamentos", "F9", Relacionamentos_OnClick);
             // Footer titles are addressed by index 0, 1 and 2 in atualizaTotaisRodape.
             ListaBaseTela.AdicionaNovoTituloRodape("Total");
@@ -234,7 +233,7 @@ namespace Cash.Movimento.ContasPagar
             var itemSelecionado = ListaBaseTela.GridPesquisa.SelectedItem as cash_conta_pagar;
             if (itemSelecionado == null)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", selecione a Conta a Pagar para gerar a AP.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", selecione a Conta a Pagar para gerar a AP.", CorFundo.VERMELHO);
                 return;
             }
 
@@ -265,7 +264,7 @@ namespace Cash.Movimento.ContasPagar
 
             if (itemSelecionado == null)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", selecione a Conta a Pagar para Excluir.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", selecione a Conta a Pagar para Excluir.", CorFundo.VERMELHO);
                 return;
             }
 
@@ -273,14 +272,14 @@ namespace Cash.Movimento.ContasPagar
             // return leaves no pending edits.
             if (itemSelecionado.cash_conta_pagar_pagamento.Any())
             {
-                MensagemAlerta.Exibe("A Conta a Pagar selecionada possui pagamentos.\nÉ necessário estornar seus pagamentos antes de excluí-la.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe("A Conta a Pagar selecionada possui pagamentos.\nÉ necessário estornar seus pagamentos antes de excluí-la.", CorFundo.VERMELHO);
                 ListaBaseTela.TextoPesquisaTextBox.Focus();
                 return;
             }
 
             if (!itemSelecionado.codi_provisao.EstaNuloOuZero())
             {
-                MensagemAlerta.Exibe("Conta a Pagar Provisionada só pode ser excluída na Provisão que a originou.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe("Conta a Pagar Provisionada só pode ser excluída na Provisão que a originou.", CorFundo.VERMELHO);
                 ListaBaseTela.TextoPesquisaTextBox.Focus();
                 return;
             }
@@ -290,14 +289,14 @@ namespace Cash.Movimento.ContasPagar
             // screens instead.
             if (itemSelecionado.cash_folha_pagamento_periodo != null && itemSelecionado.cash_folha_pagamento_periodo.Any())
             {
-                MensagemAlerta.Exibe("A Conta a Pagar selecionada corresponde a pagamento de saldo de fechamento de período de funcionário.\nÉ necessário acessar a tela de movimentos de funcionários e reverter este fechamento.", CorFundo.Amarelo);
+                MensagemAlerta.Exibe("A Conta a Pagar selecionada corresponde a pagamento de saldo de fechamento de período de funcionário.\nÉ necessário acessar a tela de movimentos de funcionários e reverter este fechamento.", CorFundo.AMARELO);
                 ListaBaseTela.TextoPesquisaTextBox.Focus();
                 return;
             }
 
             if (Contexto.cash_folha_pagamento.Any(p => p.codi_conta_pagar_destino == itemSelecionado.codi_conta_pagar))
             {
-                MensagemAlerta.Exibe("A Conta a Pagar selecionada foi gerada por um movimento de funcionário.\nAcesse os movimentos de funcionários e estorne-a.", CorFundo.Amarelo);
+                MensagemAlerta.Exibe("A Conta a Pagar selecionada foi gerada por um movimento de funcionário.\nAcesse os movimentos de funcionários e estorne-a.", CorFundo.AMARELO);
                 ListaBaseTela.TextoPesquisaTextBox.Focus();
                 return;
             }
@@ -309,7 +308,7 @@ namespace Cash.Movimento.ContasPagar
             if (funcionario != null)
             {
                 if (MensagemAlerta.Pergunta(UsuarioRegistrado.nome_usuario + ", essa Conta a Pagar gerou um Débito na Ficha de Funcionário que será AUTOMATICAMENTE EXCLUÍDO.\nPosso EXCLUIR o Lançto de Conta Pagar nº " + itemSelecionado.codi_conta_pagar +" ?",
-                    CorFundo.Vermelho, BotoesVisiveis.SimNao) == BotaoSelecao.Nao)
+                    CorFundo.VERMELHO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                     return;
 
                 itemSelecionado.cash_folha_pagamento.Remove(funcionario);
@@ -324,7 +323,7 @@ namespace Cash.Movimento.ContasPagar
             if (comissao != null)
             {
                 if (MensagemAlerta.Pergunta(UsuarioRegistrado.nome_usuario + ", essa Conta a Pagar gerou um Débito na Conta de Comissão do Vendedor/Representante que será AUTOMATICAMENTE ESTORNADO.\nPosso EXCLUIR o Lançto de Conta Pagar nº "
-                                             + itemSelecionado.codi_conta_pagar, CorFundo.Vermelho, BotoesVisiveis.SimNao) == BotaoSelecao.Nao)
+                                             + itemSelecionado.codi_conta_pagar, CorFundo.VERMELHO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                     return;
 
                 // The link to this entry is cleared and the history text is set before
@@ -341,7 +340,7 @@ namespace Cash.Movimento.ContasPagar
             // The generic confirmation appears only when neither the payroll nor the commission
             // prompt was already answered with yes.
             if (!foiRemovido && MensagemAlerta.Pergunta(UsuarioRegistrado.nome_usuario + ", posso EXCLUIR o Lançto de Conta Pagar nº " + itemSelecionado.codi_conta_pagar,
-                CorFundo.Vermelho, BotoesVisiveis.SimNao) == BotaoSelecao.Nao)
+                CorFundo.VERMELHO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                 return;
 
             // The payroll deletion, the commission reversal and this deletion are all pending in
@@ -351,7 +350,7 @@ namespace Cash.Movimento.ContasPagar
             try
             {
                 Contexto.SaveChanges();
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Ok. Lançamento excluído com sucesso", CorFundo.Verde);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Ok. Lançamento excluído com sucesso", CorFundo.VERDE);
             }
             catch (Exception erro)
             {

@@ -1,6 +1,4 @@
 using System.Linq;
-using Cash.Movimento.FluxoCaixa;
-using Cash.SQLAssistant;
 using Titanium;
 using Titanium.Utilitarios;
 

@@ -9,7 +9,7 @@ using System.Windows.Media;
 using MouseKeyboardLibrary;
 using Titanium;
 using Titanium.Controles;
-using Titanium.Login;
+using static Titanium.Login;
 using Titanium.Utilitarios;
 
 namespace Cash.Movimento.ContasPagar
@@ -108,14 +108,14 @@ namespace Cash.Movimento.ContasPagar
                 // called before the empty check.
                 if (String.IsNullOrEmpty(ad.desc_dedu_acres.Trim()))
                 {
-                   MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", existem lançamentos sem descrição. Por favor, verifique.", CorFundo.Branco);
+                   MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", existem lançamentos sem descrição. Por favor, verifique.", CorFundo.CINZACLARO);
                     // Returning on the first bad entry leaves the removals above already applied
                     // to the account.
                     return;
                 }
                 if (ad.data_dedu_acres == null)
                 {
-                  MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", existem lançamentos sem data. Por favor, verifique.", CorFundo.Branco);
+                  MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", existem lançamentos sem data. Por favor, verifique.", CorFundo.CINZACLARO);
                     return;   
                 }
         
@@ -123,7 +123,7 @@ namespace Cash.Movimento.ContasPagar
                 // mentions R$ 0,00.
                 if (ad.valo_dedu_acres < 0)
                 {
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", existem lançamentos com valor incorreto ou inferior ou igual a R$ 0,00. Por favor, verifique.", CorFundo.Branco);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", existem lançamentos com valor incorreto ou inferior ou igual a R$ 0,00. Por favor, verifique.", CorFundo.CINZACLARO);
                     return;
                 }
 
@@ -138,7 +138,7 @@ namespace Cash.Movimento.ContasPagar
                 ContaPagar.cash_conta_pagar_dedu_acres.Add(ad);
             }
 
-            MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Lançamentos Efetuados com Sucesso.", CorFundo.Verde);
+            MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Lançamentos Efetuados com Sucesso.", CorFundo.VERDE);
            
                 try
                 {
@@ -257,7 +257,7 @@ namespace Cash.Movimento.ContasPagar
         }
     }
 
-    public partial class SelecaoAcrescimoDescontoItem : StackPanel
+    public partial class SelecaoAcrescimoDescontoItem : System.Windows.Controls.StackPanel
     {
         public cash_conta_pagar_dedu_acres AcrescimoDesconto { get; set; }
 

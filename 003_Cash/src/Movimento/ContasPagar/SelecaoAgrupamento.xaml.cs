@@ -71,25 +71,25 @@ namespace Cash.Movimento.ContasPagar {
       // Checks run in this order. The first one that fails shows its message, focuses its field
       // and stops the confirmation.
       if (carteiraComboBox.SelectedIndex < 0) {
-        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário selecionar uma carteira.", CorFundo.Vermelho);
+        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário selecionar uma carteira.", CorFundo.VERMELHO);
         carteiraComboBox.Focus();
         return;
       }
 
       if (TipoFavorecido.Equals("R") && (relacionamentoComboBox.SelectedIndex < 0)) {
-        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário selecionar um relacionamento.", CorFundo.Vermelho);
+        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário selecionar um relacionamento.", CorFundo.VERMELHO);
         relacionamentoComboBox.Focus();
         return;
       }
 
       if (TipoFavorecido.Equals("U") && (funcionarioComboBox.SelectedIndex < 0)) {
-        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário selecionar um funcionario.", CorFundo.Vermelho);
+        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário selecionar um funcionario.", CorFundo.VERMELHO);
         funcionarioComboBox.Focus();
         return;
       }
 
       if (TipoFavorecido.Equals("N") && (string.IsNullOrWhiteSpace(NomeAvulso))) {
-        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário indicar o nome do favorecido.", CorFundo.Vermelho);
+        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário indicar o nome do favorecido.", CorFundo.VERMELHO);
         nome_favorecidoTextBox.Focus();
         return;
       }
@@ -97,13 +97,13 @@ namespace Cash.Movimento.ContasPagar {
       // Rejects free text typed into the combo that no longer matches the selected item's display
       // text.
       if (TipoFavorecido.Equals("R") && !(relacionamentoComboBox.SelectedItem as ItemCaixaCombinacao).texto.Equals(relacionamentoComboBox.Text)) { 
-        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O relacionamento selecionado é inválido. Por favor, verifique.", CorFundo.Vermelho);
+        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O relacionamento selecionado é inválido. Por favor, verifique.", CorFundo.VERMELHO);
         relacionamentoComboBox.Focus();
         return;
       }
 
       if (TipoFavorecido.Equals("U") && !(funcionarioComboBox.SelectedItem as ItemCaixaCombinacao).texto.Equals(funcionarioComboBox.Text)) { 
-        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O funcionario selecionado é inválido. Por favor, verifique.", CorFundo.Vermelho);
+        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O funcionario selecionado é inválido. Por favor, verifique.", CorFundo.VERMELHO);
         funcionarioComboBox.Focus();
         return;
       }

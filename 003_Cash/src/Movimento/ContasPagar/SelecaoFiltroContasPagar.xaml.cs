@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Input;
-using Cash.Movimento.ContasReceber;
-using Cash.SQLAssistant;
 using Titanium;
 using Titanium.Controles;
 using Titanium.Utilitarios;
@@ -177,12 +175,12 @@ namespace Cash.Movimento.ContasPagar
         {
             if (situacaoComboBox.SelectedIndex < 0)
             {
-                MensagemAlerta.Exibe(string.Format("{1}, situação das Contas inválida:{0}.", situacaoComboBox.Text,Login.UsuarioRegistrado.nome_usuario), CorFundo.Laranja);
+                MensagemAlerta.Exibe(string.Format("{1}, situação das Contas inválida:{0}.", situacaoComboBox.Text,Login.UsuarioRegistrado.nome_usuario), CorFundo.LARANJA);
                 situacaoComboBox.Focus();
             }
             else if (centroDeCustosComboBox.SelectedIndex < 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione o Centro de Custos.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione o Centro de Custos.", CorFundo.LARANJA);
                 centroDeCustosComboBox.Focus();
             }
             else
@@ -194,7 +192,7 @@ namespace Cash.Movimento.ContasPagar
                     DataInicial = dataTeste;
                 else
                 {
-                    MensagemAlerta.Exibe(string.Format("{1}, Data Inválida:{0}.", dataInicialTextBox.Text, Login.UsuarioRegistrado.nome_usuario), CorFundo.Vermelha);
+                    MensagemAlerta.Exibe(string.Format("{1}, Data Inválida:{0}.", dataInicialTextBox.Text, Login.UsuarioRegistrado.nome_usuario), CorFundo.VERMELHO);
                     dataInicialTextBox.Focus();
                     return;
                 }
@@ -206,7 +204,7 @@ namespace Cash.Movimento.ContasPagar
                     DataFinal = DateTime.MaxValue;
                 else
                 {
-                    MensagemAlerta.Exibe(string.Format("{1}, Data Inválida:{0}.", dataFinalTextBox.Text, Login.UsuarioRegistrado.nome_usuario), CorFundo.Vermelha);
+                    MensagemAlerta.Exibe(string.Format("{1}, Data Inválida:{0}.", dataFinalTextBox.Text, Login.UsuarioRegistrado.nome_usuario), CorFundo.VERMELHO);
                     dataFinalTextBox.Focus();
                     return;
                 }
@@ -214,7 +212,7 @@ namespace Cash.Movimento.ContasPagar
                 // Runs only after both dates parse.
                 if (DataFinal < DataInicial)
                 {
-                    MensagemAlerta.Exibe(string.Format("{0}, a Data Final NÃO PODE SER ANTERIOR a Data Inicial.", Login.UsuarioRegistrado.nome_usuario), CorFundo.Laranja);
+                    MensagemAlerta.Exibe(string.Format("{0}, a Data Final NÃO PODE SER ANTERIOR a Data Inicial.", Login.UsuarioRegistrado.nome_usuario), CorFundo.LARANJA);
                     dataInicialTextBox.Focus();
                 }
                 else

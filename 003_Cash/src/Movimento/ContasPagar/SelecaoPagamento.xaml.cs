@@ -50,7 +50,7 @@ namespace Cash.Movimento.ContasPagar
 
             InitializeComponent();
 
-            UsaContaCliente = Utilitarios.GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_UTILIZA_CONTA_CORRENTE_DE_CLIENTE_FORNECEDOR_SN) == "S";
+            UsaContaCliente = Titanium.Utilitarios.GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_UTILIZA_CONTA_CORRENTE_DE_CLIENTE_FORNECEDOR_SN) == "S";
 
             // Existing payments are copied into the observable list, and the totals and labels are
             // worked out from it.
@@ -411,7 +411,7 @@ namespace Cash.Movimento.ContasPagar
                 if (codi_caixa_diario < 1)
                 {
                     if (codi_caixa_diario == -3)
-                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não há Movimento de Caixa ABERTO para vincular o Pagamento.", CorFundo.Vermelho);
+                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não há Movimento de Caixa ABERTO para vincular o Pagamento.", CorFundo.VERMELHO);
                     return false;
                 }
 
@@ -502,7 +502,7 @@ namespace Cash.Movimento.ContasPagar
                     MensagemAlerta.Exibe(
                         Login.UsuarioRegistrado.nome_usuario + ", Já existe um cheque de número " + numeroCheque.ToString() +
                         " para a conta bancária selecionada. É necessário selecionar outro número de cheque.",
-                        CorFundo.Vermelho);
+                        CorFundo.VERMELHO);
                     itemPagamento.contaCaixaBancoComboBox.Focus();
 
                     return false;
@@ -628,7 +628,7 @@ namespace Cash.Movimento.ContasPagar
 
                 MensagemAlerta.Exibe(
                     Login.UsuarioRegistrado.nome_usuario + ", a data do pagamento não é válida.",
-                    CorFundo.Vermelho);
+                    CorFundo.VERMELHO);
 
                 return false;
             }
@@ -638,7 +638,7 @@ namespace Cash.Movimento.ContasPagar
             {
                 if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", você está efetuando um pagamento com data ANTERIOR à data da emissão ("
                     + ContaPagar.data_emissao.Value.ToString("dd/MM/yyyy") + ").\nPosso mesmo gravar o pagamento em "
-                    + dataPagamento.ToShortDateString() + " ?", CorFundo.Amarelo, BotoesVisiveis.SimNao, 0) == BotaoSelecao.Nao)
+                    + dataPagamento.ToShortDateString() + " ?", CorFundo.AMARELO, BotoesVisiveis.SIM_NAO, 0) == BotaoSelecao.NAO)
                 {
                     itemPagamento.data_pagamentoTextBox.Focus();
                     return false;
@@ -658,7 +658,7 @@ namespace Cash.Movimento.ContasPagar
                     Login.UsuarioRegistrado.nome_usuario + ", O valor do pagamento de " +
                     itemPagamento.data_pagamentoTextBox.Text +
                     " não pode ser menor ou igual a R$ 0,00.",
-                    CorFundo.Vermelho);
+                    CorFundo.VERMELHO);
                 itemPagamento.valorTextBox.Focus();
 
                 return false;
@@ -669,7 +669,7 @@ namespace Cash.Movimento.ContasPagar
             {
                 MensagemAlerta.Exibe(
                     Login.UsuarioRegistrado.nome_usuario + ", é necessário selecionar uma conta.",
-                    CorFundo.Vermelho);
+                    CorFundo.VERMELHO);
                 itemPagamento.contaCaixaBancoComboBox.Focus();
 
                 return false;
@@ -684,7 +684,7 @@ namespace Cash.Movimento.ContasPagar
                 {
                     MensagemAlerta.Exibe(
                         Login.UsuarioRegistrado.nome_usuario + ", é necessário selecionar uma conta para emissão do cheque.",
-                        CorFundo.Vermelho);
+                        CorFundo.VERMELHO);
                     itemPagamento.contaCaixaBancoComboBox.Focus();
 
                     return false;
@@ -694,7 +694,7 @@ namespace Cash.Movimento.ContasPagar
                 {
                     MensagemAlerta.Exibe(
                         Login.UsuarioRegistrado.nome_usuario + ", é necessário indicar o número do cheque.",
-                        CorFundo.Vermelho);
+                        CorFundo.VERMELHO);
                     itemPagamento.numeroChequeTextBox.Focus();
                     return false;
                 }
@@ -714,7 +714,7 @@ namespace Cash.Movimento.ContasPagar
                 {
                     MensagemAlerta.Exibe(
                         Login.UsuarioRegistrado.nome_usuario + ", a data do vencimento não pode ser anterior à data de Emissão.",
-                        CorFundo.Vermelho);
+                        CorFundo.VERMELHO);
                     itemPagamento.vencimentoChequeTextBox.Focus();
                     return false;
                 }
@@ -723,7 +723,7 @@ namespace Cash.Movimento.ContasPagar
                 {
                     MensagemAlerta.Exibe(
                         Login.UsuarioRegistrado.nome_usuario + ", é necessário indicar o número do cheque.",
-                        CorFundo.Vermelho);
+                        CorFundo.VERMELHO);
                     itemPagamento.numeroChequeTextBox.Focus();
                     return false;
                 }
@@ -734,7 +734,7 @@ namespace Cash.Movimento.ContasPagar
                     itemPagamento.numeroChequeTextBox.Focus();
                     MensagemAlerta.Exibe(
                         Login.UsuarioRegistrado.nome_usuario + ", O número do cheque indicado não é válido.",
-                        CorFundo.Vermelho);
+                        CorFundo.VERMELHO);
                     return false;
                 }
             }
@@ -849,7 +849,7 @@ namespace Cash.Movimento.ContasPagar
                         {
                             MensagemAlerta.Exibe(
                                 Login.UsuarioRegistrado.nome_usuario + ", O valor do pagamento não pode ser superior ao valor aberto.",
-                                CorFundo.Vermelho);
+                                CorFundo.VERMELHO);
 
                             itemPagamento.Pagamento.valo_pagamento = new decimal();
 
@@ -966,7 +966,7 @@ namespace Cash.Movimento.ContasPagar
             {
                 MensagemAlerta.Exibe(
                     Login.UsuarioRegistrado.nome_usuario + ", ainda não temos Conta de Banco ou Caixa cadastrada p/ efetuar PAGAMENTOS.",
-                    CorFundo.Vermelho);
+                    CorFundo.VERMELHO);
 
                 KeyboardSimulator.KeyPress(System.Windows.Forms.Keys.Escape);
             }

@@ -7,16 +7,13 @@ using System.Windows.Media;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
-using Cash.Cadastro.Financeiro.ChequeProprio;
 using Cash.Cadastro.Financeiro.EmitenteCheque;
-using Cash.Movimento.Caixa;
 using Cash.Movimento.CaixaDiario;
 using Cash.Utilitarios;
 using Titanium;
 using Titanium.Controles;
 using Titanium.Utilitarios;
 using static Titanium.Login;
-using Formulario = Titanium.Controles.Formulario;
 using MessageBox = System.Windows.MessageBox;
 using MouseEventArgs = System.Windows.Input.MouseEventArgs;
 
@@ -25,7 +22,7 @@ namespace Cash.Movimento.ContasPagar
     /// <summary>
     /// Interaction logic for SelecaoPagamentoItem.xaml
     /// </summary>
-    public partial class SelecaoPagamentoItem : StackPanel
+    public partial class SelecaoPagamentoItem : System.Windows.Controls.StackPanel
     {
         public cash_conta_pagar_pagamento Pagamento { get; set; }
 

@@ -13,7 +13,6 @@ using System.Linq.Expressions;
 using System.Data.Objects;
 using static Titanium.Login;
 
-using Monitor = Titanium.Monitor;
 
 namespace Cash.Movimento.ContasPagar
 {
@@ -62,7 +61,7 @@ namespace Cash.Movimento.ContasPagar
             // SourceUpdated handler.
             if (NumeroParcelas < 2)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O número de parcelas geradas deve ser superior a 1.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O número de parcelas geradas deve ser superior a 1.", CorFundo.VERMELHO);
                 numeroParcelasTextBox.Focus();
                 return;
             }
@@ -147,7 +146,7 @@ namespace Cash.Movimento.ContasPagar
         {
             if (NumeroParcelas < 2)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O número de parcelas deve ser superior a 1. Por favor, corrija.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O número de parcelas deve ser superior a 1. Por favor, corrija.", CorFundo.VERMELHO);
                 numeroParcelasTextBox.Focus();
             }
             else

@@ -13,7 +13,6 @@ using Titanium.Cadastro.CentroDeCustos;
 using Titanium.Cadastro.ContaOperacional;
 using Titanium.Cadastro.VeiculosMaquinasImobilizado;
 using Titanium.Controles;
-using Titanium.JanelaPesquisa;
 using Titanium.Utilitarios;
 using Keys = System.Windows.Input.Key;
 using Image = System.Windows.Controls.Image;
@@ -246,7 +245,7 @@ namespace Cash.Movimento.ContasPagar
                               MensagemAlerta.Exibe(
                                   Login.UsuarioRegistrado.nome_usuario +
                                   ", a conta selecionada corresponde a um grupo, e portanto não aceita lançamentos.",
-                                  CorFundo.Laranja);
+                                  CorFundo.LARANJA);
                               return false;
                           }
 

@@ -9,28 +9,21 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
-using Cash.Administracao;
-using Cash.Cadastro.ContasParaPagar.Relatorios.Relatorios;
 using Cash.Cadastro.CarteiraCobranca;
 using Cash.Movimento.ContasPagar;
 using Cash.Movimento.ContasPagar.Relatorios;
-using Cash.Movimento.ContasPagarAgrupamento.Relatorios;
-using Cash.Movimento.ContasPagarAgrupamento.Relatorios.Relatorios;
 using Cash.Movimento.Reprocessamento;
-using Cash.Servicos.WebService;
 using Cash.Utilitarios;
 using MouseKeyboardLibrary;
 using Titanium;
 using Titanium.Cadastro.Relacionamentos;
 using Titanium.Controles;
-using Titanium.Login;
-using Titanium.Movimento.Vendas;
-using Titanium.Relatorios.Relatorios;
 using Titanium.Utilitarios;
 using Keys = System.Windows.Forms.Keys;
 
 namespace Cash.Movimento.ContasPagarAgrupamento
 {
+using static Titanium.Login;
     public partial class GridDetalheContasPagarAgrupamento : UserControl, IDetalheGrid, INotifyPropertyChanged
     {
         public Enum PermissaoTela { get { return Permissoes.Cash_Movimento_ContasAPagarTL; } }
@@ -164,7 +157,7 @@ namespace Cash.Movimento.ContasPagarAgrupamento
             {
                 MensagemAlerta.Exibe(
                     UsuarioRegistrado.nome_usuario + ", Data do Agrupamento Recusada. Verifique !",
-                    CorFundo.Vermelha);
+                    CorFundo.VERMELHO);
                 dataAgrupamentoTextBox.Focus();
                 return false;
             }
@@ -175,7 +168,7 @@ namespace Cash.Movimento.ContasPagarAgrupamento
             {
                 MensagemAlerta.Exibe(
                     UsuarioRegistrado.nome_usuario + ", O Agrupamento não pode ter valor igual ou menor que zero.",
-                    CorFundo.Vermelha);
+                    CorFundo.VERMELHO);
                 relacionamentoComboBox.Focus();
                 KeyboardSimulator.KeyPress(Keys.Tab);
                 return false;
@@ -184,7 +177,7 @@ namespace Cash.Movimento.ContasPagarAgrupamento
             {
                 MensagemAlerta.Exibe(
                     UsuarioRegistrado.nome_usuario + ", Cliente inválido.",
-                    CorFundo.Vermelha);
+                    CorFundo.VERMELHO);
                 relacionamentoComboBox.Focus();
                 return false;
             }
@@ -387,7 +380,7 @@ namespace Cash.Movimento.ContasPagarAgrupamento
                 MensagemAlerta.Exibe(
                     UsuarioRegistrado.nome_usuario +
                     ", é necessário entrar em modo de edição para alterar dados da venda.",
-                    CorFundo.Amarela);
+                    CorFundo.AMARELO);
                 return;
             }
             cash_conta_pagar_agrupamento itemAgrupamento = ((cash_conta_pagar_agrupamento)View.CurrentItem);
@@ -397,7 +390,7 @@ namespace Cash.Movimento.ContasPagarAgrupamento
                 MensagemAlerta.Exibe(
                     UsuarioRegistrado.nome_usuario +
                     ", não é permitido o Agrupamento sem Lançamentos.",
-                    CorFundo.Amarela);
+                    CorFundo.AMARELO);
                 return;
             }
 
@@ -410,7 +403,7 @@ namespace Cash.Movimento.ContasPagarAgrupamento
                 MensagemAlerta.Exibe(
                     UsuarioRegistrado.nome_usuario +
                     ", O valor do Lançamento é MAIOR que o VALOR ABERTO.",
-                    CorFundo.Amarela);
+                    CorFundo.AMARELO);
                 return;
             }
             // No bill can be removed once the grouping has any payment.
@@ -419,7 +412,7 @@ namespace Cash.Movimento.ContasPagarAgrupamento
                 MensagemAlerta.Exibe(
                     UsuarioRegistrado.nome_usuario +
                     ", não é permitido excluir Lançamento quando já há baixa Parcial ou Total.",
-                    CorFundo.Amarela);
+                    CorFundo.AMARELO);
                 return;
             }
             try
@@ -507,7 +500,7 @@ namespace Cash.Movimento.ContasPagarAgrupamento
                                 problema.Message);
             }
             MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", exclusão efetuada com sucesso.",
-                CorFundo.Verde);
+                CorFundo.VERDE);
             confirmarPeriodoButton.Focus();
             KeyboardSimulator.KeyPress(Keys.Tab);
         }
@@ -537,12 +530,12 @@ namespace Cash.Movimento.ContasPagarAgrupamento
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario +
                                      ", não é permitido incluir Lançamento em Agrupamento LIQUIDADO.",
-                    CorFundo.Amarela);
+                    CorFundo.AMARELO);
                 // A LIQUIDADA grouping only takes new bills when the SUPORTE login confirms the
                 // question.
                 if (UsuarioRegistrado.logi_usuario != "SUPORTE" ||
-                    MensagemAlerta.Pergunta("Posso incluir assim mesmo ?", CorFundo.Azul, BotoesVisiveis.Sim_Nao) ==
-                    BotaoSelecao.Nao)
+                    MensagemAlerta.Pergunta("Posso incluir assim mesmo ?", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) ==
+                    BotaoSelecao.NAO)
                     return;
             }
             SelecaoItemAgrupamentoPagar selecaoLancamento = new SelecaoItemAgrupamentoPagar(itemAtual, this.Contexto);
@@ -628,7 +621,7 @@ namespace Cash.Movimento.ContasPagarAgrupamento
             {
                 MensagemAlerta.Exibe(
                     UsuarioRegistrado.nome_usuario + ", Data do Agrupamento Recusada. Verifique !",
-                    CorFundo.Vermelha);
+                    CorFundo.VERMELHO);
                 dataAgrupamentoTextBox.Focus();
                 return;
             }
@@ -659,7 +652,7 @@ namespace Cash.Movimento.ContasPagarAgrupamento
             {
                 MensagemAlerta.Exibe(
                     UsuarioRegistrado.nome_usuario + ", sem lançamentos para agrupar.",
-                    CorFundo.Amarela);
+                    CorFundo.AMARELO);
                 relacionamentoComboBox.Focus();
                 return;
             }
@@ -909,7 +902,7 @@ namespace Cash.Movimento.ContasPagarAgrupamento
                 {
                     MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario +
                                          ", O valor da Dedução NÃO PODE ser MAIOR que o Valor A PAGAR",
-                        CorFundo.Vermelha);
+                        CorFundo.VERMELHO);
                     valorDeducaoTextBox.Focus();
                     return;
                 }

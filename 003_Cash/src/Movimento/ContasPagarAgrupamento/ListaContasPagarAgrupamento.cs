@@ -55,11 +55,11 @@ namespace Cash.Movimento.ContasPagarAgrupamento
             
             var columns = new List<DataGridColumn>
             {
-             new ColunaTexto("NºLançto", new Binding("codi_conta_pagar_agrupamento"), 0.1, AlinhamentoColuna.Direita),
-                new ColunaTexto("  Emissão  ", new Binding("data_agrupamento") { StringFormat = "{0:d}" }, 0.15, AlinhamentoColuna.Centro),
-                new ColunaTexto("Cliente", new Binding("geral_relacionamento.nome_razao_social"), 0.35, AlinhamentoColuna.Esquerda),
-                new ColunaTexto("Carteira", new Binding("cash_carteira_cobranca.abre_carteira_cobranca"), 0.05, AlinhamentoColuna.Centro),                
-                new ColunaComposta("Vencimento", "data_vencimento", 0.15, AlinhamentoColuna.Centro)
+             new ColunaTexto("NºLançto", new Binding("codi_conta_pagar_agrupamento"), 0.1, AlinhamentoColuna.DIREITA),
+                new ColunaTexto("  Emissão  ", new Binding("data_agrupamento") { StringFormat = "{0:d}" }, 0.15, AlinhamentoColuna.CENTRO),
+                new ColunaTexto("Cliente", new Binding("geral_relacionamento.nome_razao_social"), 0.35, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto("Carteira", new Binding("cash_carteira_cobranca.abre_carteira_cobranca"), 0.05, AlinhamentoColuna.CENTRO),                
+                new ColunaComposta("Vencimento", "data_vencimento", 0.15, AlinhamentoColuna.CENTRO)
                 {
                     BindingTexto = new Binding("data_vencimento") { StringFormat = "{0:d}" },
                     BindingFrente = new MultiBinding
@@ -72,11 +72,11 @@ namespace Cash.Movimento.ContasPagarAgrupamento
                         Converter = new ContasStatusForegroundConverter()
                     }
                 },
-                new ColunaTexto("Valor Líquido", new Binding("valo_liquido") { StringFormat = "{0:n}" }, 0.1, AlinhamentoColuna.Direita),
-                new ColunaTexto("Valor PAGO", new Binding("valo_liquidado") { StringFormat = "{0:n}" }, 0.12, AlinhamentoColuna.Direita),
-                new ColunaTexto("Vlr.A PAGAR", new Binding("valo_aberto") { StringFormat = "{0:n}" }, 0.12, AlinhamentoColuna.Direita),
-                new ColunaTexto("Baixa", new Binding("data_pagamento") { Converter = new ConversorDataNulo() }, 0.15, AlinhamentoColuna.Centro),
-                new ColunaTexto("Status", new Binding("situ_conta"), 0.17, AlinhamentoColuna.Centro)
+                new ColunaTexto("Valor Líquido", new Binding("valo_liquido") { StringFormat = "{0:n}" }, 0.1, AlinhamentoColuna.DIREITA),
+                new ColunaTexto("Valor PAGO", new Binding("valo_liquidado") { StringFormat = "{0:n}" }, 0.12, AlinhamentoColuna.DIREITA),
+                new ColunaTexto("Vlr.A PAGAR", new Binding("valo_aberto") { StringFormat = "{0:n}" }, 0.12, AlinhamentoColuna.DIREITA),
+                new ColunaTexto("Baixa", new Binding("data_pagamento") { Converter = new ConversorDataNulo() }, 0.15, AlinhamentoColuna.CENTRO),
+                new ColunaTexto("Status", new Binding("situ_conta"), 0.17, AlinhamentoColuna.CENTRO)
             };
             ListaBaseTela = new ListaBase(Titulo, Contexto, Colecao, columns)
             {
@@ -125,7 +125,7 @@ namespace Cash.Movimento.ContasPagarAgrupamento
             cash_conta_pagar_agrupamento contaPagarAgrupamento = ListaBaseTela.ItemSelecionado as cash_conta_pagar_agrupamento;
             if (contaPagarAgrupamento == null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione o Agrupamento que deseja Excluir.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione o Agrupamento que deseja Excluir.", CorFundo.VERMELHO);
                 ListaBaseTela.TextoPesquisaTextBox.Focus();
                 return;
             }
@@ -134,7 +134,7 @@ namespace Cash.Movimento.ContasPagarAgrupamento
             // payments without it.
             if (contaPagarAgrupamento.valo_liquidado > 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", esse Agrupamento já possui PAGAMENTOS portanto, NÃO PODE SER EXCLUÍDO.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", esse Agrupamento já possui PAGAMENTOS portanto, NÃO PODE SER EXCLUÍDO.", CorFundo.VERMELHO);
                 ListaBaseTela.TextoPesquisaTextBox.Focus();
                 return;
             }
@@ -233,7 +233,7 @@ namespace Cash.Movimento.ContasPagarAgrupamento
             // together.
             ListaBaseTela.Contexto.SaveChanges();
             ListaBaseTela.AtualizaLista(false);
-            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", agrupamento excluído com sucesso", CorFundo.Verde);
+            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", agrupamento excluído com sucesso", CorFundo.VERDE);
         }
 
         public bool AplicaPesquisa(object o)

@@ -5,11 +5,9 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Cash.CodigosPadroes;
 using Titanium.Controles;
-using Titanium.Login;
 using Titanium.Utilitarios;
-using Menu = Titanium.Utilitarios.Menu;
+using static Titanium.Login;
 
 namespace Cash.Movimento.ContasPagarAgrupamento
 {
@@ -187,17 +185,17 @@ namespace Cash.Movimento.ContasPagarAgrupamento
             // PropertyChanged is raised. A failed parse leaves the field at DateTime.MinValue.
             if (!DateTime.TryParse(dataInicialTextBox.Text, out DataInicialAtual))
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Data Inicial informada é inválida.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Data Inicial informada é inválida.", CorFundo.VERMELHO);
                 dataInicialTextBox.Focus();
             }
             else if (!DateTime.TryParse(dataFinalTextBox.Text, out DataFinalAtual))
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Data Final informada é inválida.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Data Final informada é inválida.", CorFundo.VERMELHO);
                 dataFinalTextBox.Focus();
             }
             else if (DataInicialAtual > DataFinalAtual)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Data Final deve ser MAIOR que a DATA INICIAL.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Data Final deve ser MAIOR que a DATA INICIAL.", CorFundo.VERMELHO);
                 dataFinalTextBox.Focus();
             }
             else if (clienteComboBox.SelectedValue == null)
@@ -219,7 +217,7 @@ namespace Cash.Movimento.ContasPagarAgrupamento
         {
             // Opens a separate context with the logged-in user's connection and loads every
             // grouping into memory.
-            var contextoAtual = new CashEntidades(UsuarioRegistrado.ConexaoStringCash);
+            var contextoAtual = new CashEntidades(ConexaoStringCash);
             var agrupamentos = contextoAtual.cash_agrupamento_conta_receber.ToList();
 
             // The range starts on the first day of the current month. If no grouping falls on or

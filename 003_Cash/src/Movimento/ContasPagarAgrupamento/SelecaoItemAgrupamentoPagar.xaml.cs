@@ -2,11 +2,9 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using Cash.CodigosPadroes;
 using Titanium.Controles;
-using Titanium.Login;
-using Titanium.Nfe;
 using Titanium.Utilitarios;
+using static Titanium.Login;
 
 namespace Cash.Movimento.ContasPagarAgrupamento
 {
@@ -175,7 +173,7 @@ namespace Cash.Movimento.ContasPagarAgrupamento
             if (contaPagar.valo_aberto <= 0M)
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", o Lançamento já está TOTALMENTE RECEBIDO.");
-                if (UsuarioRegistrado.logi_usuario != "SUPORTE" || MensagemAlerta.Pergunta("Posso incluir assim mesmo ? ", CorFundo.Laranja, BotoesVisiveis.Sim_Nao) == BotaoSelecao.Nao)
+                if (UsuarioRegistrado.logi_usuario != "SUPORTE" || MensagemAlerta.Pergunta("Posso incluir assim mesmo ? ", CorFundo.LARANJA, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                 {
                     LimparTela();
                     contaPagarTextBox.Focus();

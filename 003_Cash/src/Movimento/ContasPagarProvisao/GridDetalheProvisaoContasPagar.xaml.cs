@@ -13,7 +13,7 @@ using Titanium;
 using Titanium.Cadastro.Funcionarios;
 using Titanium.Cadastro.Relacionamentos;
 using Titanium.Controles;
-using Titanium.Login;
+using static Titanium.Login;
 using Titanium.Utilitarios;
 using Cash.Movimento.ContasPagar;
 using MouseKeyboardLibrary;
@@ -153,7 +153,7 @@ namespace Cash.Movimento.ContasPagarProvisao
             // valo_totalTextBox_OnTextChanged, so this check is mainly about zero.
             if (itemAtual.valo_total <= 0)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O valor do documento não pode ser negativo ou 0,00.\nPor favor, corrija.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O valor do documento não pode ser negativo ou 0,00.\nPor favor, corrija.", CorFundo.VERMELHO);
                 valoTotalTextBox.Focus();
                 return false;
             }
@@ -163,8 +163,8 @@ namespace Cash.Movimento.ContasPagarProvisao
                 if (
                     MensagemAlerta.Pergunta(
                         UsuarioRegistrado.nome_usuario + ", você informou a emissão em uma data FUTURA (" +
-                        itemAtual.data_emissao.Value.ToShortDateString() + ").\nPosso gravar assim mesmo ?", CorFundo.Laranja,
-                        BotoesVisiveis.SimNao) == BotaoSelecao.Segundo)
+                        itemAtual.data_emissao.Value.ToShortDateString() + ").\nPosso gravar assim mesmo ?", CorFundo.LARANJA,
+                        BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                 {
                     dataEmissaoTextBox.Focus();
                     return false;
@@ -173,21 +173,21 @@ namespace Cash.Movimento.ContasPagarProvisao
 
             if (itemAtual.data_emissao > itemAtual.data_primeiro_vencimento)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O 1º Vencimento NÃO PODE SER ANTES DA EMISSÃO.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O 1º Vencimento NÃO PODE SER ANTES DA EMISSÃO.", CorFundo.VERMELHO);
                 primeiroVencimentoTextBox.Focus();
                 return false;
             }
 
             if ((itemAtual.tipo_frequencia_parcela == 2) && (itemAtual.dias_intervalo < 1))
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Para a Freqüência de 'x' dias, o INTERVALO EM DIAS deve ser superior a 0.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Para a Freqüência de 'x' dias, o INTERVALO EM DIAS deve ser superior a 0.", CorFundo.VERMELHO);
                 diasIntervaloTextBox.Focus();
                 return false;
             }
 
             if (gridListaParcelaProvisao.Items.Count < 1)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", as parcelas não foram geradas.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", as parcelas não foram geradas.", CorFundo.VERMELHO);
                 gerarParcelas_Button.Focus();
                 return false;
             }
@@ -195,7 +195,7 @@ namespace Cash.Movimento.ContasPagarProvisao
             // The total must match the sum of the instalments exactly, to the cent.
             if (itemAtual.valo_total != itemAtual.cash_conta_pagar.Sum(p => p.valo_documento))
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O Valor TOTAL da Provisão está diferente da SOMA DAS PARCELAS.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O Valor TOTAL da Provisão está diferente da SOMA DAS PARCELAS.", CorFundo.VERMELHO);
                 valoTotalTextBox.Focus();
                 return false;
             }
@@ -234,7 +234,7 @@ namespace Cash.Movimento.ContasPagarProvisao
             {
                 if (funcionarioDebitoComboBox.SelectedValue == null)
                 {
-                    Titanium.Controles.MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", selecione corretamente o Funcionário.", CorFundo.Vermelha);
+                    Titanium.Controles.MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", selecione corretamente o Funcionário.", CorFundo.VERMELHO);
                     funcionarioDebitoComboBox.Focus();
                     return false;
                 }
@@ -394,7 +394,7 @@ namespace Cash.Movimento.ContasPagarProvisao
                             }
                             else if (pagamento.tipo_pagamento == "H")
                             {
-                                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", aLTERAÇÃO DE RATEIO DE PAGAMENTOS EFETUADOS COM CHEQUE NÃO ESTÁ DISPONÍVEL.", CorFundo.Vermelha);
+                                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", aLTERAÇÃO DE RATEIO DE PAGAMENTOS EFETUADOS COM CHEQUE NÃO ESTÁ DISPONÍVEL.", CorFundo.VERMELHO);
                                 // Returning here leaves rateioOk false, so saving is refused
                                 // whenever one of the payments was made by cheque ("H").
                                 return;
@@ -412,7 +412,7 @@ namespace Cash.Movimento.ContasPagarProvisao
 
             if (!rateioOk)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ",Antes de gravar é NECESSÁRIO lançar o Rateio da Provisão corretamente.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ",Antes de gravar é NECESSÁRIO lançar o Rateio da Provisão corretamente.", CorFundo.VERMELHO);
                 return false;
             }
 
@@ -425,7 +425,7 @@ namespace Cash.Movimento.ContasPagarProvisao
             if (GerenciadorParametros.ObterParametro(EmpresaRegistrada, Parametros.E_IMPRIME_AP_CTF_CCR_E_CONTROLES_DE_LANCAMENTOS_FINANCEIROS_SN) == "S")
             {
                 if (MensagemAlerta.Pergunta(UsuarioRegistrado.nome_usuario + ", quer imprimir TODAS as AP dessa Provisão agora ?",
-                                             CorFundo.Azul, BotoesVisiveis.SimNao) == BotaoSelecao.Primeiro)
+                                             CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.SIM)
                 {
                     try
                     {
@@ -551,7 +551,7 @@ namespace Cash.Movimento.ContasPagarProvisao
                                 return;
                             }
                         }
-                        MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Rateio dos Pagamentos também foram atualizados.", CorFundo.Verde);
+                        MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Rateio dos Pagamentos também foram atualizados.", CorFundo.VERDE);
                     }
 
 
@@ -666,7 +666,7 @@ namespace Cash.Movimento.ContasPagarProvisao
 
             if (item.stat_debita_ficha_funcionario && funcionarioDebitoComboBox.SelectedValue == null)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", selecione o Funcionário para lançar o Débito na Folha de Pagamento.",CorFundo.Laranja);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", selecione o Funcionário para lançar o Débito na Folha de Pagamento.",CorFundo.LARANJA);
                 funcionarioDebitoComboBox.Focus();
                 return;
             }
@@ -819,12 +819,12 @@ namespace Cash.Movimento.ContasPagarProvisao
             // A visible "alterar" button means the parent screen is not in edit mode.
             if (TreeHelper.TryFindParent<DetalheBase>(this).alterarButton.Visibility == Visibility.Visible)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", é necessário entrar em modo de edição para EXCLUIR parcelas da Provisão.", CorFundo.Cinza);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", é necessário entrar em modo de edição para EXCLUIR parcelas da Provisão.", CorFundo.CINZA);
                 return;
             }
             if (!gridListaParcelaProvisao.SelectedCells.Any())
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Para EXCLUIR é necessário SELECIONAR uma parcela.", CorFundo.Cinza);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Para EXCLUIR é necessário SELECIONAR uma parcela.", CorFundo.CINZA);
                 return;
             }
 
@@ -834,12 +834,12 @@ namespace Cash.Movimento.ContasPagarProvisao
             // Instalments with any payment cannot be deleted until those payments are reversed.
             if (contaPagar.valo_liquidado > 0)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", PARCELA PAGA TOTAL ou PARCIALMENTE. É necessário estornar seus pagamentos antes de excluí-la.", CorFundo.Cinza);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", PARCELA PAGA TOTAL ou PARCIALMENTE. É necessário estornar seus pagamentos antes de excluí-la.", CorFundo.CINZA);
                 return;
             }
 
-            if (MensagemAlerta.Pergunta(UsuarioRegistrado.nome_usuario + ", Confirma a exclusão da Parcela Selecionada ?", CorFundo.Laranja,
-                                        BotoesVisiveis.SimNao) == BotaoSelecao.Segundo)
+            if (MensagemAlerta.Pergunta(UsuarioRegistrado.nome_usuario + ", Confirma a exclusão da Parcela Selecionada ?", CorFundo.LARANJA,
+                                        BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                 return;
 
             var item = View.CurrentItem as cash_conta_pagar_provisao;
@@ -884,14 +884,14 @@ namespace Cash.Movimento.ContasPagarProvisao
             // regenerated last instalment will receive exactly that remainder.
             if (valorPendente <= 0)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O valor da Provisão já foi TOTALMENTE distribuído nas Parcelas", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O valor da Provisão já foi TOTALMENTE distribuído nas Parcelas", CorFundo.VERMELHO);
                 return;
             }
 
             // Verifica se está em modo de inclusão
             if (TreeHelper.TryFindParent<DetalheBase>(this).alterarButton.Visibility == Visibility.Visible)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", é necessário entrar em modo de edição para alterar Incluir parcelas na Provisão.", CorFundo.Cinza);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", é necessário entrar em modo de edição para alterar Incluir parcelas na Provisão.", CorFundo.CINZA);
                 return;
             }
 
@@ -928,7 +928,7 @@ namespace Cash.Movimento.ContasPagarProvisao
                 column != "iden_parcela" &&
                 column != "nume_documento")
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", PARCELA PAGA TOTAL ou PARCIALMENTE. É necessário estornar seus pagamentos antes de alterá-la.", CorFundo.Cinza);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", PARCELA PAGA TOTAL ou PARCIALMENTE. É necessário estornar seus pagamentos antes de alterá-la.", CorFundo.CINZA);
                 e.Cancel = true;
                 // Pressing Escape undoes the cell editor's text, because cancelling the event
                 // alone leaves it showing.
@@ -945,7 +945,7 @@ namespace Cash.Movimento.ContasPagarProvisao
                 if (!DateTime.TryParse(textBoxNovoConteudo, out dataEmissao))
                 {
                     e.Cancel = true;
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a data de Emissão deve ser preenchida no formato DD/MM/AAAA.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a data de Emissão deve ser preenchida no formato DD/MM/AAAA.", CorFundo.LARANJA);
                     KeyboardSimulator.KeyPress(System.Windows.Forms.Keys.Escape);
                     return;
                 }
@@ -954,14 +954,14 @@ namespace Cash.Movimento.ContasPagarProvisao
                 if (dataEmissao < (View.CurrentItem as cash_conta_pagar_provisao).data_emissao)
                 {
                     e.Cancel = true;
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a data de Emissão da PARCELA NÃO pode ser ANTERIOR à data de Emissão da PROVISÃO.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a data de Emissão da PARCELA NÃO pode ser ANTERIOR à data de Emissão da PROVISÃO.", CorFundo.LARANJA);
                     KeyboardSimulator.KeyPress(System.Windows.Forms.Keys.Escape);
                 }
                 // Data de Emissão posterior ao Vencimento
                 if (dataEmissao > (contaPagar.data_vencimento))
                 {
                     e.Cancel = true;
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a data de Emissão NÃO pode ser POSTERIOR ao VENCIMENTO.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a data de Emissão NÃO pode ser POSTERIOR ao VENCIMENTO.", CorFundo.LARANJA);
                     KeyboardSimulator.KeyPress(System.Windows.Forms.Keys.Escape);
                     return;
                 }
@@ -972,7 +972,7 @@ namespace Cash.Movimento.ContasPagarProvisao
                 if (!DateTime.TryParse(textBoxNovoConteudo, out dataVencimento))
                 {
                     e.Cancel = true;
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a data de Vencimento deve ser preenchida no formato DD/MM/AAAA.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a data de Vencimento deve ser preenchida no formato DD/MM/AAAA.", CorFundo.LARANJA);
                     KeyboardSimulator.KeyPress(System.Windows.Forms.Keys.Escape);
                     return;
                 }
@@ -980,7 +980,7 @@ namespace Cash.Movimento.ContasPagarProvisao
                 if (dataVencimento < contaPagar.data_emissao)
                 {
                     e.Cancel = true;
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a data de Vencimento NÃO pode ser ANTERIOR à data de Emissão.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a data de Vencimento NÃO pode ser ANTERIOR à data de Emissão.", CorFundo.LARANJA);
                     KeyboardSimulator.KeyPress(System.Windows.Forms.Keys.Escape);
                     return;
                 }
@@ -991,7 +991,7 @@ namespace Cash.Movimento.ContasPagarProvisao
                 if (!decimal.TryParse(textBoxNovoConteudo, out newValue) || newValue == 0)
                 {
                     e.Cancel = true;
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O Valor da Parcela deve ser MAIOR que ZERO.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O Valor da Parcela deve ser MAIOR que ZERO.", CorFundo.LARANJA);
                 }
                 else
                 {
@@ -1013,7 +1013,7 @@ namespace Cash.Movimento.ContasPagarProvisao
             else if (column == "iden_parcela" && String.IsNullOrEmpty(textBoxNovoConteudo))
             {
                 e.Cancel = true;
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Identificação da Parcela deve ser preenchida.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Identificação da Parcela deve ser preenchida.", CorFundo.LARANJA);
             }
         }
 
@@ -1051,7 +1051,7 @@ namespace Cash.Movimento.ContasPagarProvisao
         {
             if (!gridListaParcelaProvisao.SelectedCells.Any())
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Para EXCLUIR é necessário SELECIONAR uma parcela.", CorFundo.Cinza);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Para EXCLUIR é necessário SELECIONAR uma parcela.", CorFundo.CINZA);
                 return;
             }
             var contaPagar = gridListaParcelaProvisao.SelectedCells.First().Item as cash_conta_pagar;

@@ -11,7 +11,6 @@ using Titanium.Controles;
 using Titanium.Utilitarios;
 
 using Cash.Utilitarios;
-using Cash.Movimento.ContratoPessoaFisica;
 using System.Collections;
 using System.Windows.Controls.Primitives;
 using System.Data.Objects;
@@ -65,17 +64,17 @@ namespace Cash.Movimento.ContasPagarProvisao
             // Lista de Colunas
             List<DataGridColumn> colunasLista = new List<DataGridColumn>
             {
-                new ColunaTexto(" Nº Lançto ", new Binding(@"codi_conta_pagar_provisao"), 0.10, AlinhamentoColuna.DireitaEsquerda),
-                new ColunaComposta("  Emissão  ", @"data_emissao", 0.12,AlinhamentoColuna.Esquerda)
+                new ColunaTexto(" Nº Lançto ", new Binding(@"codi_conta_pagar_provisao"), 0.10, AlinhamentoColuna.DIREITA),
+                new ColunaComposta("  Emissão  ", @"data_emissao", 0.12,AlinhamentoColuna.ESQUERDA)
                 {
                     BindingTexto = new Binding(@"data_emissao") { StringFormat = "{0:d}" }
                 },
-                new ColunaTexto(" Favorecido ", new Binding(@"nome_favorecido"), 0.35, AlinhamentoColuna.Centro),
-                new ColunaTexto(" Nº Documento ", new Binding(@"nume_documento"), 0.15, AlinhamentoColuna.Esquerda),
-                new ColunaTexto(" Carteira ", new Binding(@"codi_carteira_cobranca"){Converter = new ConversorCarteiraCobrancaNome()}, 0.20, AlinhamentoColuna.Esquerda),
-                new ColunaTexto("Parcelas", new Binding(@"qtde_parcela"), 0.05, AlinhamentoColuna.Esquerda),
-                new ColunaTexto(" 1º Vencto ", new Binding(@"data_primeiro_vencimento") { StringFormat = "{0:d}" }, 0.12, AlinhamentoColuna.Esquerda),
-                new ColunaTexto(" Valor TOTAL ", new Binding(@"valo_total") { StringFormat = "{0:n}" }, 0.12, AlinhamentoColuna.DireitaEsquerda),
+                new ColunaTexto(" Favorecido ", new Binding(@"nome_favorecido"), 0.35, AlinhamentoColuna.CENTRO),
+                new ColunaTexto(" Nº Documento ", new Binding(@"nume_documento"), 0.15, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto(" Carteira ", new Binding(@"codi_carteira_cobranca"){Converter = new ConversorCarteiraCobrancaNome()}, 0.20, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto("Parcelas", new Binding(@"qtde_parcela"), 0.05, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto(" 1º Vencto ", new Binding(@"data_primeiro_vencimento") { StringFormat = "{0:d}" }, 0.12, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto(" Valor TOTAL ", new Binding(@"valo_total") { StringFormat = "{0:n}" }, 0.12, AlinhamentoColuna.DIREITA),
             };
 
             // Criação da Tela de Lista
@@ -94,7 +93,7 @@ namespace Cash.Movimento.ContasPagarProvisao
             ListaBaseTela.AdicionaNovoTituloFiltro("SITUAÇÃO: TODAS");
             //Adiciona um Label titulo para identificar qual o filtro de pesquisa
             ListaBaseTela.AdicionaNovoTituloFiltro($"PERÍODO: {PesquisaComposta.DataInicialAtual.ToString("dd/MM/yyyy")} a {PesquisaComposta.DataFinalAtual.ToString("dd/MM/yyyy")}");
-            ListaBaseTela.AdicionaNovoBotaoOperacao("Imprime APs", "CTRL A", APButton_Click, ListaBase.AlinhamentoBotao.Esquerda);
+            ListaBaseTela.AdicionaNovoBotaoOperacao("Imprime APs", "CTRL A", APButton_Click, ListaBase.AlinhamentoBotao.ESQUERDA);
             this.AddChild(ListaBaseTela);
         }
 
@@ -103,7 +102,7 @@ namespace Cash.Movimento.ContasPagarProvisao
             cash_conta_pagar_provisao provisaoSelecionada = ListaBaseTela.GridPesquisa.SelectedItem as cash_conta_pagar_provisao;
             if (provisaoSelecionada == null )
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione a Conta a Pagar para gerar a AP.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione a Conta a Pagar para gerar a AP.", CorFundo.LARANJA);
                 return;
             }
             // One authorisation is printed per instalment, to the default printer.
@@ -128,7 +127,7 @@ namespace Cash.Movimento.ContasPagarProvisao
             // payments.
             if (provisaoSelecionado.cash_conta_pagar.Any(p=> p.valo_liquidado > 0))
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", JÁ EXISTE PARCELA PAGA TOTAL ou PARCIALMENTE. É necessário estornar seus pagamentos antes de excluí-la.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", JÁ EXISTE PARCELA PAGA TOTAL ou PARCIALMENTE. É necessário estornar seus pagamentos antes de excluí-la.", CorFundo.LARANJA);
                 ListaBaseTela.TextoPesquisaTextBox.Focus();
             }
             else

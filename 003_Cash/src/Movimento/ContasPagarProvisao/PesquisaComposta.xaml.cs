@@ -2,11 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
-using Cash.Cadastro.Relacionamentos;
 using Titanium;
 using Titanium.Controles;
-using Titanium.Login;
 
+using static Titanium.Login;
 namespace Cash.Movimento.ContasPagarProvisao
 {
     /// <summary>
@@ -188,7 +187,7 @@ namespace Cash.Movimento.ContasPagarProvisao
             else
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Data Inválida:" + dataInicialTextBox.Text + ".",
-                    CorFundo.Vermelho);
+                    CorFundo.VERMELHO);
                 dataInicialTextBox.Focus();
                 return;
             }
@@ -198,7 +197,7 @@ namespace Cash.Movimento.ContasPagarProvisao
             else
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Data Inválida:" + dataFinalTextBox.Text + ".",
-                    CorFundo.Vermelho);
+                    CorFundo.VERMELHO);
                 dataFinalTextBox.Focus();
                 return;
             }

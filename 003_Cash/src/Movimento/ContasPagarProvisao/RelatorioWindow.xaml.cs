@@ -4,16 +4,14 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Cash.Cadastro.CarteiraCobranca;
-using Cash.Cadastro.Relacionamentos;
-using Cash.Relatorios;
 using Cash.Utilitarios;
 using MouseKeyboardLibrary;
 using Titanium.Cadastro;
 using Titanium.Cadastro.Relacionamentos;
 using Titanium.Controles;
-using Titanium.Login;
 using Titanium.Utilitarios;
 using Keys = System.Windows.Forms.Keys;
+using static Titanium.Login;
 
 namespace Cash.Movimento.ContasPagarProvisao
 {
@@ -164,9 +162,9 @@ namespace Cash.Movimento.ContasPagarProvisao
         private void FornecedorPesquisaButton_Click(object sender, RoutedEventArgs e)
         {
             UserControl pesquisaWindow = new ListaRelacionamentos('F');
-            ((ListaBaseCadastro) pesquisaWindow).ListaBaseTela.AbertaComoPopup = true;
-            ((ListaBaseCadastro) pesquisaWindow).ListaBaseTela.ComboBoxRetornoPesquisa = fornecedorComboBox;
-            ((ListaBaseCadastro)pesquisaWindow).ListaBaseTela.TipoComboBoxItem = typeof(RelacionamentosItem);
+            ((ILista)pesquisaWindow).ListaBaseTela.AbertaComoPopup = true;
+            ((ILista)pesquisaWindow).ListaBaseTela.ComboBoxRetornoPesquisa = fornecedorComboBox;
+            ((ILista)pesquisaWindow).ListaBaseTela.TipoComboBoxItem = typeof(RelacionamentosItem);
             // Modal; the search writes its pick back into fornecedorComboBox.
             new Popup(pesquisaWindow, Window.GetWindow(this)).ShowDialog();
         }
@@ -174,9 +172,9 @@ namespace Cash.Movimento.ContasPagarProvisao
         private void carteiraCobrancaPesquisaButton_Click(object sender, RoutedEventArgs e)
         {
             UserControl pesquisaWindow = new ListaCarteiraCobranca();
-            ((ListaBaseCadastro)pesquisaWindow).ListaBaseTela.AbertaComoPopup = true;
-            ((ListaBaseCadastro)pesquisaWindow).ListaBaseTela.ComboBoxRetornoPesquisa = carteiraCobrancaComboBox;
-            ((ListaBaseCadastro)pesquisaWindow).ListaBaseTela.TipoComboBoxItem = typeof(CarteiraCobrancaItem);
+            ((ILista)pesquisaWindow).ListaBaseTela.AbertaComoPopup = true;
+            ((ILista)pesquisaWindow).ListaBaseTela.ComboBoxRetornoPesquisa = carteiraCobrancaComboBox;
+            ((ILista)pesquisaWindow).ListaBaseTela.TipoComboBoxItem = typeof(CarteiraCobrancaItem);
             new Popup(pesquisaWindow, Window.GetWindow(this)).ShowDialog();
 
             //Declaração temporária porque windows mal feito ao fechar a janela

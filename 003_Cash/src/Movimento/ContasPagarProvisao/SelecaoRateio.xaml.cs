@@ -45,7 +45,7 @@ namespace Cash.Movimento.ContasPagarProvisao
                         // Negative remaining means this line pushed the sum past the total.
                         if (ValorARatear < 0)
                         {
-                            MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.cor_vermelho, 0);
+                            MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.VERMELHO, 0);
                             itemRateio.Rateio.valo_rateio = 0;
                             AtualizaTotais();
                             if (itemRateio.centroCustoComboBox.IsEnabled)
@@ -91,11 +91,11 @@ namespace Cash.Movimento.ContasPagarProvisao
             // lines must cover the total, then an accounting account when accounting is used. Only
             // if all pass is SelecaoSucesso raised.
             if (Rateios.Any(Rateio => !Rateio.codi_centro_custo.HasValue || !Rateio.codi_conta_operacional.HasValue))
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", não é possível prosseguir pois nem todas as contas operacionais, máquinas ou centros de custos foram selecionados. Por favor, verifique.", CorFundo.cor_vermelho, 0);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", não é possível prosseguir pois nem todas as contas operacionais, máquinas ou centros de custos foram selecionados. Por favor, verifique.", CorFundo.VERMELHO, 0);
             else if (Rateios?.Sum(p => p.valo_rateio) < ContaPagarProvisao.valo_total)
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", faça o Rateio da Provisão.", CorFundo.cor_vermelho, 0);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", faça o Rateio da Provisão.", CorFundo.VERMELHO, 0);
             else if (UtilizaContabilidade && Rateios.Any(p => p.codi_conta_radar == 0))
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", por favor informe a Conta Contábil.", CorFundo.cor_amarelo, 0);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", por favor informe a Conta Contábil.", CorFundo.AMARELO, 0);
             else
                 SelecaoSucesso.Invoke(null, null);
         }
@@ -158,7 +158,7 @@ namespace Cash.Movimento.ContasPagarProvisao
                 // An over-limit value removes the whole new line rather than resetting it.
                 if (ValorARatear < 0)
                 {
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.cor_vermelho, 0);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.VERMELHO, 0);
                     lancamentosPanel.Children.Remove(itemRateio);
                     Rateios.Remove(novoRateio);
                     AtualizaTotais();

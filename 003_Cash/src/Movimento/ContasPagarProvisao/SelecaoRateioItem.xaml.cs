@@ -177,7 +177,7 @@ namespace Cash.Movimento.ContasPagarProvisao
                 // selection does not return to the combo.
                 if ((o as cash_conta_operacional).nume_nivel_quarto == 0)
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a conta selecionada corresponde a um grupo, e portanto não aceita lançamentos.", CorFundo.Azul);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a conta selecionada corresponde a um grupo, e portanto não aceita lançamentos.", CorFundo.AZUL);
                     return false;
                 }
 

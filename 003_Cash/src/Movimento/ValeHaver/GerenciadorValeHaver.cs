@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Cash.Movimento.CaixaDiario;
 using Cash.Movimento.ContaCorrente;
-using Gma.QrCodeNet.Encoding.Windows.Controls;
 using Titanium;
 using Titanium.Controles;
 using Titanium.Utilitarios;
@@ -65,7 +64,7 @@ namespace Cash.Movimento.ValeHaver
             if (!valeHaverCancelado.data_baixa.EstaNullOuMinValue())
             {
                 // Already settled: nothing in the context is changed and false is returned.
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Vale Haver nº " + valeHaverCancelado.codi_vale_haver + " já foi Baixado em " + valeHaverCancelado.data_baixa.Value.ToShortDateString() + ".", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Vale Haver nº " + valeHaverCancelado.codi_vale_haver + " já foi Baixado em " + valeHaverCancelado.data_baixa.Value.ToShortDateString() + ".", CorFundo.VERMELHO);
                 return false;
             }
 
@@ -83,7 +82,7 @@ namespace Cash.Movimento.ValeHaver
                         // A failed reversal stops the process before the voucher's fields are
                         // changed, so the voucher stays active.
                         MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não consegui Estornar o Lançamento de Origem do Caixa Diário. " +
-                            "Enquanto isso o Vale Haver nº " + valeHaverCancelado.codi_vale_haver + " não será Cancelado.", CorFundo.Vermelha);
+                            "Enquanto isso o Vale Haver nº " + valeHaverCancelado.codi_vale_haver + " não será Cancelado.", CorFundo.VERMELHO);
                         return false;
                     }
                 }
@@ -111,7 +110,7 @@ namespace Cash.Movimento.ValeHaver
             if (!valeHaverBaixa.data_baixa.EstaNullOuMinValue())
             {
                 // Settling twice is blocked by the same data_baixa check used when cancelling.
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Vale Haver nº " + valeHaverBaixa.codi_vale_haver + " já foi Baixado em " + valeHaverBaixa.data_baixa.Value.ToShortDateString() + ".", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Vale Haver nº " + valeHaverBaixa.codi_vale_haver + " já foi Baixado em " + valeHaverBaixa.data_baixa.Value.ToShortDateString() + ".", CorFundo.VERMELHO);
                 return false;
             }
 
@@ -146,7 +145,7 @@ namespace Cash.Movimento.ValeHaver
             // If TMP is not set, pasta is null and Path.Combine throws.
             string arquivoImagemQrCode = Path.Combine(pasta, "ImagemQrCode.png");
             //Cria informações
-            string strValor = "(" + valeHaver.valo_vale_haver.MoedaPorExtenso() + ")";
+            string strValor = "(" + ConverteValorPorExtenso.MoedaPorExtenso(valeHaver.valo_vale_haver) + ")";
             // Lines are separated by "\n". Every text field of the voucher goes into the code, so
             // a long observation makes a larger, denser symbol.
             string textoQrCode = Login.EmpresaRegistrada.nome_fantasia + "\nCNPJ:" + Login.EmpresaRegistrada.nume_cnpj + "\nVALE HAVER Nº" + valeHaver.codi_vale_haver + " de " + valeHaver.data_emissao.Value.ToShortDateString() +
@@ -202,7 +201,7 @@ namespace Cash.Movimento.ValeHaver
         public static void ImprimeTicketValeHaver(CashEntidades contexto, cash_vale_haver valeHaver, string impressoraPadrao = "")
         {
             //Converte para extenso
-            string strValor = "(" + valeHaver.valo_vale_haver.MoedaPorExtenso() + ")";
+            string strValor = "(" + ConverteValorPorExtenso.MoedaPorExtenso(valeHaver.valo_vale_haver) + ")";
 
             // An unknown relationship code prints "NÃO IDENTIFICADO" with the document, ID and
             // address fields left blank.

@@ -62,7 +62,7 @@ namespace Cash.Movimento.ValeHaver
             caixaDiarioComboBox.ItemsSource = new BancoCaixaItem(p => p.stat_caixa_diario, "Nenhum").ListaItens;
             caixaDiarioBaixaComboBox.ItemsSource = new BancoCaixaItem(p => p.stat_caixa_diario, "Nenhum").ListaItens;
             bancoCaixaComboBox.ItemsSource = new BancoCaixaItem(p => p.stat_caixa_diario == false, "Nenhum").ListaItens;
-            relacionamentoComboBox.ItemsSource = new RelacionamentosItem(p => p.tipo_relacionamento.Contains("C") && p.stat_ativo).ListaItens;
+            relacionamentoComboBox.ItemsSource = new RelacionamentosItem(p => p.tipo_relacionamento.Contains("C") && p.stat_ativo, null).ListaItens;
 
             // For a saved voucher, the combos are rebuilt from the stored origin keys. The checks
             // run in order, so only the first positive key decides the selection. A combo that is
@@ -175,7 +175,7 @@ namespace Cash.Movimento.ValeHaver
             // Zero and negative amounts are refused before any ledger entry is created.
             if (itemAtual.valo_vale_haver <= 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o valor do Vale Haver não pode ser menor ou igual a 0,00. Por favor, verifique.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o valor do Vale Haver não pode ser menor ou igual a 0,00. Por favor, verifique.", CorFundo.VERMELHO);
                 valorValeHaverTextBox.Focus();
                 return false;
             }
@@ -192,7 +192,7 @@ namespace Cash.Movimento.ValeHaver
 
             if (itemAtual.tipo_origem_vale_haver == 5 && codiCaixaDiario == 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é preciso selecionar o Caixa Diário ao qual o Vale Haver ficará vinculado.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é preciso selecionar o Caixa Diário ao qual o Vale Haver ficará vinculado.", CorFundo.VERMELHO);
                 caixaDiarioComboBox.Focus();
                 return false;
             }
@@ -205,7 +205,7 @@ namespace Cash.Movimento.ValeHaver
                 var codMovimentoCaixa = GerenciadorCaixaDiario.ObterOuAbrirCaixaAtual(Contexto, codiCaixaDiario, itemAtual.data_emissao.Value);
                 if (codMovimentoCaixa < 1)
                 {
-                    if (codMovimentoCaixa == -3) MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não há Movimento de Caixa ABERTO para vincular o Recebimento.", CorFundo.Vermelha);
+                    if (codMovimentoCaixa == -3) MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não há Movimento de Caixa ABERTO para vincular o Recebimento.", CorFundo.VERMELHO);
                     return false;
                 }
 
@@ -236,7 +236,7 @@ namespace Cash.Movimento.ValeHaver
                 if (codiBancoCaixa == 0)
                 {
                     MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario +
-                                         ", é preciso selecionar a Conta de Banco/Caixa onde o Vale Haver ficará vinculado.", CorFundo.Vermelha);
+                                         ", é preciso selecionar a Conta de Banco/Caixa onde o Vale Haver ficará vinculado.", CorFundo.VERMELHO);
                     bancoCaixaComboBox.Focus();
                     return false;
                 }
@@ -248,7 +248,7 @@ namespace Cash.Movimento.ValeHaver
                 {
                     MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario +
                                          ", é preciso selecionar o Cliente portador do Vale Haver.",
-                        CorFundo.Vermelha);
+                        CorFundo.VERMELHO);
                     relacionamentoComboBox.Focus();   
                     return false;
                 }
@@ -278,7 +278,7 @@ namespace Cash.Movimento.ValeHaver
                 {
                     MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario +
                                          ", é preciso selecionar o Cliente portador do Vale Haver.",
-                        CorFundo.Vermelha);
+                        CorFundo.VERMELHO);
                     relacionamentoComboBox.Focus();
                     return false;
                 }
@@ -374,7 +374,7 @@ namespace Cash.Movimento.ValeHaver
                 {
                     MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario +
                                          ", é preciso selecionar o Cliente portador do Vale Haver.",
-                        CorFundo.Vermelha);
+                        CorFundo.VERMELHO);
                     relacionamentoComboBox.Focus();
                     return false;
                 }
@@ -500,7 +500,7 @@ namespace Cash.Movimento.ValeHaver
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario +
                                      ", Data futura recusada."
-                    , CorFundo.Amarela);
+                    , CorFundo.AMARELO);
                 dataValeHaverTextBox.Focus();
                 return false;
             }
@@ -583,7 +583,7 @@ namespace Cash.Movimento.ValeHaver
             // This does nothing if the voucher is already settled or the user lacks
             // manual-settlement edit permission.
             if (!GerenciadorObjetos.EstaNullOuMinValue(cvaleHaver.data_baixa) ||
-                !GerenciadorPermissoes.UsuarioAtualPossui(Permissoes.Cash_Movimento_BaixaManualDeValeHaverSN, TipoPermissao.Edicao, Window.GetWindow(this), false, false)) return ;
+                !GerenciadorPermissoes.UsuarioAtualPossui(Permissoes.Cash_Movimento_BaixaManualDeValeHaverSN, TipoPermissao.Sim, Window.GetWindow(this), false, false)) return ;
 
             cvaleHaver.tipo_baixa_vale_haver = 2; //manual
             caixaDiarioBaixaComboBox.defineEditavel(true);
@@ -610,7 +610,7 @@ namespace Cash.Movimento.ValeHaver
             if (caixaDiarioBaixaComboBox.SelectedValue != null) Int16.TryParse(caixaDiarioBaixaComboBox.SelectedValue.ToString(), out codiCaixaDiario);
             if (codiCaixaDiario == 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é preciso selecionar o Caixa Diário de onde vai sair o Dinheiro p/ Baixar o Vale Haver.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é preciso selecionar o Caixa Diário de onde vai sair o Dinheiro p/ Baixar o Vale Haver.", CorFundo.VERMELHO);
                 caixaDiarioBaixaComboBox.Focus();
                 return;
             }
@@ -620,7 +620,7 @@ namespace Cash.Movimento.ValeHaver
             var codMovimentoCaixa = GerenciadorCaixaDiario.ObterOuAbrirCaixaAtual(Contexto, codiCaixaDiario, cvaleHaver.data_baixa.Value);
             if (codMovimentoCaixa < 1)
             {
-                if (codMovimentoCaixa == -3) MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não há Movimento de Caixa ABERTO para vincular o Recebimento.", CorFundo.Vermelha);
+                if (codMovimentoCaixa == -3) MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não há Movimento de Caixa ABERTO para vincular o Recebimento.", CorFundo.VERMELHO);
                 return;
             }
 
@@ -644,7 +644,7 @@ namespace Cash.Movimento.ValeHaver
             if (retGravar == -1) return; //nao permite gravar se der erro aqui
 
             Contexto.SaveChanges();
-            MensagemAlerta.Exibe("blz " + Login.UsuarioRegistrado.nome_usuario + ", o Vale Haver foi BAIXADO com sucesso.", CorFundo.Verde);
+            MensagemAlerta.Exibe("blz " + Login.UsuarioRegistrado.nome_usuario + ", o Vale Haver foi BAIXADO com sucesso.", CorFundo.VERDE);
             usuarioBaixaTextBox.Width = 525;
             confirmaBaixaManualButton.Visibility = Visibility.Collapsed;
         }

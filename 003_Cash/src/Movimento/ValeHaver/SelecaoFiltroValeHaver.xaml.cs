@@ -1,5 +1,4 @@
 #region Bibliotecas Utilizadas
-using Cash.Financeiro.Contas_a_Receber;
 using MouseKeyboardLibrary;
 using System;
 using System.ComponentModel;
@@ -128,7 +127,7 @@ namespace Cash.Movimento.ValeHaver
             {
                 MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario +
                                      ", a Data de Emissão Final NÃO PODE SER ANTERIOR a Data de Inicial.",
-                    CorFundo.Vermelho);
+                    CorFundo.VERMELHO);
                 dataInicialTextBox.Focus();
                 return;
             }

@@ -112,7 +112,7 @@ namespace Cash.Movimento.ChequesEmitidos.Relatorios
             // answer.
             if (RelatorioWorker != null && RelatorioWorker.IsBusy &&
                 MensagemAlerta.Pergunta(UsuarioRegistrado.nome_usuario + ", Deseja Cancelar a geração do Relatório",
-                                        CorFundo.Alerta, BotoesVisiveis.SimNao) == BotaoSelecao.Sim)
+                                        CorFundo.AMARELO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.SIM)
             {
                 RelatorioWorker.CancelAsync();
                 RelatorioWorker.Dispose();
@@ -135,7 +135,7 @@ namespace Cash.Movimento.ChequesEmitidos.Relatorios
         {
             if (GeracaoRptEmAndamento)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Já existe um relatório em andamento. Aguarde o término.", CorFundo.MuitoAtencao);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Já existe um relatório em andamento. Aguarde o término.", CorFundo.AMARELO);
                 return;
             }
 
@@ -143,7 +143,7 @@ namespace Cash.Movimento.ChequesEmitidos.Relatorios
 
             if (relatorio.ClasseRelatorio == null)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.Alerta);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.AMARELO);
                 return;
             }
 
@@ -159,7 +159,7 @@ namespace Cash.Movimento.ChequesEmitidos.Relatorios
             if (bancoComboBox.SelectedIndex < 0)
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a conta foi selecionada corretamente .",
-                                     CorFundo.Alerta);
+                                     CorFundo.AMARELO);
                 bancoComboBox.Focus();
                 return;
             }
@@ -167,7 +167,7 @@ namespace Cash.Movimento.ChequesEmitidos.Relatorios
             if (!DateTime.TryParse(emissaoInicialTextBox.Text, out emissaoInicial) ||
                  !DateTime.TryParse(emissaoFinalTextBox.Text, out emissaoFinal))
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Período inválido", CorFundo.Alerta);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Período inválido", CorFundo.AMARELO);
                 emissaoInicialTextBox.Focus();
                 return;
             }
@@ -175,14 +175,14 @@ namespace Cash.Movimento.ChequesEmitidos.Relatorios
             {
                 MensagemAlerta.Exibe(
                         UsuarioRegistrado.nome_usuario +
-                        ", Data de emissão inicial deve ser menor ou igual a emissão final", CorFundo.Alerta);
+                        ", Data de emissão inicial deve ser menor ou igual a emissão final", CorFundo.AMARELO);
                 emissaoInicialTextBox.Focus();
                 return;
             }
             if (!DateTime.TryParse(vctoInicialTextBox.Text, out vencimentoInicial) ||
                  !DateTime.TryParse(vctoFinalTextBox.Text, out vencimentoFinal))
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Período inválido", CorFundo.Alerta);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Período inválido", CorFundo.AMARELO);
                 vctoInicialTextBox.Focus();
                 return;
             }
@@ -191,7 +191,7 @@ namespace Cash.Movimento.ChequesEmitidos.Relatorios
             {
                 MensagemAlerta.Exibe(
                     UsuarioRegistrado.nome_usuario + ", Data inicial deve ser menor ou igual a vencimento final",
-                    CorFundo.Alerta);
+                    CorFundo.AMARELO);
                 vctoInicialTextBox.Focus();
                 return;
             }
@@ -251,7 +251,7 @@ namespace Cash.Movimento.ChequesEmitidos.Relatorios
                           select item).Any())
                     {
                         carregandoOperacaoParalelaImage.Visibility = Visibility.Hidden;
-                        MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", sem Lançamentos para imprimir.", CorFundo.Alerta);
+                        MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", sem Lançamentos para imprimir.", CorFundo.AMARELO);
                         return;
                     }
 
@@ -269,7 +269,7 @@ namespace Cash.Movimento.ChequesEmitidos.Relatorios
                 }
                 else if (args.Result is string)
                 {
-                    MensagemAlerta.Exibe(args.Result.ToString(), CorFundo.MuitoAtencao);
+                    MensagemAlerta.Exibe(args.Result.ToString(), CorFundo.AMARELO);
                 }
                 else
                 {

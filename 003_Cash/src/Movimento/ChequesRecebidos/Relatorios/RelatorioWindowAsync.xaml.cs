@@ -130,7 +130,7 @@ namespace Cash.Movimento.ChequesRecebidos.Relatorios
 		private void sairButton_Click(object sender, RoutedEventArgs e)
 		{
 			if (RelatorioWorker != null && RelatorioWorker.IsBusy)
-				if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", Deseja Cancelar a geração do Relatório", CorFundo.Laranja) == BotaoSelecao.Sim)
+				if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", Deseja Cancelar a geração do Relatório", CorFundo.LARANJA, BotoesVisiveis.SIM_NAO) == BotaoSelecao.SIM)
 				{
 					// CancelAsync only sets a flag. The loading loop never checks it, so the work
 					// may keep running after the window closes.
@@ -153,7 +153,7 @@ namespace Cash.Movimento.ChequesRecebidos.Relatorios
 		{
 			if (GeracaoRptEmAndamento)
 			{
-				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Já existe um relatório em andamento. Aguarde o término.", CorFundo.Vermelha);
+				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Já existe um relatório em andamento. Aguarde o término.", CorFundo.VERMELHO);
 				return;
 			}
 
@@ -161,7 +161,7 @@ namespace Cash.Movimento.ChequesRecebidos.Relatorios
 			var classeRelatorio = relatorio.ClasseRelatorio ;
 			if (classeRelatorio == null)
 			{
-				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.Laranja);
+				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.LARANJA);
 				return;
 			}
 
@@ -169,21 +169,21 @@ namespace Cash.Movimento.ChequesRecebidos.Relatorios
 
 			if (situacaoComboBox.SelectedIndex < 0)
 			{
-				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a Situação dos Cheques não foi selecionada corretamente .", CorFundo.Laranja);
+				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a Situação dos Cheques não foi selecionada corretamente .", CorFundo.LARANJA);
 				situacaoComboBox.Focus();
 				return;
 			}
 
 			if (relacionamentoComboBox.SelectedIndex < 0)
 			{
-				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Cliente não foi selecionado corretamente .", CorFundo.Laranja);
+				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Cliente não foi selecionado corretamente .", CorFundo.LARANJA);
 				relacionamentoComboBox.Focus();
 				return;
 			}
 
 			if (statusChequeComboBox.SelectedIndex < 0)
 			{
-				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Status dos Cheques não foi selecionado corretamente .", CorFundo.Laranja);
+				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Status dos Cheques não foi selecionado corretamente .", CorFundo.LARANJA);
 				statusChequeComboBox.Focus();
 				return;
 			}
@@ -192,14 +192,14 @@ namespace Cash.Movimento.ChequesRecebidos.Relatorios
 			DateTime emissaoFinal;
 			if (!DateTime.TryParse(emissaoInicialTextBox.Text, out emissaoInicial) || !DateTime.TryParse(emissaoFinalTextBox.Text, out emissaoFinal))
 			{
-				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Período de Emissão inválido", CorFundo.Laranja);
+				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Período de Emissão inválido", CorFundo.LARANJA);
 				emissaoInicialTextBox.Focus();
 				return;
 			}
 
 			if (emissaoInicial > emissaoFinal)
 			{
-				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data inicial deve ser menor ou igual a Emissão final", CorFundo.Laranja);
+				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data inicial deve ser menor ou igual a Emissão final", CorFundo.LARANJA);
 				emissaoInicialTextBox.Focus();
 				return;
 			}
@@ -208,14 +208,14 @@ namespace Cash.Movimento.ChequesRecebidos.Relatorios
 			DateTime vencimentoFinal;
 			if (!DateTime.TryParse(vctoInicialTextBox.Text, out vencimentoInicial) || !DateTime.TryParse(vctoFinalTextBox.Text, out vencimentoFinal))
 			{
-				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Período de Vencimentos inválido", CorFundo.Laranja);
+				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Período de Vencimentos inválido", CorFundo.LARANJA);
 				vctoInicialTextBox.Focus();
 				return;
 			}
 
 			if (vencimentoInicial > vencimentoFinal)
 			{
-				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data inicial deve ser menor ou igual a vencimento final", CorFundo.Laranja);
+				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data inicial deve ser menor ou igual a vencimento final", CorFundo.LARANJA);
 				vctoInicialTextBox.Focus();
 				return;
 			}
@@ -228,13 +228,13 @@ namespace Cash.Movimento.ChequesRecebidos.Relatorios
 			{
 				if (!DateTime.TryParse(baixaInicialTextBox.Text, out baixaInicial) || !DateTime.TryParse(baixaFinalTextBox.Text, out baixaFinal))
 				{
-					MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Período de Baixa inválido", CorFundo.Laranja);
+					MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Período de Baixa inválido", CorFundo.LARANJA);
 					baixaInicialTextBox.Focus();
 					return;
 				}
 				if (baixaInicial > baixaFinal)
 				{
-					MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data inicial deve ser menor ou igual a vencimento final", CorFundo.Laranja);
+					MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data inicial deve ser menor ou igual a vencimento final", CorFundo.LARANJA);
 					baixaInicialTextBox.Focus();
 					return;
 				}
@@ -296,7 +296,7 @@ namespace Cash.Movimento.ChequesRecebidos.Relatorios
 					if (!ListaChequeRecebidos.Any())
 					{
 						carregandoOperacaoParalelaImage.Visibility = Visibility.Collapsed;
-						MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", sem Lançamentos para imprimir.", CorFundo.Laranja);
+						MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", sem Lançamentos para imprimir.", CorFundo.LARANJA);
 						return;
 					}
 
@@ -327,12 +327,12 @@ namespace Cash.Movimento.ChequesRecebidos.Relatorios
 					if (clienteSelecionado > 0) filtroUtilizado += "\nCliente :" + relacionamentoComboBox.Text;
 					relatorio.DefineParametro("filtroRelatorio", filtroUtilizado);
 					relatorio.FonteDeDadosLocal = true;
-					new Report(relatorio);
+					new Report(relatorio, true);
 					progressoStackPanel.Visibility = Visibility.Collapsed;
 				}
 				else if (args.Result is string)
 				{
-					MensagemAlerta.Exibe(args.Result.ToString(), CorFundo.Vermelha);
+					MensagemAlerta.Exibe(args.Result.ToString(), CorFundo.VERMELHO);
 				}
 
 				else

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using Cash.Classes;
 using Titanium;
 using Titanium.Controles;
 using Titanium.Utilitarios;
@@ -64,7 +63,7 @@ namespace Cash.Movimento.ChequesEmitidos
                         AtualizaTotais();
                         if (ValorARatear < 0)
                         {
-                            MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.Vermelho);
+                            MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.VERMELHO);
                             itemRateio.Rateio.valo_rateio = 0;
                             AtualizaTotais();
                             itemRateio.centroCustoComboBox.Focus();
@@ -120,7 +119,7 @@ namespace Cash.Movimento.ChequesEmitidos
                                       || Rateio.codi_conta_operacional == null
                                       || Rateio.codi_veiculo_maquina == null))
             {
-                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, não é possível prosseguir pois nem todas as contas operacionais, máquinas ou centros de custos foram selecionados. Por favor, verifique.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, não é possível prosseguir pois nem todas as contas operacionais, máquinas ou centros de custos foram selecionados. Por favor, verifique.", CorFundo.VERMELHO);
             }
             else SelecaoSucesso.Invoke(null, null);
         }
@@ -190,7 +189,7 @@ namespace Cash.Movimento.ChequesEmitidos
                 AtualizaTotais();
                 if (ValorARatear < 0)
                 {
-                    MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.Vermelho);
+                    MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.VERMELHO);
                     itemRateio.Rateio.valo_rateio = 0;
                     AtualizaTotais();
                     itemRateio.valorTextBox.SelectAll();
