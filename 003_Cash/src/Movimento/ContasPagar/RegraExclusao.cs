@@ -55,7 +55,7 @@ namespace Cash.Movimento.ContasPagar
 
                 var cadastroVerificar = itemAVerificar as cash_centro_custo;
 
-                return new CashEntidades(Login.ConexaoStringCash).cash_conta_pagar_rateio.Where(p => p.codi_conta_operacional == cadastroVerificar.codi_centro_custo).
+                return new CashEntidades(Login.ConexaoStringCash).cash_conta_pagar_rateio.Where(p => p.codi_centro_custo == cadastroVerificar.codi_centro_custo).
                     Aggregate("", (current, lancamentoVinculado) => current + ("Este Centro de Custos está no Rateio do Contas a Pagar nº " +
                      lancamentoVinculado.codi_conta_pagar + " de " + lancamentoVinculado.cash_conta_pagar.data_emissao.Value.ToShortDateString() + ".\n"));
             });
