@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using Cash.Movimento.Reprocessamento;
 using Cash.Utilitarios;
 using MouseKeyboardLibrary;
 using Titanium;
