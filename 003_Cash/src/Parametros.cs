@@ -49,6 +49,13 @@ namespace Cash
         R_PARAMETRO_MULTA_JUROS_VENCIDAS_MOSTRAR_SOMENTE_VENCIDO_A_x_DIAS,
         U_PASTA_DO_USUARIO_PARA_SALVAR_BOLETOS_E_REMESSAS_DE_COBRANCA,
         // read by Movimento/ContasReceber (GeradorRecibo) under this name
-        CaminhoXmlLogoMarcaFornecedor
+        CaminhoXmlLogoMarcaFornecedor,
+        // Read by the payables and cheque screens (Movimento) under these names.
+        A10_UtilizarMovimentosSeparativosPorEmpresaNumeroBaseEList,
+        ExibirVeiculoMaquinaNoAplicar,
+        MovimentarCentroCustoRateio,
+        PERMITE_EXIBIR_VEICULO_MAQUINA_ROTEIRO_VIAGEM,
+        RestringirAcessoSomenteFuncionarioLogado,
+        UtilizaVeiculoMaquina
     }
 }

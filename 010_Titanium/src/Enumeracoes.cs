@@ -114,7 +114,11 @@ namespace Titanium
         U_DATA_NAO_EXIBIR_TELA_AVISO_AO_LOGAR,
         // read by Cash's receivables (Movimento/ContasReceber) under these names
         Cash_C_E_FORNECE_BOLETO_VIA_CHAMADA_EDI,
-        P_RECEBE_PAGAMENTOS_POR_BOLETO_BANCARIO
+        P_RECEBE_PAGAMENTOS_POR_BOLETO_BANCARIO,
+        // Read by Cash's payables, provisions and cheque screens as Titanium.Parametros.
+        E_DEBITA_CONTA_COMISSAO_SN,
+        EXIBIR_FUNCIONARIOS_DEMITIDOS_SN,
+        V_EXIBIR_APENAS_FUNCIONARIOS_ATIVOS_SN
     }
 
 
