@@ -7,8 +7,7 @@ using System.Linq;
 using System.Windows;
 using Titanium;
 using Titanium.Controles;
-using Titanium.Entidades;
-using Titanium.Login;
+using static Titanium.Login;
 using Titanium.Utilitarios;
 namespace Cash.Movimento.BalancoFinanceiro
 {

@@ -66,10 +66,10 @@ namespace Cash.Movimento.BalancoFinanceiro
             var colunas = new List<DataGridColumn>
                                 {
                                     new ColunaTexto("", new Binding("nome_conta_patrimonial"), 6),
-                                    new ColunaTexto("Saldo Anterior R$", new Binding("sald_inicial_conta") {StringFormat = "{0:n2}"}, 2, AlinhamentoColuna.Direita),
-                                    new ColunaTexto("", new Binding("sald_inicial_grupo") {StringFormat = "{0:n2}"}, 2, AlinhamentoColuna.Direita),
-                                    new ColunaTexto("Saldo Final R$", new Binding("sald_final_conta") {StringFormat = "{0:n2}"}, 2, AlinhamentoColuna.Direita),
-                                    new ColunaTexto("", new Binding("sald_final_grupo") {StringFormat = "{0:n2}"}, 2, AlinhamentoColuna.Direita)
+                                    new ColunaTexto("Saldo Anterior R$", new Binding("sald_inicial_conta") {StringFormat = "{0:n2}"}, 2, AlinhamentoColuna.DIREITA),
+                                    new ColunaTexto("", new Binding("sald_inicial_grupo") {StringFormat = "{0:n2}"}, 2, AlinhamentoColuna.DIREITA),
+                                    new ColunaTexto("Saldo Final R$", new Binding("sald_final_conta") {StringFormat = "{0:n2}"}, 2, AlinhamentoColuna.DIREITA),
+                                    new ColunaTexto("", new Binding("sald_final_grupo") {StringFormat = "{0:n2}"}, 2, AlinhamentoColuna.DIREITA)
                                 };
 
             // The search window opens first, so a period is picked before the list is used.
@@ -132,27 +132,27 @@ namespace Cash.Movimento.BalancoFinanceiro
             var balancoFinanceiroControle = Contexto.cash_balanco_financeiro_controle.FirstOrDefault(p => p.codi_balanco_financeiro_controle == SelecaoFiltroBalancoFinanceiro.CodigoControleBalancoFinanceiroAtual);
             if(balancoFinanceiroControle == null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Balanço não foi localizado no Banco de Dados.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Balanço não foi localizado no Banco de Dados.", CorFundo.VERMELHO);
                 return;
             }
 
             // A null or minimum-value close time means the period is still open.
             if(!balancoFinanceiroControle.data_hora_fechamento.EstaNullOuMinValue())
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Balanço Financeiro já está Fechado.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Balanço Financeiro já está Fechado.", CorFundo.VERMELHO);
                 return;
             }
 
             // Choosing the second button cancels the close.
-            if(MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", posso mesmo fechar o Balanço Financeiro ?", CorFundo.Amarelo) 
-                        == BotaoSelecao.Segundo)
+            if(MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", posso mesmo fechar o Balanço Financeiro ?", CorFundo.AMARELO, BotoesVisiveis.SIM_NAO) 
+                        == BotaoSelecao.NAO)
                      return;
 
             GerenciadorBalancoFinanceiro.FecharBalancoFinanceiro(this.Contexto, balancoFinanceiroControle.codi_balanco_financeiro_controle);
 
             // Refreshes the list so it shows the state after closing.
             ListaBaseTela.AtualizaLista();
-            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Balanço Financeiro foi fechado com Sucesso.", CorFundo.Verde);
+            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Balanço Financeiro foi fechado com Sucesso.", CorFundo.VERDE);
 
         }
 

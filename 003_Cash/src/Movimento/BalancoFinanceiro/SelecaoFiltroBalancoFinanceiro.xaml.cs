@@ -6,11 +6,9 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using Cash.Movimento.ContaCorrente;
-using Cash.Movimento.RelatorioFinanceiro;
 using Cash.Utilitarios;
 using Titanium;
 using Titanium.Controles;
-using Titanium.Impressao;
 using Titanium.Utilitarios;
 using static Titanium.Login;
 using Timer = System.Timers.Timer;
@@ -111,7 +109,7 @@ namespace Cash.Movimento.BalancoFinanceiro
             // the combo box.
             if (controleBalancoFinanceiroComboBox.SelectedIndex < 0)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", seleção de Balanço Financeiro inválido:" + controleBalancoFinanceiroComboBox.Text + ".", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", seleção de Balanço Financeiro inválido:" + controleBalancoFinanceiroComboBox.Text + ".", CorFundo.VERMELHO);
                 controleBalancoFinanceiroComboBox.Focus();
                 return;
             }

@@ -9,7 +9,7 @@ namespace Cash.Movimento.CaixaDiario
     using System.Windows.Data;
     using Titanium;
     using Titanium.Controles;
-    using Titanium.Login;
+    using static Titanium.Login;
     #endregion
 
     public sealed class DetalheCaixaDiario : UserControl

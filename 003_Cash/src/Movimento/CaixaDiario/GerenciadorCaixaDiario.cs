@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
-using Cash.Movimento.ContasReceber;
 using Titanium;
 using Titanium.Controles;
 using Titanium.Utilitarios;
@@ -139,15 +138,15 @@ namespace Cash.Movimento.CaixaDiario
 
             // Pergunta para o Operador se realmente deseja FECHAR o Caixa
             if (temBalancoFinanceiro && MensagemAlerta.Pergunta(UsuarioRegistrado.nome_usuario
-                + ", o Balanço Financeiro também será FECHADO.\nVamos continuar ?") == Titanium.Controles.BotaoSelecao.Nao)
+                + ", o Balanço Financeiro também será FECHADO.\nVamos continuar ?", CorFundo.AMARELO, BotoesVisiveis.SIM_NAO) == Titanium.Controles.BotaoSelecao.NAO)
                 return false;
 
             if (MensagemAlerta.Pergunta(UsuarioRegistrado.nome_usuario
-                + ", o Fechamento é irreversível.\nVamos continuar ?") == Titanium.Controles.BotaoSelecao.Nao)
+                + ", o Fechamento é irreversível.\nVamos continuar ?", CorFundo.AMARELO, BotoesVisiveis.SIM_NAO) == Titanium.Controles.BotaoSelecao.NAO)
                 return false;
 
             if (MensagemAlerta.Pergunta(UsuarioRegistrado.nome_usuario + ", essa é a última chance.\nVocê tem certeza que posso FECHAR o Caixa Diário nº "
-                    + caixaDiarioControleAtual.nume_caixa_diario_controle + " ?", Titanium.Controles.CorFundo.Vermelha) == Titanium.Controles.BotaoSelecao.Nao)
+                    + caixaDiarioControleAtual.nume_caixa_diario_controle + " ?", Titanium.Controles.CorFundo.VERMELHO, BotoesVisiveis.SIM_NAO) == Titanium.Controles.BotaoSelecao.NAO)
                 return false;
 
             try
@@ -609,7 +608,7 @@ namespace Cash.Movimento.CaixaDiario
             if (codigoCaixaDiarioControle < 0) // só aceita codigo p/ caixa aberto = o código "oficial" . Maior q zero
             {
                 if (codigoCaixaDiarioControle == -1)
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O Movimento de Caixa Diário aberto ainda NÃO FOI SELECIONADO.", Titanium.Controles.CorFundo.Amarela);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O Movimento de Caixa Diário aberto ainda NÃO FOI SELECIONADO.", Titanium.Controles.CorFundo.AMARELO);
 
                 return codigoCaixaDiarioControle;
             }
@@ -676,7 +675,7 @@ namespace Cash.Movimento.CaixaDiario
                 // Caso não haja um Caixa de Banco para pesquisar, aborta
                 if (codigoCaixaBanco == 0)
                 {
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", não achei Movimento do Caixa Diário ABERTO.", Titanium.Controles.CorFundo.Vermelha);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", não achei Movimento do Caixa Diário ABERTO.", Titanium.Controles.CorFundo.VERMELHO);
                     return 0;
                 }
 

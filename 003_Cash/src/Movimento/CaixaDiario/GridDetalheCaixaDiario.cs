@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using Cash.IxleTia;
 using MouseKeyboardLibrary;
 using Titanium;
 using Titanium.Cadastro.Funcionarios;
@@ -140,7 +139,7 @@ namespace Cash.Movimento.CaixaDiario
                 MensagemAlerta.Exibe(
                     Titanium.Login.UsuarioRegistrado.nome_usuario +
                     ", este Caixa já Possui um Lançamento de Troco.",
-                    CorFundo.Amarelo);
+                    CorFundo.AMARELO);
                 return false;
             }
 
@@ -151,7 +150,7 @@ namespace Cash.Movimento.CaixaDiario
                 MensagemAlerta.Exibe(
                     Titanium.Login.UsuarioRegistrado.nome_usuario +
                     ", O valor do lançamento deve ser MAIOR que 0,00. Por favor, corrija.",
-                    CorFundo.Amarelo);
+                    CorFundo.AMARELO);
                 valorMovimentoTextBox.Focus();
                 return false;
             }
@@ -163,7 +162,7 @@ namespace Cash.Movimento.CaixaDiario
                 MensagemAlerta.Exibe(
                     Titanium.Login.UsuarioRegistrado.nome_usuario +
                     ", informe o Histórico/Observações Complementares (pelo menos 10 letras).",
-                    CorFundo.Amarelo);
+                    CorFundo.AMARELO);
                 historicoTextBox.Focus();
                 return false;
             }
@@ -176,7 +175,7 @@ namespace Cash.Movimento.CaixaDiario
                 MensagemAlerta.Exibe(
                     Titanium.Login.UsuarioRegistrado.nome_usuario +
                     ", selecione a Forma de Pagamento.",
-                    CorFundo.Amarelo);
+                    CorFundo.AMARELO);
                 meioDePagamentoComboBox.Focus();
                 return false;
             }
@@ -208,7 +207,7 @@ namespace Cash.Movimento.CaixaDiario
                     MensagemAlerta.Exibe(
                             Titanium.Login.UsuarioRegistrado.nome_usuario +
                             ", selecione corretamente o Funcionário.",
-                            CorFundo.Amarelo);
+                            CorFundo.AMARELO);
                     funcionarioDebitoComboBox.Focus();
                     return false;
                 }
@@ -223,7 +222,7 @@ namespace Cash.Movimento.CaixaDiario
                     MensagemAlerta.Exibe(
                            Titanium.Login.UsuarioRegistrado.nome_usuario +
                            ", a Data do débito na Ficha do Funcionário não pode ser anterior ao lançamento na Conta Corrente, verifique.",
-                           CorFundo.Amarelo);
+                           CorFundo.AMARELO);
                     dataDebitoFuncionarioTextBox.Focus();
                     return false;
                 }
@@ -365,7 +364,7 @@ namespace Cash.Movimento.CaixaDiario
             // A split cannot be made on an entry without a value.
             if (GerenciadorObjetos.EstaNuloOuZero(itemAtual.valo_movimento))
             {
-                MensagemAlerta.Exibe("Esse lançamento não possui Valor.", CorFundo.Magenta);
+                MensagemAlerta.Exibe("Esse lançamento não possui Valor.", CorFundo.ROXO);
                 return;
             }
 

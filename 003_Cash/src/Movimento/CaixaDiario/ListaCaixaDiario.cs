@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Media;
-using Cash.Modelos;
 using Cash.Utilitarios;
 using Titanium;
 using Titanium.Controles;
@@ -61,13 +60,13 @@ namespace Cash.Movimento.CaixaDiario
 
             var columns = new List<DataGridColumn>
                       {
-                          new ColunaTexto("Nº Lançto", new Binding("codi_caixa_diario"), 0.4, AlinhamentoColuna.Right),
-                          new ColunaTexto("    Data", new Binding("data_movimento") { StringFormat = "{0:d}" }, 0.6, AlinhamentoColuna.Left),
-                          new ColunaTexto("Histórico ", new Binding("hist_movimento"), 3, AlinhamentoColuna.Center),
-                          new ColunaTexto("Documento", new Binding("nume_documento"), 1.2, AlinhamentoColuna.Center),
-                          new ColunaTexto("Origem Lçto", new Binding("tipo_origem_movimento") { Converter = new ConversorOrigemCaixaDiario() }, 1, AlinhamentoColuna.Center),
-                          new ColunaTexto("Forma Pagto", new Binding("codi_modalidade") { Converter = new ConversorMeioDePagamentoDescricao() }, 1, AlinhamentoColuna.Center),
-                          new ColunaComposta("Valor", "valo_movimento", 0.7, AlinhamentoColuna.Right) 
+                          new ColunaTexto("Nº Lançto", new Binding("codi_caixa_diario"), 0.4, AlinhamentoColuna.DIREITA),
+                          new ColunaTexto("    Data", new Binding("data_movimento") { StringFormat = "{0:d}" }, 0.6, AlinhamentoColuna.ESQUERDA),
+                          new ColunaTexto("Histórico ", new Binding("hist_movimento"), 3, AlinhamentoColuna.CENTRO),
+                          new ColunaTexto("Documento", new Binding("nume_documento"), 1.2, AlinhamentoColuna.CENTRO),
+                          new ColunaTexto("Origem Lçto", new Binding("tipo_origem_movimento") { Converter = new ConversorOrigemCaixaDiario() }, 1, AlinhamentoColuna.CENTRO),
+                          new ColunaTexto("Forma Pagto", new Binding("codi_modalidade") { Converter = new ConversorMeioDePagamentoDescricao() }, 1, AlinhamentoColuna.CENTRO),
+                          new ColunaComposta("Valor", "valo_movimento", 0.7, AlinhamentoColuna.DIREITA) 
                           { 
                               BindingTexto = new Binding("valo_movimento")
                               {
@@ -82,7 +81,7 @@ namespace Cash.Movimento.CaixaDiario
                                                          { 
                                                              Converter = new ConversorSaldoAtualCaixaDiario(),
                                                              StringFormat = "{0:n}"
-                                                         }, 0.7, AlinhamentoColuna.Right),
+                                                         }, 0.7, AlinhamentoColuna.DIREITA),
                       };
 
             // Index 7 is the "Saldo" column, the last of the eight built above; adding or
@@ -133,14 +132,14 @@ namespace Cash.Movimento.CaixaDiario
             
             #region Cabecalho
 
-            ListaBaseTela.AdicionaNovoTituloFiltro(""/*nome do banco*/, null, foreground: Brushes.Black);
-            ListaBaseTela.AdicionaNovoTituloFiltro("" /*data do caixa diario*/ , null, foreground: Brushes.DarkMagenta);
-            ListaBaseTela.AdicionaNovoTituloFiltro("Nº:", null, foreground: Brushes.Black);
-            ListaBaseTela.AdicionaNovoTituloFiltro("" /* numero do caixa diario*/ , null, foreground: Brushes.DarkMagenta);
-            ListaBaseTela.AdicionaNovoTituloFiltro("Abertura:", null, foreground: Brushes.Black);
-            ListaBaseTela.AdicionaNovoTituloFiltro(""  , null, foreground: Brushes.DarkMagenta);
-            ListaBaseTela.AdicionaNovoTituloFiltro("Fechamento:", null, foreground: Brushes.Black);
-            ListaBaseTela.AdicionaNovoTituloFiltro(""  , null, foreground: Brushes.DarkMagenta);
+            ListaBaseTela.AdicionaNovoTituloFiltro(""/*nome do banco*/, null, frente: Brushes.Black);
+            ListaBaseTela.AdicionaNovoTituloFiltro("" /*data do caixa diario*/ , null, frente: Brushes.DarkMagenta);
+            ListaBaseTela.AdicionaNovoTituloFiltro("Nº:", null, frente: Brushes.Black);
+            ListaBaseTela.AdicionaNovoTituloFiltro("" /* numero do caixa diario*/ , null, frente: Brushes.DarkMagenta);
+            ListaBaseTela.AdicionaNovoTituloFiltro("Abertura:", null, frente: Brushes.Black);
+            ListaBaseTela.AdicionaNovoTituloFiltro(""  , null, frente: Brushes.DarkMagenta);
+            ListaBaseTela.AdicionaNovoTituloFiltro("Fechamento:", null, frente: Brushes.Black);
+            ListaBaseTela.AdicionaNovoTituloFiltro(""  , null, frente: Brushes.DarkMagenta);
             
             #endregion
             
@@ -176,7 +175,7 @@ namespace Cash.Movimento.CaixaDiario
                     {
                         #region Caixa Fechado ou com Pendência
 
-                        MensagemAlerta.Exibe(String.Format("{0}, o Caixa ainda não foi Aberto", Login.UsuarioRegistrado.nome_usuario), CorFundo.Vermelha, 0);
+                        MensagemAlerta.Exibe(String.Format("{0}, o Caixa ainda não foi Aberto", Login.UsuarioRegistrado.nome_usuario), CorFundo.VERMELHO, 0);
 
                         #endregion
                         break;
@@ -185,8 +184,8 @@ namespace Cash.Movimento.CaixaDiario
                     {
                         #region Abertura do Caixa
 
-                        if (MensagemAlerta.Pergunta(String.Format("{0}, posso marcar o Caixa como conferido ?", Login.UsuarioRegistrado.nome_usuario), CorFundo.Vermelha, BotoesVisiveis.Sim_Nao) == BotaoSelecao.Botao1 &&
-                            MensagemAlerta.Pergunta(String.Format("{0}, você tem certeza que quer marcar esse Caixa como conferido ?", Login.UsuarioRegistrado.nome_usuario), CorFundo.Laranja, BotoesVisiveis.Sim_Nao) == BotaoSelecao.Botao1)
+                        if (MensagemAlerta.Pergunta(String.Format("{0}, posso marcar o Caixa como conferido ?", Login.UsuarioRegistrado.nome_usuario), CorFundo.VERMELHO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.SIM &&
+                            MensagemAlerta.Pergunta(String.Format("{0}, você tem certeza que quer marcar esse Caixa como conferido ?", Login.UsuarioRegistrado.nome_usuario), CorFundo.LARANJA, BotoesVisiveis.SIM_NAO) == BotaoSelecao.SIM)
                         {
                             // The marked day is reloaded by its code; no row means a null
                             // reference on the next line.
@@ -194,7 +193,7 @@ namespace Cash.Movimento.CaixaDiario
                             caixaDiarioAberto.stat_conferido = true;
                             Contexto.SaveChanges();                            
                             
-                            MensagemAlerta.Exibe("Pronto! O Caixa foi conferido", CorFundo.Azul);
+                            MensagemAlerta.Exibe("Pronto! O Caixa foi conferido", CorFundo.AZUL);
                         }
 
                         #endregion
@@ -423,7 +422,7 @@ namespace Cash.Movimento.CaixaDiario
 
         private void AbreCaixaButton_Click(object sender, EventArgs e)
         {
-            MensagemStatus.ExibeStatus("Processando a Abertura...", CorFundo.VermelhoClaro);
+            MensagemStatus.ExibeStatus("Processando a Abertura...", CorFundo.VERMELHO);
             
             var statusCaixaAtual = GerenciadorCaixaDiario.VerificarStatusCaixa(SelecaoFiltroCaixaDiario.CodigoCaixaDiarioControleAtual);
             SelecaoFiltroCaixaDiario.StatusCaixaDiarioAtual = statusCaixaAtual;
@@ -453,20 +452,20 @@ namespace Cash.Movimento.CaixaDiario
                             {
                                 #region Fica menor que 2 movimentos sem fechar
 
-                                MensagemAlerta.Exibe("Já temos " + contaCaixasEmAberto.ToString() + " Movimentos de Caixa Abertos.\nSinto muito. Não posso abrir mais um.",CorFundo.VermelhoClaro);
+                                MensagemAlerta.Exibe("Já temos " + contaCaixasEmAberto.ToString() + " Movimentos de Caixa Abertos.\nSinto muito. Não posso abrir mais um.",CorFundo.VERMELHO);
                                 break;
 
                                 #endregion
                             }
-                            else if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", veja bem... Esse Movimento de Caixa JÁ ESTÁ ABERTO.\nDeseja realmente abrir MAIS UM Movimento de Caixa ?", CorFundo.Vermelha, BotoesVisiveis.Sim_Nao) == BotaoSelecao.Botao1 &&
-                                     MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", você tem certeza que quer abrir MAIS UM Movimento de Caixa ?", CorFundo.Laranja, BotoesVisiveis.Sim_Nao) == BotaoSelecao.Botao1)
+                            else if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", veja bem... Esse Movimento de Caixa JÁ ESTÁ ABERTO.\nDeseja realmente abrir MAIS UM Movimento de Caixa ?", CorFundo.VERMELHO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.SIM &&
+                                     MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", você tem certeza que quer abrir MAIS UM Movimento de Caixa ?", CorFundo.LARANJA, BotoesVisiveis.SIM_NAO) == BotaoSelecao.SIM)
                             {
                                 criaRegistroNovoDiaCaixa = true;
                             }
                         }
                         else
                         {
-                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Movimento de Caixa está ABERTO", CorFundo.VermelhoEscuro);
+                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Movimento de Caixa está ABERTO", CorFundo.VERMELHO);
                             SelecaoFiltroCaixaDiario.StatusCaixaDiarioAtual = statusCaixaAtual;
                         }
 
@@ -480,7 +479,7 @@ namespace Cash.Movimento.CaixaDiario
                         {
                             #region Caixa Fechado
 
-                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Movimento de Caixa está " + (statusCaixaAtual == "F" ? "FECHADO" : "ABERTO"), CorFundo.VermelhoEscuro);
+                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Movimento de Caixa está " + (statusCaixaAtual == "F" ? "FECHADO" : "ABERTO"), CorFundo.VERMELHO);
                             SelecaoFiltroCaixaDiario.StatusCaixaDiarioAtual = statusCaixaAtual;
 
                             #endregion
@@ -547,7 +546,7 @@ namespace Cash.Movimento.CaixaDiario
                     {
                         exibeFiltrosAtivos();
 
-                        MensagemAlerta.Exibe(String.Format("{0}, Pronto! O Caixa foi ABERTO.", Login.UsuarioRegistrado.nome_usuario), CorFundo.verde_claro);
+                        MensagemAlerta.Exibe(String.Format("{0}, Pronto! O Caixa foi ABERTO.", Login.UsuarioRegistrado.nome_usuario), CorFundo.VERDECLARO);
 
                         SelecaoFiltroCaixaDiario.StatusCaixaDiarioAtual = "A";
 
@@ -571,7 +570,7 @@ namespace Cash.Movimento.CaixaDiario
 
         private void FechaCaixaButton_Click(object sender, EventArgs e)
         {
-            MensagemStatus.ExibeStatus("Processando o Fechamento...", CorFundo.VermelhoClaro);
+            MensagemStatus.ExibeStatus("Processando o Fechamento...", CorFundo.VERMELHO);
 
             var codigoCaixaDiarioControleAtual = SelecaoFiltroCaixaDiario.CodigoCaixaDiarioControleAtual;
             var statusCaixaAtual = GerenciadorCaixaDiario.VerificarStatusCaixa(codigoCaixaDiarioControleAtual);
@@ -586,7 +585,7 @@ namespace Cash.Movimento.CaixaDiario
                 // missing opening balance means the previous day is still open.
                 if (codigoCaixaDiarioControleAtual > 1)
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Movimento do Caixa ANTERIOR ainda está ABERTO.\nNão posso fechar esse Movimento antes de fechar o Movimento Anterior.", CorFundo.VermelhoEscuro);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Movimento do Caixa ANTERIOR ainda está ABERTO.\nNão posso fechar esse Movimento antes de fechar o Movimento Anterior.", CorFundo.VERMELHO);
                     return;
                 }
             }
@@ -610,17 +609,17 @@ namespace Cash.Movimento.CaixaDiario
                                 var mapaDeBomba = Contexto.supra_mapa_bomba.FirstOrDefault(p => p.codi_caixa_diario_controle == codigoCaixaDiarioControleAtual);
                                 if (mapaDeBomba == null)                                
                                 {
-                                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não achei o Mapa de Bombas vinculado a esse Caixa Diário.", CorFundo.VermelhoEscuro);
+                                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não achei o Mapa de Bombas vinculado a esse Caixa Diário.", CorFundo.VERMELHO);
                                     return;
                                 }
 
                                 if (!Contexto.supra_mapa_bomba_item.Any(p => p.codi_mapa_bomba == mapaDeBomba.codi_mapa_bomba))
                                 {
-                                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Mapa de Bombas desse Caixa Diário foi aberto, mas as leituras NÃO foram lançadas.", CorFundo.VermelhoEscuro);
+                                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Mapa de Bombas desse Caixa Diário foi aberto, mas as leituras NÃO foram lançadas.", CorFundo.VERMELHO);
                                     return;
                                 }
 
-                                if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", Você já lançou, conferiu e imprimiu o MAPA DE BOMBAS e os ESTOQUES ?", CorFundo.Laranja, BotoesVisiveis.Sim_Nao) == BotaoSelecao.Botao2)
+                                if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", Você já lançou, conferiu e imprimiu o MAPA DE BOMBAS e os ESTOQUES ?", CorFundo.LARANJA, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                                     return;
                             }
                         }
@@ -660,14 +659,14 @@ namespace Cash.Movimento.CaixaDiario
                         {
                             SelecaoFiltroCaixaDiario.StatusCaixaDiarioAtual = "F";
                             exibeFiltrosAtivos();
-                            MensagemAlerta.Exibe(String.Format("{0}, Pronto! O Caixa foi FECHADO.", Login.UsuarioRegistrado.nome_usuario), CorFundo.verde_claro);
+                            MensagemAlerta.Exibe(String.Format("{0}, Pronto! O Caixa foi FECHADO.", Login.UsuarioRegistrado.nome_usuario), CorFundo.VERDECLARO);
                         }
 
                         break;
                     }
                 default:
                     {
-                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Movimento de Caixa está " + (statusCaixaAtual == "F" ? "FECHADO" : "com ABERTURA PENDENDENTE"), CorFundo.VermelhoEscuro);
+                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Movimento de Caixa está " + (statusCaixaAtual == "F" ? "FECHADO" : "com ABERTURA PENDENDENTE"), CorFundo.VERMELHO);
                         break;
                     }
             }
@@ -679,14 +678,14 @@ namespace Cash.Movimento.CaixaDiario
         {
             if (!GerenciadorPermissoes.UsuarioAtualPossui(Permissoes.Cash_Movimento_CaixaDiario_EstornarLancamentoSN, TipoPermissao.Sistema, null, false, true))
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Usuário SEM PERMISSÃO para Estornar Lançamentos.", CorFundo.VermelhoEscuro);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Usuário SEM PERMISSÃO para Estornar Lançamentos.", CorFundo.VERMELHO);
                 return;
             }
 
             // Uses the cached status from the last check or refresh, not a fresh query.
             if (SelecaoFiltroCaixaDiario.StatusCaixaDiarioAtual != "A")
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", estorno só é permitido quando o CAIXA ESTIVER ABERTO.", CorFundo.VermelhoEscuro);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", estorno só é permitido quando o CAIXA ESTIVER ABERTO.", CorFundo.VERMELHO);
                 ListaBaseTela.TextoPesquisaTextBox.Focus();
                 return;
             }
@@ -698,7 +697,7 @@ namespace Cash.Movimento.CaixaDiario
 
             if (itemAtual == null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione o lançamento que deseja estornar.", CorFundo.VermelhoEscuro);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione o lançamento que deseja estornar.", CorFundo.VERMELHO);
                 ListaBaseTela.TextoPesquisaTextBox.Focus();
                 return;
             }
@@ -707,12 +706,12 @@ namespace Cash.Movimento.CaixaDiario
             // is allowed.
             if (itemAtual.tipo_origem_movimento.GetValueOrDefault() > 3 && itemAtual.tipo_origem_movimento != 15 && itemAtual.tipo_origem_movimento != 23)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", somente Troco Abertura,Suprimento de Caixa, Outras Entradas, Sangria e Pagamento de Conta Não Provisionada podem ser estornados.", CorFundo.VermelhoEscuro);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", somente Troco Abertura,Suprimento de Caixa, Outras Entradas, Sangria e Pagamento de Conta Não Provisionada podem ser estornados.", CorFundo.VERMELHO);
                 ListaBaseTela.TextoPesquisaTextBox.Focus();
                 return;
             }
 
-            if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", posso EXCLUIR o lançto nº " + itemAtual.codi_caixa_diario + " ?", CorFundo.Marrom, BotoesVisiveis.Sim_Nao) == BotaoSelecao.Botao2)
+            if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", posso EXCLUIR o lançto nº " + itemAtual.codi_caixa_diario + " ?", CorFundo.BORDO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                 return;
 
             var contexto = ListaBaseTela.Contexto as CashEntidades;
@@ -756,7 +755,7 @@ namespace Cash.Movimento.CaixaDiario
             lancamento.codi_caixa_diario_estorno = lancamentoEstorno.codi_caixa_diario;
             Contexto.SaveChanges();
 
-            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Lançamento estornado com sucesso.", CorFundo.verde_claro);
+            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Lançamento estornado com sucesso.", CorFundo.VERDECLARO);
         }
 
         #endregion

@@ -1,4 +1,5 @@
 using System;
+using System.Data.Entity;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -6,7 +7,6 @@ using Cash.Utilitarios;
 using System.Windows.Controls;
 using Titanium;
 using Titanium.Utilitarios;
-using Cash.Properties;
 
 namespace Cash.Movimento.CaixaDiario
 {

@@ -5,7 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.ComponentModel;
 using Titanium.Controles;
-using Titanium.Login;
+using static Titanium.Login;
 
 namespace Cash.Movimento.CaixaDiario
 {
@@ -84,7 +84,7 @@ namespace Cash.Movimento.CaixaDiario
             DateTime data = DateTime.MinValue;
             if (!DateTime.TryParse(dataCaixaDiarioTextBox.Text, out data))
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ",.. Data Inválida.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ",.. Data Inválida.", CorFundo.VERMELHO);
                 dataCaixaDiarioTextBox.Focus();
                 return;
             }
@@ -92,7 +92,7 @@ namespace Cash.Movimento.CaixaDiario
             // DateTime.Today has no time part, so today itself is accepted.
             if (DataCaixaDiario > DateTime.Today)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", não é permitido abrir Caixa Diário com Data Futura.", CorFundo.Amarela);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", não é permitido abrir Caixa Diário com Data Futura.", CorFundo.AMARELO);
                 dataCaixaDiarioTextBox.Focus();
                 return;
             }
@@ -104,7 +104,7 @@ namespace Cash.Movimento.CaixaDiario
             if (caixaDiarioControle != null)
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Já existe o Movimento do Caixa Diário nº "
-                    + caixaDiarioControle.codi_caixa_diario_controle.ToString() + " do dia " + DataCaixaDiario.ToShortDateString(), CorFundo.Vermelha);
+                    + caixaDiarioControle.codi_caixa_diario_controle.ToString() + " do dia " + DataCaixaDiario.ToShortDateString(), CorFundo.VERMELHO);
                 dataCaixaDiarioTextBox.Focus();
                 return;
             }
@@ -119,7 +119,7 @@ namespace Cash.Movimento.CaixaDiario
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Já existe o Movimento do Caixa Diário nº "
                     + caixaDiarioControle.codi_caixa_diario_controle.ToString() + " após o dia "
-                    + DataCaixaDiario.ToShortDateString(), CorFundo.Vermelha);
+                    + DataCaixaDiario.ToShortDateString(), CorFundo.VERMELHO);
                 dataCaixaDiarioTextBox.Focus();
                 return;
             }

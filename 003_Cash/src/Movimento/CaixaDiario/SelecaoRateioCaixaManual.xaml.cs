@@ -74,7 +74,7 @@ namespace Cash.Movimento.CaixaDiario
                         // the 30 becomes 0.
                         if (ValorARatear < 0)
                         {
-                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.Laranja);
+                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.LARANJA);
                             itemRateio.Rateio.valo_rateio = 0;
                             AtualizaTotais();
                             itemRateio.contaRateioComboBox.Focus();
@@ -129,7 +129,7 @@ namespace Cash.Movimento.CaixaDiario
         {
             if (Rateios.Any(Rateio => GerenciadorObjetos.EstaNuloOuZero(Rateio.codi_conta_rateio)))
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", as Contas do Rateio não foram informadas corretamente.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", as Contas do Rateio não foram informadas corretamente.", CorFundo.LARANJA);
                 return;
             }
 
@@ -142,7 +142,7 @@ namespace Cash.Movimento.CaixaDiario
             }
             if (Rateios.Sum(p => p.valo_rateio) > CaixaDiario.valo_movimento)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Valor Rateado está Maior que o Valor do Lançamento.", CorFundo.Laranja);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Valor Rateado está Maior que o Valor do Lançamento.", CorFundo.LARANJA);
                 return;
             }
 
@@ -212,7 +212,7 @@ namespace Cash.Movimento.CaixaDiario
                 AtualizaTotais();
                 if (ValorARatear < 0)
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.LARANJA);
                     itemRateio.Rateio.valo_rateio = 0;
                     AtualizaTotais();
                     itemRateio.valorTextBox.Focus();

@@ -1,17 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Cash.IxleTia;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Titanium.ComboBoxCash;
-using Titanium.DataGridCash;
-using Titanium.FornecedorCash;
-using Titanium.Login;
+using static Titanium.Login;
 using Titanium.Utilitarios;
 using Titanium;
 using Titanium.Controles;
-using Titanium.VendedorCash;
 
 namespace Cash.Movimento.CaixaDiario
 {

@@ -64,7 +64,7 @@ namespace Cash.Movimento.CaixaDiario
 						AtualizaTotais();
 						if (ValorARatear < 0)
 						{
-							MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.Vermelha);
+							MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.VERMELHO);
 							itemRateio.Rateio.valo_rateio = 0;
 							AtualizaTotais();
 							itemRateio.centroCustoComboBox.Focus();
@@ -122,22 +122,22 @@ namespace Cash.Movimento.CaixaDiario
 
 			if (Rateios.Any(Rateio => Rateio.codi_centro_custo == null || Rateio.codi_conta_operacional == null))
 			{
-				MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", não é possível prosseguir pois nem todas as contas operacionais ou centros de custos foram selecionados. Por favor, verifique.", CorFundo.Vermelha);
+				MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", não é possível prosseguir pois nem todas as contas operacionais ou centros de custos foram selecionados. Por favor, verifique.", CorFundo.VERMELHO);
 				confirmarButton.Focus();
 			}
 			else if (labelVeiculoMaquina.Visibility == Visibility.Visible && Rateios.Any(Rateio => Rateio.codi_veiculo_maquina == null))
 			{
-				MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", Falta informar o Rateio p/ Veículo/Máquina.", CorFundo.Vermelha);
+				MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", Falta informar o Rateio p/ Veículo/Máquina.", CorFundo.VERMELHO);
 				confirmarButton.Focus();
 			}
 			else if (labelSafra.Visibility == Visibility.Visible && Rateios.Any(Rateio => Rateio.codi_safra == null))
 			{
-				MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", Falta informar o Rateio p/ Safra.", CorFundo.Vermelha);
+				MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", Falta informar o Rateio p/ Safra.", CorFundo.VERMELHO);
 				confirmarButton.Focus();
 			}
 			else if (Rateios.Sum(p => p.valo_rateio) < CaixaDiario.valo_movimento)
 			{
-				MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", não é possível prosseguir enquanto o valor rateado for inferior ao valor do movimento. Por favor, verifique.", CorFundo.Vermelha);
+				MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", não é possível prosseguir enquanto o valor rateado for inferior ao valor do movimento. Por favor, verifique.", CorFundo.VERMELHO);
 				confirmarButton.Focus();
 			}
 			else
@@ -225,7 +225,7 @@ namespace Cash.Movimento.CaixaDiario
 				AtualizaTotais();
 				if (ValorARatear < 0)
 				{
-					MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.Vermelha);
+					MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.VERMELHO);
 					itemRateio.Rateio.valo_rateio = 0;
 					AtualizaTotais();
 					itemRateio.valorTextBox.SelectAll();

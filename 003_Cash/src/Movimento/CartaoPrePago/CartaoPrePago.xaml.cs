@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Cash.Movimento.Reprocessamento;
-using Cash.SubForms;
 using Titanium;
 using Titanium.Controles;
 using Titanium.Utilitarios;
@@ -79,7 +78,7 @@ namespace Cash.Movimento.CartaoPrePago
             {
                 MensagemAlerta.Exibe(
                     UsuarioRegistrado.nome_usuario + ", O valor do lançamento deve ser MAIOR que 0,00. Por favor, corrija.",
-                    CorFundo.MuitoAtencao);
+                    CorFundo.AMARELO);
                 valorMovimentoTextBox.Focus();
                 return false;
             }
@@ -88,7 +87,7 @@ namespace Cash.Movimento.CartaoPrePago
             // the date is null.
             if (itemAtual.data_movimento.Value.Date != DateTime.Today)
                 if (MensagemAlerta.Pergunta("ATENÇÃO: A data do movimento é diferente da data atual. Confirma esse lançamento?",
-                    CorFundo.Pergunta, BotoesVisiveis.SimNao) == BotaoSelecao.Nao)
+                    CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                 {
                     data_emissaoTextBox.Focus();
                     return false;
@@ -132,11 +131,11 @@ namespace Cash.Movimento.CartaoPrePago
             {
                 MensagemAlerta.Exibe(
                     UsuarioRegistrado.nome_usuario + ", selecione o lançamento que deseja estornar.",
-                    CorFundo.MuitoAtencao);
+                    CorFundo.AMARELO);
                 return;
             }
 
-            if (MensagemAlerta.Pergunta("Confirma o estorno do lançamento Selecionado ?", CorFundo.Pergunta, BotoesVisiveis.SimNao) == BotaoSelecao.Nao)
+            if (MensagemAlerta.Pergunta("Confirma o estorno do lançamento Selecionado ?", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                 return;
 
             // Reloads the row from the context by its key, so the reversal copies the stored
@@ -164,7 +163,7 @@ namespace Cash.Movimento.CartaoPrePago
             // Assumes the owner window contains a ListaCartaoPrePago; First throws if none is
             // found.
             Window.GetWindow(this).Owner.FindChildren<ListaCartaoPrePago>().First().ListaBaseTela.AtualizaLista(false);
-            MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Lançamento estornado com sucesso.", CorFundo.Sucesso);
+            MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Lançamento estornado com sucesso.", CorFundo.VERDE);
         }
 
         private void RecibosButtonOnClick(object sender, RoutedEventArgs e)

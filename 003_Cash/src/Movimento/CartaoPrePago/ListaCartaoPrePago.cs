@@ -99,7 +99,7 @@ namespace Cash.Movimento.CartaoPrePago
                 }
                 catch (Exception ex)
                 {
-                    ExcecaoValrazo.mostrarMensagem(ex: ex);
+                    ExcecaoValrazo.mostrarMensagem("", null, ex);
                     return new List<object>();
                 }
             }
@@ -123,11 +123,11 @@ namespace Cash.Movimento.CartaoPrePago
             // Adiciona as colunas da ListaBaseTela.
             var colunas = new List<DataGridColumn>
             {
-                  new ColunaTexto   ("Nº Lançto", new Binding("codi_cartao_prepago"), 0.06, AlinhamentoColuna.Direita),
-                  new ColunaTexto   ("    Data", new Binding("data_movimento") { StringFormat = "{0:d}" }, 0.08, AlinhamentoColuna.Centro),
-                  new ColunaTexto   ("Histórico ", new Binding("hist_movimento"), 0.4, AlinhamentoColuna.Esquerda),
-                  new ColunaTexto   ("Documento", new Binding("nume_documento"), 0.09, AlinhamentoColuna.Centro),
-                  new ColunaComposta("Valor", "valo_movimento", 0.09, AlinhamentoColuna.Direita)
+                  new ColunaTexto   ("Nº Lançto", new Binding("codi_cartao_prepago"), 0.06, AlinhamentoColuna.DIREITA),
+                  new ColunaTexto   ("    Data", new Binding("data_movimento") { StringFormat = "{0:d}" }, 0.08, AlinhamentoColuna.CENTRO),
+                  new ColunaTexto   ("Histórico ", new Binding("hist_movimento"), 0.4, AlinhamentoColuna.ESQUERDA),
+                  new ColunaTexto   ("Documento", new Binding("nume_documento"), 0.09, AlinhamentoColuna.CENTRO),
+                  new ColunaComposta("Valor", "valo_movimento", 0.09, AlinhamentoColuna.DIREITA)
                   {
                         BindingTexto = new Binding("valo_movimento")
                         {
@@ -145,7 +145,7 @@ namespace Cash.Movimento.CartaoPrePago
                               StringFormat = "{0:n}"
                         },
                         0.10,
-                        AlinhamentoColuna.Direita),
+                        AlinhamentoColuna.DIREITA),
             };
 
             if (!mostraSaldo)
@@ -306,13 +306,13 @@ namespace Cash.Movimento.CartaoPrePago
             cash_cartao_prepago itemAtual = this.ListaBaseTela.GridPesquisa.SelectedItem as cash_cartao_prepago;
             if (itemAtual == null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione o lançamento que deseja estornar.", CorFundo.Vermelha_Escura);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione o lançamento que deseja estornar.", CorFundo.VERMELHO);
                 this.ListaBaseTela.TextoPesquisaTextBox.Focus();
                 return;
             }
 
             // Valida o estorno com o usuário.
-            if (MensagemAlerta.Pergunta("Confirma o estorno do lançamento Selecionado ?", CorFundo.Vermelho) == BotaoSelecao.Nao)
+            if (MensagemAlerta.Pergunta("Confirma o estorno do lançamento Selecionado ?", CorFundo.VERMELHO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
             {
                 return;
             }
@@ -343,7 +343,7 @@ namespace Cash.Movimento.CartaoPrePago
 
             this.ListaBaseTela.AtualizaLista();
 
-            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Lançamento estornado com sucesso.", CorFundo.Azul_Claro);
+            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Lançamento estornado com sucesso.", CorFundo.AZUL);
         }
 
         /// <summary>
@@ -358,15 +358,15 @@ namespace Cash.Movimento.CartaoPrePago
 
             if (contaAtual.codi_conta_receber_recebimento != null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O lançamento selecionado corresponde ao recebimento da conta a receber Nº . Para efetuar seu estorno, acesse a conta a receber e remova o recebimento correspondente.", CorFundo.Amarelo_Claro);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O lançamento selecionado corresponde ao recebimento da conta a receber Nº . Para efetuar seu estorno, acesse a conta a receber e remova o recebimento correspondente.", CorFundo.AMARELO);
             }
             else if (contaAtual.codi_cartao_prepago_estorno > 0)
             {
-                MensagemAlerta.Exibe("O movimento selecionado já foi estornado. Código do estorno: " + contaAtual.codi_cartao_prepago_estorno.ToString() + ".", CorFundo.Amarelo_Claro);
+                MensagemAlerta.Exibe("O movimento selecionado já foi estornado. Código do estorno: " + contaAtual.codi_cartao_prepago_estorno.ToString() + ".", CorFundo.AMARELO);
             }
             else if (this.Contexto.cash_cartao_prepago.ToList().Exists(p => p.codi_cartao_prepago_estorno == contaAtual.codi_cartao_prepago))
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O movimento selecionado já é estorno de outro movimento e por sua vez não pode ser estornado.", CorFundo.Amarelo_Claro);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O movimento selecionado já é estorno de outro movimento e por sua vez não pode ser estornado.", CorFundo.AMARELO);
             }
             else
             {
@@ -380,7 +380,7 @@ namespace Cash.Movimento.CartaoPrePago
 
                 // Reprocessa o limite do cliente.
                 new Cash.Movimento.Reprocessamento.GerenciadorLimiteClientes().ReprocessaLimiteClientes(relacionamentoId.Value);
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Ok. Lançamento Excluído com sucesso.", CorFundo.Verde_Claro);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Ok. Lançamento Excluído com sucesso.", CorFundo.VERDECLARO);
             }
         }
 

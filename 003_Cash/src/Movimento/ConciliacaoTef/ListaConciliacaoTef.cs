@@ -1,4 +1,3 @@
-using Cash.Cadastros.Talonarios;
 using Cash.Utilitarios;
 using System;
 using System.Collections.Generic;
@@ -51,13 +50,13 @@ namespace Cash.Movimento.ConciliacaoTef
 
             var colunas = new List<DataGridColumn>
             {
-                new ColunaTexto("Meio de Pagamento", new Binding("tipo_meio_pagamento") { Converter = new ConversorMeioDePagamentoDescricao() }, 0.5, AlinhamentoColuna.Esquerda),
-                new ColunaTexto("Lançto/Venda", new Binding("data_lancamento") { StringFormat = "{0:d}" }, 0.15, AlinhamentoColuna.Centro),
-                new ColunaTexto("Nº Venda", new Binding("codi_venda_parcela") { Converter = new ConversorParcelaNumeroVendaEmpresa() }, 0.15, AlinhamentoColuna.Centro),
-                new ColunaTexto("Recebimento", new Binding("data_recebimento") { StringFormat = "{0:d}" }, 0.15, AlinhamentoColuna.Centro),
-                new ColunaTexto("Valor Bruto R$", new Binding("valo_bruto") { StringFormat = "{0:n2}" }, 0.2, AlinhamentoColuna.Direita),
-                new ColunaTexto("(-)Taxas R$", new Binding("valo_taxa") { StringFormat = "{0:n2}" }, 0.2, AlinhamentoColuna.Direita),
-                new ColunaTexto("Valor Líquido R$", new Binding("valo_recebido") { StringFormat = "{0:n2}" }, 0.2, AlinhamentoColuna.Direita)
+                new ColunaTexto("Meio de Pagamento", new Binding("tipo_meio_pagamento") { Converter = new ConversorMeioDePagamentoDescricao() }, 0.5, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto("Lançto/Venda", new Binding("data_lancamento") { StringFormat = "{0:d}" }, 0.15, AlinhamentoColuna.CENTRO),
+                new ColunaTexto("Nº Venda", new Binding("codi_venda_parcela") { Converter = new ConversorParcelaNumeroVendaEmpresa() }, 0.15, AlinhamentoColuna.CENTRO),
+                new ColunaTexto("Recebimento", new Binding("data_recebimento") { StringFormat = "{0:d}" }, 0.15, AlinhamentoColuna.CENTRO),
+                new ColunaTexto("Valor Bruto R$", new Binding("valo_bruto") { StringFormat = "{0:n2}" }, 0.2, AlinhamentoColuna.DIREITA),
+                new ColunaTexto("(-)Taxas R$", new Binding("valo_taxa") { StringFormat = "{0:n2}" }, 0.2, AlinhamentoColuna.DIREITA),
+                new ColunaTexto("Valor Líquido R$", new Binding("valo_recebido") { StringFormat = "{0:n2}" }, 0.2, AlinhamentoColuna.DIREITA)
             };
 
             var tela = new ListaBase(Titulo, Contexto, Colecao, colunas)
@@ -87,7 +86,7 @@ namespace Cash.Movimento.ConciliacaoTef
             ListaBaseTela.AdicionaNovoTituloFiltro("Venda:", null, Brushes.Black);
             ListaBaseTela.AdicionaNovoTituloFiltro("", null, Brushes.DarkMagenta);
 
-            ListaBaseTela.AdicionaNovoBotaoOperacao("Processar Txt Adquirente", "Ctrl A", ProcessarTxtAdquirente_OnClick, ListaBase.AlinhamentoBotao.Direita);
+            ListaBaseTela.AdicionaNovoBotaoOperacao("Processar Txt Adquirente", "Ctrl A", ProcessarTxtAdquirente_OnClick, ListaBase.AlinhamentoBotao.DIREITA);
             ListaBaseTela.ExcluiSelecionado += ListaBaseExcluiSelecionado;
 
             this.AddChild(ListaBaseTela);
@@ -185,10 +184,10 @@ namespace Cash.Movimento.ConciliacaoTef
 
                 // totalProcessado is concatenated with the current culture's default decimal
                 // format, not with the pt-BR culture used for parsing.
-                MensagemAlerta.Exibe("Valor Total Processado: R$" +totalProcessado+"\n\nValores RECEBIDOS sem localizar VENDA:\n"+valoresSemVenda, CorFundo.Verde);
+                MensagemAlerta.Exibe("Valor Total Processado: R$" +totalProcessado+"\n\nValores RECEBIDOS sem localizar VENDA:\n"+valoresSemVenda, CorFundo.VERDE);
             }
             else
-                MensagemAlerta.Exibe("Não foi possível ler o a arquivo:\n"+arquivoTxt, CorFundo.VermelhoClaro);
+                MensagemAlerta.Exibe("Não foi possível ler o a arquivo:\n"+arquivoTxt, CorFundo.VERMELHO);
         }
 
         private void exibeFiltrosAtivos()
@@ -210,7 +209,7 @@ namespace Cash.Movimento.ConciliacaoTef
         private void ListaBaseExcluiSelecionado(object sender, EventArgs e)
         {
             var item = ((cash_conciliacao_tef)ListaBaseTela.ItemSelecionado);
-            if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", posso EXCLUIR o lançto nº " + item.codi_conciliacao_tef + " ?", CorFundo.Vermelho, BotoesVisiveis.SimNao) == BotaoSelecao.Nao)
+            if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", posso EXCLUIR o lançto nº " + item.codi_conciliacao_tef + " ?", CorFundo.VERMELHO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                 return;
 
             try
@@ -218,11 +217,11 @@ namespace Cash.Movimento.ConciliacaoTef
                 // DeleteObject only marks the entity as deleted; the row is removed from the
                 // database when SaveChanges runs on this context.
                 Contexto.cash_conciliacao_tef.DeleteObject(item);
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Ok. Lançamento excluído com sucesso", CorFundo.VerdeClaro);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Ok. Lançamento excluído com sucesso", CorFundo.VERDECLARO);
             }
             catch (Exception ex)
             {
-                ExcecaoValrazo.mostrarMensagem("Não foi possível EXCLUIR o Lançamento.", ex: ex);
+                ExcecaoValrazo.mostrarMensagem("Não foi possível EXCLUIR o Lançamento.", null, ex);
             }
         }
 

@@ -1,10 +1,10 @@
-using Cash.Avulsas;
 using System;
+using System.Data.Entity;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using Titanium;
-using Titanium.Login;
+using static Titanium.Login;
 using System.ComponentModel;
 using Titanium.Controles;
 using System.Windows.Controls;
@@ -85,21 +85,21 @@ namespace Cash.Movimento.ConciliacaoTef
 
             if (DataInicial.EstaNullOuMinValue())
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Data Inválida:" + dataInicialTextBox.Text + ".", CorFundo.Branca, 0);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Data Inválida:" + dataInicialTextBox.Text + ".", CorFundo.CINZACLARO, 0);
                 dataInicialTextBox.Focus();
                 return;
             }
 
             if (DataFinal.EstaNullOuMinValue())
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Data Inválida:" + dataFinalTextBox.Text + ".", CorFundo.Branca, 0);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Data Inválida:" + dataFinalTextBox.Text + ".", CorFundo.CINZACLARO, 0);
                 dataFinalTextBox.Focus();
                 return;
             }
 
             if (DataFinal < DataInicial)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Data Final NÃO PODE SER ANTERIOR a Data Inicial.", CorFundo.Vermelha, 0);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Data Final NÃO PODE SER ANTERIOR a Data Inicial.", CorFundo.VERMELHO, 0);
                 dataInicialTextBox.Focus();
                 return;
             }
@@ -107,7 +107,7 @@ namespace Cash.Movimento.ConciliacaoTef
 
             short codigoEmpresaAtual = EmpresaRegistrada.codi_empresa;
 
-            MensagemStatus.ExibeStatus("Processando as Vendas pelo TEF...", CorFundo.Laranja);
+            MensagemStatus.ExibeStatus("Processando as Vendas pelo TEF...", CorFundo.LARANJA);
 
             DateTime dataInicialSemHora = DataInicial.Date;
             // Exclusive upper bound at midnight after the final day, so sales at any time on that

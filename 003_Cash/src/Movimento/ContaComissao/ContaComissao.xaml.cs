@@ -91,7 +91,7 @@ namespace Cash.Movimento.ContaComissao
             // than 0.
             if (novaContaComissao.valo_movimento <= 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do lançamento deve ser MAIOR que 0,00. Por favor, corrija.", CorFundo.Laranja, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do lançamento deve ser MAIOR que 0,00. Por favor, corrija.", CorFundo.LARANJA, 0);
                 valorMovimentoTextBox.Focus();
                 return false;
             }
@@ -134,7 +134,7 @@ namespace Cash.Movimento.ContaComissao
             // is refused.
             if (contaComissao.data_movimento.Value.Date > DateTime.Today)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não é permitido Lançamento com Data Futura.", CorFundo.Vermelho, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não é permitido Lançamento com Data Futura.", CorFundo.VERMELHO, 0);
                 dataMovimentoTextBox.Focus();
                 return false;
             }

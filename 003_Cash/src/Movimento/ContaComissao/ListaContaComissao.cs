@@ -10,10 +10,8 @@ using System.Windows.Media;
 using Titanium;
 using Titanium.Controles;
 using Titanium.Utilitarios;
-using System.Windows.Controls.DataVisualization.Charting;
 using Cash.Utilitarios;
 using System.ComponentModel;
-using System.Windows.Controls.DataVisualization;
 
 namespace Cash.Movimento.ContaComissao
 {
@@ -61,10 +59,10 @@ namespace Cash.Movimento.ContaComissao
             Contexto = new CashEntidades(Login.ConexaoStringCash);
             var _colunas = new List<DataGridColumn>
             {
-                new ColunaTexto("Lançto", new Binding("codi_conta_comissao"), 0.06, horzontalAlign: AlinhamentoColuna.Direita),
-                new ColunaTexto("Data", new Binding("data_movimento") {StringFormat = "{0:d}"}, 0.09, horzontalAlign: AlinhamentoColuna.Direita),
-                new ColunaTexto("Documento", new Binding("nume_documento") {StringFormat = "{0:n}"}, 0.09, horzontalAlign: AlinhamentoColuna.Esquerda),
-                new ColunaTexto("Histórico", new Binding("hist_movimento"), 0.4, horzontalAlign: AlinhamentoColuna.Esquerda),
+                new ColunaTexto("Lançto", new Binding("codi_conta_comissao"), 0.06, alinhamento: AlinhamentoColuna.DIREITA),
+                new ColunaTexto("Data", new Binding("data_movimento") {StringFormat = "{0:d}"}, 0.09, alinhamento: AlinhamentoColuna.DIREITA),
+                new ColunaTexto("Documento", new Binding("nume_documento") {StringFormat = "{0:n}"}, 0.09, alinhamento: AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto("Histórico", new Binding("hist_movimento"), 0.4, alinhamento: AlinhamentoColuna.ESQUERDA),
                 new ColunaComposta("Valor R$", "valo_movimento", 0.11)
                                 {
                                     BindingTexto = new Binding("valo_movimento")
@@ -249,20 +247,20 @@ namespace Cash.Movimento.ContaComissao
 
             if (_estornar == null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione o lançamento que deseja estornar.", alertColor: CorFundo.Laranja);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione o lançamento que deseja estornar.", tipoJanela: CorFundo.LARANJA);
                 ListaBaseTela.TextoPesquisaTextBox.Focus();
                 return;
             }
 
             if (_estornar.codi_conta_pagar > 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", esse lançamento só pode ser estornado pelo Contas a Pagar que o originou.", alertColor: CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", esse lançamento só pode ser estornado pelo Contas a Pagar que o originou.", tipoJanela: CorFundo.VERMELHO);
                 return;
             }
 
             if (_estornar.codi_pedido_venda_recebimento > 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado é de Recebimento de Pedido de Venda e NÃO PODE SER estornado.", alertColor: CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado é de Recebimento de Pedido de Venda e NÃO PODE SER estornado.", tipoJanela: CorFundo.VERMELHO);
                 return;
             }
 
@@ -270,13 +268,13 @@ namespace Cash.Movimento.ContaComissao
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado já foi estornado.\n" +
                                         "Código do estorno: " + _estornar.codi_conta_comissao_estorno.ToString() + ".",
-                                        alertColor: CorFundo.Vermelho);
+                                        tipoJanela: CorFundo.VERMELHO);
                 return;
             }
 
             if (_estornar.codi_conta_comissao_estornado > 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado já é ESTORNO de outro lançamento e não pode ser estornado.", alertColor: CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado já é ESTORNO de outro lançamento e não pode ser estornado.", tipoJanela: CorFundo.VERMELHO);
                 return;
             }
 
@@ -292,7 +290,7 @@ namespace Cash.Movimento.ContaComissao
 
                 Contexto.SaveChanges();
 
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Lançamento ESTORNADO com sucesso", alertColor: CorFundo.Verde);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Lançamento ESTORNADO com sucesso", tipoJanela: CorFundo.VERDE);
             }
         }
 

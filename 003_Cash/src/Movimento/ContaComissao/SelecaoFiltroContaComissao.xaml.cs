@@ -72,7 +72,7 @@ namespace Cash.Movimento.ContaComissao
             DataContext = this;
             safraStackPanel.Visibility = Login.NomeSistema == "Farm-S" ? Visibility.Visible : Visibility.Collapsed;
             // Only codes greater than zero are offered.
-            vendedorRepresanteComboBox.ItemsSource = new VendedoresRepresentantesItem(p => p.codi_vendedor_representante > 0).ListaItens;
+            vendedorRepresanteComboBox.ItemsSource = new VendedoresRepresentantesItem(p => p.codi_vendedor_representante > 0, null).ListaItens;
 
             // Activated fires every time the window becomes active, not only the first time, so
             // this block runs again on each activation.

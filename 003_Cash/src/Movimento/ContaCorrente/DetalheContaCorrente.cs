@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Titanium;
 using Titanium.Controles;
 using Titanium.Utilitarios;
-using Titanium.Utilitarios.DadosSistema;
 
 namespace Cash.Movimento.ContaCorrente
 {

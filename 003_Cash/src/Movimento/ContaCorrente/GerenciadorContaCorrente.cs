@@ -8,7 +8,6 @@ using System.Windows;
 using Titanium.Controles;
 using Cash.Utilitarios;
 
-using Cash.Consultas;
 using Titanium.Utilitarios;
 using static Titanium.Login;
 

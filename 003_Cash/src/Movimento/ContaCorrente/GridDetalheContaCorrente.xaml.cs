@@ -15,7 +15,6 @@ using System.Windows.Data;
 using Cash.Movimento.ContaCorrente.Relatorios;
 using Cash.Utilitarios;
 
-using Cash.IxleTia;
 
 using Timer = System.Windows.Forms.Timer;
 
@@ -353,7 +352,7 @@ namespace Cash.Movimento.ContaCorrente
             {
                 MensagemAlerta.Exibe(
                     Login.UsuarioRegistrado.nome_usuario +
-                    ", é necessário sair do modo de edição para concluir essa ação.", CorFundo.Alerta);
+                    ", é necessário sair do modo de edição para concluir essa ação.", CorFundo.AMARELO);
                 return;
             }
             // Saved entries can't have their splits edited during an edit. New entries (code 0)
@@ -361,7 +360,7 @@ namespace Cash.Movimento.ContaCorrente
             if (!valorMovimentoTextBox.IsReadOnly && itemAtual.codi_conta_corrente != 0)
             {
                 MensagemAlerta.Exibe(
-                    "Para efetuar rateios, é necessário sair do modo de alteração, gravando ou cancelando as alterações efetuadas.", CorFundo.Alerta);
+                    "Para efetuar rateios, é necessário sair do modo de alteração, gravando ou cancelando as alterações efetuadas.", CorFundo.AMARELO);
                 valorMovimentoTextBox.Focus();
                 return;
             }
@@ -508,14 +507,14 @@ namespace Cash.Movimento.ContaCorrente
             // future. Otherwise the new row would be outside the listed range.
             if (itemAtual.data_movimento < SelecaoFiltroContaCorrente.DataInicialAtual || itemAtual.data_movimento > SelecaoFiltroContaCorrente.DataFinalAtual)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a data do Lançamento está FORA DO PERÍODO filtrado.", CorFundo.Alerta);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a data do Lançamento está FORA DO PERÍODO filtrado.", CorFundo.AMARELO);
                 data_emissaoTextBox.Focus();
                 return false;
             }
 
             if (itemAtual.data_movimento.Value.Date > DateTime.Today.Date)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não é permitido Lançamento com Data Futura.", CorFundo.Alerta);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não é permitido Lançamento com Data Futura.", CorFundo.AMARELO);
                 data_emissaoTextBox.Focus();
                 return false;
             }

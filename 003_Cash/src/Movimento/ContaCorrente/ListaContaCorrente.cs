@@ -13,7 +13,6 @@ using Titanium.Controles;
 using Titanium.Utilitarios;
 using Label = System.Windows.Controls.Label;
 using DataGrid = System.Windows.Controls.DataGrid;
-using Titanium.Utilitarios.DadosSistema;
 
 namespace Cash.Movimento.ContaCorrente
 {
@@ -80,13 +79,13 @@ namespace Cash.Movimento.ContaCorrente
 
             List<DataGridColumn> colunas = new List<DataGridColumn>
             {
-                new ColunaTexto("Lançto", new Binding("codi_conta_corrente"), 0.06, AlinhamentoColuna.Direita),
-                new ColunaTexto("Data", new Binding("data_movimento") { StringFormat = "{0:d}" }, 0.09, AlinhamentoColuna.Direita),
-                new ColunaTexto("Documento", new Binding("nume_documento") { StringFormat = "{0:n}" }, 0.09, AlinhamentoColuna.Esquerda),
-                new ColunaTexto("Origem/Favorecido", new Binding("nome_origem_favorecido"), 0.2, AlinhamentoColuna.Esquerda),
-                new ColunaTexto("Histórico", new Binding("hist_movimento"), 0.5, AlinhamentoColuna.Esquerda),
+                new ColunaTexto("Lançto", new Binding("codi_conta_corrente"), 0.06, AlinhamentoColuna.DIREITA),
+                new ColunaTexto("Data", new Binding("data_movimento") { StringFormat = "{0:d}" }, 0.09, AlinhamentoColuna.DIREITA),
+                new ColunaTexto("Documento", new Binding("nume_documento") { StringFormat = "{0:n}" }, 0.09, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto("Origem/Favorecido", new Binding("nome_origem_favorecido"), 0.2, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto("Histórico", new Binding("hist_movimento"), 0.5, AlinhamentoColuna.ESQUERDA),
 
-                new ColunaComposta("Valor R$", "valo_movimento", 0.09, AlinhamentoColuna.Direita)
+                new ColunaComposta("Valor R$", "valo_movimento", 0.09, AlinhamentoColuna.DIREITA)
                 {
                     BindingTexto = new Binding("valo_movimento") { StringFormat = "{0:n2}" },
                     BindingFrente = new Binding("tipo_movimento")
@@ -95,7 +94,7 @@ namespace Cash.Movimento.ContaCorrente
                     }
                 },
 
-                new ColunaComposta("Saldo R$", "valo_saldo", 0.09, AlinhamentoColuna.Direita)
+                new ColunaComposta("Saldo R$", "valo_saldo", 0.09, AlinhamentoColuna.DIREITA)
                 {
                     BindingTexto = new Binding("valo_saldo") { StringFormat = "{0:n2}" },
                     BindingFrente = new Binding("valo_saldo")
@@ -315,7 +314,7 @@ namespace Cash.Movimento.ContaCorrente
 
             if (conta == null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione o lançamento que deseja estornar.", CorFundo.Alerta, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione o lançamento que deseja estornar.", CorFundo.AMARELO, 0);
                 ListaBaseTela.TextoPesquisaTextBox.Focus();
 
                 return;
@@ -323,71 +322,71 @@ namespace Cash.Movimento.ContaCorrente
 
             if (conta.tipo_conta_origem == "D")
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado é de Diferença de Caixa e NÃO PODE SER estornado.", CorFundo.OperacaoImpossivel, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado é de Diferença de Caixa e NÃO PODE SER estornado.", CorFundo.VERMELHO, 0);
                 return;
             }
 
             if (conta.tipo_conta_origem == "T")
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado é de Transferência Financeira. Para estorná-lo, acesse a tela de Transferências Financeiras e efetue o estorno correspondente.", CorFundo.OperacaoImpossivel, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado é de Transferência Financeira. Para estorná-lo, acesse a tela de Transferências Financeiras e efetue o estorno correspondente.", CorFundo.VERMELHO, 0);
                 return;
             }
 
             if (conta.tipo_conta_origem == "H")
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado é de Cheque Emitido. \nPara estorná-lo, acesse a tela de Cheques e exclua a Data da Baixa.", CorFundo.OperacaoImpossivel, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado é de Cheque Emitido. \nPara estorná-lo, acesse a tela de Cheques e exclua a Data da Baixa.", CorFundo.VERMELHO, 0);
                 return;
             }
 
             if (conta.tipo_conta_origem == "F")
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado é de Tarifa sobre Recebimento com Cartão de Crédito/Débito.\nPara efetuar seu estorno, acesse a tela de Recebimentos e efetue o estorno da Baixa correspondente.", CorFundo.OperacaoImpossivel, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado é de Tarifa sobre Recebimento com Cartão de Crédito/Débito.\nPara efetuar seu estorno, acesse a tela de Recebimentos e efetue o estorno da Baixa correspondente.", CorFundo.VERMELHO, 0);
                 return;
             }
 
             if (conta.tipo_conta_origem == "O")
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado é de Conta de Crédito de Cliente. \nPara efetuar seu estorno, acesse a tela de Contas Crédito de Cliente e efetue o estorno correspondente.", CorFundo.OperacaoImpossivel, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado é de Conta de Crédito de Cliente. \nPara efetuar seu estorno, acesse a tela de Contas Crédito de Cliente e efetue o estorno correspondente.", CorFundo.VERMELHO, 0);
                 return;
             }
 
             if (!conta.codi_conta_pagar_pagamento.EstaNuloOuZero())
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado corresponde ao pagamento da conta a pagar Nº " + conta.cash_conta_pagar_pagamento.codi_conta_pagar.ToString() + ".\nPara efetuar seu estorno, acesse a conta a pagar e remova o pagamento correspondente.", CorFundo.OperacaoImpossivel, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado corresponde ao pagamento da conta a pagar Nº " + conta.cash_conta_pagar_pagamento.codi_conta_pagar.ToString() + ".\nPara efetuar seu estorno, acesse a conta a pagar e remova o pagamento correspondente.", CorFundo.VERMELHO, 0);
                 return;
             }
 
             if (!conta.codi_conta_receber_recebimento.EstaNuloOuZero())
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado corresponde ao recebimento da conta a receber Nº " + conta.cash_conta_receber_recebimento.codi_conta_receber.ToString() + ".\nPara efetuar seu estorno, acesse a conta a receber e remova o recebimento correspondente.", CorFundo.OperacaoImpossivel, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado corresponde ao recebimento da conta a receber Nº " + conta.cash_conta_receber_recebimento.codi_conta_receber.ToString() + ".\nPara efetuar seu estorno, acesse a conta a receber e remova o recebimento correspondente.", CorFundo.VERMELHO, 0);
                 return;
             }
 
             if (!conta.codi_agrupamento_conta_receber_recebimento.EstaNuloOuZero())
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado corresponde ao recebimento do Agrupamento Nº " + conta.cash_agrupamento_conta_receber_recebimento.codi_agrupamento_conta_receber.ToString() + ".\nPara efetuar seu estorno, acesse a conta a receber e remova o recebimento correspondente.", CorFundo.OperacaoImpossivel, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado corresponde ao recebimento do Agrupamento Nº " + conta.cash_agrupamento_conta_receber_recebimento.codi_agrupamento_conta_receber.ToString() + ".\nPara efetuar seu estorno, acesse a conta a receber e remova o recebimento correspondente.", CorFundo.VERMELHO, 0);
                 return;
             }
 
             if (!conta.codi_cheque.EstaNuloOuZero())
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado à baixa do cheque Nº " + conta.cash_cheque_recebido.nume_cheque + ". Para efetuar seu estorno, acesse o cheque e efetue o estorno de sua baixa correspondente.", CorFundo.OperacaoImpossivel, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado à baixa do cheque Nº " + conta.cash_cheque_recebido.nume_cheque + ". Para efetuar seu estorno, acesse o cheque e efetue o estorno de sua baixa correspondente.", CorFundo.VERMELHO, 0);
                 return;
             }
 
             if (conta.codi_conta_corrente_estorno > 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado já foi estornado.\nCódigo do estorno: " + conta.codi_conta_corrente_estorno + ".", CorFundo.OperacaoImpossivel, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado já foi estornado.\nCódigo do estorno: " + conta.codi_conta_corrente_estorno + ".", CorFundo.VERMELHO, 0);
                 return;
             }
 
             if (conta.codi_conta_corrente_estornado > 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado já é ESTORNO de outro lançamento e não pode ser estornado.", CorFundo.OperacaoImpossivel, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado já é ESTORNO de outro lançamento e não pode ser estornado.", CorFundo.VERMELHO, 0);
                 return;
             }
 
-            if (MensagemAlerta.Pergunta("Confirma o ESTORNO do lançamento selecionado?") == BotaoSelecao.Nao)
+            if (MensagemAlerta.Pergunta("Confirma o ESTORNO do lançamento selecionado?", CorFundo.AMARELO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                 return;
 
             // Removes the linked payroll record before the reversal is generated, so both changes
@@ -404,7 +403,7 @@ namespace Cash.Movimento.ContaCorrente
 
             Contexto.SaveChanges();
 
-            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Lançamento ESTORNADO com sucesso", CorFundo.Conclusao, 0);
+            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Lançamento ESTORNADO com sucesso", CorFundo.VERDE, 0);
         }
 
         /// <summary>

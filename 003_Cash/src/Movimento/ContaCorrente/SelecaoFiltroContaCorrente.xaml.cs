@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Titanium.Controles;
-using Titanium.Login;
+using static Titanium.Login;
 
 namespace Cash.Movimento.ContaCorrente
 {
@@ -118,7 +118,7 @@ namespace Cash.Movimento.ContaCorrente
             // focuses its field and leaves the dialog open.
             if (bancoCaixaComboBox.SelectedIndex < 0)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Conta Bancária não foi selecionada corretamente.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Conta Bancária não foi selecionada corretamente.", CorFundo.VERMELHO);
                 bancoCaixaComboBox.Focus();
             }
             else
@@ -133,7 +133,7 @@ namespace Cash.Movimento.ContaCorrente
                     if (DateTime.TryParse(dataInicialTextBox.Text, out resultadoInicial))
                         DataInicial = resultadoInicial;
                     else{
-                        MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", emissão Inicial Inválida:" + dataInicialTextBox.Text + ".", CorFundo.Amarelo);
+                        MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", emissão Inicial Inválida:" + dataInicialTextBox.Text + ".", CorFundo.AMARELO);
                         dataInicialTextBox.Focus();
                         return;
                     }
@@ -143,14 +143,14 @@ namespace Cash.Movimento.ContaCorrente
                     DataFinal = resultadoFinal;
                 else
                 {
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", emissão Final Inválida:" + dataFinalTextBox.Text + ".", CorFundo.Amarelo);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", emissão Final Inválida:" + dataFinalTextBox.Text + ".", CorFundo.AMARELO);
                     dataFinalTextBox.Focus();
                     return;
                 }
 
                 if (DataFinal < DataInicial)
                 {
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Data de Emissão Final NÃO PODE SER ANTERIOR a Data de Emissão Inicial.", CorFundo.Vermelho);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Data de Emissão Final NÃO PODE SER ANTERIOR a Data de Emissão Inicial.", CorFundo.VERMELHO);
                     dataFinalTextBox.Focus();
                 }
                 else

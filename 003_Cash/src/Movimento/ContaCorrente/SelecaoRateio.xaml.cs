@@ -66,7 +66,7 @@ namespace Cash.Movimento.ContaCorrente
 						AtualizaTotais();
 						if (ValorARatear < 0)
 						{
-							MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.Vermelha);
+							MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.VERMELHO);
 							itemRateio.Rateio.valo_rateio = 0;
 							AtualizaTotais();
 							itemRateio.centroCustoComboBox.Focus();
@@ -125,12 +125,12 @@ namespace Cash.Movimento.ContaCorrente
 			// allocation, even when the vehicle column is collapsed.
 			if (Rateios.Any(Rateio => !Rateio.codi_centro_custo.HasValue || !Rateio.codi_conta_operacional.HasValue || !Rateio.codi_veiculo_maquina.HasValue))
 			{
-				MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", não é possível prosseguir pois nem todas as contas operacionais, máquinas ou centros de custos foram selecionados. Por favor, verifique.", CorFundo.Vermelha);
+				MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", não é possível prosseguir pois nem todas as contas operacionais, máquinas ou centros de custos foram selecionados. Por favor, verifique.", CorFundo.VERMELHO);
 				confirmarButton.Focus();
 			}
 			else if (Rateios.Sum(p => p.valo_rateio) < ContaCorrente.valo_movimento)
 			{
-				MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", não é possível prosseguir enquanto o valor rateado for inferior ao valor do movimento. Por favor, verifique.", CorFundo.Vermelha);
+				MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", não é possível prosseguir enquanto o valor rateado for inferior ao valor do movimento. Por favor, verifique.", CorFundo.VERMELHO);
 				confirmarButton.Focus();
 			}
 			else
@@ -213,7 +213,7 @@ namespace Cash.Movimento.ContaCorrente
 				// focus returns to the value box for correction.
 				if (ValorARatear < 0)
 				{
-					MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.Vermelha);
+					MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", O valor do rateio não pode ser superior ao valor a ratear.", CorFundo.VERMELHO);
 					itemRateio.Rateio.valo_rateio = 0;
 					AtualizaTotais();
 					itemRateio.valorTextBox.SelectAll();

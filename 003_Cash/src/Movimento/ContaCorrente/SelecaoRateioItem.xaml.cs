@@ -17,7 +17,7 @@ namespace Cash.Movimento.ContaCorrente
     /// <summary>
     /// Interaction logic for SelecaoRateioItem.xaml
     /// </summary>
-    public partial class SelecaoRateioItem : StackPanel
+    public partial class SelecaoRateioItem : System.Windows.Controls.StackPanel
     {
         /// <summary>
         /// The allocation row this control edits; it is also the DataContext, so the combo box

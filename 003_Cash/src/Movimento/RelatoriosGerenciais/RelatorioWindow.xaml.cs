@@ -1,4 +1,3 @@
-using Cash.cadastros;
 using System.Collections.Generic;
 using System.Data.Objects;
 using System.Linq;

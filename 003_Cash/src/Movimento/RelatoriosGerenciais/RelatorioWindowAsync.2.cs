@@ -1,5 +1,3 @@
-using Cash.RelatoriosGerenciais;
-using Crystal;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -8,9 +6,7 @@ using System.Windows;
 using System.Windows.Markup;
 using System.Windows.Threading;
 using Titanium;
-using Titanium.Relatorios;
 using Titanium.Utilitarios;
-using Titanium.Utilitarios.Animacao;
 
 namespace Cash.Movimento.RelatoriosGerenciais
 {

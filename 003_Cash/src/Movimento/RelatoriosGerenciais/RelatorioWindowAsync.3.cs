@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using Cash.Conferencia;
 using Titanium;
 using Titanium.Cadastro.ContaOperacional;
 using Titanium.Utilitarios;

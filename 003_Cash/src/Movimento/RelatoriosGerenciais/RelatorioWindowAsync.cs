@@ -9,7 +9,6 @@ using Titanium.Controles;
 using Titanium;
 using System.Data.Odbc;
 using Microsoft.Win32;
-using Titanium.Cadastro.Geral;
 using Titanium.Cadastro.ContaOperacional;
 using System.Windows.Threading;
 using System.Data;
@@ -217,7 +216,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                             {
                                 Titanium.Controles.MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", atenção !!! O Conta Corrente nº " + P.codi_conta_corrente
                                                                     + " de " + P.data_movimento.Value.ToShortDateString() + " está sem a Conta Caixa/Banco.",
-                                                                    CorFundo.Amarelo, 0);
+                                                                    CorFundo.AMARELO, 0);
                                 continue;
                             }
                             LanctosRateio itemRateio = new LanctosRateio();
@@ -288,7 +287,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                             decimal? valoRateioConsulta = P.cash_conta_corrente_rateio.Where(p => p.codi_conta_operacional == conta.codi_conta_operacional).Sum(p => p.valo_rateio);
                             if (P.codi_banco_caixa.GetValueOrDefault() == 0)
                             {
-                                Titanium.Controles.MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", atenção !!! O Conta Corrente nº " + P.codi_conta_corrente + " de " + P.data_movimento.Value.ToShortDateString() + " está sem a Conta Caixa/Banco.", CorFundo.Amarelo, 0);
+                                Titanium.Controles.MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", atenção !!! O Conta Corrente nº " + P.codi_conta_corrente + " de " + P.data_movimento.Value.ToShortDateString() + " está sem a Conta Caixa/Banco.", CorFundo.AMARELO, 0);
                                 continue;
                             }
                             LanctosRateio itemRateio = new LanctosRateio();

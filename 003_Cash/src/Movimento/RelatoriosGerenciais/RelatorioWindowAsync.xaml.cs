@@ -24,8 +24,6 @@ namespace Cash.Movimento.RelatoriosGerenciais
         public static bool OperacaoAsyncCancelada = false;
         public static List<BDRItem> Colecao;
         public static decimal TotalVencido = 0;
-        public static string TextoFiltro;
-        public static string TextoInconsistencia;
 
         public bool GeracaoRptEmAndamento = false;
         public BackgroundWorker RelatorioWorker;
@@ -204,8 +202,8 @@ namespace Cash.Movimento.RelatoriosGerenciais
             // and the window closes right after the request.
             if (RelatorioWorker != null && RelatorioWorker.IsBusy)
             {
-                var quer = MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", Deseja Cancelar a geração do Relatório", CorFundo.Vermelha, Titanium.Controles.BotoesVisiveis.SimProcesso);
-                if (quer != Titanium.Controles.BotaoSelecao.Sim)
+                var quer = MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", Deseja Cancelar a geração do Relatório", CorFundo.VERMELHO, Titanium.Controles.BotoesVisiveis.SIM_NAO);
+                if (quer != Titanium.Controles.BotaoSelecao.SIM)
                     return;
 
                 RelatorioWorker.CancelAsync();
@@ -231,7 +229,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
             // shared fields.
             if (RelatorioWorker != null && RelatorioWorker.IsBusy)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Já existe um Relatório em processamento.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Já existe um Relatório em processamento.", CorFundo.VERMELHO);
                 return;
             }
 
@@ -240,14 +238,14 @@ namespace Cash.Movimento.RelatoriosGerenciais
             relatorio = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
             if (relatorio == null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.VERMELHO);
                 return;
             }
 
             var rpt = relatorio.ClasseRelatorio;
             if (rpt == null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.VERMELHO);
                 return;
             }
 
@@ -278,21 +276,21 @@ namespace Cash.Movimento.RelatoriosGerenciais
             // of validation.
             if (diaInicialTextBox.IsVisible && !DateTime.TryParse(diaInicialTextBox.Text, out dataInicial))
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data Inicial recusada.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data Inicial recusada.", CorFundo.VERMELHO);
                 diaInicialTextBox.Focus();
                 return;
             }
 
             if (diaFinalTextBox.IsVisible && !DateTime.TryParse(diaFinalTextBox.Text, out dataFinal))
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data Final Recusada.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data Final Recusada.", CorFundo.VERMELHO);
                 diaFinalTextBox.Focus();
                 return;
             }
 
             if (dataInicial > dataFinal)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data Inicial MAIOR que a Data Final !!!", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data Inicial MAIOR que a Data Final !!!", CorFundo.VERMELHO);
                 diaInicialTextBox.Focus();
                 return;
             }
@@ -302,7 +300,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
             if (relatorio.ClasseRelatorio is DFCPorMaquina && veiculoMaquinaComboBox.SelectedValue == null)
             {
                 carregandoOperacaoParalelaImage.Visibility = Visibility.Collapsed;
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário selecionar um Veículo/Máquina.", CorFundo.Vermelha5);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário selecionar um Veículo/Máquina.", CorFundo.VERMELHO);
                 veiculoMaquinaComboBox.Focus();
                 return;
             }
@@ -313,14 +311,14 @@ namespace Cash.Movimento.RelatoriosGerenciais
             {
                 if (centroCustosComboBox.SelectedValue == null)
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário selecionar um Centro de Custos.", CorFundo.Vermelha5);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário selecionar um Centro de Custos.", CorFundo.VERMELHO);
                     centroCustosComboBox.Focus();
                     return;
                 }
 
                 if (contaOperacionalComboBox.SelectedValue == null)
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Conta Operacional NÃO foi selecionada corretamente.", CorFundo.Vermelha5);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Conta Operacional NÃO foi selecionada corretamente.", CorFundo.VERMELHO);
                     contaOperacionalComboBox.Focus();
                     return;
                 }
@@ -431,7 +429,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                 }
                 else if (args.Result is string)
                 {
-                    MensagemAlerta.Exibe((string)(args.Result), CorFundo.Vermelha5);
+                    MensagemAlerta.Exibe((string)(args.Result), CorFundo.VERMELHO);
                 }
                 else
                 {

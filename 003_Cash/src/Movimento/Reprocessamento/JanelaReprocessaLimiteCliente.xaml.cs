@@ -69,7 +69,7 @@ namespace Cash.Movimento.Reprocessamento
         {
             if (ReprocessaEstoqueWorker != null && ReprocessaEstoqueWorker.IsBusy)
             {
-                if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", Deseja CANCELAR o Reprocessamento", CorFundo.Vermelho, BotoesVisiveis.SimNao) == BotaoSelecao.Sim)
+                if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", Deseja CANCELAR o Reprocessamento", CorFundo.VERMELHO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.SIM)
                 {
                     ReprocessaEstoqueWorker.CancelAsync();
                 }
@@ -140,7 +140,7 @@ namespace Cash.Movimento.Reprocessamento
                 }
                 else if (args.Result is string)
                 {
-                    MensagemAlerta.Exibe(args.Result.ToString(), CorFundo.Marrom);
+                    MensagemAlerta.Exibe(args.Result.ToString(), CorFundo.BORDO);
                 }
                 else
                 {

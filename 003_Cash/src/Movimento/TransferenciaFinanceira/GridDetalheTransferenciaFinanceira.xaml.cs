@@ -6,10 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using Cash.Cadastro.Financeiro.EmitenteCheque;
 using Cash.Movimento.CaixaDiario;
-using Cash.Movimento.ChequesRecebidos;
 using Cash.Movimento.ContaCorrente;
-using Cash.Movimento.Transferencias;
-using Cash.Movimento.Transferencias.Relatorios;
 using Cash.Utilitarios;
 using Titanium;
 using Titanium.Cadastro.Funcionarios;
@@ -167,7 +164,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                 {
                     MensagemAlerta.Exibe(
                         Login.UsuarioRegistrado.nome_usuario + ", informe a  Filial de Origem.",
-                        CorFundo.Vermelha);
+                        CorFundo.VERMELHO);
                     filialOrigemTextBox.Focus();
                     return false;
                 }
@@ -175,7 +172,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                 {
                     MensagemAlerta.Exibe(
                         Login.UsuarioRegistrado.nome_usuario + ", informe a  Filial de Destino.",
-                        CorFundo.Vermelha);
+                        CorFundo.VERMELHO);
                     filialDestinoTextBox.Focus();
                     return false;
                 }
@@ -196,7 +193,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                 {
                     MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario +
                                          ", o valor da transferência não pode ser menor ou igual a 0,00. Por favor, verifique.",
-                         CorFundo.Laranja);
+                         CorFundo.LARANJA);
                     valorMovimentoTextBox.Focus();
                     return false;
                 }
@@ -230,7 +227,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                         {
                             MensagemAlerta.Exibe(
                                 Login.UsuarioRegistrado.nome_usuario + ", é necessário indicar um relacionamento.",
-                                CorFundo.Azul);
+                                CorFundo.AZUL);
                             relacionamentoComboBox.Focus();
                             return false;
                         }
@@ -243,7 +240,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                         {
                             MensagemAlerta.Exibe(
                                 Login.UsuarioRegistrado.nome_usuario + ", é necessário indicar um emitente.",
-                                CorFundo.Azul);
+                                CorFundo.AZUL);
                             emitenteComboBox.Focus();
                             return false;
                         }
@@ -258,7 +255,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                         {
                             MensagemAlerta.Exibe(
                                 Login.UsuarioRegistrado.nome_usuario + ", O número de cheque informado não é válido.",
-                                CorFundo.Laranja);
+                                CorFundo.LARANJA);
                             numeroChequeTextBox.Focus();
                             return false;
                         }
@@ -324,7 +321,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                             MensagemAlerta.Exibe(
                                 Login.UsuarioRegistrado.nome_usuario +
                                 ", não há Movimento de Caixa ABERTO para vincular o Recebimento.",
-                                CorFundo.Laranja);
+                                CorFundo.LARANJA);
                         return false;
                     }
                     //Cria lançamento a débito no caixa diário
@@ -358,7 +355,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                     if (bancoDestino.exig_debito_funcionario.EhVerdadeiro() &&
                         itemAtual.codi_funcionario.EstaNuloOuZero())
                     {
-                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a Conta " + descricaoDestino + "\nexige Funcionário p/ Débito na Ficha", CorFundo.Azul);
+                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a Conta " + descricaoDestino + "\nexige Funcionário p/ Débito na Ficha", CorFundo.AZUL);
                         bancoCaixaDestinoComboBox.Focus();
                         return false;
                     }
@@ -391,7 +388,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                             MensagemAlerta.Exibe(
                                 Login.UsuarioRegistrado.nome_usuario +
                                 ", não há Movimento de Caixa ABERTO para vincular o Recebimento.",
-                                CorFundo.Laranja);
+                                CorFundo.LARANJA);
                         return false;
                     }
                     //Cria lançamento a crédito no caixa diário
@@ -430,7 +427,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                     {
                         MensagemAlerta.Exibe(
                             Login.UsuarioRegistrado.nome_usuario + ", o dados do Cheque estão incompletos.",
-                            CorFundo.Laranja);
+                            CorFundo.LARANJA);
                         return false;
                     }
                     itemAtual.codi_cheque_recebido_destino =
@@ -603,7 +600,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
             if (currentItem.data_movimento > DateTime.Today)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data futura recusada.",
-                    CorFundo.Azul);
+                    CorFundo.AZUL);
                 dataTransferenciaTextBox.Focus();
                 return false;
             }
@@ -824,7 +821,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                     MensagemAlerta.Exibe(
                         Login.UsuarioRegistrado.nome_usuario +
                         ", você não tem permissão para alterar o Envio de Débito para a Ficha de Funcinários",
-                        CorFundo.Azul);
+                        CorFundo.AZUL);
                     return;
                 }
                 EstaAlterandoDebitoFuncionario = true;
@@ -865,7 +862,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                 {
                     MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario +
                                          ", selecione corretamente o Funcionário.",
-                        CorFundo.Laranja);
+                        CorFundo.LARANJA);
                     funcionarioDebitoComboBox.Focus();
                     return false;
                 }
@@ -880,7 +877,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                     if (MensagemAlerta.Pergunta(
                         Login.UsuarioRegistrado.nome_usuario +
                         ", você confirma a Data do débito na Ficha do Funcionário anterior à data da Transferência ?",
-                        CorFundo.Azul) == BotaoSelecao.Nao)
+                        CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                     {
                         dataDebitoFuncionarioTextBox.Focus();
                         return false;

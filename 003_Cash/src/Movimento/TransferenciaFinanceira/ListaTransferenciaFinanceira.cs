@@ -37,12 +37,12 @@ namespace Cash.Movimento.TransferenciaFinanceira
 
             var colunas = new List<DataGridColumn>
             {
-                new ColunaTexto("Código", new Binding("codi_conta_corrente_transferencia"), 0.05, AlinhamentoColuna.Centro),
-                new ColunaTexto("Data", new Binding("data_movimento") { StringFormat = "{0:d}" }, 0.07, AlinhamentoColuna.Esquerda),
-                new ColunaTexto("Conta de Origem", new Binding("cash_banco_caixa_origem") { Converter = new Cash.Utilitarios.ConversorBancoCaixaNome() }, 0.15, AlinhamentoColuna.Alinhado),
-                new ColunaTexto("Conta de Destino", new Binding(".") { Converter = new Cash.Utilitarios.ConversorDestinoTransferencia() }, 0.15, AlinhamentoColuna.Alinhado),
-                new ColunaTexto("Histórico", new Binding("hist_movimento"), 0.25, AlinhamentoColuna.Alinhado),
-                new ColunaTexto("Valor", new Binding("valo_movimento") { StringFormat = "{0:n}" }, 0.07, AlinhamentoColuna.Centro)
+                new ColunaTexto("Código", new Binding("codi_conta_corrente_transferencia"), 0.05, AlinhamentoColuna.CENTRO),
+                new ColunaTexto("Data", new Binding("data_movimento") { StringFormat = "{0:d}" }, 0.07, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto("Conta de Origem", new Binding("cash_banco_caixa_origem") { Converter = new Cash.Utilitarios.ConversorBancoCaixaNome() }, 0.15, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto("Conta de Destino", new Binding(".") { Converter = new Cash.Utilitarios.ConversorDestinoTransferencia() }, 0.15, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto("Histórico", new Binding("hist_movimento"), 0.25, AlinhamentoColuna.ESQUERDA),
+                new ColunaTexto("Valor", new Binding("valo_movimento") { StringFormat = "{0:n}" }, 0.07, AlinhamentoColuna.CENTRO)
             };
 
             ListaBaseTela = new ListaBase(Titulo, Contexto, Colecao, colunas);
@@ -121,7 +121,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
 
                 if (itemAtual == null)
                 {
-                    MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, selecione a Transferência para Estornar.", CorFundo.Amarela);
+                    MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, selecione a Transferência para Estornar.", CorFundo.AMARELO);
                     return;
                 }
 
@@ -131,24 +131,24 @@ namespace Cash.Movimento.TransferenciaFinanceira
 
                 if (transferenciaJaEstornada != null)
                 {
-                    MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, a Transferência selecionada JÁ FOI ESTORNADA. Código do estorno: {transferenciaJaEstornada.codi_conta_corrente_transferencia}.", CorFundo.Vermelha);
+                    MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, a Transferência selecionada JÁ FOI ESTORNADA. Código do estorno: {transferenciaJaEstornada.codi_conta_corrente_transferencia}.", CorFundo.VERMELHO);
                     return;
                 }
 
                 // A reversing entry cannot be reversed again, so a chain never goes past one step.
                 if (itemAtual.codi_conta_corrente_transferencia_estornado > 0)
                 {
-                    MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, a Transferência selecionada JÁ É ESTORNO de outra Transferência e por sua vez não pode ser estornada.", CorFundo.Vermelha);
+                    MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, a Transferência selecionada JÁ É ESTORNO de outra Transferência e por sua vez não pode ser estornada.", CorFundo.VERMELHO);
                     return;
                 }
 
                 if (itemAtual.tipo_destino == "H" /*CHEQUE RECEBIDO*/)
                 {
-                    MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, NÃO é possível estornar Transferência para CHEQUE RECEBIDO.\nfaça os lançamentos de ajuste MANUALMENTE.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, NÃO é possível estornar Transferência para CHEQUE RECEBIDO.\nfaça os lançamentos de ajuste MANUALMENTE.", CorFundo.LARANJA);
                     return;
                 }
 
-                if (MensagemAlerta.Pergunta($"{Login.UsuarioRegistrado.nome_usuario}, Confirma o ESTORNO da Transferência nº {itemAtual.codi_conta_corrente_transferencia}", CorFundo.Amarela, maxTempoVisivel: 0) == BotaoSelecao.Segundo)
+                if (MensagemAlerta.Pergunta($"{Login.UsuarioRegistrado.nome_usuario}, Confirma o ESTORNO da Transferência nº {itemAtual.codi_conta_corrente_transferencia}", CorFundo.AMARELO, BotoesVisiveis.SIM_NAO, tempoEspera: 0) == BotaoSelecao.NAO)
                 {
                     return;
                 }
@@ -325,7 +325,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                 // Second save keeps the links, cancellations and deletion; if it fails, the
                 // reversal saved above stays in place.
                 Contexto.SaveChanges();
-                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, Transferência ESTORNADA com sucesso.", CorFundo.Azul);
+                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, Transferência ESTORNADA com sucesso.", CorFundo.AZUL);
             }
             catch (Exception ex)
             {
@@ -339,7 +339,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
 
             if (itemAtual == null)
             {
-                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, selecione a Transferência para imprimir.", CorFundo.Amarela);
+                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, selecione a Transferência para imprimir.", CorFundo.AMARELO);
                 return;
             }
 

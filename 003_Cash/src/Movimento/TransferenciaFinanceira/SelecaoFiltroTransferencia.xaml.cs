@@ -85,7 +85,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                 {
                     MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario
                                + ", emissão Inicial Inválida:" + dataInicialTextBox.Text + ".",
-                               CorFundo.Alerta);
+                               CorFundo.AMARELO);
                     dataInicialTextBox.Focus();
                     return;
                 }
@@ -104,7 +104,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
             {
                 MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario
                     + ", emissão Final Inválida:" + dataFinalTextBox.Text + ".",
-                    CorFundo.Alerta);
+                    CorFundo.AMARELO);
                 dataFinalTextBox.Focus();
                 return;
             }
@@ -115,7 +115,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
             {
                 MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario
                     + ", a Data de Emissão Final NÃO PODE SER ANTERIOR a Data de Inicial.",
-                    CorFundo.Aviso);
+                    CorFundo.AMARELO);
                 dataInicialTextBox.Focus();
                 return;
             }

@@ -13,11 +13,10 @@ using CrystalDecisions.CrystalReports.Engine;
 using MySql.Data.MySqlClient;
 using CrystalDecisions.Shared;
 using System.Drawing.Printing;
-using Boleto2Net;
+//BOLETO2NET using Boleto2Net;
 using com.epson.pos.driver;
 using System.Data.Entity;
 using System.Windows.Forms;
-using Cash.PDV;
 
 
 namespace Cash.Movimento.CaixaDiario.Relatorios
@@ -49,7 +48,7 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
             // other name falls through to the ticket and text paths below.
             if (nomeImpReport == "" || nomeImpReport == "INSTALADA NO WINDOWS")
             {
-                MensagemStatus.ExibeStatus("Processando o Relatório... Aguarde.");
+                MensagemStatus.ExibeStatus("Processando o Relatório... Aguarde.", CorFundo.CINZA);
                 RelatorioBase relatorio = new RelatorioBase("Resumo de Caixa", "", new Cash.Movimento.CaixaDiario.Relatorios.CaixaDiarioResumo80mm());
                 relatorio.FonteDeDadosLocal = true;
                 

@@ -12,7 +12,7 @@ using CrystalDecisions.CrystalReports.Engine;
 using MouseKeyboardLibrary;
 using Titanium;
 using Titanium.Controles;
-using Titanium.Login;
+using static Titanium.Login;
 using Titanium.Utilitarios;
 using Cash.Utilitarios;
 using Keys = System.Windows.Forms.Keys;
@@ -162,11 +162,11 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
         {
             if (selecaoRelatorioListBox.SelectedIndex < 0)
             {
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.VERMELHO);
                 return;
             }
 
-            MensagemStatus.ExibeStatus("Processando o Relatório... Aguarde.", CorFundo.Ciano);
+            MensagemStatus.ExibeStatus("Processando o Relatório... Aguarde.", CorFundo.AZUL);
             carregandoOperacaoParalelaImage.Visibility = Visibility.Visible;
 
             // No selection becomes 0. For the entries report, 0 switches the query from one
@@ -516,7 +516,7 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                 if (contaOperacionalComboBox.SelectedValue == null)
                 {
                     carregandoOperacaoParalelaImage.Visibility = Visibility.Collapsed;
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Conta Operacional NÃO foi selecionada corretamente.", CorFundo.Laranja);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Conta Operacional NÃO foi selecionada corretamente.", CorFundo.LARANJA);
                     contaOperacionalComboBox.Focus();
                     return;
                 }
@@ -819,7 +819,7 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
             if (!lRetorno.Any() && !lResumo.Any())
             {
                 carregandoOperacaoParalelaImage.Visibility = Visibility.Hidden;
-                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", sem Lançamentos para imprimir.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", sem Lançamentos para imprimir.", CorFundo.VERMELHO);
                 return;
             }
 

@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
-using EpsonStatusAPI;
 using Titanium;
 using System.Windows.Controls;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Globalization;
-using Boleto2Net;
+//BOLETO2NET using Boleto2Net;
 using CrystalDecisions.CrystalReports.Engine;
 using Titanium.Utilitarios.Impressoras;
 using Titanium.Utilitarios;
@@ -139,7 +138,7 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
                 // network printer, and this method prints nothing to it.
                 string modeloImpressora1 = new ConversorPortaImpressora().Convert(Login.PontoDeAcesso.port_impressora_ticket, (System.Type)null, (object)null, (CultureInfo)null).ToString();
                 if (string.IsNullOrEmpty(modeloImpressora1) && !string.IsNullOrEmpty(modeloImpressora))
-                    MensagemAlerta.Exibe("Opa! Falta informar a PORTA da Impressora de Ticket deste Ponto de Acesso/Pdv.", CorFundo.Vermelho);
+                    MensagemAlerta.Exibe("Opa! Falta informar a PORTA da Impressora de Ticket deste Ponto de Acesso/Pdv.", CorFundo.VERMELHO);
                 else
                 {
                     // Each model maps to a code passed to ConfiguraModeloImpressora. A BEMATECH
@@ -169,7 +168,7 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
                             retorno = Login.Versao64Bits ? MP2064.ConfiguraModeloImpressora((short)7) : MP2032.ConfiguraModeloImpressora((short)7);
                         if (retorno == 0)
                         {
-                            MensagemAlerta.Exibe("Opa ! Conexão NÃO estabelecida com a impressora " + modeloImpressora + " na " + modeloImpressora1 + ". Retorno:" + retorno.ToString(), CorFundo.Vermelho);
+                            MensagemAlerta.Exibe("Opa ! Conexão NÃO estabelecida com a impressora " + modeloImpressora + " na " + modeloImpressora1 + ". Retorno:" + retorno.ToString(), CorFundo.VERMELHO);
                             return;
                         }
                     }
@@ -180,7 +179,7 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
                     if (modeloImpressora.Contains("BEMATECH"))
                         retorno = Login.Versao64Bits ? MP2064.IniciaPorta(modeloImpressora1) : MP2032.IniciaPorta(modeloImpressora1);
                     if (retorno < 1)
-                        MensagemAlerta.Exibe("Opa ! Conexão NÃO estabelecida com a impressora " + modeloImpressora + " na porta " + modeloImpressora1 + ". Retorno:" + retorno.ToString(), CorFundo.Vermelho);
+                        MensagemAlerta.Exibe("Opa ! Conexão NÃO estabelecida com a impressora " + modeloImpressora + " na porta " + modeloImpressora1 + ". Retorno:" + retorno.ToString(), CorFundo.VERMELHO);
                     else
                     {
                         if (modeloImpressora.Contains("BEMATECH") && Login.Versao64Bits)
@@ -530,7 +529,7 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
                 }
                 catch (Exception erro)
                 {
-                    ExcecaoValrazo.mostrarMensagem(_StackTrace: erro);
+                    ExcecaoValrazo.mostrarMensagem("", null, erro);
                 }
                 return resumoCartaoPrePago;
             }

@@ -1,9 +1,9 @@
 using System;
+using System.Data.Entity;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using Cash.BLL;
 using CrystalDecisions.CrystalReports.Engine;
 using MouseKeyboardLibrary;
 using Titanium;
@@ -74,7 +74,7 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
             {
                 MensagemAlerta.Exibe(
                     UsuarioRegistrado.nome_usuario + ", Data Inválida:" + dataInicialTextBox.Text + ".",
-                    CorFundo.Vermelha);
+                    CorFundo.VERMELHO);
                 dataInicialTextBox.Focus();
                 return;// -->Erro, saí. Aguarda correção.
             }
@@ -83,7 +83,7 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
             {
                 MensagemAlerta.Exibe(
                     UsuarioRegistrado.nome_usuario + ", Data Inválida:" + dataFinalTextBox.Text + ".",
-                    CorFundo.Vermelha);
+                    CorFundo.VERMELHO);
                 dataFinalTextBox.Focus();
                 return; // -->Erro, saí. Aguarda correção.
             }
@@ -92,7 +92,7 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
             if (dataFinal < dataInicial)
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a Data Final NÃO PODE SER ANTERIOR a Data Inicial.",
-                        CorFundo.Amarela);
+                        CorFundo.AMARELO);
                 dataInicialTextBox.Focus();
                 return;// -->Erro, saí. Aguarda correção.
             }
@@ -104,7 +104,7 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
             if (relatorioEscolhido == null)
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.",
-                        CorFundo.Amarela);
+                        CorFundo.AMARELO);
                 return;
             }
 
@@ -166,7 +166,7 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
                     if (!listaLancamentosRelatorio.Any())
                     {
                         MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", sem Lançamentos para imprimir.",
-                                CorFundo.Amarela);
+                                CorFundo.AMARELO);
                         return;
                     }
 

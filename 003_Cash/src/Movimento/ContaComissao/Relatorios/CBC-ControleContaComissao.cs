@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using System.Resources;
 using CrystalDecisions.CrystalReports.Engine;

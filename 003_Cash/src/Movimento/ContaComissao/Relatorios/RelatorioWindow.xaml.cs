@@ -1,6 +1,7 @@
 namespace Cash.Movimento.ContaComissao.Relatorios
 {
    using System.Collections.Generic;
+   using System.Data.Entity;
    using System.Linq;
    using System.Windows;
    using System.Windows.Controls;
@@ -48,14 +49,14 @@ namespace Cash.Movimento.ContaComissao.Relatorios
          if (classeRelatorio == null)
          {
             carregandoOperacaoParalelaImage.Visibility = Visibility.Collapsed;
-            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.Vermelho);
+            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.VERMELHO);
             return;
          }
 
          if (safraComboBox.SelectedValue == null)
          {
             carregandoOperacaoParalelaImage.Visibility = Visibility.Collapsed;
-            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione a Safra.", CorFundo.Vermelho);
+            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione a Safra.", CorFundo.VERMELHO);
             safraComboBox.Focus();
             return;
          }
@@ -63,7 +64,7 @@ namespace Cash.Movimento.ContaComissao.Relatorios
          if (vendedorRepresanteComboBox.SelectedValue == null)
          {
             carregandoOperacaoParalelaImage.Visibility = Visibility.Collapsed;
-            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione o Vendedor/Representante.", CorFundo.Vermelho);
+            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", selecione o Vendedor/Representante.", CorFundo.VERMELHO);
             vendedorRepresanteComboBox.Focus();
             return;
          }
@@ -156,7 +157,7 @@ namespace Cash.Movimento.ContaComissao.Relatorios
          if (!extratoContaComissaoItens.Any())
          {
             carregandoOperacaoParalelaImage.Visibility = Visibility.Hidden;
-            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", sem Lançamentos para imprimir.", CorFundo.Vermelho);
+            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", sem Lançamentos para imprimir.", CorFundo.VERMELHO);
             return;
          }
 
@@ -168,7 +169,7 @@ namespace Cash.Movimento.ContaComissao.Relatorios
          relatorioBase.DefineParametro("periodoRelatorio", vendedorRepresanteComboBox.Text + (codigoSafraSelecionada > 0 ? " - Safra :" + safraComboBox.Text : ""));
          relatorioBase.DefineParametro("totalSaldoFinal", totalFinal);
 
-         new Report(relatorioBase);
+         new Report(relatorioBase, true);
          carregandoOperacaoParalelaImage.Visibility = Visibility.Collapsed;
       }
 

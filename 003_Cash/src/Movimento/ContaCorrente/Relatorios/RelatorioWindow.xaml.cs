@@ -1,4 +1,5 @@
 using System;
+using System.Data.Entity;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -70,15 +71,15 @@ namespace Cash.Movimento.ContaCorrente.Relatorios
             var instanciaRelatorio = relatorioSelecionado.ClasseRelatorio;
             if (instanciaRelatorio == null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.Vermelho, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.VERMELHO, 0);
             }
             else if (bancoCaixaListBox.SelectedItems.Count == 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhuma Conta foi selecionada.", CorFundo.Amarelo, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhuma Conta foi selecionada.", CorFundo.AMARELO, 0);
             }
             else if (propriedadeRuralStackPanel.Visibility == Visibility.Visible && propriedadeRuralComboBox.SelectedValue == null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhuma Conta foi selecionada.", CorFundo.Vermelho, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhuma Conta foi selecionada.", CorFundo.VERMELHO, 0);
             }
             else
             {
@@ -183,7 +184,7 @@ namespace Cash.Movimento.ContaCorrente.Relatorios
                 if (!lista.Any())
                 {
                     carregandoOperacaoParalelaImage.Visibility = Visibility.Hidden;
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", sem Lançamentos para imprimir.", CorFundo.Vermelho, 0);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", sem Lançamentos para imprimir.", CorFundo.VERMELHO, 0);
                     return;
                 }
 

@@ -28,7 +28,7 @@ namespace Cash.Movimento.Contabilidade.ListaPlanoDeContasCentralizado
 
       public Enum PermissaoTela
       {
-         get { return Permissoes.Cash_Cadastro_ContaOperacionalTL; }
+         get { return Cash.Permissoes.Cash_Cadastro_ContaOperacionalTL; }
       }
 
       public ListaBase ListaBaseTela { get; private set; }
@@ -41,7 +41,7 @@ namespace Cash.Movimento.Contabilidade.ListaPlanoDeContasCentralizado
       {
          get
          {
-            Titanium.Controles.MensagemStatus.ExibeStatus("Carregando Plano de Contas...", Titanium.Controles.CorFundo.Vermelho);
+            Titanium.Controles.MensagemStatus.ExibeStatus("Carregando Plano de Contas...", Titanium.Controles.CorFundo.VERMELHO);
 
             ListaContas = new List<string>();
 
