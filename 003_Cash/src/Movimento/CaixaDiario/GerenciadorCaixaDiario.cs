@@ -338,7 +338,7 @@ namespace Cash.Movimento.CaixaDiario
                         codi_caixa_diario_controle = codigoCaixaDiarioControleAtual,
                         data_movimento = DateTime.Today,
                         tipo_movimento = saldoFinal < 0 ? "E" : "S",
-                        tipo_origem_movimento = (short)Titanium.Entidades.Financeiro.ENUM_TIPO_ORIGEM_MOVIMENTO.TRANSFERENCIA_DE_CAIXA,
+                        tipo_origem_movimento = (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.TransferenciaFinanceira,
                         valo_movimento = Math.Abs(saldoFinal),
                         nume_documento = "FECH." + caixaDiarioControleAtual.codi_caixa_diario_controle.ToString() + " " + caixaDiarioControleAtual.cash_banco_caixa.nume_codigo_reduzido,
                         hist_movimento = Titanium.Utilitarios.TrataString.Trunca(histMoviCaixaDiario, 150)
@@ -810,12 +810,12 @@ namespace Cash.Movimento.CaixaDiario
             // Verifica de o Ponto de Acesso esta definido com um caixa diario ou parametros para usar um caixa diario unico
             if (Login.PontoDeAcesso.codi_caixa_diario > 0)
             {
-                listaCaixasDiarios = new Titanium.Utilitarios.BancoCaixaItem(p => p.codi_banco_caixa == Titanium.Login.PontoDeAcesso.codi_caixa_diario).ListaItens;
+                listaCaixasDiarios = new Titanium.Utilitarios.BancoCaixaItem(p => p.codi_banco_caixa == Titanium.Login.PontoDeAcesso.codi_caixa_diario, null).ListaItens;
             }
             else if (!String.IsNullOrEmpty(GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_CODIGO_REDUZIDO_DO_CAIXA_DIARIO_EXCLUSIVO_QDO_NAO_INFORMADO_NO_PONTO_DE_ACESSO)))
             {
                 string codigoReduzidoCaixa = GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_CODIGO_REDUZIDO_DO_CAIXA_DIARIO_EXCLUSIVO_QDO_NAO_INFORMADO_NO_PONTO_DE_ACESSO);
-                listaCaixasDiarios = new Titanium.Utilitarios.BancoCaixaItem(p => p.nume_codigo_reduzido == codigoReduzidoCaixa).ListaItens;
+                listaCaixasDiarios = new Titanium.Utilitarios.BancoCaixaItem(p => p.nume_codigo_reduzido == codigoReduzidoCaixa, null).ListaItens;
             }
             else
             {
@@ -830,10 +830,10 @@ namespace Cash.Movimento.CaixaDiario
 
                 // Se a lista for vazia pega todos os caixas que sejam
                 if (listaBancoCaixaPermitidos.Count == 0)
-                    listaCaixasDiarios = new Titanium.Utilitarios.BancoCaixaItem(p => p.stat_caixa_diario).ListaItens;
+                    listaCaixasDiarios = new Titanium.Utilitarios.BancoCaixaItem(p => p.stat_caixa_diario, null).ListaItens;
                 else
                     listaCaixasDiarios = new Titanium.Utilitarios.BancoCaixaItem(p => p.stat_caixa_diario
-                                                                                && listaBancoCaixaPermitidos.Contains(p.codi_banco_caixa)).ListaItens;
+                                                                                && listaBancoCaixaPermitidos.Contains(p.codi_banco_caixa), null).ListaItens;
             }
 
             return listaCaixasDiarios;
@@ -861,7 +861,7 @@ namespace Cash.Movimento.CaixaDiario
                 codi_caixa_diario_controle = codigoCaixaDiarioControle,
                 data_movimento = dataBaixa,
                 tipo_movimento = "E",
-                tipo_origem_movimento = (short)Titanium.Entidades.Financeiro.ENUM_TIPO_ORIGEM_MOVIMENTO.BAIXA_DE_CH_RECEBIDO,
+                tipo_origem_movimento = (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.BaixaChequeRecebido,
                 valo_movimento = cheque.valo_cheque,
                 nume_documento = cheque.nume_cheque,
                 hist_movimento = TrataString.Trunca(textoHistorico, 150)
@@ -932,7 +932,7 @@ namespace Cash.Movimento.CaixaDiario
                 nume_documento = lancamentoEstornado.nume_documento,
                 tipo_movimento = lancamentoEstornado.tipo_movimento == "S" ? "E" : "S",
                 hist_movimento = TrataString.Trunca(historico, 150),
-                tipo_origem_movimento = (short)Titanium.Entidades.Financeiro.ENUM_TIPO_ORIGEM_MOVIMENTO.ESTORNO_DE_LANCAMENTO,
+                tipo_origem_movimento = (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.Estorno,
                 valo_movimento = lancamentoEstornado.valo_movimento,
                 codi_caixa_diario_estornado = lancamentoEstornado.codi_caixa_diario,
                 stat_nao_altera_saldo = lancamentoEstornado.stat_nao_altera_saldo,

@@ -54,7 +54,7 @@ namespace Cash.Movimento.CaixaDiario
             // builds.
             Contexto = new CashEntidades(Titanium.Login.ConexaoStringCash) { CommandTimeout = 480 };
 
-            var exibeSaldoSN = GerenciadorPermissoes.UsuarioAtualPossui(Permissoes.Cash_Movimento_Visualizar_Saldo_no_Caixa_DiarioSN, TipoPermissao.Sistema, Window.GetWindow(this), false, false);
+            var exibeSaldoSN = GerenciadorPermissoes.UsuarioAtualPossui(Permissoes.Cash_Movimento_Visualizar_Saldo_no_Caixa_DiarioSN, TipoPermissao.Sim, Window.GetWindow(this), false, false);
             
             #region Colunas Grid
 
@@ -126,7 +126,7 @@ namespace Cash.Movimento.CaixaDiario
             ListaBaseTela.AdicionaNovoBotaoOperacao("Fechamento", "Ctrl F", FechaCaixaButton_Click);
             ListaBaseTela.AdicionaNovoBotaoOperacao("Resumo", "Ctrl R", ImprimeResumoButton_Click);
 
-            if(GerenciadorPermissoes.UsuarioAtualPossui(Permissoes.Cash_Movimento_CaixaDiario_MarcarMovimentoComoConferidoSN, TipoPermissao.Sistema))
+            if(GerenciadorPermissoes.UsuarioAtualPossui(Permissoes.Cash_Movimento_CaixaDiario_MarcarMovimentoComoConferidoSN, TipoPermissao.Sim))
                 ListaBaseTela.AdicionaNovoBotaoCabecalho("Conferido", "Ctrl O", ConferidoButton_Click);            
             ListaBaseTela.ExcluiSelecionado += EstornaLancamentoButton_Click;
             
@@ -676,7 +676,7 @@ namespace Cash.Movimento.CaixaDiario
 
         private void EstornaLancamentoButton_Click(object sender, EventArgs e)
         {
-            if (!GerenciadorPermissoes.UsuarioAtualPossui(Permissoes.Cash_Movimento_CaixaDiario_EstornarLancamentoSN, TipoPermissao.Sistema, null, false, true))
+            if (!GerenciadorPermissoes.UsuarioAtualPossui(Permissoes.Cash_Movimento_CaixaDiario_EstornarLancamentoSN, TipoPermissao.Sim, null, false, true))
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Usuário SEM PERMISSÃO para Estornar Lançamentos.", CorFundo.VERMELHO);
                 return;

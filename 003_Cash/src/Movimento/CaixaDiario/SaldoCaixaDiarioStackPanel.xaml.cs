@@ -171,14 +171,14 @@ namespace Cash.Movimento.CaixaDiario
 
                 // Every expense and account payment below is labelled and totalled as cash,
                 // whatever the payment actually used.
-                string descricao = new ConversorMeioDePagamentoDescricao().Convert(cr_caixa_diario.CM_DINHEIRO, null, null, null).ToString();
+                string descricao = new ConversorMeioDePagamentoDescricao().Convert((short)TipoMeioDePagamento.Dinheiro, null, null, null).ToString();
                 foreach (var caixaDiario in gastos)
                 {
                     itens.Add(new SelecaoSaidaPagtoCaixaDiario.ItemSaidaPagto
                     {
                         historico = "Lançto nº " + caixaDiario.codi_caixa_diario.ToString() + " (Pg.s/Provisão) " + caixaDiario.hist_movimento,
                         valorMovimento = caixaDiario.valo_movimento.Value,
-                        numeroModalidade = cr_caixa_diario.CM_DINHEIRO,
+                        numeroModalidade = (short)TipoMeioDePagamento.Dinheiro,
                         modalidadeRecebimeto = descricao
 
                     });
@@ -201,7 +201,7 @@ namespace Cash.Movimento.CaixaDiario
                         {
                             historico = historico,
                             valorMovimento = pagamento.cash_conta_pagar_pagamento.valo_pagamento.Value,
-                            numeroModalidade = cr_caixa_diario.CM_DINHEIRO,
+                            numeroModalidade = (short)TipoMeioDePagamento.Dinheiro,
                             modalidadeRecebimeto = descricao
 
                         });

@@ -42,7 +42,7 @@ namespace Cash.Movimento.CartaoPrePago
         /// </summary>
         public Enum PermissaoTela
         {
-            get { return Permissoes.Cash_Movimento_CartaoPrePagoTL; }
+            get { return Cash.Permissoes.Cash_Movimento_CartaoPrePagoTL; }
         }
 
         /// <summary>

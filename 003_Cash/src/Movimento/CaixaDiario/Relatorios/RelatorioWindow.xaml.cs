@@ -17,6 +17,7 @@ using Titanium.Utilitarios;
 using Cash.Utilitarios;
 using Keys = System.Windows.Forms.Keys;
 using Parametros = Titanium.Parametros;
+using Impressoras = Titanium.Utilitarios.Impressoras;
 
 namespace Cash.Movimento.CaixaDiario.Relatorios
 {
@@ -51,7 +52,7 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                 Relatorios.Add(new RelatorioBase("Resumo de Vendas por Modalidade das Parcelas(80mm)", "Visualiza/Imprime o Resumo de Vendas por Modalidade das Parcelas em Bobina de 80mm", new ResumoVendasPorModalidadeParcela80mm(), false));
                 // The stock report is offered only when the company parameter enabling stock
                 // control per session is "S".
-                if (GerenciadorParametros.ObterParametro(PontoDeAcesso.EmpresaRegistrada, Parametros.E_UTILIZA_CONTROLE_DE_ESTOQUE_POR_CAIXA_DIARIO_SN) == "S")
+                if (GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_UTILIZA_CONTROLE_DE_ESTOQUE_POR_CAIXA_DIARIO_SN) == "S")
                     Relatorios.Add(new RelatorioBase("Resumo de Estoque no Caixa Diário (80mm)", "Visualiza/Imprime o Resumo de Vendas por Forma de Pagamento em Bobina de 80mm", new ResumoEstoquePorDepartamento80mm(), false));
 
                 // A Bematech model gets a direct-print entry. A text-only model gets one only when
@@ -198,7 +199,7 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
 
             if (report is CaixaDiarioAnalitico)
             {
-                using (var entDb = new CashEntidades(PontoDeAcesso.ConexaoStringCash))
+                using (var entDb = new CashEntidades(Login.ConexaoStringCash))
                 {
                     // With a session chosen the register and period are ignored and only that
                     // session's entries are read. With 0, every session of the register in the
@@ -231,7 +232,7 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                         // This branch dereferences the session row, so the selected session must
                         // exist.
                         filtroUsado = "Caixa Diario " + bancoCaixaDb.nome_banco_caixa + "  Nº " + movimentoDb.nume_caixa_diario_controle.ToString(CultureInfo.InvariantCulture);
-                        if (GerenciadorParametros.ObterParametro(PontoDeAcesso.EmpresaRegistrada, Parametros.E_UTILIZA_CAIXA_DIARIO_COM_DIA_UNICO_SN) == "S")
+                        if (GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_UTILIZA_CAIXA_DIARIO_COM_DIA_UNICO_SN) == "S")
                             if (GerenciadorObjetos.EstaNullOuMinValue(movimentoDb.data_movimento))
                                 filtroUsado += " de ?";
                             else
@@ -463,7 +464,7 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                 }
 
                 var filtroUsado = "Caixa Diario " + resumo.NomeCaixa + "  Nº " + resumo.NumeroMovimento;
-                if (GerenciadorParametros.ObterParametro(PontoDeAcesso.EmpresaRegistrada, Parametros.E_UTILIZA_CAIXA_DIARIO_COM_DIA_UNICO_SN) == "S")
+                if (GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_UTILIZA_CAIXA_DIARIO_COM_DIA_UNICO_SN) == "S")
                     if (resumo.DataMovimentoCaixaUnico.ToString() == "01/01/0001 00:00:00")
                         filtroUsado += " de ?";
                     else
@@ -527,11 +528,11 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                 // An origin value that does not parse stays 0, which means every origin.
                 short.TryParse(tipoOrigemMovimentoComboBox.SelectedValue.ToString(), out origemSelecionada);
 
-                using (var entDb = new CashEntidades(PontoDeAcesso.ConexaoStringCash))
+                using (var entDb = new CashEntidades(Login.ConexaoStringCash))
                 {
                     // Limited to the logged-in company and the chosen register. The account filter
                     // keeps entries that have at least one allocation to that account.
-                    var lista = entDb.cash_caixa_diario.AsNoTracking().Where(p => p.cash_caixa_diario_controle.codi_empresa == PontoDeAcesso.EmpresaRegistrada.codi_empresa
+                    var lista = entDb.cash_caixa_diario.AsNoTracking().Where(p => p.cash_caixa_diario_controle.codi_empresa == Login.EmpresaRegistrada.codi_empresa
                         && p.data_movimento >= dataInicial
                         && p.data_movimento <= dataFinal
                         && p.cash_caixa_diario_controle.cash_banco_caixa.codi_banco_caixa == bancoCaixaSelecionado
@@ -630,7 +631,7 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                 // The session label is resolved once and repeated on every row.
                 var nomeCaixaDiario = new ConversorCaixaDiarioAberturaFechamento().Convert(caixaDiarioControleSelecionado, null, null, null).ToString();
 
-                using (var entDb = new CashEntidades(PontoDeAcesso.ConexaoStringCash))
+                using (var entDb = new CashEntidades(Login.ConexaoStringCash))
                 {
                     // Sales with status "C" are left out. Payment method 0 means every method.
                     var vendasDb = entDb.supra_venda.Where(p => p.codi_caixa_diario_controle == caixaDiarioControleSelecionado && p.situ_venda != "C" && (formaPagamentoSelecionado == 0 || formaPagamentoSelecionado == p.codi_forma_pagamento)).ToList();
@@ -697,7 +698,7 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                 var nomeCaixaDiario = new ConversorCaixaDiarioAberturaFechamento().Convert(caixaDiarioControleSelecionado, null, null, null).ToString();
                 int nomeCaixaDiarioControle = 0;
                 string dataAbertura = " Abertura: ", dataFechamento = " Fechamento: ";
-                using (var entDb = new CashEntidades(PontoDeAcesso.ConexaoStringCash))
+                using (var entDb = new CashEntidades(Login.ConexaoStringCash))
                 {
                     var estoqueCadaCaixa = entDb.cash_caixa_diario_controle.FirstOrDefault(p => p.codi_caixa_diario_controle == caixaDiarioControleSelecionado);
                     // The session row is used without a null check, so this report needs an
@@ -767,12 +768,12 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                     if (ModeloImpressoraCaixaDiario.Contains("BEMATECH") && !string.IsNullOrEmpty(printerPort.ToString()))
                     {
                         var emulador = GerenciadorImpressoras.AcionaImpressora("CaixaDiario");
-                        var imagePath = GerenciadorParametros.ObterParametro(PontoDeAcesso.EmpresaRegistrada, Parametros.E_CAMINHO_LOGOTIPO_CABECALHO_DIREITA);
+                        var imagePath = GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_CAMINHO_LOGOTIPO_CABECALHO_DIREITA);
                         // Limited to 62 characters so the issue line fits one printed line.
-                        var dataMovimentacao = TrataString.Trunca("Emissão:" + DateTime.Now.ToShortDateString() + " as " + DateTime.Now.ToShortTimeString() + " - " + PontoDeAcesso.UsuarioRegistrado.nome_usuario, 62);
+                        var dataMovimentacao = TrataString.Trunca("Emissão:" + DateTime.Now.ToShortDateString() + " as " + DateTime.Now.ToShortTimeString() + " - " + Login.UsuarioRegistrado.nome_usuario, 62);
                         // Direct printing runs only for a Bematech emulation on a 64-bit client.
                         // Otherwise nothing is printed, but the method still returns.
-                        if (emulador.Contains("BEMATECH") && VersaoClienteAtualizador.Versao64Bits)
+                        if (emulador.Contains("BEMATECH") && Login.Versao64Bits)
                         {
                             Impressoras.MP2064.ImprimeBmpEspecial(imagePath, -1, 100, 0);
                             GerenciadorImpressoras.ImprimeCabecalhoTicket(emulador);
@@ -875,7 +876,7 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                 // throw.
                 short codigoCaixaBancoSelecionado = (short)bancoCaixaComboBox.SelectedValue;
                 Func<cash_caixa_diario_controle, bool> expWhereCaixaDiarioControle = p =>
-                    (p.codi_banco_caixa == codigoCaixaBancoSelecionado && p.codi_empresa == PontoDeAcesso.EmpresaRegistrada.codi_empresa);
+                    (p.codi_banco_caixa == codigoCaixaBancoSelecionado && p.codi_empresa == Login.EmpresaRegistrada.codi_empresa);
 
                 List<ItemCaixaCombinacao> lCaixaDiario = new CaixaDiarioControleItem(expWhereCaixaDiarioControle, "Nenhum").ListaItens;
                 caixaDiarioControleComboBox.ItemsSource = lCaixaDiario;

@@ -1,4 +1,5 @@
 using System;
+using Cash.Utilitarios;
 using System.Collections.Generic;
 using Titanium;
 using System.Windows.Controls;
@@ -46,10 +47,7 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
             // In that case the summary is shown as an on-screen report instead of being printed.
             if (modeloImpressora == "")
             {
-                RelatorioBase _relatorio = new RelatorioBase(_titulo: "Resumo Cartao PrePago",
-                _nomeView: "",
-                _crReport: new CartaoPrePagoResumo(),
-                _parametroPadrao: false)
+                RelatorioBase _relatorio = new RelatorioBase("Resumo Cartao PrePago", "", new CartaoPrePagoResumo(), false)
                 {
                     FonteDeDadosLocal = true
                 };
@@ -121,8 +119,7 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
                 };
                 _worker.RunWorkerCompleted += (c, e) =>
                 {
-                    new Report(_relatorio,
-                              _mostrarGrafico: true);
+                    new Report(_relatorio, true);
                     _janelaAvisoRelatorio.Close();
                 };
                 // The worker must start before ShowDialog, because ShowDialog blocks until the
@@ -461,37 +458,37 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
                         resumoCartaoPrePago.TotalTroco += (total_recebido > total_venda) ? Convert.ToDecimal((total_recebido - total_venda)) : 0M;
                         foreach (var i in v.supra_venda_parcela)
                         {
-                            if (i.nume_modalidade == (short)GerenciadorModalidades.Dinheiro){
+                            if (i.nume_modalidade == (short)TipoMeioDePagamento.Dinheiro){
                                 resumoCartaoPrePago.Dinheiro += i.valo_parcela.GetValueOrDefault();
                             }
-                            else if (i.nume_modalidade == (short)GerenciadorModalidades.CartaoDebito){
+                            else if (i.nume_modalidade == (short)TipoMeioDePagamento.CartaoDebitoMaq){
                                 resumoCartaoPrePago.CartaoDebito += i.valo_parcela.GetValueOrDefault();
                             }
-                            else if (i.nume_modalidade == (short)GerenciadorModalidades.CartaoCredito){
+                            else if (i.nume_modalidade == (short)TipoMeioDePagamento.CartaoCreditoMaq){
                                 resumoCartaoPrePago.CartaoCredito += i.valo_parcela.GetValueOrDefault();
                             }
-                            else if (i.nume_modalidade == (short)GerenciadorModalidades.ChequeVista) {
+                            else if (i.nume_modalidade == (short)TipoMeioDePagamento.ChequeAVista) {
                                 resumoCartaoPrePago.ChequeVista += i.valo_parcela.GetValueOrDefault();
                             }
-                            else if (i.nume_modalidade == (short)GerenciadorModalidades.ChequePrazo){
+                            else if (i.nume_modalidade == (short)TipoMeioDePagamento.ChequeAPrazo){
                                 resumoCartaoPrePago.ChequePrazo += i.valo_parcela.GetValueOrDefault();
                             }
-                            else if (i.nume_modalidade == (short)GerenciadorModalidades.CreditoLoja){
+                            else if (i.nume_modalidade == (short)TipoMeioDePagamento.PrazoCrediario){
                                 resumoCartaoPrePago.AprazoCredLoja += i.valo_parcela.GetValueOrDefault();
                             }
-                            else if (i.nume_modalidade == (short)GerenciadorModalidades.ValeTroco){
+                            else if (i.nume_modalidade == (short)TipoMeioDePagamento.ValeHaver){
                                 resumoCartaoPrePago.ValeTroco += i.valo_parcela.GetValueOrDefault();
                             }
-                            else if (i.nume_modalidade == (short)GerenciadorModalidades.ValeAlimentacao){
+                            else if (i.nume_modalidade == (short)TipoMeioDePagamento.ValeAlimentacao){
                                 resumoCartaoPrePago.ValeAlimentacao += i.valo_parcela.GetValueOrDefault();
                             }
-                            else if (i.nume_modalidade == (short)GerenciadorModalidades.Troca){
+                            else if (i.nume_modalidade == (short)TipoMeioDePagamento.Devolucao){
                                 resumoCartaoPrePago.TrocaDevolucao += i.valo_parcela.GetValueOrDefault();
                             }
-                            else if (i.nume_modalidade == (short)GerenciadorModalidades.ValePresente){
+                            else if (i.nume_modalidade == (short)TipoMeioDePagamento.ValePresente){
                                 resumoCartaoPrePago.ValePresente += i.valo_parcela.GetValueOrDefault();
                             }
-                            else if (i.nume_modalidade == (short)GerenciadorModalidades.ValeCombustivel){
+                            else if (i.nume_modalidade == (short)TipoMeioDePagamento.ValeCombustivel){
                                 resumoCartaoPrePago.ValeCombustivel += i.valo_parcela.GetValueOrDefault();
                             }
                         }
@@ -501,12 +498,12 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
                     // nullable values always does, giving zero for no rows. Credits ("C") feed the
                     // entry totals and debits ("D") feed the exit totals. MovimentoPDV rows are
                     // counted together with account receipts.
-                    resumoCartaoPrePago.TrocoAberturaCaixa = (decimal)listaMovimentos.Where(p => p.tipo_movimento == "C" && p.tipo_origem_movimento == (short)GerenciadorTipoOrigemMovimento.AberturaCaixa).Sum(p => p.valo_movimento);
-                    resumoCartaoPrePago.SuprimentosCaixa = (decimal)listaMovimentos.Where(p => p.tipo_movimento == "C" && p.tipo_origem_movimento == (short)GerenciadorTipoOrigemMovimento.Suprimento).Sum(p => p.valo_movimento);
-                    resumoCartaoPrePago.RecebimContasDinheiro = (decimal)listaMovimentos.Where(p => p.tipo_movimento == "C" && (p.tipo_origem_movimento == (short)GerenciadorTipoOrigemMovimento.RecebimentoConta || p.tipo_origem_movimento == (short)GerenciadorTipoOrigemMovimento.MovimentoPDV)).Sum(p => p.valo_movimento);
-                    resumoCartaoPrePago.SangriasRemessas = (decimal)listaMovimentos.Where(p => p.tipo_movimento == "D" && p.tipo_origem_movimento == (short)GerenciadorTipoOrigemMovimento.Sangria).Sum(p => p.valo_movimento);
-                    resumoCartaoPrePago.PagamentoContasNP = (decimal)listaMovimentos.Where(p => p.tipo_movimento == "D" && p.tipo_origem_movimento == (short)GerenciadorTipoOrigemMovimento.PagamentoConta).Sum(p => p.valo_movimento);
-                    resumoCartaoPrePago.PagamentoContasProv = (decimal)listaMovimentos.Where(p => p.tipo_movimento == "D" && (p.tipo_origem_movimento == (short)GerenciadorTipoOrigemMovimento.PagamentoContaProv || p.tipo_origem_movimento == (short)GerenciadorTipoOrigemMovimento.PagamentoProvisao)).Sum(p => p.valo_movimento);
+                    resumoCartaoPrePago.TrocoAberturaCaixa = (decimal)listaMovimentos.Where(p => p.tipo_movimento == "C" && p.tipo_origem_movimento == (short)OrigemLancamentoCaixaDiarioEnum.TrocoAbertura).Sum(p => p.valo_movimento);
+                    resumoCartaoPrePago.SuprimentosCaixa = (decimal)listaMovimentos.Where(p => p.tipo_movimento == "C" && p.tipo_origem_movimento == (short)OrigemLancamentoCaixaDiarioEnum.SuprimentoCaixa).Sum(p => p.valo_movimento);
+                    resumoCartaoPrePago.RecebimContasDinheiro = (decimal)listaMovimentos.Where(p => p.tipo_movimento == "C" && (p.tipo_origem_movimento == (short)OrigemLancamentoCaixaDiarioEnum.RecebtoParcialConta || p.tipo_origem_movimento == (short)OrigemLancamentoCaixaDiarioEnum.RecebtoTotalConta)).Sum(p => p.valo_movimento);
+                    resumoCartaoPrePago.SangriasRemessas = (decimal)listaMovimentos.Where(p => p.tipo_movimento == "D" && p.tipo_origem_movimento == (short)OrigemLancamentoCaixaDiarioEnum.Sangria).Sum(p => p.valo_movimento);
+                    resumoCartaoPrePago.PagamentoContasNP = (decimal)listaMovimentos.Where(p => p.tipo_movimento == "D" && p.tipo_origem_movimento == (short)OrigemLancamentoCaixaDiarioEnum.PagtoSemProvisao).Sum(p => p.valo_movimento);
+                    resumoCartaoPrePago.PagamentoContasProv = (decimal)listaMovimentos.Where(p => p.tipo_movimento == "D" && (p.tipo_origem_movimento == (short)OrigemLancamentoCaixaDiarioEnum.PagtoParcialConta || p.tipo_origem_movimento == (short)OrigemLancamentoCaixaDiarioEnum.PagtoTotalConta)).Sum(p => p.valo_movimento);
 
                     // Change is subtracted from cash only after every sale has been added up, so
                     // Dinheiro becomes the net cash kept. Example: a sale of 95.00 paid with

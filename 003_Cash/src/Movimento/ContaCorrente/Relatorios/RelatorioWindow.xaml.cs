@@ -35,7 +35,7 @@ namespace Cash.Movimento.ContaCorrente.Relatorios
 
             // Only bank and cash accounts that are not daily-cash accounts are listed. The list
             // starts with nothing selected.
-            bancoCaixaListBox.ItemsSource = new BancoCaixaItem(p => !p.stat_caixa_diario).ListaItens;
+            bancoCaixaListBox.ItemsSource = new BancoCaixaItem(p => !p.stat_caixa_diario, null).ListaItens;
             bancoCaixaListBox.UnselectAll();
 
             diaInicialTextBox.Text = SelecaoFiltroContaCorrente.DataInicialAtual.ToShortDateString();
