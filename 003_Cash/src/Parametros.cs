@@ -48,10 +48,11 @@ namespace Cash
         E_VINCULA_MEIO_DE_PAGAMENTO_COM_INSTITUICAO_FINANCEIRA_SN,
         R_PARAMETRO_MULTA_JUROS_VENCIDAS_MOSTRAR_SOMENTE_VENCIDO_A_x_DIAS,
         U_PASTA_DO_USUARIO_PARA_SALVAR_BOLETOS_E_REMESSAS_DE_COBRANCA,
-        // read by Movimento (CaixaDiario, CartaoPrePago, ContaComissao, ContaCorrente) under these names
+        // read by Movimento (CaixaDiario, CartaoPrePago, ContaComissao, ContaCorrente, RelatoriosGerenciais) under these names
         E_PERMITE_OUTRAS_ENTRADAS_LANCTO_MANUAL_NO_CAIXA_DIARIO_SN,
         E_PERMITE_SUPRIMENTO_E_SANGRIA_NO_CAIXA_DIARIO_SN,
         Logo_Vector,
+        RepresentarMapaFinanceiroPorVeiculoOuMáquina,
         CDSAF,
         HABILITAR_VEICULOS,
         VisualizarVeiculosMaquinas

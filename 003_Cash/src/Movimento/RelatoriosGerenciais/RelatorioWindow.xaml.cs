@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Data.Objects;
 using System.Linq;
 using System;
+using Titanium;
 using Titanium.Utilitarios;
 
 namespace Cash.Movimento.RelatoriosGerenciais

@@ -428,7 +428,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                     // a cost of 400.00 per ha.
                     decimal areaPlantada = safra.area_total_plantada != null ? safra.area_total_plantada.GetValueOrDefault() : 1;
                     int sacoTotalColhido = safra.saco_total_colhido != null ? safra.saco_total_colhido.GetValueOrDefault() : 1;
-                    int sacoTotalProduzido = safra.saco_total_semente_produzida != null ? safra.saco_total_semente_produzida.GetValueOrDefault() : 1;
+                    int sacoTotalProduzido = safra.saco_total_semente_produzida != null ? (int)safra.saco_total_semente_produzida.GetValueOrDefault() : 1;
                     // Expenses and the result are already limited to the season's allocations,
                     // because codigoSafra > 0 applied the safra filter in the queries above.
                     decimal custoHa = saidaCentroCusto / areaPlantada;

@@ -13,7 +13,6 @@ using CrystalDecisions.CrystalReports.Engine;
 using MySql.Data.MySqlClient;
 using CrystalDecisions.Shared;
 using System.Drawing.Printing;
-//BOLETO2NET using Boleto2Net;
 using com.epson.pos.driver;
 using System.Data.Entity;
 using System.Windows.Forms;

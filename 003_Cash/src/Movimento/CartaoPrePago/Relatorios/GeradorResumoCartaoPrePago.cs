@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Globalization;
-//BOLETO2NET using Boleto2Net;
 using CrystalDecisions.CrystalReports.Engine;
 using Titanium.Utilitarios.Impressoras;
 using Titanium.Utilitarios;
