@@ -6,7 +6,10 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using Cash.Cadastro.Financeiro.EmitenteCheque;
 using Cash.Movimento.CaixaDiario;
+using Cash.Movimento.ChequesRecebidos;
 using Cash.Movimento.ContaCorrente;
+using Cash.Movimento.Transferencias;
+using Cash.Movimento.Transferencias.Relatorios;
 using Cash.Utilitarios;
 using Titanium;
 using Titanium.Cadastro.Funcionarios;
@@ -816,7 +819,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
             {
                 if (!GerenciadorPermissoes.UsuarioAtualPossui(
                     Permissoes.Cash_Movimento_AlteraEnvioDeDebitoParaFichaDeFuncionarioSN,
-                    TipoPermissao.SuperUsuario))
+                    TipoPermissao.Sim))
                 {
                     MensagemAlerta.Exibe(
                         Login.UsuarioRegistrado.nome_usuario +

@@ -392,7 +392,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                     }
                 }
 
-                bool visualizaTodosLancamentos = GerenciadorPermissoes.UsuarioAtualPossui(Permissoes.Cash_Movimento_TransferenciaFinanceiraVisualizaLancamentosOutrosUsuariosSN);
+                bool visualizaTodosLancamentos = GerenciadorPermissoes.UsuarioAtualPossui(Permissoes.Cash_Movimento_TransferenciaFinanceiraVisualizaLancamentosOutrosUsuariosSN, TipoPermissao.Sim);
                 // Responsible-user text begins with the user code padded to three digits, e.g.
                 // user 7 matches "007..."; users without the permission see only their own
                 // transfers.
