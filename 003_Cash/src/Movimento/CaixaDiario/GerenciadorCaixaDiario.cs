@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
+using Cash.Movimento.ContasReceber;
 using Titanium;
 using Titanium.Controles;
 using Titanium.Utilitarios;

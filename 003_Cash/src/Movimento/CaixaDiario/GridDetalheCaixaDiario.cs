@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using MouseKeyboardLibrary;
+using Cash.IxleTia;
 using Titanium;
 using Titanium.Cadastro.Funcionarios;
 using Titanium.Controles;

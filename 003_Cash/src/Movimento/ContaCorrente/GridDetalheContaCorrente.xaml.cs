@@ -8,6 +8,7 @@ using Titanium.Controles;
 using Titanium.Utilitarios;
 using System.Data;
 using System.Data.Entity;
+using Cash.IxleTia;
 using System.Data.OleDb;
 using System.Windows;
 using System.Windows.Controls;

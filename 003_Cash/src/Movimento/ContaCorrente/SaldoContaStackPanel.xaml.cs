@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using Cash.Movimento.ChequesEmitidos;
 using static Titanium.Login;
 
 namespace Cash.Movimento.ContaCorrente
