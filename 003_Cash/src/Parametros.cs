@@ -56,6 +56,14 @@ namespace Cash
         MovimentarCentroCustoRateio,
         PERMITE_EXIBIR_VEICULO_MAQUINA_ROTEIRO_VIAGEM,
         RestringirAcessoSomenteFuncionarioLogado,
-        UtilizaVeiculoMaquina
+        UtilizaVeiculoMaquina,
+        // read by Movimento (CaixaDiario, CartaoPrePago, ContaComissao, ContaCorrente, RelatoriosGerenciais) under these names
+        E_PERMITE_OUTRAS_ENTRADAS_LANCTO_MANUAL_NO_CAIXA_DIARIO_SN,
+        E_PERMITE_SUPRIMENTO_E_SANGRIA_NO_CAIXA_DIARIO_SN,
+        Logo_Vector,
+        RepresentarMapaFinanceiroPorVeiculoOuMáquina,
+        CDSAF,
+        HABILITAR_VEICULOS,
+        VisualizarVeiculosMaquinas
     }
 }

@@ -139,15 +139,15 @@ namespace Cash.Movimento.CaixaDiario
 
             // Pergunta para o Operador se realmente deseja FECHAR o Caixa
             if (temBalancoFinanceiro && MensagemAlerta.Pergunta(UsuarioRegistrado.nome_usuario
-                + ", o Balanço Financeiro também será FECHADO.\nVamos continuar ?") == Titanium.Controles.BotaoSelecao.Nao)
+                + ", o Balanço Financeiro também será FECHADO.\nVamos continuar ?", CorFundo.AMARELO, BotoesVisiveis.SIM_NAO) == Titanium.Controles.BotaoSelecao.NAO)
                 return false;
 
             if (MensagemAlerta.Pergunta(UsuarioRegistrado.nome_usuario
-                + ", o Fechamento é irreversível.\nVamos continuar ?") == Titanium.Controles.BotaoSelecao.Nao)
+                + ", o Fechamento é irreversível.\nVamos continuar ?", CorFundo.AMARELO, BotoesVisiveis.SIM_NAO) == Titanium.Controles.BotaoSelecao.NAO)
                 return false;
 
             if (MensagemAlerta.Pergunta(UsuarioRegistrado.nome_usuario + ", essa é a última chance.\nVocê tem certeza que posso FECHAR o Caixa Diário nº "
-                    + caixaDiarioControleAtual.nume_caixa_diario_controle + " ?", Titanium.Controles.CorFundo.Vermelha) == Titanium.Controles.BotaoSelecao.Nao)
+                    + caixaDiarioControleAtual.nume_caixa_diario_controle + " ?", Titanium.Controles.CorFundo.VERMELHO, BotoesVisiveis.SIM_NAO) == Titanium.Controles.BotaoSelecao.NAO)
                 return false;
 
             try
@@ -339,7 +339,7 @@ namespace Cash.Movimento.CaixaDiario
                         codi_caixa_diario_controle = codigoCaixaDiarioControleAtual,
                         data_movimento = DateTime.Today,
                         tipo_movimento = saldoFinal < 0 ? "E" : "S",
-                        tipo_origem_movimento = (short)Titanium.Entidades.Financeiro.ENUM_TIPO_ORIGEM_MOVIMENTO.TRANSFERENCIA_DE_CAIXA,
+                        tipo_origem_movimento = (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.TransferenciaFinanceira,
                         valo_movimento = Math.Abs(saldoFinal),
                         nume_documento = "FECH." + caixaDiarioControleAtual.codi_caixa_diario_controle.ToString() + " " + caixaDiarioControleAtual.cash_banco_caixa.nume_codigo_reduzido,
                         hist_movimento = Titanium.Utilitarios.TrataString.Trunca(histMoviCaixaDiario, 150)
@@ -609,7 +609,7 @@ namespace Cash.Movimento.CaixaDiario
             if (codigoCaixaDiarioControle < 0) // só aceita codigo p/ caixa aberto = o código "oficial" . Maior q zero
             {
                 if (codigoCaixaDiarioControle == -1)
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O Movimento de Caixa Diário aberto ainda NÃO FOI SELECIONADO.", Titanium.Controles.CorFundo.Amarela);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O Movimento de Caixa Diário aberto ainda NÃO FOI SELECIONADO.", Titanium.Controles.CorFundo.AMARELO);
 
                 return codigoCaixaDiarioControle;
             }
@@ -676,7 +676,7 @@ namespace Cash.Movimento.CaixaDiario
                 // Caso não haja um Caixa de Banco para pesquisar, aborta
                 if (codigoCaixaBanco == 0)
                 {
-                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", não achei Movimento do Caixa Diário ABERTO.", Titanium.Controles.CorFundo.Vermelha);
+                    MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", não achei Movimento do Caixa Diário ABERTO.", Titanium.Controles.CorFundo.VERMELHO);
                     return 0;
                 }
 
@@ -811,12 +811,12 @@ namespace Cash.Movimento.CaixaDiario
             // Verifica de o Ponto de Acesso esta definido com um caixa diario ou parametros para usar um caixa diario unico
             if (Login.PontoDeAcesso.codi_caixa_diario > 0)
             {
-                listaCaixasDiarios = new Titanium.Utilitarios.BancoCaixaItem(p => p.codi_banco_caixa == Titanium.Login.PontoDeAcesso.codi_caixa_diario).ListaItens;
+                listaCaixasDiarios = new Titanium.Utilitarios.BancoCaixaItem(p => p.codi_banco_caixa == Titanium.Login.PontoDeAcesso.codi_caixa_diario, null).ListaItens;
             }
             else if (!String.IsNullOrEmpty(GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_CODIGO_REDUZIDO_DO_CAIXA_DIARIO_EXCLUSIVO_QDO_NAO_INFORMADO_NO_PONTO_DE_ACESSO)))
             {
                 string codigoReduzidoCaixa = GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_CODIGO_REDUZIDO_DO_CAIXA_DIARIO_EXCLUSIVO_QDO_NAO_INFORMADO_NO_PONTO_DE_ACESSO);
-                listaCaixasDiarios = new Titanium.Utilitarios.BancoCaixaItem(p => p.nume_codigo_reduzido == codigoReduzidoCaixa).ListaItens;
+                listaCaixasDiarios = new Titanium.Utilitarios.BancoCaixaItem(p => p.nume_codigo_reduzido == codigoReduzidoCaixa, null).ListaItens;
             }
             else
             {
@@ -831,10 +831,10 @@ namespace Cash.Movimento.CaixaDiario
 
                 // Se a lista for vazia pega todos os caixas que sejam
                 if (listaBancoCaixaPermitidos.Count == 0)
-                    listaCaixasDiarios = new Titanium.Utilitarios.BancoCaixaItem(p => p.stat_caixa_diario).ListaItens;
+                    listaCaixasDiarios = new Titanium.Utilitarios.BancoCaixaItem(p => p.stat_caixa_diario, null).ListaItens;
                 else
                     listaCaixasDiarios = new Titanium.Utilitarios.BancoCaixaItem(p => p.stat_caixa_diario
-                                                                                && listaBancoCaixaPermitidos.Contains(p.codi_banco_caixa)).ListaItens;
+                                                                                && listaBancoCaixaPermitidos.Contains(p.codi_banco_caixa), null).ListaItens;
             }
 
             return listaCaixasDiarios;
@@ -862,7 +862,7 @@ namespace Cash.Movimento.CaixaDiario
                 codi_caixa_diario_controle = codigoCaixaDiarioControle,
                 data_movimento = dataBaixa,
                 tipo_movimento = "E",
-                tipo_origem_movimento = (short)Titanium.Entidades.Financeiro.ENUM_TIPO_ORIGEM_MOVIMENTO.BAIXA_DE_CH_RECEBIDO,
+                tipo_origem_movimento = (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.BaixaChequeRecebido,
                 valo_movimento = cheque.valo_cheque,
                 nume_documento = cheque.nume_cheque,
                 hist_movimento = TrataString.Trunca(textoHistorico, 150)
@@ -933,7 +933,7 @@ namespace Cash.Movimento.CaixaDiario
                 nume_documento = lancamentoEstornado.nume_documento,
                 tipo_movimento = lancamentoEstornado.tipo_movimento == "S" ? "E" : "S",
                 hist_movimento = TrataString.Trunca(historico, 150),
-                tipo_origem_movimento = (short)Titanium.Entidades.Financeiro.ENUM_TIPO_ORIGEM_MOVIMENTO.ESTORNO_DE_LANCAMENTO,
+                tipo_origem_movimento = (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.Estorno,
                 valo_movimento = lancamentoEstornado.valo_movimento,
                 codi_caixa_diario_estornado = lancamentoEstornado.codi_caixa_diario,
                 stat_nao_altera_saldo = lancamentoEstornado.stat_nao_altera_saldo,

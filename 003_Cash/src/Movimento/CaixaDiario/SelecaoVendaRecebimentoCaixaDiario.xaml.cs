@@ -4,14 +4,10 @@ using Cash.IxleTia;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Titanium.ComboBoxCash;
-using Titanium.DataGridCash;
-using Titanium.FornecedorCash;
-using Titanium.Login;
+using static Titanium.Login;
 using Titanium.Utilitarios;
 using Titanium;
 using Titanium.Controles;
-using Titanium.VendedorCash;
 
 namespace Cash.Movimento.CaixaDiario
 {
