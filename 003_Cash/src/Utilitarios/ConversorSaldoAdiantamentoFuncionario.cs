@@ -1,5 +1,6 @@
 using Cash.FolhaPagamento.Adiantamento;
 using System;
+using System.Data.Entity;
 using System.Linq;
 using System.Windows;
 using System.Windows.Data;

@@ -57,7 +57,7 @@ namespace Cash.FolhaPagamento.Adiantamento
             // Replacing ItemsSource clears the selection, so the bound value is kept and put back
             // afterwards.
             var selectedIndex =funcionarioComboBox.SelectedValue ;
-            funcionarioComboBox.ItemsSource = new FuncionariosItem(p => (int)p.codi_funcionario == codigofuncionario || "AE".Contains(p.stat_funcionario), "", GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.UsuarioUtilizaOutroCodigoFuncionario) != "S").ListaItens;
+            funcionarioComboBox.ItemsSource = new FuncionariosItem(p => (int)p.codi_funcionario == codigofuncionario || "AE".Contains(p.stat_funcionario), "", GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Titanium.Parametros.E_ACESSA_FUNCIONARIOS_DE_OUTRAS_EMPRESAS_E_FILIAIS_SN) != "S").ListaItens;
 
             funcionarioComboBox.SelectedValue = selectedIndex;
 
@@ -137,7 +137,7 @@ namespace Cash.FolhaPagamento.Adiantamento
             //valida valor do movimento
             if (itemAtual.valo_lancamento <= 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do documento deve ser MAIOR que 0,00.", CorFundo.Vermelha, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do documento deve ser MAIOR que 0,00.", CorFundo.VERMELHO, 0);
                 valorMovimentoTextBox.Focus();
                 return false;
             }
@@ -149,7 +149,7 @@ namespace Cash.FolhaPagamento.Adiantamento
             // so a period from the 15th still accepts dates from the 1st.
             if (itemAtual.data_lancamento < inicioMes || itemAtual.data_lancamento > SelecaoFiltroAdiantamentos.PeriodoFinalAtual)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a DATA do Lançamento está FORA DO PERÍODO selecionado.", CorFundo.Vermelha, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a DATA do Lançamento está FORA DO PERÍODO selecionado.", CorFundo.VERMELHO, 0);
                 dataLancamentoTextBox.Focus();
                 return false;
             }
@@ -170,7 +170,7 @@ namespace Cash.FolhaPagamento.Adiantamento
                     == itemAtual.data_lancamento.Value.Month && p.data_lancamento.Value.Year == itemAtual.data_lancamento.Value.Year
                     && p.codi_adiantamento != itemAtual.codi_adiantamento))
                         {
-                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Já existe um lançamento desse EVENTO no período informado.", CorFundo.Vermelha, 0);
+                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Já existe um lançamento desse EVENTO no período informado.", CorFundo.VERMELHO, 0);
                             codigoNumericoEvento.Focus();
                             return false;
                         }

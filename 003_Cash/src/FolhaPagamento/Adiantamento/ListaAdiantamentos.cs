@@ -32,7 +32,7 @@ namespace Cash.FolhaPagamento.Adiantamento
 		/// True when parameter 20 is anything other than "S"; Colecao then limits rows to the
 		/// logged-in company.
 		/// </summary>
-		private readonly bool separaPorEmpresa = (GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, (Parametros) 20) != "S");
+		private readonly bool separaPorEmpresa = (GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Titanium.Parametros.E_ACESSA_FUNCIONARIOS_DE_OUTRAS_EMPRESAS_E_FILIAIS_SN) != "S");
 		public CashEntidades Contexto;
 
 		#endregion
@@ -46,19 +46,19 @@ namespace Cash.FolhaPagamento.Adiantamento
 			// Coleção de colunas no grid
 			var colunasGrid = new List<DataGridColumn>
 			                  	{
-			                  		new ColunaTexto("Código", new Binding("codi_adiantamento"), 0.00, AlinhamentoColuna.Direita),
+			                  		new ColunaTexto("Código", new Binding("codi_adiantamento"), 0.00, AlinhamentoColuna.DIREITA),
 			                  		new ColunaTexto("Lançamento", new Binding("data_lancamento") {StringFormat = "{0:d}"}, 0.04),
 			                  		new ColunaTexto("Funcionário", new Binding("geral_funcionario.nome_funcionario"), 0.10),
 			                  		new ColunaTexto("Documento", new Binding("nume_documento") {StringFormat = "{0:n}"}, 0.08),
 			                  		new ColunaTexto("Data Docum.", new Binding("data_documento") {StringFormat = "{0:d}"}, 0.04),
 			                  		new ColunaTexto("Histórico", new Binding("hist_lancamento"), 0.40),
-									new ColunaComposta("Valor", "valo_lancamento", 0.06, AlinhamentoColuna.Direita)
+									new ColunaComposta("Valor", "valo_lancamento", 0.06, AlinhamentoColuna.DIREITA)
 			                  		{
 										BindingTexto = new Binding("valo_lancamento") { StringFormat = "{0:n}" },
 										ValorAlinhamentoTexto = TextAlignment.Right,
 										BindingFrente = new Binding("cash_evento_folha_pagamento.tipo_provento_desconto"){Converter = new MovimentosFuncionariosBackgroundConverter()}
 									},
-			                  		new ColunaTexto("Saldo", new Binding(".") { Converter = new ConversorSaldoAdiantamentoFuncionario(), StringFormat = "{0:c}" }, 0.06, AlinhamentoColuna.Direita)
+			                  		new ColunaTexto("Saldo", new Binding(".") { Converter = new ConversorSaldoAdiantamentoFuncionario(), StringFormat = "{0:c}" }, 0.06, AlinhamentoColuna.DIREITA)
 			                  	};
 
 			// Instancia o ListaBase
@@ -76,7 +76,7 @@ namespace Cash.FolhaPagamento.Adiantamento
 			ListaBaseTela.ExcluiSelecionado += ListaBaseExcluiSelecionado;
 			ListaBaseTela.AdicionaNovoTituloFiltro("FUNCIONÁRIO: TODOS", null, Brushes.DarkGreen);
 			ListaBaseTela.AdicionaNovoTituloFiltro("PERÍODO: TODOS", null, null);
-			ListaBaseTela.AdicionaNovoBotaoOperacao("Lançar Quinzena Geral", "Ctrl L", LancarQuinzenaGeralButtonOnClick, ListaBase.AlinhamentoBotao.Direita);
+			ListaBaseTela.AdicionaNovoBotaoOperacao("Lançar Quinzena Geral", "Ctrl L", LancarQuinzenaGeralButtonOnClick, ListaBase.AlinhamentoBotao.DIREITA);
 			// exibeRodapeSaldos only works when this panel is the first child of the footer;
 			// anything inserted before it disables the totals.
 			ListaBaseTela.RodapeStackPanel.Children.Add(new FolhaMensal.SaldoContaStackPanel(){Visibility = Visibility.Collapsed});
@@ -125,12 +125,12 @@ namespace Cash.FolhaPagamento.Adiantamento
 			// day of the current month.
 			if (SelecaoFiltroAdiantamentos.PeriodoFinalAtual < primeiroDiaPeriodo || SelecaoFiltroAdiantamentos.PeriodoInicialAtual != SelecaoFiltroAdiantamentos.PeriodoFinalAtual)
 			{
-				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é possível lançar QUINZENA apenas no PERÍODO ATUAL.", CorFundo.Amarelo);
+				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é possível lançar QUINZENA apenas no PERÍODO ATUAL.", CorFundo.AMARELO);
 				return;
 			}
 			// Runs only with no employee filter, and only after the user confirms. Because of
 			// this, the employee condition in the next query always matches every employee.
-			if (SelecaoFiltroAdiantamentos.CodigoFuncionarioAtual > 0 || MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", Confirma o Lançamento do Adiantamento Quinzenal \npara TODOS os Funcionários ATIVOS") == BotaoSelecao.Nao )
+			if (SelecaoFiltroAdiantamentos.CodigoFuncionarioAtual > 0 || MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", Confirma o Lançamento do Adiantamento Quinzenal \npara TODOS os Funcionários ATIVOS", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO )
 				return;
 
 			
@@ -140,7 +140,7 @@ namespace Cash.FolhaPagamento.Adiantamento
 			var ultimoDiaPeriodo = SelecaoFiltroAdiantamentos.PeriodoFinalAtual;
 			if ((eventoQuinzena = Contexto.cash_evento_folha_pagamento.FirstOrDefault(p => p.nume_evento == 2)) == null)
 			{
-				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Evento nº 2=ADIANTAMENTO QUINZENAL não está cadastrado.", CorFundo.Amarelo);
+				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Evento nº 2=ADIANTAMENTO QUINZENAL não está cadastrado.", CorFundo.AMARELO);
 				return;
 			}
 
@@ -148,7 +148,7 @@ namespace Cash.FolhaPagamento.Adiantamento
 			// nothing to post.
 			if (eventoQuinzena.perc_salario_base == 0 && GerenciadorObjetos.EstaNuloOuZero(eventoQuinzena.valo_fixo))
 			{
-				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Evento nº 2=ADIANTAMENTO QUINZENAL não possui % sobre o Salário Base e nem Valor Fixo.", CorFundo.Amarelo);
+				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Evento nº 2=ADIANTAMENTO QUINZENAL não possui % sobre o Salário Base e nem Valor Fixo.", CorFundo.AMARELO);
 				return;
 			}
 
@@ -186,7 +186,7 @@ namespace Cash.FolhaPagamento.Adiantamento
 			// All new and updated rows are saved in one call after the loop.
 			Contexto.SaveChanges();
 			ListaBaseTela.AtualizaLista();
-			MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", OK ! Adiantamento Quinzenal lançado com Sucesso.", CorFundo.Verde);
+			MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", OK ! Adiantamento Quinzenal lançado com Sucesso.", CorFundo.VERDE);
 		}
 		/// <summary>
 		/// Shows or hides the balance footer, shrinking or growing the grid by 60 so the two stay
@@ -235,7 +235,7 @@ namespace Cash.FolhaPagamento.Adiantamento
 		}
 		private void ListaBaseExcluiSelecionado(object sender, EventArgs e)
 		{
-			if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", Posso mesmo EXCLUIR o lançamento selecionado ?", CorFundo.Amarelo) == BotaoSelecao.Nao) return;
+			if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", Posso mesmo EXCLUIR o lançamento selecionado ?", CorFundo.AMARELO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO) return;
 			try
 			{
 				(ListaBaseTela.Contexto as CashEntidades).cash_folha_adiantamento.DeleteObject(ListaBaseTela.ItemSelecionado as cash_folha_adiantamento);
@@ -243,7 +243,7 @@ namespace Cash.FolhaPagamento.Adiantamento
 				// point.
 				exibeRodapeSaldos(SelecaoFiltroAdiantamentos.CodigoFuncionarioAtual > 0);
 				ListaBaseTela.Contexto.SaveChanges();
-				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Ok. Lançamento Excluído do Banco de Dados.", CorFundo.Vermelho);
+				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Ok. Lançamento Excluído do Banco de Dados.", CorFundo.VERMELHO);
 			}
 			catch (Exception ex)
 			{

@@ -1,4 +1,5 @@
 using System.Linq;
+using Titanium;
 using Titanium.Utilitarios;
 
 namespace Cash.FolhaPagamento.Adiantamento

@@ -102,7 +102,7 @@ namespace Cash.FolhaPagamento.Adiantamento
             DataContext = this;
 
             funcionarioComboBox.ItemsSource = new FuncionariosItem(p => p.codi_funcionario > 0, "TODOS",
-                GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.ExibirFuncionariosDemitidos)!= "S").ListaItens;
+                GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Titanium.Parametros.E_ACESSA_FUNCIONARIOS_DE_OUTRAS_EMPRESAS_E_FILIAIS_SN)!= "S").ListaItens;
 
             funcionarioComboBox.SelectedIndex = 0;
 

@@ -10,7 +10,6 @@ using MouseKeyboardLibrary;
 using Titanium;
 using Titanium.Controles;
 using Titanium.Utilitarios;
-using Titanium.Utilitarios.Validacao;
 
 namespace Cash.FolhaPagamento.DecimoTerceiro
 {
@@ -59,7 +58,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
             // The current row's employee stays in the list even when status is "D", so an existing
             // entry still shows its employee after the list is narrowed.
             funcionarioComboBox.ItemsSource = new FuncionariosItem(p => p.codi_funcionario == (int?) codigofuncionario || p.stat_funcionario != "D", "",
-                    GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.RetorneFuncionariosComStatusAfastadoInvalidadoEExperiacaoPeriodoExperiencia) != "S")
+                    GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Titanium.Parametros.E_ACESSA_FUNCIONARIOS_DE_OUTRAS_EMPRESAS_E_FILIAIS_SN) != "S")
                 .ListaItens;
 
             // Replacing ItemsSource can drop the selection, so the value read before the swap is
@@ -108,7 +107,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
 
             if (itemAtual.valo_lancamento <= 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do documento deve ser MAIOR que 0,00.", CorFundo.Vermelha);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do documento deve ser MAIOR que 0,00.", CorFundo.VERMELHO);
                 valorMovimentoTextBox.Focus();
                 return false;
             }
@@ -121,7 +120,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
             if (itemAtual.data_lancamento < primeiroDiaPeriodoAtual || itemAtual.data_lancamento > ultimoDiaPeriodoAtual)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a DATA do Lançamento está FORA DO PERÍODO " + 
-                                     primeiroDiaPeriodoAtual.ToShortDateString() + " a " + ultimoDiaPeriodoAtual.ToShortDateString(), CorFundo.Vermelha);
+                                     primeiroDiaPeriodoAtual.ToShortDateString() + " a " + ultimoDiaPeriodoAtual.ToShortDateString(), CorFundo.VERMELHO);
                 dataLancamentoTextBox.Focus();
                 return false;
             }
@@ -136,7 +135,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
                                                                                        && p.data_lancamento.Value.Year == itemAtual.data_lancamento.Value.Year // Valida se possui lançamento para o ano da data lançamento atual
                                                                                        && p.codi_decimo_terceiro != itemAtual.codi_decimo_terceiro)) // Valida se o lançamento atual está sendo feito o update e não insert de fato
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Já existe um lançamento desse EVENTO no período informado.", CorFundo.Vermelha);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Já existe um lançamento desse EVENTO no período informado.", CorFundo.VERMELHO);
                     dataLancamentoTextBox.Focus();
                     return false;
                 }
@@ -196,7 +195,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
                 {
                     string mensagemAlerta = "O evento selecionado possui um valor fixo de " + string.Format("{0:c}", (lista.ListaBaseTela.ItemSelecionado as cash_evento_folha_pagamento).valo_fixo) + ". Deseja atualizar o valor do lançamento atual para esse valor fixo?";
 
-                    if (MensagemAlerta.Pergunta(mensagemAlerta, CorFundo.Laranja, BotoesVisiveis.SIM_NAO) == BotaoSelecao.BotaoB)
+                    if (MensagemAlerta.Pergunta(mensagemAlerta, CorFundo.LARANJA, BotoesVisiveis.SIM_NAO) == BotaoSelecao.SIM)
                     {
                         if ((lista.ListaBaseTela.ItemSelecionado as cash_evento_folha_pagamento).valo_fixo.HasValue)
                             (View.CurrentItem as cash_folha_decimo_terceiro).valo_lancamento = (lista.ListaBaseTela.ItemSelecionado as cash_evento_folha_pagamento).valo_fixo;

@@ -67,7 +67,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
         /// True unless the parameter equals exactly "S". Any other value, including a missing one,
         /// keeps the per-company separation.
         /// </summary>
-        private readonly bool separaPorEmpresa = GerenciadorParametros.ObterParametro(EmpresaRegistrada, Parametros.CashFolha_DestacarLancamentosRegistradosEmOutrasEmpresas) != "S"; 
+        private readonly bool separaPorEmpresa = GerenciadorParametros.ObterParametro(EmpresaRegistrada, Titanium.Parametros.E_ACESSA_FUNCIONARIOS_DE_OUTRAS_EMPRESAS_E_FILIAIS_SN) != "S"; 
 
         /// <summary>
         /// Método que monta a tela inicial, passando todos os parâmetros necessários
@@ -78,7 +78,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
 
             var Colunas = new List<DataGridColumn>
                               {
-                                  new ColunaTexto("Código", new Binding("codi_folha_pagamento"), alinhamento: AlinhamentoColuna.Direita),
+                                  new ColunaTexto("Código", new Binding("codi_folha_pagamento"), alinhamento: AlinhamentoColuna.DIREITA),
                                   new ColunaTexto("Lançamento", new Binding("data_lancamento") {StringFormat = "{0:d}"}),
                                   new ColunaTexto("Funcionário", new Binding("geral_funcionario.nome_funcionario"), 2),
                                   new ColunaTexto("  Admissão", new Binding("geral_funcionario.data_admissao") { StringFormat = "{0:d}" }),
@@ -86,14 +86,14 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
                                   new ColunaTexto("Documento", new Binding("nume_documento") {StringFormat = "{0:n}"}, 0.7d),
                                   new ColunaTexto("Data Docum.", new Binding("data_documento") {StringFormat = "{0:d}"}, 0d),
                                   new ColunaTexto("Histórico", new Binding("hist_lancamento"), 2),
-                                  new ColunaComposta("Valor", "valo_lancamento", 0.6, AlinhamentoColuna.Direita)
+                                  new ColunaComposta("Valor", "valo_lancamento", 0.6, AlinhamentoColuna.DIREITA)
                                         {
                                             BindingTexto = new Binding("valo_lancamento") {StringFormat = "{0:n}"},
                                             ValorAlinhamentoTexto = TextAlignment.Right,
                                             BindingFrente = new Binding("cash_evento_folha_pagamento.tipo_provento_desconto")
                                                                 {Converter = new MovimentosFuncionariosBackgroundConverter()}
                                         },
-                                  new ColunaTexto("S a l d o", new Binding(".") {Converter = new ConversorSaldoDecimoTerceiroFuncionario(), StringFormat = "{0:n2}"}, 0.6, AlinhamentoColuna.Direita)
+                                  new ColunaTexto("S a l d o", new Binding(".") {Converter = new ConversorSaldoDecimoTerceiroFuncionario(), StringFormat = "{0:n2}"}, 0.6, AlinhamentoColuna.DIREITA)
 
                               };
 
@@ -126,8 +126,8 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
             ListaBaseTela.AdicionaNovoTituloFiltro("", null, Brushes.DarkMagenta);
             ListaBaseTela.AdicionaNovoTituloFiltro("Período:");
             ListaBaseTela.AdicionaNovoTituloFiltro("", null, Brushes.Green);
-            ListaBaseTela.AdicionaNovoBotaoOperacao("Lançar 1ª Parcela", "Ctrl L", lancamento1aParcelaButtonOnClick, ListaBase.AlinhamentoBotao.Esquerda);
-            ListaBaseTela.AdicionaNovoBotaoOperacao("Lançar 2ª Parcela", "Ctrl F", lancamento2aParcelaButtonOnClick, ListaBase.AlinhamentoBotao.Esquerda);
+            ListaBaseTela.AdicionaNovoBotaoOperacao("Lançar 1ª Parcela", "Ctrl L", lancamento1aParcelaButtonOnClick, ListaBase.AlinhamentoBotao.ESQUERDA);
+            ListaBaseTela.AdicionaNovoBotaoOperacao("Lançar 2ª Parcela", "Ctrl F", lancamento2aParcelaButtonOnClick, ListaBase.AlinhamentoBotao.ESQUERDA);
             // The footer must hold the balance panel at index 0. exibeRodapeSaldos looks only at
             // that position and does nothing otherwise.
             ListaBaseTela.RodapeStackPanel.Children.Add(new SaldoContaStackPanel() { Visibility = Visibility.Collapsed});
@@ -177,7 +177,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
         {
             // The confirmation is asked only when no employee is selected, meaning the posting
             // covers every active employee.
-            if (SelecaoFiltroDecimoTerceiro.CodigoFuncionarioAtual == 0 && MensagemAlerta.Pergunta($"{UsuarioRegistrado.nome_usuario}, posso lançar a 1ª PARCELA para TODOS OS FUNCIONÁRIIOS ATIVOS ?", CorFundo.Air, BotoesVisiveis.Sim_Nao) == BotaoSelecao.Nao) return;
+            if (SelecaoFiltroDecimoTerceiro.CodigoFuncionarioAtual == 0 && MensagemAlerta.Pergunta($"{UsuarioRegistrado.nome_usuario}, posso lançar a 1ª PARCELA para TODOS OS FUNCIONÁRIIOS ATIVOS ?", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO) return;
 
             // The first instalment is always dated 30 November of the year chosen in the filter.
             // The same year drives the lookup of existing entries, so reruns in that year update
@@ -188,7 +188,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
 
             if (evento == null)
             {
-                MensagemAlerta.Exibe("Evento Nº 12 -> 13º Salário 1ª Parcela (Interno do Sistema) não localizado.", CorFundo.Vinho);
+                MensagemAlerta.Exibe("Evento Nº 12 -> 13º Salário 1ª Parcela (Interno do Sistema) não localizado.", CorFundo.BORDO);
                 return;
             }
 
@@ -237,13 +237,13 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
             // changes in the shared context.
             Contexto.SaveChanges();
             ListaBaseTela.AtualizaLista(false);
-            MensagemAlerta.Exibe($"Pronto {UsuarioRegistrado.nome_usuario}, a 1ª Parcela do 13º foi lançada.", CorFundo.Menta);
+            MensagemAlerta.Exibe($"Pronto {UsuarioRegistrado.nome_usuario}, a 1ª Parcela do 13º foi lançada.", CorFundo.VERDECLARO);
 
         }
 
         private void lancamento2aParcelaButtonOnClick(object sender, RoutedEventArgs routedEventArgs)
         {
-            if (SelecaoFiltroDecimoTerceiro.CodigoFuncionarioAtual == 0 && MensagemAlerta.Pergunta($"{UsuarioRegistrado.nome_usuario}, posso lançar a 2ª PARCELA para TODOS OS FUNCIONÁRIIOS ATIVOS ?", CorFundo.Air, BotoesVisiveis.Sim_Nao) == BotaoSelecao.Nao) return;
+            if (SelecaoFiltroDecimoTerceiro.CodigoFuncionarioAtual == 0 && MensagemAlerta.Pergunta($"{UsuarioRegistrado.nome_usuario}, posso lançar a 2ª PARCELA para TODOS OS FUNCIONÁRIIOS ATIVOS ?", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO) return;
 
             // The full bonus and the deduction are dated 20 December of the filter year. The same
             // year selects the existing entries to update.
@@ -258,7 +258,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
             // so a full bonus is never posted without its deduction entry.
             if (evento13 == null)
             {
-                MensagemAlerta.Exibe("Evento Nº 13 -> 13º Salário Integral (Interno do Sistema) não localizado.", CorFundo.Vinho);
+                MensagemAlerta.Exibe("Evento Nº 13 -> 13º Salário Integral (Interno do Sistema) não localizado.", CorFundo.BORDO);
                 return;
             }
 
@@ -267,7 +267,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
 
             if (evento14 == null)
             {
-                MensagemAlerta.Exibe("Evento Nº 14 -> 13º Salário - Desconto da 1ª Parcela (Interno do Sistema) não localizado.", CorFundo.Vinho);
+                MensagemAlerta.Exibe("Evento Nº 14 -> 13º Salário - Desconto da 1ª Parcela (Interno do Sistema) não localizado.", CorFundo.BORDO);
                 return;
             }
 
@@ -360,7 +360,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
 
             Contexto.SaveChanges();
             ListaBaseTela.AtualizaLista(false);
-            MensagemAlerta.Exibe($"Pronto {UsuarioRegistrado.nome_usuario}, o 13º Integral foi lançado.", CorFundo.Menta);
+            MensagemAlerta.Exibe($"Pronto {UsuarioRegistrado.nome_usuario}, o 13º Integral foi lançado.", CorFundo.VERDECLARO);
 
         }
 
@@ -461,7 +461,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
         private void ListaBaseExcluiSelecionado(object sender, EventArgs e)
         {
             var itemSelecionado = (cash_folha_decimo_terceiro)ListaBaseTela.ItemSelecionado;
-            if (itemSelecionado == null || MensagemAlerta.Pergunta($"{UsuarioRegistrado.nome_usuario}, Posso mesmo EXCLUIR o lançamento selecionado ?", CorFundo.Vermelho, BotoesVisiveis.Sim_Nao) == BotaoSelecao.Nao) return;
+            if (itemSelecionado == null || MensagemAlerta.Pergunta($"{UsuarioRegistrado.nome_usuario}, Posso mesmo EXCLUIR o lançamento selecionado ?", CorFundo.VERMELHO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO) return;
             try
             {
                 var cfp = (cash_folha_decimo_terceiro)ListaBaseTela.ItemSelecionado;
@@ -470,7 +470,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
                 // already pending in the context.
                 exibeRodapeSaldos(SelecaoFiltroDecimoTerceiro.CodigoFuncionarioAtual > 0);
                 ListaBaseTela.Contexto.SaveChanges();
-                MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, Ok. Lançamento Excluído do Banco de Dados.", CorFundo.Sucesso, 0);
+                MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, Ok. Lançamento Excluído do Banco de Dados.", CorFundo.VERDE, 0);
             }
             catch (Exception exc)
             {

@@ -69,15 +69,15 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
                 return (p) =>
                 {
                     // Expects each item to be a cash_folha_decimo_terceiro.
-                    if (this.CodigoFuncionario != 0 && (p as Data.cash_folha_decimo_terceiro).codi_funcionario != CodigoFuncionario)
+                    if (this.CodigoFuncionario != 0 && (p as cash_folha_decimo_terceiro).codi_funcionario != CodigoFuncionario)
                     {
                         return false;
                     }
                     // Only the year of data_lancamento is compared, so a period in June matches
                     // entries from any month of that year. Entries need a data_lancamento value
                     // here.
-                    return ((p as Data.cash_folha_decimo_terceiro).data_lancamento.Value.Year == anoAtual)
-                        && (p as Data.cash_folha_decimo_terceiro).parc_decimo_terceiro == this.Parcela;
+                    return ((p as cash_folha_decimo_terceiro).data_lancamento.Value.Year == anoAtual)
+                        && (p as cash_folha_decimo_terceiro).parc_decimo_terceiro == this.Parcela;
 
                 };
             }
@@ -92,7 +92,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
             InitializeComponent();
             this.DataContext = this;
 
-            this.funcionarioComboBox.ItemsSource = new FuncionariosItem(p => p.codi_funcionario > 0, "TODOS", GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Titanium.Parametros.CCT) != "S").ListaItens;
+            this.funcionarioComboBox.ItemsSource = new FuncionariosItem(p => p.codi_funcionario > 0, "TODOS", GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Titanium.Parametros.E_ACESSA_FUNCIONARIOS_DE_OUTRAS_EMPRESAS_E_FILIAIS_SN) != "S").ListaItens;
             this.funcionarioComboBox.SelectedIndex = 0;
 
             // Runs on every activation, including after Hide and show again. The period list is

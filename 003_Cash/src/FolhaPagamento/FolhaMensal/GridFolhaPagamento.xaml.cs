@@ -5,11 +5,8 @@ using System.Windows;
 using System.Windows.Controls;
 
 using System.Windows.Data;
-using Cash.Cadastro.ContasCaixa;
 using Cash.Cadastro.EventosFolhaPagamento;
-using Cash.Cadastro.TabelaINSS;
-using Cash.Cadastro.TabelasIRRF;
-using Cash.Movimento.ContasPagar;
+//TMP using Cash.Movimento.ContasPagar;
 using Cash.Utilitarios;
 using Titanium;
 using Titanium.Controles;
@@ -26,7 +23,6 @@ using UserControl = System.Windows.Controls.UserControl;
 
 using MouseKeyboardLibrary;
 
-using Cash.FolhaPagamento.FolhaMensal.CalculosFolhaPagamento;
 
 namespace Cash.FolhaPagamento.FolhaMensal
 {
@@ -97,7 +93,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
             // Employees offered are those with status A or E, plus the one already on the entry
             // even if inactive, so editing an old entry keeps its employee visible. The selection
             // is saved and restored because replacing ItemsSource clears it.
-            funcionarioComboBox.ItemsSource = new FuncionariosItem(p => p.codi_funcionario == codigoFuncionarioInativo || "AE".Contains(p.stat_funcionario), exibeTrabCom: (GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.ReajusteFolhaPagamento) != "S")).ListaItens;
+            funcionarioComboBox.ItemsSource = new FuncionariosItem(p => p.codi_funcionario == codigoFuncionarioInativo || "AE".Contains(p.stat_funcionario), "", separaPorEmpresa: (GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Titanium.Parametros.E_ACESSA_FUNCIONARIOS_DE_OUTRAS_EMPRESAS_E_FILIAIS_SN) != "S")).ListaItens;
             funcionarioComboBox.SelectedValue = selectionFuncionario;
         }
 
@@ -137,7 +133,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
             // itself inside a popup.
             if (TreeHelper.TryFindParent<Popup>(this) != null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", essa consulta não pode ser efetuada através de uma janela popup. Utilize a janela principal do Ralritor Titanium.", CorFundo.Amarelo);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", essa consulta não pode ser efetuada através de uma janela popup. Utilize a janela principal do Ralritor Titanium.", CorFundo.AMARELO);
                 contaPagarButton.Focus();
             }
             else
@@ -158,7 +154,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
 
             if (itemAtual.valo_lancamento <= 0)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do documento deve ser MAIOR que 0,00.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O valor do documento deve ser MAIOR que 0,00.", CorFundo.VERMELHO);
                 valorMovimentoTextBox.Focus();
                 return false;
             }
@@ -170,7 +166,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
 
             if (itemAtual.data_lancamento < data1 || itemAtual.data_lancamento > SelecaoFiltroFolhaPagamento.PeriodoFinalAtual)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a Data na FOLHA DE PAGAMENTOS, não pode estar fora do Período Selecionado.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a Data na FOLHA DE PAGAMENTOS, não pode estar fora do Período Selecionado.", CorFundo.VERMELHO);
                 dataLancamentoTextBox.Focus();
                 return false;
             }
@@ -178,7 +174,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
             if (itemAtual.data_documento > itemAtual.data_lancamento)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a Data de Emissão do Documento não pode ser posterior a Data na FOLHA DE PAGAMENTOS.",
-                    CorFundo.Vermelho);
+                    CorFundo.VERMELHO);
                 dataDocumentoTextBox.Focus();
                 return false;
             }
@@ -194,7 +190,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
 
                 var periodoAtivo = data.ToString("MMMM/yyyy").ToUpper();
 
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O período de " + periodoAtivo + " já está FECHADO para este funcionário.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O período de " + periodoAtivo + " já está FECHADO para este funcionário.", CorFundo.VERMELHO);
                 dataLancamentoTextBox.Focus();
                 return false;
             }
@@ -212,7 +208,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
                             p.data_lancamento.Value.Year == itemAtual.data_lancamento.Value.Year &&
                             p.codi_folha_pagamento != itemAtual.codi_folha_pagamento))
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Já existe um lançamento desse EVENTO no período informado.", CorFundo.Vermelho);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Já existe um lançamento desse EVENTO no período informado.", CorFundo.VERMELHO);
                     dataLancamentoTextBox.Focus();
                     return false;
                 }
@@ -224,7 +220,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
 
             if (departamento == null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Este funcionário não está alocado em um Departamento/Setor.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Este funcionário não está alocado em um Departamento/Setor.", CorFundo.VERMELHO);
                 return false;
             }
 
@@ -272,7 +268,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
             // checks on save use that single period.
             if (SelecaoFiltroFolhaPagamento.PeriodoInicialAtual != SelecaoFiltroFolhaPagamento.PeriodoFinalAtual)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não é permitido Inclusão ou Alteração em PERÍODOS MÚLTIPLOS.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não é permitido Inclusão ou Alteração em PERÍODOS MÚLTIPLOS.", CorFundo.VERMELHO);
                 return false;
             }
             return true;
@@ -306,7 +302,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
                                                                   // copied directly, null included.
                                                                   if (itemAtual != null && itemAtual.valo_lancamento > 0)
                                                                   {
-                                                                      if (MensagemAlerta.Pergunta("O evento selecionado possui um valor fixo de " + string.Format("{0:c}", (lista.ListaBaseTela.ItemSelecionado as cash_evento_folha_pagamento).valo_fixo) + ". Deseja atualizar o valor do lançamento atual para esse valor fixo?", CorFundo.Azul) == BotaoSelecao.Sim)
+                                                                      if (MensagemAlerta.Pergunta("O evento selecionado possui um valor fixo de " + string.Format("{0:c}", (lista.ListaBaseTela.ItemSelecionado as cash_evento_folha_pagamento).valo_fixo) + ". Deseja atualizar o valor do lançamento atual para esse valor fixo?", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.SIM)
                                                                           if ((lista.ListaBaseTela.ItemSelecionado as cash_evento_folha_pagamento).valo_fixo != null) itemAtual.valo_lancamento = (lista.ListaBaseTela.ItemSelecionado as cash_evento_folha_pagamento).valo_fixo;
                                                                   }
                                                                   else itemAtual.valo_lancamento = (lista.ListaBaseTela.ItemSelecionado as cash_evento_folha_pagamento).valo_fixo;

@@ -44,14 +44,14 @@ namespace Cash.FolhaPagamento.FolhaMensal
 		}
 
 		public Func<object, bool> Filtro { get; set; }
-		private readonly bool separaPorEmpresa = GerenciadorParametros.ObterParametro(EmpresaRegistrada, Parametros.ConsideraCNPJ) != "S";
+		private readonly bool separaPorEmpresa = GerenciadorParametros.ObterParametro(EmpresaRegistrada, Titanium.Parametros.E_ACESSA_FUNCIONARIOS_DE_OUTRAS_EMPRESAS_E_FILIAIS_SN) != "S";
 
 		public ListaFolhaPagamento()
 		{
 			Contexto = new CashEntidades(ConexaoStringCash);
 			var Colunas = new List<DataGridColumn>
 			{
-				new ColunaTexto("Código", new Binding("codi_folha_pagamento"), 0, AlinhamentoColuna.Direita),
+				new ColunaTexto("Código", new Binding("codi_folha_pagamento"), 0, AlinhamentoColuna.DIREITA),
 				new ColunaTexto("Lançamento", new Binding("data_lancamento") { StringFormat = "{0:d}" }),
 				new ColunaTexto("Funcionário", new Binding("geral_funcionario.nome_funcionario"), 2),
 				new ColunaTexto("Evento", new Binding("cash_evento_folha_pagamento.nome_evento"), 2),
@@ -59,13 +59,13 @@ namespace Cash.FolhaPagamento.FolhaMensal
 				new ColunaTexto("Data Docum.", new Binding("data_documento") { StringFormat = "{0:d}" }),
 				new ColunaTexto("Histórico", new Binding("hist_lancamento"), 2),
 
-				new ColunaComposta("Valor", "valo_lancamento", 0.6, AlinhamentoColuna.Direita)
+				new ColunaComposta("Valor", "valo_lancamento", 0.6, AlinhamentoColuna.DIREITA)
 				{
 					BindingTexto = new Binding("valo_lancamento") { StringFormat = "{0:n}" },
 					ValorAlinhamentoTexto = TextAlignment.Right,
 					BindingFrente = new Binding("cash_evento_folha_pagamento.tipo_provento_desconto") { Converter = new MovimentosFuncionariosBackgroundConverter() }
 				},
-				new ColunaTexto("S a l d o", new Binding(".") { Converter = new ConversorSaldoAtualFuncionario(), StringFormat = "{0:n2}" }, 0.6, AlinhamentoColuna.Direita)
+				new ColunaTexto("S a l d o", new Binding(".") { Converter = new ConversorSaldoAtualFuncionario(), StringFormat = "{0:n2}" }, 0.6, AlinhamentoColuna.DIREITA)
 			};
 
 			ListaBaseTela = new ListaBase(Titulo, Contexto, Colecao, Colunas) { TipoJanelaRelatorio = typeof(RelatorioWindowAsync), TipoTelaDetalhe = typeof(DetalheFolhaPagamento), JanelaPesquisaComposta = new SelecaoFiltroFolhaPagamento(), AbrePrimeiroJanelaPesquisaComposta = true };
@@ -93,9 +93,9 @@ namespace Cash.FolhaPagamento.FolhaMensal
 			ListaBaseTela.AdicionaNovoTituloFiltro("Período:", null, Brushes.Black);
 			ListaBaseTela.AdicionaNovoTituloFiltro(string.Empty, null, Brushes.Green);
 
-			ListaBaseTela.AdicionaNovoBotaoOperacao("Lançar Eventos Fixos", "Ctrl F", lancamentosFixosButtonOnClick, ListaBase.AlinhamentoBotao.BaseEsquerda);
-			ListaBaseTela.AdicionaNovoBotaoOperacao("Lançar Saldo CREDOR Mês Anterior", "Ctrl C", saldoCredorMesAnteriorButtonOnClick, ListaBase.AlinhamentoBotao.BaseEsquerda);
-			ListaBaseTela.AdicionaNovoBotaoOperacao("Lançar Saldo DEVEDOR Mês Anterior", "Ctrl D", saldoDevedorMesAnteriorButtonOnClick, ListaBase.AlinhamentoBotao.BaseEsquerda);
+			ListaBaseTela.AdicionaNovoBotaoOperacao("Lançar Eventos Fixos", "Ctrl F", lancamentosFixosButtonOnClick, ListaBase.AlinhamentoBotao.ESQUERDA);
+			ListaBaseTela.AdicionaNovoBotaoOperacao("Lançar Saldo CREDOR Mês Anterior", "Ctrl C", saldoCredorMesAnteriorButtonOnClick, ListaBase.AlinhamentoBotao.ESQUERDA);
+			ListaBaseTela.AdicionaNovoBotaoOperacao("Lançar Saldo DEVEDOR Mês Anterior", "Ctrl D", saldoDevedorMesAnteriorButtonOnClick, ListaBase.AlinhamentoBotao.ESQUERDA);
 
 			ListaBaseTela.RodapeStackPanel.Children.Add(new SaldoContaStackPanel { Visibility = Visibility.Collapsed });
 			AddChild(ListaBaseTela);
@@ -124,7 +124,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
 
 		private void lancamentosFixosButtonOnClick(object sender, RoutedEventArgs routedEventArgs)
 		{
-			MensagemStatus.ExibeStatus("Lançando Eventos Fixos...");
+			MensagemStatus.ExibeStatus("Lançando Eventos Fixos...", CorFundo.CINZA);
 
 			// Each action works on the whole month of the start of the filter period and reads the
 			// calendar month before it, e.g. a start of 15/03 gives 01/03–31/03 and 01/02–29/02 in
@@ -183,7 +183,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
 						var setor = Contexto.geral_departamento_setor.FirstOrDefault(p => p.codi_departamento_setor == funcionario.codi_departamento_setor);
 						if (setor == null)
 						{
-							MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", o funcionário " + funcionario.nome_funcionario + " não está alocado em um Departamento/Setor.", CorFundo.Erro);
+							MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", o funcionário " + funcionario.nome_funcionario + " não está alocado em um Departamento/Setor.", CorFundo.VERMELHO);
 							// Returning here abandons the whole run without SaveChanges: entries
 							// already added to the context for earlier employees stay pending in
 							// Contexto and are saved by the next SaveChanges on it.
@@ -245,7 +245,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
 					var eventoDescontoQuinzena = Contexto.cash_evento_folha_pagamento.FirstOrDefault(p => p.nume_evento == 7);
 					if (eventoDescontoQuinzena == null)
 					{
-						MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O EVENTO nº 7-DESCONTO DE ADTO QUINZENAL não está Cadastrado.", CorFundo.Alerta);
+						MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O EVENTO nº 7-DESCONTO DE ADTO QUINZENAL não está Cadastrado.", CorFundo.AMARELO);
 						// As above, a missing event 7 returns before SaveChanges, leaving any
 						// entries added so far unsaved but still tracked by the context.
 						return;
@@ -278,7 +278,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
 			// call.
 			Contexto.SaveChanges();
 			ListaBaseTela.AtualizaLista();
-			MensagemAlerta.Exibe("Pronto " + UsuarioRegistrado.nome_usuario + ". Os Eventos Fixos foram lançados.", CorFundo.Ok);
+			MensagemAlerta.Exibe("Pronto " + UsuarioRegistrado.nome_usuario + ". Os Eventos Fixos foram lançados.", CorFundo.VERDE);
 		}
 
 		private void saldoCredorMesAnteriorButtonOnClick(object sender, RoutedEventArgs routedEventArgs)
@@ -294,9 +294,9 @@ namespace Cash.FolhaPagamento.FolhaMensal
 
 			// The previous month's movements are loaded before the confirmation, so a "no" answer
 			// still costs that query.
-			if (MensagemAlerta.Pergunta(UsuarioRegistrado.nome_usuario + ", você tem certeza que quer transferir eventuais Saldos CREDORES do Período anterior ?") == BotaoSelecao.Nao) return;
+			if (MensagemAlerta.Pergunta(UsuarioRegistrado.nome_usuario + ", você tem certeza que quer transferir eventuais Saldos CREDORES do Período anterior ?", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO) return;
 
-			MensagemStatus.ExibeStatus("Lançando Saldo Credor...");
+			MensagemStatus.ExibeStatus("Lançando Saldo Credor...", CorFundo.CINZA);
 			// When event number 3 is not registered the code falls back to 0, and any entry
 			// created is posted with event code 0.
 			var codigoEventoSaldoCredor = Contexto.cash_evento_folha_pagamento.FirstOrDefault(p => p.nume_evento == 3)?.codi_evento ?? 0;
@@ -343,7 +343,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
 
 			Contexto.SaveChanges();
 			ListaBaseTela.AtualizaLista();
-			MensagemAlerta.Exibe("Pronto " + UsuarioRegistrado.nome_usuario + "Saldo CREDOR do mês anterior devidamente lançado.", CorFundo.Ok);
+			MensagemAlerta.Exibe("Pronto " + UsuarioRegistrado.nome_usuario + "Saldo CREDOR do mês anterior devidamente lançado.", CorFundo.VERDE);
 		}
 
 		private void saldoDevedorMesAnteriorButtonOnClick(object sender, RoutedEventArgs routedEventArgs)
@@ -357,9 +357,9 @@ namespace Cash.FolhaPagamento.FolhaMensal
 			var movimentosMesAnterior = Contexto.cash_folha_pagamento.Where(p => p.codi_empresa == EmpresaRegistrada.codi_empresa
 				&& p.data_lancamento <= diaFinalAnterior && p.data_lancamento >= diaInicialAnterior && (SelecaoFiltroFolhaPagamento.CodigoFuncionarioAtual == 0 || p.codi_funcionario == SelecaoFiltroFolhaPagamento.CodigoFuncionarioAtual)).ToList();
 
-			if (MensagemAlerta.Pergunta(UsuarioRegistrado.nome_usuario + ", você tem certeza que quer transferir eventuais Saldos DEVEDORES do Período anterior ?") == BotaoSelecao.Nao) return;
+			if (MensagemAlerta.Pergunta(UsuarioRegistrado.nome_usuario + ", você tem certeza que quer transferir eventuais Saldos DEVEDORES do Período anterior ?", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO) return;
 
-			MensagemStatus.ExibeStatus("Lançando Saldo Devedor...");
+			MensagemStatus.ExibeStatus("Lançando Saldo Devedor...", CorFundo.CINZA);
 			// When event number 4 is not registered the code falls back to 0, as with the credit
 			// event.
 			var codigoEventoSaldoDevedor = Contexto.cash_evento_folha_pagamento.FirstOrDefault(p => p.nume_evento == 4)?.codi_evento ?? 0;
@@ -404,7 +404,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
 
 			Contexto.SaveChanges();
 			ListaBaseTela.AtualizaLista();
-			MensagemAlerta.Exibe("Pronto " + UsuarioRegistrado.nome_usuario + "Saldo DEVEDOR do mês anterior devidamente lançado.", CorFundo.Ok);
+			MensagemAlerta.Exibe("Pronto " + UsuarioRegistrado.nome_usuario + "Saldo DEVEDOR do mês anterior devidamente lançado.", CorFundo.VERDE);
 		}
 
 		private void EstornarContaPagarButtonOnClick(object sender, RoutedEventArgs e)
@@ -437,7 +437,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
 				}
 
 				// ok, pode estornar
-				if (MensagemAlerta.Pergunta("Posso mesmo ESTORNAR o lançamento de Conta a Pagar ?") == BotaoSelecao.Nao) return;
+				if (MensagemAlerta.Pergunta("Posso mesmo ESTORNAR o lançamento de Conta a Pagar ?", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO) return;
 				var contaPagar = movimentoAtual.cash_conta_pagar_destino;
 
 				// tenta remover
@@ -450,13 +450,13 @@ namespace Cash.FolhaPagamento.FolhaMensal
 					Contexto.cash_folha_pagamento.First(p => p.codi_folha_pagamento == movimentoAtual.codi_folha_pagamento).codi_conta_pagar_destino = default(int?);
 
 					Contexto.SaveChanges();
-					MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Ok. O lançamento de Conta a Pagar foi estornado.", CorFundo.Sucesso);
+					MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Ok. O lançamento de Conta a Pagar foi estornado.", CorFundo.VERDE);
 					Contexto.Refresh(RefreshMode.StoreWins, Contexto.cash_folha_pagamento);
 					ListaBaseTela.TextoPesquisaTextBox.Focus();
 				}
 				catch
 				{
-					MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Ocorreu um erro ao estornar a conta a pagar.", CorFundo.Erro);
+					MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Ocorreu um erro ao estornar a conta a pagar.", CorFundo.VERMELHO);
 				}
 			}
 		}
@@ -501,14 +501,14 @@ namespace Cash.FolhaPagamento.FolhaMensal
 				try
 				{
 					Contexto.SaveChanges();
-					MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", blz. O fechamento foi revertido.", CorFundo.Ok);
+					MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", blz. O fechamento foi revertido.", CorFundo.VERDE);
 					Contexto.Refresh(RefreshMode.StoreWins, Contexto.cash_folha_pagamento);
 					ListaBaseTela.AtualizaLista();
 					ListaBaseTela.TextoPesquisaTextBox.Focus();
 				}
 				catch
 				{
-					MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Ocorreu um erro ao reverter o fechamento.", CorFundo.Erro);
+					MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Ocorreu um erro ao reverter o fechamento.", CorFundo.VERMELHO);
 				}
 			}
 		}
@@ -526,7 +526,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
 				if (!movimentoAtual.codi_conta_pagar_destino.EstaNuloOuZero()
 					|| !movimentoAtual.codi_folha_pagamento_periodo.EstaNuloOuZero())
 				{
-					MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O movimento já possui conta a pagar gerada ou pertence a um fechamento já efetuado.", CorFundo.Erro);
+					MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O movimento já possui conta a pagar gerada ou pertence a um fechamento já efetuado.", CorFundo.VERMELHO);
 					ListaBaseTela.TextoPesquisaTextBox.Focus();
 					return;
 				}
@@ -534,7 +534,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
 				var selecaoOperacaoFolha = new SelecaoGeracaoContaPagar(movimentoAtual);
 				selecaoOperacaoFolha.SelecaoSucesso += (c, e) =>
 				{
-					MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Conta a pagar gerada com sucesso.", CorFundo.Ok);
+					MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Conta a pagar gerada com sucesso.", CorFundo.VERDE);
 				};
 
 				selecaoOperacaoFolha.Owner = Window.GetWindow(this);
@@ -659,14 +659,14 @@ namespace Cash.FolhaPagamento.FolhaMensal
 			var movimentoSelecionado = (cash_folha_pagamento)ListaBaseTela.ItemSelecionado;
 
 			if (SelecaoFiltroFolhaPagamento.PeriodoInicialAtual != SelecaoFiltroFolhaPagamento.PeriodoFinalAtual)
-				MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", não é permitido Exclusão de lançamentos em PERÍODOS MÚLTIPLOS.", CorFundo.Erro);
+				MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", não é permitido Exclusão de lançamentos em PERÍODOS MÚLTIPLOS.", CorFundo.VERMELHO);
 			else if (movimentoSelecionado.cash_folha_pagamento_periodo != null)
-				MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O movimento selecionado integra um fechamento. É necessário estornar seu fechamento antes de excluí-lo.", CorFundo.Erro);
+				MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O movimento selecionado integra um fechamento. É necessário estornar seu fechamento antes de excluí-lo.", CorFundo.VERMELHO);
 			else if (movimentoSelecionado.cash_conta_pagar_origem != null)
-				MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O Lançamento selecionado foi Originado de Contas a Pagar. Não posso excluí-lo.", CorFundo.Erro);
+				MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O Lançamento selecionado foi Originado de Contas a Pagar. Não posso excluí-lo.", CorFundo.VERMELHO);
 			else
 			{
-				if (MensagemAlerta.Pergunta(UsuarioRegistrado.nome_usuario + ", Posso mesmo EXCLUIR o lançamento selecionado ?", CorFundo.Advertencia) == BotaoSelecao.Nao) return;
+				if (MensagemAlerta.Pergunta(UsuarioRegistrado.nome_usuario + ", Posso mesmo EXCLUIR o lançamento selecionado ?", CorFundo.AMARELO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO) return;
 
 				try
 				{
@@ -693,7 +693,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
 					// The save goes through the ListaBase context, which was handed Contexto in
 					// the constructor, so the pending deletions above are part of it.
 					ListaBaseTela.Contexto.SaveChanges();
-					MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Ok. Lançamento Excluído do Banco de Dados.", CorFundo.Excluido);
+					MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Ok. Lançamento Excluído do Banco de Dados.", CorFundo.VERMELHO);
 				}
 				catch (Exception ex)
 				{

@@ -41,7 +41,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
             // events are loaded before the lookup.
             if (string.IsNullOrWhiteSpace(movimentoEventoComboBox.Text) || !Contexto.cash_evento_folha_pagamento.ToList().Exists(p => p.codi_evento == CodigoEvento))
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O evento selecionado não é válido.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O evento selecionado não é válido.", CorFundo.VERMELHO);
                 movimentoEventoComboBox.Focus();
                 return;
             }
@@ -51,7 +51,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
             // last day.
             if (DiaVencimento < 1 || DiaVencimento > 31)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O dia de vencimento deve ser entre 1 e 31.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O dia de vencimento deve ser entre 1 e 31.", CorFundo.VERMELHO);
                 diaVencimentoTextBox.Focus();
                 return;
             }
@@ -122,7 +122,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
             // Out-of-range counts leave ValorParcela unchanged.
             if (NumeroParcelas > 31 || NumeroParcelas < 1)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O número de parcelas é inválido. Por favor, corrija.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O número de parcelas é inválido. Por favor, corrija.", CorFundo.VERMELHO);
                 numeroParcelasTextBox.Focus();
                 return;
             }

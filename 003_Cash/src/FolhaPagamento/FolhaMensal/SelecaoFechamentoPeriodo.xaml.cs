@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using Cash.FolhaPagamento.FuncionarioForms;
 using Titanium;
 using Titanium.Controles;
 using Titanium.Utilitarios;
@@ -96,7 +95,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
             // A closing needs at least one employee row.
             if (!Fechamentos.Any())
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário que exista ao menos um funcionário para efetuar seu fechamento.", CorFundo.Amarela);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", é necessário que exista ao menos um funcionário para efetuar seu fechamento.", CorFundo.AMARELO);
                 confirmarButton.Focus();
                 return;
             }
@@ -105,7 +104,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
             // passes.
             if (Periodo > DateTime.Today.AddMonths(1))
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Por medidas de segurança, não é possível fechar um período posterior ao mês atual.", CorFundo.Amarela);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Por medidas de segurança, não é possível fechar um período posterior ao mês atual.", CorFundo.AMARELO);
                 confirmarButton.Focus();
                 return;
             }
@@ -113,7 +112,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
             // Equal dates pass this check.
             if (DataFechamento > DataPagamento)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a data de pagamento deve ser POSTERIOR à data do FECHAMENTO.", CorFundo.Amarela);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a data de pagamento deve ser POSTERIOR à data do FECHAMENTO.", CorFundo.AMARELO);
                 dataFechamentoTextBox.Focus();
                 return;
             }
@@ -299,7 +298,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
         {
             if (fechamentosDataGrid.SelectedItems == null)
             {
-                MensagemAlerta.Exibe( Login.UsuarioRegistrado.nome_usuario + ", nenhum fechamento foi selecionado.", CorFundo.Amarela);
+                MensagemAlerta.Exibe( Login.UsuarioRegistrado.nome_usuario + ", nenhum fechamento foi selecionado.", CorFundo.AMARELO);
                 return;
             }
 
@@ -307,7 +306,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
             // confirmation would reject anyway.
             if (fechamentosDataGrid.Items.Count == 1)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", existe apenas um item na lista. Não é possível excluí-lo.", CorFundo.Amarela);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", existe apenas um item na lista. Não é possível excluí-lo.", CorFundo.AMARELO);
                 return;
             }
 
@@ -316,7 +315,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
             foreach (var item in fechamentosDataGrid.SelectedItems.Cast<ItemListaFechamento>().ToList())
                 Fechamentos.Remove(Fechamentos.First(p => p.Funcionario == item.Funcionario));
 
-            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Fechamentos removidos com sucesso.", CorFundo.Verde);
+            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Fechamentos removidos com sucesso.", CorFundo.VERDE);
             confirmarButton.Focus();
         }
 

@@ -186,8 +186,8 @@ namespace Cash.FolhaPagamento.FolhaMensal
             if (funcionarioComboBox != null)
             {
                 funcionarioComboBox.ItemsSource = new FuncionariosItem(p => p.codi_funcionario > 0 && p.stat_funcionario == "A",
-                    descricaoPrimeiroItem: "TODOS", 
-                    permitirTodosFuncionarios: GerenciadorParametros.ObterParametro(EmpresaRegistrada, Parametros.AcessoTodosFuncionarios) != "S").ListaItens;
+                    primeiroItem: "TODOS", 
+                    separaPorEmpresa: GerenciadorParametros.ObterParametro(EmpresaRegistrada, Titanium.Parametros.E_ACESSA_FUNCIONARIOS_DE_OUTRAS_EMPRESAS_E_FILIAIS_SN) != "S").ListaItens;
                 funcionarioComboBox.SelectedIndex = 0;
             }
         }
@@ -197,8 +197,8 @@ namespace Cash.FolhaPagamento.FolhaMensal
             if (funcionarioComboBox != null)
             {
                 funcionarioComboBox.ItemsSource = new FuncionariosItem(p => p.codi_funcionario > 0,
-                    descricaoPrimeiroItem: "TODOS",
-                    permitirTodosFuncionarios: GerenciadorParametros.ObterParametro(EmpresaRegistrada, Parametros.AcessoTodosFuncionarios) != "S").ListaItens;
+                    primeiroItem: "TODOS",
+                    separaPorEmpresa: GerenciadorParametros.ObterParametro(EmpresaRegistrada, Titanium.Parametros.E_ACESSA_FUNCIONARIOS_DE_OUTRAS_EMPRESAS_E_FILIAIS_SN) != "S").ListaItens;
                 funcionarioComboBox.SelectedIndex = 0;
             }
         }

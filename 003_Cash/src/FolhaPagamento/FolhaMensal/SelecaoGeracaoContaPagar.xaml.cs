@@ -195,7 +195,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
             // A due date earlier than the entry's posting date is refused.
             if (DataVencimento < MovimentoFuncionario.data_lancamento)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a data de vencimento não pode ser anterior à data do movimento.", CorFundo.Vermelho, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a data de vencimento não pode ser anterior à data do movimento.", CorFundo.VERMELHO, 0);
                 dataVencimentoTextBox.Focus();
                 return;
             }
@@ -214,7 +214,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
             // relationship chosen leaves NomeFavorecido null.
             if (NomeFavorecido == null)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Favorecido da Conta a Pagar NÃO FOI LOCALIZADO.", CorFundo.Vermelho, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Favorecido da Conta a Pagar NÃO FOI LOCALIZADO.", CorFundo.VERMELHO, 0);
                 tipoFavorecidoComboBox.Focus();
                 return;
             }

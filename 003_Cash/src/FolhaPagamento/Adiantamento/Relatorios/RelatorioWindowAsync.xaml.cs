@@ -57,7 +57,7 @@ namespace Cash.FolhaPagamento.Adiantamento.Relatorios
             Relatorios.Add(new RelatorioBase(tipoAdiantamento + " por Centro de Custos",
                 "Relatório Agrupado por Centro de Custos", new AdiantamentosCentroDeCustos(), false));
             funcionarioComboBox.ItemsSource = new FuncionariosItem(p => p.codi_funcionario > 0, "",
-                GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.trabalha_com_emprestimo_consignado) != "S")
+                GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Titanium.Parametros.E_ACESSA_FUNCIONARIOS_DE_OUTRAS_EMPRESAS_E_FILIAIS_SN) != "S")
                 .ListaItens;
             funcionarioComboBox.SelectedValue = SelecaoFiltroAdiantamentos.CodigoFuncionarioAtual;
             // This requires CodigoFuncionarioAtual to match an item in the list. Otherwise
@@ -108,8 +108,8 @@ namespace Cash.FolhaPagamento.Adiantamento.Relatorios
             if (RelatorioWorker != null && RelatorioWorker.IsBusy)
             {
                 if (MensagemAlerta.Pergunta(
-                        Login.UsuarioRegistrado.nome_usuario + ", Deseja Cancelar a geração do Relatório") ==
-                    BotaoSelecao.Sim)
+                        Login.UsuarioRegistrado.nome_usuario + ", Deseja Cancelar a geração do Relatório", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) ==
+                    BotaoSelecao.SIM)
                 {
                     RelatorioWorker.CancelAsync();
                     RelatorioWorker.Dispose();
@@ -142,7 +142,7 @@ namespace Cash.FolhaPagamento.Adiantamento.Relatorios
             {
                 MensagemAlerta.Exibe(
                     Login.UsuarioRegistrado.nome_usuario + ", Já existe um relatório em andamento. Aguarde o término.",
-                    CorFundo.Amarela, 0);
+                    CorFundo.AMARELO, 0);
                 return;
             }
 
@@ -152,7 +152,7 @@ namespace Cash.FolhaPagamento.Adiantamento.Relatorios
             {
                 MensagemAlerta.Exibe(
                     Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.",
-                    CorFundo.Vermelha, 0);
+                    CorFundo.VERMELHO, 0);
                 return;
             }
 
@@ -164,7 +164,7 @@ namespace Cash.FolhaPagamento.Adiantamento.Relatorios
             {
                 MensagemAlerta.Exibe(
                     Login.UsuarioRegistrado.nome_usuario + ", O produto não foi selecionado corretamente .",
-                    CorFundo.Vermelha, 0);
+                    CorFundo.VERMELHO, 0);
                 funcionarioComboBox.Focus();
                 funcionarioComboBox.IsEnabled = true;
                 return;
@@ -235,7 +235,7 @@ namespace Cash.FolhaPagamento.Adiantamento.Relatorios
                         carregandoOperacaoParalelaImage.Visibility = Visibility.Hidden;
                         MensagemAlerta.Exibe(
                             Login.UsuarioRegistrado.nome_usuario + ", sem Lançamentos para imprimir.",
-                            CorFundo.Vermelha, 0);
+                            CorFundo.VERMELHO, 0);
                         return;
                     }
 
@@ -254,12 +254,12 @@ namespace Cash.FolhaPagamento.Adiantamento.Relatorios
                     relatorio.DefineParametro("filtroRelatorio", parametro);
                     relatorio.DefineParametro("relatorioSintetico", sinteticoRadioButton.IsChecked);
                     relatorio.FonteDeDadosLocal = true;
-                    new Report(relatorio);
+                    new Report(relatorio, true);
                     progressoStackPanel.Visibility = Visibility.Hidden;
                 }
                 else if (args.Result is string)
                 {
-                    MensagemAlerta.Exibe(args.Result.ToString(), CorFundo.Amarela, 0);
+                    MensagemAlerta.Exibe(args.Result.ToString(), CorFundo.AMARELO, 0);
                 }
                 else
                 {
@@ -300,7 +300,7 @@ namespace Cash.FolhaPagamento.Adiantamento.Relatorios
                         .Where(p => p.codi_funcionario == codigoFuncionarioSelecionado ||
                                     codigoFuncionarioSelecionado == 0).ToList();
                     var verificaSituacao = GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada,
-                        Parametros.trabalha_com_emprestimo_consignado) != "S";
+                        Titanium.Parametros.E_ACESSA_FUNCIONARIOS_DE_OUTRAS_EMPRESAS_E_FILIAIS_SN) != "S";
                     decimal totalGerado = 1;
                     var totalRegistros = listaFuncionarios.Count;
                     foreach (var funcionario in listaFuncionarios)

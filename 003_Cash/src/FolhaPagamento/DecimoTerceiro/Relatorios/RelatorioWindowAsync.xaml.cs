@@ -62,7 +62,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro.Relatorios
             Relatorios.Add(new RelatorioBase("13º Salário - Ficha de Funcionários", "Ficha Individual de cada Funcionário.", new DecimoTerceiroFichaFuncionario(), false) );
             Relatorios.Add(new RelatorioBase("13º Salário por Centro de Custos", "Relatório Agrupado por Centro de Custos", new DecimoTerceiroCentroDeCustos(), false) );
 
-            funcionarioComboBox.ItemsSource = new FuncionariosItem(p => p.codi_funcionario > 0, "TODOS", GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.ExibeOutrasEmpresasRelatorios) != "S").ListaItens;
+            funcionarioComboBox.ItemsSource = new FuncionariosItem(p => p.codi_funcionario > 0, "TODOS", GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Titanium.Parametros.E_ACESSA_FUNCIONARIOS_DE_OUTRAS_EMPRESAS_E_FILIAIS_SN) != "S").ListaItens;
             funcionarioComboBox.SelectedValue = SelecaoFiltroDecimoTerceiro.CodigoFuncionarioAtual;
             codigoNumericoFuncionario.Text = funcionarioComboBox.SelectedValue.ToString();
 
@@ -112,7 +112,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro.Relatorios
 
         private void sairButton_Click(object sender, RoutedEventArgs e)
         {
-            if ( RelatorioWorker != null && RelatorioWorker.IsBusy && MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", Deseja Cancelar a geração do Relatório", CorFundo.Vermelho) == BotaoSelecao.Botao1 )
+            if ( RelatorioWorker != null && RelatorioWorker.IsBusy && MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", Deseja Cancelar a geração do Relatório", CorFundo.VERMELHO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.SIM )
             {
                 // CancelAsync only sets CancellationPending. The window closes whether or not the
                 // user confirms.
@@ -140,14 +140,14 @@ namespace Cash.FolhaPagamento.DecimoTerceiro.Relatorios
             // window until the current one completes.
             if (GeracaoRptEmAndamento)
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Já existe um relatório em andamento. Aguarde o término.", CorFundo.Amarelo, 0);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Já existe um relatório em andamento. Aguarde o término.", CorFundo.AMARELO, 0);
             }
             else
             {
                 relatorio = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
                 if (relatorio == null || relatorio.ClasseRelatorio == null)
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.Vermelho);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.VERMELHO);
                     return;
                 }
                 var classeRelatorio = relatorio.ClasseRelatorio;
@@ -159,7 +159,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro.Relatorios
                 // the combo box is re-enabled and focused so the user can pick one.
                 if (funcionarioComboBox.SelectedIndex < 0)
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O produto não foi selecionado corretamente .", CorFundo.Vermelho);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O produto não foi selecionado corretamente .", CorFundo.VERMELHO);
                     funcionarioComboBox.Focus();
                     funcionarioComboBox.IsEnabled = true;
                     return;
@@ -227,7 +227,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro.Relatorios
                         if (!ListaFolhaPagamento.Any())
                         {
                             carregandoOperacaoParalelaImage.Visibility = Visibility.Collapsed;
-                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", sem Lançamentos para imprimir.", CorFundo.Vermelho);
+                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", sem Lançamentos para imprimir.", CorFundo.VERMELHO);
                             return;
                         }
                         else
@@ -258,7 +258,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro.Relatorios
                     // ERRO
                     else if (args.Result is string)
                     {
-                        MensagemAlerta.Exibe(args.Result.ToString(), CorFundo.Amarelo);
+                        MensagemAlerta.Exibe(args.Result.ToString(), CorFundo.AMARELO);
                     }
                     // EXCEÇÃO
                     else
@@ -298,7 +298,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro.Relatorios
                     // Any other code loads that single employee from any company. The company
                     // filter below can still drop it.
                     var funciionariosRetronativo = dbCash.geral_funcionario.Where(p => p.codi_funcionario == codigoFuncionarioSelecionado || (p.codi_empresa == Login.EmpresaRegistrada.codi_empresa && codigoFuncionarioSelecionado == 0)).ToList();
-                    bool filtrarEmpresaAtual = GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.ExibeOutrasEmpresasRelatorios) != "S";
+                    bool filtrarEmpresaAtual = GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Titanium.Parametros.E_ACESSA_FUNCIONARIOS_DE_OUTRAS_EMPRESAS_E_FILIAIS_SN) != "S";
                     decimal contadorFuncionarios = 1;
                     decimal quantidadeFuncionarios = funciionariosRetronativo.Count;
                     foreach (geral_funcionario geralFuncionario in funciionariosRetronativo)

@@ -58,7 +58,7 @@ namespace Cash.FolhaPagamento.FolhaMensal.Relatorios
             this.Relatorios.Add(new RelatorioBase("Ficha de Funcionários", "Ficha Individual de cada Funcionário.", new FichaFuncionario(), false));
             this.Relatorios.Add(new RelatorioBase("Folha de Pagamentos por Centro de Custos", "Relatório Agrupado por Centro de Custos", new FolhaDePagamentoCentroDeCustos(), false));
 
-            funcionarioComboBox.ItemsSource = new FuncionariosItem(p => p.codi_funcionario > 0, "TODOS", GerenciadorParametros.ObterParametro<string>(Login.EmpresaRegistrada, Parametros.MultiplasEmpresas) != "S").ListaItens;
+            funcionarioComboBox.ItemsSource = new FuncionariosItem(p => p.codi_funcionario > 0, "TODOS", GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Titanium.Parametros.E_ACESSA_FUNCIONARIOS_DE_OUTRAS_EMPRESAS_E_FILIAIS_SN) != "S").ListaItens;
             funcionarioComboBox.SelectedIndex = 0;
 
             periodoComboBox.ItemsSource = new FuncionariosPeriodoItem(0).ListaItens;
@@ -113,7 +113,7 @@ namespace Cash.FolhaPagamento.FolhaMensal.Relatorios
         {
             // Cancelling only sets CancellationPending, and CarregaDadosRelatorio never checks it,
             // so the loading keeps running after the window closes.
-            if (RelatorioWorker != null && RelatorioWorker.IsBusy && MensagemAlerta.Pergunta($"{Login.UsuarioRegistrado.nome_usuario}, Deseja Cancelar a geração do Relatório") == BotaoSelecao.Sim)
+            if (RelatorioWorker != null && RelatorioWorker.IsBusy && MensagemAlerta.Pergunta($"{Login.UsuarioRegistrado.nome_usuario}, Deseja Cancelar a geração do Relatório", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.SIM)
             {
                 RelatorioWorker.CancelAsync();
                 RelatorioWorker.Dispose();
@@ -138,7 +138,7 @@ namespace Cash.FolhaPagamento.FolhaMensal.Relatorios
             // only this one.
             if (GeracaoRptEmAndamento)
             {
-                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, Já existe um relatório em andamento. Aguarde o término.", CorFundo.Amarelo);
+                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, Já existe um relatório em andamento. Aguarde o término.", CorFundo.AMARELO);
                 return;
             }
 
@@ -147,7 +147,7 @@ namespace Cash.FolhaPagamento.FolhaMensal.Relatorios
 
             if (classeRelatorio == null)
             {
-                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, nenhum relatório válido foi selecionado.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, nenhum relatório válido foi selecionado.", CorFundo.VERMELHO);
                 return;
             }
             
@@ -156,7 +156,7 @@ namespace Cash.FolhaPagamento.FolhaMensal.Relatorios
             
             if (funcionarioComboBox.SelectedIndex < 0)
             {
-                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, O Funcionário não foi selecionado corretamente.", CorFundo.Vermelho);
+                MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, O Funcionário não foi selecionado corretamente.", CorFundo.VERMELHO);
                 funcionarioComboBox.Focus();
                 funcionarioComboBox.IsEnabled = true;
                 return;
@@ -216,7 +216,7 @@ namespace Cash.FolhaPagamento.FolhaMensal.Relatorios
                     if (!ListaFolhaPagamento.Any())
                     {
                         progressoStackPanel.Visibility = Visibility.Hidden;
-                        MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, sem Lançamentos para imprimir.", CorFundo.Vermelho);
+                        MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, sem Lançamentos para imprimir.", CorFundo.VERMELHO);
                         return;
                     }
 
@@ -234,13 +234,13 @@ namespace Cash.FolhaPagamento.FolhaMensal.Relatorios
                     relatorio.DefineParametro("relatorioSintetico", sinteticoRadioButton.IsChecked);
                     
                     relatorio.FonteDeDadosLocal = true;
-                    new Report(relatorio);
+                    new Report(relatorio, true);
 
                     progressoStackPanel.Visibility = Visibility.Hidden;
                 }
                 else if (args.Result is string)
                 {
-                    MensagemAlerta.Exibe((string)args.Result, CorFundo.Amarelo);
+                    MensagemAlerta.Exibe((string)args.Result, CorFundo.AMARELO);
                 }
                 else
                 {
@@ -277,7 +277,7 @@ namespace Cash.FolhaPagamento.FolhaMensal.Relatorios
                     //Analisar todos os Funcionários.
                     var listaFuncionario = banco.geral_funcionario.Where(p => (p.codi_funcionario == codigoFuncionarioSelecionado) || (codigoFuncionarioSelecionado == 0)).OrderBy(q => q.nome_funcionario).ToList();
 
-                    var apenasEmpresaAtual = GerenciadorParametros.ObterParametro<string>(Login.EmpresaRegistrada, Parametros.MultiplasEmpresas) != "S";
+                    var apenasEmpresaAtual = GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Titanium.Parametros.E_ACESSA_FUNCIONARIOS_DE_OUTRAS_EMPRESAS_E_FILIAIS_SN) != "S";
 
                     // The count starts at one, so the first processed employee already shows as
                     // item 1.
