@@ -6,20 +6,8 @@ using System.Windows.Data;
 using System.Windows.Documents;
 using Titanium.Controles;
 using System.Windows.Threading;
-using Titanium.ManipulaTexto;
-using Titanium.Mensagens;
-using Titanium.TratamentoDados;
-using Titanium.ApiCpfCnpj.CnpjApi;
-using Titanium.Custo;
-using Titanium.BemVindo;
 using Titanium.Utilitarios;
-using Cash.Util;
-using Titanium.Fiscal.EPOS.Modelos;
-using Titanium.Fiscal.EPOS;
-using Nfe.Janelas;
-using Block;
 using System.Windows.Media.Animation;
-using Titanium.Boleto;
 
 namespace Cash.IxleTia
 {
