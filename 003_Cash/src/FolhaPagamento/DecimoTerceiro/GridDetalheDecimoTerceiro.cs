@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Cash.Utilitarios;
 using MouseKeyboardLibrary;
 using Titanium;
+using Cash.FolhaPagamento.FolhaMensal.CalculosFolhaPagamento;
 using Titanium.Controles;
 using Titanium.Utilitarios;
 
@@ -255,7 +256,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
                     var ultimoDiaDoPeriodo = new DateTime(SelecaoFiltroDecimoTerceiro.PeriodoInicialAtual.Year, 11, 30);
                     var funcionario = Contexto.geral_funcionario.FirstOrDefault(p => p.codi_funcionario == itemAtual.codi_funcionario);
 
-                    itemAtual.valo_lancamento = ListaDecimoTerceiro.Calcula1aParcela(funcionario, ultimoDiaDoPeriodo);
+                    itemAtual.valo_lancamento = CalculoDecimoTerceiro.Calcula1aParcela(funcionario, ultimoDiaDoPeriodo);
 
                     valorMovimentoTextBox.IsEnabled = false;
                 }
@@ -264,7 +265,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
                     var ultimoDiaDoPeriodo = new DateTime(SelecaoFiltroDecimoTerceiro.PeriodoInicialAtual.Year, 12, 20);
                     var funcionario = Contexto.geral_funcionario.FirstOrDefault(p => p.codi_funcionario == itemAtual.codi_funcionario);
 
-                    itemAtual.valo_lancamento = ListaDecimoTerceiro.Calcula13Integral(funcionario, ultimoDiaDoPeriodo);
+                    itemAtual.valo_lancamento = CalculoDecimoTerceiro.Calcula13Integral(funcionario, ultimoDiaDoPeriodo);
 
                     valorMovimentoTextBox.IsEnabled = false;
                 }

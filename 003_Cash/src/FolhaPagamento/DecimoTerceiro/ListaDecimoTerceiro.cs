@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Media;
 using Cash.FolhaPagamento.FolhaMensal;
+using Cash.FolhaPagamento.FolhaMensal.CalculosFolhaPagamento;
 using Cash.Utilitarios;
 using Titanium;
 using static Titanium.Login;
@@ -203,7 +204,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
                 // data_lancamento to be non-null.
                 var Lancamento = Contexto.cash_folha_decimo_terceiro.FirstOrDefault(p => p.codi_evento == evento.codi_evento && p.codi_funcionario == itemFuncionario.codi_funcionario && p.data_lancamento.Value.Year == ultimoDiaPeriodoAtual.Year);
 
-                var valor = Calcula1aParcela(itemFuncionario, ultimoDiaPeriodoAtual);
+                var valor = CalculoDecimoTerceiro.Calcula1aParcela(itemFuncionario, ultimoDiaPeriodoAtual);
                 var historicoLancamento = "1ª PARCELA DO 13º SALÁRIO - ANO " + ultimoDiaPeriodoAtual.Year.ToString();
                 
                 //CASO NÃO EXISTA A PREVISÃO DE PROVIENTO CRIA ELE
@@ -279,7 +280,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
 
                 var lancamento13Integral = Contexto.cash_folha_decimo_terceiro.FirstOrDefault(p => p.codi_evento == evento13.codi_evento && p.codi_funcionario == itemFuncionario.codi_funcionario && p.data_lancamento.Value.Year == ultimoDiaPeriodoAtual.Year);
 
-                var valor = Calcula13Integral(itemFuncionario, ultimoDiaPeriodoAtual);
+                var valor = CalculoDecimoTerceiro.Calcula13Integral(itemFuncionario, ultimoDiaPeriodoAtual);
                 var historicoLancamento = "13º SALÁRIO INTEGRAL - ANO " + ultimoDiaPeriodoAtual.Year.ToString();
                 
                 //CASO NÃO EXISTA A PREVISÃO DE PROVIENTO CRIA ELE
@@ -362,55 +363,6 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
             ListaBaseTela.AtualizaLista(false);
             MensagemAlerta.Exibe($"Pronto {UsuarioRegistrado.nome_usuario}, o 13º Integral foi lançado.", CorFundo.VERDECLARO);
 
-        }
-
-        internal static decimal Calcula1aParcela(geral_funcionario funcionario, DateTime ultimoDiaPeriodoAtual)
-        {
-            // Months counted toward the bonus: 12 when admission falls in an earlier year than the
-            // target date, otherwise only the months after the admission month. The admission
-            // month itself is added back below when enough of it was worked. Example: admitted on
-            // 10 March of the same year gives 12 - 3 = 9, and 31 - 10 + 1 = 22 days (more than 14)
-            // raise it to 10. Throws when data_admissao is null.
-            var periodoConsiderado = funcionario.data_admissao.Value.Year < ultimoDiaPeriodoAtual.Year ? 12 : 12 - funcionario.data_admissao.Value.Month;
-  
-            if (periodoConsiderado < 12)
-            {
-                // Days worked in the admission month, counting the admission day. Example:
-                // admission on 16 April gives 30 - 16 + 1 = 15, so the month counts.
-                var admissao = DateTime.DaysInMonth(funcionario.data_admissao.Value.Year, funcionario.data_admissao.Value.Month) -
-                                 funcionario.data_admissao.Value.Day + 1;
-
-                // 15 dias de trabalho ou mais, conta como mês trabalhado
-                if (admissao > 14)
-                    periodoConsiderado++;
-            }
-
-            // Half of the proportional bonus, rounded to 2 places. Example: sala_fixo 3000 with 10
-            // months gives 3000 / 12 * 10 / 2 = 1250.00. A null salary yields 0. The period is not
-            // capped, so an admission dated after the target year still counts 12 months.
-            return Math.Round((funcionario.sala_fixo.GetValueOrDefault())/12M*periodoConsiderado/2M, 2);
-        }
-
-        
-        internal static decimal Calcula13Integral(geral_funcionario funcionario, DateTime ultimoDiaPeriodoAtual)
-        {
-            // Same month count as Calcula1aParcela, so the full bonus and the first instalment
-            // stay based on the same period. Changes to one must be mirrored in the other.
-            var periodoConsiderado = funcionario.data_admissao.Value.Year < ultimoDiaPeriodoAtual.Year ? 12 : 12 - funcionario.data_admissao.Value.Month;
-
-            if (periodoConsiderado < 12)
-            {
-                var admissao = DateTime.DaysInMonth(funcionario.data_admissao.Value.Year, funcionario.data_admissao.Value.Month) -
-                                 funcionario.data_admissao.Value.Day + 1;
-
-                // 15 dias de trabalho ou mais, conta como mês trabalhado
-                if (admissao > 14)
-                    periodoConsiderado++;
-            }
-
-            // Full proportional bonus, with no halving. Example: sala_fixo 3000 with 10 months
-            // gives 2500.00, and the event 14 entry later offsets the 1250.00 first instalment.
-            return Math.Round((funcionario.sala_fixo.GetValueOrDefault())/ 12M * periodoConsiderado, 2);
         }
 
         private void exibeRodapeSaldos(bool exibir)

@@ -23,6 +23,7 @@ using UserControl = System.Windows.Controls.UserControl;
 
 using MouseKeyboardLibrary;
 
+using Cash.FolhaPagamento.FolhaMensal.CalculosFolhaPagamento;
 
 namespace Cash.FolhaPagamento.FolhaMensal
 {
