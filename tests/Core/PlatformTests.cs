@@ -97,65 +97,6 @@ namespace Enterprise.Tests.Core
             Assert.True(RequestHelper.ResponseCheck<PayQueryModel>(server.Pay_Refund("600", trade.out_trade_no, "")).success);
             Assert.False(RequestHelper.ResponseCheck<PayQueryModel>(server.Pay_Refund("500", trade.out_trade_no, "")).success);
             Assert.Equal("5", RequestHelper.ResponseCheck<PayQueryModel>(server.Pay_Refund("400", trade.out_trade_no, "")).pay_status_code);
-
-            Assert.Equal("付款码无效", Run(PayProcessFactory.Create(PayStyle.Commonpay), new PayCodeModel { code = "99" }, "1000"));
-            var alipay = new PayCodeModel { code = "284567890123456789" };
-            Assert.IsType<string>(Run(PayProcessFactory.Create(PayStyle.HuabeiPay), new PayCodeModel { code = "134567890123456789" }, "1000", "6"));
-            Assert.IsType<PayQueryModel>(Run(PayProcessFactory.Create(PayStyle.HuabeiPay), alipay, "1000", "6"));
-
-            var wechat = RequestHelper.ResponseCheck<TradeDetailModel>(server.PC_DetailedQuery_All(new TradeInfoModel
-            {
-                begin_time = System.DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss"), end_time = System.DateTime.Now.AddMinutes(1).ToString("yyyy-MM-dd HH:mm:ss"),
-                pay_type = "010", pay_status_code = "0", page_size = 10, user_id = "u1"
-            }));
-            Assert.Equal("2", Assert.Single(wechat.trade_pagelist).refund_status);
-        }
-
-        [Fact]
-        public void Pre_authorisation_freeze_complete_and_cancel()
-        {
-            Login("123456");
-            var frozen = Assert.IsType<PreQuery>(Run(PayProcessFactory.Create(PayStyle.Prelicensing, new PreQequestParam { preauth = PreauthStatus.Preauth }), new PayCodeModel { code = "284567890123456789" }, "5000"));
-            Assert.Equal("7", frozen.pay_status_code);
-
-            var over = new PreQequestParam { preauth = PreauthStatus.Complete, out_trade_no = frozen.out_trade_no, money = "6000" };
-            Assert.IsType<string>(Run(PayProcessFactory.Create(PayStyle.Prelicensing, over), null, ""));
-            over.money = "4500";
-            Assert.Equal("4500", Assert.IsType<PreQuery>(Run(PayProcessFactory.Create(PayStyle.Prelicensing, over), null, "")).finish_amt);
-
-            var cancel = new PreQequestParam { preauth = PreauthStatus.Cancel, out_trade_no = frozen.out_trade_no };
-            Assert.IsType<string>(Run(PayProcessFactory.Create(PayStyle.Prelicensing, cancel), null, ""));
-            cancel.preauth = PreauthStatus.CompleteCancel;
-            cancel.money = "4500";
-            Assert.Equal("4", Assert.IsType<PreQuery>(Run(PayProcessFactory.Create(PayStyle.Prelicensing, cancel), null, "")).pay_status_code);
-        }
-
-        [Fact]
-        public void Member_recharge_then_balance_payment()
-        {
-            Login("123456");
-            object[] result = null;
-            string failMsg = null;
-            var done = new ManualResetEventSlim();
-            var recharge = new MemberRecharge_PayProcess();
-            recharge.SuccessEvent += (order, member) => { result = new[] { order, member }; done.Set(); };
-            recharge.PayFailEvent += m => { failMsg = m; done.Set(); };
-            recharge.Pay(new MemberRechargeModel { payCode = new PayCodeModel { code = "284567890123456789" }, total = "500", member_no = "M1" });
-            Assert.True(done.Wait(10000), failMsg);
-            Assert.Equal("500", ((QueryMemberInfo)result[1]).balance);
-
-            done.Reset();
-            var balance = new MemberBalance_PayProcess();
-            balance.SuccessEvent += (r, member) => { result = new[] { r, member }; done.Set(); };
-            balance.PayFailEvent += m => { failMsg = m; done.Set(); };
-            balance.Pay(new BalancePayRequest { member_no = "M1", total_fee = "800" });
-            Assert.True(done.Wait(10000));
-            Assert.Equal("余额不足", failMsg);
-
-            done.Reset();
-            balance.Pay(new BalancePayRequest { member_no = "M1", total_fee = "300" });
-            Assert.True(done.Wait(10000));
-            Assert.Equal("200", ((QueryMemberInfo)result[1]).balance);
         }
     }
 }

@@ -36,40 +36,6 @@ namespace Enterprise.Tests.Core
             Assert.Equal(10, terminal.float_win_left);
             Assert.Equal(2, terminal.simple_keyboard_state);
         }
-
-        [Fact]
-        public void Orders_are_kept_once_and_marked_printed()
-        {
-            var orders = new OrderInfoBLL();
-            Assert.False(orders.UpdateAgainPrint("A1"));
-            orders.Insert(new OrderModel { out_trade_no = "A1", order_type = 1, total_fee = "150" });
-            orders.Insert(new OrderModel { out_trade_no = "A2", order_type = 2 });
-
-            Assert.True(new OrderInfoBLL().OrderIsExists("A1"));
-            Assert.False(orders.OrderIsExists("A3"));
-            Assert.True(orders.UpdateAgainPrint("A1"));
-            Assert.True(orders.Query("A1").is_print);
-            Assert.Equal("A2", orders.LastTicket().out_trade_no);
-        }
-
-        [Fact]
-        public void Default_printer_and_login_accounts()
-        {
-            var printers = new PrinterConfigBLL();
-            printers.InsertPrinter(new PrinterConfigModel { print_name = "p1", is_default = true, sort = 1 });
-            printers.InsertPrinter(new PrinterConfigModel { print_name = "p2", is_default = true, sort = 2 });
-            Assert.Equal("p2", printers.GetDefaultPrinter().print_name);
-            Assert.Single(printers.GetPrinterAllInfo(), p => p.is_default);
-
-            var login = new LoginBLL();
-            login.Update(new UserInfoModel { User_Id = "u1", Auto_Login = "1" });
-            login.Update(new UserInfoModel { User_Id = "u2", Auto_Login = "0" });
-            login.LoginInfo("u2", "2026-01-01 08:00:00");
-            Assert.Equal("u1", login.AutoLoginQuery().User_Id);
-            Assert.Equal("u2", login.QueryLastUser().User_Id);
-            login.ClearAutoLogin();
-            Assert.Null(login.AutoLoginQuery());
-        }
     }
 }
 

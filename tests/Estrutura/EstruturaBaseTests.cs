@@ -28,13 +28,14 @@ namespace Enterprise.Tests.Estrutura
 
         static string Conexao(string banco) => new MySqlConnectionStringBuilder(Servidor.ConnectionString) { Database = banco }.ConnectionString;
 
-        object Executa(string sql, bool noBanco = true)
+        object Executa(string sql, bool noBanco = true, string nome = null)
         {
             using (var conexao = new MySqlConnection(Conexao(noBanco ? banco : "")))
             {
                 conexao.Open();
                 var comando = new MySqlCommand(sql, conexao);
                 comando.Parameters.AddWithValue("@banco", banco);
+                comando.Parameters.AddWithValue("@nome", nome);
                 return comando.ExecuteScalar();
             }
         }
@@ -87,11 +88,11 @@ namespace Enterprise.Tests.Estrutura
         {
             Verifica(TabelasCashTitanium());
             Executa("ALTER TABLE cash_banco_caixa DROP COLUMN stat_caixa_diario, DROP COLUMN nome_titular");
-            Executa("INSERT INTO cash_banco_caixa (nome_banco_caixa) VALUES ('CAIXA')");
+            Executa("INSERT INTO cash_banco_caixa (nome_banco_caixa) VALUES (@nome)", nome: "CAIXA");
 
             Verifica(TabelasCashTitanium());
 
-            Assert.Equal(1L, Convert.ToInt64(Executa("SELECT COUNT(*) FROM cash_banco_caixa WHERE nome_banco_caixa = 'CAIXA' AND stat_caixa_diario = 0 AND nome_titular IS NULL")));
+            Assert.Equal(1L, Convert.ToInt64(Executa("SELECT COUNT(*) FROM cash_banco_caixa WHERE nome_banco_caixa = @nome AND stat_caixa_diario = 0 AND nome_titular IS NULL", nome: "CAIXA")));
             Assert.Contains("cash_banco_caixa stat_caixa_diario tinyint(1) NO 0  ", Colunas());
         }
     }

@@ -107,7 +107,7 @@ namespace Cash.Cadastro.BancosCaixa
             // an edit without changing the short code does not report it as a duplicate of itself.
             if (Contexto.cash_banco_caixa.Any(p => p.nume_codigo_reduzido == itemAtual.nume_codigo_reduzido && p.codi_banco_caixa != itemAtual.codi_banco_caixa))
             {
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Já existe uma Conta de Banco ou Caixa cadastrada com esse Código Reduzido.", CorFundo.VERMELHO);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Já existe uma Conta de Banco ou Caixa cadastrada com esse Código Reduzido.");
                 nume_codigo_reduzidoTextBox.Focus();
                 return false;
             }
@@ -130,7 +130,7 @@ namespace Cash.Cadastro.BancosCaixa
             {
                if (string.IsNullOrEmpty(itemAtual.nume_banco_conta_corrente) || itemAtual.nume_banco_conta_corrente.Contains("-") == false)
                {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Nº da Conta deve conter o dígito verificador separado por hífen.", CorFundo.VERMELHO);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Nº da Conta deve conter o dígito verificador separado por hífen.");
                     nume_banco_conta_correnteTextBox.Focus();
                     return false;
                 }
@@ -139,7 +139,7 @@ namespace Cash.Cadastro.BancosCaixa
                 // while "1234" fails.
                 if (string.IsNullOrEmpty(itemAtual.nume_banco_agencia) || itemAtual.nume_banco_agencia.Length < 5)
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Nº da Agência deve conter 4 posições + o dígito verificador.", CorFundo.VERMELHO);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Nº da Agência deve conter 4 posições + o dígito verificador.");
                     nume_banco_agenciaTextBox.Focus();
                     return false;
                 }
@@ -148,7 +148,7 @@ namespace Cash.Cadastro.BancosCaixa
                 // selected value. The combo text must therefore begin with the bank number.
                 if (bancoCompensacaoComboBox.Text.StartsWith("748") && string.IsNullOrEmpty(itemAtual.nume_banco_operacao))
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", informme o Nº do Posto de Serviço/Cooperativa do SICREDI", CorFundo.VERMELHO);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", informme o Nº do Posto de Serviço/Cooperativa do SICREDI");
                     nume_banco_operacaoTextBox.Focus();
                     return false;
                 }
@@ -166,7 +166,7 @@ namespace Cash.Cadastro.BancosCaixa
 
                 if (string.IsNullOrEmpty(itemAtual.nume_carteira))
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", informe a Carteira de Cobrança.", CorFundo.VERMELHO);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", informe a Carteira de Cobrança.");
                     carteiraCobrancaTextBox.Focus();
                     return false;
                 }
@@ -182,7 +182,7 @@ namespace Cash.Cadastro.BancosCaixa
                 // filled, since the switch has no case for them.
                 if (string.IsNullOrEmpty(chavePixTextBox.Text))
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a chave PIX não foi preenchida!", CorFundo.VERMELHO);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a chave PIX não foi preenchida!");
                     chavePixTextBox.Focus();
                     return false;
                 }
@@ -193,7 +193,7 @@ namespace Cash.Cadastro.BancosCaixa
                         var valida = new ValidaCPF();
                         if (valida.Validate(itemAtual.chav_pix, System.Globalization.CultureInfo.CurrentCulture) != ValidationResult.ValidResult)
                         {
-                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o CPF informado é inválido!", CorFundo.VERMELHO);
+                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o CPF informado é inválido!");
                             chavePixTextBox.Focus();
                             return false;
                         }
@@ -202,7 +202,7 @@ namespace Cash.Cadastro.BancosCaixa
                         var valida2 = new ValidaCNPJ();
                         if (valida2.Validate(itemAtual.chav_pix, System.Globalization.CultureInfo.CurrentCulture) != ValidationResult.ValidResult)
                         {
-                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o CNPJ informado é inválido!", CorFundo.VERMELHO);
+                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o CNPJ informado é inválido!");
                             chavePixTextBox.Focus();
                             return false;
                         }
@@ -210,7 +210,7 @@ namespace Cash.Cadastro.BancosCaixa
                     case 4:
                         if (!Preenchimento.ValidaEmail(itemAtual.chav_pix))
                         {
-                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o E-mail informado é inválido!", CorFundo.VERMELHO);
+                            MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o E-mail informado é inválido!");
                             chavePixTextBox.Focus();
                             return false;
                         }

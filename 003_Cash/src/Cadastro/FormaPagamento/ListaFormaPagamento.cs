@@ -68,7 +68,7 @@ namespace Cash.Cadastro.FormaPagamento
                 return;
             ((CashEntidades) ListaBaseTela.Contexto).cash_forma_pagamento.DeleteObject((cash_forma_pagamento) ListaBaseTela.ItemSelecionado);
             ((ObjectContext) ListaBaseTela.Contexto).SaveChanges();
-            MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", Item excluído com sucesso", CorFundo.VERDE);
+            MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", Item excluído com sucesso");
         }
         
         public bool AplicaPesquisa(object o)

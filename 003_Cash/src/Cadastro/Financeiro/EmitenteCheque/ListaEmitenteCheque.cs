@@ -77,7 +77,7 @@ namespace Cash.Cadastro.Financeiro.EmitenteCheque
             {
                 ((CashEntidades)ListaBaseTela.Contexto).cash_cheque_proprio_emitente.DeleteObject((cash_cheque_proprio_emitente)ListaBaseTela.ItemSelecionado);
                 ListaBaseTela.Contexto.SaveChanges();
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Item excluído com sucesso", CorFundo.VERDE);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Item excluído com sucesso");
             }
         }
 

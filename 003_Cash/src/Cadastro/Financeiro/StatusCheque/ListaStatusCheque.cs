@@ -84,7 +84,7 @@ namespace Cash.Cadastro.Financeiro.StatusCheque
                 // SaveChanges goes through the list's context, the same one that tracks the
                 // deleted object.
                 ListaBaseTela.Contexto.SaveChanges();
-                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Item excluído com sucesso", CorFundo.VERDE);
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Item excluído com sucesso");
             }
         }
 
