@@ -1,6 +1,6 @@
 // Stand-in for the payment platform: its state and rules. PAYMENTS HERE ARE NOT REAL.
-// The cashier's refund check (service password), shift summary and detail, and member activity queries (none defined) are
-// answered too; the shift report is accepted and not kept.
+// The cashier's refund check (service password), shift summary and detail, Huabei rates (platform.json; no merchant-paid
+// interest activity) and member activity queries (none defined) are answered too; the shift report is accepted and not kept.
 // Accounts, stores and members come from platform.json; trades, pre-authorisations, refunds, tokens and balances
 // are kept in memory.
 // Amounts are in cents. Calls after login must carry key_sign = md5(key=value& sorted by key, then access_token=TOKEN).
@@ -32,6 +32,8 @@ namespace PayPlatform
         public List<Store> stores = new List<Store>();
         public List<User> users = new List<User>();
         public List<Member> members = new List<Member>();
+        /// <summary>花呗分期费率（期数 -> 手续费率，万分之几），来自 platform.json</summary>
+        public Dictionary<string, string> huabei_rates = new Dictionary<string, string>();
 
         private readonly Dictionary<string, Session> sessions = new Dictionary<string, Session>();
         private readonly Dictionary<string, Trade> trades = new Dictionary<string, Trade>();
@@ -82,6 +84,9 @@ namespace PayPlatform
                     case "PC_DetailedQuery": return Ok(new Dictionary<string, object> { ["datalist"] = ShiftTrades(req).Select(t => Detail(t)) });
                     case "PC_AggregationQuery": return Aggregation(req);
                     case "PC_ReportStatistics": return Ok();
+                    case "Pay_HuabeiStagedActivities": return Ok(new Dictionary<string, object> { ["activity_status"] = "0" });
+                    case "Pay_HuabeiRateList": return Ok(new Dictionary<string, object>
+                        { ["rate_list_json"] = JsonConvert.SerializeObject(huabei_rates.Select(r => new { periods = r.Key, rate = r.Value })) });
                     case "QueryRechargeActivity": return Ok(new Dictionary<string, object> { ["recharge_type"] = "ANY", ["manual_switch"] = "1", ["fixed_rule"] = "" });
                     case "QueryDiscoutActivity": return Ok(new Dictionary<string, object> { ["activities"] = "[]" });
                     case "QueryUserCoupons": return Ok(new Dictionary<string, object> { ["coupons"] = "[]" });
