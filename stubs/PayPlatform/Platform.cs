@@ -52,6 +52,9 @@ namespace PayPlatform
                 // The caller is the session whose token signs the request; before login the token is empty.
                 string token = sessions.Keys.FirstOrDefault(t => Sign(req, t) == Get(req, "key_sign"));
                 Session session = token == null ? null : sessions[token];
+                // The platform keeps no order-code rule and no OSS settings: an empty answer, and the cashier keeps its own.
+                if (method == "GetOrderMatchRule" || method == "GetOSSConfig")
+                    return null;
                 if (session == null && method != "PC_FindUserList" && method != "PC_Login")
                     return Fail("签名错误或未登录");
                 switch (method)

@@ -47,7 +47,8 @@ namespace PayPlatform
                 body = reader.ReadToEnd();
             var request = JsonConvert.DeserializeObject<Dictionary<string, string>>(body) ?? new Dictionary<string, string>();
             string method = context.Request.Url.Segments[context.Request.Url.Segments.Length - 1];
-            byte[] answer = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(platform.Call(method, request)));
+            var result = platform.Call(method, request);
+            byte[] answer = result == null ? new byte[0] : Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(result));
             context.Response.ContentType = "application/json";
             context.Response.ContentLength64 = answer.Length;
             context.Response.OutputStream.Write(answer, 0, answer.Length);
