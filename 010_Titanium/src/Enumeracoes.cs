@@ -118,7 +118,10 @@ namespace Titanium
         // Read by Cash's payables, provisions and cheque screens as Titanium.Parametros.
         E_DEBITA_CONTA_COMISSAO_SN,
         EXIBIR_FUNCIONARIOS_DEMITIDOS_SN,
-        V_EXIBIR_APENAS_FUNCIONARIOS_ATIVOS_SN
+        V_EXIBIR_APENAS_FUNCIONARIOS_ATIVOS_SN,
+        // Read by Cash's cash book and bank accounts (Movimento/CaixaDiario, ContaCorrente) as Titanium.Parametros.
+        E_EXIBE_CODIGO_FUNCIONARIO_NAS_LISTAGENS,
+        UtilizaFuncionarioIxleTia_SN
     }
 
 
