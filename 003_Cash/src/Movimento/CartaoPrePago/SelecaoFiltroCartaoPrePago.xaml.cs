@@ -40,6 +40,12 @@ namespace Cash.Movimento.CartaoPrePago
 
             Activated += (sender, args) =>
             {
+                // Before any search the period is the current month.
+                if (DataInicialAtual == DateTime.MinValue)
+                {
+                    DataInicialAtual = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+                    DataFinalAtual = DateTime.Today;
+                }
                 relacionamentoComboBox.SelectedValue = CodigoRelacionamentoAtual;
                 dataInicialTextBox.Text = DataInicialAtual.ToShortDateString();
                 dataFinalTextBox.Text = DataFinalAtual.ToShortDateString();
