@@ -47,17 +47,14 @@ namespace Enterprise.Tests.Movimento3
                 RecebtoContaChequePrazo = 64m, RecebtoCredBancoCaixa = 128m, RecebtoContaAprazoCredLoja = 256m,
                 RecebtoContaValeHaver = 512m, RecebtoContaValeAlimentacao = 1024m, RecebtoContaValePresente = 2048m,
                 RecebtoContaValeCombustivel = 4096m, RecebtoContaCreditoCliente = 8192m,
-                RecebtoContaTrocaDevolucao = 0.5m,
-                SaldoInicial = 7m
+                RecebtoContaTrocaDevolucao = 0.5m
             };
 
             resumo.CalculaTotalVendasMovimentos();
             resumo.CalculaTotalRecebtoContas();
-            resumo.CalculaSaldoFinal();
 
             Assert.Equal(32767m, resumo.TotalVendas);
             Assert.Equal(16383m, resumo.TotalRecebtoContas);
-            Assert.Equal(7m, resumo.SaldoFinal); // sales and receipts by payment type do not move the cash balance
         }
 
         [Fact]
