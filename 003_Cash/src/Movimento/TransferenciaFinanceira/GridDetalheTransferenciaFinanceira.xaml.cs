@@ -167,7 +167,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                 {
                     MensagemAlerta.Exibe(
                         Login.UsuarioRegistrado.nome_usuario + ", informe a  Filial de Origem.",
-                        CorFundo.Vermelha);
+                        CorFundo.VERMELHO);
                     filialOrigemTextBox.Focus();
                     return false;
                 }
@@ -175,7 +175,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                 {
                     MensagemAlerta.Exibe(
                         Login.UsuarioRegistrado.nome_usuario + ", informe a  Filial de Destino.",
-                        CorFundo.Vermelha);
+                        CorFundo.VERMELHO);
                     filialDestinoTextBox.Focus();
                     return false;
                 }
@@ -196,7 +196,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                 {
                     MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario +
                                          ", o valor da transferência não pode ser menor ou igual a 0,00. Por favor, verifique.",
-                         CorFundo.Laranja);
+                         CorFundo.LARANJA);
                     valorMovimentoTextBox.Focus();
                     return false;
                 }
@@ -230,7 +230,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                         {
                             MensagemAlerta.Exibe(
                                 Login.UsuarioRegistrado.nome_usuario + ", é necessário indicar um relacionamento.",
-                                CorFundo.Azul);
+                                CorFundo.AZUL);
                             relacionamentoComboBox.Focus();
                             return false;
                         }
@@ -243,7 +243,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                         {
                             MensagemAlerta.Exibe(
                                 Login.UsuarioRegistrado.nome_usuario + ", é necessário indicar um emitente.",
-                                CorFundo.Azul);
+                                CorFundo.AZUL);
                             emitenteComboBox.Focus();
                             return false;
                         }
@@ -258,7 +258,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                         {
                             MensagemAlerta.Exibe(
                                 Login.UsuarioRegistrado.nome_usuario + ", O número de cheque informado não é válido.",
-                                CorFundo.Laranja);
+                                CorFundo.LARANJA);
                             numeroChequeTextBox.Focus();
                             return false;
                         }
@@ -324,7 +324,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                             MensagemAlerta.Exibe(
                                 Login.UsuarioRegistrado.nome_usuario +
                                 ", não há Movimento de Caixa ABERTO para vincular o Recebimento.",
-                                CorFundo.Laranja);
+                                CorFundo.LARANJA);
                         return false;
                     }
                     //Cria lançamento a débito no caixa diário
@@ -358,7 +358,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                     if (bancoDestino.exig_debito_funcionario.EhVerdadeiro() &&
                         itemAtual.codi_funcionario.EstaNuloOuZero())
                     {
-                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a Conta " + descricaoDestino + "\nexige Funcionário p/ Débito na Ficha", CorFundo.Azul);
+                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a Conta " + descricaoDestino + "\nexige Funcionário p/ Débito na Ficha", CorFundo.AZUL);
                         bancoCaixaDestinoComboBox.Focus();
                         return false;
                     }
@@ -391,7 +391,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                             MensagemAlerta.Exibe(
                                 Login.UsuarioRegistrado.nome_usuario +
                                 ", não há Movimento de Caixa ABERTO para vincular o Recebimento.",
-                                CorFundo.Laranja);
+                                CorFundo.LARANJA);
                         return false;
                     }
                     //Cria lançamento a crédito no caixa diário
@@ -430,7 +430,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                     {
                         MensagemAlerta.Exibe(
                             Login.UsuarioRegistrado.nome_usuario + ", o dados do Cheque estão incompletos.",
-                            CorFundo.Laranja);
+                            CorFundo.LARANJA);
                         return false;
                     }
                     itemAtual.codi_cheque_recebido_destino =
@@ -603,7 +603,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
             if (currentItem.data_movimento > DateTime.Today)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data futura recusada.",
-                    CorFundo.Azul);
+                    CorFundo.AZUL);
                 dataTransferenciaTextBox.Focus();
                 return false;
             }
@@ -819,12 +819,12 @@ namespace Cash.Movimento.TransferenciaFinanceira
             {
                 if (!GerenciadorPermissoes.UsuarioAtualPossui(
                     Permissoes.Cash_Movimento_AlteraEnvioDeDebitoParaFichaDeFuncionarioSN,
-                    TipoPermissao.SuperUsuario))
+                    TipoPermissao.Sim))
                 {
                     MensagemAlerta.Exibe(
                         Login.UsuarioRegistrado.nome_usuario +
                         ", você não tem permissão para alterar o Envio de Débito para a Ficha de Funcinários",
-                        CorFundo.Azul);
+                        CorFundo.AZUL);
                     return;
                 }
                 EstaAlterandoDebitoFuncionario = true;
@@ -865,7 +865,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                 {
                     MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario +
                                          ", selecione corretamente o Funcionário.",
-                        CorFundo.Laranja);
+                        CorFundo.LARANJA);
                     funcionarioDebitoComboBox.Focus();
                     return false;
                 }
@@ -880,7 +880,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                     if (MensagemAlerta.Pergunta(
                         Login.UsuarioRegistrado.nome_usuario +
                         ", você confirma a Data do débito na Ficha do Funcionário anterior à data da Transferência ?",
-                        CorFundo.Azul) == BotaoSelecao.Nao)
+                        CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                     {
                         dataDebitoFuncionarioTextBox.Focus();
                         return false;
