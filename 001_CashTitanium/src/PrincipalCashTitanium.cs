@@ -58,6 +58,7 @@ namespace CashTitanium
             AdicionaPanorama("Titanium", new Dictionary<Enum, Func<UIElement>>
             {
                 { Titanium.Permissoes.Titanium_Ambiente_EmpresasTL, () => new ListaEmpresas() },
+                { Titanium.Permissoes.Titanium_Gerencial_GerenciamentoDeUsuariosTL, () => new Titanium.Ambiente.Usuarios.ListaUsuarios() },
                 { Titanium.Permissoes.Titanium_Ambiente_PontoDeAcessoTL, () => new ListaPontoAcesso() },
                 { Titanium.Permissoes.Titanium_Ambiente_TabelasBasicasTL, () => new ListaUnidadeMedida() },
                 { Titanium.Permissoes.Titanium_Cadastro_CategoriaImobilizadoTL, () => new ListaCategoriaImobilizado(null) },
