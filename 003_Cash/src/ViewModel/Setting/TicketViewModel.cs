@@ -1169,7 +1169,7 @@ namespace Cash.ViewModel.Setting
         private void InitTicketData()
         {
             //查询小票类型
-            this.Querylocaldata(PreStyle.MemberBalance);
+            this.Querylocaldata(PreStyle.Pay);
             //创建NEW小票信息
             this.SetTicketTemplate();
 
@@ -1249,7 +1249,7 @@ namespace Cash.ViewModel.Setting
             // Refund tickets have no order QR code: it is hidden and forced off. The merchant
             // custom name is not reloaded for this type, so the previous values stay in the
             // fields.
-            if (PrintStyle == PreStyle.MemberRecharge)
+            if (PrintStyle == PreStyle.Refund)
             {
                 this.SyncContent = "同步到支付凭证";
                 this.MoneyFontChkContent = "退款金额";
@@ -1295,11 +1295,11 @@ namespace Cash.ViewModel.Setting
             // Index 0 is the payment ticket; any other index loads the refund settings.
             if (this.TicketTypeSelectIndex == 0)
             {
-                _preStyle = PreStyle.MemberBalance;
+                _preStyle = PreStyle.Pay;
             }
             else
             {
-                _preStyle = PreStyle.MemberRecharge;
+                _preStyle = PreStyle.Refund;
             }
 
             // Written before Querylocaldata replaces ticketConfigObject, so this value lands on
@@ -1817,10 +1817,10 @@ namespace Cash.ViewModel.Setting
                 ticketTypeIndexList.Add(this._ticketTypeSelectIndex + 1);
             }
 
-            // PreStyle.MemberRecharge is compared as index + 1, so a refund ticket (index 1) matches when
+            // PreStyle.Refund is compared as index + 1, so a refund ticket (index 1) matches when
             // its enum value is 2. Its order QR fields are nulled before Update and are not
             // written as refund settings.
-            if ((this._ticketTypeSelectIndex + 1) == (int)PreStyle.MemberRecharge)
+            if ((this._ticketTypeSelectIndex + 1) == (int)PreStyle.Refund)
             {
                 this.ticketConfigObject.is_qrcode = null;
                 this.ticketConfigObject.qrcode_width = null;
