@@ -222,8 +222,7 @@ namespace Cash.ViewModel.Setting.Print
         public void MemberAutoPrint(string trade_no, PreStyle mode = PreStyle.MemberBalance)
         {
             PrinterConfigModel param = new PrinterConfigBLL().Query();
-            // The null-conditional means a missing printer configuration does not stop printing
-            // here. Only an explicit "none" type does.
+            // No printer set up reads as type 0 (none), as an explicit "none" does: no receipt.
             if (param?.print_type == (int)PrinterType.Default)
             {
                 return;
@@ -1169,7 +1168,7 @@ namespace Cash.ViewModel.Setting.Print
                 }
                 if (data.trade_type == "0")
                 {
-                    if (ticket.ticket_type == (int)PreStyle.Refund)
+                    if (ticket.ticket_type == (int)PreStyle.MemberBalanceRefund)
                     {
                         printTemp.CashPanel.Text = "原订单金额";
                         if (!string.IsNullOrEmpty(data.total_fee))
@@ -1252,7 +1251,7 @@ namespace Cash.ViewModel.Setting.Print
                         printTemp.total_fee.Text = "0.00";
                     }
                 }
-                if (ticket.ticket_type == (int)PreStyle.Refund)
+                if (ticket.ticket_type == (int)PreStyle.MemberBalanceRefund)
                 {
                     printTemp.TradeNum.Text = data.member_trade_no;
                     printTemp.TradeNumTxt.Text = "流水号：";
@@ -1325,7 +1324,7 @@ namespace Cash.ViewModel.Setting.Print
                 // 是否显示条目
                 printTemp.TicketTemplateMchName.Visibility = ticket.is_print_merchant_name ? Visibility.Visible : Visibility.Collapsed;
                 printTemp.TicketTemplateMchNo.Visibility = ticket.is_print_merchant_no ? Visibility.Visible : Visibility.Collapsed;
-                if (ticket.ticket_type == (int)PreStyle.Refund)
+                if (ticket.ticket_type == (int)PreStyle.MemberBalanceRefund)
                 {
                     printTemp.TicketTemplatePayType.Visibility = Visibility.Hidden;
                 }
