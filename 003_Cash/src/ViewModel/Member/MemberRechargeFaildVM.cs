@@ -4,7 +4,6 @@ using Cash.Service;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
-using Lierda.WPFHelper;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -135,7 +134,7 @@ namespace Cash.ViewModel.Member
         /// </summary>
         private void BackMethod()
         {
-            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Recharge);
+            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Vip_Recharge);
         }
         /// <summary>
         /// 重新充值方法

@@ -1,11 +1,8 @@
 using Cash.Common.Global;
 using Cash.Core.Database.BLL;
 using Cash.LogManager;
-using Cash.Model.DBModel;
 using Cash.Model.Enum;
 using Cash.Model.PCModel;
-using Cash.ViewModel.Main.Card;
-using Cash.ViewModel.Main.Receivable;
 using Cash.ViewModel.Main.Refund;
 using Cash.ViewModel.Setting.Print;
 using Cash.Win;
@@ -442,7 +439,7 @@ namespace Cash.ViewModel.Detail.TradeDetail
             pvm.OutTradeNumber = TradeOrderNo;
             pvm.OpenRefundPaenlMethod(() =>
             {
-                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.CouponPackage);
+                ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Detail);
             });
             ViewModelLocator.Instance.MinorVM.CloseMinorMethod();
         }
@@ -487,7 +484,7 @@ namespace Cash.ViewModel.Detail.TradeDetail
             // changed afterwards.
             singel_detail.order_type = "1";
 
-            new PrintProvider().StartPrint(singel_detail, PreStyle.Other, PrintMode.SinglePrint);
+            new PrintProvider().StartPrint(singel_detail, PreStyle.Pay, PrintMode.Manual);
         }
     }
 }
