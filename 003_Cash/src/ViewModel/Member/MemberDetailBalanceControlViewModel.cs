@@ -1,5 +1,4 @@
 using Cash.Common.Global;
-using Cash.Interfaces.Member;
 using Cash.Win;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
@@ -684,7 +683,7 @@ namespace Cash.ViewModel.Member
                 return;
             }
             PrintProvider pp = new PrintProvider();
-            pp.MemberStartPrint(singel_detail, Model.Enum.PreStyle.MemberBalanceDetail);
+            pp.MemberStartPrint(singel_detail, Model.Enum.PreStyle.MemberBalance);
         }
     }
 }

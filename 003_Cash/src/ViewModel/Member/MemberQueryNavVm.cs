@@ -4,7 +4,6 @@ using Cash.Model.Member;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
-using Lierda.WPFHelper;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -206,7 +205,7 @@ namespace Cash.ViewModel.Member
         public void Init(MenuType menuType)
         {
             // The query menu opens recharge history; every other menu type opens the balance view.
-            if (menuType == MenuType.Query)
+            if (menuType == MenuType.Vip_RechargeDetail)
             {
                 MemberRechargeMethod();
             }

@@ -1,10 +1,9 @@
+using Cash.CashControls.Member;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using Cash.CashControls.BasicData;
-using Cash.CashControls.Member;
 using Cash.Common;
 using Cash.Common.Global;
 using Cash.Helper;
@@ -12,7 +11,6 @@ using Cash.LogManager;
 using Cash.Model;
 using Cash.Model.Enum;
 using Cash.Model.Member;
-using Cash.Model.Membership;
 using Cash.Service;
 using Cash.Win;
 using GalaSoft.MvvmLight;
@@ -449,7 +447,7 @@ namespace Cash.ViewModel.Member
             // The timer is stopped before navigating so that no further ticks fire for a screen
             // that has been left.
             CloseTimer();
-            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.ScanPayMentWin);
+            ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Vip_Recharge);
         }
 
         /// <summary>
