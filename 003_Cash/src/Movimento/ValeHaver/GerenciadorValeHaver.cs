@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Cash.Movimento.CaixaDiario;
 using Cash.Movimento.ContaCorrente;
+using Gma.QrCodeNet.Encoding.Windows.Controls;
 using Titanium;
 using Titanium.Controles;
 using Titanium.Utilitarios;
