@@ -35,6 +35,13 @@ namespace Titanium.Controles
             }
         }
 
+        // Form used by ClienteValrazo: the buttons shown are chosen (NENHUM falls back to OK in the window).
+        public static void Exibe(string mensagem, CorFundo tipoJanela, BotoesVisiveis botoes, short tempoEspera = 0)
+        {
+            FechaJanelaMensagemAberta();
+            new MensagemAlertaWindow(mensagem, tipoJanela, botoes, tempoEspera).ShowDialog();
+        }
+
         public static void ExibeTempoDecorrido(DateTime horaInicio)
         {
             FechaJanelaMensagemAberta();
@@ -51,7 +58,7 @@ namespace Titanium.Controles
             return BotaoRetorno;
         }
 
-        public static bool ConfirmaExclusao(string mensagem)
+        public static bool ConfirmaExclusao(string mensagem = "o item selecionado")
         {
             FechaJanelaMensagemAberta();
             // The answer counts as a confirmation only when it is SIM. NAO, a timeout and every

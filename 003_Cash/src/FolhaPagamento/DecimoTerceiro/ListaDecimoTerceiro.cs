@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Media;
 using Cash.FolhaPagamento.FolhaMensal;
+using Cash.FolhaPagamento.FolhaMensal.CalculosFolhaPagamento;
 using Cash.Utilitarios;
 using Titanium;
 using static Titanium.Login;
@@ -67,7 +68,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
         /// True unless the parameter equals exactly "S". Any other value, including a missing one,
         /// keeps the per-company separation.
         /// </summary>
-        private readonly bool separaPorEmpresa = GerenciadorParametros.ObterParametro(EmpresaRegistrada, Parametros.CashFolha_DestacarLancamentosRegistradosEmOutrasEmpresas) != "S"; 
+        private readonly bool separaPorEmpresa = GerenciadorParametros.ObterParametro(EmpresaRegistrada, Titanium.Parametros.E_ACESSA_FUNCIONARIOS_DE_OUTRAS_EMPRESAS_E_FILIAIS_SN) != "S"; 
 
         /// <summary>
         /// Método que monta a tela inicial, passando todos os parâmetros necessários
@@ -78,7 +79,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
 
             var Colunas = new List<DataGridColumn>
                               {
-                                  new ColunaTexto("Código", new Binding("codi_folha_pagamento"), alinhamento: AlinhamentoColuna.Direita),
+                                  new ColunaTexto("Código", new Binding("codi_folha_pagamento"), alinhamento: AlinhamentoColuna.DIREITA),
                                   new ColunaTexto("Lançamento", new Binding("data_lancamento") {StringFormat = "{0:d}"}),
                                   new ColunaTexto("Funcionário", new Binding("geral_funcionario.nome_funcionario"), 2),
                                   new ColunaTexto("  Admissão", new Binding("geral_funcionario.data_admissao") { StringFormat = "{0:d}" }),
@@ -86,14 +87,14 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
                                   new ColunaTexto("Documento", new Binding("nume_documento") {StringFormat = "{0:n}"}, 0.7d),
                                   new ColunaTexto("Data Docum.", new Binding("data_documento") {StringFormat = "{0:d}"}, 0d),
                                   new ColunaTexto("Histórico", new Binding("hist_lancamento"), 2),
-                                  new ColunaComposta("Valor", "valo_lancamento", 0.6, AlinhamentoColuna.Direita)
+                                  new ColunaComposta("Valor", "valo_lancamento", 0.6, AlinhamentoColuna.DIREITA)
                                         {
                                             BindingTexto = new Binding("valo_lancamento") {StringFormat = "{0:n}"},
                                             ValorAlinhamentoTexto = TextAlignment.Right,
                                             BindingFrente = new Binding("cash_evento_folha_pagamento.tipo_provento_desconto")
                                                                 {Converter = new MovimentosFuncionariosBackgroundConverter()}
                                         },
-                                  new ColunaTexto("S a l d o", new Binding(".") {Converter = new ConversorSaldoDecimoTerceiroFuncionario(), StringFormat = "{0:n2}"}, 0.6, AlinhamentoColuna.Direita)
+                                  new ColunaTexto("S a l d o", new Binding(".") {Converter = new ConversorSaldoDecimoTerceiroFuncionario(), StringFormat = "{0:n2}"}, 0.6, AlinhamentoColuna.DIREITA)
 
                               };
 
@@ -126,8 +127,8 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
             ListaBaseTela.AdicionaNovoTituloFiltro("", null, Brushes.DarkMagenta);
             ListaBaseTela.AdicionaNovoTituloFiltro("Período:");
             ListaBaseTela.AdicionaNovoTituloFiltro("", null, Brushes.Green);
-            ListaBaseTela.AdicionaNovoBotaoOperacao("Lançar 1ª Parcela", "Ctrl L", lancamento1aParcelaButtonOnClick, ListaBase.AlinhamentoBotao.Esquerda);
-            ListaBaseTela.AdicionaNovoBotaoOperacao("Lançar 2ª Parcela", "Ctrl F", lancamento2aParcelaButtonOnClick, ListaBase.AlinhamentoBotao.Esquerda);
+            ListaBaseTela.AdicionaNovoBotaoOperacao("Lançar 1ª Parcela", "Ctrl L", lancamento1aParcelaButtonOnClick, ListaBase.AlinhamentoBotao.ESQUERDA);
+            ListaBaseTela.AdicionaNovoBotaoOperacao("Lançar 2ª Parcela", "Ctrl F", lancamento2aParcelaButtonOnClick, ListaBase.AlinhamentoBotao.ESQUERDA);
             // The footer must hold the balance panel at index 0. exibeRodapeSaldos looks only at
             // that position and does nothing otherwise.
             ListaBaseTela.RodapeStackPanel.Children.Add(new SaldoContaStackPanel() { Visibility = Visibility.Collapsed});
@@ -177,7 +178,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
         {
             // The confirmation is asked only when no employee is selected, meaning the posting
             // covers every active employee.
-            if (SelecaoFiltroDecimoTerceiro.CodigoFuncionarioAtual == 0 && MensagemAlerta.Pergunta($"{UsuarioRegistrado.nome_usuario}, posso lançar a 1ª PARCELA para TODOS OS FUNCIONÁRIIOS ATIVOS ?", CorFundo.Air, BotoesVisiveis.Sim_Nao) == BotaoSelecao.Nao) return;
+            if (SelecaoFiltroDecimoTerceiro.CodigoFuncionarioAtual == 0 && MensagemAlerta.Pergunta($"{UsuarioRegistrado.nome_usuario}, posso lançar a 1ª PARCELA para TODOS OS FUNCIONÁRIIOS ATIVOS ?", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO) return;
 
             // The first instalment is always dated 30 November of the year chosen in the filter.
             // The same year drives the lookup of existing entries, so reruns in that year update
@@ -188,7 +189,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
 
             if (evento == null)
             {
-                MensagemAlerta.Exibe("Evento Nº 12 -> 13º Salário 1ª Parcela (Interno do Sistema) não localizado.", CorFundo.Vinho);
+                MensagemAlerta.Exibe("Evento Nº 12 -> 13º Salário 1ª Parcela (Interno do Sistema) não localizado.", CorFundo.BORDO);
                 return;
             }
 
@@ -203,7 +204,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
                 // data_lancamento to be non-null.
                 var Lancamento = Contexto.cash_folha_decimo_terceiro.FirstOrDefault(p => p.codi_evento == evento.codi_evento && p.codi_funcionario == itemFuncionario.codi_funcionario && p.data_lancamento.Value.Year == ultimoDiaPeriodoAtual.Year);
 
-                var valor = Calcula1aParcela(itemFuncionario, ultimoDiaPeriodoAtual);
+                var valor = CalculoDecimoTerceiro.Calcula1aParcela(itemFuncionario, ultimoDiaPeriodoAtual);
                 var historicoLancamento = "1ª PARCELA DO 13º SALÁRIO - ANO " + ultimoDiaPeriodoAtual.Year.ToString();
                 
                 //CASO NÃO EXISTA A PREVISÃO DE PROVIENTO CRIA ELE
@@ -237,13 +238,13 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
             // changes in the shared context.
             Contexto.SaveChanges();
             ListaBaseTela.AtualizaLista(false);
-            MensagemAlerta.Exibe($"Pronto {UsuarioRegistrado.nome_usuario}, a 1ª Parcela do 13º foi lançada.", CorFundo.Menta);
+            MensagemAlerta.Exibe($"Pronto {UsuarioRegistrado.nome_usuario}, a 1ª Parcela do 13º foi lançada.", CorFundo.VERDECLARO);
 
         }
 
         private void lancamento2aParcelaButtonOnClick(object sender, RoutedEventArgs routedEventArgs)
         {
-            if (SelecaoFiltroDecimoTerceiro.CodigoFuncionarioAtual == 0 && MensagemAlerta.Pergunta($"{UsuarioRegistrado.nome_usuario}, posso lançar a 2ª PARCELA para TODOS OS FUNCIONÁRIIOS ATIVOS ?", CorFundo.Air, BotoesVisiveis.Sim_Nao) == BotaoSelecao.Nao) return;
+            if (SelecaoFiltroDecimoTerceiro.CodigoFuncionarioAtual == 0 && MensagemAlerta.Pergunta($"{UsuarioRegistrado.nome_usuario}, posso lançar a 2ª PARCELA para TODOS OS FUNCIONÁRIIOS ATIVOS ?", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO) return;
 
             // The full bonus and the deduction are dated 20 December of the filter year. The same
             // year selects the existing entries to update.
@@ -258,7 +259,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
             // so a full bonus is never posted without its deduction entry.
             if (evento13 == null)
             {
-                MensagemAlerta.Exibe("Evento Nº 13 -> 13º Salário Integral (Interno do Sistema) não localizado.", CorFundo.Vinho);
+                MensagemAlerta.Exibe("Evento Nº 13 -> 13º Salário Integral (Interno do Sistema) não localizado.", CorFundo.BORDO);
                 return;
             }
 
@@ -267,7 +268,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
 
             if (evento14 == null)
             {
-                MensagemAlerta.Exibe("Evento Nº 14 -> 13º Salário - Desconto da 1ª Parcela (Interno do Sistema) não localizado.", CorFundo.Vinho);
+                MensagemAlerta.Exibe("Evento Nº 14 -> 13º Salário - Desconto da 1ª Parcela (Interno do Sistema) não localizado.", CorFundo.BORDO);
                 return;
             }
 
@@ -279,7 +280,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
 
                 var lancamento13Integral = Contexto.cash_folha_decimo_terceiro.FirstOrDefault(p => p.codi_evento == evento13.codi_evento && p.codi_funcionario == itemFuncionario.codi_funcionario && p.data_lancamento.Value.Year == ultimoDiaPeriodoAtual.Year);
 
-                var valor = Calcula13Integral(itemFuncionario, ultimoDiaPeriodoAtual);
+                var valor = CalculoDecimoTerceiro.Calcula13Integral(itemFuncionario, ultimoDiaPeriodoAtual);
                 var historicoLancamento = "13º SALÁRIO INTEGRAL - ANO " + ultimoDiaPeriodoAtual.Year.ToString();
                 
                 //CASO NÃO EXISTA A PREVISÃO DE PROVIENTO CRIA ELE
@@ -360,57 +361,8 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
 
             Contexto.SaveChanges();
             ListaBaseTela.AtualizaLista(false);
-            MensagemAlerta.Exibe($"Pronto {UsuarioRegistrado.nome_usuario}, o 13º Integral foi lançado.", CorFundo.Menta);
+            MensagemAlerta.Exibe($"Pronto {UsuarioRegistrado.nome_usuario}, o 13º Integral foi lançado.", CorFundo.VERDECLARO);
 
-        }
-
-        internal static decimal Calcula1aParcela(geral_funcionario funcionario, DateTime ultimoDiaPeriodoAtual)
-        {
-            // Months counted toward the bonus: 12 when admission falls in an earlier year than the
-            // target date, otherwise only the months after the admission month. The admission
-            // month itself is added back below when enough of it was worked. Example: admitted on
-            // 10 March of the same year gives 12 - 3 = 9, and 31 - 10 + 1 = 22 days (more than 14)
-            // raise it to 10. Throws when data_admissao is null.
-            var periodoConsiderado = funcionario.data_admissao.Value.Year < ultimoDiaPeriodoAtual.Year ? 12 : 12 - funcionario.data_admissao.Value.Month;
-  
-            if (periodoConsiderado < 12)
-            {
-                // Days worked in the admission month, counting the admission day. Example:
-                // admission on 16 April gives 30 - 16 + 1 = 15, so the month counts.
-                var admissao = DateTime.DaysInMonth(funcionario.data_admissao.Value.Year, funcionario.data_admissao.Value.Month) -
-                                 funcionario.data_admissao.Value.Day + 1;
-
-                // 15 dias de trabalho ou mais, conta como mês trabalhado
-                if (admissao > 14)
-                    periodoConsiderado++;
-            }
-
-            // Half of the proportional bonus, rounded to 2 places. Example: sala_fixo 3000 with 10
-            // months gives 3000 / 12 * 10 / 2 = 1250.00. A null salary yields 0. The period is not
-            // capped, so an admission dated after the target year still counts 12 months.
-            return Math.Round((funcionario.sala_fixo.GetValueOrDefault())/12M*periodoConsiderado/2M, 2);
-        }
-
-        
-        internal static decimal Calcula13Integral(geral_funcionario funcionario, DateTime ultimoDiaPeriodoAtual)
-        {
-            // Same month count as Calcula1aParcela, so the full bonus and the first instalment
-            // stay based on the same period. Changes to one must be mirrored in the other.
-            var periodoConsiderado = funcionario.data_admissao.Value.Year < ultimoDiaPeriodoAtual.Year ? 12 : 12 - funcionario.data_admissao.Value.Month;
-
-            if (periodoConsiderado < 12)
-            {
-                var admissao = DateTime.DaysInMonth(funcionario.data_admissao.Value.Year, funcionario.data_admissao.Value.Month) -
-                                 funcionario.data_admissao.Value.Day + 1;
-
-                // 15 dias de trabalho ou mais, conta como mês trabalhado
-                if (admissao > 14)
-                    periodoConsiderado++;
-            }
-
-            // Full proportional bonus, with no halving. Example: sala_fixo 3000 with 10 months
-            // gives 2500.00, and the event 14 entry later offsets the 1250.00 first instalment.
-            return Math.Round((funcionario.sala_fixo.GetValueOrDefault())/ 12M * periodoConsiderado, 2);
         }
 
         private void exibeRodapeSaldos(bool exibir)
@@ -461,7 +413,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
         private void ListaBaseExcluiSelecionado(object sender, EventArgs e)
         {
             var itemSelecionado = (cash_folha_decimo_terceiro)ListaBaseTela.ItemSelecionado;
-            if (itemSelecionado == null || MensagemAlerta.Pergunta($"{UsuarioRegistrado.nome_usuario}, Posso mesmo EXCLUIR o lançamento selecionado ?", CorFundo.Vermelho, BotoesVisiveis.Sim_Nao) == BotaoSelecao.Nao) return;
+            if (itemSelecionado == null || MensagemAlerta.Pergunta($"{UsuarioRegistrado.nome_usuario}, Posso mesmo EXCLUIR o lançamento selecionado ?", CorFundo.VERMELHO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO) return;
             try
             {
                 var cfp = (cash_folha_decimo_terceiro)ListaBaseTela.ItemSelecionado;
@@ -470,7 +422,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
                 // already pending in the context.
                 exibeRodapeSaldos(SelecaoFiltroDecimoTerceiro.CodigoFuncionarioAtual > 0);
                 ListaBaseTela.Contexto.SaveChanges();
-                MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, Ok. Lançamento Excluído do Banco de Dados.", CorFundo.Sucesso, 0);
+                MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, Ok. Lançamento Excluído do Banco de Dados.", CorFundo.VERDE, 0);
             }
             catch (Exception exc)
             {

@@ -4,8 +4,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using Cash.IxleTia;
 using MouseKeyboardLibrary;
+using Cash.IxleTia;
 using Titanium;
 using Titanium.Cadastro.Funcionarios;
 using Titanium.Controles;
@@ -140,7 +140,7 @@ namespace Cash.Movimento.CaixaDiario
                 MensagemAlerta.Exibe(
                     Titanium.Login.UsuarioRegistrado.nome_usuario +
                     ", este Caixa já Possui um Lançamento de Troco.",
-                    CorFundo.Amarelo);
+                    CorFundo.AMARELO);
                 return false;
             }
 
@@ -151,7 +151,7 @@ namespace Cash.Movimento.CaixaDiario
                 MensagemAlerta.Exibe(
                     Titanium.Login.UsuarioRegistrado.nome_usuario +
                     ", O valor do lançamento deve ser MAIOR que 0,00. Por favor, corrija.",
-                    CorFundo.Amarelo);
+                    CorFundo.AMARELO);
                 valorMovimentoTextBox.Focus();
                 return false;
             }
@@ -163,7 +163,7 @@ namespace Cash.Movimento.CaixaDiario
                 MensagemAlerta.Exibe(
                     Titanium.Login.UsuarioRegistrado.nome_usuario +
                     ", informe o Histórico/Observações Complementares (pelo menos 10 letras).",
-                    CorFundo.Amarelo);
+                    CorFundo.AMARELO);
                 historicoTextBox.Focus();
                 return false;
             }
@@ -176,7 +176,7 @@ namespace Cash.Movimento.CaixaDiario
                 MensagemAlerta.Exibe(
                     Titanium.Login.UsuarioRegistrado.nome_usuario +
                     ", selecione a Forma de Pagamento.",
-                    CorFundo.Amarelo);
+                    CorFundo.AMARELO);
                 meioDePagamentoComboBox.Focus();
                 return false;
             }
@@ -208,7 +208,7 @@ namespace Cash.Movimento.CaixaDiario
                     MensagemAlerta.Exibe(
                             Titanium.Login.UsuarioRegistrado.nome_usuario +
                             ", selecione corretamente o Funcionário.",
-                            CorFundo.Amarelo);
+                            CorFundo.AMARELO);
                     funcionarioDebitoComboBox.Focus();
                     return false;
                 }
@@ -223,7 +223,7 @@ namespace Cash.Movimento.CaixaDiario
                     MensagemAlerta.Exibe(
                            Titanium.Login.UsuarioRegistrado.nome_usuario +
                            ", a Data do débito na Ficha do Funcionário não pode ser anterior ao lançamento na Conta Corrente, verifique.",
-                           CorFundo.Amarelo);
+                           CorFundo.AMARELO);
                     dataDebitoFuncionarioTextBox.Focus();
                     return false;
                 }
@@ -365,7 +365,7 @@ namespace Cash.Movimento.CaixaDiario
             // A split cannot be made on an entry without a value.
             if (GerenciadorObjetos.EstaNuloOuZero(itemAtual.valo_movimento))
             {
-                MensagemAlerta.Exibe("Esse lançamento não possui Valor.", CorFundo.Magenta);
+                MensagemAlerta.Exibe("Esse lançamento não possui Valor.", CorFundo.ROXO);
                 return;
             }
 

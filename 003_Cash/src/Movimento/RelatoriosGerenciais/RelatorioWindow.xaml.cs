@@ -1,8 +1,8 @@
-using Cash.cadastros;
 using System.Collections.Generic;
 using System.Data.Objects;
 using System.Linq;
 using System;
+using Titanium;
 using Titanium.Utilitarios;
 
 namespace Cash.Movimento.RelatoriosGerenciais
