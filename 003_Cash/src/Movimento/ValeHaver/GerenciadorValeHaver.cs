@@ -49,7 +49,7 @@ namespace Cash.Movimento.ValeHaver
             contexto.cash_vale_haver.AddObject(valeHaver);
 
             //Cria registro em cash_conta_corrente
-            int retornoCorrente = GerenciadorContaCorrente.GeraContaCorrente(valeHaver, contexto, "emissao");
+            int retornoCorrente = GerenciadorContaCorrente.GeraContaCorrente(valeHaver, contexto, "emissao", "");
 
             //Verifica se ocorreu erro em conta corrente
             if (retornoCorrente == -1) return null;
