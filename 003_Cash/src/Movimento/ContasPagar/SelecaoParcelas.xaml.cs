@@ -42,14 +42,13 @@ namespace Cash.Movimento.ContasPagar
             ContaPagar = contaPagar;
             DataContext = this;
 
-            // Defaults to 2 instalments. ValorParcela holds the whole open amount until the count
-            // is edited.
+            // Defaults to 2 instalments, each the open amount split as when the count is edited.
             NumeroParcelas = 2;
             DataPrimeira = ContaPagar.data_vencimento ?? DateTime.Today;
          
             valorOriginalLabel.Content = string.Format("{0:c}", contaPagar.valo_aberto);
 
-            ValorParcela = contaPagar.valo_aberto.GetValueOrDefault();
+            ValorParcela = Math.Round(contaPagar.valo_aberto.GetValueOrDefault() / NumeroParcelas, 2);
 
         }
 
