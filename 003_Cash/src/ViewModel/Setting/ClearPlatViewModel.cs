@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using Cash.Core.Database.BLL;
-using Cash.CashControls.Pay;
 using Cash.CashControls.Setting;
 using Cash.Common.Global;
 using Cash.Helper;
@@ -312,7 +311,7 @@ namespace Cash.ViewModel.Setting
             {
                 //默认显示第一个
                 RecordingControl recordingControl = new RecordingControl();
-                recordingControl.BtnStyle = ActionBtnStyle.First;
+                recordingControl.BtnStyle = ActionBtnStyle.Add;
                 recordingControl.AddItemEvent += Control_AddItemEvent;
                 mainWork.Children.Add(recordingControl);
                 // Default interval is 300 when nothing has been saved.
@@ -383,7 +382,7 @@ namespace Cash.ViewModel.Setting
             // buttons, middle ones get Middle, and the last keeps the style it was created with.
             var recordingContols = mainWork.FindVisualChildren<RecordingControl>().ToList();
             if (recordingContols.Count == 1)
-                recordingContols[0].BtnStyle = ActionBtnStyle.First;
+                recordingContols[0].BtnStyle = ActionBtnStyle.Add;
             else if (recordingContols.Count > 1)
             {
                 for (int i = 0; i < recordingContols.Count; i++)
@@ -399,7 +398,7 @@ namespace Cash.ViewModel.Setting
                     }
                     else
                     {
-                        recordingContols[i].BtnStyle = ActionBtnStyle.Middle;
+                        recordingContols[i].BtnStyle = ActionBtnStyle.Reduce;
                     }
                 }
             }
