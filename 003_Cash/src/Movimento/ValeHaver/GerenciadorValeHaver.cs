@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Cash.Movimento.CaixaDiario;
 using Cash.Movimento.ContaCorrente;
+using Gma.QrCodeNet.Encoding.Windows.Controls;
 using Titanium;
 using Titanium.Controles;
 using Titanium.Utilitarios;
@@ -48,7 +49,7 @@ namespace Cash.Movimento.ValeHaver
             contexto.cash_vale_haver.AddObject(valeHaver);
 
             //Cria registro em cash_conta_corrente
-            int retornoCorrente = GerenciadorContaCorrente.GeraContaCorrente(valeHaver, contexto, "emissao");
+            int retornoCorrente = GerenciadorContaCorrente.GeraContaCorrente(valeHaver, contexto, "emissao", "");
 
             //Verifica se ocorreu erro em conta corrente
             if (retornoCorrente == -1) return null;
