@@ -44,6 +44,7 @@ namespace Enterprise.Tests.Settings
         public void Amount_reading_settings_are_read_back_under_the_names_they_are_saved_with()
         {
             var discern = new DiscernBLL();
+            Assert.NotNull(discern.QueryDiscernInfo().SuperOcrInfo);   // the super OCR page reads it before any save
             discern.UpdateDisCernInfo<int>(DisCernInfo.DiscernType, (int)DiscernType.SuperOCR);   // pay speed page
             discern.UpdateDisCernInfo<bool>(DisCernInfo.IsDiscern, true);
             discern.UpdateWinInfo(DisCernInfo.Horizontalindex, 4);                                 // window area

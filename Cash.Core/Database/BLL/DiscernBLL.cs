@@ -15,7 +15,14 @@ namespace Cash.Core.Database.BLL
 
         public DiscernModel QueryDiscernInfo()
         {
-            return DBHelper.Get<DiscernModel>(Table) ?? new DiscernModel { amplify_multiple = 1 };
+            var model = DBHelper.Get<DiscernModel>(Table) ?? new DiscernModel { amplify_multiple = 1 };
+            // 每种识别方式的设置都有一行（未保存过的为空值），设置页读取时不为 null
+            model.WinInfo = model.WinInfo ?? new WindowInfo();
+            model.SerialPortInfo = model.SerialPortInfo ?? new SerialPortInfo();
+            model.FeatureInfo = model.FeatureInfo ?? new FeaturesInfo();
+            model.SuperOcrInfo = model.SuperOcrInfo ?? new SuperOcrInfo();
+            model.MultipleAreaInfo = model.MultipleAreaInfo ?? new MultipleAreaInfo();
+            return model;
         }
 
         public MultipleAreaInfo QueryMultipleAreaInfo()

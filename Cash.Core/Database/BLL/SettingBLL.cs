@@ -133,7 +133,7 @@ namespace Cash.Core.Database.BLL
 
         public TicketInfoModel Query(PreStyle style = PreStyle.Pay)
         {
-            return DBHelper.Get<TicketInfoModel>(Table, ((int)style).ToString()) ?? new TicketInfoModel { ticket_type = (int)style, ticket_count = 1, body_font = 9 };
+            return DBHelper.Get<TicketInfoModel>(Table, ((int)style).ToString()) ?? new TicketInfoModel { ticket_type = (int)style, ticket_count = 1, body_font = (int)PrintFrontSize.Small };
         }
 
         public bool Update(TicketInfoModel model, System.Collections.Generic.List<int> ticketTypes)
