@@ -75,28 +75,71 @@ namespace Enterprise.Tests.Settings
         [Fact]
         public void Text_tickets_reach_a_network_printer_with_the_cut_command()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            new PrinterConfigBLL().InsertPrinter(new PrinterConfigModel { is_default = true, print_type = (int)PrinterType.NetWork, print_ip = "127.0.0.1", print_port = port.ToString() });
-
             // the shift handover ticket's text, as ChangeShiftsViewModel prints it
-            new PrintProvider().PrintText("交班 合计 12.50\n", null);
-
-            byte[] received;
-            var accept = listener.AcceptTcpClientAsync();
-            Assert.True(accept.Wait(10000), "the printer was never reached");
-            using (var client = accept.Result)
-            using (var ms = new MemoryStream())
-            {
-                client.ReceiveTimeout = 10000;
-                client.GetStream().CopyTo(ms);
-                received = ms.ToArray();
-            }
-            listener.Stop();
+            byte[] received = ReceivedByNetworkPrinter(() => new PrintProvider().PrintText("交班 合计 12.50\n", null));
 
             Assert.Contains("交班 合计 12.50", Encoding.GetEncoding("GBK").GetString(received));
             Assert.Equal(new byte[] { 0x1B, 0x40, 0x1D, 0x56, 0x00 }, received.Skip(received.Length - 5).ToArray());
+        }
+
+        [Fact]
+        public void A_scanned_order_prints_its_settle_ticket_text_on_a_network_printer()
+        {
+            var order = new ScanOrderPrintInfo
+            {
+                shop_name = "S1001", print_times = 1, bill_type = 0, people_count = 2, trace_no = "T42", attach = "",
+                total_fee = 3300, discount = 300, balance = 3000, table_fee = 0, pack_fee = 300,
+                orderGoodsList = new List<OrderGoods> { new OrderGoods { name = "Noodles", unit = "bowl", num = 2, price = 1500 } }
+            };
+            // Print -> StartPrint -> NetworkPrint also hold the USB template and the error dialog (WPF, which Mono can't load):
+            // the ticket text that NetworkPrint sends on its connected socket (PrintData, built with PrintCommand) is run directly
+            var printJob = new ScanOrderPrint();
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            byte[] received = ReceivedByNetworkPrinter(() =>
+            {
+                typeof(ScanOrderPrint).GetField("info", flags).SetValue(printJob, order);
+                PrinterConfigModel printer = new PrinterConfigBLL().GetDefaultPrinter();
+                typeof(ScanOrderPrint).GetField("printerInfo", flags).SetValue(printJob, printer);
+                typeof(ScanOrderPrint).GetField("currentNum", flags).SetValue(printJob, 1);
+                using (var socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+                {
+                    socket.Connect(IPAddress.Loopback, int.Parse(printer.print_port));
+                    typeof(ScanOrderPrint).GetField("socket", flags).SetValue(printJob, socket);
+                    typeof(ScanOrderPrint).GetMethod("PrintData", flags).Invoke(printJob, null);
+                }
+            });
+
+            string text = Encoding.Default.GetString(received);
+            Assert.Contains("订单号：T42", text);
+            Assert.Matches(@"Noodles\s+2\s+bowl\s+30\.00", text);
+            Assert.Contains("实付金额：￥30.00", text);
+            Assert.Equal(PrintCommand.Cutting, received.Skip(received.Length - PrintCommand.Cutting.Length).ToArray());
+        }
+
+        /// <summary>The bytes a network printer (a listener on 127.0.0.1, the default printer) receives from one print.</summary>
+        private static byte[] ReceivedByNetworkPrinter(System.Action print)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                new PrinterConfigBLL().InsertPrinter(new PrinterConfigModel { is_default = true, print_type = (int)PrinterType.NetWork, print_ip = "127.0.0.1", print_port = port.ToString() });
+                print();
+                var accept = listener.AcceptTcpClientAsync();
+                Assert.True(accept.Wait(10000), "the printer was never reached");
+                using (var client = accept.Result)
+                using (var ms = new MemoryStream())
+                {
+                    client.ReceiveTimeout = 10000;
+                    client.GetStream().CopyTo(ms);
+                    return ms.ToArray();
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
         }
 
         [Fact]
