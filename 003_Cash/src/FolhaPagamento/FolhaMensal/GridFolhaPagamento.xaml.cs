@@ -6,7 +6,7 @@ using System.Windows.Controls;
 
 using System.Windows.Data;
 using Cash.Cadastro.EventosFolhaPagamento;
-//TMP using Cash.Movimento.ContasPagar;
+using Cash.Movimento.ContasPagar;
 using Cash.Utilitarios;
 using Titanium;
 using Titanium.Controles;
