@@ -1,8 +1,11 @@
 // Stand-in for the payment platform: its state and rules. PAYMENTS HERE ARE NOT REAL.
 // The cashier's refund check (service password), shift summary and detail, Huabei rates (platform.json; no merchant-paid
-// interest activity) and member activity queries (none defined) are answered too; the shift report is accepted and not kept.
-// Accounts, stores and members come from platform.json; trades, pre-authorisations, refunds, tokens and balances
-// are kept in memory.
+// interest activity) and member activity queries (none defined) are answered too; pre-authorisation lists and shift
+// statistics, member trade lists, summary and refunds, handover history (from the reported handovers), SMS codes (made
+// here and written to the console instead of sent, then checked), password changes and the update check (against
+// client_version in platform.json) likewise.
+// Accounts, stores and members come from platform.json; trades, pre-authorisations, refunds, tokens, balances, handovers,
+// SMS codes and changed passwords are kept in memory.
 // Amounts are in cents. Calls after login must carry key_sign = md5(key=value& sorted by key, then access_token=TOKEN).
 using System;
 using System.Collections.Generic;
@@ -27,6 +30,7 @@ namespace PayPlatform
             public List<string> refunds = new List<string>();
         }
         private class Session { public User user; public string terminal_no, storeid; }
+        private class Handover { public string onduty_no, user_id, nick_name, start_time, end_time, success_num, success_fee, refund_num, refund_fee; }
 
         public string merchant_no, merchant_name;
         public List<Store> stores = new List<Store>();
@@ -34,9 +38,15 @@ namespace PayPlatform
         public List<Member> members = new List<Member>();
         /// <summary>花呗分期费率（期数 -> 手续费率，万分之几），来自 platform.json</summary>
         public Dictionary<string, string> huabei_rates = new Dictionary<string, string>();
+        /// <summary>平台上最新的收银端版本（程序集版本去掉点，如 1000）及其下载地址，来自 platform.json</summary>
+        public string client_version = "0", update_url;
 
         private readonly Dictionary<string, Session> sessions = new Dictionary<string, Session>();
         private readonly Dictionary<string, Trade> trades = new Dictionary<string, Trade>();
+        private readonly List<Handover> handovers = new List<Handover>();
+        /// <summary>已发出的短信验证码：手机号 -> 验证码</summary>
+        private readonly Dictionary<string, string> codes = new Dictionary<string, string>();
+        private readonly Random random = new Random();
         private readonly object locker = new object();
         private int sequence;
 
@@ -55,7 +65,7 @@ namespace PayPlatform
                 // The platform keeps no order-code rule and no OSS settings: an empty answer, and the cashier keeps its own.
                 if (method == "GetOrderMatchRule" || method == "GetOSSConfig")
                     return null;
-                if (session == null && method != "PC_FindUserList" && method != "PC_Login")
+                if (session == null && method != "PC_FindUserList" && method != "PC_Login" && method != "Pc_SendAuthCode" && method != "PC_ForgetPassword3")
                     return Fail("签名错误或未登录");
                 switch (method)
                 {
@@ -63,7 +73,13 @@ namespace PayPlatform
                     case "PC_Login": return Login(req);
                     case "PC_LoginOut": sessions.Remove(token); return Ok();
                     case "PC_StoreList": return Ok(new Dictionary<string, object> { ["store_list"] = stores });
-                    case "PC_DetailedQuery_All": return DetailedQuery(req);
+                    case "PC_DetailedQuery_All": return DetailedQuery(req, false);
+                    case "PC_PreAuthdetailQuery_All": return DetailedQuery(req, true);
+                    case "PC_GetTradeterminalList": return Ok(new Dictionary<string, object> { ["terminal_list"] = JsonConvert.SerializeObject(sessions.Values
+                        .Where(s => s.storeid == Get(req, "storeid")).Select(s => new { s.terminal_no, terminal_id = s.terminal_no, terminal_name = s.terminal_no })) });
+                    case "PC_GetuseralList":
+                    case "PC_QueryUserList": return Ok(new Dictionary<string, object>
+                        { ["users_list"] = users.Select(u => new { u.userid, user_id = u.userid, u.account, u.nick_name, role_type = u.roles_type, u.phone }) });
                     case "FindStoreList": return FindStoreList(req);
                     case "CheckStore": return CheckStore(session, req);
                     case "Pay_BarcodePay": return BarcodePay(session, req, null);
@@ -84,9 +100,34 @@ namespace PayPlatform
                     case "PC_RefundAuthPhone": return Ok(new Dictionary<string, object>
                         { ["type"] = "3", ["phonelist"] = new[] { new { phoneid = session.user.userid, refund_phone = session.user.phone } } });
                     case "PC_VerSer": return Get(req, "server_password") == session.user.server_password ? Ok() : Fail("服务密码错误");
-                    case "PC_DetailedQuery": return Ok(new Dictionary<string, object> { ["datalist"] = ShiftTrades(req).Select(t => Detail(t)) });
+                    case "PC_DetailedQuery": return Ok(new Dictionary<string, object> { ["datalist"] = ShiftTrades(req, false).Select(Row) });
                     case "PC_AggregationQuery": return Aggregation(req);
-                    case "PC_ReportStatistics": return Ok();
+                    case "PC_PreauthTradeStatisticsDetail": return Ok(new Dictionary<string, object> { ["datalist"] = ShiftTrades(req, true).Select(Row) });
+                    case "PC_GetPreauthStatistics": return PreStatistics(req);
+                    case "PC_ReportStatistics": return ReportStatistics(session, req);
+                    case "PC_StatisticsHistory": return StatisticsHistory(req);
+                    case "Pay_FenqiRefund": return WithTrade(req, t => t.hb_fq_num == null ? Fail("不是花呗分期订单") : Refund(t, req));
+                    case "PC_AuthCode":
+                    case "MemberTradeRefundSendCode": return SendCode(Get(req, "phone"));
+                    case "Pc_SendAuthCode": return users.FirstOrDefault(u => u.account == Get(req, "account") || u.phone == Get(req, "account")) is User found
+                        ? SendCode(found.phone) : Fail("账号不存在");
+                    case "PC_ForgetPassword3": return ForgetPassword(req);
+                    case "PC_UpdatePassword":
+                        if (Get(req, "old_password") != session.user.password) return Fail("原密码错误");
+                        session.user.password = Get(req, "new_password");
+                        return Ok();
+                    case "PC_UpdateSer":
+                        if (!TakeCode(session.user.phone, Get(req, "auth_code"))) return Fail("验证码错误");
+                        session.user.server_password = Get(req, "server_password");
+                        return Ok();
+                    case "PC_CheckUpdate": return CheckUpdate(Get(req, "version"));
+                    case "MemberTradeListDetailedQuery": return MemberTradeList(req);
+                    case "MemberTradeDetailedQuery": return trades.TryGetValue(Get(req, "member_trade_no") ?? "", out Trade mt) && mt.member_no != null
+                        ? Ok(new Dictionary<string, object> { ["trade_data"] = JsonConvert.SerializeObject(MemberRow(mt)) }) : Fail("订单不存在");
+                    case "MemberTradeRefund": return MemberTradeRefund(req);
+                    case "MemberAggregationQuery": return MemberAggregation(req);
+                    case "QueryMemberSwitch": return Ok(new Dictionary<string, object> { ["member_switch"] = members.Count > 0 ? "1" : "0" });
+                    case "QueryScoredEductrule": return Ok(new Dictionary<string, object> { ["score_use_limit"] = "0" });
                     case "Pay_HuabeiStagedActivities": return Ok(new Dictionary<string, object> { ["activity_status"] = "0" });
                     case "Pay_HuabeiRateList": return Ok(new Dictionary<string, object>
                         { ["rate_list_json"] = JsonConvert.SerializeObject(huabei_rates.Select(r => new { periods = r.Key, rate = r.Value })) });
@@ -300,7 +341,7 @@ namespace PayPlatform
             {
                 ["trade_no"] = t.out_trade_no, ["pay_type"] = t.pay_type, ["merchant_no"] = merchant_no, ["merchant_name"] = merchant_name,
                 ["terminal_id"] = t.terminal_id, ["terminal_time"] = t.time, ["total_fee"] = t.total_fee.ToString(),
-                ["receipt_fee"] = t.total_fee.ToString(), ["trade_type"] = t.member_no == null ? "0" : "1",
+                ["receipt_fee"] = t.total_fee.ToString(), ["trade_type"] = t.pay_type == "000" ? "0" : "1",
                 ["trade_state"] = t.status == "4" ? "2" : "1", ["user_id"] = t.user_id
             });
         }
@@ -315,7 +356,7 @@ namespace PayPlatform
             var t = new Trade
             {
                 out_trade_no = merchant_no + DateTime.Now.ToString("yyyyMMddHHmmss") + (++sequence).ToString("D4"), pay_type = "000",
-                total_fee = fee, terminal_id = session.terminal_no, user_id = session.user.userid, time = DateTime.Now.ToString("yyyyMMddHHmmss")
+                member_no = m.member_no, total_fee = fee, terminal_id = session.terminal_no, user_id = session.user.userid, time = DateTime.Now.ToString("yyyyMMddHHmmss")
             };
             trades[t.out_trade_no] = t;
             return Ok(new Dictionary<string, object>
@@ -325,59 +366,252 @@ namespace PayPlatform
             });
         }
 
-        /// <summary>流水：时间段内的收款（不含预授权与会员交易），可按支付方式、状态、单号、备注、终端、收银员筛选，分页</summary>
-        private Dictionary<string, object> DetailedQuery(Dictionary<string, string> req)
+        /// <summary>流水：时间段内的收款（不含会员交易）或预授权（pre），可按支付方式、状态、单号、备注、终端、收银员筛选，分页</summary>
+        private Dictionary<string, object> DetailedQuery(Dictionary<string, string> req, bool pre)
         {
-            DateTime from = DateTime.TryParse(Get(req, "begin_time"), out DateTime b) ? b : DateTime.MinValue;
-            DateTime to = DateTime.TryParse(Get(req, "end_time"), out DateTime e) ? e : DateTime.MaxValue;
-            bool Is(string key, string value) => string.IsNullOrEmpty(Get(req, key)) || Get(req, key) == "0" || Get(req, key) == value;
-            var found = trades.Values.Where(t => !t.pre && t.member_no == null && t.pay_type != "000")
-                .Where(t => { var at = DateTime.ParseExact(t.time, "yyyyMMddHHmmss", null); return at >= from && at <= to; })
-                .Where(t => Is("pay_type", t.pay_type) && Is("pay_status_code", t.status) && Is("terminal_id", t.terminal_id) && Is("user_id", t.user_id))
+            bool Is(string key, params string[] values) => string.IsNullOrEmpty(Get(req, key)) || Get(req, key) == "0" || values.Contains(Get(req, key));
+            var found = trades.Values.Where(t => t.pre == pre && t.member_no == null && t.pay_type != "000" && InPeriod(req, t.time))
+                .Where(t => Is("pay_type", t.pay_type, PayCode(t.pay_type)) && Is("pay_status_code", t.status) && Is("terminal_id", t.terminal_id) && Is("user_id", t.user_id))
                 .Where(t => t.out_trade_no.Contains(Get(req, "out_trade_no") ?? "") && (t.attach ?? "").Contains(Get(req, "attach") ?? ""))
                 .OrderByDescending(t => t.time).ToList();
             int size = int.TryParse(Get(req, "page_size"), out int z) && z > 0 ? z : 10;
             int page = int.TryParse(Get(req, "current_pageid"), out int p) ? p : 0;
+            var frozen = found.Where(t => t.pre && t.status == "7").ToList();
             return Ok(new Dictionary<string, object>
             {
-                ["trade_sum"] = found.Where(t => t.status == "1" || t.status == "5").Sum(t => t.total_fee - t.refunded).ToString(),
+                ["trade_sum"] = found.Where(t => t.status == "1" || t.status == "5" || t.status == "4")
+                    .Sum(t => (pre ? t.finish : t.total_fee) - t.refunded).ToString(),
                 ["trade_num"] = found.Count.ToString(), ["total_size"] = found.Count.ToString(), ["current_pageid"] = page.ToString(),
                 ["total_page"] = ((found.Count + size - 1) / size).ToString(),
-                ["trade_pagelist"] = found.Skip(page * size).Take(size).Select(t => new Dictionary<string, object>
-                {
-                    ["out_trade_no"] = t.out_trade_no, ["pay_type"] = t.pay_type, ["total_fee"] = t.total_fee.ToString(),
-                    ["pay_status_code"] = t.status, ["pay_status_msg"] = StatusMsg(t.status), ["settle_time"] = t.time, ["attach"] = t.attach,
-                    ["refund_status"] = t.refunded == 0 ? "0" : t.refunded < t.total_fee ? "1" : "2"
-                })
+                ["trade_pagelist"] = found.Skip(page * size).Take(size).Select(Row),
+                ["trade_summary"] = new { un_finish_num = frozen.Count.ToString(), un_finish_fee = frozen.Sum(t => t.total_fee).ToString() }
             });
         }
 
-        /// <summary>交班：时间段内该收银员（user_id 为空时全部）的收款，不含预授权与会员交易</summary>
-        private IEnumerable<Trade> ShiftTrades(Dictionary<string, string> req)
+        /// <summary>列表中的一笔：单号、支付方式、金额、状态、时间、备注、退款状态</summary>
+        private Dictionary<string, object> Row(Trade t)
+        {
+            return new Dictionary<string, object>
+            {
+                ["out_trade_no"] = t.out_trade_no, ["pay_type"] = t.pay_type, ["pay_type_msg"] = PayNames[PayCode(t.pay_type)],
+                ["total_fee"] = t.total_fee.ToString(), ["balance"] = t.total_fee.ToString(), ["pay_status_code"] = t.status, ["pay_status_msg"] = t.pre ? PreStatusMsg(t.status) : StatusMsg(t.status),
+                ["settle_time"] = t.time, ["attach"] = t.attach, ["store_name"] = "",
+                ["refund_status"] = t.refunded == 0 ? "0" : t.refunded < t.total_fee ? "1" : "2"
+            };
+        }
+
+        private static string PreStatusMsg(string status)
+        {
+            switch (status)
+            {
+                case "7": return "预授权成功";
+                case "1": return "预授权完成成功";
+                case "5": return "预授权撤销成功";
+                case "4": return "预授权完成撤销成功";
+                default: return "";
+            }
+        }
+
+        private static bool InPeriod(Dictionary<string, string> req, string time)
         {
             DateTime from = DateTime.TryParse(Get(req, "begin_time"), out DateTime b) ? b : DateTime.MinValue;
             DateTime to = DateTime.TryParse(Get(req, "end_time"), out DateTime e) ? e : DateTime.MaxValue;
+            var at = DateTime.ParseExact(time, "yyyyMMddHHmmss", null);
+            return at >= from && at <= to;
+        }
+
+        /// <summary>交班：时间段内该收银员（user_id 为空时全部）的收款或预授权（pre），不含会员交易</summary>
+        private IEnumerable<Trade> ShiftTrades(Dictionary<string, string> req, bool pre)
+        {
             string user = Get(req, "user_id");
-            return trades.Values.Where(t => !t.pre && t.member_no == null && t.pay_type != "000" && (string.IsNullOrEmpty(user) || t.user_id == user))
-                .Where(t => { var at = DateTime.ParseExact(t.time, "yyyyMMddHHmmss", null); return at >= from && at <= to; })
-                .OrderBy(t => t.time).ToList();
+            return trades.Values.Where(t => t.pre == pre && t.member_no == null && t.pay_type != "000" && (string.IsNullOrEmpty(user) || t.user_id == user))
+                .Where(t => InPeriod(req, t.time)).OrderBy(t => t.time).ToList();
+        }
+
+        /// <summary>支付方式的统计码：1 微信、2 支付宝、4 云闪付，其余 3</summary>
+        private static string PayCode(string pay_type) => pay_type == "010" ? "1" : pay_type == "020" ? "2" : pay_type == "110" ? "4" : "3";
+        private static readonly Dictionary<string, string> PayNames = new Dictionary<string, string> { ["0"] = "合计", ["1"] = "微信", ["2"] = "支付宝", ["3"] = "其他", ["4"] = "云闪付" };
+
+        /// <summary>按合计（0）与各支付方式（1、2、4）各出一行</summary>
+        private static List<object> ByPayType(List<Trade> list, Func<string, List<Trade>, Dictionary<string, string>> row)
+        {
+            var rows = new List<object> { row("0", list) };
+            rows.AddRange(new[] { "1", "2", "4" }.Select(c => row(c, list.Where(t => PayCode(t.pay_type) == c).ToList())));
+            return rows;
         }
 
         /// <summary>交班汇总：按支付方式（1 微信、2 支付宝、4 云闪付）与合计（0）统计收款笔数金额、退款笔数金额</summary>
         private Dictionary<string, object> Aggregation(Dictionary<string, string> req)
         {
-            var shift = ShiftTrades(req).Where(t => t.status == "1" || t.status == "5").ToList();
-            var codes = new Dictionary<string, string> { ["010"] = "1", ["020"] = "2", ["110"] = "4" };
-            var names = new Dictionary<string, string> { ["0"] = "合计", ["1"] = "微信", ["2"] = "支付宝", ["4"] = "云闪付" };
-            object Row(string code, List<Trade> list) => new Dictionary<string, string>
+            var shift = ShiftTrades(req, false).Where(t => t.status == "1" || t.status == "5").ToList();
+            return Ok(new Dictionary<string, object> { ["datalist"] = ByPayType(shift, (code, list) => new Dictionary<string, string>
             {
-                ["pay_type"] = code, ["pay_type_msg"] = names[code],
+                ["pay_type"] = code, ["pay_type_msg"] = PayNames[code],
                 ["total_success_num"] = list.Count.ToString(), ["total_success_fee"] = list.Sum(t => t.total_fee).ToString(),
                 ["total_refund_num"] = list.Count(t => t.refunded > 0).ToString(), ["total_refund_fee"] = list.Sum(t => t.refunded).ToString()
+            }) });
+        }
+
+        /// <summary>交班预授权汇总：冻结笔数金额（全部预授权）、完成（状态 1、4，完成额）、撤销（状态 5，冻结额）、完成撤销（状态 4，撤销额）</summary>
+        private Dictionary<string, object> PreStatistics(Dictionary<string, string> req)
+        {
+            return Ok(new Dictionary<string, object> { ["datalist"] = ByPayType(ShiftTrades(req, true).ToList(), (code, list) =>
+            {
+                var finished = list.Where(t => t.status == "1" || t.status == "4").ToList();
+                var cancelled = list.Where(t => t.status == "5").ToList();
+                var refunded = list.Where(t => t.status == "4").ToList();
+                return new Dictionary<string, string>
+                {
+                    ["pay_type"] = code, ["pay_type_msg"] = PayNames[code],
+                    ["total_preauth_num"] = list.Count.ToString(), ["total_preauth_fee"] = list.Sum(t => t.total_fee).ToString(),
+                    ["total_finish_num"] = finished.Count.ToString(), ["total_finish_fee"] = finished.Sum(t => t.finish).ToString(),
+                    ["total_cancel_num"] = cancelled.Count.ToString(), ["total_cancel_fee"] = cancelled.Sum(t => t.total_fee).ToString(),
+                    ["total_refund_num"] = refunded.Count.ToString(), ["total_refund_fee"] = refunded.Sum(t => t.refunded).ToString()
+                };
+            }) });
+        }
+
+        /// <summary>交班上送：记下班次（起止时间取自汇总，合计行的笔数金额），供历史班结查询</summary>
+        private Dictionary<string, object> ReportStatistics(Session session, Dictionary<string, string> req)
+        {
+            var summary = JsonConvert.DeserializeObject<Dictionary<string, object>>(Get(req, "summary") ?? "null");
+            if (summary == null) return Fail("汇总数据有误");
+            var total = (summary.TryGetValue("datalist", out object rows) ? rows as Newtonsoft.Json.Linq.JArray : null)
+                ?.FirstOrDefault(r => (string)r["pay_type"] == "0");
+            string Total(string key) => (string)total?[key] ?? "0";
+            handovers.Add(new Handover
+            {
+                onduty_no = merchant_no + DateTime.Now.ToString("yyyyMMddHHmmss") + (++sequence).ToString("D4"), user_id = session.user.userid,
+                nick_name = session.user.nick_name, start_time = summary.TryGetValue("login_start_time", out object s) ? s?.ToString() : null,
+                end_time = summary.TryGetValue("end_time", out object e) ? e?.ToString() : null, success_num = Total("total_success_num"),
+                success_fee = Total("total_success_fee"), refund_num = Total("total_refund_num"), refund_fee = Total("total_refund_fee")
+            });
+            return Ok();
+        }
+
+        /// <summary>历史班结：结束时间在时间段内的交班（user_id 为空时全部），最近的在前</summary>
+        private Dictionary<string, object> StatisticsHistory(Dictionary<string, string> req)
+        {
+            string user = Get(req, "user_id");
+            var found = handovers.Where(h => string.IsNullOrEmpty(user) || h.user_id == user)
+                .Where(h => DateTime.TryParse(h.end_time, out DateTime end) && InPeriod(req, end.ToString("yyyyMMddHHmmss")))
+                .Reverse().Select(h => new
+                {
+                    h.onduty_no, h.nick_name, h.user_id, h.start_time, h.end_time, total_num = (long.Parse(h.success_num) + long.Parse(h.refund_num)).ToString(),
+                    total_success_num = h.success_num, total_success_fee = h.success_fee, total_refund_num = h.refund_num, total_refund_fee = h.refund_fee
+                });
+            return Ok(new Dictionary<string, object> { ["datalist"] = found.ToList() });
+        }
+
+        /// <summary>短信验证码：生成 6 位数字记在该手机号下；短信不真的发出，写在控制台上</summary>
+        private Dictionary<string, object> SendCode(string phone)
+        {
+            if (string.IsNullOrEmpty(phone)) return Fail("手机号不能为空");
+            codes[phone] = random.Next(1000000).ToString("D6");
+            Console.WriteLine("短信验证码（未发送）" + phone + ": " + codes[phone]);
+            return Ok(new Dictionary<string, object> { ["message"] = "验证码已发送" });
+        }
+
+        /// <summary>核对验证码，对上后作废</summary>
+        private bool TakeCode(string phone, string code)
+        {
+            if (phone == null || string.IsNullOrEmpty(code) || !codes.TryGetValue(phone, out string sent) || sent != code) return false;
+            codes.Remove(phone);
+            return true;
+        }
+
+        private Dictionary<string, object> ForgetPassword(Dictionary<string, string> req)
+        {
+            var user = users.FirstOrDefault(u => u.account == Get(req, "account") || u.phone == Get(req, "account"));
+            if (user == null) return Fail("账号不存在");
+            if (!TakeCode(user.phone, Get(req, "auth_code"))) return Fail("验证码错误");
+            if (string.IsNullOrEmpty(Get(req, "new_password"))) return Fail("新密码不能为空");
+            user.password = Get(req, "new_password");
+            return Ok();
+        }
+
+        /// <summary>检查更新：送来的版本不低于 client_version 时答“已是最新版本”（不成功，收银端不提示新版本）</summary>
+        private Dictionary<string, object> CheckUpdate(string version)
+        {
+            if (!long.TryParse(version, out long current)) return Fail("版本号有误");
+            if (!long.TryParse(client_version, out long latest) || latest <= current) return Fail("已是最新版本");
+            return Ok(new Dictionary<string, object>
+                { ["app_name"] = "Cashier", ["must_update"] = "1", ["update_version"] = client_version, ["update_note"] = "", ["url"] = update_url ?? "" });
+        }
+
+        /// <summary>会员交易：trade_type 0 余额收款、1 充值；按时间、会员（昵称/手机号）、单号、状态、支付方式、收银员筛选，页码从 1 起</summary>
+        private Dictionary<string, object> MemberTradeList(Dictionary<string, string> req)
+        {
+            string Want(string key) => string.IsNullOrEmpty(Get(req, key)) ? null : Get(req, key);
+            var found = trades.Values.Where(t => t.member_no != null && (t.pay_type == "000" ? "0" : "1") == (Want("trade_type") ?? "1") && InPeriod(req, t.time))
+                .Where(t => Want("member_filter") == null || members.Any(m => m.member_no == t.member_no
+                    && ((m.nick_name ?? "").Contains(Want("member_filter")) || (m.phone ?? "").Contains(Want("member_filter")))))
+                .Where(t => t.out_trade_no.Contains(Want("member_trade_no") ?? "") && (Want("pay_status_code") == null || MemberStatus(t) == Want("pay_status_code")))
+                .Where(t => Want("pay_type") == null || Want("pay_type") == t.pay_type || Want("pay_type") == PayCode(t.pay_type))
+                .Where(t => Want("query_type") != "1" || t.user_id == Get(req, "user_id"))
+                .OrderByDescending(t => t.time).ToList();
+            int size = int.TryParse(Get(req, "page_size"), out int z) && z > 0 ? z : 10;
+            int page = int.TryParse(Get(req, "page_number"), out int p) && p > 1 ? p : 1;
+            return Ok(new Dictionary<string, object>
+            {
+                ["total"] = found.Count.ToString(), ["sum_balance"] = found.Sum(t => t.total_fee - t.refunded).ToString(),
+                ["trade_list"] = JsonConvert.SerializeObject(found.Skip((page - 1) * size).Take(size).Select(MemberRow))
+            });
+        }
+
+        private static string MemberStatus(Trade t) => t.refunded > 0 ? "5" : "1";
+
+        private Dictionary<string, object> MemberRow(Trade t)
+        {
+            var m = members.First(x => x.member_no == t.member_no);
+            return new Dictionary<string, object>
+            {
+                ["id"] = t.out_trade_no, ["trade_type"] = t.pay_type == "000" ? "0" : "1", ["pay_type"] = t.pay_type, ["total_fee"] = t.total_fee.ToString(),
+                ["refund_fee"] = t.refunded.ToString(), ["balance"] = t.total_fee.ToString(), ["settle_time"] = t.time, ["createtime"] = t.time,
+                ["update_time"] = t.time, ["member_trade_no"] = t.out_trade_no, ["out_trade_no"] = t.out_trade_no, ["storename"] = "",
+                ["phone"] = m.phone, ["nickname"] = m.nick_name, ["member_card_no"] = m.member_no, ["current_balance"] = m.balance.ToString(),
+                ["pay_status_code"] = MemberStatus(t), ["refund_status_code"] = t.refunded == 0 ? "0" : "2", ["terminal_id"] = t.terminal_id,
+                ["merchant_no"] = merchant_no, ["merchant_name"] = merchant_name, ["order_body"] = t.order_body, ["deduct_amt"] = "0",
+                ["operator_name"] = users.FirstOrDefault(u => u.userid == t.user_id)?.nick_name, ["out_refund_no"] = t.refunds.LastOrDefault()
             };
-            var rows = new List<object> { Row("0", shift) };
-            rows.AddRange(codes.Select(c => Row(c.Value, shift.Where(t => t.pay_type == c.Key).ToList())));
-            return Ok(new Dictionary<string, object> { ["datalist"] = rows });
+        }
+
+        /// <summary>会员退款：全额退一笔余额收款（退回余额）或充值（余额须够扣回）；带验证码时核对 phone_id 所指收银员手机上的验证码</summary>
+        private Dictionary<string, object> MemberTradeRefund(Dictionary<string, string> req)
+        {
+            if (!trades.TryGetValue(Get(req, "member_trade_no") ?? "", out Trade t) || t.member_no == null) return Fail("订单不存在");
+            if (!string.IsNullOrEmpty(Get(req, "auth_code")) && !TakeCode(users.FirstOrDefault(u => u.userid == Get(req, "phone_id"))?.phone, Get(req, "auth_code")))
+                return Fail("验证码错误");
+            if (t.refunded > 0) return Fail("订单已退款");
+            if (!long.TryParse(Get(req, "refund_fee"), out long fee) || fee != t.total_fee) return Fail("退款金额有误");
+            var m = members.First(x => x.member_no == t.member_no);
+            if (t.pay_type != "000" && m.balance < fee) return Fail("会员余额不足，不能退充值");
+            m.balance += t.pay_type == "000" ? fee : -fee;
+            t.refunded = fee;
+            t.refunds.Add(t.out_trade_no + "R1");
+            return Ok(new Dictionary<string, object>
+                { ["merchant_no"] = merchant_no, ["terminal_id"] = t.terminal_id, ["refund_trade_no"] = t.refunds[0], ["refund_fee"] = fee.ToString() });
+        }
+
+        /// <summary>交班会员汇总：充值按支付方式（recharge_data_list）、余额收款与退款（balance_data），均为 JSON 文本</summary>
+        private Dictionary<string, object> MemberAggregation(Dictionary<string, string> req)
+        {
+            string user = Get(req, "user_id");
+            var shift = trades.Values.Where(t => t.member_no != null && (string.IsNullOrEmpty(user) || t.user_id == user) && InPeriod(req, t.time)).ToList();
+            var recharges = ByPayType(shift.Where(t => t.pay_type != "000").ToList(), (code, list) => new Dictionary<string, string>
+            {
+                ["pay_type"] = code, ["pay_type_msg"] = PayNames[code], ["total_pay_num"] = list.Count.ToString(), ["total_pay_fee"] = list.Sum(t => t.total_fee).ToString(),
+                ["total_refund_num"] = list.Count(t => t.refunded > 0).ToString(), ["total_refund_fee"] = (-list.Sum(t => t.refunded)).ToString()
+            });
+            var paid = shift.Where(t => t.pay_type == "000").ToList();
+            var refunded = paid.Where(t => t.refunded > 0).ToList();
+            var balance = new
+            {
+                total_balance_num = paid.Count.ToString(), total_balance_fee = paid.Sum(t => t.total_fee - t.refunded).ToString(),
+                total_balance_pay_num = paid.Count.ToString(), total_balance_pay_fee = paid.Sum(t => t.total_fee).ToString(),
+                total_balance_refund_num = refunded.Count.ToString(), total_balance_refund_fee = (-refunded.Sum(t => t.refunded)).ToString()
+            };
+            return Ok(new Dictionary<string, object> { ["recharge_data_list"] = JsonConvert.SerializeObject(recharges), ["balance_data"] = JsonConvert.SerializeObject(balance) });
         }
 
         private Dictionary<string, object> WithTrade(Dictionary<string, string> req, Func<Trade, Dictionary<string, object>> action)

@@ -1,7 +1,8 @@
 // Stand-in for the payment platform (an outside service) that the cashier's ServerManager calls.
 // PAYMENTS HERE ARE NOT REAL: no money moves. It answers login, store binding, barcode trades, queries,
-// cancels, refunds, pre-authorisations, Huabei installments, member recharge and balance payments from what
-// it was sent and what it keeps in memory, with the accounts, stores and members read from platform.json.
+// cancels, refunds, pre-authorisations, Huabei installments, member recharge, balance payments and refunds, shift
+// statistics and handover history, SMS codes (written to the console, not sent), password changes and the update
+// check from what it was sent and what it keeps in memory, with the accounts, stores and members read from platform.json.
 // Listens on 127.0.0.1 only.
 using System;
 using System.IO;
