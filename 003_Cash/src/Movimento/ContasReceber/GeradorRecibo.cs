@@ -6,6 +6,7 @@ using Controles = Titanium.Controles;
 
 namespace Cash.Movimento.ContasReceber
 {
+    using Utilitarios = Titanium.Utilitarios;
     /// <summary>
     /// Builds a receipt for exactly one source: a single receivable or a group of receivables. Each
     /// constructor sets only one of the two fields, so every branch below tests ContaReceberAtual
@@ -34,7 +35,7 @@ namespace Cash.Movimento.ContasReceber
             // This culture is never passed to any format call below, so dates and amounts use the
             // thread's current culture.
             var ci = new CultureInfo("en-US");
-            var detectada = Titanium.Utilitarios.GerenciadorImpressoras.AcionaImpressora("CaixaDiario");
+            var detectada = Utilitarios.GerenciadorImpressoras.AcionaImpressora("CaixaDiario");
 
             // Only a printer name containing "BEMATECH" can print. Anything else shows an alert
             // and returns before any data is read.
@@ -45,7 +46,7 @@ namespace Cash.Movimento.ContasReceber
             }
 
             // The parameter is passed to ImprimeBmpEspecial as the logo's source.
-            var cnfg = Titanium.Utilitarios.GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.CaminhoXmlLogoMarcaFornecedor);
+            var cnfg = Utilitarios.GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.CaminhoXmlLogoMarcaFornecedor);
 
             // This throws when the chosen source has no loaded geral_relacionamento. The same
             // applies to the address fields below.
@@ -82,25 +83,25 @@ namespace Cash.Movimento.ContasReceber
             if (detectada.Contains("BEMATECH") && Login.Versao64Bits) // COM GUILHOTINA E BMP ESPECIAL
             {
                 // The logo prints before the header, so it appears at the very top of the ticket.
-                Titanium.Utilitarios.Impressoras.MP2064.ImprimeBmpEspecial(cnfg, -1, 100);
+                Utilitarios.Impressoras.MP2064.ImprimeBmpEspecial(cnfg, -1, 100);
 
-                Titanium.Utilitarios.GerenciadorImpressoras.ImprimeCabecalhoTicket(detectada);
+                Utilitarios.GerenciadorImpressoras.ImprimeCabecalhoTicket(detectada);
 
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
                 // The receipt number is the record code zero-padded to 7 digits, e.g. 42 becomes
                 // "0000042". Longer codes are not truncated.
                 if (ContaReceberAtual != null)
-                    Titanium.Utilitarios.Impressoras.MP2064.FormataTX("                RECIBO " + ContaReceberAtual.codi_conta_receber.ToString().PadLeft(7, '0') + "\n", 3, 0, 0, 0, 1);
+                    Utilitarios.Impressoras.MP2064.FormataTX("                RECIBO " + ContaReceberAtual.codi_conta_receber.ToString().PadLeft(7, '0') + "\n", 3, 0, 0, 0, 1);
                 else if (AgrupamentoContaReceberAtual != null)
-                    Titanium.Utilitarios.Impressoras.MP2064.FormataTX("                RECIBO " + AgrupamentoContaReceberAtual.codi_agrupamento_conta_receber.ToString().PadLeft(7, '0') + "\n", 3, 0, 0, 0, 1);
+                    Utilitarios.Impressoras.MP2064.FormataTX("                RECIBO " + AgrupamentoContaReceberAtual.codi_agrupamento_conta_receber.ToString().PadLeft(7, '0') + "\n", 3, 0, 0, 0, 1);
 
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX(caminhoEndereco + "\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("Endereço: " + caminhoLogradouro + "\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("Fone: " + telefoneCliente + "\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX(caminhoEndereco + "\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("Endereço: " + caminhoLogradouro + "\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("Fone: " + telefoneCliente + "\n", 1, 0, 0, 0, 0);
 
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("           RECEBEMOS OS VALORES ABAIXO   \n\n", 3, 0, 0, 0, 1);
+                Utilitarios.Impressoras.MP2064.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("           RECEBEMOS OS VALORES ABAIXO   \n\n", 3, 0, 0, 0, 1);
 
                 decimal valorEmDinheiro = 0;
                 decimal valorEmCheque = 0;
@@ -160,17 +161,17 @@ namespace Cash.Movimento.ContasReceber
                 // on every row: 17+18, 16+19 and 5+30. A relabelled row must keep that sum. The
                 // amount format prints at least "0.00" and groups thousands using the current
                 // culture, not the "ci" culture created above.
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("VALOR EM DINHEIRO" + "R$ ".PadLeft(18, '.') + String.Format("{0:###,###,##0.00}", valorEmDinheiro) + "\n", 3, 0, 0, 0, 1);
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("VALOR EM CHEQUES" + "R$ ".PadLeft(19, '.') + String.Format("{0:###,###,##0.00}", valorEmCheque) + "\n", 3, 0, 0, 0, 1);
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("CREDITO EM CONTA" + "R$ ".PadLeft(19, '.') + String.Format("{0:###,###,##0.00}", valorEmCC) + "\n", 3, 0, 0, 0, 1);
+                Utilitarios.Impressoras.MP2064.FormataTX("VALOR EM DINHEIRO" + "R$ ".PadLeft(18, '.') + String.Format("{0:###,###,##0.00}", valorEmDinheiro) + "\n", 3, 0, 0, 0, 1);
+                Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("VALOR EM CHEQUES" + "R$ ".PadLeft(19, '.') + String.Format("{0:###,###,##0.00}", valorEmCheque) + "\n", 3, 0, 0, 0, 1);
+                Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("CREDITO EM CONTA" + "R$ ".PadLeft(19, '.') + String.Format("{0:###,###,##0.00}", valorEmCC) + "\n", 3, 0, 0, 0, 1);
 
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
                 // The total is only the sum of the three printed amounts, so payments with other
                 // modalities never reach it.
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("TOTAL" + "R$ ".PadLeft(30, '.') + String.Format("{0:###,###,##0.00}", total) + "\n", 3, 0, 0, 0, 1);
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("TOTAL" + "R$ ".PadLeft(30, '.') + String.Format("{0:###,###,##0.00}", total) + "\n", 3, 0, 0, 0, 1);
+                Utilitarios.Impressoras.MP2064.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
 
                 if (ContaReceberAtual != null)
                 {
@@ -180,11 +181,11 @@ namespace Cash.Movimento.ContasReceber
                     // space.
                     if (ContaReceberAtual.situ_conta == "LIQUIDADA")
                     {
-                        Titanium.Utilitarios.Impressoras.MP2064.FormataTX("Referente a QUITAÇÃO DA PARCELA " + ContaReceberAtual.nume_documento + "\n", 1, 0, 0, 0, 0);
+                        Utilitarios.Impressoras.MP2064.FormataTX("Referente a QUITAÇÃO DA PARCELA " + ContaReceberAtual.nume_documento + "\n", 1, 0, 0, 0, 0);
                         dataRecebimento = String.Format("{0:d}", ContaReceberAtual.data_recebimento);
                     }
                     else if (ContaReceberAtual.situ_conta == "REC.PARCIAL")
-                        Titanium.Utilitarios.Impressoras.MP2064.FormataTX("Referente ao PAGAMENTO PARCIAL DA PARCELA " + ContaReceberAtual.nume_documento + " de valor " +
+                        Utilitarios.Impressoras.MP2064.FormataTX("Referente ao PAGAMENTO PARCIAL DA PARCELA " + ContaReceberAtual.nume_documento + " de valor " +
                             ContaReceberAtual.valo_documento.ToString() + "\n", 1, 0, 0, 0, 0);
                 }
 
@@ -193,65 +194,65 @@ namespace Cash.Movimento.ContasReceber
                 {
                     if (AgrupamentoContaReceberAtual.situ_conta == "LIQUIDADA")
                     {
-                        Titanium.Utilitarios.Impressoras.MP2064.FormataTX("Referente a QUITAÇÃO DO AGRUPAMENTO " + AgrupamentoContaReceberAtual.codi_agrupamento_conta_receber + "\n", 1, 0, 0, 0, 0);
+                        Utilitarios.Impressoras.MP2064.FormataTX("Referente a QUITAÇÃO DO AGRUPAMENTO " + AgrupamentoContaReceberAtual.codi_agrupamento_conta_receber + "\n", 1, 0, 0, 0, 0);
                         dataRecebimento = String.Format("{0:d}", AgrupamentoContaReceberAtual.data_recebimento);
                     }
                     else if (AgrupamentoContaReceberAtual.situ_conta == "REC.PARCIAL")
-                        Titanium.Utilitarios.Impressoras.MP2064.FormataTX("Referente ao PAGAMENTO PARCIAL DO AGRUPAMENTO " + AgrupamentoContaReceberAtual.codi_agrupamento_conta_receber +
+                        Utilitarios.Impressoras.MP2064.FormataTX("Referente ao PAGAMENTO PARCIAL DO AGRUPAMENTO " + AgrupamentoContaReceberAtual.codi_agrupamento_conta_receber +
                             " de valor " + AgrupamentoContaReceberAtual.valo_documento.ToString() + "\n", 1, 0, 0, 0, 0);
                 }
 
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
                 // No line break is added after the note itself. The following "\n" ends that line.
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("Observação: " + (ContaReceberAtual != null ? ContaReceberAtual.obse_documento : AgrupamentoContaReceberAtual.obse_documento), 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("Observação: " + (ContaReceberAtual != null ? ContaReceberAtual.obse_documento : AgrupamentoContaReceberAtual.obse_documento), 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
                 // The due date is formatted with the current culture's short date. A null due date
                 // prints as empty.
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("DATA DO VENCIMENTO " + String.Format("{0:d}", (ContaReceberAtual != null ? ContaReceberAtual.data_vencimento : AgrupamentoContaReceberAtual.data_vencimento)) + "\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("           Recebido em " + dataRecebimento + " por \n", 2, 0, 0, 0, 1);
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("DATA DO VENCIMENTO " + String.Format("{0:d}", (ContaReceberAtual != null ? ContaReceberAtual.data_vencimento : AgrupamentoContaReceberAtual.data_vencimento)) + "\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("           Recebido em " + dataRecebimento + " por \n", 2, 0, 0, 0, 1);
+                Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
                 // Signature line. The blank lines after it feed the paper past the cutter before
                 // the cut.
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("             _______________________________________", 1, 0, 0, 0, 1);
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("             _______________________________________", 1, 0, 0, 0, 1);
+                Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2064.FormataTX("\n", 1, 0, 0, 0, 0);
 
                 // The cut must come after the trailing line feeds, and the port is closed only
                 // after the cut.
-                Titanium.Utilitarios.Impressoras.MP2064.AcionaGuilhotina(0);
+                Utilitarios.Impressoras.MP2064.AcionaGuilhotina(0);
                 // The port is closed only on this path. An exception thrown earlier in the
                 // printing leaves it open.
-                Titanium.Utilitarios.Impressoras.MP2064.FechaPorta();
+                Utilitarios.Impressoras.MP2064.FechaPorta();
 
             }
             else if (detectada.Contains("BEMATECH") && !Login.Versao64Bits) // COM GUILHOTINA E BMP ESPECIAL
             {
                 // The 32-bit path uses the MP2032 library. From here on it repeats the 64-bit
                 // layout step for step.
-                Titanium.Utilitarios.Impressoras.MP2032.ImprimeBmpEspecial(cnfg, -1, 100);
+                Utilitarios.Impressoras.MP2032.ImprimeBmpEspecial(cnfg, -1, 100);
 
-                Titanium.Utilitarios.GerenciadorImpressoras.ImprimeCabecalhoTicket(detectada);
+                Utilitarios.GerenciadorImpressoras.ImprimeCabecalhoTicket(detectada);
 
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
                 if (ContaReceberAtual != null)
-                    Titanium.Utilitarios.Impressoras.MP2032.FormataTX("                RECIBO " + ContaReceberAtual.codi_conta_receber.ToString().PadLeft(7, '0') + "\n", 3, 0, 0, 0, 1);
+                    Utilitarios.Impressoras.MP2032.FormataTX("                RECIBO " + ContaReceberAtual.codi_conta_receber.ToString().PadLeft(7, '0') + "\n", 3, 0, 0, 0, 1);
                 // Unlike the 64-bit path, this is a separate if rather than else-if. Only one
                 // source is ever set, so both paths still print a single receipt number.
                 if (AgrupamentoContaReceberAtual != null)
-                    Titanium.Utilitarios.Impressoras.MP2032.FormataTX("                RECIBO " + AgrupamentoContaReceberAtual.codi_agrupamento_conta_receber.ToString().PadLeft(7, '0') + "\n", 3, 0, 0, 0, 1);
+                    Utilitarios.Impressoras.MP2032.FormataTX("                RECIBO " + AgrupamentoContaReceberAtual.codi_agrupamento_conta_receber.ToString().PadLeft(7, '0') + "\n", 3, 0, 0, 0, 1);
 
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX(caminhoEndereco + "\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("Endereço: " + caminhoLogradouro + "\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("Fone: " + telefoneCliente + "\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX(caminhoEndereco + "\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("Endereço: " + caminhoLogradouro + "\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("Fone: " + telefoneCliente + "\n", 1, 0, 0, 0, 0);
 
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("           RECEBEMOS OS VALORES ABAIXO   \n\n", 3, 0, 0, 0, 1);
+                Utilitarios.Impressoras.MP2032.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("           RECEBEMOS OS VALORES ABAIXO   \n\n", 3, 0, 0, 0, 1);
 
                 decimal valorEmDinheiro = 0;
                 decimal valorEmCheque = 0;
@@ -301,26 +302,26 @@ namespace Cash.Movimento.ContasReceber
                 var total = valorEmDinheiro + valorEmCheque + valorEmCC;
 
                 // The label length plus pad width stays at 35, keeping the "R$" column aligned.
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("VALOR EM DINHEIRO" + "R$ ".PadLeft(18, '.') + String.Format("{0:###,###,##0.00}", valorEmDinheiro) + "\n", 3, 0, 0, 0, 1);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("VALOR EM CHEQUES" + "R$ ".PadLeft(19, '.') + String.Format("{0:###,###,##0.00}", valorEmCheque) + "\n", 3, 0, 0, 0, 1);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("CREDITO EM CONTA" + "R$ ".PadLeft(19, '.') + String.Format("{0:###,###,##0.00}", valorEmCC) + "\n", 3, 0, 0, 0, 1);
+                Utilitarios.Impressoras.MP2032.FormataTX("VALOR EM DINHEIRO" + "R$ ".PadLeft(18, '.') + String.Format("{0:###,###,##0.00}", valorEmDinheiro) + "\n", 3, 0, 0, 0, 1);
+                Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("VALOR EM CHEQUES" + "R$ ".PadLeft(19, '.') + String.Format("{0:###,###,##0.00}", valorEmCheque) + "\n", 3, 0, 0, 0, 1);
+                Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("CREDITO EM CONTA" + "R$ ".PadLeft(19, '.') + String.Format("{0:###,###,##0.00}", valorEmCC) + "\n", 3, 0, 0, 0, 1);
 
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("TOTAL" + "R$ ".PadLeft(30, '.') + String.Format("{0:###,###,##0.00}", total) + "\n", 3, 0, 0, 0, 1);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("TOTAL" + "R$ ".PadLeft(30, '.') + String.Format("{0:###,###,##0.00}", total) + "\n", 3, 0, 0, 0, 1);
+                Utilitarios.Impressoras.MP2032.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
 
                 if (ContaReceberAtual != null)
                 {
                     // A settled receivable overrides the receipt date taken in the loop.
                     if (ContaReceberAtual.situ_conta == "LIQUIDADA")
                     {
-                        Titanium.Utilitarios.Impressoras.MP2032.FormataTX("Referente a QUITAÇÃO DA PARCELA " + ContaReceberAtual.nume_documento + "\n", 1, 0, 0, 0, 0);
+                        Utilitarios.Impressoras.MP2032.FormataTX("Referente a QUITAÇÃO DA PARCELA " + ContaReceberAtual.nume_documento + "\n", 1, 0, 0, 0, 0);
                         dataRecebimento = String.Format("{0:d}", ContaReceberAtual.data_recebimento);
                     }
                     else if (ContaReceberAtual.situ_conta == "REC.PARCIAL")
-                        Titanium.Utilitarios.Impressoras.MP2032.FormataTX("Referente ao PAGAMENTO PARCIAL DA PARCELA " + ContaReceberAtual.nume_documento + " de valor " +
+                        Utilitarios.Impressoras.MP2032.FormataTX("Referente ao PAGAMENTO PARCIAL DA PARCELA " + ContaReceberAtual.nume_documento + " de valor " +
                             ContaReceberAtual.valo_documento.ToString() + "\n", 1, 0, 0, 0, 0);
                 }
 
@@ -328,32 +329,32 @@ namespace Cash.Movimento.ContasReceber
                 {
                     if (AgrupamentoContaReceberAtual.situ_conta == "LIQUIDADA")
                     {
-                        Titanium.Utilitarios.Impressoras.MP2032.FormataTX("Referente a QUITAÇÃO DO AGRUPAMENTO " + AgrupamentoContaReceberAtual.codi_agrupamento_conta_receber + "\n", 1, 0, 0, 0, 0);
+                        Utilitarios.Impressoras.MP2032.FormataTX("Referente a QUITAÇÃO DO AGRUPAMENTO " + AgrupamentoContaReceberAtual.codi_agrupamento_conta_receber + "\n", 1, 0, 0, 0, 0);
                         dataRecebimento = String.Format("{0:d}", AgrupamentoContaReceberAtual.data_recebimento);
                     }
                     else if (AgrupamentoContaReceberAtual.situ_conta == "REC.PARCIAL")
-                        Titanium.Utilitarios.Impressoras.MP2032.FormataTX("Referente ao PAGAMENTO PARCIAL DO AGRUPAMENTO " + AgrupamentoContaReceberAtual.codi_agrupamento_conta_receber +
+                        Utilitarios.Impressoras.MP2032.FormataTX("Referente ao PAGAMENTO PARCIAL DO AGRUPAMENTO " + AgrupamentoContaReceberAtual.codi_agrupamento_conta_receber +
                             " de valor " + AgrupamentoContaReceberAtual.valo_documento.ToString() + "\n", 1, 0, 0, 0, 0);
                 }
 
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("Observação: " + (ContaReceberAtual != null ? ContaReceberAtual.obse_documento : AgrupamentoContaReceberAtual.obse_documento), 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("DATA DO VENCIMENTO " + String.Format("{0:d}", (ContaReceberAtual != null ? ContaReceberAtual.data_vencimento : AgrupamentoContaReceberAtual.data_vencimento)) + "\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("           Recebido em " + dataRecebimento + " por \n", 2, 0, 0, 0, 1);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("             _______________________________________", 1, 0, 0, 0, 1);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
-                Titanium.Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("Observação: " + (ContaReceberAtual != null ? ContaReceberAtual.obse_documento : AgrupamentoContaReceberAtual.obse_documento), 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("DATA DO VENCIMENTO " + String.Format("{0:d}", (ContaReceberAtual != null ? ContaReceberAtual.data_vencimento : AgrupamentoContaReceberAtual.data_vencimento)) + "\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("           Recebido em " + dataRecebimento + " por \n", 2, 0, 0, 0, 1);
+                Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("             _______________________________________", 1, 0, 0, 0, 1);
+                Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
+                Utilitarios.Impressoras.MP2032.FormataTX("\n", 1, 0, 0, 0, 0);
 
                 // Cut the paper, then close the port.
-                Titanium.Utilitarios.Impressoras.MP2032.AcionaGuilhotina(0);
-                Titanium.Utilitarios.Impressoras.MP2032.FechaPorta();
+                Utilitarios.Impressoras.MP2032.AcionaGuilhotina(0);
+                Utilitarios.Impressoras.MP2032.FechaPorta();
 
             }
         }
