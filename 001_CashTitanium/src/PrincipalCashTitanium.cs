@@ -78,6 +78,7 @@ namespace CashTitanium
                 { Titanium.Permissoes.Titanium_Cadastro_VendedorRepresentantesTL, () => new ListaVendedoresRepresentantes() },
                 { Titanium.Permissoes.Titanium_Movimento_CartaFreteTL, () => new ListaCartaFrete() },
                 { Titanium.Permissoes.Titanium_Movimento_MarcacaoPontoTL, () => new ListaMarcacaoPonto() },
+                { Titanium.Permissoes.Titanium_Cadastro_EventosFolhaDePagamentoTL, () => new Cash.Cadastro.EventosFolhaPagamento.ListaEventosFolhaPagamento() },
             });
 
             AdicionaPanorama("Cash", new Dictionary<Enum, Func<UIElement>>
@@ -89,6 +90,21 @@ namespace CashTitanium
                 { Cash.Permissoes.Cash_Cadastro_EmitenteChequeTL, () => new ListaEmitenteCheque() },
                 { Cash.Permissoes.Cash_Movimento_BandeiraCartaoTL, () => new ListaBandeiraCartao() },
                 { Cash.Permissoes.Cash_Cadastro_FormaPagamentoTL, () => new ListaFormaPagamento() },
+                { Cash.Permissoes.Cash_Cadastro_ContaOperacionalTL, () => new Cash.Movimento.Contabilidade.ListaPlanoDeContasCentralizado.ListaPlanoDeContasCentralizado() },
+                { Cash.Permissoes.Cash_Movimento_CaixaDiarioTL, () => new Cash.Movimento.CaixaDiario.ListaCaixaDiario() },
+                { Cash.Permissoes.Cash_Movimento_ContasAReceberTL, () => new Cash.Movimento.ContasReceber.ListaContasReceber() },
+                { Cash.Permissoes.Cash_Movimento_AgrupamentoDeContasAReceberTL, () => new Cash.Movimento.ContasReceberAgrupamentoSemNfe.ListaContasReceberAgrupamento() },
+                { Cash.Permissoes.Cash_Movimento_ContasAPagarTL, () => new Cash.Movimento.ContasPagar.ListaContasPagar() },
+                { Cash.Permissoes.Cash_Movimento_ProvisaoDeContasAPagarTL, () => new Cash.Movimento.ContasPagarProvisao.ListaProvisaoContasPagar() },
+                { Cash.Permissoes.Cash_Movimento_ContaCorrenteTL, () => new Cash.Movimento.ContaCorrente.ListaContaCorrente() },
+                { Cash.Permissoes.Cash_Movimento_ContaClienteFornecedorTL, () => new Cash.Movimento.ContaCliente.ListaContaCliente() },
+                { Cash.Permissoes.Cash_Movimento_ChequesTL, () => new Cash.Movimento.ChequesRecebidos.ListaChequesRecebidos() },
+                { Cash.Permissoes.Cash_Movimento_ChequesPropriosTL, () => new Cash.Movimento.ChequesEmitidos.ListaChequesProprios() },
+                { Cash.Permissoes.Cash_Movimento_CartaoPrePagoTL, () => new Cash.Movimento.CartaoPrePago.ListaCartaoPrePago() },
+                { Cash.Permissoes.Cash_Movimento_BalancoFinanceiroTL, () => new Cash.Movimento.BalancoFinanceiro.ListaBalancoFinanceiro() },
+                { Cash.Permissoes.Cash_Movimento_ContaComissaoVendedorTL, () => new Cash.Movimento.ContaComissao.ListaContaComissao() },
+                { Cash.Permissoes.Cash_Movimento_ControleDeValeHaverTL, () => new Cash.Movimento.ValeHaver.ListaValeHaver() },
+                { Cash.Permissoes.Cash_Movimento_FolhaTL, () => new Cash.FolhaPagamento.FolhaMensal.ListaFolhaPagamento() },
             });
         }
 
