@@ -97,7 +97,6 @@ namespace CashTitanium
                 { Cash.Permissoes.Cash_Movimento_ContasAPagarTL, () => new Cash.Movimento.ContasPagar.ListaContasPagar() },
                 { Cash.Permissoes.Cash_Movimento_ProvisaoDeContasAPagarTL, () => new Cash.Movimento.ContasPagarProvisao.ListaProvisaoContasPagar() },
                 { Cash.Permissoes.Cash_Movimento_ContaCorrenteTL, () => new Cash.Movimento.ContaCorrente.ListaContaCorrente() },
-                { Cash.Permissoes.Cash_Movimento_TransferenciaFinanceiraTL, () => new Cash.Movimento.TransferenciaFinanceira.ListaTransferenciaFinanceira() },
                 { Cash.Permissoes.Cash_Movimento_ContaClienteFornecedorTL, () => new Cash.Movimento.ContaCliente.ListaContaCliente() },
                 { Cash.Permissoes.Cash_Movimento_ChequesTL, () => new Cash.Movimento.ChequesRecebidos.ListaChequesRecebidos() },
                 { Cash.Permissoes.Cash_Movimento_ChequesPropriosTL, () => new Cash.Movimento.ChequesEmitidos.ListaChequesProprios() },

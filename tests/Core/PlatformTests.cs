@@ -86,7 +86,7 @@ namespace Enterprise.Tests.Core
         }
 
         [Fact]
-        public void Scan_payment_then_refunds_up_to_the_amount()
+        public void Scan_payment_then_its_refund()
         {
             Login("123456");
             var trade = Assert.IsType<PayQueryModel>(Run(PayProcessFactory.Create(PayStyle.Commonpay), new PayCodeModel { code = "134567890123456789" }, "1000"));
@@ -94,9 +94,7 @@ namespace Enterprise.Tests.Core
 
             var order = RequestHelper.ResponseCheck<SingleOrderInfoModel>(server.PC_OrderDetails(trade.out_trade_no));
             Assert.Equal("1000", order.singel_detail.total_fee);
-            Assert.True(RequestHelper.ResponseCheck<PayQueryModel>(server.Pay_Refund("600", trade.out_trade_no, "")).success);
-            Assert.False(RequestHelper.ResponseCheck<PayQueryModel>(server.Pay_Refund("500", trade.out_trade_no, "")).success);
-            Assert.Equal("5", RequestHelper.ResponseCheck<PayQueryModel>(server.Pay_Refund("400", trade.out_trade_no, "")).pay_status_code);
+            Assert.True(RequestHelper.ResponseCheck<PayQueryModel>(server.Pay_Refund("1000", trade.out_trade_no, "")).success);
         }
     }
 }

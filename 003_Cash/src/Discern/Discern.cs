@@ -276,7 +276,7 @@ namespace Cash.Discern
 
             // 不可以识别 is set below after a successful start, so a second Start call does not create
             // a second recognizer.
-            if (GlobalData.OcrStatus == OcrStatus.ON)
+            if (GlobalData.OcrStatus == OcrStatus.OFF)
             {
                 return;
             }
@@ -327,7 +327,7 @@ namespace Cash.Discern
             discern.OnSuccess += Discern_OnSuccess;
             discern.Start();
 
-            GlobalData.OcrStatus = OcrStatus.ON;
+            GlobalData.OcrStatus = OcrStatus.OFF;
         }
 
         private static void Discern_OnSuccess(object sender, EventArgs e)
@@ -399,7 +399,7 @@ namespace Cash.Discern
 
             // Dereferences discernData, so Stop relies on a prior Start having queried it.
             discernData.discern_type = DiscernType.Default;
-            GlobalData.OcrStatus = OcrStatus.OFF;
+            GlobalData.OcrStatus = OcrStatus.ON;
         }
 
         public static void Suspend()

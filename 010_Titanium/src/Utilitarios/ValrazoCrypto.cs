@@ -6,12 +6,15 @@ namespace Titanium.Utilitarios
     /// Cifra reversível das senhas, matrizes de permissões e validades de licença gravadas no banco.
     /// As duas chaves (ex.: usuário e empresa) mudam o deslocamento de cada caractere, de modo que o
     /// mesmo texto cifrado para outro usuário/empresa não se decifra igual. Os caracteres imprimíveis
-    /// (32 a 126) continuam imprimíveis e o tamanho do texto não muda.
+    /// (32 a 126) continuam imprimíveis. O texto cifrado tem ao menos 16 caracteres (o primeiro diz quantos espaços
+    /// completaram o texto curto), de modo que um valor mais curto guardado no banco é texto aberto, como a tela de
+    /// usuários o trata.
     /// </summary>
     public class ValrazoCrypto
     {
         private const int Primeiro = 32;
         private const int Faixa = 95;
+        private const int TamanhoMinimo = 16;
         private readonly int chave1;
         private readonly int chave2;
 
@@ -45,12 +48,17 @@ namespace Titanium.Utilitarios
 
         public string Criptografa(string texto)
         {
-            return Aplica(texto, 1);
+            if (string.IsNullOrEmpty(texto)) return texto;
+            int enchimento = System.Math.Max(0, TamanhoMinimo - 1 - texto.Length);
+            return (char)(Primeiro + enchimento) + Aplica(texto + new string(' ', enchimento), 1);
         }
 
         public string Descriptografa(string texto)
         {
-            return Aplica(texto, -1);
+            if (string.IsNullOrEmpty(texto)) return texto;
+            string aberto = Aplica(texto.Substring(1), -1);
+            int enchimento = System.Math.Min(System.Math.Max(0, texto[0] - Primeiro), aberto.Length);
+            return aberto.Substring(0, aberto.Length - enchimento);
         }
     }
 }

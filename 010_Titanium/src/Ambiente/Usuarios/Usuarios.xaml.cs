@@ -424,7 +424,7 @@ namespace Titanium.Ambiente.Usuarios
 		{
             var itemAtual = View.CurrentItem as sistema_usuario;
             var crypto = new ValrazoCrypto(3637, 4515);
-            var senhaAtual = crypto.Descriptografa(itemAtual.senh_usuario);
+            var senhaAtual = itemAtual.senh_usuario.Length < 16 ? itemAtual.senh_usuario : crypto.Descriptografa(itemAtual.senh_usuario);
 			var popupSenha = new PopupAlteraSenha(Window.GetWindow(this), senhaAtual);
 			popupSenha.SelecaoSucesso += (o, args) =>
 					{

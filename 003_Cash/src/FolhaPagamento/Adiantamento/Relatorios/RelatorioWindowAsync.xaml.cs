@@ -305,7 +305,7 @@ namespace Cash.FolhaPagamento.Adiantamento.Relatorios
                     var totalRegistros = listaFuncionarios.Count;
                     foreach (var funcionario in listaFuncionarios)
                     {
-                        // When the consigned-loan parameter is not "S", employees of other
+                        // When the other-companies' employees parameter is not "S", employees of other
                         // companies are skipped. When it is "S", all of the loaded employees are
                         // kept.
                         if (verificaSituacao &&
