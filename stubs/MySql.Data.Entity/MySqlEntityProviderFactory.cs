@@ -10,6 +10,15 @@ namespace MySql.Data.Entity
     {
         public static readonly MySqlEntityProviderFactory Instance = new MySqlEntityProviderFactory();
 
+        // Mono's System.Data.Entity comes without the XSDs EF validates csdl/ssdl/msl and provider manifests against;
+        // when it asks for one, it gets an empty schema from this assembly (on .NET Framework this never fires).
+        static MySqlEntityProviderFactory()
+        {
+            AppDomain.CurrentDomain.ResourceResolve += (sender, e) =>
+                e.Name.StartsWith("System.Data.Resources.", StringComparison.Ordinal) && e.Name.EndsWith(".xsd", StringComparison.Ordinal)
+                    ? typeof(MySqlEntityProviderFactory).Assembly : null;
+        }
+
         public override bool CanCreateDataSourceEnumerator => false;
         public override DbCommand CreateCommand() => MySqlClientFactory.Instance.CreateCommand();
         public override DbCommandBuilder CreateCommandBuilder() => MySqlClientFactory.Instance.CreateCommandBuilder();

@@ -53,7 +53,7 @@ namespace MySql.Data.Entity
         public string Generate(DbCommandTree tree)
         {
             foreach (var p in tree.Parameters)
-                Parameters.Add(new MySqlParameter { ParameterName = "@" + p.Key, DbType = DbTypeOf(p.Value) });
+                Parameters.Add(new MySqlParameter { ParameterName = p.Key, DbType = DbTypeOf(p.Value) }); // EF copies values by this bare name
             switch (tree)
             {
                 case DbQueryCommandTree q:
