@@ -215,12 +215,12 @@ namespace MySql.Data.Entity
                 case DbExpressionKind.NewInstance:
                 {
                     // A collection constructor, e.g. the single-row table the plan compiler joins aggregates to.
-                    var n = (DbNewInstanceExpression)e;
+                    Val shape = new Leaf("C", true);
+                    var rows = new List<string>();
+                    foreach (var a in ((DbNewInstanceExpression)e).Arguments) rows.Add(Render(new Sel { Row = Value(a) }, out shape, false, null));
+                    if (rows.Count == 0) rows.Add("SELECT NULL AS `C` FROM DUAL WHERE 1 = 0");
                     string t = NewAlias();
-                    var rows = n.Arguments.Select(a => Render(new Sel { Row = Value(a) }, out _, false, null)).ToList();
-                    Render(new Sel { Row = n.Arguments.Count > 0 ? Value(n.Arguments[0]) : new Leaf("NULL", false) }, out var shape, false, null);
-                    string union = rows.Count == 0 ? "SELECT NULL AS `C` FROM DUAL WHERE 1 = 0" : string.Join(" UNION ALL ", rows);
-                    return new Sel { From = "(" + union + ") AS " + Q(t), Row = Qualify(shape, t) };
+                    return new Sel { From = "(" + string.Join(" UNION ALL ", rows) + ") AS " + Q(t), Row = Qualify(shape, t) };
                 }
                 default:
                     throw new NotSupportedException("The MySQL provider stand-in does not translate a " + e.ExpressionKind + " of rows.");
