@@ -433,9 +433,9 @@ namespace MySql.Data.Entity
                 {
                     var c = (DbConstantExpression)e;
                     if (!constantsAsParameters) return Literal(c.Value);
-                    var p = new MySqlParameter { ParameterName = "@p" + Parameters.Count, DbType = DbTypeOf(c.ResultType), Value = c.Value };
+                    var p = new MySqlParameter { ParameterName = "p" + Parameters.Count, DbType = DbTypeOf(c.ResultType), Value = c.Value };
                     Parameters.Add(p);
-                    return p.ParameterName;
+                    return "@" + p.ParameterName;
                 }
                 case DbExpressionKind.Null: return "NULL";
                 case DbExpressionKind.ParameterReference: return "@" + ((DbParameterReferenceExpression)e).ParameterName;
