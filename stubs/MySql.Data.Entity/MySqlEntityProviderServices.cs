@@ -69,7 +69,7 @@ namespace MySql.Data.Entity
         public override void Prepare() => inner.Prepare();
         protected override DbParameter CreateDbParameter() => inner.CreateParameter();
         public override int ExecuteNonQuery() => inner.ExecuteNonQuery();
-        public override object ExecuteScalar() => TypedReader.Convert(inner.ExecuteScalar(), columnTypes.Length > 0 ? columnTypes[0] : null);
+        public override object ExecuteScalar() => inner.ExecuteScalar();
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) => new TypedReader(inner.ExecuteReader(behavior), columnTypes);
         protected override void Dispose(bool disposing) { if (disposing) inner.Dispose(); base.Dispose(disposing); }
     }
@@ -82,7 +82,7 @@ namespace MySql.Data.Entity
 
         public TypedReader(MySqlDataReader inner, Type[] types) { this.inner = inner; this.types = types; }
 
-        internal static object Convert(object value, Type type)
+        private static object Convert(object value, Type type)
         {
             if (value == null || value is DBNull || type == null || type.IsInstanceOfType(value)) return value;
             if (type == typeof(string)) return System.Convert.ToString(value, CultureInfo.InvariantCulture);
