@@ -27,6 +27,7 @@ namespace Cash
             // on first access. Turning this off would leave related objects null or empty unless
             // the caller loads them explicitly.
             this.ContextOptions.LazyLoadingEnabled = true;
+            CarregaRelacionamentos();
         }
         
         /// <summary>
@@ -39,6 +40,7 @@ namespace Cash
             // connection string (model metadata plus the provider connection) or a "name="
             // reference to one. A bare MySQL connection string is not enough.
             this.ContextOptions.LazyLoadingEnabled = true;
+            CarregaRelacionamentos();
         }
         
         /// <summary>
@@ -50,6 +52,17 @@ namespace Cash
             // Repeated here because each constructor chains to a different base constructor, and
             // none of them shares the setting.
             this.ContextOptions.LazyLoadingEnabled = true;
+            CarregaRelacionamentos();
+        }
+
+        /// <summary>
+        /// The relationships between Cash's classes and Titanium's (cash_centro_custo, geral_relacionamento, ...) are declared
+        /// in this assembly; EF reads an assembly's classes only when one of them is first used, so a context that saves a
+        /// Titanium row before touching any Cash class would not know them. They are read here, once per model.
+        /// </summary>
+        private void CarregaRelacionamentos()
+        {
+            this.MetadataWorkspace.LoadFromAssembly(typeof(CashEntidades).Assembly);
         }
 
         #region Metadados
