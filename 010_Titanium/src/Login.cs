@@ -247,6 +247,10 @@ namespace Titanium
                                 ClienteValrazo = new sistema_clientepacto();
                                 ClienteValrazo.nome_razao_social = ClienteValrazo.nome_fantasia = "CADASTRO AUTOMATICO -" + Settings.Default.Sistema;
                                 ClienteValrazo.codi_clientepacto = 1;
+                                // As colunas de licença são NOT NULL: o registro novo já entra com elas vazias
+                                ClienteValrazo.vali_licenca_contacerta = ClienteValrazo.vali_licenca_hospedare = ClienteValrazo.vali_licenca_epark = ClienteValrazo.vali_licenca_personal =
+                                ClienteValrazo.vali_licenca_multitaxi = ClienteValrazo.vali_licenca_gdoc = ClienteValrazo.vali_licenca_sawer = ClienteValrazo.vali_licenca_farms = ClienteValrazo.vali_licenca_cash =
+                                ClienteValrazo.vali_licenca_frota = ClienteValrazo.vali_licenca_gourmet = ClienteValrazo.vali_licenca_suprapdv = ClienteValrazo.vali_licenca_supra = "";
                                 ContextoTitanium.sistema_clientepacto.AddObject(ClienteValrazo);
                                 ContextoTitanium.SaveChanges();
                             }
