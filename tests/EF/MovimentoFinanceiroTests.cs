@@ -15,11 +15,17 @@ namespace Enterprise.Tests.EF
     /// (EF4 on MariaDB), the rule, SaveChanges, and the result read back through a fresh context. Each test
     /// has its own database, built by EstruturaBase as tests/Estrutura does (TITANIUM_TEST_DB or the local test user).
     /// </summary>
+    [CollectionDefinition("EF", DisableParallelization = true)] // EstruturaBase.ConexaoString is static, as tests/Estrutura sets it too
+    public class ColecaoEF { }
+
+    [Collection("EF")]
     public class MovimentoFinanceiroTests : IDisposable
     {
         static readonly MySqlConnectionStringBuilder Servidor = new MySqlConnectionStringBuilder(
             Environment.GetEnvironmentVariable("TITANIUM_TEST_DB") ?? "server=127.0.0.1;port=3306;uid=titanium;password=titanium");
         readonly string banco = "titanium_teste_ef_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        static MovimentoFinanceiroTests() => SemWpf.Instala();
 
         public MovimentoFinanceiroTests()
         {

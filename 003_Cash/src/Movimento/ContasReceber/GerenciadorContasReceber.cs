@@ -288,16 +288,15 @@ namespace Cash.Movimento.ContasReceber
                     // pesquisa se além de somar os descontos Pode descobrir ultimo recebimento e somar os decrescimos :D 
                     var dataUltimoRecebimento = DateTime.MinValue;
 
-                    // When there are receipts, the day count is replaced by the days since the
-                    // latest receipt. This count is measured against DateTime.Today, not the
-                    // update date.
+                    // When there are receipts, the day count is replaced by the days from the
+                    // latest receipt to the update date.
                     if (contaReceber.cash_conta_receber_recebimento.Any())
                     {
                         dataUltimoRecebimento = contaReceber.cash_conta_receber_recebimento
                                                             .OrderByDescending(p => p.data_recebimento)
                                                             .First().data_recebimento.Value;
 
-                        qtdeDias = (int)(DateTime.Today.Subtract(dataUltimoRecebimento).TotalDays);
+                        qtdeDias = (int)(dataAtualizacaoJuros.Subtract(dataUltimoRecebimento).TotalDays);
                     }
 
                     // The base excludes fines and interest dated after the last receipt, and adds
