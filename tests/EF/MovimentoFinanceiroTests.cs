@@ -10,14 +10,14 @@ using Xunit;
 
 namespace Enterprise.Tests.EF
 {
+    [CollectionDefinition("EF", DisableParallelization = true)] // EstruturaBase.ConexaoString is static, as tests/Estrutura sets it too
+    public class ColecaoEF { }
+
     /// <summary>
     /// The finance module's money rules as their screens run them: rows through a CashEntidades context
     /// (EF4 on MariaDB), the rule, SaveChanges, and the result read back through a fresh context. Each test
     /// has its own database, built by EstruturaBase as tests/Estrutura does (TITANIUM_TEST_DB or the local test user).
     /// </summary>
-    [CollectionDefinition("EF", DisableParallelization = true)] // EstruturaBase.ConexaoString is static, as tests/Estrutura sets it too
-    public class ColecaoEF { }
-
     [Collection("EF")]
     public class MovimentoFinanceiroTests : IDisposable
     {

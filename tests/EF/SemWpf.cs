@@ -33,7 +33,7 @@ namespace Enterprise.Tests.EF
         static AssemblyBuilder Cria(AssemblyName nome)
         {
             var interfaces = new HashSet<string>();
-            var construtores = new Dictionary<string, List<Type[]>>(); // type -> constructors named (all but attributes: none)
+            var construtores = new Dictionary<string, List<Type[]>>(); // every type named -> the attribute constructors called on it
             foreach (var arquivo in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
                 using (var pe = new PEReader(File.OpenRead(arquivo)))
                 {
