@@ -10,52 +10,12 @@ using Xunit;
 
 namespace Enterprise.Tests.EF
 {
-    [CollectionDefinition("EF", DisableParallelization = true)] // EstruturaBase.ConexaoString is static, as tests/Estrutura sets it too
-    public class ColecaoEF { }
-
     /// <summary>
     /// The finance module's money rules as their screens run them: rows through a CashEntidades context
-    /// (EF4 on MariaDB), the rule, SaveChanges, and the result read back through a fresh context. Each test
-    /// has its own database, built by EstruturaBase as tests/Estrutura does (TITANIUM_TEST_DB or the local test user).
+    /// (EF4 on MariaDB), the rule, SaveChanges, and the result read back through a fresh context.
     /// </summary>
-    [Collection("EF")]
-    public class MovimentoFinanceiroTests : IDisposable
+    public class MovimentoFinanceiroTests : BancoTeste
     {
-        static readonly MySqlConnectionStringBuilder Servidor = new MySqlConnectionStringBuilder(
-            Environment.GetEnvironmentVariable("TITANIUM_TEST_DB") ?? "server=127.0.0.1;port=3306;uid=titanium;password=titanium");
-        readonly string banco = "titanium_teste_ef_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-
-        static MovimentoFinanceiroTests() => SemWpf.Instala();
-
-        public MovimentoFinanceiroTests()
-        {
-            Executa("CREATE DATABASE " + banco);
-            EstruturaBase.ConexaoString = Conexao(banco);
-            var tabelas = new List<Tabela>(new global::Titanium.Estrutura().Tabelas);
-            tabelas.AddRange(new global::Cash.Estrutura().Tabelas);
-            new EstruturaBase(tabelas).VerificaEstruturaAsync(true, new List<Type>());
-        }
-
-        public void Dispose() => Executa("DROP DATABASE IF EXISTS " + banco);
-
-        static string Conexao(string banco) => new MySqlConnectionStringBuilder(Servidor.ConnectionString) { Database = banco }.ConnectionString;
-
-        static void Executa(string sql)
-        {
-            using (var conexao = new MySqlConnection(Conexao("")))
-            {
-                conexao.Open();
-                new MySqlCommand(sql, conexao).ExecuteNonQuery();
-            }
-        }
-
-        global::Cash.CashEntidades Contexto() => new global::Cash.CashEntidades(new EntityConnectionStringBuilder
-        {
-            Metadata = "res://Titanium/TitaniumModelo.csdl|res://Cash/CashModelo.csdl|res://Cash/CashModelo.ssdl|res://Cash/CashModelo.msl",
-            Provider = "MySql.Data.MySqlClient",
-            ProviderConnectionString = Conexao(banco)
-        }.ConnectionString);
-
         static DateTime Dia(int dia) => new DateTime(2024, 3, dia);
 
         static global::Cash.cash_conta_corrente Lancamento(short conta, int dia, string tipo, decimal valor) =>
