@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Cash;
+using Cash.FolhaPagamento.Adiantamento;
+using Cash.FolhaPagamento.FolhaMensal;
+using Cash.Utilitarios;
+using Titanium;
+using Titanium.Utilitarios;
+using Xunit;
+
+namespace Enterprise.Tests.EF.Folha
+{
+    /// <summary>
+    /// Payroll through the program's own classes, on the events Cash.Dados seeds and the employees of geral_funcionario:
+    /// the balance columns of the monthly sheet, advance and 13th lists (their converters read Login.ConexaoStringCash),
+    /// the reversal of a closed entry and the payroll deletion rules.
+    /// </summary>
+    public class FolhaPagamentoTests : BancoTeste, IDisposable
+    {
+        string conexaoAnterior, tipoAdiantamentoAnterior;
+        List<Func<object, string>> regrasAnteriores;
+        short ana, bia;
+
+        public FolhaPagamentoTests() => Prepara(); // Login is named only after BancoTeste has installed SemWpf
+
+        void Prepara()
+        {
+            conexaoAnterior = Login.ConexaoStringCash;
+            tipoAdiantamentoAnterior = ListaAdiantamentos.TipoAdiantamento;
+            regrasAnteriores = new List<Func<object, string>>(GerenciadorExclusao.RegrasExclusao);
+            Login.ConexaoStringCash = ConexaoCash;
+            new Cash.Dados(); // the fixed payroll events, as the program seeds them
+            using (var contexto = Contexto())
+            {
+                var a = new geral_funcionario { codi_empresa = 1, nome_funcionario = "ANA", stat_funcionario = "A" };
+                var b = new geral_funcionario { codi_empresa = 1, nome_funcionario = "BIA", stat_funcionario = "A" };
+                contexto.geral_funcionario.AddObject(a);
+                contexto.geral_funcionario.AddObject(b);
+                contexto.SaveChanges();
+                ana = a.codi_funcionario;
+                bia = b.codi_funcionario;
+            }
+        }
+
+        public new void Dispose()
+        {
+            Login.ConexaoStringCash = conexaoAnterior;
+            ListaAdiantamentos.TipoAdiantamento = tipoAdiantamentoAnterior;
+            GerenciadorExclusao.RegrasExclusao.Clear();
+            GerenciadorExclusao.RegrasExclusao.AddRange(regrasAnteriores);
+            base.Dispose();
+        }
+
+        static DateTime Dia(int mes, int dia) => new DateTime(2024, mes, dia);
+
+        short Evento(short numero)
+        {
+            using (var contexto = Contexto()) return contexto.cash_evento_folha_pagamento.First(p => p.nume_evento == numero).codi_evento;
+        }
+
+        // Saves the rows in the order given (their codes follow it) and hands them back.
+        T[] Grava<T>(params T[] linhas) where T : class
+        {
+            using (var contexto = Contexto())
+            {
+                foreach (var linha in linhas) contexto.CreateObjectSet<T>().AddObject(linha);
+                contexto.SaveChanges();
+                foreach (var linha in linhas) contexto.Detach(linha);
+            }
+            return linhas;
+        }
+
+        cash_folha_pagamento Folha(short funcionario, short evento, DateTime data, string tipo, decimal valor) =>
+            new cash_folha_pagamento { codi_empresa = 1, codi_funcionario = funcionario, codi_evento = Evento(evento), data_lancamento = data, data_documento = data, tipo_provento_desconto = tipo, valo_lancamento = valor };
+
+        [Fact]
+        public void Saldo_da_folha_mensal_soma_proventos_e_subtrai_descontos_do_funcionario_no_mes_ate_o_lancamento()
+        {
+            var f = Grava(
+                Folha(ana, 7, Dia(3, 15), "D", 500m),   // fortnight advance deducted
+                Folha(ana, 1, Dia(3, 31), "P", 3000m),  // salary base
+                Folha(ana, 5, Dia(3, 31), "D", 300m),   // INSS
+                Folha(ana, 3, Dia(3, 31), "P", 200m),   // saved after the INSS, shown before it: P before D on a day
+                Folha(ana, 1, Dia(2, 29), "P", 1000m),  // another month
+                Folha(bia, 1, Dia(3, 31), "P", 999m));  // another employee
+
+            var conversor = new ConversorSaldoAtualFuncionario();
+            Assert.Equal(new object[] { -500m, 2500m, 2400m, 2700m, 1000m, 999m }, f.Select(p => conversor.Convert(p, typeof(decimal), null, null)).ToArray());
+        }
+
+        [Fact]
+        public void Saldo_do_adiantamento_acumula_no_mes_so_os_do_tipo_da_lista()
+        {
+            cash_folha_adiantamento Adiantamento(DateTime data, string tipo, decimal valor) => new cash_folha_adiantamento
+                { codi_empresa = 1, codi_funcionario = ana, codi_evento = Evento(2), tipo_adiantamento = tipo, tipo_provento_desconto = "P", data_lancamento = data, valo_lancamento = valor };
+            var a = Grava(Adiantamento(Dia(3, 5), "Q", 800m), Adiantamento(Dia(3, 10), "G", 999m), Adiantamento(Dia(3, 20), "Q", 200m), Adiantamento(Dia(2, 25), "Q", 100m));
+
+            ListaAdiantamentos.TipoAdiantamento = "Q";
+            var conversor = new ConversorSaldoAdiantamentoFuncionario();
+            Assert.Equal(800m, conversor.Convert(a[0], typeof(decimal), null, null));
+            Assert.Equal(1000m, conversor.Convert(a[2], typeof(decimal), null, null));
+        }
+
+        [Fact]
+        public void Saldo_do_13o_no_mes_desconta_a_1a_parcela_do_integral()
+        {
+            cash_folha_decimo_terceiro Decimo(short evento, DateTime data, string tipo, decimal valor) => new cash_folha_decimo_terceiro
+                { codi_empresa = 1, codi_funcionario = ana, codi_evento = Evento(evento), data_lancamento = data, tipo_provento_desconto = tipo, valo_lancamento = valor };
+            // as the 13th list posts them: 1st instalment on 30/11, then the deduction of it and the full bonus on 20/12
+            var d = Grava(Decimo(12, Dia(11, 30), "P", 1250m), Decimo(14, Dia(12, 20), "D", 1250m), Decimo(13, Dia(12, 20), "P", 2500m));
+
+            var conversor = new ConversorSaldoDecimoTerceiroFuncionario();
+            Assert.Equal(new object[] { 1250m, 1250m, 2500m }, d.Select(p => conversor.Convert(p, typeof(decimal), null, null)).ToArray());
+        }
+
+        [Fact]
+        public void Estorno_de_lancamento_fechado_e_copia_nova_datada_de_hoje()
+        {
+            var periodo = Grava(new cash_folha_pagamento_periodo { codi_funcionario = ana, data_termino_periodo = Dia(3, 31), valo_encerramento = 2700m })[0];
+            var lancamento = Folha(ana, 5, Dia(3, 31), "D", 300m);
+            lancamento.codi_folha_pagamento_periodo = periodo.codi_folha_pagamento_periodo;
+            lancamento.hist_lancamento = "INSS 03/2024";
+            Grava(lancamento);
+
+            // GerenciadorFolhaPagamento is internal to Cash.dll: called as ListaFolhaPagamento calls it, by reflection
+            var estorno = (cash_folha_pagamento)typeof(ListaFolhaPagamento).Assembly.GetType("Cash.FolhaPagamento.FolhaMensal.GerenciadorFolhaPagamento")
+                .GetMethod("GeraEstorno").Invoke(null, new object[] { lancamento });
+
+            Assert.Equal(0, estorno.codi_folha_pagamento);
+            Assert.Equal(DateTime.Today, estorno.data_lancamento);
+            Assert.Equal(new object[] { ana, lancamento.codi_evento, "D", 300m, "INSS 03/2024", periodo.codi_folha_pagamento_periodo, Dia(3, 31) },
+                new object[] { estorno.codi_funcionario, estorno.codi_evento, estorno.tipo_provento_desconto, estorno.valo_lancamento, estorno.hist_lancamento, estorno.codi_folha_pagamento_periodo, estorno.data_documento });
+        }
+
+        [Fact]
+        public void Exclusao_de_funcionario_ou_evento_usado_na_folha_no_adiantamento_ou_no_13o_e_barrada_e_a_de_quem_nao_foi_usado_passa()
+        {
+            // what Principal's CriarInstancias does for each RegraExclusaoCreator of the payroll
+            GerenciadorExclusao.RegrasExclusao.Clear();
+            new Cash.FolhaPagamento.FolhaMensal.RegraExclusao();
+            new Cash.FolhaPagamento.DecimoTerceiro.RegraExclusao();
+            new Cash.FolhaPagamento.Adiantamento.RegraExclusao();
+
+            var folha = Grava(Folha(ana, 1, Dia(3, 31), "P", 3000m))[0];
+            var adiantamento = Grava(new cash_folha_adiantamento { codi_funcionario = ana, codi_evento = Evento(2), tipo_adiantamento = "Q", data_lancamento = Dia(3, 5), valo_lancamento = 800m })[0];
+            Grava(new cash_folha_decimo_terceiro { codi_funcionario = ana, codi_evento = Evento(12), data_lancamento = Dia(11, 30), valo_lancamento = 1250m });
+
+            using (var contexto = Contexto())
+            {
+                Assert.Equal("As seguintes restrições impedem a exclusão do item:\n\n"
+                    + "Funcionário usado no Lançto da Folha de Pagamentos nº " + folha.codi_folha_pagamento + "\n"
+                    + "Funcionário vinculado ao Lançto do 13º Salário\n"
+                    + "Funcionário usado no Lançto de Adiantamentos de Salarios nº " + adiantamento.codi_adiantamento,
+                    GerenciadorExclusao.SolicitarExclusao(contexto.geral_funcionario.First(p => p.codi_funcionario == ana)));
+                Assert.Equal("", GerenciadorExclusao.SolicitarExclusao(contexto.geral_funcionario.First(p => p.codi_funcionario == bia)));
+
+                var evento2 = Evento(2);
+                var evento12 = Evento(12);
+                Assert.EndsWith("\n\nEvento usado no Lançto de Adiantamento de Salarios nº " + adiantamento.codi_adiantamento,
+                    GerenciadorExclusao.SolicitarExclusao(contexto.cash_evento_folha_pagamento.First(p => p.codi_evento == evento2)));
+                Assert.EndsWith("\n\nEvento vinculado ao Lançto da 1ª Parcela do 13º Salário",
+                    GerenciadorExclusao.SolicitarExclusao(contexto.cash_evento_folha_pagamento.First(p => p.codi_evento == evento12)));
+            }
+        }
+    }
+}
