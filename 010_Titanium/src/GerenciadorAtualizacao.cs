@@ -42,7 +42,7 @@ namespace Titanium
             PastaServidorLocal = System.IO.Path.Combine(Login.PastaArquivosComunsValrazo, "Atualizacao");
             InfoArquivoRarServidorLocal = new FileInfo(PastaServidorLocal + @"\" + NomeArquivoRar);
 
-            bool downloadRarPribenix = Utilitarios.GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.C_BLOQUEAR_ATUALIZACAO_AUTOMATICA_SN) != "S";
+            bool downloadRarPribenix = Utilitarios.GerenciadorParametros.ObterParametro(Login.ClienteValrazo, Parametros.C_BLOQUEAR_ATUALIZACAO_AUTOMATICA_SN) != "S";
 
             string arquivoProcessando = System.IO.Path.Combine(Login.PastaArquivosComunsValrazo, "Log", Login.NomeSistema + "_AutoUpdateEmAndamento.log");
             if (downloadRarPribenix) {
