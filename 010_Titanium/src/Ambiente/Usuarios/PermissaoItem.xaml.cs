@@ -14,6 +14,7 @@ namespace Titanium.Ambiente.Usuarios
         public PermissaoItem(string permissaoAtual, int posicao, short valor = 0)
         {
             InitializeComponent();
+            nivelPermissaoComboBox.ItemsSource = new Utilitarios.NivelPermissaoItem().ListaItens;
 
             NomePermissao = permissaoAtual;
             Posicao = posicao;
