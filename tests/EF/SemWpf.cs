@@ -12,16 +12,22 @@ namespace Enterprise.Tests.EF
     /// <summary>
     /// Test-time only, for Mono, which has no WPF: EF4 reads an entity assembly's classes (Assembly.GetTypes() and their
     /// attributes), which fails on Titanium.dll/Cash.dll as their screens derive from PresentationFramework's classes.
-    /// When PresentationFramework is asked for, an empty in-memory assembly of that name is made, holding the types of it
+    /// When PresentationFramework (or PresentationCore) is asked for, an empty in-memory assembly of that name is made, holding the types of it
     /// that the assemblies beside the tests name (interfaces where they implement them, attribute classes with the
     /// constructors they call), so that their classes load; none of it runs.
     /// </summary>
     static class SemWpf
     {
-        static AssemblyBuilder assembly;
+        static readonly Dictionary<string, AssemblyBuilder> assemblies = new Dictionary<string, AssemblyBuilder>();
 
+        // PresentationCore too: a class of the program may hold one of its types in a field (ItemCaixaCombinacao.figura, an ImageSource)
         public static void Instala() => AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
-            new AssemblyName(e.Name).Name == "PresentationFramework" ? assembly ?? (assembly = Cria(new AssemblyName(e.Name))) : null;
+        {
+            var nome = new AssemblyName(e.Name);
+            if (nome.Name != "PresentationFramework" && nome.Name != "PresentationCore") return null;
+            if (!assemblies.TryGetValue(nome.Name, out var assembly)) assemblies[nome.Name] = assembly = Cria(nome);
+            return assembly;
+        };
 
         static string Nome(MetadataReader md, EntityHandle h)
         {
