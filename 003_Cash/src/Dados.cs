@@ -424,21 +424,17 @@ namespace Cash
                         var evento = Contexto.cash_evento_folha_pagamento.FirstOrDefault(p => p.nume_evento == item.nume_evento);
                         if (evento == null)
                         {
-                            // This chained assignment sets every listed flag to false, and it runs
-                            // after the object initializer. Flags given as true in the list above
-                            // (salary base, single occurrence, INSS) therefore end up false on
-                            // inserted rows. Only stat_interno_sistema is set true.
+                            // This chained assignment sets the other flags to false; the flags given
+                            // in the list above (salary base, single occurrence, INSS) keep their
+                            // value. Only stat_interno_sistema is set true.
                             item.stat_evento_fixo =
                             item.stat_agrupa_hollerith =
-                            item.stat_ocorrencia_unica_periodo =
-                            item.stat_salario_base =
                             item.stat_outros_proventos =
                             item.stat_pro_labore =
                             item.stat_salario_familia =
                             item.stat_ferias =
                             item.stat_decimo_terceiro =
-                            item.stat_desconto_irrf =
-                            item.stat_desconto_inss = false;
+                            item.stat_desconto_irrf = false;
                             item.valo_fixo = (Decimal)0;
                             item.stat_interno_sistema = true;
                             // Inserted events always belong to company 1, whatever company is

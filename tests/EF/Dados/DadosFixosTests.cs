@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using MySql.Data.MySqlClient;
+using Titanium;
+using Xunit;
+
+namespace Enterprise.Tests.EF
+{
+    /// <summary>
+    /// The structure check with the fixed data as the login screen's Estrutura button runs it (LoginCashTitanium.EstruturaButton_Click):
+    /// Titanium's + Cash's Estrutura tables, then Titanium.Dados and Cash.Dados, with the Login's connections on the test's database.
+    /// </summary>
+    public class DadosFixosTests : BancoTeste, IDisposable
+    {
+        static readonly string[] TabelasFixas = { "cash_bandeira_cartao", "cash_banco_caixa", "cash_carteira_cobranca", "cash_conta_operacional",
+            "cash_forma_pagamento", "cash_evento_folha_pagamento", "cash_cheque_recebido_status" };
+
+        public DadosFixosTests() => Prepara(); // out of line: Login is a Window, loadable once BancoTeste has installed SemWpf
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void Prepara()
+        {
+            // What the program's start sets before the button: the settings' server and database, the Login's user and connection
+            var servidor = new MySqlConnectionStringBuilder(Conexao(banco));
+            global::Titanium.Settings.Default.enderecoBanco = servidor.Server;
+            global::Titanium.Settings.Default.nomeBanco = banco;
+            Login.UserBanco = servidor.UserID;
+            Login.PasswordBanco = servidor.Password;
+            Login.PortaMySqlServer = servidor.Port.ToString();
+            Login.ConexaoStringCash = ConexaoCash;
+            Login.EmpresaRegistrada = new sistema_empresa { codi_empresa = 1 };
+        }
+
+        public new void Dispose()
+        {
+            global::Titanium.Settings.Default.Reload();
+            Login.UserBanco = "user"; Login.PasswordBanco = "password"; Login.PortaMySqlServer = "3306";
+            Login.ConexaoStringCash = "";
+            Login.EmpresaRegistrada = null;
+            base.Dispose();
+        }
+
+        // LoginCashTitanium.EstruturaButton_Click: the structure check and the fixed data of both modules
+        static void Estrutura()
+        {
+            var tabelas = new List<Tabela>(new global::Titanium.Estrutura().Tabelas);
+            tabelas.AddRange(new global::Cash.Estrutura().Tabelas);
+            new EstruturaBase(tabelas).VerificaEstruturaAsync(true, new List<Type> { typeof(global::Titanium.Dados), typeof(global::Cash.Dados) });
+        }
+
+        string Sql(string sql)
+        {
+            using (var conexao = new MySqlConnection(Conexao(banco)))
+            {
+                conexao.Open();
+                using (var leitor = new MySqlCommand(sql, conexao).ExecuteReader())
+                {
+                    var linhas = new List<string>();
+                    while (leitor.Read())
+                        linhas.Add(string.Join("|", Enumerable.Range(0, leitor.FieldCount).Select(i => leitor.GetValue(i).ToString())));
+                    return string.Join("\n", linhas);
+                }
+            }
+        }
+
+        [Fact]
+        public void Estrutura_carrega_os_dados_fixos_e_a_segunda_vez_nada_acrescenta_nem_muda()
+        {
+            Estrutura();
+
+            Assert.Equal("", EstruturaBase.ErroDadosFixos);
+            Assert.Equal("VISA|1\nMASTERCARD|2", Sql("SELECT nome_bandeira_cartao, codi_bandeira_cartao_nfe FROM cash_bandeira_cartao ORDER BY 1 DESC"));
+            Assert.Equal("CAIXA DIARIO|1|True", Sql("SELECT nome_banco_caixa, codi_empresa, stat_caixa_diario FROM cash_banco_caixa"));
+            Assert.Equal("CS\nBOL", Sql("SELECT abre_carteira_cobranca FROM cash_carteira_cobranca ORDER BY 1 DESC"));
+            Assert.Equal("118", Sql("SELECT COUNT(*) FROM cash_conta_operacional WHERE codi_empresa = 1"));
+            Assert.Equal("1|A VISTA\n2|CARTÃO DÉBITO\n3|CARTÃO CRÉDITO\n4|PRAZO 30 DIAS", Sql("SELECT codi_forma_pagamento, desc_forma_pagamento FROM cash_forma_pagamento ORDER BY 1"));
+            Assert.Equal("13", Sql("SELECT COUNT(*) FROM cash_evento_folha_pagamento WHERE stat_interno_sistema AND codi_empresa = 1"));
+            // the flags the list gives its events: 1 salary base and once a period, 2 once a period, 5 the INSS deduction
+            Assert.Equal("1|True|True|False\n2|False|True|False\n5|False|False|True", Sql("SELECT nume_evento, stat_salario_base, stat_ocorrencia_unica_periodo, stat_desconto_inss FROM cash_evento_folha_pagamento " +
+                "WHERE stat_salario_base OR stat_ocorrencia_unica_periodo OR stat_desconto_inss ORDER BY 1"));
+            Assert.Equal("PRE\nVIS\nCUS\nDEV", Sql("SELECT abre_cheque_status FROM cash_cheque_recebido_status ORDER BY codi_cheque_recebido_status"));
+
+            var antes = TabelasFixas.Select(t => Sql("SELECT * FROM " + t + " ORDER BY 1")).ToList();
+            Estrutura();
+            Assert.Equal("", EstruturaBase.ErroDadosFixos);
+            Assert.Equal(antes, TabelasFixas.Select(t => Sql("SELECT * FROM " + t + " ORDER BY 1")).ToList());
+        }
+    }
+}
