@@ -35,12 +35,20 @@ namespace Enterprise.Tests.EF
 
         public new void Dispose()
         {
+            Restaura();
+            base.Dispose();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static void Restaura()
+        {
             global::Titanium.Settings.Default.Reload();
             Login.UserBanco = "user"; Login.PasswordBanco = "password"; Login.PortaMySqlServer = "3306";
             Login.ConexaoStringCash = "";
-            Login.EmpresaRegistrada = null;
-            base.Dispose();
+            SemEmpresa();
         }
+
+        static void SemEmpresa() => Login.EmpresaRegistrada = null;
 
         // LoginCashTitanium.EstruturaButton_Click: the structure check and the fixed data of both modules
         static void Estrutura()
@@ -86,6 +94,73 @@ namespace Enterprise.Tests.EF
             Estrutura();
             Assert.Equal("", EstruturaBase.ErroDadosFixos);
             Assert.Equal(antes, TabelasFixas.Select(t => Sql("SELECT * FROM " + t + " ORDER BY 1")).ToList());
+        }
+        [Fact]
+        public void Bandeira_sem_codigo_da_nfe_recebe_o_do_primeiro_nome_contido_e_a_que_ja_tem_codigo_fica()
+        {
+            Sql("INSERT INTO cash_bandeira_cartao (nome_bandeira_cartao, codi_bandeira_cartao_nfe) VALUES ('alelo refeicao', 0), ('ELO', 0), " +
+                "('HIPERCARD', 0), ('HIPER', 0), ('BANDEIRA DA CASA', 0), ('VISA', 3)");
+
+            Estrutura();
+
+            Assert.Equal("", EstruturaBase.ErroDadosFixos);
+            Assert.Equal("alelo refeicao|10\nELO|6\nHIPERCARD|7\nHIPER|17\nBANDEIRA DA CASA|99\nVISA|3",
+                Sql("SELECT nome_bandeira_cartao, codi_bandeira_cartao_nfe FROM cash_bandeira_cartao ORDER BY codi_bandeira_cartao"));
+        }
+
+        [Fact]
+        public void Caixa_diario_marca_a_primeira_conta_caixa_existente_e_so_com_empresa_registrada()
+        {
+            Sql("INSERT INTO cash_banco_caixa (nome_banco_caixa, codi_empresa) VALUES ('BANCO DO BRASIL', 1), ('CAIXA GERAL', 1), ('CAIXA LOJA', 1)");
+            SemEmpresa();
+            Estrutura();
+            Assert.Equal("0", Sql("SELECT COUNT(*) FROM cash_banco_caixa WHERE stat_caixa_diario"));
+
+            Prepara();
+            Estrutura();
+            Assert.Equal("CAIXA GERAL", Sql("SELECT GROUP_CONCAT(nome_banco_caixa) FROM cash_banco_caixa WHERE stat_caixa_diario"));
+            Assert.Equal("3", Sql("SELECT COUNT(*) FROM cash_banco_caixa"));
+        }
+
+        [Fact]
+        public void Centro_de_custo_padrao_das_contas_operacionais_volta_a_zero_so_quando_todas_tem_um()
+        {
+            Sql("INSERT INTO cash_conta_operacional (codi_empresa, nume_codigo_extendido, nome_conta_operacional, codi_centro_custo_padrao) VALUES " +
+                "(1, '1', 'RECEITAS', 1), (1, '2', 'DESPESAS', 2)");
+            Estrutura();
+            Assert.Equal("1\n2", Sql("SELECT codi_centro_custo_padrao FROM cash_conta_operacional ORDER BY 1"));
+
+            Sql("UPDATE cash_conta_operacional SET codi_centro_custo_padrao = 1");
+            Estrutura();
+            Assert.Equal("", EstruturaBase.ErroDadosFixos);
+            Assert.Equal("0\n0", Sql("SELECT codi_centro_custo_padrao FROM cash_conta_operacional"));
+        }
+
+        [Fact]
+        public void Eventos_da_folha_existentes_ficam_os_nulos_de_um_banco_antigo_viram_falso_e_o_inss_passa_a_descontar()
+        {
+            // a database whose flag columns were made before they were NOT NULL: the structure check adds columns, never alters them
+            Sql("ALTER TABLE cash_evento_folha_pagamento MODIFY stat_agrupa_hollerith bool NULL, MODIFY stat_desconto_inss bool NULL");
+            Sql("INSERT INTO cash_evento_folha_pagamento (nume_evento, nome_evento, tipo_provento_desconto, stat_agrupa_hollerith, stat_desconto_inss) VALUES " +
+                "(3, 'SALDO ANTERIOR', 'P', NULL, 0), (5, 'INSS', 'D', 0, NULL)");
+
+            Estrutura();
+
+            Assert.Equal("", EstruturaBase.ErroDadosFixos);
+            Assert.Equal("3|SALDO ANTERIOR|False|False|False\n5|INSS|False|True|False", Sql("SELECT nume_evento, nome_evento, stat_agrupa_hollerith, stat_desconto_inss, stat_interno_sistema " +
+                "FROM cash_evento_folha_pagamento WHERE nume_evento IN (3, 5) ORDER BY 1"));
+            Assert.Equal("13", Sql("SELECT COUNT(*) FROM cash_evento_folha_pagamento"));
+        }
+
+        [Fact]
+        public void Etapa_que_falha_grava_sua_tabela_em_ErroDadosFixos_e_as_seguintes_nao_correm()
+        {
+            Sql("INSERT INTO cash_bandeira_cartao (nome_bandeira_cartao) VALUES (NULL)");
+
+            Estrutura();
+
+            Assert.StartsWith("Dados Fixos em cash_bandeira_cartao :", EstruturaBase.ErroDadosFixos);
+            Assert.Equal("0", Sql("SELECT COUNT(*) FROM cash_carteira_cobranca"));
         }
     }
 }

@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using MySql.Data.MySqlClient;
+using Titanium;
+using Titanium.Utilitarios;
+using Xunit;
+
+namespace Enterprise.Tests.EF
+{
+    /// <summary>
+    /// The login's first run on an empty database as LoginCashTitanium.entraNoSistema and EstruturaButton_Click run it, through
+    /// Titanium.Login's statics (settings' database, Login.ConexaoStringTitanium/Cash) on the test's database.
+    /// </summary>
+    public class PrimeiroAcessoTests : BancoTeste, IDisposable
+    {
+        public PrimeiroAcessoTests() => Prepara(); // out of line: Login is a Window, loadable once BancoTeste has installed SemWpf
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void Prepara()
+        {
+            var servidor = new MySqlConnectionStringBuilder(Conexao(banco));
+            global::Titanium.Settings.Default.enderecoBanco = servidor.Server;
+            global::Titanium.Settings.Default.nomeBanco = banco;
+            Login.UserBanco = servidor.UserID;
+            Login.PasswordBanco = servidor.Password;
+            Login.PortaMySqlServer = servidor.Port.ToString();
+            Login.ConexaoStringTitanium = ConexaoTitanium;
+            Login.ConexaoStringCash = ConexaoCash;
+            EstruturaBase.ConexaoString = ""; // the structure check connects as the program does, from the settings and the Login
+        }
+
+        public new void Dispose()
+        {
+            Restaura();
+            base.Dispose();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static void Restaura()
+        {
+            global::Titanium.Settings.Default.Reload();
+            Login.UserBanco = "user"; Login.PasswordBanco = "password"; Login.PortaMySqlServer = "3306";
+            Login.ConexaoStringTitanium = Login.ConexaoStringCash = "";
+            Login.ContextoTitanium?.Dispose();
+            Login.ContextoTitanium = null; Login.ClienteValrazo = null; Login.UsuarioRegistrado = null;
+        }
+
+        string Sql(string sql)
+        {
+            using (var conexao = new MySqlConnection(Conexao(banco)))
+            {
+                conexao.Open();
+                return Convert.ToString(new MySqlCommand(sql, conexao).ExecuteScalar());
+            }
+        }
+
+        // LoginCashTitanium.EstruturaButton_Click: the structure and fixed data of both modules, then every user's permissions in every company
+        static void EstruturaButton()
+        {
+            if (Login.ClienteValrazo == null)
+                Login.TestaConexaoClienteValrazo();
+            var tabelas = new List<Tabela>(new global::Titanium.Estrutura().Tabelas);
+            tabelas.AddRange(new global::Cash.Estrutura().Tabelas);
+            new EstruturaBase(tabelas).VerificaEstruturaAsync(true, new List<Type> { typeof(global::Titanium.Dados), typeof(global::Cash.Dados) });
+            foreach (var empresa in Login.ContextoTitanium.sistema_empresa.ToList())
+                foreach (var usuario in Login.ContextoTitanium.sistema_usuario.ToList())
+                {
+                    GerenciadorPermissoes.InicializaPermissoes(empresa.codi_empresa, usuario, typeof(global::Titanium.Permissoes));
+                    GerenciadorPermissoes.InicializaPermissoes(empresa.codi_empresa, usuario, typeof(global::Cash.Permissoes));
+                }
+        }
+
+        sistema_usuario Usuario(string login)
+        {
+            using (var contexto = new TitaniumEntidades(ConexaoTitanium))
+            {
+                // as the users screen resets a password: the login, upper case, ciphered
+                var usuario = new sistema_usuario { nome_usuario = login, logi_usuario = login, senh_usuario = new ValrazoCrypto(3637, 4515).Criptografa(login.ToUpper()) };
+                contexto.sistema_usuario.AddObject(usuario);
+                contexto.SaveChanges();
+                return usuario;
+            }
+        }
+
+        void Filial() => Sql("INSERT INTO sistema_empresa (codi_clientepacto, nome_fantasia, nume_inscricao_estadual, nume_junta_comercial, nume_ultNSU, nume_maxNSU, " +
+            "tipo_tributacao_lucro, codi_cnae, stat_ativa) VALUES (1, 'FILIAL', '', '', '', '', '', 0, 1)");
+
+        // entraNoSistema after the user is valid: the company the user last entered, else the first
+        static short EmpresaDoLogin()
+        {
+            Login.CarregaListaParametros(Login.ContextoTitanium);
+            string codigoEmpresa = GerenciadorParametros.ObterParametro(Login.UsuarioRegistrado, (Enum)Parametros.U_ULTIMA_EMPRESA_ACESSADA);
+            short.TryParse(codigoEmpresa, out short paramCodigoEmpresa);
+            Login.EmpresaRegistrada = Login.ContextoTitanium.sistema_empresa.FirstOrDefault(p => p.codi_empresa == paramCodigoEmpresa) ?? Login.ContextoTitanium.sistema_empresa.First();
+            return Login.EmpresaRegistrada.codi_empresa;
+        }
+
+        [Fact]
+        public void Primeiro_acesso_cria_as_tabelas_do_cliente_o_cliente_e_a_empresa_e_o_usuario_entra_com_permissoes_zeradas()
+        {
+            Sql("DROP DATABASE " + banco + "; CREATE DATABASE " + banco);
+
+            // entraNoSistema: "-2", the database has no tables yet: the client's and the company's are made, and the user enters again
+            Assert.Equal("-2", Login.TestaConexaoClienteValrazo());
+            new EstruturaBase(new global::Titanium.Estrutura().Tabelas.Where(tabela => tabela.Nome == "sistema_clientepacto" || tabela.Nome == "sistema_empresa").ToList())
+                .VerificaEstruturaAsync(true, new List<Type>());
+            Assert.Equal("0", Login.TestaConexaoClienteValrazo());
+            Assert.Equal("1|CADASTRO AUTOMATICO -Titanium||1", Sql("SELECT CONCAT_WS('|', codi_clientepacto, nome_fantasia, vali_licenca_cash, " +
+                "(SELECT GROUP_CONCAT(codi_clientepacto) FROM sistema_empresa WHERE stat_ativa)) FROM sistema_clientepacto"));
+
+            // the next tables missing send it to the Estrutura button; then a user the users screen made enters
+            EstruturaButton();
+            Assert.Equal("1", Login.TestaConexaoClienteValrazo());
+            Assert.Equal("1|1", Sql("SELECT CONCAT((SELECT COUNT(*) FROM sistema_clientepacto), '|', (SELECT COUNT(*) FROM sistema_empresa))"));
+            var joao = Usuario("JOAO");
+            Assert.True(Login.ValidaUsuario("JOAO", "joao"));
+            Assert.Equal(joao.codi_usuario, Login.UsuarioRegistrado.codi_usuario);
+            Assert.Equal(1, EmpresaDoLogin());
+
+            EstruturaButton();
+            EstruturaButton();
+            Assert.Equal("Cash;Titanium", Sql("SELECT GROUP_CONCAT(nome_sistema ORDER BY nome_sistema SEPARATOR ';') FROM sistema_permissao WHERE codi_usuario = " + joao.codi_usuario + " AND codi_empresa = 1"));
+            Assert.Equal(new string('0', 42), new string(GerenciadorPermissoes.MatrizPermissoes(1, joao, "Cash")));
+            Assert.Equal(new string('0', 38), new string(GerenciadorPermissoes.MatrizPermissoes(1, joao, "Titanium")));
+        }
+        [Fact]
+        public void Senha_errada_e_usuario_desligado_sao_recusados()
+        {
+            Login.TestaConexaoClienteValrazo();
+            Usuario("JOAO");
+            Sql("UPDATE sistema_usuario SET data_desligamento = '2024-01-31' WHERE logi_usuario = 'JOAO'");
+            Usuario("MARIA");
+
+            // a refusal shows its message, a WPF window, which is where it stops here (MissingMethodException: no WPF under Mono)
+            Assert.Throws<MissingMethodException>(() => Login.ValidaUsuario("MARIA", "joao"));
+            Assert.Null(Login.UsuarioRegistrado);
+            Assert.Throws<MissingMethodException>(() => Login.ValidaUsuario("JOAO", "joao"));
+        }
+
+        [Fact]
+        public void Permissoes_ja_gravadas_curtas_sao_completadas_com_zeros_mantendo_os_niveis_e_cada_empresa_tem_as_suas()
+        {
+            Login.TestaConexaoClienteValrazo();
+            Filial();
+            var joao = Usuario("JOAO");
+            using (var contexto = new TitaniumEntidades(ConexaoTitanium))
+            {
+                contexto.sistema_permissao.AddObject(new sistema_permissao { codi_usuario = joao.codi_usuario, codi_empresa = 1, nome_sistema = "Cash",
+                    matriz_permissoes = new ValrazoCrypto(joao.codi_usuario, 1).Criptografa("2102") });
+                contexto.SaveChanges();
+            }
+
+            EstruturaButton();
+
+            Assert.Equal("2102" + new string('0', 38), new string(GerenciadorPermissoes.MatrizPermissoes(1, joao, "Cash")));
+            Assert.Equal(new string('0', 42), new string(GerenciadorPermissoes.MatrizPermissoes(2, joao, "Cash")));
+            Assert.Equal("4", Sql("SELECT COUNT(*) FROM sistema_permissao"));
+        }
+
+        [Fact]
+        public void Login_entra_na_ultima_empresa_que_o_usuario_acessou()
+        {
+            Login.TestaConexaoClienteValrazo();
+            Filial();
+            var joao = Usuario("JOAO");
+            GerenciadorParametros.DefineParametro(joao, Parametros.U_ULTIMA_EMPRESA_ACESSADA, "2");
+
+            Assert.True(Login.ValidaUsuario("JOAO", "JOAO"));
+            Assert.Equal(2, EmpresaDoLogin());
+        }
+    }
+}
