@@ -21,6 +21,7 @@ namespace Enterprise.Tests.EF
         void Prepara()
         {
             var servidor = new MySqlConnectionStringBuilder(Conexao(banco));
+            global::Titanium.Settings.Default.Sistema = "Cash"; // as CashTitanium.App sets it
             global::Titanium.Settings.Default.enderecoBanco = servidor.Server;
             global::Titanium.Settings.Default.nomeBanco = banco;
             Login.UserBanco = servidor.UserID;
@@ -107,7 +108,7 @@ namespace Enterprise.Tests.EF
             new EstruturaBase(new global::Titanium.Estrutura().Tabelas.Where(tabela => tabela.Nome == "sistema_clientepacto" || tabela.Nome == "sistema_empresa").ToList())
                 .VerificaEstruturaAsync(true, new List<Type>());
             Assert.Equal("0", Login.TestaConexaoClienteValrazo());
-            Assert.Equal("1|CADASTRO AUTOMATICO -Titanium||1", Sql("SELECT CONCAT_WS('|', codi_clientepacto, nome_fantasia, vali_licenca_cash, " +
+            Assert.Equal("1|CADASTRO AUTOMATICO -Cash||1", Sql("SELECT CONCAT_WS('|', codi_clientepacto, nome_fantasia, vali_licenca_cash, " +
                 "(SELECT GROUP_CONCAT(codi_clientepacto) FROM sistema_empresa WHERE stat_ativa)) FROM sistema_clientepacto"));
 
             // the next tables missing send it to the Estrutura button; then a user the users screen made enters
