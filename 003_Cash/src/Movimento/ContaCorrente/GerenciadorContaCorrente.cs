@@ -447,7 +447,7 @@ namespace Cash.Movimento.ContaCorrente
             {
                 conCorrenteValeHaver.data_movimento = valeHaver.data_emissao.Value;
                 conCorrenteValeHaver.tipo_movimento = "D";
-                conCorrenteValeHaver.nome_origem_favorecido = "EMISSÃO VALE HAVER " + origem;
+                conCorrenteValeHaver.nome_origem_favorecido = TrataString.Trunca("EMISSÃO VALE HAVER " + origem, 45);
 
                 valeHaver.cash_conta_corrente.Add(conCorrenteValeHaver);
             }

@@ -1,0 +1,123 @@
+using System;
+using System.Linq;
+using Cash;
+using Cash.Movimento.BalancoFinanceiro;
+using Cash.Movimento.CaixaDiario;
+using Cash.Utilitarios;
+using Titanium;
+using Parametros = Cash.Parametros;
+using Xunit;
+
+namespace Enterprise.Tests.EF.Movimento
+{
+    /// <summary>The daily till (cash_caixa_diario_controle / cash_caixa_diario) and the financial balance it closes.</summary>
+    public class CaixaDiarioTests : LoginTeste
+    {
+        static DateTime Dia(int dia) => new DateTime(2024, 3, dia);
+
+        short Conta(string codigo, string nome, bool caixaDiario, string tipo = "C")
+        {
+            using (var contexto = Contexto())
+            {
+                var conta = new cash_banco_caixa { nume_codigo_reduzido = codigo, nome_banco_caixa = nome, stat_caixa_diario = caixaDiario, tipo_banco_caixa = tipo, impr_apuracao_resultado = true };
+                contexto.cash_banco_caixa.AddObject(conta);
+                contexto.SaveChanges();
+                return conta.codi_banco_caixa;
+            }
+        }
+
+        int Controle(short conta, int numero, DateTime? abertura, DateTime? fechamento, decimal? saldoFinal, DateTime? movimento = null)
+        {
+            using (var contexto = Contexto())
+            {
+                var controle = new cash_caixa_diario_controle { codi_empresa = 1, codi_banco_caixa = conta, nume_caixa_diario_controle = numero, data_hora_abertura = abertura, data_hora_fechamento = fechamento, saldo_inicial = 0, saldo_final = saldoFinal, data_movimento = movimento ?? abertura };
+                contexto.cash_caixa_diario_controle.AddObject(controle);
+                contexto.SaveChanges();
+                return controle.codi_caixa_diario_controle;
+            }
+        }
+
+        // ListaCaixaDiario / GridDetalheContaCliente: no till pending, so one is made from the last closed one, then opened
+        [Fact]
+        public void Abertura_cria_o_proximo_caixa_com_o_saldo_do_ultimo_fechado_e_o_abre_com_usuario_e_data()
+        {
+            var conta = Conta("CX", "CAIXA", true);
+            Controle(conta, 1, Dia(8), Dia(8), 150m);
+
+            int codigo;
+            using (var contexto = Contexto())
+            {
+                codigo = GerenciadorCaixaDiario.ObterCaixaParaAbrir(contexto, conta);
+                Assert.Equal(codigo, GerenciadorCaixaDiario.ObterCaixaParaAbrir(contexto, conta)); // still pending: reused
+                Assert.Equal("P", GerenciadorCaixaDiario.VerificarStatusCaixa(codigo));
+                Assert.True(GerenciadorCaixaDiario.AbrirCaixaDiario(contexto, codigo, DateTime.MinValue, Dia(10)));
+            }
+
+            Assert.Equal("A", GerenciadorCaixaDiario.VerificarStatusCaixa(codigo));
+            using (var contexto = Contexto())
+            {
+                var caixa = contexto.cash_caixa_diario_controle.Single(p => p.codi_caixa_diario_controle == codigo);
+                Assert.Equal(new object[] { 2, 150m, "MARIA", Dia(10), (short?)1 },
+                    new object[] { caixa.nume_caixa_diario_controle, caixa.saldo_inicial, caixa.usua_abertura, caixa.data_movimento, caixa.codi_empresa });
+                Assert.True(caixa.data_hora_abertura > DateTime.Now.AddMinutes(-5));
+            }
+        }
+
+        // ListaTransferenciaFinanceira / SelecaoRecebimentoItem: an entry of the open till is reversed in the same till
+        [Fact]
+        public void Estorno_no_caixa_aberto_lanca_o_oposto_na_data_do_caixa_e_liga_os_dois()
+        {
+            Parametro(Parametros.E_UTILIZA_CAIXA_DIARIO_COM_DIA_UNICO_SN, "S");
+            var controle = Controle(Conta("CX", "CAIXA", true), 1, Dia(10), null, null, Dia(10));
+            using (var contexto = Contexto())
+            {
+                var lancamento = new cash_caixa_diario { codi_caixa_diario_controle = controle, data_movimento = Dia(10), tipo_movimento = "S", valo_movimento = 50m, hist_movimento = "SANGRIA", codi_cheque_recebido = 9 };
+                contexto.cash_caixa_diario.AddObject(lancamento);
+                contexto.SaveChanges();
+                var estorno = GerenciadorCaixaDiario.GeraEstorno(contexto, lancamento);
+                contexto.SaveChanges();
+            }
+
+            using (var contexto = Contexto())
+            {
+                var lancamentos = contexto.cash_caixa_diario.OrderBy(p => p.codi_caixa_diario).ToList();
+                Assert.Equal(new object[] { "E", 50m, controle, Dia(10), (short?)(short)OrigemLancamentoCaixaDiarioEnum.Estorno, lancamentos[0].codi_caixa_diario },
+                    new object[] { lancamentos[1].tipo_movimento, lancamentos[1].valo_movimento, lancamentos[1].codi_caixa_diario_controle, lancamentos[1].data_movimento, lancamentos[1].tipo_origem_movimento, lancamentos[1].codi_caixa_diario_estornado });
+                Assert.Equal(lancamentos[1].codi_caixa_diario, lancamentos[0].codi_caixa_diario_estorno);
+                Assert.Equal(0, lancamentos[0].codi_cheque_recebido);
+            }
+        }
+
+        // ListaBalancoFinanceiro: the open balance takes today's balances of the tills and bank accounts, closes, and a new one starts from them
+        [Fact]
+        public void Fechamento_do_balanco_grava_os_saldos_atuais_e_abre_outro_que_parte_deles()
+        {
+            Controle(Conta("CX", "CAIXA", true), 1, DateTime.Today, DateTime.Today, 150m);
+            var banco = Conta("BB", "BANCO", false, "B");
+            int codigo;
+            using (var contexto = Contexto())
+            {
+                contexto.cash_conta_corrente.AddObject(new cash_conta_corrente { codi_banco_caixa = banco, data_movimento = Dia(1), tipo_movimento = "C", valo_movimento = 1000m });
+                contexto.cash_conta_corrente.AddObject(new cash_conta_corrente { codi_banco_caixa = banco, data_movimento = Dia(2), tipo_movimento = "D", valo_movimento = 300m });
+                var balanco = new cash_balanco_financeiro_controle { codi_empresa = 1, data_hora_abertura = Dia(1) };
+                contexto.cash_balanco_financeiro_controle.AddObject(balanco);
+                contexto.SaveChanges();
+                codigo = balanco.codi_balanco_financeiro_controle;
+                Assert.True(GerenciadorBalancoFinanceiro.FecharBalancoFinanceiro(contexto, codigo));
+            }
+
+            using (var contexto = Contexto())
+            {
+                var controles = contexto.cash_balanco_financeiro_controle.OrderBy(p => p.codi_balanco_financeiro_controle).ToList();
+                Assert.Equal(2, controles.Count);
+                Assert.Equal("MARIA", controles[0].usua_fechamento);
+                Assert.NotNull(controles[0].data_hora_fechamento);
+                Assert.Null(controles[1].data_hora_fechamento);
+                Assert.Equal(new[] { "BB - BANCO 700.00", "CX-CAIXA (FECHADO ) 150.00" },
+                    controles[0].cash_balanco_financeiro.Select(p => p.nome_conta_patrimonial + " " + p.sald_final_conta).OrderBy(p => p).ToArray());
+                Assert.Equal(new[] { "BB - BANCO 700.00", "CX-CAIXA (FECHADO ) 150.00" },
+                    controles[1].cash_balanco_financeiro.Select(p => p.nome_conta_patrimonial + " " + p.sald_inicial_conta).OrderBy(p => p).ToArray());
+            }
+        }
+    }
+}
