@@ -119,5 +119,32 @@ namespace Enterprise.Tests.EF.Movimento
                     controles[1].cash_balanco_financeiro.Select(p => p.nome_conta_patrimonial + " " + p.sald_inicial_conta).OrderBy(p => p).ToArray());
             }
         }
+
+        // SelecaoFiltroBalancoFinanceiro: an open balance's rows get today's receivables by due-date band and the open payables
+        [Fact]
+        public void Balanco_separa_as_contas_a_receber_por_vencimento_em_faixas_de_60_dias_e_soma_as_contas_a_pagar_em_aberto()
+        {
+            var hoje = DateTime.Today;
+            string[] linhas = { "CONTAS A RECEBER - A VENCER", "CONTAS A RECEBER - VENCIDAS ATÉ 60 DIAS", "CONTAS A RECEBER - VENCIDAS A MAIS DE 60 DIAS", "Total das CONTAS A RECEBER", "Total de CONTAS A PAGAR" };
+            using (var contexto = Contexto())
+            {
+                var balanco = new cash_balanco_financeiro_controle { codi_empresa = 1, data_hora_abertura = hoje };
+                foreach (var linha in linhas) balanco.cash_balanco_financeiro.Add(new cash_balanco_financeiro { nome_conta_patrimonial = linha, tota_grupo = linha.StartsWith("Total") });
+                contexto.cash_balanco_financeiro_controle.AddObject(balanco);
+                foreach (var conta in new[] { (1, 100m, (DateTime?)null), (-59, 200m, null), (-60, 400m, null), (-10, 800m, hoje.AddDays(-1)) })
+                    contexto.cash_conta_receber.AddObject(new cash_conta_receber { data_emissao = hoje.AddDays(-90), data_vencimento = hoje.AddDays(conta.Item1), valo_aberto = conta.Item2, data_recebimento = conta.Item3 });
+                contexto.cash_conta_pagar.AddObject(new cash_conta_pagar { valo_aberto = 50m });
+                contexto.cash_conta_pagar.AddObject(new cash_conta_pagar { valo_aberto = 70m, data_pagamento = hoje });
+                contexto.SaveChanges();
+                GerenciadorBalancoFinanceiro.CarregarSaldosAtuais(balanco, contexto);
+            }
+
+            using (var contexto = Contexto())
+            {
+                var linhasGravadas = contexto.cash_balanco_financeiro.ToList();
+                Assert.Equal(new decimal?[] { 100m, 200m, 400m, 700m, 50m },
+                    linhas.Select(l => linhasGravadas.Single(p => p.nome_conta_patrimonial == l)).Select(p => p.tota_grupo ? p.sald_final_grupo : p.sald_final_conta).ToArray());
+            }
+        }
     }
 }

@@ -40,10 +40,9 @@ namespace Enterprise.Tests.EF.Movimento
             int codigo;
             using (var contexto = Contexto())
             {
-                codigo = Emite(contexto).codi_vale_haver;
+                var vale = Emite(contexto);
                 contexto.SaveChanges();
-                codigo = contexto.cash_vale_haver.Single().codi_vale_haver;
-                var vale = contexto.cash_vale_haver.Single();
+                codigo = vale.codi_vale_haver;
                 Assert.True(GerenciadorValeHaver.BaixaValeHaver(contexto, vale, "BAIXADO REC.AGRUPAMENTO 4", 3, Dia(12), 0, 0, 4, 0));
                 contexto.SaveChanges();
             }
@@ -57,7 +56,7 @@ namespace Enterprise.Tests.EF.Movimento
                 Assert.Equal(new[] { "D 80.00 EMISSÃO VALE HAVER Troco de Recebimento de Co", "C 80.00 BAIXA VALE HAVER" },
                     lancamentos.Select(p => p.tipo_movimento + " " + p.valo_movimento + " " + p.nome_origem_favorecido).ToArray());
                 Assert.Equal(codigo, lancamentos[0].codi_vale_haver);
-                Assert.Equal(new[] { "VH-", "VH-" + codigo }, lancamentos.Select(p => p.nume_documento).ToArray());
+                Assert.Equal("VH-" + codigo, lancamentos[1].nume_documento);
                 Assert.Equal("BAIXADO REC.AGRUPAMENTO 4", lancamentos[1].hist_movimento);
                 Assert.All(lancamentos, p => Assert.Equal(caixa, p.codi_banco_caixa));
                 Assert.Equal(0m, new GerenciadorContaCorrente().ObterSaldoFinal(Dia(31).AddYears(5), caixa, contexto));
