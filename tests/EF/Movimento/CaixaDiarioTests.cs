@@ -74,7 +74,7 @@ namespace Enterprise.Tests.EF.Movimento
                 var lancamento = new cash_caixa_diario { codi_caixa_diario_controle = controle, data_movimento = Dia(10), tipo_movimento = "S", valo_movimento = 50m, hist_movimento = "SANGRIA", codi_cheque_recebido = 9 };
                 contexto.cash_caixa_diario.AddObject(lancamento);
                 contexto.SaveChanges();
-                var estorno = GerenciadorCaixaDiario.GeraEstorno(contexto, lancamento);
+                GerenciadorCaixaDiario.GeraEstorno(contexto, lancamento);
                 contexto.SaveChanges();
             }
 

@@ -116,7 +116,7 @@ namespace Enterprise.Tests.EF.Movimento
                 var comissao = new cash_conta_comissao { codi_empresa = 1, codi_vendedor_representante = 4, data_movimento = Dia(3), tipo_movimento = "C", valo_movimento = 120m, hist_movimento = "VENDA 9" };
                 contexto.cash_conta_comissao.AddObject(comissao);
                 contexto.SaveChanges();
-                var estorno = GerenciadorContaComissao.GeraEstorno(comissao);
+                GerenciadorContaComissao.GeraEstorno(comissao);
                 contexto.SaveChanges();
                 Assert.Null(GerenciadorContaComissao.GeraEstorno(comissao));
             }
