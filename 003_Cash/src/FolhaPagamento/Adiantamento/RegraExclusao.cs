@@ -54,10 +54,10 @@ namespace Cash.FolhaPagamento.Adiantamento
 			// Same check for departments/sectors, matched through codi_departamento_setor.
 			GerenciadorExclusao.RegrasExclusao.Add(itemAVerificar =>
 			{
-				if (!(itemAVerificar is geral_departamento_setor))
+				if (!(itemAVerificar is Titanium.geral_departamento_setor))
 					return "";
 
-				var departamentoSetor = itemAVerificar as geral_departamento_setor;
+				var departamentoSetor = itemAVerificar as Titanium.geral_departamento_setor;
 				var contexto = new CashEntidades(Login.ConexaoStringCash);
 
 				var mensagemRetorno = "";

@@ -46,9 +46,9 @@ namespace Cash.FolhaPagamento.FolhaMensal
             // The department/sector rule works the same way, matched on codi_departamento_setor.
             GerenciadorExclusao.RegrasExclusao.Add(itemAVerificar =>
             {
-                if (!(itemAVerificar is geral_departamento_setor)) return "";
+                if (!(itemAVerificar is Titanium.geral_departamento_setor)) return "";
 
-                var departamentoSetor = itemAVerificar as geral_departamento_setor;
+                var departamentoSetor = itemAVerificar as Titanium.geral_departamento_setor;
                 var mensagem = "";
 
                 foreach (var itemAgrupamento in new CashEntidades(Login.ConexaoStringCash).cash_folha_pagamento.Where(p => p.codi_departamento_setor == departamentoSetor.codi_departamento_setor))

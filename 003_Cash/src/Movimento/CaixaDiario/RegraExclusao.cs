@@ -26,7 +26,7 @@ namespace Cash.Movimento.CaixaDiario
 
                 var itemExistente = itemAVerificar as sistema_empresa;
                 var mensagem = "";
-                foreach (var item in contexto.cash_caixa_diario_controle)
+                foreach (var item in contexto.cash_caixa_diario_controle.Where(p => p.codi_empresa == itemExistente.codi_empresa))
                 {
                     // The header is written only once, before the first listed entry. A message
                     // that stays empty means the rule raises no objection.
@@ -69,7 +69,7 @@ namespace Cash.Movimento.CaixaDiario
                 var mensagem = "";
                 // Allocation rows are matched by operating account. Each matching row names its
                 // parent cash entry in the message.
-                var itensExistentes = contexto.cash_caixa_diario_rateio.Where(p => p.codi_conta_operacional == itemExistente.codi_conta_operacional);
+                var itensExistentes = contexto.cash_caixa_diario_rateio.Where(p => p.codi_conta_operacional == itemExistente.codi_conta_operacional).ToList();
                 foreach (var item in itensExistentes)
                 {
                     if (mensagem == "")
@@ -90,7 +90,7 @@ namespace Cash.Movimento.CaixaDiario
 
                 var itemExitstente = itemAVerificar as cash_centro_custo;
                 var mensagem = "";
-                var itensExistentes = contexto.cash_caixa_diario_rateio.Where(p => p.codi_centro_custo == itemExitstente.codi_centro_custo);
+                var itensExistentes = contexto.cash_caixa_diario_rateio.Where(p => p.codi_centro_custo == itemExitstente.codi_centro_custo).ToList();
                 foreach (var item in itensExistentes)
                 {
                     if (mensagem == "")
@@ -109,7 +109,7 @@ namespace Cash.Movimento.CaixaDiario
 
                 var itemExistente = itemAVerificar as geral_veiculo_maquina;
                 var mensagem = "";
-                var itensExistentes = contexto.cash_caixa_diario_rateio.Where(p => p.codi_veiculo_maquina == itemExistente.codi_veiculo_maquina);
+                var itensExistentes = contexto.cash_caixa_diario_rateio.Where(p => p.codi_veiculo_maquina == itemExistente.codi_veiculo_maquina).ToList();
                 foreach (var item in itensExistentes)
                 {
                     if (mensagem == "")

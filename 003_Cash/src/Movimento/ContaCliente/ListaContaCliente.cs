@@ -464,7 +464,7 @@ namespace Cash.Movimento.ContaCliente
                     return new CashEntidades(Login.ConexaoStringCash)
                         .cash_conta_cliente
                         .Where(p => p.codi_relacionamento == codigoCadastroExcluir)
-                        .Aggregate(msgErro, (current, contaReceberdoRelacionamento) => current + "Este relacionamento está vinculado a Conta Corrente de Cliente nº " + contaReceberdoRelacionamento.codi_conta_cliente + " de " +
+                        .ToList().Aggregate(msgErro, (current, contaReceberdoRelacionamento) => current + "Este relacionamento está vinculado a Conta Corrente de Cliente nº " + contaReceberdoRelacionamento.codi_conta_cliente + " de " +
                                contaReceberdoRelacionamento.data_movimento.Value.ToShortDateString() + ".\n");
                 }
                 else

@@ -23,7 +23,7 @@ namespace Cash.Movimento.ContaComissao
 
                 var _comissoesVinculados = (from p in _contexto.cash_conta_comissao
                                             where p.codi_vendedor_representante == cadastroVerificar.codi_vendedor_representante
-                                            select p).Aggregate("", (current, lanctoVinculado) => current +
+                                            select p).ToList().Aggregate("", (current, lanctoVinculado) => current +
                                                                     "Este Vendedor/Representante está vinculado ao lançamento de Comissão de Vendedores nº " +
                                                                     lanctoVinculado.codi_conta_comissao.ToString() + " de " +
                                                                     lanctoVinculado.data_movimento.Value.ToShortDateString() + ".\n");

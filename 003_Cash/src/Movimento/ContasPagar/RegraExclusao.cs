@@ -30,7 +30,7 @@ namespace Cash.Movimento.ContasPagar
                 // With no matching payable, Aggregate returns its empty seed. Each match appends
                 // one line ending in a newline, so the lines stack into one message.
                 return new CashEntidades(Login.ConexaoStringCash).cash_conta_pagar.Where(p => p.codi_relacionamento == relacionamento.codi_relacionamento).
-                    Aggregate("", (current, contaReceberdoRelacionamento) => current + ("Este relacionamento é Cliente do Contas a Pagar nº " + 
+                    ToList().Aggregate("", (current, contaReceberdoRelacionamento) => current + ("Este relacionamento é Cliente do Contas a Pagar nº " + 
                     contaReceberdoRelacionamento.codi_conta_pagar + " de " + contaReceberdoRelacionamento.data_emissao.Value.ToShortDateString() + ".\n"));
             });
 
@@ -44,7 +44,7 @@ namespace Cash.Movimento.ContasPagar
                 // Matches allocation rows, not payable headers, and reads the issue date through
                 // the parent payable.
                 return new CashEntidades(Login.ConexaoStringCash).cash_conta_pagar_rateio.Where(p => p.codi_conta_operacional == cadastroVerificar.codi_conta_operacional).
-                    Aggregate("", (current, lancamentoVinculado) => current + ("Esta Conta está  no Rateio do Contas a Pagar nº " +
+                    ToList().Aggregate("", (current, lancamentoVinculado) => current + ("Esta Conta está  no Rateio do Contas a Pagar nº " +
                     lancamentoVinculado.codi_conta_pagar + " de " + lancamentoVinculado.cash_conta_pagar.data_emissao.Value.ToShortDateString() + ".\n"));
             });
 
@@ -56,7 +56,7 @@ namespace Cash.Movimento.ContasPagar
                 var cadastroVerificar = itemAVerificar as cash_centro_custo;
 
                 return new CashEntidades(Login.ConexaoStringCash).cash_conta_pagar_rateio.Where(p => p.codi_centro_custo == cadastroVerificar.codi_centro_custo).
-                    Aggregate("", (current, lancamentoVinculado) => current + ("Este Centro de Custos está no Rateio do Contas a Pagar nº " +
+                    ToList().Aggregate("", (current, lancamentoVinculado) => current + ("Este Centro de Custos está no Rateio do Contas a Pagar nº " +
                      lancamentoVinculado.codi_conta_pagar + " de " + lancamentoVinculado.cash_conta_pagar.data_emissao.Value.ToShortDateString() + ".\n"));
             });
 
@@ -70,7 +70,7 @@ namespace Cash.Movimento.ContasPagar
                 // Portfolios are stored on the payable header, so no allocation rows are involved
                 // here.
                 return new CashEntidades(Login.ConexaoStringCash).cash_conta_pagar.Where(p => p.codi_carteira_cobranca == cadastroVerificar.codi_carteira_cobranca).
-                    Aggregate("", (current, lancamentoVinculado) => current + ("Carteira de Cobrança usada no  Contas a Pagar nº " +
+                    ToList().Aggregate("", (current, lancamentoVinculado) => current + ("Carteira de Cobrança usada no  Contas a Pagar nº " +
                     lancamentoVinculado.codi_conta_pagar + " de " + lancamentoVinculado.data_emissao.Value.ToShortDateString() + ".\n"));
             });
         }

@@ -18,7 +18,7 @@ namespace Cash.Movimento.ContasReceber {
                 // Client rule: one line for each receivable whose codi_relacionamento matches the
                 // record being deleted.
                 return contexto.cash_conta_receber.Where(p => p.codi_relacionamento == codigoCadastroExcluir)
-                    .Aggregate("", (current, contaReceberdoRelacionamento) => current +
+                    .ToList().Aggregate("", (current, contaReceberdoRelacionamento) => current +
                     ("Este relacionamento é Cliente do Contas a Receber nº " + contaReceberdoRelacionamento.codi_conta_receber + " de " +
                      contaReceberdoRelacionamento.data_emissao.Value.ToShortDateString() + ".\n"));
             });
@@ -30,7 +30,7 @@ namespace Cash.Movimento.ContasReceber {
                 // Matched against allocation (rateio) rows, not receivables. The number and issue
                 // date come from each row's parent receivable.
                 return contexto.cash_conta_receber_rateio.Where(p => p.codi_conta_operacional == cadastroVerificar.codi_conta_operacional)
-                    .Aggregate("", (current, lancamentoVinculado) => current +
+                    .ToList().Aggregate("", (current, lancamentoVinculado) => current +
                     ("Esta Conta está  no Rateio do Contas a Receber nº " + lancamentoVinculado.codi_conta_receber + " de " +
                      lancamentoVinculado.cash_conta_receber.data_emissao.Value.ToShortDateString() + ".\n"));
             });
@@ -39,8 +39,8 @@ namespace Cash.Movimento.ContasReceber {
                 if (!(itemAVerificar is cash_centro_custo)) return "";
                 var contexto = new CashEntidades(Login.ConexaoStringCash);
                 var cadastroVerificar = itemAVerificar as cash_centro_custo;
-                return contexto.cash_conta_receber_rateio.Where(p => p.codi_conta_operacional == cadastroVerificar.codi_centro_custo)
-                    .Aggregate("", (current, lancamentoVinculado) => current +
+                return contexto.cash_conta_receber_rateio.Where(p => p.codi_centro_custo == cadastroVerificar.codi_centro_custo)
+                    .ToList().Aggregate("", (current, lancamentoVinculado) => current +
                     ("Este Centro de Custos está no Rateio do Contas a Receber nº " + lancamentoVinculado.codi_conta_receber + " de " +
                      lancamentoVinculado.cash_conta_receber.data_emissao.Value.ToShortDateString() + ".\n"));
             });
@@ -52,7 +52,7 @@ namespace Cash.Movimento.ContasReceber {
                 // Collection wallet rule: matched directly on the receivable's
                 // codi_carteira_cobranca.
                 return contexto.cash_conta_receber.Where(p => p.codi_carteira_cobranca == cadastroVerificar.codi_carteira_cobranca)
-                    .Aggregate("", (current, lancamentoVinculado) => current +
+                    .ToList().Aggregate("", (current, lancamentoVinculado) => current +
                     ("Carteira de Cobrança usada no  Contas a Receber nº " + lancamentoVinculado.codi_conta_receber + " de " +
                      lancamentoVinculado.data_emissao.Value.ToShortDateString() + ".\n"));
             });
