@@ -11,24 +11,20 @@ namespace Enterprise.Tests.EF.Recebimentos
     /// in the assemblies it references (each registers its checks in GerenciadorExclusao.RegrasExclusao and reads
     /// through Login.ConexaoStringCash), and a list's delete button asks GerenciadorExclusao.SolicitarExclusao(item).
     /// </summary>
-    public class RegrasExclusaoTests : BancoTeste, IDisposable
+    public class RegrasExclusaoTests : LoginTeste
     {
         static readonly DateTime Dia = new DateTime(2024, 3, 4);
 
-        public RegrasExclusaoTests() => Registra(); // in its own method: Login loads only once BancoTeste has installed SemWpf
-
-        void Registra()
+        public RegrasExclusaoTests()
         {
-            Login.ConexaoStringCash = ConexaoCash;
             // Principal.CriarInstancias<RegraExclusaoCreator>() over the Cash assembly
             foreach (var tipo in typeof(global::Cash.CashEntidades).Assembly.GetTypes().Where(t => t.BaseType == typeof(RegraExclusaoCreator) && t.GetConstructor(Type.EmptyTypes) != null))
                 Activator.CreateInstance(tipo);
         }
 
-        public new void Dispose()
+        public override void Dispose()
         {
             GerenciadorExclusao.RegrasExclusao.Clear();
-            Login.ConexaoStringCash = "";
             base.Dispose();
         }
 
