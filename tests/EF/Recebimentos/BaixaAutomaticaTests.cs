@@ -108,12 +108,13 @@ namespace Enterprise.Tests.EF.Recebimentos
         }
 
         [Fact]
-        public void Bandeira_sem_conta_de_destino_ou_com_destino_no_caixa_diario_nao_baixa_e_avisa()
+        public void Bandeira_sem_conta_de_destino_ou_com_destino_no_caixa_diario_nao_baixa_e_avisa_e_a_prioridade_segue_as_contas_em_aberto()
         {
             var master = Bandeira("MASTER", destinoCredito: caixa);
             var elo = Bandeira("ELO", destinoCredito: null);
             var paraCaixa = Conta(12, "C", master);
             var semDestino = Conta(12, "C", elo);
+            Conta(20, "C", elo);
 
             var mensagem = Baixa(Dia(13));
 
@@ -124,6 +125,8 @@ namespace Enterprise.Tests.EF.Recebimentos
                 Assert.Equal("A RECEBER", Le(c, paraCaixa).situ_conta);
                 Assert.Equal("A RECEBER", Le(c, semDestino).situ_conta);
                 Assert.Empty(c.cash_conta_corrente);
+                // brands ranked by their open receivables, fewest first
+                Assert.Equal(new short[] { 0, 1 }, new[] { master, elo }.Select(b => c.cash_bandeira_cartao.First(p => p.codi_bandeira_cartao == b).indi_prioridade).ToArray());
             }
         }
 
