@@ -33,7 +33,7 @@ namespace Cash.Movimento.ContasReceberBoleto
         public static bool GerarBoleto(CashEntidades contexto, cash_conta_receber itemAtual, cash_banco_caixa contaBanco, List<cash_conta_receber> listaBoletosGerar = null)
         {
             ContaBanco = contaBanco;
-            var conta = contexto.sistema_banco.FirstOrDefault(p => p.codi_banco == contaBanco.nume_banco);
+            var conta = contaBanco == null ? null : contexto.sistema_banco.FirstOrDefault(p => p.codi_banco == contaBanco.nume_banco);
 
             if (conta == null || contaBanco == null || string.IsNullOrEmpty(contaBanco.nume_carteira))
             {
