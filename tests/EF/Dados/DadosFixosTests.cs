@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using MySql.Data.MySqlClient;
 using Titanium;
 using Xunit;
@@ -12,51 +10,12 @@ namespace Enterprise.Tests.EF
     /// The structure check with the fixed data as the login screen's Estrutura button runs it (LoginCashTitanium.EstruturaButton_Click):
     /// Titanium's + Cash's Estrutura tables, then Titanium.Dados and Cash.Dados, with the Login's connections on the test's database.
     /// </summary>
-    public class DadosFixosTests : BancoTeste, IDisposable
+    public class DadosFixosTests : LoginTeste
     {
         static readonly string[] TabelasFixas = { "cash_bandeira_cartao", "cash_banco_caixa", "cash_carteira_cobranca", "cash_conta_operacional",
             "cash_forma_pagamento", "cash_evento_folha_pagamento", "cash_cheque_recebido_status" };
 
-        public DadosFixosTests() => Prepara(); // out of line: Login is a Window, loadable once BancoTeste has installed SemWpf
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        void Prepara()
-        {
-            // What the program's start sets before the button: the settings' server and database, the Login's user and connection
-            var servidor = new MySqlConnectionStringBuilder(Conexao(banco));
-            global::Titanium.Settings.Default.enderecoBanco = servidor.Server;
-            global::Titanium.Settings.Default.nomeBanco = banco;
-            Login.UserBanco = servidor.UserID;
-            Login.PasswordBanco = servidor.Password;
-            Login.PortaMySqlServer = servidor.Port.ToString();
-            Login.ConexaoStringCash = ConexaoCash;
-            Login.EmpresaRegistrada = new sistema_empresa { codi_empresa = 1 };
-        }
-
-        public new void Dispose()
-        {
-            Restaura();
-            base.Dispose();
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        static void Restaura()
-        {
-            global::Titanium.Settings.Default.Reload();
-            Login.UserBanco = "user"; Login.PasswordBanco = "password"; Login.PortaMySqlServer = "3306";
-            Login.ConexaoStringCash = "";
-            SemEmpresa();
-        }
-
-        static void SemEmpresa() => Login.EmpresaRegistrada = null;
-
-        // LoginCashTitanium.EstruturaButton_Click: the structure check and the fixed data of both modules
-        static void Estrutura()
-        {
-            var tabelas = new List<Tabela>(new global::Titanium.Estrutura().Tabelas);
-            tabelas.AddRange(new global::Cash.Estrutura().Tabelas);
-            new EstruturaBase(tabelas).VerificaEstruturaAsync(true, new List<Type> { typeof(global::Titanium.Dados), typeof(global::Cash.Dados) });
-        }
+        public DadosFixosTests() => Servidor(); // what the program's start sets before the button
 
         string Sql(string sql)
         {
@@ -112,11 +71,11 @@ namespace Enterprise.Tests.EF
         public void Caixa_diario_marca_a_primeira_conta_caixa_existente_e_so_com_empresa_registrada()
         {
             Sql("INSERT INTO cash_banco_caixa (nome_banco_caixa, codi_empresa) VALUES ('BANCO DO BRASIL', 1), ('CAIXA GERAL', 1), ('CAIXA LOJA', 1)");
-            SemEmpresa();
+            Login.EmpresaRegistrada = null;
             Estrutura();
             Assert.Equal("0", Sql("SELECT COUNT(*) FROM cash_banco_caixa WHERE stat_caixa_diario"));
 
-            Prepara();
+            Login.EmpresaRegistrada = new sistema_empresa { codi_empresa = 1 };
             Estrutura();
             Assert.Equal("CAIXA GERAL", Sql("SELECT GROUP_CONCAT(nome_banco_caixa) FROM cash_banco_caixa WHERE stat_caixa_diario"));
             Assert.Equal("3", Sql("SELECT COUNT(*) FROM cash_banco_caixa"));

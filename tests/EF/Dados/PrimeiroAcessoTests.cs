@@ -13,39 +13,17 @@ namespace Enterprise.Tests.EF
     /// The login's first run on an empty database as LoginCashTitanium.entraNoSistema and EstruturaButton_Click run it, through
     /// Titanium.Login's statics (settings' database, Login.ConexaoStringTitanium/Cash) on the test's database.
     /// </summary>
-    public class PrimeiroAcessoTests : BancoTeste, IDisposable
+    public class PrimeiroAcessoTests : LoginTeste
     {
         public PrimeiroAcessoTests() => Prepara(); // out of line: Login is a Window, loadable once BancoTeste has installed SemWpf
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void Prepara()
         {
-            var servidor = new MySqlConnectionStringBuilder(Conexao(banco));
+            Servidor();
             global::Titanium.Settings.Default.Sistema = "Cash"; // as CashTitanium.App sets it
-            global::Titanium.Settings.Default.enderecoBanco = servidor.Server;
-            global::Titanium.Settings.Default.nomeBanco = banco;
-            Login.UserBanco = servidor.UserID;
-            Login.PasswordBanco = servidor.Password;
-            Login.PortaMySqlServer = servidor.Port.ToString();
-            Login.ConexaoStringTitanium = ConexaoTitanium;
-            Login.ConexaoStringCash = ConexaoCash;
+            Login.EmpresaRegistrada = null; Login.UsuarioRegistrado = null; Login.PontoDeAcesso = null; Login.ClienteValrazo = null; // the login below makes them
             EstruturaBase.ConexaoString = ""; // the structure check connects as the program does, from the settings and the Login
-        }
-
-        public new void Dispose()
-        {
-            Restaura();
-            base.Dispose();
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        static void Restaura()
-        {
-            global::Titanium.Settings.Default.Reload();
-            Login.UserBanco = "user"; Login.PasswordBanco = "password"; Login.PortaMySqlServer = "3306";
-            Login.ConexaoStringTitanium = Login.ConexaoStringCash = "";
-            Login.ContextoTitanium?.Dispose();
-            Login.ContextoTitanium = null; Login.ClienteValrazo = null; Login.UsuarioRegistrado = null;
         }
 
         string Sql(string sql)
@@ -62,9 +40,7 @@ namespace Enterprise.Tests.EF
         {
             if (Login.ClienteValrazo == null)
                 Login.TestaConexaoClienteValrazo();
-            var tabelas = new List<Tabela>(new global::Titanium.Estrutura().Tabelas);
-            tabelas.AddRange(new global::Cash.Estrutura().Tabelas);
-            new EstruturaBase(tabelas).VerificaEstruturaAsync(true, new List<Type> { typeof(global::Titanium.Dados), typeof(global::Cash.Dados) });
+            Estrutura();
             foreach (var empresa in Login.ContextoTitanium.sistema_empresa.ToList())
                 foreach (var usuario in Login.ContextoTitanium.sistema_usuario.ToList())
                 {

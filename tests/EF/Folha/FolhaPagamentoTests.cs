@@ -16,20 +16,18 @@ namespace Enterprise.Tests.EF.Folha
     /// the balance columns of the monthly sheet, advance and 13th lists (their converters read Login.ConexaoStringCash),
     /// the reversal of a closed entry and the payroll deletion rules.
     /// </summary>
-    public class FolhaPagamentoTests : BancoTeste, IDisposable
+    public class FolhaPagamentoTests : LoginTeste
     {
-        string conexaoAnterior, tipoAdiantamentoAnterior;
+        string tipoAdiantamentoAnterior;
         List<Func<object, string>> regrasAnteriores;
         short ana, bia;
 
-        public FolhaPagamentoTests() => Prepara(); // Login is named only after BancoTeste has installed SemWpf
+        public FolhaPagamentoTests() => Prepara(); // ListaAdiantamentos (a screen) is named only after BancoTeste has installed SemWpf
 
         void Prepara()
         {
-            conexaoAnterior = Login.ConexaoStringCash;
             tipoAdiantamentoAnterior = ListaAdiantamentos.TipoAdiantamento;
             regrasAnteriores = new List<Func<object, string>>(GerenciadorExclusao.RegrasExclusao);
-            Login.ConexaoStringCash = ConexaoCash;
             new Cash.Dados(); // the fixed payroll events, as the program seeds them
             using (var contexto = Contexto())
             {
@@ -43,9 +41,8 @@ namespace Enterprise.Tests.EF.Folha
             }
         }
 
-        public new void Dispose()
+        public override void Dispose()
         {
-            Login.ConexaoStringCash = conexaoAnterior;
             ListaAdiantamentos.TipoAdiantamento = tipoAdiantamentoAnterior;
             GerenciadorExclusao.RegrasExclusao.Clear();
             GerenciadorExclusao.RegrasExclusao.AddRange(regrasAnteriores);

@@ -13,8 +13,6 @@ namespace Enterprise.Tests.EF.Movimento
     /// <summary>The daily till (cash_caixa_diario_controle / cash_caixa_diario) and the financial balance it closes.</summary>
     public class CaixaDiarioTests : LoginTeste
     {
-        static DateTime Dia(int dia) => new DateTime(2024, 3, dia);
-
         short Conta(string codigo, string nome, bool caixaDiario, string tipo = "C")
         {
             using (var contexto = Contexto())

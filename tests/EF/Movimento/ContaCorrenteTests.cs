@@ -13,8 +13,6 @@ namespace Enterprise.Tests.EF.Movimento
     /// </summary>
     public class ContaCorrenteTests : LoginTeste
     {
-        static DateTime Dia(int dia) => new DateTime(2024, 3, dia);
-
         static cash_conta_pagar ContaPagar(decimal liquido, params decimal[] rateios)
         {
             var conta = new cash_conta_pagar { nume_documento = "NF 10", valo_documento = liquido, valo_liquido = liquido, nome_favorecido = "FORNECEDOR", tipo_favorecido = "R", obse_documento = "ADUBO" };

@@ -14,8 +14,6 @@ namespace Enterprise.Tests.EF.Movimento
     /// <summary>Vale-haver (store credit) vouchers with their cash-book entries, and the commission account's reversal.</summary>
     public class ValeHaverTests : LoginTeste
     {
-        static DateTime Dia(int dia) => new DateTime(2024, 3, dia);
-
         // The vale-haver cash account the setting names
         short CaixaValeHaver()
         {

@@ -15,8 +15,6 @@ namespace Enterprise.Tests.EF.Recebimentos
     /// </summary>
     public class BaixaAutomaticaTests : LoginTeste
     {
-        static DateTime Dia(int dia) => new DateTime(2024, 3, dia); // 10/03/2024 is a Sunday
-
         short caixa, banco;
 
         public BaixaAutomaticaTests()

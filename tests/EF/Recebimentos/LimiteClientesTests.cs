@@ -15,8 +15,6 @@ namespace Enterprise.Tests.EF.Recebimentos
     /// </summary>
     public class LimiteClientesTests : LoginTeste
     {
-        static readonly DateTime Dia = new DateTime(2024, 3, 4);
-
         short Cliente(short codigoReduzido, decimal limite)
         {
             using (var c = Contexto())
@@ -29,10 +27,10 @@ namespace Enterprise.Tests.EF.Recebimentos
                 c.cash_conta_receber.AddObject(new cash_conta_receber { codi_relacionamento = codigo, valo_aberto = 300m, situ_conta = "A RECEBER" });
                 c.cash_conta_receber.AddObject(new cash_conta_receber { codi_relacionamento = codigo, valo_aberto = 0m, situ_conta = "LIQUIDADA" });
                 c.cash_cheque_recebido.AddObject(new cash_cheque_recebido { codi_relacionamento = codigo, valo_cheque = 200m });
-                c.cash_cheque_recebido.AddObject(new cash_cheque_recebido { codi_relacionamento = codigo, valo_cheque = 500m, data_baixa = Dia });
+                c.cash_cheque_recebido.AddObject(new cash_cheque_recebido { codi_relacionamento = codigo, valo_cheque = 500m, data_baixa = Dia(4) });
                 // a credit of 100, a debit of 30 and its reversal (a credit) as the prepaid-card list makes it
                 foreach (var (tipo, valor) in new[] { ("C", 100m), ("D", 30m), ("C", 30m) })
-                    c.cash_cartao_prepago.AddObject(new cash_cartao_prepago { codi_relacionamento = codigo, data_movimento = Dia, tipo_movimento = tipo, valo_movimento = valor });
+                    c.cash_cartao_prepago.AddObject(new cash_cartao_prepago { codi_relacionamento = codigo, data_movimento = Dia(4), tipo_movimento = tipo, valo_movimento = valor });
                 c.SaveChanges();
                 return codigo;
             }

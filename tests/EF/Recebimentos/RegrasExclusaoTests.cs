@@ -13,8 +13,6 @@ namespace Enterprise.Tests.EF.Recebimentos
     /// </summary>
     public class RegrasExclusaoTests : LoginTeste
     {
-        static readonly DateTime Dia = new DateTime(2024, 3, 4);
-
         public RegrasExclusaoTests()
         {
             // Principal.CriarInstancias<RegraExclusaoCreator>() over the Cash assembly
@@ -34,13 +32,13 @@ namespace Enterprise.Tests.EF.Recebimentos
             int conta;
             using (var contexto = Contexto())
             {
-                var receber = new global::Cash.cash_conta_receber { codi_relacionamento = 7, data_emissao = Dia };
+                var receber = new global::Cash.cash_conta_receber { codi_relacionamento = 7, data_emissao = Dia(4) };
                 contexto.cash_conta_receber.AddObject(receber);
                 contexto.SaveChanges();
                 conta = receber.codi_conta_receber;
             }
 
-            Assert.Equal("As seguintes restrições impedem a exclusão do item:\n\nEste relacionamento é Cliente do Contas a Receber nº " + conta + " de " + Dia.ToShortDateString() + ".\n",
+            Assert.Equal("As seguintes restrições impedem a exclusão do item:\n\nEste relacionamento é Cliente do Contas a Receber nº " + conta + " de " + Dia(4).ToShortDateString() + ".\n",
                 GerenciadorExclusao.SolicitarExclusao(new geral_relacionamento { codi_relacionamento = 7 }));
             Assert.Equal("", GerenciadorExclusao.SolicitarExclusao(new geral_relacionamento { codi_relacionamento = 8 }));
         }
@@ -53,28 +51,28 @@ namespace Enterprise.Tests.EF.Recebimentos
                 funcionario = 8, evento = 9, departamento = 10, vendedor = 11, statusCheque = 12, emitente = 13;
             using (var c = Contexto())
             {
-                var receber = new global::Cash.cash_conta_receber { codi_relacionamento = relacionamento, codi_carteira_cobranca = carteira, data_emissao = Dia };
+                var receber = new global::Cash.cash_conta_receber { codi_relacionamento = relacionamento, codi_carteira_cobranca = carteira, data_emissao = Dia(4) };
                 receber.cash_conta_receber_rateio.Add(new global::Cash.cash_conta_receber_rateio { codi_conta_operacional = operacional, codi_centro_custo = centro });
                 c.cash_conta_receber.AddObject(receber);
-                var pagar = new global::Cash.cash_conta_pagar { codi_relacionamento = relacionamento, codi_carteira_cobranca = carteira, data_emissao = Dia };
+                var pagar = new global::Cash.cash_conta_pagar { codi_relacionamento = relacionamento, codi_carteira_cobranca = carteira, data_emissao = Dia(4) };
                 pagar.cash_conta_pagar_rateio.Add(new global::Cash.cash_conta_pagar_rateio { codi_conta_operacional = operacional, codi_centro_custo = centro });
                 c.cash_conta_pagar.AddObject(pagar);
-                c.cash_conta_pagar_agrupamento.AddObject(new global::Cash.cash_conta_pagar_agrupamento { codi_relacionamento = relacionamento, data_agrupamento = Dia, situ_conta = "A PAGAR" });
-                c.cash_agrupamento_conta_receber.AddObject(new global::Cash.cash_agrupamento_conta_receber { codi_relacionamento = relacionamento, data_agrupamento = Dia, situ_conta = "A RECEBER" });
-                var corrente = new global::Cash.cash_conta_corrente { codi_empresa = empresa, data_movimento = Dia };
+                c.cash_conta_pagar_agrupamento.AddObject(new global::Cash.cash_conta_pagar_agrupamento { codi_relacionamento = relacionamento, data_agrupamento = Dia(4), situ_conta = "A PAGAR" });
+                c.cash_agrupamento_conta_receber.AddObject(new global::Cash.cash_agrupamento_conta_receber { codi_relacionamento = relacionamento, data_agrupamento = Dia(4), situ_conta = "A RECEBER" });
+                var corrente = new global::Cash.cash_conta_corrente { codi_empresa = empresa, data_movimento = Dia(4) };
                 corrente.cash_conta_corrente_rateio.Add(new global::Cash.cash_conta_corrente_rateio { codi_conta_operacional = operacional, codi_centro_custo = centro, codi_veiculo_maquina = veiculo });
                 c.cash_conta_corrente.AddObject(corrente);
-                c.cash_conta_comissao.AddObject(new global::Cash.cash_conta_comissao { codi_vendedor_representante = vendedor, data_movimento = Dia });
-                c.cash_caixa_diario_controle.AddObject(new global::Cash.cash_caixa_diario_controle { codi_empresa = empresa, codi_banco_caixa = bancoCaixa, data_movimento = Dia });
-                var caixa = new global::Cash.cash_caixa_diario { data_movimento = Dia };
+                c.cash_conta_comissao.AddObject(new global::Cash.cash_conta_comissao { codi_vendedor_representante = vendedor, data_movimento = Dia(4) });
+                c.cash_caixa_diario_controle.AddObject(new global::Cash.cash_caixa_diario_controle { codi_empresa = empresa, codi_banco_caixa = bancoCaixa, data_movimento = Dia(4) });
+                var caixa = new global::Cash.cash_caixa_diario { data_movimento = Dia(4) };
                 caixa.cash_caixa_diario_rateio.Add(new global::Cash.cash_caixa_diario_rateio { codi_conta_operacional = operacional, codi_centro_custo = centro, codi_veiculo_maquina = veiculo });
                 c.cash_caixa_diario.AddObject(caixa);
-                c.cash_cartao_prepago.AddObject(new global::Cash.cash_cartao_prepago { codi_relacionamento = relacionamento, data_movimento = Dia });
+                c.cash_cartao_prepago.AddObject(new global::Cash.cash_cartao_prepago { codi_relacionamento = relacionamento, data_movimento = Dia(4) });
                 c.cash_forma_pagamento.AddObject(new global::Cash.cash_forma_pagamento { desc_forma_pagamento = "BOLETO", codi_cliente_padrao = relacionamento, codi_carteira_cobranca = carteira, codi_cheque_recebido_status = statusCheque });
                 c.cash_bandeira_cartao.AddObject(new global::Cash.cash_bandeira_cartao { nome_bandeira_cartao = "VISA", codi_banco_caixa_destino_credito = bancoCaixa, codi_conta_operacional_taxa_debito = operacional });
                 c.cash_cheque_recebido.AddObject(new global::Cash.cash_cheque_recebido { codi_relacionamento = relacionamento, nume_cheque = "100" });
                 c.cash_cheque_proprio.AddObject(new global::Cash.cash_cheque_proprio { codi_relacionamento = relacionamento, codi_cheque_proprio_emitente = emitente, codi_funcionario = funcionario, nume_cheque_proprio = 200 });
-                c.cash_conta_cliente.AddObject(new global::Cash.cash_conta_cliente { codi_relacionamento = relacionamento, data_movimento = Dia });
+                c.cash_conta_cliente.AddObject(new global::Cash.cash_conta_cliente { codi_relacionamento = relacionamento, data_movimento = Dia(4) });
                 c.cash_folha_pagamento.AddObject(new global::Cash.cash_folha_pagamento { codi_funcionario = funcionario, codi_evento = evento, codi_departamento_setor = departamento, codi_conta_operacional = operacional });
                 c.cash_folha_adiantamento.AddObject(new global::Cash.cash_folha_adiantamento { codi_funcionario = funcionario, codi_evento = evento, codi_departamento_setor = departamento, codi_conta_operacional = operacional, codi_centro_custo = centro });
                 c.cash_folha_decimo_terceiro.AddObject(new global::Cash.cash_folha_decimo_terceiro { codi_funcionario = funcionario, codi_evento = evento });
