@@ -19,13 +19,8 @@ namespace MySql.Data.Entity
                     ? typeof(MySqlEntityProviderFactory).Assembly : null;
         }
 
-        public override bool CanCreateDataSourceEnumerator => false;
         public override DbCommand CreateCommand() => MySqlClientFactory.Instance.CreateCommand();
-        public override DbCommandBuilder CreateCommandBuilder() => MySqlClientFactory.Instance.CreateCommandBuilder();
         public override DbConnection CreateConnection() => MySqlClientFactory.Instance.CreateConnection();
-        public override DbConnectionStringBuilder CreateConnectionStringBuilder() => MySqlClientFactory.Instance.CreateConnectionStringBuilder();
-        public override DbDataAdapter CreateDataAdapter() => MySqlClientFactory.Instance.CreateDataAdapter();
-        public override DbParameter CreateParameter() => MySqlClientFactory.Instance.CreateParameter();
 
         public object GetService(Type serviceType) =>
             serviceType == typeof(DbProviderServices) ? MySqlEntityProviderServices.Instance : null;

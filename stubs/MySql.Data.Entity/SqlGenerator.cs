@@ -202,11 +202,10 @@ namespace MySql.Data.Entity
                 case DbExpressionKind.OuterApply:
                     throw new NotSupportedException("MariaDB has no LATERAL join, so this query (CROSS/OUTER APPLY) cannot run on the MySQL provider stand-in.");
                 case DbExpressionKind.UnionAll:
-                case DbExpressionKind.Except:
-                case DbExpressionKind.Intersect:
                 {
+                    // e.g. the plan compiler's union of the rows of a nested collection
                     var b = (DbBinaryExpression)e;
-                    string op = e.ExpressionKind == DbExpressionKind.UnionAll ? " UNION ALL " : e.ExpressionKind == DbExpressionKind.Except ? " EXCEPT " : " INTERSECT ";
+                    string op = " UNION ALL ";
                     string left = Render(Build(b.Left), out var shape, false, null);
                     string right = Render(Build(b.Right), out _, false, null);
                     string t = NewAlias();
@@ -263,10 +262,6 @@ namespace MySql.Data.Entity
                 case "Min": return "MIN(" + arg + ")";
                 case "Max": return "MAX(" + arg + ")";
                 case "Avg": return "AVG(" + arg + ")";
-                case "StDev": return "STDDEV_SAMP(" + arg + ")";
-                case "StDevP": return "STDDEV_POP(" + arg + ")";
-                case "Var": return "VAR_SAMP(" + arg + ")";
-                case "VarP": return "VAR_POP(" + arg + ")";
                 default: throw new NotSupportedException("The MySQL provider stand-in does not translate the aggregate " + f.Function.Name + ".");
             }
         }
@@ -550,7 +545,6 @@ namespace MySql.Data.Entity
                 case "Left": return "LEFT(" + args + ")";
                 case "Right": return "RIGHT(" + args + ")";
                 case "Replace": return "REPLACE(" + args + ")";
-                case "Reverse": return "REVERSE(" + args + ")";
                 case "Contains": return "(LOCATE(" + a[1] + ", " + a[0] + ") > 0)";
                 case "StartsWith": return "(LEFT(" + a[0] + ", CHAR_LENGTH(" + a[1] + ")) = " + a[1] + ")";
                 case "EndsWith": return "(RIGHT(" + a[0] + ", CHAR_LENGTH(" + a[1] + ")) = " + a[1] + ")";
@@ -579,11 +573,6 @@ namespace MySql.Data.Entity
                 case "Ceiling": return "CEILING(" + args + ")";
                 case "Truncate": return "TRUNCATE(" + args + ")";
                 case "Power": return "POW(" + args + ")";
-                case "NewGuid": return "UUID()";
-                case "BitwiseAnd": return "(" + a[0] + " & " + a[1] + ")";
-                case "BitwiseOr": return "(" + a[0] + " | " + a[1] + ")";
-                case "BitwiseXor": return "(" + a[0] + " ^ " + a[1] + ")";
-                case "BitwiseNot": return "(~" + a[0] + ")";
                 default: throw new NotSupportedException("The MySQL provider stand-in does not translate the function Edm." + f.Function.Name + ".");
             }
         }
