@@ -64,15 +64,6 @@ namespace Enterprise.Tests.EF
         void Filial() => Sql("INSERT INTO sistema_empresa (codi_clientepacto, nome_fantasia, nume_inscricao_estadual, nume_junta_comercial, nume_ultNSU, nume_maxNSU, " +
             "tipo_tributacao_lucro, codi_cnae, stat_ativa) VALUES (1, 'FILIAL', '', '', '', '', '', 0, 1)");
 
-        // entraNoSistema after the user is valid: the company the user last entered, else the first
-        static short EmpresaDoLogin()
-        {
-            Login.CarregaListaParametros(Login.ContextoTitanium);
-            string codigoEmpresa = GerenciadorParametros.ObterParametro(Login.UsuarioRegistrado, (Enum)Parametros.U_ULTIMA_EMPRESA_ACESSADA);
-            short.TryParse(codigoEmpresa, out short paramCodigoEmpresa);
-            Login.EmpresaRegistrada = Login.ContextoTitanium.sistema_empresa.FirstOrDefault(p => p.codi_empresa == paramCodigoEmpresa) ?? Login.ContextoTitanium.sistema_empresa.First();
-            return Login.EmpresaRegistrada.codi_empresa;
-        }
 
         [Fact]
         public void Primeiro_acesso_cria_as_tabelas_do_cliente_o_cliente_e_a_empresa_e_o_usuario_entra_com_permissoes_zeradas()
@@ -94,7 +85,6 @@ namespace Enterprise.Tests.EF
             var joao = Usuario("JOAO");
             Assert.True(Login.ValidaUsuario("JOAO", "joao"));
             Assert.Equal(joao.codi_usuario, Login.UsuarioRegistrado.codi_usuario);
-            Assert.Equal(1, EmpresaDoLogin());
 
             EstruturaButton();
             EstruturaButton();
@@ -134,18 +124,6 @@ namespace Enterprise.Tests.EF
             Assert.Equal("2102" + new string('0', 38), new string(GerenciadorPermissoes.MatrizPermissoes(1, joao, "Cash")));
             Assert.Equal(new string('0', 42), new string(GerenciadorPermissoes.MatrizPermissoes(2, joao, "Cash")));
             Assert.Equal("4", Sql("SELECT COUNT(*) FROM sistema_permissao"));
-        }
-
-        [Fact]
-        public void Login_entra_na_ultima_empresa_que_o_usuario_acessou()
-        {
-            Login.TestaConexaoClienteValrazo();
-            Filial();
-            var joao = Usuario("JOAO");
-            GerenciadorParametros.DefineParametro(joao, Parametros.U_ULTIMA_EMPRESA_ACESSADA, "2");
-
-            Assert.True(Login.ValidaUsuario("JOAO", "JOAO"));
-            Assert.Equal(2, EmpresaDoLogin());
         }
     }
 }

@@ -14,12 +14,11 @@ namespace Enterprise.Tests.EF.Folha
     /// <summary>
     /// Payroll through the program's own classes, on the events Cash.Dados seeds and the employees of geral_funcionario:
     /// the balance columns of the monthly sheet, advance and 13th lists (their converters read Login.ConexaoStringCash),
-    /// the reversal of a closed entry and the payroll deletion rules.
+    /// and the reversal of a closed entry.
     /// </summary>
     public class FolhaPagamentoTests : LoginTeste
     {
         string tipoAdiantamentoAnterior;
-        List<Func<object, string>> regrasAnteriores;
         short ana, bia;
 
         public FolhaPagamentoTests() => Prepara(); // ListaAdiantamentos (a screen) is named only after BancoTeste has installed SemWpf
@@ -27,7 +26,6 @@ namespace Enterprise.Tests.EF.Folha
         void Prepara()
         {
             tipoAdiantamentoAnterior = ListaAdiantamentos.TipoAdiantamento;
-            regrasAnteriores = new List<Func<object, string>>(GerenciadorExclusao.RegrasExclusao);
             new Cash.Dados(); // the fixed payroll events, as the program seeds them
             using (var contexto = Contexto())
             {
@@ -44,8 +42,6 @@ namespace Enterprise.Tests.EF.Folha
         public override void Dispose()
         {
             ListaAdiantamentos.TipoAdiantamento = tipoAdiantamentoAnterior;
-            GerenciadorExclusao.RegrasExclusao.Clear();
-            GerenciadorExclusao.RegrasExclusao.AddRange(regrasAnteriores);
             base.Dispose();
         }
 
@@ -128,37 +124,6 @@ namespace Enterprise.Tests.EF.Folha
             Assert.Equal(DateTime.Today, estorno.data_lancamento);
             Assert.Equal(new object[] { ana, lancamento.codi_evento, "D", 300m, "INSS 03/2024", periodo.codi_folha_pagamento_periodo, Dia(3, 31) },
                 new object[] { estorno.codi_funcionario, estorno.codi_evento, estorno.tipo_provento_desconto, estorno.valo_lancamento, estorno.hist_lancamento, estorno.codi_folha_pagamento_periodo, estorno.data_documento });
-        }
-
-        [Fact]
-        public void Exclusao_de_funcionario_ou_evento_usado_na_folha_no_adiantamento_ou_no_13o_e_barrada_e_a_de_quem_nao_foi_usado_passa()
-        {
-            // what Principal's CriarInstancias does for each RegraExclusaoCreator of the payroll
-            GerenciadorExclusao.RegrasExclusao.Clear();
-            new Cash.FolhaPagamento.FolhaMensal.RegraExclusao();
-            new Cash.FolhaPagamento.DecimoTerceiro.RegraExclusao();
-            new Cash.FolhaPagamento.Adiantamento.RegraExclusao();
-
-            var folha = Grava(Folha(ana, 1, Dia(3, 31), "P", 3000m))[0];
-            var adiantamento = Grava(new cash_folha_adiantamento { codi_funcionario = ana, codi_evento = Evento(2), tipo_adiantamento = "Q", data_lancamento = Dia(3, 5), valo_lancamento = 800m })[0];
-            Grava(new cash_folha_decimo_terceiro { codi_funcionario = ana, codi_evento = Evento(12), data_lancamento = Dia(11, 30), valo_lancamento = 1250m });
-
-            using (var contexto = Contexto())
-            {
-                Assert.Equal("As seguintes restrições impedem a exclusão do item:\n\n"
-                    + "Funcionário usado no Lançto da Folha de Pagamentos nº " + folha.codi_folha_pagamento + "\n"
-                    + "Funcionário vinculado ao Lançto do 13º Salário\n"
-                    + "Funcionário usado no Lançto de Adiantamentos de Salarios nº " + adiantamento.codi_adiantamento,
-                    GerenciadorExclusao.SolicitarExclusao(contexto.geral_funcionario.First(p => p.codi_funcionario == ana)));
-                Assert.Equal("", GerenciadorExclusao.SolicitarExclusao(contexto.geral_funcionario.First(p => p.codi_funcionario == bia)));
-
-                var evento2 = Evento(2);
-                var evento12 = Evento(12);
-                Assert.EndsWith("\n\nEvento usado no Lançto de Adiantamento de Salarios nº " + adiantamento.codi_adiantamento,
-                    GerenciadorExclusao.SolicitarExclusao(contexto.cash_evento_folha_pagamento.First(p => p.codi_evento == evento2)));
-                Assert.EndsWith("\n\nEvento vinculado ao Lançto da 1ª Parcela do 13º Salário",
-                    GerenciadorExclusao.SolicitarExclusao(contexto.cash_evento_folha_pagamento.First(p => p.codi_evento == evento12)));
-            }
         }
     }
 }

@@ -57,7 +57,7 @@ namespace Enterprise.Tests.EF.Movimento
                 Assert.Equal("VH-" + codigo, lancamentos[1].nume_documento);
                 Assert.Equal("BAIXADO REC.AGRUPAMENTO 4", lancamentos[1].hist_movimento);
                 Assert.All(lancamentos, p => Assert.Equal(caixa, p.codi_banco_caixa));
-                Assert.Equal(0m, new GerenciadorContaCorrente().ObterSaldoFinal(Dia(31).AddYears(5), caixa, contexto));
+                Assert.Equal(0m, new GerenciadorContaCorrente().ObterSaldoFinal(DateTime.Today.AddYears(1), caixa, contexto));
             }
         }
 
@@ -65,7 +65,7 @@ namespace Enterprise.Tests.EF.Movimento
         public void Cancelamento_estorna_a_entrada_do_caixa_diario_de_origem_e_credita_o_caixa_de_vale_haver()
         {
             CaixaValeHaver();
-            Parametro(Parametros.E_UTILIZA_CAIXA_DIARIO_COM_DIA_UNICO_SN, "S"); // the reversal takes the till's date (DateTime.Now can't be inserted here, see STATUS)
+            Parametro(Parametros.E_UTILIZA_CAIXA_DIARIO_COM_DIA_UNICO_SN, "S"); // the reversal takes the till's date
             using (var contexto = Contexto())
             {
                 var controle = new cash_caixa_diario_controle { codi_empresa = 1, nume_caixa_diario_controle = 1, data_hora_abertura = Dia(10), data_movimento = Dia(10) };

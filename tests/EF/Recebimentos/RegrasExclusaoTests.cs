@@ -58,7 +58,7 @@ namespace Enterprise.Tests.EF.Recebimentos
                 pagar.cash_conta_pagar_rateio.Add(new global::Cash.cash_conta_pagar_rateio { codi_conta_operacional = operacional, codi_centro_custo = centro });
                 c.cash_conta_pagar.AddObject(pagar);
                 c.cash_conta_pagar_agrupamento.AddObject(new global::Cash.cash_conta_pagar_agrupamento { codi_relacionamento = relacionamento, data_agrupamento = Dia(4), situ_conta = "A PAGAR" });
-                c.cash_agrupamento_conta_receber.AddObject(new global::Cash.cash_agrupamento_conta_receber { codi_relacionamento = relacionamento, data_agrupamento = Dia(4), situ_conta = "A RECEBER" });
+                c.cash_agrupamento_conta_receber.AddObject(new global::Cash.cash_agrupamento_conta_receber { codi_relacionamento = relacionamento, data_agrupamento = Dia(5), situ_conta = "A RECEBER" });
                 var corrente = new global::Cash.cash_conta_corrente { codi_empresa = empresa, data_movimento = Dia(4) };
                 corrente.cash_conta_corrente_rateio.Add(new global::Cash.cash_conta_corrente_rateio { codi_conta_operacional = operacional, codi_centro_custo = centro, codi_veiculo_maquina = veiculo });
                 c.cash_conta_corrente.AddObject(corrente);
@@ -82,7 +82,7 @@ namespace Enterprise.Tests.EF.Recebimentos
             // The items as the registers' lists hand them over (Titanium's lists hold Titanium's entity classes)
             var casos = new (object item, string[] mensagens)[]
             {
-                (new geral_relacionamento { codi_relacionamento = relacionamento }, new[] { "Cliente do Contas a Receber", "Cliente do Contas a Pagar", "cliente da Agrupamento nº",
+                (new geral_relacionamento { codi_relacionamento = relacionamento }, new[] { "Cliente do Contas a Receber", "Cliente do Contas a Pagar", "cliente da Agrupamento nº 1 de " + Dia(4).ToShortDateString(), "cliente da Agrupamento nº 1 de " + Dia(5).ToShortDateString(),
                     "utilizado no Cartão Pré-Pago", "cliente padrão da forma de pagamento BOLETO", "cliente do Cheque Recebido nº 100", "Favorecido do CHEQUE EMITIDO nº 200",
                     "Conta Corrente de Cliente" }),
                 (new cash_conta_operacional { codi_conta_operacional = operacional }, new[] { "Rateio do Contas a Receber", "Rateio do Contas a Pagar",

@@ -8,8 +8,8 @@ namespace Titanium.Ambiente.Usuarios
         private short _valor;
 
         /// <summary>
-        /// One row per right. The level values act as flags: 1 view, 2 include, 4 delete. For
-        /// example, 3 is view plus include and 7 is full access.
+        /// One row per right. A screen right (TL) holds a level of NivelPermissaoItem: 0 none, 2 view,
+        /// 3 include, 4 include and alter, 5 full access; a yes/no right (SN) holds 0 or 1.
         /// </summary>
         public PermissaoItem(string permissaoAtual, int posicao, short valor = 0)
         {
