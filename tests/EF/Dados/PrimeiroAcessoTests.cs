@@ -92,6 +92,7 @@ namespace Enterprise.Tests.EF
             Assert.Equal(new string('0', 42), new string(GerenciadorPermissoes.MatrizPermissoes(1, joao, "Cash")));
             Assert.Equal(new string('0', 38), new string(GerenciadorPermissoes.MatrizPermissoes(1, joao, "Titanium")));
         }
+
         [Fact]
         public void Senha_errada_e_usuario_desligado_sao_recusados()
         {
