@@ -27,9 +27,7 @@ namespace Enterprise.Tests.EF
         {
             Executa("CREATE DATABASE " + banco);
             EstruturaBase.ConexaoString = Conexao(banco);
-            var tabelas = new List<Tabela>(new global::Titanium.Estrutura().Tabelas);
-            tabelas.AddRange(new global::Cash.Estrutura().Tabelas);
-            new EstruturaBase(tabelas).VerificaEstruturaAsync(true, new List<Type>());
+            new EstruturaBase(Enterprise.Tests.Estrutura.EstruturaBaseTests.TabelasCashTitanium()).VerificaEstruturaAsync(true, new List<Type>());
         }
 
         public void Dispose() => Executa("DROP DATABASE IF EXISTS " + banco);

@@ -47,9 +47,7 @@ namespace Enterprise.Tests.EF
         // LoginCashTitanium.EstruturaButton_Click: the structure check and the fixed data of both modules
         protected static void Estrutura()
         {
-            var tabelas = new List<Tabela>(new global::Titanium.Estrutura().Tabelas);
-            tabelas.AddRange(new global::Cash.Estrutura().Tabelas);
-            new EstruturaBase(tabelas).VerificaEstruturaAsync(true, new List<Type> { typeof(global::Titanium.Dados), typeof(global::Cash.Dados) });
+            new EstruturaBase(Enterprise.Tests.Estrutura.EstruturaBaseTests.TabelasCashTitanium()).VerificaEstruturaAsync(true, new List<Type> { typeof(global::Titanium.Dados), typeof(global::Cash.Dados) });
         }
 
         /// <summary>A company setting (tipo "E"), then the list reloaded as Login loads it.</summary>

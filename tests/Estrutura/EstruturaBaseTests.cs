@@ -55,7 +55,7 @@ namespace Enterprise.Tests.Estrutura
             return lista;
         }
 
-        static List<Tabela> TabelasCashTitanium()
+        internal static List<Tabela> TabelasCashTitanium()
         {
             var tabelas = new List<Tabela>();
             tabelas.AddRange(new global::Titanium.Estrutura().Tabelas);

@@ -1,45 +1,33 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using Titanium;
 
 namespace Enterprise.Tests.EF
 {
     /// <summary>
-    /// A fresh database (BancoTeste) with Titanium's login statics pointed at it, as the login leaves them for the
-    /// program: ConexaoStringTitanium, ContextoTitanium, ClienteValrazo, EmpresaRegistrada, UsuarioRegistrado.
-    /// Dispose puts back every static the tests touch (the process is shared).
+    /// LoginTeste with Titanium's login statics as the login leaves them for the program: ContextoTitanium, the client,
+    /// and a company and a user that exist in the database. Dispose puts back the other statics the tests touch.
     /// </summary>
-    public abstract class TitaniumTeste : BancoTeste, IDisposable
+    public abstract class TitaniumTeste : LoginTeste
     {
-        // Kept by Entra, not by field initializers: a method naming Login (a window) can only be compiled once BancoTeste
-        // has installed SemWpf, i.e. after the base constructor has run.
-        string conexao, pasta, porta;
-        TitaniumEntidades contexto;
-        sistema_clientepacto cliente;
-        sistema_empresa empresa;
-        sistema_usuario usuario;
-        object parametros;
+        string pasta, porta;
         List<string> nomesParametros;
 
         protected TitaniumTeste() => Entra();
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         void Entra()
         {
-            conexao = Login.ConexaoStringTitanium; pasta = Login.PastaArquivosComunsValrazo; porta = Login.PortaFtpValrazo; contexto = Login.ContextoTitanium;
-            cliente = Login.ClienteValrazo; empresa = Login.EmpresaRegistrada; usuario = Login.UsuarioRegistrado;
-            parametros = Login.ListaParametros; nomesParametros = Login.NomeParametrosRegistrados;
-            Login.ConexaoStringTitanium = ConexaoTitanium;
+            pasta = Login.PastaArquivosComunsValrazo; porta = Login.PortaFtpValrazo; nomesParametros = Login.NomeParametrosRegistrados;
             Login.ContextoTitanium = new TitaniumEntidades(ConexaoTitanium);
             Login.ClienteValrazo = new sistema_clientepacto { codi_clientepacto = 1, nome_razao_social = "CLIENTE", nome_fantasia = "CLIENTE" };
             Login.EmpresaRegistrada = Empresa("MATRIZ");
             Login.UsuarioRegistrado = Novo(new sistema_usuario { nome_usuario = "ANA", logi_usuario = "ANA" });
         }
 
-        public new void Dispose()
+        public override void Dispose()
         {
-            Login.ContextoTitanium.Dispose();
-            Login.ConexaoStringTitanium = conexao; Login.ContextoTitanium = contexto; Login.ClienteValrazo = cliente;
-            Login.EmpresaRegistrada = empresa; Login.UsuarioRegistrado = usuario; Login.ListaParametros = (List<Login.ItemParametros>)parametros;
             Login.NomeParametrosRegistrados = nomesParametros; Login.PastaArquivosComunsValrazo = pasta; Login.PortaFtpValrazo = porta;
             base.Dispose();
         }
