@@ -58,7 +58,8 @@ namespace Cash
         /// <summary>
         /// The relationships between Cash's classes and Titanium's (cash_centro_custo, geral_relacionamento, ...) are declared
         /// in this assembly; EF reads an assembly's classes only when one of them is first used, so a context that saves a
-        /// Titanium row before touching any Cash class would not know them. They are read here, once per model.
+        /// Titanium row before touching any Cash class would not know them. They are read here when the context is made (EF keeps
+        /// what it has read of an assembly, so later contexts find them already loaded).
         /// </summary>
         private void CarregaRelacionamentos()
         {
