@@ -4,8 +4,8 @@
 // statistics, member trade lists, summary and refunds, handover history (from the reported handovers), SMS codes (made
 // here and written to the console instead of sent, then checked), password changes and the update check (against
 // client_version in platform.json) likewise.
-// Accounts, stores and members come from platform.json; trades, pre-authorisations, refunds, tokens, balances, handovers,
-// SMS codes and changed passwords are kept in memory.
+// Accounts, stores, members and the pay codes that wait for the customer (waiting_codes) come from platform.json; trades,
+// pre-authorisations, refunds, tokens, balances, handovers, SMS codes and changed passwords are kept in memory.
 // Amounts are in cents. Calls after login must carry key_sign = md5(key=value& sorted by key, then access_token=TOKEN).
 using System;
 using System.Collections.Generic;
@@ -13,6 +13,7 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
 using Newtonsoft.Json;
 
 namespace PayPlatform
@@ -26,8 +27,10 @@ namespace PayPlatform
         {
             public string out_trade_no, pay_type, auth_no, order_body, attach, terminal_id, user_id, status = "1", time, member_no, hb_fq_num;
             public long total_fee, refunded, finish;
+            public int waits;
             public bool pre;
-            public List<string> refunds = new List<string>();
+            /// <summary>各笔退款：退款单号、金额、时间</summary>
+            public List<(string no, long fee, string time)> refunds = new List<(string, long, string)>();
         }
         private class Session { public User user; public string terminal_no, storeid; }
         private class Handover { public string onduty_no, user_id, nick_name, start_time, end_time, success_num, success_fee, refund_num, refund_fee; }
@@ -40,6 +43,8 @@ namespace PayPlatform
         public Dictionary<string, string> huabei_rates = new Dictionary<string, string>();
         /// <summary>平台上最新的收银端版本（程序集版本去掉点，如 1000）及其下载地址，来自 platform.json</summary>
         public string client_version = "0", update_url;
+        /// <summary>等用户确认的付款码（来自 platform.json）：码 -> 第几次查单时支付成功；此前下单与查单都答支付中（3）</summary>
+        public Dictionary<string, int> waiting_codes = new Dictionary<string, int>();
 
         private readonly Dictionary<string, Session> sessions = new Dictionary<string, Session>();
         private readonly Dictionary<string, Trade> trades = new Dictionary<string, Trade>();
@@ -82,8 +87,12 @@ namespace PayPlatform
                         { ["users_list"] = users.Select(u => new { u.userid, user_id = u.userid, u.account, u.nick_name, role_type = u.roles_type, u.phone }) });
                     case "FindStoreList": return FindStoreList(req);
                     case "CheckStore": return CheckStore(session, req);
-                    case "Pay_BarcodePay": return BarcodePay(session, req, null);
-                    case "Pay_Query": return WithTrade(req, Detail);
+                    case "Pay_BarcodePay": return Waiting(BarcodePay(session, req, null));
+                    case "Pay_Query": return WithTrade(req, t =>
+                    {
+                        if (t.status == "3" && --t.waits <= 0) t.status = "1";
+                        return Detail(t);
+                    });
                     case "Pay_Cancel": return WithTrade(req, Cancel);
                     case "Pay_Refund": return WithTrade(req, t => Refund(t, req));
                     case "Pre_Freeze": return PreFreeze(session, req);
@@ -92,7 +101,9 @@ namespace PayPlatform
                     case "Pre_CompleteCancel": return WithTrade(req, t => PreCompleteCancel(t, req));
                     case "Pre_Query": return WithTrade(req, PreDetail);
                     case "PC_PreAuthdetailQuery_One": return WithTrade(req, t => Ok(new Dictionary<string, object> { ["Singel_detail"] = PreDetail(t) }));
-                    case "PC_OrderDetails": return WithTrade(req, t => Ok(new Dictionary<string, object> { ["singel_detail"] = Detail(t) }));
+                    case "PC_OrderDetails": return WithTrade(req, t => Ok(new Dictionary<string, object> { ["singel_detail"] = Detail(t), ["refund_list"] = t.refunds
+                        .Select(r => new { refund_no = r.no, refund_fee = r.fee.ToString(), refund_time = r.time, t.pay_type, pay_type_msg = PayNames[PayCode(t.pay_type)],
+                            pay_status_code = "5", pay_status_msg = StatusMsg("5") }) }));
                     case "QueryMember": return QueryMember(Get(req, "member_info"));
                     case "MemberRecharge": return MemberRecharge(session, req);
                     case "MemberRechargeQuery": return WithTrade(req, MemberOrder);
@@ -188,12 +199,12 @@ namespace PayPlatform
             return Ok();
         }
 
-        /// <summary>付款码：18 位数字，10-15 开头为微信，25-30 开头为支付宝</summary>
+        /// <summary>付款码，与收银端 ScanCode.Parse 同一规则：10-15 开头 18 位为微信，25-30 开头 16-24 位为支付宝，62 开头 19 位为云闪付</summary>
         private static string PayType(string code)
         {
-            if (code == null || code.Length != 18 || !code.All(char.IsDigit)) return null;
-            int head = int.Parse(code.Substring(0, 2));
-            return head >= 10 && head <= 15 ? "010" : head >= 25 && head <= 30 ? "020" : null;
+            if (code == null) return null;
+            return Regex.IsMatch(code, @"^1[0-5]\d{16}$") ? "010" : Regex.IsMatch(code, @"^(2[5-9]|30)\d{14,22}$") ? "020"
+                : Regex.IsMatch(code, @"^62\d{17}$") ? "110" : null;
         }
 
         private Dictionary<string, object> BarcodePay(Session session, Dictionary<string, string> req, string member_no)
@@ -208,11 +219,22 @@ namespace PayPlatform
             {
                 out_trade_no = merchant_no + DateTime.Now.ToString("yyyyMMddHHmmss") + (++sequence).ToString("D4"),
                 pay_type = pay_type, auth_no = Get(req, "auth_no"), total_fee = fee, order_body = Get(req, "order_body"),
-                attach = Get(req, "attach"), terminal_id = session.terminal_no, user_id = session.user.userid,
+                attach = Get(req, "attach") ?? Get(req, "order_body"), terminal_id = session.terminal_no, user_id = session.user.userid,
                 time = DateTime.Now.ToString("yyyyMMddHHmmss"), member_no = member_no, hb_fq_num = hb_fq_num
             };
             trades[trade.out_trade_no] = trade;
             return Detail(trade);
+        }
+
+        /// <summary>waiting_codes 中的码：下单答支付中（3），由 Pay_Query 数着次数转为支付成功</summary>
+        private Dictionary<string, object> Waiting(Dictionary<string, object> answer)
+        {
+            if (!answer.TryGetValue("out_trade_no", out object no) || !waiting_codes.TryGetValue(trades[(string)no].auth_no, out int waits) || waits <= 0)
+                return answer;
+            var t = trades[(string)no];
+            t.status = "3";
+            t.waits = waits;
+            return Detail(t);
         }
 
         private Dictionary<string, object> Detail(Trade t)
@@ -223,7 +245,7 @@ namespace PayPlatform
                 ["terminal_id"] = t.terminal_id, ["terminal_no"] = t.terminal_id, ["operator_id"] = t.user_id, ["total_fee"] = t.total_fee.ToString(),
                 ["receipt_fee"] = (t.total_fee - t.refunded).ToString(), ["refund_fee"] = t.refunded.ToString(), ["attach"] = t.attach,
                 ["pay_status_code"] = t.status, ["pay_status_msg"] = StatusMsg(t.status), ["terminal_time"] = t.time, ["end_time"] = t.time,
-                ["order_type"] = "1"
+                ["order_type"] = "1", ["balance"] = t.total_fee.ToString(), ["period"] = t.hb_fq_num
             });
         }
 
@@ -232,6 +254,7 @@ namespace PayPlatform
             switch (status)
             {
                 case "1": return "支付成功";
+                case "3": return "支付中，等待用户确认";
                 case "4": return "已撤销";
                 case "5": return "退款成功";
                 default: return "";
@@ -254,7 +277,7 @@ namespace PayPlatform
             t.refunded += fee;
             if (t.refunded == t.total_fee) t.status = "5";
             string out_refund_no = t.out_trade_no + "R" + (t.refunds.Count + 1);
-            t.refunds.Add(out_refund_no);
+            t.refunds.Add((out_refund_no, fee, DateTime.Now.ToString("yyyyMMddHHmmss")));
             var answer = Detail(t);
             answer["out_refund_no"] = out_refund_no;
             answer["refund_fee"] = fee.ToString();
@@ -379,7 +402,7 @@ namespace PayPlatform
             var frozen = found.Where(t => t.pre && t.status == "7").ToList();
             return Ok(new Dictionary<string, object>
             {
-                ["trade_sum"] = found.Where(t => t.status == "1" || t.status == "5" || t.status == "4")
+                ["trade_sum"] = found.Where(t => t.status == "1" || t.status == (pre ? "4" : "5"))
                     .Sum(t => (pre ? t.finish : t.total_fee) - t.refunded).ToString(),
                 ["trade_num"] = found.Count.ToString(), ["total_size"] = found.Count.ToString(), ["current_pageid"] = page.ToString(),
                 ["total_page"] = ((found.Count + size - 1) / size).ToString(),
@@ -572,7 +595,7 @@ namespace PayPlatform
                 ["phone"] = m.phone, ["nickname"] = m.nick_name, ["member_card_no"] = m.member_no, ["current_balance"] = m.balance.ToString(),
                 ["pay_status_code"] = MemberStatus(t), ["refund_status_code"] = t.refunded == 0 ? "0" : "2", ["terminal_id"] = t.terminal_id,
                 ["merchant_no"] = merchant_no, ["merchant_name"] = merchant_name, ["order_body"] = t.order_body, ["deduct_amt"] = "0",
-                ["operator_name"] = users.FirstOrDefault(u => u.userid == t.user_id)?.nick_name, ["out_refund_no"] = t.refunds.LastOrDefault()
+                ["operator_name"] = users.FirstOrDefault(u => u.userid == t.user_id)?.nick_name, ["out_refund_no"] = t.refunds.LastOrDefault().no
             };
         }
 
@@ -588,9 +611,9 @@ namespace PayPlatform
             if (t.pay_type != "000" && m.balance < fee) return Fail("会员余额不足，不能退充值");
             m.balance += t.pay_type == "000" ? fee : -fee;
             t.refunded = fee;
-            t.refunds.Add(t.out_trade_no + "R1");
+            t.refunds.Add((t.out_trade_no + "R1", fee, DateTime.Now.ToString("yyyyMMddHHmmss")));
             return Ok(new Dictionary<string, object>
-                { ["merchant_no"] = merchant_no, ["terminal_id"] = t.terminal_id, ["refund_trade_no"] = t.refunds[0], ["refund_fee"] = fee.ToString() });
+                { ["merchant_no"] = merchant_no, ["terminal_id"] = t.terminal_id, ["refund_trade_no"] = t.refunds[0].no, ["refund_fee"] = fee.ToString() });
         }
 
         /// <summary>交班会员汇总：充值按支付方式（recharge_data_list）、余额收款与退款（balance_data），均为 JSON 文本</summary>

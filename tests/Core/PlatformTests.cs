@@ -4,6 +4,7 @@ using System.Threading;
 using Cash.Common.Global;
 using Cash.Core.Login;
 using Cash.Core.Pay;
+using Cash.Core.Scan;
 using Cash.Helper;
 using Cash.Model;
 using Cash.Model.Enum;
@@ -37,6 +38,8 @@ namespace Enterprise.Tests.Core
             platform.stores.Add(new Platform.Store { store_id = "1001", store_code = "S1001", store_name = "Centro" });
             platform.users.Add(new Platform.User { userid = "u1", account = "caixa01", password = "123456", roles_type = "4" });
             platform.members.Add(new Platform.Member { member_no = "M1", phone = "119" });
+            platform.waiting_codes["134567890123450002"] = 2;
+            platform.waiting_codes["134567890123450099"] = 99;
             host = new PlatformServer(platform, port);
             host.Start();
             GlobalData.loginInfo = null;
@@ -73,13 +76,15 @@ namespace Enterprise.Tests.Core
             Assert.False(RequestHelper.ResponseCheck<BaseModel>(server.PC_StoreList()).success);
         }
 
-        /// <summary>Runs one pay process to its end: the result it succeeded with, or the failure message.</summary>
+        /// <summary>Runs one pay process to its end: the result it succeeded with, the failure message, or "timeout".</summary>
         private static object Run(PayProcessBassClass pay, PayCodeModel code, string fee, object param = null)
         {
             object outcome = null;
             var done = new ManualResetEventSlim();
+            pay.PollingInterval = 10;
             pay.SuccessEvent += s => { outcome = s; done.Set(); };
             pay.PayFailEvent += m => { outcome = m; done.Set(); };
+            pay.TimeOutEvent += () => { outcome = "timeout"; done.Set(); };
             pay.Pay(code, fee, param, "note");
             Assert.True(done.Wait(10000));
             return outcome;
@@ -89,12 +94,44 @@ namespace Enterprise.Tests.Core
         public void Scan_payment_then_its_refund()
         {
             Login("123456");
-            var trade = Assert.IsType<PayQueryModel>(Run(PayProcessFactory.Create(PayStyle.Commonpay), new PayCodeModel { code = "134567890123456789" }, "1000"));
-            Assert.Equal("010", trade.pay_type);
+            var trade = Assert.IsType<PayQueryModel>(Run(PayProcessFactory.Create(PayStyle.Commonpay), ScanCode.Parse("6212345678901234567"), "1000"));
+            Assert.Equal("110", trade.pay_type);
+            Assert.True(RequestHelper.ResponseCheck<PayQueryModel>(server.Pay_Refund("400", trade.out_trade_no, "")).success);
 
+            // The refund page offers the balance less the refunds (10.00 - 4.00), by the plain refund: no period.
             var order = RequestHelper.ResponseCheck<SingleOrderInfoModel>(server.PC_OrderDetails(trade.out_trade_no));
-            Assert.Equal("1000", order.singel_detail.total_fee);
-            Assert.True(RequestHelper.ResponseCheck<PayQueryModel>(server.Pay_Refund("1000", trade.out_trade_no, "")).success);
+            Assert.Equal(("1000", "400", "5", null), (order.singel_detail.balance, Assert.Single(order.refund_list).refund_fee, order.refund_list[0].pay_status_code, order.singel_detail.period));
+            Assert.Equal("note", order.singel_detail.attach);
+
+            // A 16-digit Alipay code in instalments: its period sends the refund to Pay_FenqiRefund.
+            var huabei = Assert.IsType<PayQueryModel>(Run(PayProcessFactory.Create(PayStyle.HuabeiPay), ScanCode.Parse("2812345678901234"), "900", 3));
+            Assert.Equal("3", RequestHelper.ResponseCheck<SingleOrderInfoModel>(server.PC_OrderDetails(huabei.out_trade_no)).singel_detail.period);
+            Assert.True(RequestHelper.ResponseCheck<PayQueryModel>(server.Pay_FenqiRefund("900", huabei.out_trade_no, "")).success);
+        }
+
+        [Fact]
+        public void Detail_list_finds_the_note_and_totals_what_was_paid()
+        {
+            Login("123456");
+            var cancelled = Assert.IsType<PayQueryModel>(Run(PayProcessFactory.Create(PayStyle.Commonpay), ScanCode.Parse("134567890123456789"), "500"));
+            Assert.True(RequestHelper.ResponseCheck<PayQueryModel>(server.Pay_Cancel(cancelled.out_trade_no)).success);
+            Run(PayProcessFactory.Create(PayStyle.Commonpay), ScanCode.Parse("254567890123456789"), "700");
+
+            var list = RequestHelper.ResponseCheck<TradeDetailModel>(server.PC_DetailedQuery_All(new TradeInfoModel { pay_type = "0", pay_status_code = "0", page_size = 6, attach = "note" }));
+            Assert.Equal(2, list.trade_pagelist.Count);
+            Assert.Equal("700", list.trade_sum);
+        }
+
+        [Fact]
+        public void A_payment_waiting_for_the_customer_is_polled_until_paid_or_timed_out()
+        {
+            Login("123456");
+            var pay = PayProcessFactory.Create(PayStyle.Commonpay);
+            bool waited = false;
+            pay.InPaymentEvent += () => waited = true;
+            Assert.Equal("1", Assert.IsType<PayQueryModel>(Run(pay, ScanCode.Parse("134567890123450002"), "300")).pay_status_code);
+            Assert.True(waited);
+            Assert.Equal("timeout", Run(PayProcessFactory.Create(PayStyle.Commonpay), ScanCode.Parse("134567890123450099"), "300"));
         }
     }
 }
