@@ -237,16 +237,27 @@ namespace PayPlatform
             return Detail(t);
         }
 
+        /// <summary>一笔收款（付款码支付，pay_mode 1）；花呗分期的订单类型为 4，带分期明细</summary>
         private Dictionary<string, object> Detail(Trade t)
         {
-            return Ok(new Dictionary<string, object>
+            var answer = Ok(new Dictionary<string, object>
             {
                 ["out_trade_no"] = t.out_trade_no, ["pay_type"] = t.pay_type, ["merchant_no"] = merchant_no, ["merchant_name"] = merchant_name,
                 ["terminal_id"] = t.terminal_id, ["terminal_no"] = t.terminal_id, ["operator_id"] = t.user_id, ["total_fee"] = t.total_fee.ToString(),
                 ["receipt_fee"] = (t.total_fee - t.refunded).ToString(), ["refund_fee"] = t.refunded.ToString(), ["attach"] = t.attach,
                 ["pay_status_code"] = t.status, ["pay_status_msg"] = StatusMsg(t.status), ["terminal_time"] = t.time, ["end_time"] = t.time,
-                ["order_type"] = "1", ["balance"] = t.total_fee.ToString(), ["period"] = t.hb_fq_num
+                ["order_type"] = t.hb_fq_num == null ? "1" : "4", ["balance"] = t.total_fee.ToString(), ["period"] = t.hb_fq_num,
+                ["pay_type_msg"] = PayNames[PayCode(t.pay_type)], ["pay_mode"] = "1", ["settle_time"] = t.time,
+                ["operator_name"] = users.FirstOrDefault(u => u.userid == t.user_id)?.nick_name, ["un_refund_fee"] = (t.total_fee - t.refunded).ToString()
             });
+            if (t.hb_fq_num == null) return answer;
+            // 消贴模式（2，平台无商贴活动）：与收银端选期页（HuabeiSelectControlViewModel.SetRate）同一算法，费率为万分之几；
+            // pay_amount 为本金加手续费，consumer_fee 为每期手续费
+            double rate = huabei_rates.TryGetValue(t.hb_fq_num, out string r) ? double.Parse(r) / 10000 : 0;
+            answer["benifit_status"] = "2";
+            answer["pay_amount"] = (t.total_fee + (long)Math.Round(t.total_fee * rate)).ToString();
+            answer["consumer_fee"] = ((long)Math.Round(t.total_fee * rate / int.Parse(t.hb_fq_num))).ToString();
+            return answer;
         }
 
         private static string StatusMsg(string status)
@@ -411,7 +422,7 @@ namespace PayPlatform
             });
         }
 
-        /// <summary>列表中的一笔：单号、支付方式、金额、状态、时间、备注、退款状态</summary>
+        /// <summary>列表中的一笔：单号、支付方式、金额、状态、时间、备注、退款状态（00 无退款、01 部分退款、02 全额退款，流水页比对的两位码）</summary>
         private Dictionary<string, object> Row(Trade t)
         {
             return new Dictionary<string, object>
@@ -419,7 +430,7 @@ namespace PayPlatform
                 ["out_trade_no"] = t.out_trade_no, ["pay_type"] = t.pay_type, ["pay_type_msg"] = PayNames[PayCode(t.pay_type)],
                 ["total_fee"] = t.total_fee.ToString(), ["balance"] = t.total_fee.ToString(), ["pay_status_code"] = t.status, ["pay_status_msg"] = t.pre ? PreStatusMsg(t.status) : StatusMsg(t.status),
                 ["settle_time"] = t.time, ["attach"] = t.attach, ["store_name"] = "",
-                ["refund_status"] = t.refunded == 0 ? "0" : t.refunded < t.total_fee ? "1" : "2"
+                ["refund_status"] = t.refunded == 0 ? "00" : t.refunded < t.total_fee ? "01" : "02"
             };
         }
 

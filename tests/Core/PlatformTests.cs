@@ -40,6 +40,7 @@ namespace Enterprise.Tests.Core
             platform.members.Add(new Platform.Member { member_no = "M1", phone = "119" });
             platform.waiting_codes["134567890123450002"] = 2;
             platform.waiting_codes["134567890123450099"] = 99;
+            platform.huabei_rates["3"] = "230";
             host = new PlatformServer(platform, port);
             host.Start();
             GlobalData.loginInfo = null;
@@ -98,14 +99,17 @@ namespace Enterprise.Tests.Core
             Assert.Equal("110", trade.pay_type);
             Assert.True(RequestHelper.ResponseCheck<PayQueryModel>(server.Pay_Refund("400", trade.out_trade_no, "")).success);
 
-            // The refund page offers the balance less the refunds (10.00 - 4.00), by the plain refund: no period.
+            // The refund page offers the balance less the refunds (10.00 - 4.00), by the plain refund: no period; the plain detail names the way paid.
             var order = RequestHelper.ResponseCheck<SingleOrderInfoModel>(server.PC_OrderDetails(trade.out_trade_no));
             Assert.Equal(("1000", "400", "5", null), (order.singel_detail.balance, Assert.Single(order.refund_list).refund_fee, order.refund_list[0].pay_status_code, order.singel_detail.period));
+            Assert.Equal(("1", "云闪付", "1"), (order.singel_detail.order_type, order.singel_detail.pay_type_msg, order.singel_detail.pay_mode));
             Assert.Equal("note", order.singel_detail.attach);
 
-            // A 16-digit Alipay code in instalments: its period sends the refund to Pay_FenqiRefund.
+            // A 16-digit Alipay code in instalments opens the Huabei detail (order type 4): 9.00 at 2.30% is 9.21 in all, a fee of 0.07 a
+            // period paid by the customer (2), as the plan list worked it out; its period sends the refund to Pay_FenqiRefund.
             var huabei = Assert.IsType<PayQueryModel>(Run(PayProcessFactory.Create(PayStyle.HuabeiPay), ScanCode.Parse("2812345678901234"), "900", 3));
-            Assert.Equal("3", RequestHelper.ResponseCheck<SingleOrderInfoModel>(server.PC_OrderDetails(huabei.out_trade_no)).singel_detail.period);
+            var plan = RequestHelper.ResponseCheck<SingleOrderInfoModel>(server.PC_OrderDetails(huabei.out_trade_no)).singel_detail;
+            Assert.Equal(("4", "3", "921", "2", "7", "900"), (plan.order_type, plan.period, plan.pay_amount, plan.benifit_status, plan.consumer_fee, plan.un_refund_fee));
             Assert.True(RequestHelper.ResponseCheck<PayQueryModel>(server.Pay_FenqiRefund("900", huabei.out_trade_no, "")).success);
         }
 
@@ -115,11 +119,14 @@ namespace Enterprise.Tests.Core
             Login("123456");
             var cancelled = Assert.IsType<PayQueryModel>(Run(PayProcessFactory.Create(PayStyle.Commonpay), ScanCode.Parse("134567890123456789"), "500"));
             Assert.True(RequestHelper.ResponseCheck<PayQueryModel>(server.Pay_Cancel(cancelled.out_trade_no)).success);
-            Run(PayProcessFactory.Create(PayStyle.Commonpay), ScanCode.Parse("254567890123456789"), "700");
+            var paid = Assert.IsType<PayQueryModel>(Run(PayProcessFactory.Create(PayStyle.Commonpay), ScanCode.Parse("254567890123456789"), "700"));
+            Assert.True(RequestHelper.ResponseCheck<PayQueryModel>(server.Pay_Refund("200", paid.out_trade_no, "")).success);
 
+            // The list marks the paid trade as partly refunded ("01") and totals what stays paid.
             var list = RequestHelper.ResponseCheck<TradeDetailModel>(server.PC_DetailedQuery_All(new TradeInfoModel { pay_type = "0", pay_status_code = "0", page_size = 6, attach = "note" }));
             Assert.Equal(2, list.trade_pagelist.Count);
-            Assert.Equal("700", list.trade_sum);
+            Assert.Equal("500", list.trade_sum);
+            Assert.Equal("01", list.trade_pagelist.Find(r => r.out_trade_no == paid.out_trade_no).refund_status);
         }
 
         [Fact]
