@@ -4,6 +4,7 @@ using System.Linq;
 using Cash;
 using Cash.FolhaPagamento.Adiantamento;
 using Cash.FolhaPagamento.FolhaMensal;
+using Cash.FolhaPagamento.FolhaMensal.CalculosFolhaPagamento;
 using Cash.Utilitarios;
 using Titanium;
 using Titanium.Utilitarios;
@@ -14,7 +15,7 @@ namespace Enterprise.Tests.EF.Folha
     /// <summary>
     /// Payroll through the program's own classes, on the events Cash.Dados seeds and the employees of geral_funcionario:
     /// the balance columns of the monthly sheet, advance and 13th lists (their converters read Login.ConexaoStringCash),
-    /// and the reversal of a closed entry.
+    /// the period closing and the reversal of a closed entry.
     /// </summary>
     public class FolhaPagamentoTests : LoginTeste
     {
@@ -105,6 +106,50 @@ namespace Enterprise.Tests.EF.Folha
 
             var conversor = new ConversorSaldoDecimoTerceiroFuncionario();
             Assert.Equal(new object[] { 1250m, 1250m, 2500m }, d.Select(p => conversor.Convert(p, typeof(decimal), null, null)).ToArray());
+        }
+
+        [Fact]
+        public void Fechamento_do_periodo_gera_a_conta_a_pagar_do_saldo_ou_transfere_o_saldo_devedor_e_fecha_os_lancamentos_do_mes()
+        {
+            // the debt transfer's event is one the user registers (Dados does not seed it)
+            Grava(new cash_evento_folha_pagamento { nume_evento = 20, nome_evento = "TRANSFERÊNCIA DE SALDO DEVEDOR", tipo_provento_desconto = "D" });
+            var abril = Grava(Folha(ana, 1, Dia(3, 31), "P", 3000m), Folha(ana, 5, Dia(3, 31), "D", 300m), Folha(ana, 1, Dia(4, 30), "P", 999m),
+                Folha(bia, 1, Dia(3, 31), "P", 100m), Folha(bia, 10, Dia(3, 20), "D", 400m))[2];
+
+            object[] Linhas(List<ItemListaFechamento> totais) =>
+                totais.OrderBy(p => p.Funcionario.nome_funcionario).SelectMany(p => new object[] { p.Funcionario.nome_funcionario, p.Valor, p.Situacao }).ToArray();
+            using (var contexto = Contexto())
+            {
+                // as the window's confirmation does, an employee at a time on the window's context
+                var totais = FechamentoPeriodo.Totais(contexto, Dia(3, 31));
+                Assert.Equal(new object[] { "ANA", 2700m, "A PAGAR AO FUNCIONÁRIO", "BIA", 300m, "SALDO DEVEDOR PARA O PERÍODO SEGUINTE" }, Linhas(totais));
+                foreach (var fechamento in totais) FechamentoPeriodo.Fecha(contexto, fechamento, Dia(3, 31), Dia(4, 5), Dia(3, 31), "FECHAMENTO PERÍODO DE 01/03/2024 A 31/03/2024");
+            }
+
+            using (var contexto = Contexto())
+            {
+                var periodos = contexto.cash_folha_pagamento_periodo.ToList();
+                var periodoAna = periodos.Single(p => p.codi_funcionario == ana);
+                var periodoBia = periodos.Single(p => p.codi_funcionario == bia);
+                Assert.Equal(new object[] { Dia(3, 31), 2700m, Dia(3, 31), -300m, null },
+                    new object[] { periodoAna.data_termino_periodo, periodoAna.valo_encerramento, periodoBia.data_termino_periodo, periodoBia.valo_encerramento, periodoBia.codi_conta_pagar_destino });
+
+                var conta = contexto.cash_conta_pagar.Single();
+                Assert.Equal(conta.codi_conta_pagar, periodoAna.codi_conta_pagar_destino);
+                Assert.Equal(new object[] { ana, 2700m, 2700m, 0m, Dia(4, 5), Dia(3, 31), "FPG-MAR/2024", "A PAGAR" },
+                    new object[] { conta.codi_funcionario, conta.valo_documento, conta.valo_aberto, conta.valo_liquidado, conta.data_vencimento, conta.data_emissao, conta.nume_documento, conta.situ_conta });
+
+                // March's entries belong to their closing; April's stay open, beside the debt carried into it
+                var folha = contexto.cash_folha_pagamento.ToList();
+                Assert.All(folha.Where(p => p.data_lancamento.Value.Month == 3), p => Assert.Equal(p.codi_funcionario == ana ? periodoAna.codi_folha_pagamento_periodo : periodoBia.codi_folha_pagamento_periodo, p.codi_folha_pagamento_periodo));
+                Assert.Null(folha.Single(p => p.codi_folha_pagamento == abril.codi_folha_pagamento).codi_folha_pagamento_periodo);
+                var transferencia = folha.Single(p => p.codi_funcionario == bia && p.data_lancamento == Dia(4, 1));
+                Assert.Equal(new object[] { 300m, "FPG-MAR/2024", "SALDO DEVEDOR TRANSFERIDO DO PERÍODO 03/24", null },
+                    new object[] { transferencia.valo_lancamento, transferencia.nume_documento, transferencia.hist_lancamento, transferencia.codi_folha_pagamento_periodo });
+
+                Assert.Empty(FechamentoPeriodo.Totais(contexto, Dia(3, 31)));
+                Assert.Equal(new object[] { "ANA", 999m, "A PAGAR AO FUNCIONÁRIO", "BIA", 300m, "SALDO DEVEDOR PARA O PERÍODO SEGUINTE" }, Linhas(FechamentoPeriodo.Totais(contexto, Dia(4, 30))));
+            }
         }
 
         [Fact]

@@ -96,6 +96,11 @@ namespace Cash.FolhaPagamento.FolhaMensal
 			ListaBaseTela.AdicionaNovoBotaoOperacao("Lançar Eventos Fixos", "Ctrl F", lancamentosFixosButtonOnClick, ListaBase.AlinhamentoBotao.ESQUERDA);
 			ListaBaseTela.AdicionaNovoBotaoOperacao("Lançar Saldo CREDOR Mês Anterior", "Ctrl C", saldoCredorMesAnteriorButtonOnClick, ListaBase.AlinhamentoBotao.ESQUERDA);
 			ListaBaseTela.AdicionaNovoBotaoOperacao("Lançar Saldo DEVEDOR Mês Anterior", "Ctrl D", saldoDevedorMesAnteriorButtonOnClick, ListaBase.AlinhamentoBotao.ESQUERDA);
+			ListaBaseTela.AdicionaNovoBotaoOperacao("Desconto Programado", "Ctrl O", DescontoProgramadoButtonOnClick, ListaBase.AlinhamentoBotao.ESQUERDA);
+			ListaBaseTela.AdicionaNovoBotaoOperacao("Gerar Conta a Pagar", "Ctrl G", ContaPagarButtonOnClick, ListaBase.AlinhamentoBotao.ESQUERDA);
+			ListaBaseTela.AdicionaNovoBotaoOperacao("Estornar Conta a Pagar", "Ctrl E", EstornarContaPagarButtonOnClick, ListaBase.AlinhamentoBotao.ESQUERDA);
+			ListaBaseTela.AdicionaNovoBotaoOperacao("Fechamento", "Ctrl H", FechamentoButtonOnClick, ListaBase.AlinhamentoBotao.ESQUERDA);
+			ListaBaseTela.AdicionaNovoBotaoOperacao("Reverter Fechamento", "Ctrl R", ReverteFechamentoButtonOnClick, ListaBase.AlinhamentoBotao.ESQUERDA);
 
 			ListaBaseTela.RodapeStackPanel.Children.Add(new SaldoContaStackPanel { Visibility = Visibility.Collapsed });
 			AddChild(ListaBaseTela);
@@ -548,6 +553,18 @@ namespace Cash.FolhaPagamento.FolhaMensal
 
 		private void FechamentoButtonOnClick(object sender, RoutedEventArgs routedEventArgs)
 		{
+			// The window takes the filter's final period and employee (all of them when none is chosen).
+			var selecaoFechamento = new SelecaoFechamentoPeriodo();
+			selecaoFechamento.SelecaoSucesso += (c, e) =>
+			{
+				MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", Fechamento efetuado com sucesso.", CorFundo.VERDE);
+			};
+
+			selecaoFechamento.Owner = Window.GetWindow(this);
+			selecaoFechamento.ShowDialog();
+
+			Contexto.Refresh(RefreshMode.StoreWins, Contexto.cash_folha_pagamento);
+			ListaBaseTela.AtualizaLista();
 		}
 
 		private void exibeRodapeSaldos(bool exibir)
