@@ -242,9 +242,9 @@ namespace Cash.FolhaPagamento.FolhaMensal
 
         private void periodoComboBox_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
-            // The filter's employee alone when one is chosen.
             if (periodoComboBox.SelectedValue is DateTime) Periodo = (DateTime)periodoComboBox.SelectedValue;
             Fechamentos.Clear();
+            // The filter's employee alone when one is chosen.
             foreach (var subTotal in FechamentoPeriodo.Totais(Contexto, Periodo).Where(p => SelecaoFiltroFolhaPagamento.CodigoFuncionarioAtual == 0 || p.Funcionario.codi_funcionario == SelecaoFiltroFolhaPagamento.CodigoFuncionarioAtual))
                 Fechamentos.Add(subTotal);
 
