@@ -1,4 +1,5 @@
 using System.Windows;
+using GalaSoft.MvvmLight.Messaging;
 
 namespace Cash.Views.Vessel
 {
@@ -8,6 +9,9 @@ namespace Cash.Views.Vessel
         public MinorWindow()
         {
             InitializeComponent();
+            // MinorViewModel.CloseMinorMethod sends "CloseMinorWindow" (Close, Home, the end of a handover or a member payment).
+            Messenger.Default.Register<bool>(this, "CloseMinorWindow", b => Close());
+            Closed += (sender, e) => Messenger.Default.Unregister(this);
         }
 
         private void Close_Click(object sender, RoutedEventArgs e)
