@@ -311,7 +311,8 @@ namespace Cash.ViewModel.Detail.PreDetail
         /// </summary>
         private void BtnPreMethod(string str)
         {
-            // The main window is asked to restore its width before the secondary window opens.
+            // The window showing this detail (PreDetailControl) is asked to restore its width before
+            // the pre-authorization pages open.
             Messenger.Default.Send(true, "RestoreWidth");
             
             ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(MenuType.Pre);
