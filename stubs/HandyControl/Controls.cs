@@ -1,5 +1,5 @@
 // Stand-in for HandyControl's controls that the cashier's XAML names: TextBox, ComboBox, SimpleText, SimplePanel,
-// SimpleStackPanel, UniformSpacingPanel, and the attached InfoElement.Title/Placeholder.
+// SimpleStackPanel, UniformSpacingPanel, Pagination, and the attached InfoElement.Title/Placeholder.
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -84,6 +84,55 @@ namespace HandyControl.Controls
             }
             return new Size(maxWidth, y + rowHeight);
         }
+    }
+
+    /// <summary>
+    /// Pages through a list: a previous and a next button around "page/count". A click moves PageIndex within
+    /// 1..MaxPageCount and raises PageUpdated with the new page; setting PageIndex from a binding raises nothing.
+    /// </summary>
+    public class Pagination : StackPanel
+    {
+        public static readonly DependencyProperty MaxPageCountProperty = DependencyProperty.Register("MaxPageCount", typeof(int),
+            typeof(Pagination), new PropertyMetadata(1, (d, e) => ((Pagination)d).ShowPage()));
+        public static readonly DependencyProperty PageIndexProperty = DependencyProperty.Register("PageIndex", typeof(int),
+            typeof(Pagination), new FrameworkPropertyMetadata(1, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((Pagination)d).ShowPage()));
+        public static readonly RoutedEvent PageUpdatedEvent = EventManager.RegisterRoutedEvent("PageUpdated", RoutingStrategy.Bubble,
+            typeof(EventHandler<FunctionEventArgs<int>>), typeof(Pagination));
+
+        private readonly TextBlock page = new TextBlock { VerticalAlignment = VerticalAlignment.Center, Margin = new Thickness(8, 0, 8, 0) };
+
+        public Pagination()
+        {
+            Orientation = Orientation.Horizontal;
+            Children.Add(PageButton("<", -1));
+            Children.Add(page);
+            Children.Add(PageButton(">", 1));
+            ShowPage();
+        }
+
+        public int MaxPageCount { get => (int)GetValue(MaxPageCountProperty); set => SetValue(MaxPageCountProperty, value); }
+        public int PageIndex { get => (int)GetValue(PageIndexProperty); set => SetValue(PageIndexProperty, value); }
+
+        public event EventHandler<FunctionEventArgs<int>> PageUpdated
+        {
+            add => AddHandler(PageUpdatedEvent, value);
+            remove => RemoveHandler(PageUpdatedEvent, value);
+        }
+
+        private Button PageButton(string text, int step)
+        {
+            var button = new Button { Content = text };
+            button.Click += (sender, e) =>
+            {
+                int index = Math.Max(1, Math.Min(MaxPageCount, PageIndex + step));
+                if (index == PageIndex) return;
+                PageIndex = index;
+                RaiseEvent(new FunctionEventArgs<int>(PageUpdatedEvent, this, index));
+            };
+            return button;
+        }
+
+        private void ShowPage() => page.Text = $"{PageIndex}/{MaxPageCount}";
     }
 
     public static class InfoElement
