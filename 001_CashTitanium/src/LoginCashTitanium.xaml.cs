@@ -109,12 +109,7 @@ namespace CashTitanium
 
                     //Atualizando a Empresa
                     Login.CarregaListaParametros(Login.ContextoTitanium);
-                    string codigoEmpresa = Titanium.Utilitarios.GerenciadorParametros.ObterParametro(Login.UsuarioRegistrado, (Enum)Parametros.U_ULTIMA_EMPRESA_ACESSADA);
-
-                    short paramCodigoEmpresa = 0;
-                    short.TryParse(codigoEmpresa, out paramCodigoEmpresa);
-
-                    Login.EmpresaRegistrada = Login.ContextoTitanium.sistema_empresa.FirstOrDefault(p => p.codi_empresa == paramCodigoEmpresa) ?? Login.ContextoTitanium.sistema_empresa.First();
+                    ValidaEmpresaRegistrada();
 
                     //Validando a Licença
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
 using MySql.Data.MySqlClient;
 using Titanium;
 using Titanium.Utilitarios;
@@ -125,6 +126,30 @@ namespace Enterprise.Tests.EF
             Assert.Equal("2102" + new string('0', 38), new string(GerenciadorPermissoes.MatrizPermissoes(1, joao, "Cash")));
             Assert.Equal(new string('0', 42), new string(GerenciadorPermissoes.MatrizPermissoes(2, joao, "Cash")));
             Assert.Equal("4", Sql("SELECT COUNT(*) FROM sistema_permissao"));
+        }
+
+        [Fact]
+        public void Login_entra_na_ultima_empresa_do_usuario_com_a_contabilidade_e_os_ramos_de_atividade_dela()
+        {
+            Login.TestaConexaoClienteValrazo();
+            Filial();
+            var joao = Usuario("JOAO");
+            GerenciadorParametros.DefineParametro(joao, Parametros.U_ULTIMA_EMPRESA_ACESSADA, "2");
+            GerenciadorParametros.DefineParametro(new sistema_empresa { codi_empresa = 1 }, Parametros.E_RAMO_DE_ATIVIDADE_POSTO_DE_COMBUSTIVEL_SN, "S");
+            GerenciadorParametros.DefineParametro(new sistema_empresa { codi_empresa = 2 }, Parametros.E_GERA_ARQUIVOS_DE_LANCAMENTOS_PARA_SISTEMA_CONTABIL_SN, "S");
+            Assert.True(Login.ValidaUsuario("JOAO", "JOAO"));
+
+            // entraNoSistema once the user is valid: the settings loaded, then the company through ValidaEmpresaRegistrada
+            Login.CarregaListaParametros(Login.ContextoTitanium);
+            try
+            {
+                // the login window without its constructor, which reads the ClickOnce deployment (System.Deployment, not in Mono)
+                Assert.True(((Login)FormatterServices.GetUninitializedObject(typeof(Login))).ValidaEmpresaRegistrada());
+                Assert.Equal(2, Login.EmpresaRegistrada.codi_empresa);
+                Assert.True(Login.UtilizaContabilidade);
+                Assert.False(Login.AtividadePostoCombustivel);
+            }
+            finally { Login.UtilizaContabilidade = false; }
         }
     }
 }
