@@ -15,7 +15,7 @@ using System.Management;
 
 namespace Titanium
 {
-    public class Principal : MetroWindow
+    public partial class Principal : MetroWindow
     {
 
         #region PROPERTIES
@@ -75,6 +75,9 @@ namespace Titanium
 
         public Principal()
         {
+            InitializeComponent();
+            PanoramaAtual = panoramaTabControl;
+            PainelPrincipal = painelGrid;
             CriarInstancias<RegraExclusaoCreator>();
         }
 
