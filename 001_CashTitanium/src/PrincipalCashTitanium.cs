@@ -254,11 +254,7 @@ namespace CashTitanium
         {
             if (!GerenciadorPermissoes.UsuarioAtualPossui(Titanium.Permissoes.Titanium_TrocaEmpresaAtivaSN, TipoPermissao.Sim, this, false, true)) return;
             var selecao = new SelecaoTrocaEmpresa(Login.EmpresaRegistrada.codi_empresa) { Owner = this };
-            selecao.SelecaoSucesso += (o, e) =>
-            {
-                GerenciadorParametros.DefineParametro(Login.UsuarioRegistrado, Titanium.Parametros.U_ULTIMA_EMPRESA_ACESSADA, Login.EmpresaRegistrada.codi_empresa.ToString());
-                usuarioTextBlock.Text = Login.UsuarioRegistrado.nome_usuario + " - " + Login.EmpresaRegistrada.nome_fantasia;
-            };
+            selecao.SelecaoSucesso += (o, e) => usuarioTextBlock.Text = Login.UsuarioRegistrado.nome_usuario + " - " + Login.EmpresaRegistrada.nome_fantasia;
             selecao.ShowDialog();
         }
     }
