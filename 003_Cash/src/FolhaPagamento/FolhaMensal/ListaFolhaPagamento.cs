@@ -499,8 +499,8 @@ namespace Cash.FolhaPagamento.FolhaMensal
 
 				var contaPagar = fechamento.cash_conta_pagar;
 
-				// The payable and the closing record are removed together in one SaveChanges.
-				Contexto.cash_conta_pagar.DeleteObject(contaPagar);
+				// The payable (a closing with a debit balance has none) and the closing record are removed together in one SaveChanges.
+				if (contaPagar != null) Contexto.cash_conta_pagar.DeleteObject(contaPagar);
 				Contexto.cash_folha_pagamento_periodo.DeleteObject(fechamento);
 
 				try
