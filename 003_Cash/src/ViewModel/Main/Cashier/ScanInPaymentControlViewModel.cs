@@ -151,12 +151,17 @@ namespace Cash.ViewModel.Main.Cashier
             // Integer division: 65000 / 1000 gives "65"; a partial second is dropped.
             CurrentPageTime = (duration / 1000).ToString();
 
-            payProcess = PayProcessFactory.Create(PayStyle.Commonpay);//创建新的支付过程
-            payProcess.TimeOutEvent += PayProcess_TimeOutEvent;
-            payProcess.UnAnsweredEvent += PayProcess_UnAnsweredEvent;
-            payProcess.InPaymentEvent += PayProcess_InPaymentEvent;
-            payProcess.SuccessEvent += PayProcess_SuccessEvent;
-            payProcess.PayFailEvent += PayProcess_PayFailEvent;
+            // The callers navigate here and call SendPayRequest at once, before the page loads:
+            // the process it is paying with is kept, so a cancel reaches it.
+            if (payProcess == null)
+            {
+                payProcess = PayProcessFactory.Create(PayStyle.Commonpay);//创建新的支付过程
+                payProcess.TimeOutEvent += PayProcess_TimeOutEvent;
+                payProcess.UnAnsweredEvent += PayProcess_UnAnsweredEvent;
+                payProcess.InPaymentEvent += PayProcess_InPaymentEvent;
+                payProcess.SuccessEvent += PayProcess_SuccessEvent;
+                payProcess.PayFailEvent += PayProcess_PayFailEvent;
+            }
             // The timer is only created when none exists, so a second load without an unload keeps
             // the running countdown instead of starting another.
             if (timer == null)
@@ -334,8 +339,8 @@ namespace Cash.ViewModel.Main.Cashier
         /// </summary>
         public void SendPayRequest()
         {
-            // Reuses the process attached in LoadedMethod; only after an unload or a result has
-            // cleared it is a new one made and hooked.
+            // Makes and hooks a process unless one is attached; the page's LoadedMethod, which runs
+            // after this call, keeps it.
             if (payProcess == null)
             {
                 payProcess = PayProcessFactory.Create(PayStyle.Commonpay);//创建新的支付过程
