@@ -129,11 +129,12 @@ namespace Cash.FolhaPagamento.FolhaMensal.CalculosFolhaPagamento
             var dataInicial = new DateTime(Periodo.Year, Periodo.Month, 1);
 
             // Entries from day 1 up to Periodo that are still unlinked are tied to this
-            // closing, which keeps them out of later listings. Read first: a query can't translate EstaNuloOuZero.
-            var lancamentosFolha = Contexto.cash_folha_pagamento.ToList()
-                                           .Where(p => p.codi_folha_pagamento_periodo.EstaNuloOuZero() &&
-                                                       p.data_lancamento >= dataInicial && p.data_lancamento <= Periodo &&
-                                                       p.codi_funcionario == fechamento.Funcionario.codi_funcionario);
+            // closing, which keeps them out of later listings. EstaNuloOuZero runs on what was read: a query can't translate it.
+            var codigoFuncionario = fechamento.Funcionario.codi_funcionario;
+            var lancamentosFolha = Contexto.cash_folha_pagamento
+                                           .Where(p => p.data_lancamento >= dataInicial && p.data_lancamento <= Periodo &&
+                                                       p.codi_funcionario == codigoFuncionario).ToList()
+                                           .Where(p => p.codi_folha_pagamento_periodo.EstaNuloOuZero());
 
             foreach (var lancamentoFolha in lancamentosFolha)
                 lancamentoFolha.cash_folha_pagamento_periodo = fechamentoPeriodo;
