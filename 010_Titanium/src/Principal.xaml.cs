@@ -15,7 +15,7 @@ using System.Management;
 
 namespace Titanium
 {
-    public partial class Principal : MetroWindow
+    public class Principal : MetroWindow
     {
 
         #region PROPERTIES
@@ -75,9 +75,6 @@ namespace Titanium
 
         public Principal()
         {
-            InitializeComponent();
-            PanoramaAtual = panoramaTabControl;
-            PainelPrincipal = painelGrid;
             CriarInstancias<RegraExclusaoCreator>();
         }
 

@@ -48,12 +48,15 @@ namespace CashTitanium
     /// da própria lista, que a abre no PainelPrincipal. No alto, a imagem do usuário e as janelas da tela principal; no
     /// rodapé, o status (StatusAtual), a validade da licença e o boleto (ObterInformacoesRodape).
     /// </summary>
-    public class PrincipalCashTitanium : Principal
+    public partial class PrincipalCashTitanium : Principal
     {
         PopupSair popupSair;
 
         public PrincipalCashTitanium()
         {
+            InitializeComponent();
+            PanoramaAtual = panoramaTabControl;
+            PainelPrincipal = painelGrid;
             Title = "CashTitanium - " + Login.VersaoSistema;
             WindowState = WindowState.Maximized;
             StatusAtualAlterado += (o, e) => statusTextBlock.Text = StatusAtual;
