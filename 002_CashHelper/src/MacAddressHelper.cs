@@ -111,7 +111,7 @@ namespace Cash.Helper
                             continue;
                         }
 
-                        str.AppendLine(mo["MacAddress"].ToString().ToUpper());
+                        str.Append(mo["MacAddress"].ToString().ToUpper());
                     }
                 }
             }
