@@ -71,7 +71,7 @@ namespace Cash.Helper
         {
             var str = "ceshi测试打印";
             byte[] data1 = System.Text.Encoding.Default.GetBytes(str);
-            byte[] cmd1 = new byte[] { 0x1B, 0x40, 0x1D, 0x76, 0x30 };
+            byte[] cmd1 = new byte[] { 0x1B, 0x40 };
             byte[] cmd3 = new byte[] { 0x1B, 0x40, 0x1B, 0x61, 0x01 };
             byte[] cmd4 = { 0x1B, 0x40, 0x1D, 0x56, 0x00 };
 
