@@ -30,8 +30,12 @@ namespace Cash.Helper
                 {
                     Directory.CreateDirectory(dir);
                 }
-                // Paths below are built as dir plus the entry name, so dir needs a trailing
+                // Paths below are built as dir plus the entry name, so dir is given a trailing
                 // separator to land inside it.
+                if (!dir.EndsWith(Path.DirectorySeparatorChar.ToString()) && !dir.EndsWith(Path.AltDirectorySeparatorChar.ToString()))
+                {
+                    dir += Path.DirectorySeparatorChar;
+                }
                 string basePath = Path.GetFullPath(dir);
                 ZipInputStream fs = new ZipInputStream(File.OpenRead(file));
                 ZipEntry zipEntry;
