@@ -58,6 +58,7 @@ namespace Cash.Helper
                 {
                     if (fail != null)
                         fail(ex);
+                    mTimeoutObject.Set();
                 }
                 finally
                 {
