@@ -32,9 +32,9 @@ namespace Cash.Assist
                 {
                     if (flag) break;
                     if (suspend) { Thread.Sleep(1000); continue; }
-                    // Reads WPF Visibility from a non-UI thread; FloatWindow must be set before
+                    // Reads WPF Visibility through the window's dispatcher; FloatWindow must be set before
                     // Start.
-                    if (floatWindow.Visibility != System.Windows.Visibility.Visible) { Thread.Sleep(1000); continue; }
+                    if (floatWindow.Dispatcher.Invoke(() => floatWindow.Visibility) != System.Windows.Visibility.Visible) { Thread.Sleep(1000); continue; }
                     currentHwnd = Win32Func.GetForegroundWindow();
                     if (currentHwnd == floatWindow.IntPtr)
                     {
