@@ -256,7 +256,7 @@ namespace Cash.Cadastro.BancosCaixa
                 usoExclusivoLanctoManualStackPanel.Visibility = Visibility.Visible;
                 exigeRateioEntradaCaixaManualStackPanel.Visibility = Visibility.Visible;
                 exigeDebitoFuncionarioStackPanel.Visibility = Visibility.Visible;
-                multiDataStackPanel.Visibility = Visibility.Visible;
+                if (!Login.AtividadePostoCombustivel) multiDataStackPanel.Visibility = Visibility.Visible;
                 cobrancaBoletoStackPanel.Visibility = dadosPixStackPanel.Visibility = Visibility.Collapsed;
                 tituloBancoCaixaLabel.Content = "Nome do Caixa";
             }
