@@ -363,7 +363,7 @@ namespace Cash.Cadastro.BandeiraCartao
                     municipioComboBox.ItemsSource = new MunicipiosItem(valueSelected).ListaItens;
                 }
             }
-            else
+            else if (municipioComboBox != null)
             {
                 // With no UF selected there is no city list, so the prompt label shows instead.
                 municipioLabel.Visibility = municipioComboBox.Visibility = municipioPesquisaButton.Visibility = Visibility.Hidden;
