@@ -26,9 +26,9 @@ namespace Cash.Cadastro.BandeiraCartao
         public Func<object, bool> Filtro { get; set; }
         /// <summary>
         /// The search text is trimmed and upper-cased before matching. Blank text matches every
-        /// brand. Otherwise the brand name must contain that upper-cased text.
+        /// brand. Otherwise the upper-cased brand name must contain that upper-cased text.
         /// </summary>
-        public bool AplicaPesquisa(object o) { return (ListaBaseTela.TextoPesquisa.Trim().ToUpper().Equals("") || ((cash_bandeira_cartao)o).nome_bandeira_cartao.Contains(ListaBaseTela.TextoPesquisa.Trim().ToUpper())); }
+        public bool AplicaPesquisa(object o) { return (ListaBaseTela.TextoPesquisa.Trim().ToUpper().Equals("") || ((cash_bandeira_cartao)o).nome_bandeira_cartao.ToUpper().Contains(ListaBaseTela.TextoPesquisa.Trim().ToUpper())); }
         public void AbrePesquisaComposta() { }
 
         public ListaBandeiraCartao()
