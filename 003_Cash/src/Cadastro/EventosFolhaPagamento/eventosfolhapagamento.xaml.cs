@@ -15,10 +15,9 @@ namespace Cash.Cadastro.EventosFolhaPagamento
     {
         CashEntidades Contexto;
         /// <summary>
-        /// Static and shared by every instance, so opening a second detail screen replaces the view
-        /// the first one uses.
+        /// Held per instance, so each detail screen keeps the view it was constructed with.
         /// </summary>
-        static BindingListCollectionView View;
+        BindingListCollectionView View;
         public Enum PermissaoTela
         {
             get
@@ -69,7 +68,7 @@ namespace Cash.Cadastro.EventosFolhaPagamento
         {
             cash_evento_folha_pagamento Item = (cash_evento_folha_pagamento)View.AddNew();
             this.DataContext = Item;
-            DetalheEventosFolhaPagamento.View.MoveCurrentTo(Item);
+            View.MoveCurrentTo(Item);
             Item.valo_fixo = 0;
             Item.hist_padrao = "";
 
