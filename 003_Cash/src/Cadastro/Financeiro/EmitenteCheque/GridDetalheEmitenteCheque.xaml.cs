@@ -14,10 +14,10 @@ namespace Cash.Cadastro.Financeiro.EmitenteCheque
     public partial class GridDetalheEmitenteCheque : IDetalheGrid
     {
         /// <summary>
-        /// Static, so it is shared by every instance. Each new instance replaces it with the view
+        /// Per instance, so each screen keeps the view
         /// over its own context's set.
         /// </summary>
-        static BindingListCollectionView View;
+        BindingListCollectionView View;
         public Enum PermissaoTela { get { return Permissoes.Cash_Cadastro_EmitenteChequeTL; } }
         public List<string> ErrosValidacao { get; set; }
         public BindingListCollectionView ViewAtual { get { return View; } }
