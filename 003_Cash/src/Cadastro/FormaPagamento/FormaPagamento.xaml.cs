@@ -23,7 +23,7 @@ namespace Cash.Cadastro.FormaPagamento
     public partial class GridDetalheFormaPagamento : IDetalheGrid
     {
         public CashEntidades Contexto;
-        private static System.Windows.Data.BindingListCollectionView View;
+        private System.Windows.Data.BindingListCollectionView View;
 
         public System.Enum PermissaoTela
         {
@@ -70,7 +70,7 @@ namespace Cash.Cadastro.FormaPagamento
             var itemBancoSelecionado = contaBaixaAutomaticaComboBox.SelectedValue;
             System.Collections.Generic.List<ItemCaixaCombinacao> itensBancoCaixa
                 = new BancoCaixaItem(p => p.stat_caixa_diario == false, null).ListaItens;
-            if (itemAtual.codi_modalidade_venda != null)
+            if (itemAtual != null && itemAtual.codi_modalidade_venda != null)
                 switch (itemAtual.codi_modalidade_venda)
                 {
                     case 1:
@@ -338,7 +338,7 @@ namespace Cash.Cadastro.FormaPagamento
             }
 
             // Runs last so the settlement flag set above for codes 2, 3, 19 and 20 decides the
-            // credit account row; with the flag false and a code other than 13 or 15 the row
+            // credit account row; with the flag false and a code other than 13, 15 or 21 the row
             // collapses again.
             baixaAutomatica_OnSourceUpdated(null, null);
         }
@@ -352,6 +352,7 @@ namespace Cash.Cadastro.FormaPagamento
         private void NumeroParcelasTextBox_OnSourceUpdated(object sender, DataTransferEventArgs e)
         {
             var itemAtual = View.CurrentItem as cash_forma_pagamento;
+            if (itemAtual == null) return;
 
             var parcelas = itemAtual.nume_parcelas;
 
@@ -406,6 +407,7 @@ namespace Cash.Cadastro.FormaPagamento
             contaBaixaAutomaticaCreditoStackPanel.Visibility =
                 itemAtual.stat_baixa_automatica || itemAtual.codi_modalidade_venda == 13
                                                 || itemAtual.codi_modalidade_venda == 15
+                                                || itemAtual.codi_modalidade_venda == 21
                     ? Visibility.Visible
                     : Visibility.Collapsed;
         }
