@@ -19,10 +19,10 @@ namespace Cash.Cadastro.InstituicaoFinanceira
         public List<string> ErrosValidacao { get; set; }
 
         /// <summary>
-        /// Static, so every instance shares the view of the most recently built grid; handlers here
+        /// Per instance, so each grid keeps the view of its own context; handlers here
         /// act on that view's current item.
         /// </summary>
-        private static System.Windows.Data.BindingListCollectionView View;
+        private System.Windows.Data.BindingListCollectionView View;
         public System.Windows.Data.BindingListCollectionView ViewAtual => View;
 
         public Panel ContainerCampos => camposGrid;
