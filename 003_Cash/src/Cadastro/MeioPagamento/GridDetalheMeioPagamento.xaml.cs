@@ -131,6 +131,13 @@ namespace Cash.Cadastro.MeioPagamento
             // Loads the selected row's codes into the combos so the user starts from the current
             // values.
             ItemAtual = instituicoesDataGrid.SelectedItem as cash_meio_pagamento_item;
+            if (ItemAtual == null)
+            {
+                MensagemAlerta.Exibe(
+                    "Opa! É necessario selecionar a Instituição Financeira que deseja Alterar.",
+                    CorFundo.AMARELO);
+                return;
+            }
 
             instituicaoFinanceiraComboBox.SelectedValue = ItemAtual.codi_instituicao_financeira;
             bancoContaComboBox.SelectedValue = ItemAtual.codi_banco_caixa;
