@@ -149,6 +149,10 @@ namespace Cash.CashControls
         /// <param name="e"></param>
         private void CountdownButton_Loaded(object sender, RoutedEventArgs e)
         {
+            Messenger.Default.Unregister(this);
+            Messenger.Default.Register<bool>(this, "CancelPay", OnCancelPayMethod);
+            Messenger.Default.Register<bool>(this, "StopTimer", OnStopTimerMethod);
+
             // A new timer is made on every load and disposed on unload, hiding or stop.
             timer = new Timer();
             timer.Interval = 1000;
