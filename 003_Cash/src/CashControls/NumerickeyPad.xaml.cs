@@ -89,6 +89,10 @@ namespace Cash.CashControls
             {
                 var self = d as NumerickeyPad;
                 self.Btn_Zero.Width = self.BtnWidth;
+                if (self.Btn_Point != null && !self.Main.Children.Contains(self.Btn_Point))
+                {
+                    self.Main.Children.Insert(self.Main.Children.IndexOf(self.Btn_Zero) + 1, self.Btn_Point);
+                }
                 self.Btn_Point.Visibility = Visibility.Visible;
             }
             else
