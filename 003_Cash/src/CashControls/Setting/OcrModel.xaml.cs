@@ -128,6 +128,7 @@ namespace Cash.CashControls.Setting
         {
             // Closes the area window too, so it does not outlive the panel.
             ocrArea?.Close();
+            ocrArea = null;
         }
 
         private void TextBlock_MouseLeftButtonDown_1(object sender, MouseButtonEventArgs e)
