@@ -31,10 +31,16 @@ namespace Cash.CashControls.Setting
             winQueryPara = param;
             InitializeComponent();
             var rect = param.Info.WndInfo.rcClient.ToRectangle();
-            Width = rect.Width;
-            Height = rect.Height;
-            Top = rect.Top;
-            Left = rect.Left;
+            double scaleX, scaleY;
+            using (var g = Graphics.FromHwnd(IntPtr.Zero))
+            {
+                scaleX = g.DpiX / 96.0;
+                scaleY = g.DpiY / 96.0;
+            }
+            Width = rect.Width / scaleX;
+            Height = rect.Height / scaleY;
+            Top = rect.Top / scaleY;
+            Left = rect.Left / scaleX;
         }
         /// <summary>
         /// Double-clicking an overlay picks its window as the one showing the amount; its class
