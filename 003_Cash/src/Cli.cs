@@ -312,6 +312,11 @@ namespace Cash
           exitData = executeCmd(ref newCmd);
         }
       }
+      catch (FormatException fe)
+      {
+        exitData.Code = ReturnCode.FAILED;
+        exitData.AddError(fe.Message);
+      }
       catch (ArgumentException e)
       {
         Logger.Log("CLI", "ERROR", "EXCEPTION: " + e.GetType() + " Message: " + e.Message);
@@ -759,6 +764,16 @@ namespace Cash
             mTeeStream.AutoFlush = true;
           }
         }
+      }
+      catch (IOException ioe)
+      {
+        exitData.Code = ReturnCode.FAILED;
+        exitData.AddError(ioe.Message);
+      }
+      catch (UnauthorizedAccessException uae)
+      {
+        exitData.Code = ReturnCode.FAILED;
+        exitData.AddError(uae.Message);
       }
       catch (FormatException fe)
       {
@@ -1222,7 +1237,7 @@ namespace Cash
             }
             
             // The sub prompt anchor is appended to a custom prompt unless it already ends with it.
-            if (!promptStr.EndsWith(mSubPromptAnchor))
+            if (promptStr != null && !promptStr.EndsWith(mSubPromptAnchor))
             {
               promptStr += mSubPromptAnchor;
             }
@@ -1282,7 +1297,7 @@ namespace Cash
           write(aPrompt, false);
         }
 
-        responseStr = read(-1);
+        responseStr = abIsSecret ? mReader.ReadLine() : read(-1);
         
         // Secret responses are masked in the log but are still returned and stored as
         // __LAST_USER_RESPONSE__.
@@ -1294,7 +1309,7 @@ namespace Cash
         if (abDoConfirm)
         {
             
-          write("You have entered the value '" + responseStr + "'.  Is this correct (yes|no)? ", false);
+          write("You have entered the value '" + (abIsSecret ? "********" : responseStr) + "'.  Is this correct (yes|no)? ", false);
           if (read(-1).ToLower() != "yes")
           {
             doParseResponse = false;
@@ -1427,9 +1442,10 @@ namespace Cash
             
             mRootMenu.AddSubTree(subMenu);
           }
+
+          retVal = true;
         }     
 
-        retVal = true;
       }
       catch (ArgumentException e)
       {
@@ -1730,6 +1746,7 @@ namespace Cash
     {
       Boolean retVal = false;
       Boolean doParse = true;
+      Boolean advanced = false;
       
       using (XmlReader reader = XmlReader.Create(aCfgFilePath))
       {
@@ -1743,8 +1760,9 @@ namespace Cash
             // *** Get to the root node
             reader.ReadToDescendant("cli");
             
-            while (doParse && reader.Read())
+            while (doParse && (advanced || reader.Read()))
             {
+              advanced = false;
               switch (reader.NodeType)
               {
                 case XmlNodeType.Element:
@@ -1752,24 +1770,26 @@ namespace Cash
                   if (reader.Name == "promptAnchor")
                   {
                     mPromptAnchor = reader.ReadElementContentAsString();
+                    advanced = true;
                     mPrompt = mPromptAnchor;
                   }
                   else if (reader.Name == "subPromptAnchor")
                   {
                     mSubPromptAnchor = reader.ReadElementContentAsString();
+                    advanced = true;
                   }
                   else if (reader.Name == "maxHistory")
                   {
                     // maxHistory sets the List capacity, which addToHistory uses as its history
                     // limit.
                     mCmdHistory.Capacity = reader.ReadElementContentAsInt();
+                    advanced = true;
                   }
                   else if (reader.Name == "streamSource")
                   {
-                    // For "scriptfile", setStreamSource returns false and parsing stops here.
-                    // Config elements after streamSource are then not read, and the caller must
-                    // supply the reader.
+                    // For "scriptfile", the caller must supply the reader.
                     retVal = setStreamSource(reader.ReadElementContentAsString());
+                    advanced = true;
                     if (!retVal)
                     {
                       doParse = false;
@@ -1778,6 +1798,7 @@ namespace Cash
                   else if (reader.Name == "welcomeBanner")
                   {
                     mWelcomeBanner = reader.ReadElementContentAsString();
+                    advanced = true;
                     
                     mWelcomeBanner = mWelcomeBanner.Replace("$1",mVerRelease);
                     mWelcomeBanner = mWelcomeBanner.Replace("$2",mVerInterpreter);
@@ -1850,6 +1871,7 @@ namespace Cash
     {
       Boolean retVal = false;
       Boolean doParse = true;
+      Boolean advanced = false;
       
       using (XmlReader reader = XmlReader.Create(aCfgFilePath))
       {
@@ -1858,8 +1880,9 @@ namespace Cash
           // *** Get to the root node
           reader.ReadToDescendant("version");
             
-          while (doParse && reader.Read())
+          while (doParse && (advanced || reader.Read()))
           {
+            advanced = false;
             switch (reader.NodeType)
             {
               case XmlNodeType.Element:
@@ -1867,14 +1890,17 @@ namespace Cash
                 if (reader.Name == "release")
                 {
                   mVerRelease = reader.ReadElementContentAsString();
+                  advanced = true;
                 }
                 else if (reader.Name == "interpreter")
                 {
                   mVerInterpreter = reader.ReadElementContentAsString();
+                  advanced = true;
                 }
                 else if (reader.Name == "library")
                 {
                   mVerLibrary = reader.ReadElementContentAsString();
+                  advanced = true;
                 }
 
                 break;
@@ -1958,6 +1984,10 @@ namespace Cash
       {
         // *** NOTE: The cli input stream must be assigned by the caller
         mStreamSource = CliStreamSource.SCRIPT_FILE;
+        mWriter = TextWriter.Synchronized(Console.Out);
+        mError = TextWriter.Synchronized(Console.Error);
+
+        retVal = true;
       }
       else
       {
@@ -2644,7 +2674,8 @@ namespace Cash
                 }
                 
                 // *** Replace any variables in the arguments
-                for (int i = 0; i < cmdData.ArgList.Count; i++)
+                exitData = null;
+                for (int i = 0; exitData == null && i < cmdData.ArgList.Count; i++)
                 {
                   // *** Look for 'text' enclosed arguments
                   if (cmdData.ArgList[i].StartsWith("'") && cmdData.ArgList[i].EndsWith("'"))
@@ -2664,10 +2695,11 @@ namespace Cash
                         // *** Check if the variable exists
                         if (!mVarsMap.ContainsKey(varName))
                         {
-                          // An undefined variable inside a quoted argument throws out of the loop
-                          // to the ArgumentException handler, which ends command processing, not
-                          // just this command.
-                          throw new ArgumentOutOfRangeException("Variable '" + member + "' not defined");
+                          // An undefined variable inside a quoted argument fails this command
+                          // only, and the command is not run.
+                          exitData = new ExitInfo(ReturnCode.FAILED);
+                          exitData.AddError("Variable '" + member + "' not defined");
+                          break;
                         }
 
                         // *** Replace all occurances of the variable reference with its value
@@ -2679,7 +2711,10 @@ namespace Cash
                   }
                 }
                 
-                exitData = executeCmd(ref cmdData);
+                if (exitData == null)
+                {
+                  exitData = executeCmd(ref cmdData);
+                }
                 
                 // *** Write the results of the command
                 outputResult(exitData);
@@ -2959,7 +2994,7 @@ namespace Cash
       if (!mCmdHistory.Contains(cmdStr))
       {
         // *** Remove previous call if at capacity
-        if (mCmdHistory.Count == mCmdHistory.Capacity)
+        if (mCmdHistory.Count > 0 && mCmdHistory.Count == mCmdHistory.Capacity)
         {
           mCmdHistory.RemoveAt(mCmdHistory.Count - 1);
         }
