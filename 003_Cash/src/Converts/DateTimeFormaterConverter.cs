@@ -16,8 +16,8 @@ namespace Cash.Converts
         /// </summary>  
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // A null value throws here, outside the try, instead of giving an empty string.
-            string begintime = value.ToString();
+            // A null value gives an empty string.
+            string begintime = value == null ? "" : value.ToString();
 
             if (!string.IsNullOrEmpty(begintime))
             {
