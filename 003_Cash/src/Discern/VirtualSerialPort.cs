@@ -41,18 +41,27 @@ namespace Cash.Discern
                 return;
             }
             //尝试关闭串口
-            if (spInput != null && spInput.IsOpen)
+            if (spInput != null)
             {
-                spInput.Close();
+                spInput.DataReceived -= CommDataReceived;
+                if (spInput.IsOpen)
+                {
+                    spInput.Close();
+                }
+                spInput = null;
             }
-            if (spOut != null && spOut.IsOpen)
+            if (spOut != null)
             {
-                spOut.Close();
+                if (spOut.IsOpen)
+                {
+                    spOut.Close();
+                }
+                spOut = null;
             }
             try
             {
-                // Ports are only built when null, so a second Start reopens nothing: the ports
-                // closed above stay closed until Stop has set them to null.
+                // Ports are only built when null; the ports closed above were set to null, so a
+                // second Start builds and opens them again with the current settings.
                 if (spInput == null)
                 {
                     spInput = new SerialPort();
