@@ -161,6 +161,7 @@ namespace Cash
                                     String dir = unvalidatedDir.Trim();
                                     if ( FileSystem.RemoveDirectory( dir ) <= 0 )
                                     {
+                                        exitInfo.Code = ReturnCode.FAILED;
                                         exitInfo.AddError( "Failed removing directory '" + dir + "'" );
                                         // Removal stops at the first failing directory; later
                                         // entries in the list are not attempted.
