@@ -179,6 +179,12 @@ namespace Cash.FolhaPagamento.Adiantamento
 
                 //grava codigo empresa do colaborador
                 var funcionarioAtual = Contexto.geral_funcionario.FirstOrDefault(p =>p.codi_funcionario == itemAtual.codi_funcionario);
+                if (funcionarioAtual == null)
+                {
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", informe o FUNCIONÁRIO do lançamento.", CorFundo.VERMELHO, 0);
+                    codigoNumericoFuncionario.Focus();
+                    return false;
+                }
                 // The record takes the company of its employee, replacing the logged-in company
                 // set when it was created.
                 itemAtual.codi_empresa = funcionarioAtual.codi_empresa;
@@ -316,7 +322,7 @@ namespace Cash.FolhaPagamento.Adiantamento
                 }
                 else if (eventoMovimento.perc_salario_base > (decimal)0.00 && codigoFuncionario > 0)
                 {
-                    itemAtual.valo_lancamento = Math.Round((decimal)Contexto.geral_funcionario.First(p => p.codi_funcionario == codigoFuncionario).sala_fixo * (eventoMovimento.perc_salario_base / 100), 2);
+                    itemAtual.valo_lancamento = Math.Round((Contexto.geral_funcionario.First(p => p.codi_funcionario == codigoFuncionario).sala_fixo ?? 0) * (eventoMovimento.perc_salario_base / 100), 2);
                 }
                     // Se não for salário base, verifica se o evento tem valor fixo, caso tenha carrega ele.
                 else if (eventoMovimento.valo_fixo > 0)
