@@ -177,7 +177,7 @@ namespace Cash.FolhaPagamento.Adiantamento.Relatorios
             dataFinal = periodoSelecionado;
             progressoStackPanel.Visibility = Visibility.Visible;
             // This assumes the selected value is an integer employee code.
-            codigoFuncionarioSelecionado = int.Parse(funcionarioComboBox.SelectedValue.ToString());
+            codigoFuncionarioSelecionado = selecaoRelatorioListBox.SelectedIndex == 0 ? 0 : int.Parse(funcionarioComboBox.SelectedValue.ToString());
 
             nomeFuncionario = funcionarioComboBox.Text;
 
@@ -197,6 +197,12 @@ namespace Cash.FolhaPagamento.Adiantamento.Relatorios
                 };
 
                 var retornoLeitura = CarregaDadosRelatorio(dataInicial, dataFinal, codigoFuncionarioSelecionado);
+
+                if (((BackgroundWorker)o).CancellationPending)
+                {
+                    args.Cancel = true;
+                    return;
+                }
 
                 // The result is true on success, the caught exception when one was stored, and
                 // otherwise the returned text. RunWorkerCompleted branches on these three types.
@@ -218,6 +224,7 @@ namespace Cash.FolhaPagamento.Adiantamento.Relatorios
             RelatorioWorker.RunWorkerCompleted += delegate(object o, RunWorkerCompletedEventArgs args)
             {
                 GeracaoRptEmAndamento = false;
+                if (args.Cancelled) return;
 
                 // Exception, bool and string match the three results DoWork can set.
                 if (args.Result is Exception)
@@ -248,7 +255,7 @@ namespace Cash.FolhaPagamento.Adiantamento.Relatorios
                     // When the first day and the selected date are the same, the filter text shows
                     // a single date instead of a range.
                     parametro += (dataInicial == dataFinal) ? "" : " a " + dataFinal.ToShortDateString();
-                    parametro += "\n" + funcionarioComboBox.SelectedValue + " - " + nomeFuncionario;
+                    parametro += "\n" + (codigoFuncionarioSelecionado == 0 ? "0 - TODOS" : funcionarioComboBox.SelectedValue + " - " + nomeFuncionario);
                     relatorio.DefineParametro("tipoAdiantamento",
                         ListaAdiantamentos.TipoAdiantamento == "Q" ? "QUINZENA" : "GERAL");
                     relatorio.DefineParametro("filtroRelatorio", parametro);
@@ -305,6 +312,8 @@ namespace Cash.FolhaPagamento.Adiantamento.Relatorios
                     var totalRegistros = listaFuncionarios.Count;
                     foreach (var funcionario in listaFuncionarios)
                     {
+                        if (RelatorioWorker != null && RelatorioWorker.CancellationPending)
+                            break;
                         // When the other-companies' employees parameter is not "S", employees of other
                         // companies are skipped. When it is "S", all of the loaded employees are
                         // kept.
