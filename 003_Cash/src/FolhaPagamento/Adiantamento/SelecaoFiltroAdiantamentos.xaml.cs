@@ -42,7 +42,7 @@ namespace Cash.FolhaPagamento.Adiantamento
             set
             {
                 PeriodoInicialAtual = value;
-                PropertyChanged(this, new PropertyChangedEventArgs("PeriodoInicialAtual"));
+                PropertyChanged(this, new PropertyChangedEventArgs("PeriodoInicial"));
             }
         }
 
@@ -52,7 +52,7 @@ namespace Cash.FolhaPagamento.Adiantamento
             set
             {
                 PeriodoFinalAtual = value;
-                PropertyChanged(this, new PropertyChangedEventArgs("PeriodoFinalAtual"));
+                PropertyChanged(this, new PropertyChangedEventArgs("PeriodoFinal"));
             }
         }
 
