@@ -145,6 +145,12 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
             // The instalment is stamped from the filter at save time, not when the row is created.
             itemAtual.parc_decimo_terceiro = SelecaoFiltroDecimoTerceiro.ParcelaAtual;
             var funcionario = Contexto.geral_funcionario.FirstOrDefault(p => p.codi_funcionario == itemAtual.codi_funcionario);
+            if (funcionario == null)
+            {
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", informe o FUNCIONÁRIO do lançamento.", CorFundo.VERMELHO);
+                codigoNumericoFuncionario.Focus();
+                return false;
+            }
 
             // The company is taken from the employee, overriding the logged-in company set in
             // InicializaNovo.
