@@ -176,7 +176,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro.Relatorios
 
                 // Selections are copied into locals here because DoWork runs off the UI thread and
                 // must not read WPF controls.
-                int codigoFuncionarioSelecionado = int.Parse(funcionarioComboBox.SelectedValue.ToString());
+                int codigoFuncionarioSelecionado = selecaoRelatorioListBox.SelectedIndex == 0 ? 0 : int.Parse(funcionarioComboBox.SelectedValue.ToString());
                 var nomeFuncionario = funcionarioComboBox.Text;
                 ListaFolhaPagamento = new List<ItemFichaFuncionarioRelatorio>();
 
@@ -197,6 +197,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro.Relatorios
                     TarefaAtualModificada += (c, s) => { RelatorioWorker.ReportProgress(PercentualProgresso, TarefaAtual); };
 
                     string r = CarregaDadosRelatorio(dataInicial, dataFinal, codigoFuncionarioSelecionado, parcelaSelecionada);
+                    if (((BackgroundWorker)o).CancellationPending) { args.Cancel = true; return; }
                     // The result encodes the outcome for RunWorkerCompleted: true on success, the
                     // caught exception if one was stored, otherwise the returned text.
                     if (r == "Sucesso") args.Result = true;
@@ -218,6 +219,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro.Relatorios
                 RelatorioWorker.RunWorkerCompleted += (o, args) =>
                 {
                     GeracaoRptEmAndamento = false;
+                    if (args.Cancelled) return;
 
                     // SUCESSO
                     if (args.Result is bool)
@@ -246,7 +248,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro.Relatorios
                             // This reads the combo box again at completion time, while
                             // nomeFuncionario was captured at start. A selection change during
                             // loading mixes the two values.
-                            textoParametro += "\n" + funcionarioComboBox.SelectedValue?.ToString() + " - " + nomeFuncionario;
+                            textoParametro += "\n" + (codigoFuncionarioSelecionado == 0 ? "0 - TODOS" : funcionarioComboBox.SelectedValue?.ToString() + " - " + nomeFuncionario);
                             relatorio.DefineParametro("filtroRelatorio", textoParametro);
                             relatorio.DefineParametro("relatorioSintetico", sinteticoRadioButton.IsChecked);
 
@@ -305,6 +307,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro.Relatorios
                     {
                         // When the parameter is not "S", employees of other companies are skipped
                         // even if they were requested by code.
+                        if (RelatorioWorker != null && RelatorioWorker.CancellationPending) break;
                         if (filtrarEmpresaAtual && geralFuncionario.codi_empresa != Login.EmpresaRegistrada.codi_empresa) continue;
 
                         short codigoFuncionarioAtual = geralFuncionario.codi_funcionario;
