@@ -215,7 +215,21 @@ namespace Cash.FolhaPagamento.FolhaMensal
                 }
             }
 
+            if (eventoLancado == null)
+            {
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", informe um EVENTO válido.", CorFundo.VERMELHO);
+                codigoNumericoEvento.Focus();
+                return false;
+            }
+
             var funcionario = Contexto.geral_funcionario.FirstOrDefault(p => p.codi_funcionario == itemAtual.codi_funcionario);
+
+            if (funcionario == null)
+            {
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", informe um FUNCIONÁRIO válido.", CorFundo.VERMELHO);
+                codigoNumericoFuncionario.Focus();
+                return false;
+            }
 
             var departamento = Contexto.geral_departamento_setor.FirstOrDefault(p => p.codi_departamento_setor == funcionario.codi_departamento_setor);
 
@@ -366,8 +380,9 @@ namespace Cash.FolhaPagamento.FolhaMensal
                     {
                         // A percentage event computes salary × percent / 100 rounded to 2 places,
                         // e.g. 2500.00 × 8 / 100 = 200.00. The amount stays editable.
-                        itemAtual.valo_lancamento = Math.Round((decimal)(Contexto.geral_funcionario.Where(p => p.codi_funcionario == codigoFuncionario).First().sala_fixo *
-                       (eventoSelecionado.perc_salario_base / 100)), 2);
+                        var valorPercentual = Contexto.geral_funcionario.Where(p => p.codi_funcionario == codigoFuncionario).First().sala_fixo *
+                       (eventoSelecionado.perc_salario_base / 100);
+                        if (valorPercentual != null) itemAtual.valo_lancamento = Math.Round((decimal)valorPercentual, 2);
                     }
                     else
                     if (eventoSelecionado.valo_fixo > 0)
