@@ -111,8 +111,8 @@ namespace Cash.FolhaPagamento.FolhaMensal.Relatorios
         
         private void sairButton_Click(object sender, RoutedEventArgs e)
         {
-            // Cancelling only sets CancellationPending, and CarregaDadosRelatorio never checks it,
-            // so the loading keeps running after the window closes.
+            // Cancelling sets CancellationPending, which CarregaDadosRelatorio checks before each
+            // employee, and the completion handler then skips opening the report.
             if (RelatorioWorker != null && RelatorioWorker.IsBusy && MensagemAlerta.Pergunta($"{Login.UsuarioRegistrado.nome_usuario}, Deseja Cancelar a geração do Relatório", CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.SIM)
             {
                 RelatorioWorker.CancelAsync();
@@ -194,6 +194,7 @@ namespace Cash.FolhaPagamento.FolhaMensal.Relatorios
                 // bool shows the report, string shows a warning, anything else is cast to
                 // Exception.
                 args.Result = retorno == "Sucesso" ? (object)true : (ErroOcorrido ?? (object)retorno);
+                args.Cancel = ((BackgroundWorker)o).CancellationPending;
             };
             RelatorioWorker.ProgressChanged += (o, args) =>
             {
@@ -208,6 +209,9 @@ namespace Cash.FolhaPagamento.FolhaMensal.Relatorios
             RelatorioWorker.RunWorkerCompleted += (o, args) =>
             {
                 GeracaoRptEmAndamento = false;
+
+                if (args.Cancelled)
+                    return;
 
                 if (args.Result is bool)
                 {
@@ -286,6 +290,9 @@ namespace Cash.FolhaPagamento.FolhaMensal.Relatorios
 
                     foreach (var itemFuncionarioAtual in listaFuncionario)
                     {
+                        if (RelatorioWorker != null && RelatorioWorker.CancellationPending)
+                            break;
+
                         //Imprimir Apenas funcionários da Empresa atual.
                         if (apenasEmpresaAtual && itemFuncionarioAtual.codi_empresa != Login.EmpresaRegistrada.codi_empresa)
                             continue;
