@@ -56,6 +56,13 @@ namespace Cash.FolhaPagamento.FolhaMensal
                 return;
             }
 
+            if (NumeroParcelas > 31 || NumeroParcelas < 1)
+            {
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O número de parcelas é inválido. Por favor, corrija.", CorFundo.VERMELHO);
+                numeroParcelasTextBox.Focus();
+                return;
+            }
+
 
             // Installments start one month after the entry date. For example, an entry on
             // 15/01/2024 with day 31 and 3 installments gives 29/02/2024, 31/03/2024 and
@@ -129,7 +136,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
             
             // Splits the original value evenly, rounded to cents: 250.00 in 4 installments gives
             // 62.50.
-            ValorParcela = Math.Round((this.Movimento.valo_lancamento / NumeroParcelas).Value, 2);
+            ValorParcela = Math.Round((this.Movimento.valo_lancamento / NumeroParcelas).GetValueOrDefault(), 2);
         }
 
         private void MovimentoEventoPesquisaButton_OnClick(object sender, RoutedEventArgs e)
