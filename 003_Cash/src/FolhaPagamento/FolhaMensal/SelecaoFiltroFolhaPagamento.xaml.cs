@@ -39,7 +39,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
             get => PeriodoInicialAtual; set
             {
                 PeriodoInicialAtual = value;
-                PropertyChanged(this, new PropertyChangedEventArgs(nameof(PeriodoInicialAtual)));
+                PropertyChanged(this, new PropertyChangedEventArgs(nameof(PeriodoInicial)));
             }
         }
 
@@ -48,7 +48,7 @@ namespace Cash.FolhaPagamento.FolhaMensal
             get => PeriodoFinalAtual; set
             {
                 PeriodoFinalAtual = value;
-                PropertyChanged(this, new PropertyChangedEventArgs(nameof(PeriodoFinalAtual)));
+                PropertyChanged(this, new PropertyChangedEventArgs(nameof(PeriodoFinal)));
             }
         }
 
