@@ -205,10 +205,9 @@ namespace Cash.FolhaPagamento.FolhaMensal
             var lctoFolha = Contexto.cash_folha_pagamento.First(p => p.codi_folha_pagamento == MovimentoFuncionario.codi_folha_pagamento);
             if (CodigoTipoFavorecido == "R" && CodigoRelacionamento != null)
                 NomeFavorecido = Contexto.geral_relacionamento.FirstOrDefault(p => p.codi_relacionamento == CodigoRelacionamento).nome_razao_social;
-            // Only "R" and "U" are offered in the combo box, so this branch is never reached from
-            // the dialog; with "U" the name is not resolved here and NomeFavorecido keeps whatever
-            // the hidden text box last held.
-            if (CodigoTipoFavorecido == "F" && CodigoFuncionario != null)
+            // Only "R" and "U" are offered in the combo box; with "U" the name is resolved from the
+            // chosen employee.
+            if (CodigoTipoFavorecido == "U" && CodigoFuncionario != null)
                 NomeFavorecido = Contexto.geral_funcionario.FirstOrDefault(p => p.codi_funcionario == CodigoFuncionario).nome_funcionario;
             // Stops the save when no payee name could be resolved, e.g. type "R" with no
             // relationship chosen leaves NomeFavorecido null.
