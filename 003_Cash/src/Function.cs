@@ -205,9 +205,11 @@ namespace Cash
 
                process.StartInfo = procInfo;
                process.Start();
+               var lStdErrTask = process.StandardError.ReadToEndAsync();
+               string lStdOut = process.StandardOutput.ReadToEnd();
                process.WaitForExit();
 
-               lResult = processResult(process.ExitCode, process.StandardOutput.ReadToEnd(), process.StandardError.ReadToEnd());
+               lResult = processResult(process.ExitCode, lStdOut, lStdErrTask.Result);
             }
             else
             {
@@ -404,9 +406,11 @@ namespace Cash
                {
                   process.StartInfo = procInfo;
                   process.Start();
+                  var lStdErrTask = process.StandardError.ReadToEndAsync();
+                  string lStdOut = process.StandardOutput.ReadToEnd();
                   process.WaitForExit();
 
-                  lResult = processResult(process.ExitCode, process.StandardOutput.ReadToEnd(), process.StandardError.ReadToEnd());
+                  lResult = processResult(process.ExitCode, lStdOut, lStdErrTask.Result);
                }
                else
                {
@@ -544,9 +548,11 @@ namespace Cash
             {
                process.StartInfo = procInfo;
                process.Start();
+               var lStdErrTask = process.StandardError.ReadToEndAsync();
+               string lStdOut = process.StandardOutput.ReadToEnd();
                process.WaitForExit();
 
-               lResult = processResult(process.ExitCode, process.StandardOutput.ReadToEnd(), process.StandardError.ReadToEnd());
+               lResult = processResult(process.ExitCode, lStdOut, lStdErrTask.Result);
             }
             else
             {
@@ -652,6 +658,10 @@ namespace Cash
          try
          {
             int lPos = mPath.IndexOf(" ");
+            while (lPos != -1 && !System.IO.File.Exists(mPath.Substring(0, lPos)))
+            {
+               lPos = mPath.IndexOf(" ", lPos + 1);
+            }
 
              if (lPos != -1)
              {
@@ -682,9 +692,11 @@ namespace Cash
                {
                   process.StartInfo = procInfo;
                   process.Start();
+                  var lStdErrTask = process.StandardError.ReadToEndAsync();
+                  string lStdOut = process.StandardOutput.ReadToEnd();
                   process.WaitForExit();
 
-                  lResult = processResult(process.ExitCode, process.StandardOutput.ReadToEnd(), process.StandardError.ReadToEnd());
+                  lResult = processResult(process.ExitCode, lStdOut, lStdErrTask.Result);
                }
                else
                {
@@ -779,7 +791,7 @@ namespace Cash
          }
          else
          {
-            lParamStr = "";
+            lParamStr = mArgStr;
          }
 
          Logger.Log("Lib", "DEBUG", "Completed formatting params: path '" + mPath + "' argument string '" + lParamStr + "'");
@@ -817,19 +829,15 @@ namespace Cash
 
             if (procInfo.Arguments != null)
             {
-               process.StartInfo = procInfo;
-               process.Start();
-               process.WaitForExit();
-            
-               procInfo.Arguments = formatParams(aArgList);
-            
                if (procInfo.Arguments != "")
                {
                   process.StartInfo = procInfo;
                   process.Start();
+                  var lStdErrTask = process.StandardError.ReadToEndAsync();
+                  string lStdOut = process.StandardOutput.ReadToEnd();
                   process.WaitForExit();
 
-                  lResult = processResult(process.ExitCode, process.StandardOutput.ReadToEnd(), process.StandardError.ReadToEnd());
+                  lResult = processResult(process.ExitCode, lStdOut, lStdErrTask.Result);
                }
                else
                {
@@ -941,7 +949,7 @@ namespace Cash
          {
             bool lFoundFile = false;
             
-            this.formatParams(aArgList);
+            string lArgs = this.formatParams(aArgList);
 
             for (int lI = 0; lI < mWaitForFile; lI += 2)
             {
@@ -961,6 +969,7 @@ namespace Cash
                System.Diagnostics.ProcessStartInfo procInfo = new System.Diagnostics.ProcessStartInfo();
                procInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal;
                procInfo.FileName = mAbsPath;
+               procInfo.Arguments = lArgs;
 
                process.StartInfo = procInfo;
                process.Start();
@@ -1026,7 +1035,7 @@ namespace Cash
 
                      if (mPath.Contains(lTmp))
                      {
-                        mAbsPath = mPath.Replace(lTmp, lArg.Value);
+                        mAbsPath = mAbsPath.Replace(lTmp, lArg.Value);
                      }
                      else
                      {
@@ -1046,7 +1055,7 @@ namespace Cash
 
                      if (Path.Contains(lTmp))
                      {
-                        mAbsPath = mPath.Replace(lTmp, lParam.DefaultValue);
+                        mAbsPath = mAbsPath.Replace(lTmp, lParam.DefaultValue);
                      }
                      else
                      {
