@@ -166,7 +166,7 @@ namespace Cash.IxleTia
                     {
                         numeroCodigoBarras = codigoBarras,
                         nomeProduto = descricaoProduto,
-                        unidadeMedida = unidadeMedida.unid_medida,
+                        unidadeMedida = unidadeMedida?.unid_medida,
                         qtdeVendida = itemVendido.qtde_produto.Value,
                         valorUnitario = itemVendido.valo_unitario.Value,
                         valorBruto = itemVendido.valo_total.Value,
@@ -185,7 +185,7 @@ namespace Cash.IxleTia
                     {
                         numeroCodigoBarras = "NÃO CAD",
                         nomeProduto = itemVendido.desc_produto_servico,
-                        unidadeMedida = unidadeMedida.unid_medida,
+                        unidadeMedida = unidadeMedida?.unid_medida,
                         qtdeVendida = itemVendido.qtde_produto,
                         valorUnitario = itemVendido.valo_unitario,
                         valorBruto = itemVendido.valo_total,
