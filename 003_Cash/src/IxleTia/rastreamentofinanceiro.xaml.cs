@@ -29,9 +29,9 @@ namespace Cash.IxleTia
 
 		private void cancelarButton_OnClick(object sender, RoutedEventArgs e)
 		{
-			// Dims the owner again just before closing.
+			// Restores the owner's full opacity just before closing.
 			if (Owner != null)
-				Owner.Opacity = 0.5;
+				Owner.Opacity = 1;
 			Close();
 		}
 
