@@ -346,9 +346,9 @@ namespace Cash
                 }
 
                 String id = aXmlReader.GetAttribute("id");
-                // GetAttribute returns null when the id attribute is absent, so a missing id fails
-                // here with a NullReferenceException that none of the catch blocks handle.
-                if (id.Length <= 0)
+                // GetAttribute returns null when the id attribute is absent, so a missing or empty
+                // id is rejected here as a format error.
+                if (id == null || id.Length <= 0)
                 {
                     throw new FormatException("XmlReader not set to a valid 'function' element");
                 }
