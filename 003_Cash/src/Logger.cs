@@ -67,23 +67,27 @@ namespace Cash
             using (XmlReader reader = XmlReader.Create(aCfgFilePath))
             {
                 bool isParsing = true;
+                bool advanced = false;
                 String tempName = "";
                 String tempFormat = "";
                 try
                 {
                     reader.ReadToDescendant("logger");
-                    while (isParsing && reader.Read())
+                    while (isParsing && (advanced || reader.Read()))
                     {
+                        advanced = false;
                         switch (reader.NodeType)
                         {
                             case XmlNodeType.Element:
                                 if (reader.Name == "fileNamePrepend")
                                 {
                                     tempName = reader.ReadElementContentAsString();
+                                    advanced = true;
                                 }
                                 else if (reader.Name == "fileNameTimeStamp")
                                 {
                                     tempFormat = reader.ReadElementContentAsString();
+                                    advanced = true;
                                 }
                                 else if (reader.Name == "queueFlushDelay")
                                 {
@@ -91,6 +95,7 @@ namespace Cash
                                     // file is opened. Their registration messages are queued and
                                     // written once the print thread starts.
                                     mQueueFlushDelay = Convert.ToInt32(reader.ReadElementContentAsString());
+                                    advanced = true;
                                 }
                                 else if (reader.Name == "component")
                                 {
@@ -98,6 +103,7 @@ namespace Cash
                                     // WARN ERROR" registers those three tokens, and repeated
                                     // spaces produce empty tokens.
                                     Logger.Register(reader.GetAttribute("id"), reader.ReadElementContentAsString().Split(' '));
+                                    advanced = true;
                                 }
 
                                 break;
@@ -237,7 +243,15 @@ namespace Cash
                 return result;
             }
             Logger.mInstance = new Logger();
-            result = setFields(aCfgFilePath, aLogFilePath);
+            try
+            {
+                result = setFields(aCfgFilePath, aLogFilePath);
+            }
+            catch
+            {
+                mInstance = null;
+                throw;
+            }
             if (result)
             {
                 // Everything initialized properly; print the init msg now.
