@@ -143,10 +143,9 @@ namespace Cash.Movimento.BalancoFinanceiro
 
                 if (nomeContaAtivaPassivaCaixa != null)
                 {
-                    // Everything from the first '(' is dropped before the status suffix is
-                    // appended, so repeated runs replace the suffix instead of stacking it; a
-                    // register name that itself contains '(' loses that part.
-                    nomeContaAtivaPassivaCaixa.nome_conta_patrimonial = (nomeContaAtivaPassivaCaixa.nome_conta_patrimonial.Split('(')[0].Trim() + " (" + (caixaDiarioAtual.data_hora_fechamento != null ? "FECHADO" : "ABERTO") + " )").Trunca(80);
+                    // Any earlier status suffix is removed before the new one is appended, so
+                    // repeated runs replace the suffix instead of stacking it.
+                    nomeContaAtivaPassivaCaixa.nome_conta_patrimonial = (nomeContaAtivaPassivaCaixa.nome_conta_patrimonial.Replace(" (FECHADO )", "").Replace(" (ABERTO )", "").Trim() + " (" + (caixaDiarioAtual.data_hora_fechamento != null ? "FECHADO" : "ABERTO") + " )").Trunca(80);
 
                     // Rows flagged tota_grupo hold their figure in sald_final_grupo; other rows in
                     // sald_final_conta. The same rule applies to banks and cash accounts.
@@ -161,7 +160,7 @@ namespace Cash.Movimento.BalancoFinanceiro
                 totalCaixa += saldoCaixaAtual;
             }
 
-            // nomeContaTotal carries over between sections: with one register it is that
+            // nomeContaTotal carries over from the loop: with one register it is that
             // register's row name, so the group total below lands on the register's own row; with
             // more than one it is the caixa total row.
             totalCaixaDisponibilidades += totalCaixa;
@@ -173,7 +172,7 @@ namespace Cash.Movimento.BalancoFinanceiro
             }
 
             var contaAtivaPassivaTotalCaixa = controleBalancoFinanceiro.cash_balanco_financeiro.FirstOrDefault(p => p.nome_conta_patrimonial.Contains(nomeContaTotal));
-            if (contaAtivaPassivaTotalCaixa != null)
+            if (contaAtivaPassivaTotalCaixa != null && nomeContaTotal != "")
             {
                 // This appends to nomeContaTotal only after the lookup and the variable is
                 // overwritten before its next use, so the flag never reaches the stored row name.
@@ -184,6 +183,7 @@ namespace Cash.Movimento.BalancoFinanceiro
             //CONTAS COM MOVIMENTOS - BANCOS - INICIO
             var listaElementoBanco = contexto.cash_banco_caixa.Where(p => !p.stat_caixa_diario && p.impr_apuracao_resultado == true && p.tipo_banco_caixa == "B").ToList();
 
+            nomeContaTotal = "";
             decimal totalBancos = 0;
             foreach (var bancoCaixa in listaElementoBanco)
             {
@@ -227,10 +227,10 @@ namespace Cash.Movimento.BalancoFinanceiro
                 nomeContaTotal = "Total das CONTAS BANCÁRIAS";
             }
 
-            // If no bank row matched and there is one bank or none, nomeContaTotal still holds the
-            // caixa-section name, so totalBancos would be written onto that row.
+            // If no bank row matched and there is one bank or none, nomeContaTotal stays empty
+            // and no row receives totalBancos.
             var contaAtivaPassivaTotalBancos = controleBalancoFinanceiro.cash_balanco_financeiro.FirstOrDefault(p => p.nome_conta_patrimonial.Contains(nomeContaTotal));
-            if (contaAtivaPassivaTotalBancos != null)
+            if (contaAtivaPassivaTotalBancos != null && nomeContaTotal != "")
             {
                 contaAtivaPassivaTotalBancos.sald_final_grupo = totalBancos;
             }
@@ -240,6 +240,7 @@ namespace Cash.Movimento.BalancoFinanceiro
             //CONTAS COM MOVIMENTOS - CONTAS DE CAIXA - INICIO
             var listaElementoConta = contexto.cash_banco_caixa.Where(p => !p.stat_caixa_diario && p.impr_apuracao_resultado == true && p.tipo_banco_caixa == "C").ToList();
 
+            nomeContaTotal = "";
             decimal totalContas = 0;
             foreach (var conta in listaElementoConta)
             {
@@ -270,7 +271,7 @@ namespace Cash.Movimento.BalancoFinanceiro
             }
 
             var contaAtivaPassivaTotalContas = controleBalancoFinanceiro.cash_balanco_financeiro.FirstOrDefault(p => p.nome_conta_patrimonial.Contains(nomeContaTotal));
-            if (contaAtivaPassivaTotalContas != null)
+            if (contaAtivaPassivaTotalContas != null && nomeContaTotal != "")
             {
                 contaAtivaPassivaTotalContas.sald_final_grupo = totalContas;
             }
