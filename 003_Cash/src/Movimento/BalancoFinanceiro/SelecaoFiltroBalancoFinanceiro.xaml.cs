@@ -437,6 +437,7 @@ namespace Cash.Movimento.BalancoFinanceiro
                     balancoIncial.cash_balanco_financeiro.Add(new cash_balanco_financeiro
                     {
                         nome_conta_patrimonial = "CONTAS A RECEBER - VENCIDAS ATÉ 60 DIAS",
+                        tipo_ativo_passivo = "A",
                         sald_inicial_conta = totalContasReceberAte60Dias,
                         sald_final_conta = totalContasReceberAte60Dias,
                         grup_conta = "6",
