@@ -746,8 +746,10 @@ namespace Cash.Movimento.CaixaDiario
                 // Recupera o saldo do último Caixa Diario fechado
                 var caixaDiarioControleFechado = contexto.cash_caixa_diario_controle.Where(p
                                                                => p.codi_banco_caixa == codigoCaixaBanco
-                                                                  && p.data_hora_fechamento != null).ToList();
-                // The last closed register is taken in database order without sorting, and its
+                                                                  && p.data_hora_fechamento != null)
+                                                               .OrderBy(p => p.data_hora_fechamento)
+                                                               .ThenBy(p => p.codi_caixa_diario_controle).ToList();
+                // The last closed register is taken by closing time, and its
                 // final balance starts the new one.
                 caixaDiarioControle = caixaDiarioControleFechado.LastOrDefault();
 
