@@ -303,6 +303,7 @@ namespace Cash.Movimento.CaixaDiario
                                         p.codi_caixa_diario_manual_rateio ==
                                         itemCaixaDiarioRateio.codi_caixa_diario_manual_rateio))
                             {
+                                Contexto.cash_caixa_diario_manual_rateio.DeleteObject(itemCaixaDiarioRateio);
                                 itemAtual.cash_caixa_diario_manual_rateio.Remove(itemCaixaDiarioRateio);
                             }
                         }
@@ -531,10 +532,12 @@ namespace Cash.Movimento.CaixaDiario
                 }
                 // Both origin combos share one list, so the normal layout and the manual layout
                 // always offer the same options.
+                var origemAtual = item.tipo_origem_movimento;
                 tipoOrigemMovimentoComboBox.ItemsSource = tipoOrigemLanctoManualComboBox.ItemsSource = GRID_TIPO_ORIGEM_MOVIMENTO;
-                // Selecting index 0 writes the first option back to tipo_origem_movimento through
-                // the binding. Each rebuild resets the origin to the first option.
-                tipoOrigemLanctoManualComboBox.SelectedIndex = tipoOrigemMovimentoComboBox.SelectedIndex = 0;
+                // The selection writes back to tipo_origem_movimento through the binding. A rebuild
+                // keeps the current origin when it is still offered, otherwise selects the first option.
+                int indiceOrigem = GRID_TIPO_ORIGEM_MOVIMENTO.FindIndex(p => Convert.ToInt16(p.chaveNumerica) == origemAtual);
+                tipoOrigemLanctoManualComboBox.SelectedIndex = tipoOrigemMovimentoComboBox.SelectedIndex = indiceOrigem >= 0 ? indiceOrigem : 0;
 
                 // The payment method can be edited only for entries.
                 meioDePagamentoComboBox.defineEditavel(tipoMov == "E");
@@ -544,7 +547,7 @@ namespace Cash.Movimento.CaixaDiario
         private void valorMovimentoTextBox_LostFocus(object sender, RoutedEventArgs e)
         {
             // Leaving the value field reruns the rebuild above. For new entries and origins 1–3 or
-            // 23, this resets the origin to the first option.
+            // 23, the origin is kept when it is still offered.
             tipoMovimentoComboBox_SelectionChanged(null, null);
         }
 
