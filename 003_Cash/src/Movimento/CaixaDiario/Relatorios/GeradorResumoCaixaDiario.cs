@@ -696,10 +696,18 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                         if (codigoControleSelecionado != 0)
                             listaVendasF = bancoDados.supra_venda.Where(p => p.codi_caixa_diario_controle == codigoControleSelecionado && p.situ_venda == "F").AsNoTracking().ToList();
                         else listaVendasF = bancoDados.supra_venda.Where(p => p.cash_caixa_diario_controle.codi_banco_caixa == (codigoControleSelecionado == 0 ? (int?)bancoCaixaSelecionado.codi_banco_caixa : null) && (p.data_venda >= dataInicial && p.data_venda < dataFinalComHora) && p.situ_venda == "F").AsNoTracking().ToList();
-                        // Parcels and items are selected by the session code alone, and only for
+                        // Parcels and items are selected like the sales above, and only for
                         // finished sales ("F").
-                        listaVendaFinalizadaParcela = bancoDados.supra_venda_parcela.Where(p => p.supra_venda.codi_caixa_diario_controle == codigoControleSelecionado && p.supra_venda.situ_venda == "F").AsNoTracking().ToList();
-                        listaVendasItensF = bancoDados.supra_venda_item.Where(p => p.supra_venda.codi_caixa_diario_controle == codigoControleSelecionado && p.supra_venda.situ_venda == "F").AsNoTracking().ToList();
+                        if (codigoControleSelecionado != 0)
+                        {
+                            listaVendaFinalizadaParcela = bancoDados.supra_venda_parcela.Where(p => p.supra_venda.codi_caixa_diario_controle == codigoControleSelecionado && p.supra_venda.situ_venda == "F").AsNoTracking().ToList();
+                            listaVendasItensF = bancoDados.supra_venda_item.Where(p => p.supra_venda.codi_caixa_diario_controle == codigoControleSelecionado && p.supra_venda.situ_venda == "F").AsNoTracking().ToList();
+                        }
+                        else
+                        {
+                            listaVendaFinalizadaParcela = bancoDados.supra_venda_parcela.Where(p => p.supra_venda.cash_caixa_diario_controle.codi_banco_caixa == (codigoControleSelecionado == 0 ? (int?)bancoCaixaSelecionado.codi_banco_caixa : null) && (p.supra_venda.data_venda >= dataInicial && p.supra_venda.data_venda < dataFinalComHora) && p.supra_venda.situ_venda == "F").AsNoTracking().ToList();
+                            listaVendasItensF = bancoDados.supra_venda_item.Where(p => p.supra_venda.cash_caixa_diario_controle.codi_banco_caixa == (codigoControleSelecionado == 0 ? (int?)bancoCaixaSelecionado.codi_banco_caixa : null) && (p.supra_venda.data_venda >= dataInicial && p.supra_venda.data_venda < dataFinalComHora) && p.supra_venda.situ_venda == "F").AsNoTracking().ToList();
+                        }
                     }
                     // A fresh summary replaces the static one here. From this point, readers of
                     // resumoCaixaDiario see this new summary as it is being filled in.
