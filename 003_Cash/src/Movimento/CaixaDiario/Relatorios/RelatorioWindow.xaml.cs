@@ -174,9 +174,9 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
             // session to register plus period.
             int caixaDiarioControleSelecionado = caixaDiarioControleComboBox.SelectedIndex < 0 ? 0 : int.Parse(caixaDiarioControleComboBox.SelectedValue.ToString());
 
-            // Direct-print entries are recognised only by this exact title. This path prints
+            // Direct-print entries are recognised only by this title prefix. This path prints
             // straight to the receipt printer and never opens the viewer.
-            if ((selecaoRelatorioListBox.SelectedItem as RelatorioBase).Titulo == "Resumo do Caixa Diário 80mm - " + ModeloImpressoraCaixaDiario)
+            if ((selecaoRelatorioListBox.SelectedItem as RelatorioBase).Titulo.StartsWith("Resumo do Caixa Diário 80mm - "))
             {
                 new GeradorResumoCaixaDiario().ImprimeResumo(caixaDiarioControleSelecionado);
                 carregandoOperacaoParalelaImage.Visibility = Visibility.Collapsed;
@@ -309,6 +309,10 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                         // are neither reversed nor reversals.
                         if (caixaManual && !GerenciadorObjetos.EstaNuloOuZero(itemDb.valo_movimento) && itemDb.codi_caixa_diario_estornado == 0 && itemDb.codi_caixa_diario_estorno == 0)
                         {
+                            // Only entries go to a modality. An entry counted above moves out of
+                            // the cash total; one that does not change the balance (any modality
+                            // above 1, see GridDetalheCaixaDiario) is added to the total entries here.
+                            var valorEntradaManual = reg.tipoMovimento == "ENTRADA" ? itemDb.valo_movimento ?? 0 : 0;
                             switch (itemDb.codi_modalidade)
                             {
                                 // Cash only gets relabelled, because it was already added to the
@@ -320,19 +324,19 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                                 // credit card. Anything else goes to "Outras".
                                 case 2:
                                 case 19:
-                                    entradasCartaoDebito += itemDb.valo_movimento ?? 0;
-                                    entradas += itemDb.valo_movimento ?? 0;
+                                    entradasCartaoDebito += valorEntradaManual;
+                                    if (itemDb.stat_nao_altera_saldo) entradas += valorEntradaManual; else entradasDinheiro -= valorEntradaManual;
                                     reg.origemMovimento = "Cartão Déb";
                                     break;
                                 case 3:
                                 case 20:
-                                    entradasCartaoCredito += itemDb.valo_movimento ?? 0;
-                                    entradas += itemDb.valo_movimento ?? 0;
+                                    entradasCartaoCredito += valorEntradaManual;
+                                    if (itemDb.stat_nao_altera_saldo) entradas += valorEntradaManual; else entradasDinheiro -= valorEntradaManual;
                                     reg.origemMovimento = "Cartão Créd";
                                     break;
                                 default:
-                                    entradasOutras += itemDb.valo_movimento ?? 0;
-                                    entradas += itemDb.valo_movimento ?? 0;
+                                    entradasOutras += valorEntradaManual;
+                                    if (itemDb.stat_nao_altera_saldo) entradas += valorEntradaManual; else entradasDinheiro -= valorEntradaManual;
                                     reg.origemMovimento = "Outras";
                                     break;
                             }
@@ -589,16 +593,16 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                                     ? itemDb.valo_movimento.GetValueOrDefault()
                                     : 0;
 
-                                // Each allocation overwrites the values and account name, so an
-                                // entry with allocations ends up showing its last allocation
-                                // instead of its full value.
+                                // Each allocation sets the account name, so an entry with
+                                // allocations shows its last allocation's account with its full
+                                // value.
                                 foreach (var itemRateio in itemDb.cash_caixa_diario_rateio.ToList())
                                 {
                                     reg.valorMovimentoEntrada = itemDb.tipo_movimento == "E"
-                                    ? itemRateio.valo_rateio.GetValueOrDefault()
+                                    ? itemDb.valo_movimento.GetValueOrDefault()
                                     : 0;
                                     reg.valorMovimentoSaida = itemDb.tipo_movimento != "E"
-                                        ? itemRateio.valo_rateio.GetValueOrDefault()
+                                        ? itemDb.valo_movimento.GetValueOrDefault()
                                         : 0;
 
                                     if (itemRateio.cash_conta_operacional != null)
@@ -673,14 +677,13 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                                 reg.valorMovimentoEntrada = vendaParcelaSupra.valo_parcela.GetValueOrDefault();
                                 // Only modality-1 instalments absorb the excess, and only while it
                                 // is positive. With the numbers above, the 40 instalment is listed
-                                // as 40 - 30 = 10 and the excess then drops to 30 - 10 = 20 for
+                                // as 40 - 30 = 10 and the excess then drops to 30 - 30 = 0 for
                                 // any later modality-1 instalment.
                                 if (valoParcelaCarne > 0 && vendaParcelaSupra.nume_modalidade == 1) //SE TIVER TOTAL DE PARCELAS MAIOR DO QUE O VALO LIQUIDO SUBTRAI OD VALO DA PRIMEIRA PARCELA(1+X) X PARCELAS  ... 1) O QUE SOBRE CAI DIREO NA PRIMEIRA PARCELA
                                 {
                                     reg.valorMovimentoEntrada = vendaParcelaSupra.valo_parcela.GetValueOrDefault() - valoParcelaCarne;
-                                    // The excess is reduced by the value just listed, not by the
-                                    // amount subtracted.
-                                    valoParcelaCarne -= reg.valorMovimentoEntrada;
+                                    // The excess is reduced by the amount subtracted.
+                                    valoParcelaCarne -= vendaParcelaSupra.valo_parcela.GetValueOrDefault() - reg.valorMovimentoEntrada;
                                 }
                                 lRetorno.Add(reg);
                             }
@@ -701,10 +704,9 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                 using (var entDb = new CashEntidades(Login.ConexaoStringCash))
                 {
                     var estoqueCadaCaixa = entDb.cash_caixa_diario_controle.FirstOrDefault(p => p.codi_caixa_diario_controle == caixaDiarioControleSelecionado);
-                    // The session row is used without a null check, so this report needs an
-                    // existing session.
-                    nomeCaixaDiarioControle = estoqueCadaCaixa.nume_caixa_diario_controle;
-                    if (estoqueCadaCaixa.data_hora_abertura != null)
+                    // Without a session row the number stays 0 and the opening shows as pending.
+                    nomeCaixaDiarioControle = estoqueCadaCaixa?.nume_caixa_diario_controle ?? 0;
+                    if (estoqueCadaCaixa?.data_hora_abertura != null)
                     {
                         dataAbertura += estoqueCadaCaixa.data_hora_abertura + " - " + estoqueCadaCaixa.usua_abertura;
                         if (estoqueCadaCaixa.data_hora_fechamento != null)
