@@ -98,8 +98,8 @@ namespace Cash.Movimento.CaixaDiario
                         if (bancoCaixa != null)
                             codigoBancoCaixaDiario = bancoCaixa.codi_banco_caixa;
                     }
-                    bancoCaixaComboBox.ItemsSource = GerenciadorCaixaDiario.CaixasDiariosPermitidos();
                 }
+                bancoCaixaComboBox.ItemsSource = GerenciadorCaixaDiario.CaixasDiariosPermitidos();
 
                 // Priority order: explicit or resolved code, then the code kept in the static
                 // property from an earlier use, then the first item.
@@ -155,10 +155,9 @@ namespace Cash.Movimento.CaixaDiario
 
             cash_caixa_diario_controle controleCaixa = Contexto.cash_caixa_diario_controle.FirstOrDefault(p => p.codi_caixa_diario_controle == CodigoCaixaDiarioControleAtual);
             // A session closed by someone else needs the permission unless the closing user field
-            // contains this user's name cut to 30 characters. Contains makes this a substring
-            // match.
+            // equals this user's name cut to 30 characters.
             if (!GerenciadorObjetos.EstaNullOuMinValue(controleCaixa.data_hora_fechamento)
-                && !controleCaixa.usua_fechamento.Contains(TrataString.Trunca(Login.UsuarioRegistrado.nome_usuario, 30))
+                && controleCaixa.usua_fechamento != TrataString.Trunca(Login.UsuarioRegistrado.nome_usuario, 30)
                 && !GerenciadorPermissoes.UsuarioAtualPossui(Permissoes.Cash_Movimento_CaixaDiario_VisualizarMovimentoFechadoPorOutroUsuarioSN, (TipoPermissao)49, null, false, true))
             {
                 caixaDiarioControleComboBox.Focus();
@@ -196,7 +195,10 @@ namespace Cash.Movimento.CaixaDiario
             CarregaListaWorker.RunWorkerCompleted += (o, args) =>
             {
                 if (args.Cancelled)
+                {
+                    confirmarButton.IsEnabled = true;
                     return;
+                }
                 SelecionadoComSucesso = true;
                 SelecaoSucesso.Invoke(null, null);
                 if (Owner != null)
@@ -208,10 +210,10 @@ namespace Cash.Movimento.CaixaDiario
                 // Hidden rather than closed so the instance can be shown again. Owner opacity is
                 // also restored on real closing.
                 Hide();
-                if (args.Result is string)
+                if (args.Error != null)
+                    ExcecaoValrazo.mostrarMensagem("Ocorreu um erro ao processar os lançamentos.", null, args.Error, false);
+                else if (args.Result is string)
                     MensagemAlerta.Exibe(args.Result.ToString(), (CorFundo)5, 0);
-                else
-                    ExcecaoValrazo.mostrarMensagem("Ocorreu um erro ao processar os lançamentos.", null, (Exception)args.Result, false);
                 GerenciadorMemoria.LimpaLixo();
                 confirmarButton.IsEnabled = true;
             };
