@@ -83,8 +83,17 @@ namespace Cash.Movimento.CartaoPrePago
                 return false;
             }
 
-            // A date other than today is allowed only after the user confirms; .Value throws if
-            // the date is null.
+            if (!itemAtual.data_movimento.HasValue)
+            {
+                MensagemAlerta.Exibe(
+                    UsuarioRegistrado.nome_usuario + ", A data do movimento deve ser informada. Por favor, corrija.",
+                    CorFundo.AMARELO);
+                data_emissaoTextBox.Focus();
+                return false;
+            }
+
+            // A date other than today is allowed only after the user confirms; a null date is
+            // rejected above.
             if (itemAtual.data_movimento.Value.Date != DateTime.Today)
                 if (MensagemAlerta.Pergunta("ATENÇÃO: A data do movimento é diferente da data atual. Confirma esse lançamento?",
                     CorFundo.AZUL, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
