@@ -311,6 +311,12 @@ namespace Cash.Movimento.CartaoPrePago
                 return;
             }
 
+            if (itemAtual.codi_cartao_prepago_estorno > 0 || itemAtual.codi_cartao_prepago_estornado > 0)
+            {
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado já foi estornado ou é estorno de outro lançamento e não pode ser estornado.", CorFundo.AMARELO);
+                return;
+            }
+
             // Valida o estorno com o usuário.
             if (MensagemAlerta.Pergunta("Confirma o estorno do lançamento Selecionado ?", CorFundo.VERMELHO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
             {
@@ -406,9 +412,8 @@ namespace Cash.Movimento.CartaoPrePago
                 if (c.data_movimento != null) textoCompleto += "_" + c.data_movimento.Value.ToShortDateString();
                 textoCompleto += "_" + c.valo_movimento.ToString();
 
-                // The search text has accents removed but the row text does not, and the match is
-                // case-sensitive.
-                return textoCompleto.Contains(textoPesquisa);
+                // Both texts have accents removed and the match ignores case.
+                return TrataString.RemoveAcentos(textoCompleto).ToUpper().Contains(textoPesquisa.ToUpper());
             }
         }
     }
