@@ -22,12 +22,12 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
         public ResumoCartaoPrePago resumoCartaoPrePago { get; set; }
 
         /// <summary>
-        /// Hides the period filter and shows the customer filter on every selection. Indexes 0 and
+        /// Shows the period filter and the customer filter on every selection. Indexes 0 and
         /// 1 also show the filters label, and any other index leaves it as it was.
         /// </summary>
         void SelecaoRelatorioListBox_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
-            periodoStackPanel.Visibility = System.Windows.Visibility.Collapsed;
+            periodoStackPanel.Visibility = System.Windows.Visibility.Visible;
             clienteStackPanel.Visibility = System.Windows.Visibility.Visible;
 
             switch (selecaoRelatorioListBox.SelectedIndex)
@@ -124,17 +124,17 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
                     // outside the range.
                     var listaLancamentos = contexto.cash_cartao_prepago.AsNoTracking().Where(p => p.codi_relacionamento == relacionamentoSelecionado)
                                                                     .Where(p => p.data_movimento >= dataInicial
-                                                                                && p.data_movimento <= dataFinal).ToList();
+                                                                                && p.data_movimento <= dataFinal).OrderBy(p => p.data_movimento).ThenBy(p => p.codi_cartao_prepago).ToList();
 
-                    // The running balance always starts at zero for the chosen period. Movements
-                    // before the start date are not carried in.
-                    decimal saldoInicial = 0;
+                    // The running balance starts from the balance of the movements before the
+                    // chosen start date.
+                    decimal saldoInicial = contexto.cash_cartao_prepago.AsNoTracking().Where(p => p.codi_relacionamento == relacionamentoSelecionado && p.data_movimento < dataInicial).ToList()
+                        .Sum(p => p.tipo_movimento == "C" ? Convert.ToDecimal(p.valo_movimento ?? 0) : -Convert.ToDecimal(p.valo_movimento ?? 0));
                     var listaLancamentosRelatorio = new List<CartaoPrePago>();
 
                     decimal saldo = saldoInicial;
 
-                    // Rows are taken in the order the query returns them, with no sort, so the
-                    // running balance follows that order.
+                    // Rows are taken in date order, so the running balance follows that order.
                     foreach (var lancamento in listaLancamentos)
                     {
                         var movimentoNoCartao = new CartaoPrePago
@@ -152,8 +152,8 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
                         // Example: credits of 100 and 30 and then a debit of 40 give running
                         // balances of 100, 130 and 90.
                         if (movimentoNoCartao.tipoMovimento == "CRÉDITO")
-                            saldo = saldo + (decimal.Parse(lancamento.valo_movimento.ToString()));
-                        else saldo = saldo - (decimal.Parse(lancamento.valo_movimento.ToString()));
+                            saldo = saldo + Convert.ToDecimal(lancamento.valo_movimento ?? 0);
+                        else saldo = saldo - Convert.ToDecimal(lancamento.valo_movimento ?? 0);
 
                         movimentoNoCartao.valorSaldo = saldo;
 
@@ -172,8 +172,8 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
 
                     relatorioEscolhido.SetDataSource(listaLancamentosRelatorio);
                     baseDaConsulta.DefineParametro("filtroRelatorio", explicacao);
-                    // saldoInicial is always 0 here, and saldoFinal is the balance after the last
-                    // row.
+                    // saldoInicial is the balance before the start date, and saldoFinal is the
+                    // balance after the last row.
                     baseDaConsulta.DefineParametro("saldoInicial", saldoInicial);
                     baseDaConsulta.DefineParametro("saldoFinal", saldo);
                 }
