@@ -163,13 +163,21 @@ namespace Cash.Movimento.ChequesEmitidos
 			}
 
 			// For "U" and "R" the stored name is copied from the chosen employee or relationship.
-			// Other types keep the typed name. First throws when no row matches, including when no
-			// payee is selected.
+			// Other types keep the typed name. For "U" a missing employee is refused with a message;
+			// for "R" First throws when no row matches, including when no payee is selected.
 			switch (chequeAtual.tipo_favorecido)
 			{
 				case "U":
 
-					chequeAtual.nome_favorecido = Contexto.geral_funcionario.First(p => p.codi_funcionario == chequeAtual.codi_funcionario).nome_funcionario;
+					geral_funcionario funcionario = Contexto.geral_funcionario.FirstOrDefault(p => p.codi_funcionario == chequeAtual.codi_funcionario);
+					if (funcionario == null)
+					{
+						MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", É necessário selecionar o funcionário favorecido. Por favor, verifique.",
+						                           CorFundo.VERMELHO);
+						funcionarioComboBox.Focus();
+						return false;
+					}
+					chequeAtual.nome_favorecido = funcionario.nome_funcionario;
 
 					break;
 				case "R":
