@@ -60,8 +60,6 @@ namespace Cash.Movimento.ChequesEmitidos
                 var historico = "CHEQUE COMPENSADO " + cheque.desc_cheque_proprio;
 
                 var gravaContaCorrente = new cash_conta_corrente();
-                Contexto.cash_conta_corrente.AddObject(gravaContaCorrente);
-                Contexto.SaveChanges();
 
                 gravaContaCorrente.codi_empresa = EmpresaRegistrada.codi_empresa;
                 gravaContaCorrente.codi_cheque_proprio = cheque.codi_cheque_proprio;
@@ -80,6 +78,7 @@ namespace Cash.Movimento.ChequesEmitidos
                 gravaContaCorrente.codi_banco_caixa = cheque.codi_banco_caixa;
                 gravaContaCorrente.valo_movimento = cheque.valo_cheque_proprio;
                 gravaContaCorrente.codi_conta_corrente_estorno = 0;
+                Contexto.cash_conta_corrente.AddObject(gravaContaCorrente);
                 Contexto.SaveChanges();
             }
             chequesBaixarDataGrid.SelectionChanged += (obj, args) =>
