@@ -176,24 +176,24 @@ namespace Cash.Movimento.ChequesRecebidos
             }
 
             // Only the visible tax id is checked. Mask punctuation is stripped so "___.___.___-__"
-            // counts as empty, though the '-' is not removed.
-            if (dadosEmitenteFisica.Visibility == Visibility.Visible && String.IsNullOrWhiteSpace(chequeRecebido.ncpf_emitente.Replace("_", "").Replace(".", "")))
+            // counts as empty.
+            if (dadosEmitenteFisica.Visibility == Visibility.Visible && String.IsNullOrWhiteSpace(chequeRecebido.ncpf_emitente.Replace("_", "").Replace(".", "").Replace("-", "")))
             {
                 MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", O CPF deve ser preenchido.", CorFundo.VERMELHO);
                 cpfTextBox.Focus();
                 return false;
             }
 
-            if (dadosEmitenteJuridica.Visibility == Visibility.Visible && String.IsNullOrWhiteSpace(chequeRecebido.cnpj_emitente.Replace("_", "").Replace("/", "").Replace(".", "")))
+            if (dadosEmitenteJuridica.Visibility == Visibility.Visible && String.IsNullOrWhiteSpace(chequeRecebido.cnpj_emitente.Replace("_", "").Replace("/", "").Replace(".", "").Replace("-", "")))
             {
                 MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", O CNPJ deve ser preenchido.", CorFundo.VERMELHO);
                 cnpjTextBox.Focus();
                 return false;
             }
 
-            // Greater-or-equal means the allocation dialog opens even when the allocations already
-            // sum exactly to the amount. Save goes ahead only if the dialog reports success.
-            if(chequeRecebido.valo_cheque >= chequeRecebido.cash_cheque_recebido_rateio.Sum(p=>p.valo_rateio))
+            // The allocation dialog opens whenever the allocations do not sum exactly to the
+            // amount. Save goes ahead only if the dialog reports success.
+            if(chequeRecebido.valo_cheque != chequeRecebido.cash_cheque_recebido_rateio.Sum(p=>p.valo_rateio))
             {
                 var selecao = new SelecaoRateio(Window.GetWindow(this), chequeRecebido);
                 var rateadoSucesso = false;
@@ -360,10 +360,10 @@ namespace Cash.Movimento.ChequesRecebidos
             switch (relacionamento.tipo_fisica_juridica)
             {
                 case "F":
-                    cheque.ncpf_emitente = relacionamento.nume_cpf;
+                    cheque.ncpf_emitente = relacionamento.nume_cpf ?? "";
                     break;
                 case "J":
-                    cheque.cnpj_emitente = relacionamento.nume_cnpj;
+                    cheque.cnpj_emitente = relacionamento.nume_cnpj ?? "";
                     break;
             }
             EmitenteFisicaJuridicaComboBox_SelectionChanged(null, null);
