@@ -132,8 +132,8 @@ namespace Cash.Movimento.ChequesRecebidos.Relatorios
 			if (RelatorioWorker != null && RelatorioWorker.IsBusy)
 				if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", Deseja Cancelar a geração do Relatório", CorFundo.LARANJA, BotoesVisiveis.SIM_NAO) == BotaoSelecao.SIM)
 				{
-					// CancelAsync only sets a flag. The loading loop never checks it, so the work
-					// may keep running after the window closes.
+					// CancelAsync only sets a flag. The loading loop checks it between rows, so a
+					// query already running still finishes after the window closes.
 					RelatorioWorker.CancelAsync();
 					RelatorioWorker.Dispose();
 				}
@@ -259,10 +259,10 @@ namespace Cash.Movimento.ChequesRecebidos.Relatorios
 			// ReportProgress.
 			RelatorioWorker.DoWork += (o, args) =>
 			{
-				// The static flag blocks a second run in any window of this type. It is cleared in
-				// RunWorkerCompleted on every outcome, so a failed run does not leave generation
-				// locked.
-				GeracaoRptEmAndamento = true;
+				// The static flag, set before the worker starts, blocks a second run in any window
+				// of this type. It is cleared in RunWorkerCompleted on every outcome, so a failed
+				// run does not leave generation locked.
+				geradorRelatorio.RelatorioWorker = RelatorioWorker;
 				// Each change of TarefaAtual on the second instance forwards the current
 				// percentage and text to ProgressChanged. The text must carry a '|' separator, or
 				// the Split in ProgressChanged finds no second element and throws.
@@ -271,6 +271,7 @@ namespace Cash.Movimento.ChequesRecebidos.Relatorios
 					RelatorioWorker.ReportProgress(geradorRelatorio.PercentualProgresso, geradorRelatorio.TarefaAtual);
 				};
 				var resultado = geradorRelatorio.CarregaDadosRelatorio(emissaoInicial,  emissaoFinal,  vencimentoInicial,  vencimentoFinal,baixaInicial,baixaFinal, clienteSelecionado, situacaoSelecionada, statusSelecionado, destinoSelecionado);
+				if (((BackgroundWorker)o).CancellationPending) { args.Cancel = true; return; }
 				// Any result other than true is either the captured exception or the status text.
 				// RunWorkerCompleted tells them apart by type, so the result must stay a bool, a
 				// string or an Exception.
@@ -289,6 +290,7 @@ namespace Cash.Movimento.ChequesRecebidos.Relatorios
 			RelatorioWorker.RunWorkerCompleted += (o, args) =>
 			{
 				GeracaoRptEmAndamento = false;
+				if (args.Cancelled) return;
 				// A bool result means loading succeeded. An empty list then ends here with a
 				// message and no report.
 				if (args.Result is bool)
@@ -342,6 +344,7 @@ namespace Cash.Movimento.ChequesRecebidos.Relatorios
 				}
 				GerenciadorMemoria.LimpaLixo();
 			};
+			GeracaoRptEmAndamento = true;
 			RelatorioWorker.RunWorkerAsync();
 		}
 
@@ -384,6 +387,7 @@ namespace Cash.Movimento.ChequesRecebidos.Relatorios
 					var quantidade = (decimal)lista.Count;
 					foreach (var item in lista)
 					{
+						if (RelatorioWorker != null && RelatorioWorker.CancellationPending) break;
 						var tempo = GerenciadorTempo.TempoDecorridoHhMmSs(inicioProcessamento, DateTime.Now);
 						// Each assignment to TarefaAtual raises the event. The first assignment
 						// therefore reports text without the elapsed time, and the += line reports
@@ -421,7 +425,6 @@ namespace Cash.Movimento.ChequesRecebidos.Relatorios
 				ErroOcorrido = exception;
 				return "Erro";
 			}
-			GeracaoRptEmAndamento = false;
 			return "Sucesso";
 		}
 
