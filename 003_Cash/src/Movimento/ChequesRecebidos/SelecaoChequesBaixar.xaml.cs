@@ -85,7 +85,7 @@ namespace Cash.Movimento.ChequesRecebidos
                     var codigoBancoCaixaCaixaDiario = contaSelecionada.codi_banco_caixa;
                     var caixaDiario = GerenciadorCaixaDiario.GeraCaixaDiario(cheque, Contexto, DataBaixa, codigoBancoCaixaCaixaDiario,
                                                               "BAIXA CHEQUE REC.Nº " + cheque.nume_cheque + " " +
-                                                              cheque.geral_relacionamento.nome_razao_social + " " +
+                                                              (cheque.geral_relacionamento == null ? "" : cheque.geral_relacionamento.nome_razao_social) + " " +
                                                               historicoTextBox.Text);
                     // A null entry stops the loop. Cheques already saved stay written off, and the
                     // dialog still reports success and closes.
@@ -107,14 +107,11 @@ namespace Cash.Movimento.ChequesRecebidos
 
                 #region Atualiza LIMITE de Crédito
 
-                if (cheque.geral_relacionamento == null)
-                    continue;
-
-                var clie = cheque.geral_relacionamento;
+                var clie = chequeBase.geral_relacionamento;
 
                 // Credit is restored only for clients whose reduced code is above 10. For example,
                 // total 5000, used 3000 and a 1000 cheque leave used 2000 and available 3000.
-                if ((clie.nume_codigo_reduzido ?? 0) > 10)
+                if (clie != null && (clie.nume_codigo_reduzido ?? 0) > 10)
                 {
                     clie.limi_usado = clie.limi_usado - cheque.valo_cheque;
                     clie.limi_disponivel = clie.limi_total_cliente - clie.limi_usado;
