@@ -182,6 +182,8 @@ namespace Cash.Movimento.ChequesRecebidos
             }
 
             if (linhaRateio != null) lancamentosPanel.Children.Remove(linhaRateio);
+
+            AtualizaTotais();
         }
 
         private void novoRateioButton_Click(object sender, RoutedEventArgs e)
