@@ -197,8 +197,9 @@ namespace Cash.Movimento.ContaCliente
             SaldoContaStackPanel saldoContaStackPanel = ListaBaseTela.RodapeStackPanel.Children[0] as SaldoContaStackPanel;
 
             decimal saldoAnterior = 0;
+            object relacionamentoAnterior = null;
 
-            if (saldoContaStackPanel.saldoAnteriorLabel.Content != null)
+            if (SelecaoFiltroContaCliente.CodigoRelacionamentoAtual != 0 && saldoContaStackPanel.saldoAnteriorLabel.Content != null)
             {
                 // The label holds a value formatted with "N2" and is parsed back under the current
                 // culture. For example, "1.234,50" gives 1234.50 only when the culture uses comma
@@ -208,6 +209,12 @@ namespace Cash.Movimento.ContaCliente
 
             foreach (cash_conta_cliente contaCliente in (from cash_conta_cliente ccc in ListaBaseTela.GridPesquisa.Items select ccc))
             {
+                // With all customers listed, each customer's balance starts from zero.
+                if (SelecaoFiltroContaCliente.CodigoRelacionamentoAtual == 0 && !Equals(contaCliente.codi_relacionamento, relacionamentoAnterior))
+                {
+                    saldoAnterior = 0;
+                    relacionamentoAnterior = contaCliente.codi_relacionamento;
+                }
                 // Credits ("C") add and all other types subtract. For example, a previous balance
                 // of 100 with C 50 and D 30 gives 150, then 120.
                 saldoAnterior += contaCliente.tipo_movimento == "C" ? contaCliente.valo_movimento : -contaCliente.valo_movimento;
@@ -432,9 +439,9 @@ namespace Cash.Movimento.ContaCliente
 
             str += "_" + contaCliente.valo_movimento;
 
-            // The search text has its accents removed, but the row text does not. The match is
-            // case-sensitive and runs against name, short date and "_" plus value.
-            return str.Contains(textoPesquisa);
+            // Both the search text and the row text have their accents removed. The match is
+            // case-insensitive and runs against name, short date and "_" plus value.
+            return TrataString.RemoveAcentos(str).IndexOf(textoPesquisa, StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
         #endregion
