@@ -265,6 +265,13 @@ namespace Cash.Movimento.ContaCliente.Relatorios
                         relatorio.Add(conta);
                     }
                 }
+
+                // soma o saldo do último cliente na totalização, se teve movimento no período
+                if (relacionamentos.Any(p => p.codi_relacionamento == clienteAtual && p.data_movimento >= periodoInicial && p.data_movimento <= periodoFinal))
+                {
+                    saldoSomaPositivo += saldoCaixa < 0 ? 0 : saldoCaixa;
+                    saldoSomaNegativo += saldoCaixa < 0 ? saldoCaixa : 0;
+                }
             }
 
             catch (Exception err)
@@ -299,8 +306,7 @@ namespace Cash.Movimento.ContaCliente.Relatorios
             // envia as opções selecionadas para o relatório
             relatorioSelecionado.DefineParametro("filtroRelatorio", filtroPeriodo);
             // Only the last processed customer's opening balance is passed to the report. The last
-            // customer's balance is never added to saldoSomaPositivo or saldoSomaNegativo, because
-            // that happens only when the customer changes.
+            // customer's balance is added to saldoSomaPositivo or saldoSomaNegativo after the loop.
             relatorioSelecionado.DefineParametro("saldoInicial", saldoInicial);
             relatorioSelecionado.DefineParametro("listaTodosClientes", clienteSelecionado == 0);
             relatorioSelecionado.DefineParametro("totalSaldoPositivo", saldoSomaPositivo);
