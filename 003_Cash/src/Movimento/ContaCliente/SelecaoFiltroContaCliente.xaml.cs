@@ -19,6 +19,8 @@ namespace Cash.Movimento.ContaCliente
     {
         public CashEntidades Contexto;
 
+        private bool dadosCarregados;
+
         #region Propriedades=========================================================================
 
         /// <summary>
@@ -78,7 +80,9 @@ namespace Cash.Movimento.ContaCliente
                     (p as cash_conta_cliente).data_movimento <= DataFinal &&
                     ((CodigoRelacionamento != 0) ? (short?)(p as cash_conta_cliente).codi_relacionamento == CodigoRelacionamento : 1 == 1)) :
                     // TODOS
-                    (1 == 1);
+                    (
+                    (p as cash_conta_cliente).data_movimento >= DataInicial &&
+                    (p as cash_conta_cliente).data_movimento <= DataFinal);
             }
         }
 
@@ -99,9 +103,13 @@ namespace Cash.Movimento.ContaCliente
             this.DataContext = this;
 
             // Activated fires each time the window gains activation, not only the first time. The
-            // cleanup, the repair and the reset of DataInicial run again on every activation.
+            // cleanup, the repair and the reset of DataInicial run only on the first activation
+            // after each showing.
             Activated += ((sender, args) =>
                           {
+                              if (dadosCarregados)
+                                  return;
+                              dadosCarregados = true;
                               // Only entries with both reversal codes at 0 are loaded. Sorting by
                               // customer name fixes the order of the combo items, because Distinct
                               // below keeps first-occurrence order.
@@ -207,6 +215,10 @@ namespace Cash.Movimento.ContaCliente
                                                   }
                                                   catch (Exception)
                                                   {
+                                                      Contexto.geral_relacionamento.DeleteObject(relacionamento);
+                                                      Contexto.SaveChanges();
+                                                      MensagemAlerta.Exibe(
+                                                          UsuarioRegistrado.nome_usuario + ", cadastro do cliente " + item.Value + " inconsistente.", CorFundo.VERMELHO);
                                                   }
 
                                                   // This reloads the customers so the context sees the
@@ -315,6 +327,7 @@ namespace Cash.Movimento.ContaCliente
 
             // The dialog is hidden, not closed, so the caller can still read
             // SelecionadoComSucesso. The Closing handler does not run here.
+            dadosCarregados = false;
             Hide();
         }
 
@@ -337,6 +350,7 @@ namespace Cash.Movimento.ContaCliente
         private void cancelarButton_Click(object sender, RoutedEventArgs e)
         {
             SelecionadoComSucesso = false;
+            dadosCarregados = false;
             Hide();
         }
 
