@@ -45,7 +45,7 @@ namespace Cash.Movimento.ContaComissao.Relatorios
 
          //... Controle selecionado para o tipo de relatório...
          RelatorioBase relatorioBase = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
-         var classeRelatorio = relatorioBase.ClasseRelatorio;
+         var classeRelatorio = relatorioBase == null ? null : relatorioBase.ClasseRelatorio;
          if (classeRelatorio == null)
          {
             carregandoOperacaoParalelaImage.Visibility = Visibility.Collapsed;
