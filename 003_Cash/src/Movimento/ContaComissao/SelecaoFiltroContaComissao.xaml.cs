@@ -17,6 +17,8 @@ namespace Cash.Movimento.ContaComissao
     {
         private readonly CashEntidades Contexto;
 
+        private bool ativacaoInicialProcessada;
+
         public static short CodigoVendedorRepresentanteAtual;
 
         public static short CodigoSafraAtual;
@@ -74,10 +76,18 @@ namespace Cash.Movimento.ContaComissao
             // Only codes greater than zero are offered.
             vendedorRepresanteComboBox.ItemsSource = new VendedoresRepresentantesItem(p => p.codi_vendedor_representante > 0, null).ListaItens;
 
+            IsVisibleChanged += (sender, args) =>
+            {
+                if (!IsVisible) ativacaoInicialProcessada = false;
+            };
+
             // Activated fires every time the window becomes active, not only the first time, so
-            // this block runs again on each activation.
+            // this block is limited to the first activation after each showing.
             Activated += (sender, args) =>
             {
+                if (ativacaoInicialProcessada) return;
+                ativacaoInicialProcessada = true;
+
                 // Se só houver um VendedorRepresentante, selecionar ele.
                 if (vendedorRepresanteComboBox.Items.Count == 1)
                     KeyboardSimulator.KeyPress(Keys.Return);
