@@ -141,8 +141,8 @@ namespace Cash.Movimento.ContaCorrente
 
         public static cash_conta_corrente GeraContaCorrente(cash_conta_receber_recebimento recebimento, CashEntidades contexto)
         {
-            // Starts as an empty entity, so the catch path still returns a non-null object with
-            // none of its fields set.
+            // Starts as an empty entity. The catch path returns null instead of a partly built
+            // entry.
             cash_conta_corrente contaCorrente = new cash_conta_corrente();
 
             try
@@ -195,9 +195,9 @@ namespace Cash.Movimento.ContaCorrente
             }
             catch (Exception ex)
             {
-                // The error is only shown, not rethrown. The caller gets whatever contaCorrente
-                // held when the failure happened.
+                // The error is only shown, not rethrown. The caller gets null.
                 ExcecaoValrazo.mostrarMensagem("Erro: não foi possível gerar Lançto na Conta Corrente", null, ex);
+                contaCorrente = null;
             }
 
             return contaCorrente;
