@@ -290,6 +290,11 @@ namespace Cash.Movimento.ContaCorrente
                 // Only one payroll record per entry is kept. An existing one is updated in place,
                 // and a new one is created only when none is attached.
                 cash_folha_pagamento folhaPagamento = itemAtual.cash_folha_pagamento.FirstOrDefault();
+                // For an entry from a payable payment whose payable already holds the payroll
+                // record, no second one is created; the payable's record stays as it is.
+                bool folhaNaContaPagar = folhaPagamento == null && itemAtual.tipo_conta_origem == "P" &&
+                    itemAtual.cash_conta_pagar_pagamento != null &&
+                    itemAtual.cash_conta_pagar_pagamento.cash_conta_pagar.cash_folha_pagamento.Any();
                 bool novaFolha = false;
                 if (folhaPagamento == null)
                 {
@@ -306,7 +311,7 @@ namespace Cash.Movimento.ContaCorrente
                 folhaPagamento.data_documento = itemAtual.data_movimento;
                 folhaPagamento.nume_documento = itemAtual.nume_documento;
                 folhaPagamento.codi_evento = (short)(eventoDesconto != null ? eventoDesconto.codi_evento : 0);
-                if (novaFolha)
+                if (novaFolha && !folhaNaContaPagar)
                     itemAtual.cash_folha_pagamento.Add(folhaPagamento);
             }
             else
