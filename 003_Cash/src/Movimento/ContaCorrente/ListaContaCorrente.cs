@@ -33,6 +33,7 @@ namespace Cash.Movimento.ContaCorrente
 
         public CashEntidades Contexto;
         public ICollectionView View;
+        private bool eventosRodapeRegistrados;
 
         public System.Enum PermissaoTela
         {
@@ -213,8 +214,11 @@ namespace Cash.Movimento.ContaCorrente
 
             SaldoContaStackPanel saldoStackPanel = ListaBaseTela.RodapeStackPanel.Children[0] as SaldoContaStackPanel;
 
-            // Every call adds another key handler and another ListaChequesAtualizada handler, and
-            // the cheque handler calls this method again.
+            // The key handler and the ListaChequesAtualizada handler are added only on the first
+            // call, and the cheque handler calls this method again.
+            if (!eventosRodapeRegistrados)
+            {
+            eventosRodapeRegistrados = true;
             PreviewKeyDown += (o, args) =>
                 {
                     // Ctrl+H opens the pending cheques action, but only while its button is shown.
@@ -235,6 +239,7 @@ namespace Cash.Movimento.ContaCorrente
 
                 exibeRodapeSaldos(exibir);
             };
+            }
 
             if (!exibir)
                 saldoStackPanel.Visibility = Visibility.Collapsed;
@@ -250,9 +255,9 @@ namespace Cash.Movimento.ContaCorrente
 
                 decimal saldoInicial = new GerenciadorContaCorrente().ObterSaldoInicial(SelecaoFiltroContaCorrente.DataInicialAtual, banco.codi_banco_caixa, Contexto);
                 // Totals come from the unfiltered date range, not from the rows visible after a
-                // search. A null amount here throws.
-                decimal totalCreditos = Colecao.Where(p => (p as cash_conta_corrente).tipo_movimento == "C").Sum(q => (q as cash_conta_corrente).valo_movimento.Value);
-                decimal totalDebitos = Colecao.Where(p => (p as cash_conta_corrente).tipo_movimento == "D").Sum(q => (q as cash_conta_corrente).valo_movimento.Value);
+                // search. A null amount counts as zero.
+                decimal totalCreditos = Colecao.Where(p => (p as cash_conta_corrente).tipo_movimento == "C").Sum(q => (q as cash_conta_corrente).valo_movimento.GetValueOrDefault());
+                decimal totalDebitos = Colecao.Where(p => (p as cash_conta_corrente).tipo_movimento == "D").Sum(q => (q as cash_conta_corrente).valo_movimento.GetValueOrDefault());
                 decimal saldoMovimento = saldoInicial + totalCreditos - totalDebitos;
                 decimal limiteConta = banco.valo_limite_conta.GetValueOrDefault();
                 // Example: previous balance 100, credits 50, debits 30 gives a movement balance of
