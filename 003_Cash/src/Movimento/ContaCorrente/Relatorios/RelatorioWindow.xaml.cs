@@ -68,7 +68,7 @@ namespace Cash.Movimento.ContaCorrente.Relatorios
         public void relatorioButton_Click(object sender, RoutedEventArgs e)
         {
             var relatorioSelecionado = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
-            var instanciaRelatorio = relatorioSelecionado.ClasseRelatorio;
+            var instanciaRelatorio = relatorioSelecionado?.ClasseRelatorio;
             if (instanciaRelatorio == null)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.VERMELHO, 0);
