@@ -121,9 +121,10 @@ namespace Cash.Movimento.ContaCorrente
 
 		private void confirmarButton_Click(object sender, RoutedEventArgs e)
 		{
-			// Confirmation requires cost centre, operational account and vehicle/machine on every
-			// allocation, even when the vehicle column is collapsed.
-			if (Rateios.Any(Rateio => !Rateio.codi_centro_custo.HasValue || !Rateio.codi_conta_operacional.HasValue || !Rateio.codi_veiculo_maquina.HasValue))
+			// Confirmation requires cost centre and operational account on every allocation, and
+			// vehicle/machine only while the rows offer a vehicle list (HABILITAR_VEICULOS, as in
+			// SelecaoRateioItem).
+			if (Rateios.Any(Rateio => !Rateio.codi_centro_custo.HasValue || !Rateio.codi_conta_operacional.HasValue || (!Rateio.codi_veiculo_maquina.HasValue && GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.HABILITAR_VEICULOS) == "S")))
 			{
 				MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", não é possível prosseguir pois nem todas as contas operacionais, máquinas ou centros de custos foram selecionados. Por favor, verifique.", CorFundo.VERMELHO);
 				confirmarButton.Focus();
@@ -178,6 +179,8 @@ namespace Cash.Movimento.ContaCorrente
 
 			if(itemRemover != null)
 				lancamentosPanel.Children.Remove(itemRemover);
+
+			AtualizaTotais();
 		}
 
 		private void novoRateioButton_Click(object sender, RoutedEventArgs e)
