@@ -121,7 +121,7 @@ namespace Cash.Movimento.Contabilidade.ListaPlanoDeContasCentralizado
          // Se não há dados pesquisados retorna true;
          if (String.IsNullOrWhiteSpace(ListaBaseTela.TextoPesquisa))
             return true;
-         string pesquisaSemAcento = TrataString.RemoveAcentos(ListaBaseTela.TextoPesquisa);
+         string pesquisaSemAcento = TrataString.RemoveAcentos(ListaBaseTela.TextoPesquisa).ToUpper();
 
          string p = o as string;
 
