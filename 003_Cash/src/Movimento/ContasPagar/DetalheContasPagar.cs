@@ -61,8 +61,16 @@ namespace Cash.Movimento.ContasPagar
             else
             {
                 detalheBase.iniciaVisualizacao(ItemEdicao);
-                // ApenasVisualizacao is still false here, since it can only be set after the
-                // constructor returns, so this check never blocks editing.
+                // ApenasVisualizacao can only be set after the constructor returns, so it is
+                // checked again once the form is loaded.
+                Loaded += (s, e) =>
+                {
+                    if (ApenasVisualizacao)
+                    {
+                        detalheBase.alterarButton.Visibility = System.Windows.Visibility.Hidden;
+                        detalheBase.cancelarButton.Focus();
+                    }
+                };
                 if ((((cash_conta_pagar)ItemEdicao).situ_conta == "LIQUIDADA" && Login.NomeSistema.ToUpper() != "FARM-S") || ApenasVisualizacao ||
                     !((cash_conta_pagar) ItemEdicao).codi_provisao.EstaNuloOuZero())
                 {
