@@ -246,9 +246,9 @@ namespace Cash.Movimento.ContasPagar
             // Totals are recalculated before the status is set, so valo_liquido used for the
             // debits below matches the amounts on screen.
             AtualizaValor(null, null);
-            // The status is set to "A PAGAR" on every save. Here it is not recalculated from the
-            // payments already made.
-            itemAtual.situ_conta = "A PAGAR";
+            // A bill with no payments yet is set to "A PAGAR". Otherwise the status worked out by
+            // AtualizaValor from the payments already made is kept.
+            if (!(itemAtual.valo_liquidado > 0)) itemAtual.situ_conta = "A PAGAR";
             // nome_favorecido is filled from the chosen entity so that lists and the AP print have
             // a name. For type "O" it keeps whatever was typed. Supplier names are cut to 60
             // characters.
@@ -531,6 +531,11 @@ namespace Cash.Movimento.ContasPagar
             var selecao = new SelecaoRateio(Window.GetWindow(this), itemAtual);
             selecao.SelecaoSucesso += (sender2, args) =>
             {
+                if (itemAtual.cash_conta_pagar_pagamento.Any(p => p.tipo_pagamento == "H"))
+                {
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", aLTERAÇÃO DE RATEIO DE PAGAMENTOS EFETUADOS COM CHEQUE NÃO ESTÁ DISPONÍVEL.", CorFundo.LARANJA);
+                    return;
+                }
                 foreach (var geralContaPagarRateio in selecao.Rateios.Where(p => p.valo_rateio > 0))
                 {
                     itemAtual.cash_conta_pagar_rateio.Add(geralContaPagarRateio);
@@ -597,8 +602,8 @@ namespace Cash.Movimento.ContasPagar
                         else if (pagamento.tipo_pagamento == "H")
                         {
                             // Cheque payments ("H") end the handler here. Nothing is saved and the
-                            // dialog stays open. Bank payments already rebuilt in this loop remain
-                            // changed in the context only.
+                            // dialog stays open. Such bills are refused at the start of the handler,
+                            // before any change is made.
                             MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", aLTERAÇÃO DE RATEIO DE PAGAMENTOS EFETUADOS COM CHEQUE NÃO ESTÁ DISPONÍVEL.", CorFundo.LARANJA);
                             return;
                         }
@@ -819,7 +824,7 @@ namespace Cash.Movimento.ContasPagar
                             if (diferenca != 0)
                             {
                                 cash_conta_pagar_rateio ultimoRateio = contaPagarRateios.ElementAt(contaPagarRateios.Count() - 1);
-                                ultimoRateio.valo_rateio += diferenca;
+                                ultimoRateio.valo_rateio -= diferenca;
                             }
 
                             // This save is not wrapped in a try, unlike the other split saves in
@@ -882,7 +887,7 @@ namespace Cash.Movimento.ContasPagar
                             if (diferenca != 0)
                             {
                                 cash_conta_pagar_rateio ultimoRateio = contaPagarRateios.ElementAt(contaPagarRateios.Count() - 1);
-                                ultimoRateio.valo_rateio += diferenca;
+                                ultimoRateio.valo_rateio -= diferenca;
                             }
 
                             Contexto.SaveChanges();
