@@ -68,14 +68,14 @@ namespace Cash.Movimento.ContasPagar
                 }
 
                 // Due dates compare as nullable values, so entries with no due date never pass
-                // this filter. "VENCIDAS" selects the same rows as "A PAGAR" here: only an open
-                // balance above zero is tested, not whether the due date has passed.
+                // this filter. "VENCIDAS" selects open entries whose due date is before today.
+                var hoje = DateTime.Today;
                 registros = registros.Where(p => p.data_vencimento >= SelecaoFiltroContasPagar.DataInicialAtual
                     && p.data_vencimento <= SelecaoFiltroContasPagar.DataFinalAtual
                     && (!SeparaEmpresa || p.codi_empresa == CodigoEmpresa)
                     && (SelecaoFiltroContasPagar.SituacaoAtual == "TODAS"
-                        || ((SelecaoFiltroContasPagar.SituacaoAtual == "A PAGAR"
-                            || SelecaoFiltroContasPagar.SituacaoAtual == "VENCIDAS") && p.valo_aberto > 0)
+                        || (SelecaoFiltroContasPagar.SituacaoAtual == "A PAGAR" && p.valo_aberto > 0)
+                        || (SelecaoFiltroContasPagar.SituacaoAtual == "VENCIDAS" && p.valo_aberto > 0 && p.data_vencimento < hoje)
                         || (SelecaoFiltroContasPagar.SituacaoAtual == "PAGAS" && p.valo_aberto == 0)));
 
                 if (SelecaoFiltroContasPagar.CentroDeCustoAtual > 0)
@@ -105,8 +105,8 @@ namespace Cash.Movimento.ContasPagar
         {
             Contexto = new CashEntidades(Login.ConexaoStringCash);
             // Entries are restricted to the registered company only when this parameter is
-            // anything other than "S".
-            SeparaEmpresa = GerenciadorParametros.ObterParametro(EmpresaRegistrada, Parametros.A10_UtilizarMovimentosSeparativosPorEmpresaNumeroBaseEList) != "S";
+            // "S".
+            SeparaEmpresa = GerenciadorParametros.ObterParametro(EmpresaRegistrada, Parametros.A10_UtilizarMovimentosSeparativosPorEmpresaNumeroBaseEList) == "S";
 
             var colunas = new List<DataGridColumn>
                               {
