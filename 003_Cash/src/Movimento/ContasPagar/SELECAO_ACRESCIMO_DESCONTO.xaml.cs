@@ -206,9 +206,9 @@ namespace Cash.Movimento.ContasPagar
             valorAcrescimosLabel.Content = String.Format("{0:c}", acrescimos);
             valorDescontosLabel.Content = String.Format("{0:c}", descontos);
             valorLiquidoLabel.Content = String.Format("{0:c}", ((ContaPagar.valo_documento + acrescimos) - descontos));
-            // The Novo button hides when the net amount reaches zero. This overrides the
-            // valo_aberto check made in the constructor.
-            novoAcrescimoDescontoButton.Visibility = (((ContaPagar.valo_documento + acrescimos) - descontos) == 0) ? Visibility.Collapsed : Visibility.Visible;
+            // The Novo button hides when the net amount reaches zero or the account has nothing
+            // open, matching the valo_aberto check made in the constructor.
+            novoAcrescimoDescontoButton.Visibility = (ContaPagar.valo_aberto == 0 || ((ContaPagar.valo_documento + acrescimos) - descontos) == 0) ? Visibility.Collapsed : Visibility.Visible;
         }
 
         
