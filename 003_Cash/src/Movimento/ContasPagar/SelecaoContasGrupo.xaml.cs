@@ -216,6 +216,8 @@ namespace Cash.Movimento.ContasPagar
                 if (conta.obse_documento.Length > 150)
                     conta.obse_documento = conta.obse_documento.Substring(0, 140) + "...";
 
+                Contexto.cash_conta_pagar.AddObject(conta);
+
                 Contexto.SaveChanges();
 
                 SelecaoSucesso.Invoke(null, null);
