@@ -82,7 +82,7 @@ namespace Cash.Movimento.ContasPagar
                 // The company default is an index into Tipos, so it depends on the D, C, H order
                 // above. Int32.Parse throws on a non-numeric value.
                 string valorLocal = GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_FORMA_PAGAMENTO_PADRAO_CONTAS_PAGAR);
-                if (!string.IsNullOrEmpty(valorLocal))
+                if (!string.IsNullOrEmpty(valorLocal) && Int32.Parse(valorLocal) >= 0 && Int32.Parse(valorLocal) < Tipos.Count)
                     totalizadorListBox.SelectedIndex = Int32.Parse(valorLocal);
                 else totalizadorListBox.SelectedIndex = 0;
             }
@@ -106,7 +106,8 @@ namespace Cash.Movimento.ContasPagar
                 var itemSelecionado = (ListBoxItem)totalizadorListBox.ItemContainerGenerator.ContainerFromIndex(totalizadorListBox.SelectedIndex);
 
                 var tRequest = new TraversalRequest(FocusNavigationDirection.Next);
-                itemSelecionado.MoveFocus(tRequest);
+                if (itemSelecionado != null)
+                    itemSelecionado.MoveFocus(tRequest);
             }
             else if (e.Key == Key.Up)
             {
@@ -115,7 +116,8 @@ namespace Cash.Movimento.ContasPagar
                 var itemSelecionado = (ListBoxItem)totalizadorListBox.ItemContainerGenerator.ContainerFromIndex(totalizadorListBox.SelectedIndex);
 
                 var tRequest = new TraversalRequest(FocusNavigationDirection.Previous);
-                itemSelecionado.MoveFocus(tRequest);
+                if (itemSelecionado != null)
+                    itemSelecionado.MoveFocus(tRequest);
             }
             else if (e.Key == Key.Return)
             {
@@ -143,6 +145,7 @@ namespace Cash.Movimento.ContasPagar
             e.Handled = true;
 
             TipoSelecionado = totalizadorListBox.SelectedItem.ToString();
+            SelecionadoComSucesso = true;
 
             try
             {
