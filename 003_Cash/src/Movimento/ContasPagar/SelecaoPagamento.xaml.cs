@@ -19,8 +19,8 @@ namespace Cash.Movimento.ContasPagar
     public partial class SelecaoPagamento : Window
     {
         /// <summary>
-        /// These are payments taken off the list in this window. Each deletion processes the whole
-        /// list again.
+        /// These are payments taken off the list in this window. Each deletion processes only the
+        /// payment being deleted.
         /// </summary>
         public ObservableCollection<cash_conta_pagar_pagamento> PagamentosARemover;
         public static cash_conta_pagar ContaPagar;
@@ -167,31 +167,32 @@ namespace Cash.Movimento.ContasPagar
 
                 PagamentosARemover.Add(itemPagamento.Pagamento);
 
+                var removidos = new List<cash_conta_pagar_pagamento> { itemPagamento.Pagamento };
+
                 try
                 {
-                    // All of PagamentosARemover is processed, not just the item being deleted. A
-                    // payment kept from an earlier deletion in this window is processed again, so
-                    // its first linked entry gets one more reversal.
-                    foreach (cash_conta_pagar_pagamento pagamento in PagamentosARemover.Where(p => p.tipo_pagamento == "C"))
+                    // Only the item being deleted is processed, so payments removed earlier in
+                    // this window are not reversed again.
+                    foreach (cash_conta_pagar_pagamento pagamento in removidos.Where(p => p.tipo_pagamento == "C"))
                         if (pagamento.cash_conta_corrente.Any())
                             Movimento.ContaCorrente.GerenciadorContaCorrente.GeraEstorno(pagamento.cash_conta_corrente.First());
 
-                    if (PagamentosARemover.Any(p => p.tipo_pagamento == "D"))
+                    if (removidos.Any(p => p.tipo_pagamento == "D"))
                     {
-                        foreach (cash_conta_pagar_pagamento pagamento in PagamentosARemover.Where(p => p.tipo_pagamento == "D"))
+                        foreach (cash_conta_pagar_pagamento pagamento in removidos.Where(p => p.tipo_pagamento == "D"))
                             if (pagamento.cash_caixa_diario.Any())
                                 GerenciadorCaixaDiario.GeraEstorno(Contexto, pagamento.cash_caixa_diario.First());
                     }
 
-                    foreach (cash_conta_pagar_pagamento pagamento in PagamentosARemover.Where(p => p.tipo_pagamento == "H" && p.cash_cheque_proprio != null))
+                    foreach (cash_conta_pagar_pagamento pagamento in removidos.Where(p => p.tipo_pagamento == "H" && p.cash_cheque_proprio != null))
                         pagamento.cash_cheque_proprio.stat_cancelado = true;
 
                     // Each payment that debited the supplier's account gets a credit entry that
                     // reverses the first debit. The foreign keys are zeroed so the clone is not
                     // tied to the removed payment, the caixa or the conta corrente.
-                    if (PagamentosARemover.Any(p => p.cash_conta_cliente.Any()))
+                    if (removidos.Any(p => p.cash_conta_cliente.Any()))
                     {
-                        foreach (cash_conta_pagar_pagamento pagamento in PagamentosARemover.Where(p => p.cash_conta_cliente.Any()))
+                        foreach (cash_conta_pagar_pagamento pagamento in removidos.Where(p => p.cash_conta_cliente.Any()))
                         {
                             cash_conta_cliente clienteOriginal = pagamento.cash_conta_cliente.FirstOrDefault();
 
@@ -367,10 +368,12 @@ namespace Cash.Movimento.ContasPagar
             catch (Exception ex)
             {
                 ExcecaoValrazo.mostrarMensagem("Falha ao PROSSEGUIR PAGAMENTO.", null, ex, false);
+
+                return;
             }
 
-            // This is also reached after an exception in the try block; the error message is shown
-            // and the window still closes.
+            // After an exception in the try block the error message is shown and the window stays
+            // open.
             Close();
         }
 
