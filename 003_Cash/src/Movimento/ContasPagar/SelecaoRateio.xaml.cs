@@ -184,6 +184,8 @@ namespace Cash.Movimento.ContasPagar
 
 			if(item != null)
 				lancamentosPanel.Children.Remove(item);
+
+			AtualizaTotais();
 		}
 
 		private void novoRateioButton_Click(object sender, RoutedEventArgs e)
@@ -296,16 +298,20 @@ namespace Cash.Movimento.ContasPagar
 			if(cc.Count == 0)
 				return;
 			
+			short?              contaSelecionadaPrimeiro  = (short?)((SelecaoRateioItem)lancamentosPanel.Children[0]).contaOperacionalComboBox.SelectedValue;
+			
+			if(!contaSelecionadaPrimeiro.HasValue)
+				return;
+			
 			// This drops the first entry of the vehicle/machine list, so it gets no share. It
 			// changes the list object that the first line's combo box holds as its ItemsSource.
 			cc.RemoveAt(0);
 
 			decimal             valorRateio               = ContaPagar.valo_liquido.Value;
 			// The first line's cost center and operational account are read before the panel is
-			// cleared, and copied onto every generated line. contaSelecionadaPrimeiro.Value throws
-			// if no account is selected on that line.
+			// cleared, and copied onto every generated line. Nothing is changed if no account is
+			// selected on that line.
 			short?              centroSelecionadoPrimeiro = (short?)((SelecaoRateioItem)lancamentosPanel.Children[0]).centroCustoComboBox.SelectedValue;
-			short?              contaSelecionadaPrimeiro  = (short?)((SelecaoRateioItem)lancamentosPanel.Children[0]).contaOperacionalComboBox.SelectedValue;
 			
 			Rateios.Clear();
 			lancamentosPanel.Children.Clear();
