@@ -257,7 +257,7 @@ using static Titanium.Login;
                             // proportion.
                             if (contadorLancamentos != qtdeItens)
                                 valorCalculaDeducaoAcrescimo =
-                                        Math.Round((((contaPagar.valo_aberto - itemDeducaoAcrescimo.valo_dedu_acres) / agrupamentoAtual.valo_documento) * deducaoAcrescimo).Value, 2);
+                                        Math.Round((((contaPagar.valo_aberto + (loopItem == 1 ? -itemDeducaoAcrescimo.valo_dedu_acres : itemDeducaoAcrescimo.valo_dedu_acres)) / agrupamentoAtual.valo_documento) * deducaoAcrescimo).Value, 2);
                             itemDeducaoAcrescimo.valo_dedu_acres = valorCalculaDeducaoAcrescimo;
                         }
 
@@ -422,6 +422,7 @@ using static Titanium.Login;
                     Contexto.cash_conta_pagar.FirstOrDefault(p => p.codi_conta_pagar == contaPagar.codi_conta_pagar);
                 if (contaPagarBanco != null)
                 {
+                    contaPagarBanco.codi_agrupamento = 0;
                     // The grouping's S and U rows are deleted before the bill's balances are
                     // recomputed. This way the bill goes back to its value without the grouping
                     // share.
