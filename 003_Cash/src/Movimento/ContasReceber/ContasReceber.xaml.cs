@@ -435,7 +435,7 @@ namespace Cash.Movimento.ContasReceber
                                     // rounded to 2 places. Example: 300 at 5% gives 15.00.
                                     var valor = Math.Round(vend.valo_recorrencia * vend.perc_comissao / 100, 2);
                                     var clienteNome = itemAtual.geral_relacionamento.nome_razao_social;
-                                    if (!clienteNome.Contains(itemAtual.geral_relacionamento.nome_fantasia)) clienteNome += "/" + itemAtual.geral_relacionamento.nome_fantasia;
+                                    if (!string.IsNullOrEmpty(itemAtual.geral_relacionamento.nome_fantasia) && !clienteNome.Contains(itemAtual.geral_relacionamento.nome_fantasia)) clienteNome += "/" + itemAtual.geral_relacionamento.nome_fantasia;
                                     var folhaPagamento = new cash_folha_pagamento
                                     {
                                         codi_empresa = itemAtual.codi_empresa,
@@ -495,10 +495,10 @@ namespace Cash.Movimento.ContasReceber
                 else
                 {
                     // Caso o mesmo tenha sido parcialmente pago, retira o lançamento da folha!
-                    var folhaPagamentoComissao = Contexto.cash_folha_pagamento.FirstOrDefault(p => p.codi_conta_receber == itemAtual.codi_conta_receber);
-                    if (folhaPagamentoComissao != null)
+                    var folhasPagamentoComissao = Contexto.cash_folha_pagamento.Where(p => p.codi_conta_receber == itemAtual.codi_conta_receber).ToList();
+                    if (folhasPagamentoComissao.Any())
                     {
-                        Contexto.cash_folha_pagamento.DeleteObject(folhaPagamentoComissao);
+                        foreach (var folhaPagamentoComissao in folhasPagamentoComissao) Contexto.cash_folha_pagamento.DeleteObject(folhaPagamentoComissao);
                         Contexto.SaveChanges();
                     }
                 }
@@ -661,7 +661,7 @@ namespace Cash.Movimento.ContasReceber
                     diferenca = rateios.Sum(p => p.valo_rateio) - itemConta.valo_liquido;
                     // Proportional division can leave a cent of rounding, so any remainder goes
                     // onto the last share to make the shares sum exactly to valo_liquido.
-                    if (diferenca != 0) rateios.ElementAt(rateios.Count() - 1).valo_rateio += diferenca;
+                    if (diferenca != 0) rateios.ElementAt(rateios.Count() - 1).valo_rateio -= diferenca;
                     Contexto.SaveChanges();
                 }
 
@@ -709,7 +709,7 @@ namespace Cash.Movimento.ContasReceber
                     diferenca = somaRateios - itemConta.valo_liquido;
                     // Any rounding remainder goes onto the last share, so the shares always sum
                     // exactly to valo_liquido.
-                    if (diferenca != 0) rateios.ElementAt(rateios.Count() - 1).valo_rateio += diferenca;
+                    if (diferenca != 0) rateios.ElementAt(rateios.Count() - 1).valo_rateio -= diferenca;
                     Contexto.SaveChanges();
                 }
 
@@ -754,7 +754,7 @@ namespace Cash.Movimento.ContasReceber
                     }
                     somaRateios = rateios.Sum(p => p.valo_rateio);
                     diferenca = somaRateios - itemConta.valo_liquido;
-                    if (diferenca != 0) rateios.ElementAt(rateios.Count() - 1).valo_rateio += diferenca;
+                    if (diferenca != 0) rateios.ElementAt(rateios.Count() - 1).valo_rateio -= diferenca;
                     Contexto.SaveChanges();
                 }
 
@@ -797,7 +797,7 @@ namespace Cash.Movimento.ContasReceber
                     }
                     somaRateios = rateios.Sum(p => p.valo_rateio);
                     diferenca = somaRateios - itemConta.valo_liquido;
-                    if (diferenca != 0) rateios.ElementAt(rateios.Count() - 1).valo_rateio += diferenca;
+                    if (diferenca != 0) rateios.ElementAt(rateios.Count() - 1).valo_rateio -= diferenca;
                     Contexto.SaveChanges();
                 }
 
