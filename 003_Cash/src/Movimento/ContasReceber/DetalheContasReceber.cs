@@ -52,10 +52,15 @@ namespace Cash.Movimento.ContasReceber
                 detalheBase.iniciaVisualizacao(itemEdicao);
                 cash_conta_receber conta = itemEdicao as cash_conta_receber;
              
-                    // ApenasVisualizacao is read inside the constructor, so setting it after
-                    // construction does not hide the button.
+                    // ApenasVisualizacao is read again when the control loads, so it may be set
+                    // after construction.
                     if (ApenasVisualizacao || conta.cash_conta_receber_recebimento.Count > 0)
                         detalheBase.alterarButton.Visibility = Visibility.Hidden;
+                    this.Loaded += (s, e) =>
+                    {
+                        if (ApenasVisualizacao)
+                            detalheBase.alterarButton.Visibility = Visibility.Hidden;
+                    };
 
                 // Grouped receivables stay read-only, whatever their receipts.
                 if (conta.codi_agrupamento > 0)
