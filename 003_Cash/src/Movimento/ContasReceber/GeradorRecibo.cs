@@ -113,12 +113,11 @@ namespace Cash.Movimento.ContasReceber
                 {
                     foreach (var item in ContaReceberAtual.cash_conta_receber_recebimento)
                     {
-                        // Modalities 1 and 2 assign rather than add, so if several cash or card
-                        // payments exist only the last one iterated is printed and counted in the
-                        // total. Cheque (5) and current account (13) accumulate with +=. Any other
+                        // Modalities 1 and 2 accumulate into the cash amount, and cheque (5) and
+                        // current account (13) accumulate with +=. Any other
                         // modality is left out of the printed amounts and out of the total.
                         if (item.nume_modalidade == 1 || item.nume_modalidade == 2) //DINHEIRO + CARTAO DE CREDITO
-                            valorEmDinheiro = item.valo_recebimento.Value;
+                            valorEmDinheiro += item.valo_recebimento.Value;
 
                         else if (item.nume_modalidade == 5) //CHEQUE
                             valorEmCheque += item.valo_recebimento.Value;
@@ -141,7 +140,7 @@ namespace Cash.Movimento.ContasReceber
                         // Same modality rules as the single-receivable loop. Here valo_recebimento
                         // is used directly, without .Value.
                         if (item.nume_modalidade == 1 || item.nume_modalidade == 2) //DINHEIRO 
-                            valorEmDinheiro = item.valo_recebimento;
+                            valorEmDinheiro += item.valo_recebimento;
 
                         else if (item.nume_modalidade == 5) //CHEQUE
                             valorEmCheque += item.valo_recebimento;
@@ -264,10 +263,10 @@ namespace Cash.Movimento.ContasReceber
                 {
                     foreach (var item in ContaReceberAtual.cash_conta_receber_recebimento)
                     {
-                        // Same assign-versus-add rule as in the 64-bit path: only the last cash or
+                        // Same modality rules as in the 64-bit path: every cash or
                         // card payment counts.
                         if (item.nume_modalidade == 1 || item.nume_modalidade == 2) //DINHEIRO + CARTAO DE CREDITO
-                            valorEmDinheiro = item.valo_recebimento.Value;
+                            valorEmDinheiro += item.valo_recebimento.Value;
 
                         else if (item.nume_modalidade == 5) //CHEQUE
                             valorEmCheque += item.valo_recebimento.Value;
@@ -287,7 +286,7 @@ namespace Cash.Movimento.ContasReceber
                     foreach (var item in AgrupamentoContaReceberAtual.cash_agrupamento_conta_receber_recebimento)
                     {
                         if (item.nume_modalidade == 1 || item.nume_modalidade == 2) //DINHEIRO 
-                            valorEmDinheiro = item.valo_recebimento;
+                            valorEmDinheiro += item.valo_recebimento;
 
                         else if (item.nume_modalidade == 5) //CHEQUE
                             valorEmCheque += item.valo_recebimento;
