@@ -257,10 +257,9 @@ namespace Cash.Movimento.ContasReceber.Relatorios
                             " com VENCIMENTO em " + contaReceber.data_vencimento.Value.ToShortDateString() + ", cujo valor Total é de  " + string.Format("{0:c}", contaReceber.valo_liquido) +
                                  ".\nObs./Histórico:" + contaReceber.obse_documento;
 
-            // obse_documento is dereferenced here with no null check, so a receivable with an NFe
-            // number and no observation throws. The NF number is appended only when the
-            // observation text does not already contain it, so it is not printed twice.
-            if (contaReceber.nume_nfe > 0 && !contaReceber.obse_documento.Contains(contaReceber.nume_nfe.ToString()))
+            // A missing observation is treated as empty text here. The NF number is appended only
+            // when the observation text does not already contain it, so it is not printed twice.
+            if (contaReceber.nume_nfe > 0 && !(contaReceber.obse_documento ?? "").Contains(contaReceber.nume_nfe.ToString()))
             { historico = historico + " NF " + contaReceber.nume_nfe.ToString(); }
 
             baixaTotalParcial = "BAIXA " + quitacao;
