@@ -57,10 +57,9 @@ namespace Cash.Movimento.ContasReceber
                 ToList().ForEach(r =>
                 {
                     var nomeRazaoSocial = r.nome_razao_social ?? "NÃO CADASTRADO";
-                    // This assumes nome_razao_social is not null whenever nome_fantasia is set.
-                    // The "NÃO CADASTRADO" fallback only covers the display text, not this
-                    // Contains call.
-                    if (!string.IsNullOrEmpty(r.nome_fantasia) && !r.nome_razao_social.Contains(r.nome_fantasia))
+                    // The Contains check uses the display text, which already holds the
+                    // "NÃO CADASTRADO" fallback when nome_razao_social is null.
+                    if (!string.IsNullOrEmpty(r.nome_fantasia) && !nomeRazaoSocial.Contains(r.nome_fantasia))
                         nomeRazaoSocial += " / " + r.nome_fantasia;
                     listaRelacionamentoFiltrada.Add(new ItemCaixaCombinacao { chaveNumerica = r.codi_relacionamento, texto = nomeRazaoSocial });
                 });
@@ -228,9 +227,11 @@ namespace Cash.Movimento.ContasReceber
 
         private void excluirItemButton_OnClick(object sender, RoutedEventArgs e)
         {
-            // This removes the item of the first selected cell, not the row whose "-" button was
-            // pressed. If no cell is selected, First() throws.
-            if (!(ItensAgrupamentoDataGrid.SelectedCells.First().Item is cash_agrupamento_conta_receber_item cfri)) return;
+            // This removes the row whose "-" button was pressed, or else the item of the first
+            // selected cell. Nothing is removed if there is neither.
+            var cfri = (sender as FrameworkElement)?.DataContext as cash_agrupamento_conta_receber_item
+                ?? (ItensAgrupamentoDataGrid.SelectedCells.Count > 0 ? ItensAgrupamentoDataGrid.SelectedCells[0].Item as cash_agrupamento_conta_receber_item : null);
+            if (cfri == null) return;
             ListaItensAgrupados.Remove(cfri);
             AtualizaTotais();
         }
@@ -256,9 +257,8 @@ namespace Cash.Movimento.ContasReceber
             if (ListaItensAgrupados == null || ListaItensAgrupados.Count == 0) return;
             MensagemStatus.ExibeStatus("Gravando o Agrupamento..." + ListaItensAgrupados.Count + " lançtos", CorFundo.AMARELO);
 
-            // The first and last items set the issue and due date range. The range is only correct
-            // because the items stay in the order the query returned them. The .Value reads
-            // require those dates to be set.
+            // The issue and due date range is taken from the earliest and latest dates among all
+            // grouped receivables. The .Value reads require those dates to be set.
             var primCodiContaReceber = ListaItensAgrupados.First().codi_conta_receber;
             cash_conta_receber primLancto =
                 Contexto.cash_conta_receber.FirstOrDefault(p => p.codi_conta_receber == primCodiContaReceber);
@@ -272,10 +272,12 @@ namespace Cash.Movimento.ContasReceber
             ca.codi_empresa = Login.EmpresaRegistrada.codi_empresa;
             ca.codi_relacionamento = CodigoRelacionamento;
             ca.data_agrupamento = DateTime.Today;
-            ca.data_emissao_inicial = primLancto.data_emissao.Value;
-            ca.data_emissao_final = ultLancto.data_emissao.Value;
-            ca.data_vencimento_inicial = primLancto.data_vencimento.Value;
-            ca.data_vencimento_final = ultLancto.data_vencimento.Value;
+            var codigosAgrupados = ListaItensAgrupados.Select(p => p.codi_conta_receber).ToList();
+            var lanctosAgrupados = Contexto.cash_conta_receber.Where(p => codigosAgrupados.Contains(p.codi_conta_receber)).ToList();
+            ca.data_emissao_inicial = lanctosAgrupados.Min(p => p.data_emissao).Value;
+            ca.data_emissao_final = lanctosAgrupados.Max(p => p.data_emissao).Value;
+            ca.data_vencimento_inicial = lanctosAgrupados.Min(p => p.data_vencimento).Value;
+            ca.data_vencimento_final = lanctosAgrupados.Max(p => p.data_vencimento).Value;
             ca.data_vencimento = DateTime.Today;
             ca.situ_conta = "A RECEBER";
             ca.obse_documento = "Agrupamento gerado pela operação 'AGRUPA E BAIXA'";
