@@ -52,7 +52,7 @@ namespace Cash.Movimento.ContasReceber
                                                            // does not already contain it. For example, "Alfa
                                                            // Ltda" with "Alfa" stays "Alfa Ltda", while "Loja
                                                            // Beta" gives "Alfa Ltda / Loja Beta".
-                                                           if (!string.IsNullOrEmpty(r.nome_fantasia) && !r.nome_razao_social.Contains(r.nome_fantasia)) relacao = relacao + " / " + r.nome_fantasia;
+                                                           if (!string.IsNullOrEmpty(r.nome_fantasia) && (r.nome_razao_social == null || !r.nome_razao_social.Contains(r.nome_fantasia))) relacao = relacao + " / " + r.nome_fantasia;
                                                            listaRelacionamentoFiltrada.Add(new ItemCaixaCombinacao() { chaveNumerica = r.codi_relacionamento, texto = relacao });
                                                        }
                 );
@@ -190,9 +190,10 @@ namespace Cash.Movimento.ContasReceber
 
         private void excluirItemButton_OnClick(object sender, RoutedEventArgs e)
         {
-            // A cell must be selected, or First throws. The item is removed from the list only:
+            // Nothing happens when no cell is selected. The item is removed from the list only:
             // its database row and mark stay, but processing walks this list, so the item is left
             // out.
+            if (((DataGridEditavel)ItensAgrupamentoDataGrid).SelectedCells.Count == 0) return;
             var itemExcluir = ((DataGridEditavel)ItensAgrupamentoDataGrid).SelectedCells.First().Item as cash_agrupamento_conta_receber_item;
             if (itemExcluir == null) return;
             ListaItensAgrupados.Remove(itemExcluir);
