@@ -32,10 +32,11 @@ namespace Cash.Movimento.ContasReceber
             // selected and focused so arrow keys and Enter work immediately.
             totalizadorListBox.Focus();
             totalizadorListBox.SelectedIndex = 0;
-            // The container is null if it has not been generated yet, and the next line would then
-            // throw.
+            // The container is null if it has not been generated yet, and focusing is then
+            // skipped.
             ListBoxItem item = totalizadorListBox.ItemContainerGenerator.ContainerFromItem(totalizadorListBox.SelectedValue) as ListBoxItem;
-            item.Focus();
+            if (item != null)
+                item.Focus();
         }
 
         private void SelecaoModalidade_OnActivated(object sender, EventArgs e)
@@ -61,6 +62,10 @@ namespace Cash.Movimento.ContasReceber
                 // handled and the list's own navigation does not run.
                 ListBoxItem uiContainer = (ListBoxItem)totalizadorListBox.ItemContainerGenerator.ContainerFromIndex(totalizadorListBox.SelectedIndex);
                 uiContainer.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
+                DependencyObject focado = Keyboard.FocusedElement as DependencyObject;
+                int novoIndice = focado == null ? -1 : totalizadorListBox.ItemContainerGenerator.IndexFromContainer(focado);
+                if (novoIndice >= 0)
+                    totalizadorListBox.SelectedIndex = novoIndice;
             }
             else if (e.Key == Key.Up)
             {
@@ -68,6 +73,10 @@ namespace Cash.Movimento.ContasReceber
 
                 ListBoxItem uiContainer = (ListBoxItem)totalizadorListBox.ItemContainerGenerator.ContainerFromIndex(totalizadorListBox.SelectedIndex);
                 uiContainer.MoveFocus(new TraversalRequest(FocusNavigationDirection.Previous));
+                DependencyObject focado = Keyboard.FocusedElement as DependencyObject;
+                int novoIndice = focado == null ? -1 : totalizadorListBox.ItemContainerGenerator.IndexFromContainer(focado);
+                if (novoIndice >= 0)
+                    totalizadorListBox.SelectedIndex = novoIndice;
             }
             else if (e.Key == Key.Return)
             {
