@@ -71,9 +71,9 @@ namespace Cash.Movimento.ContasReceber
                     Rateio.codi_veiculo_maquina = contaReceber.geral_relacionamento.codi_veiculo_maquina;
                 }
 
-                // This overwrites the cost centre just copied from the relationship whenever the
-                // combo has any item, so a new row always starts on the first listed cost centre.
-                if (centroCustoComboBox.Items.Count > 0) Rateio.codi_centro_custo = (centroCustoComboBox.Items[0] as ItemCaixaCombinacao).chaveNumerica;
+                // The first listed cost centre is used only when the relationship did not supply
+                // one.
+                if (Rateio.codi_centro_custo.EstaNuloOuZero() && centroCustoComboBox.Items.Count > 0) Rateio.codi_centro_custo = (centroCustoComboBox.Items[0] as ItemCaixaCombinacao).chaveNumerica;
 
                 // Called directly with null arguments to rebuild the operating-account and vehicle
                 // lists for the default cost centre; the handler reads only Rateio, so the nulls
@@ -87,7 +87,7 @@ namespace Cash.Movimento.ContasReceber
 
             // Deleting is offered only for rows already saved, so this also re-hides the button
             // for new rows after the read-only block.
-            excluirButton.Visibility = Rateio.codi_conta_receber_rateio > 0 ? Visibility.Visible : Visibility.Collapsed;
+            excluirButton.Visibility = !somenteLeitura && Rateio.codi_conta_receber_rateio > 0 ? Visibility.Visible : Visibility.Collapsed;
         }
 
         private void SelecaoRateioItem_OnLoaded(object sender, RoutedEventArgs e)
