@@ -145,10 +145,6 @@ namespace Cash.Movimento.ContasReceberAgrupamento
                 }
             }
             
-            // This is reached only after all checks pass. It writes to the entity tracked by the
-            // shared context, so it is stored only when that context is saved.
-            contaReceber.codi_agrupamento = ItemAtual.codi_agrupamento_conta_receber;
-            
             return true;
         }
 
@@ -157,8 +153,14 @@ namespace Cash.Movimento.ContasReceberAgrupamento
             // This validates again because F9 can be pressed while the textbox still has focus,
             // when LostKeyboardFocus has not fired. The window closes whether or not validation
             // passed.
+            // The receivable is linked to the grouping only once confirmed, since a link set by the
+            // first validation would make this one refuse it as already grouped. It is stored when
+            // the shared context is saved.
             if (ValidarContaAReceber())
+            {
+                Contexto.cash_conta_receber.First(p => p.codi_conta_receber == ItemAtual.codi_conta_receber).codi_agrupamento = AgrupamentoAtual.codi_agrupamento_conta_receber;
                 SelecaoSucesso(null,null);
+            }
             Close();
         }
     }
