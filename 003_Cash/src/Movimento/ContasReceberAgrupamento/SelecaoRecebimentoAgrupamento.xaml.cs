@@ -149,6 +149,15 @@ namespace Cash.Movimento.ContasReceberAgrupamento
                                              RecebimentoGravado(null, null);
                                          };
 
+            if (!IsLoaded)
+            {
+                ContentRendered += (s, a) =>
+                                   {
+                                       itemRecebimento.meioDePagamentoComboBox.Focus();
+                                       KeyboardSimulator.KeyPress(System.Windows.Forms.Keys.Return);
+                                   };
+                return;
+            }
             itemRecebimento.meioDePagamentoComboBox.Focus();
             // Sends a real Return key press to the focused payment combo box, so the row starts in
             // edit mode as if the user had pressed Enter.
