@@ -240,6 +240,10 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe {
                 if (contaReceber == null)
                     continue;
 
+                var valorBaseConta = contaReceber.valo_aberto
+                    - contaReceber.cash_conta_receber_dedu_acres.Where(p => p.tipo_dedu_acres == "S").Sum(p => p.valo_dedu_acres)
+                    + contaReceber.cash_conta_receber_dedu_acres.Where(p => p.tipo_dedu_acres == "U").Sum(p => p.valo_dedu_acres);
+
                 for (var tipoDeducaoAcrescimo = 1; tipoDeducaoAcrescimo <= 2; tipoDeducaoAcrescimo++) {
 
                     valor = tipoDeducaoAcrescimo == 1
@@ -293,12 +297,13 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe {
                                 p => p.tipo_dedu_acres == tipoDeducaoAcr);
 
                         // When a share of this type already exists, the base is the bill's open
-                        // value minus that recorded share. The entry is then updated in place, so
+                        // value with its recorded "S" and "U" shares taken back out, as read
+                        // before this save changed them. The entry is then updated in place, so
                         // a second save does not add a second "S" or "U" entry.
                         if (itensRealizado != itensTotal)
                             novoValor =
                                 Math.Round(
-                                    (decimal) (((contaReceber.valo_aberto - dedu.valo_dedu_acres)/
+                                    (decimal) ((valorBaseConta/
                                      agrupamentoAdicionado.valo_documento)*
                                     valor), 2);
                         else
