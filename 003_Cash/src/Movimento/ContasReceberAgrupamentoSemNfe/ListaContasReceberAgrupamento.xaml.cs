@@ -217,7 +217,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
                 foreach (var rateioContaReceber in contaReceberRateios)
                 {
                     rateioContaReceber.valo_rateio = rateioContaReceber.valo_rateio +
-                        (rateioEmpresa * rateioContaReceber.valo_rateio) / contaReceberRateioTotalAlocadoEmpresa;
+                        (contaReceberRateioTotalAlocadoEmpresa == 0 ? 0 : (rateioEmpresa * rateioContaReceber.valo_rateio) / contaReceberRateioTotalAlocadoEmpresa);
                 }
 
                 contaReceberRateioTotalAlocadoEmpresa = contaReceberRateios.Sum(p => p.valo_rateio);
