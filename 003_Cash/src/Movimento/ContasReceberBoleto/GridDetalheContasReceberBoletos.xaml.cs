@@ -26,10 +26,10 @@ namespace Cash.Movimento.ContasReceberBoleto
         public UIElement PrimeiroCampo => data_emissaoTextBox;
 
         /// <summary>
-        /// The view is static, so all instances share the one passed to the most recently built
-        /// panel. ViewAtual returns that shared view.
+        /// The view belongs to each instance and is the one passed to its constructor.
+        /// ViewAtual returns that view.
         /// </summary>
-        static System.Windows.Data.BindingListCollectionView View;
+        System.Windows.Data.BindingListCollectionView View;
         public System.Windows.Data.BindingListCollectionView ViewAtual { get { return View; } }
         public System.Windows.Controls.Panel ContainerCampos => camposGrid;
 
