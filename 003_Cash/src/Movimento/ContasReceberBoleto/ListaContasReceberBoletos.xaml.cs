@@ -259,8 +259,12 @@ namespace Cash.Movimento.ContasReceberBoleto
 
             var relacionamento = "";
             if (contaReceber != null) relacionamento = contaReceber.geral_relacionamento.nome_razao_social.Replace("/", " ").RemoveAcentos().Trunca(20);
-            // contaReceber is dereferenced here even when it is null, such as for slips created
-            // from a return with no receivable.
+            // Slips with no receivable, such as those created from a return, have no file to open.
+            if (contaReceber == null)
+            {
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", este Boleto não tem Conta a Receber vinculada. Não há arquivo de boleto para abrir.", CorFundo.AMARELO);
+                return;
+            }
             var nomeArquivoBoleto = (relacionamento.RemoveAcentos() + " Boleto " + itemAtual.nume_boleto + " Vencto " + contaReceber.data_vencimento.Value.ToShortDateString().Replace("/", "-")).Replace(" ", "_");
             if (Login.BancoAdmValrazo)
             {
@@ -402,6 +406,7 @@ namespace Cash.Movimento.ContasReceberBoleto
             short.TryParse(bancoDestino.nume_codigo_compensacao, out codigoBanco);
 
             var NovosBoletos = new Boleto2Net.Boletos();
+            var listaBoletoEnviados = new List<cash_boleto_cobranca>();
             foreach (var itemBoleto in listaBoletoGravar)
             {
                 NovosBoletos.Banco = Boleto2Net.Banco.Instancia(codigoBanco);
@@ -417,6 +422,7 @@ namespace Cash.Movimento.ContasReceberBoleto
                         if (boletoGerado != null)
                         {
                             NovosBoletos.Add(boletoGerado.Boleto);
+                            listaBoletoEnviados.Add(itemBoleto);
                         }
                     }
                 }
@@ -460,10 +466,10 @@ namespace Cash.Movimento.ContasReceberBoleto
             }
 
             var nomeArquivoAtualizarLancamento = GerenciadorArquivos.ObterNomeDoArquivo(arquivoRemessa);
-            foreach (var p in listaBoletoGravar)
+            foreach (var p in listaBoletoEnviados)
             {
-                // The name is truncated to 35 characters to fit the column. Slips leave the
-                // "Enviar" state, so they will not go out again.
+                // The name is truncated to 35 characters to fit the column. Slips written to the
+                // file leave the "Enviar" state, so they will not go out again.
                 p.nome_arquivo_remessa = nomeArquivoAtualizarLancamento.Trunca(35);
                 p.data_remessa = DateTime.Today;
                 p.situ_boleto = "R"; //REMETIDO
@@ -583,16 +589,19 @@ namespace Cash.Movimento.ContasReceberBoleto
                                     codi_banco_caixa = contaBanco.codi_banco_caixa, 
                                     nosso_numero = nossoNumero, 
                                     valo_boleto = valorBoletoArquivo,
+                                    nume_boleto = nossoNumero,
                                     obse_retorno = "Boleto NÃO LOCALIZADO NO SISTEMA"
                                 };
+                                Contexto.cash_boleto_cobranca.AddObject(boletoExistente);
                             }
                             else
                             {
                                 // Slips already in L or X keep their state, so reprocessing the
                                 // same file does not record the payment twice. An empty
                                 // situ_boleto also matches, because every string contains the
-                                // empty string.
-                                if ("LX".Contains(boletoExistente.situ_boleto)) continue; // PULA O BOLETO SE ESTIVER LIQUIDADO OU BAIXADO
+                                // empty string. A slip stored from an earlier return with no
+                                // status set (null) is updated like any other.
+                                if (boletoExistente.situ_boleto != null && "LX".Contains(boletoExistente.situ_boleto)) continue; // PULA O BOLETO SE ESTIVER LIQUIDADO OU BAIXADO
                             }
 
                             boletoExistente.stat_retorno = statusRetorno;
@@ -605,10 +614,9 @@ namespace Cash.Movimento.ContasReceberBoleto
                             boletoExistente.valo_despesa_cobranca = valorTarifa;
                             boletoExistente.valo_recebido = valorPago;
 
-                            // Any non-blank payer allegation text marks the slip liquidated even
-                            // when the status code is not 06. These checks run in order, so 06
-                            // wins over 02, 03 and 09.
-                            if (statusRetorno == "06" || alegacaoSacado.Trim().Length > 0)//BOLETO LIQUIDADO
+                            // Only status code 06 marks the slip liquidated. These checks run in
+                            // order, so 06 wins over 02, 03 and 09.
+                            if (statusRetorno == "06")//BOLETO LIQUIDADO
                             {
                                 boletoExistente.situ_boleto = "L";
                                 boletoExistente.obse_retorno = "Liquidado";
@@ -786,10 +794,20 @@ namespace Cash.Movimento.ContasReceberBoleto
                     // Any exception before this leaves the database untouched.
                     Contexto.SaveChanges();
                 }
-                catch (Exception ex) { ExcecaoValrazo.mostrarMensagem("Erro ao ler o arquivo retorno", null, ex); }
+                catch (Exception ex) { DescartaAlteracoes(); ExcecaoValrazo.mostrarMensagem("Erro ao ler o arquivo retorno", null, ex); }
             };
             selecaoRetorno.ShowDialog();
             ListaBaseTela.TextoPesquisaTextBox.Focus();
+        }
+
+        private void DescartaAlteracoes()
+        {
+            foreach (var entrada in Contexto.ObjectStateManager.GetObjectStateEntries(System.Data.EntityState.Added | System.Data.EntityState.Modified).ToList())
+            {
+                if (entrada.IsRelationship || entrada.Entity == null) continue;
+                if (entrada.State == System.Data.EntityState.Added) Contexto.Detach(entrada.Entity);
+                else Contexto.Refresh(System.Data.Objects.RefreshMode.StoreWins, entrada.Entity);
+            }
         }
         #endregion
 
