@@ -35,10 +35,14 @@ namespace Cash.Movimento.ContasReceberBoleto
 
             InitializeComponent();
             DataContext = this;
-            // Activated fires on every activation, including each Show after Hide, so these
-            // defaults are applied again every time.
+            // Activated fires on every activation; these defaults are applied only on the first
+            // activation after each Show, so returning from an alert or another application keeps edits.
+            var padroesAplicados = false;
+            IsVisibleChanged += (sender, args) => { if (!IsVisible) padroesAplicados = false; };
             Activated += (sender, args) =>
             {
+                if (padroesAplicados) return;
+                padroesAplicados = true;
                 // Lists only accounts that have a next slip number.
                 contaBancariaComboBox.ItemsSource =
                     new BancoCaixaItem(p => !string.IsNullOrEmpty(p.nume_proximo_boleto), null).ListaItens;
@@ -60,7 +64,7 @@ namespace Cash.Movimento.ContasReceberBoleto
                     }
 
                 }
-                    // The start date resets to today on every activation. If no slip was issued
+                    // The start date resets to today on each Show. If no slip was issued
                     // today or later, it moves back to the latest issue date so the initial range
                     // is not empty.
                     DataInicial = DateTime.Today;
