@@ -96,18 +96,20 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         continue;
 
                     // An account already in the list, for example one added earlier as a parent,
-                    // is skipped here. Its own allocations are then not added to it again.
+                    // gets its own allocations added to the slot it already has.
                     if (contasOperacionais.Any(p => p == registro.Conta))
-                        continue;
+                        valoresConta[contasOperacionais.IndexOf(registro.Conta)] += registro.Valor;
+                    else
+                    {
+                        contasOperacionais.Add(registro.Conta);
+                        valoresConta.Add(registro.Valor);
+                    }
 
                     // The account is read from the shared context, which was just refreshed from
                     // the store. Parent lookup therefore starts from current database values
                     // rather than from possibly stale cached ones.
                     var contaOperacional = Titanium.Login.ContextoTitanium.cash_conta_operacional
                         .First(p => p.codi_conta_operacional == registro.Conta.codi_conta_operacional);
-
-                    contasOperacionais.Add(registro.Conta);
-                    valoresConta.Add(registro.Valor);
 
                     // Processamento da hierarquia (3 níveis acima)
                     for (short nivel = 3; nivel > 0; nivel--)
@@ -121,6 +123,10 @@ namespace Cash.Movimento.RelatoriosGerenciais
 
                         cpai.nome_conta_operacional = contaPai.nome_conta_operacional;
                         cpai.nume_nivel_quarto = contaPai.nume_nivel_quarto;
+
+                        // A group account with its own allocations is its own parent at its level,
+                        // and already holds its value.
+                        if (cpai == registro.Conta) continue;
 
                         if (contasOperacionais.Any(p => p == cpai))
                         {
@@ -198,11 +204,11 @@ namespace Cash.Movimento.RelatoriosGerenciais
                 if (codigoSafra > 0)
                 {
                     var safra = ctx.farms_safra.First(p => p.codi_safra == codigoSafra);
-                    // A missing area or sack count is treated as 1, so the per-unit figures fall
-                    // back to the plain totals instead of failing on null.
-                    var areaPlantada = (decimal)(safra.area_total_plantada ?? 1);
-                    var sacoTotal = safra.saco_total_colhido != null ? (int)safra.saco_total_colhido : 1;
-                    var sacoTotalSemente = safra.saco_total_semente_produzida != null ? (int)safra.saco_total_semente_produzida : 1;
+                    // A missing or zero area or sack count is treated as 1, so the per-unit figures
+                    // fall back to the plain totals instead of failing on null or zero.
+                    var areaPlantada = safra.area_total_plantada != null && safra.area_total_plantada != 0 ? (decimal)safra.area_total_plantada : 1;
+                    var sacoTotal = safra.saco_total_colhido != null && safra.saco_total_colhido != 0 ? (int)safra.saco_total_colhido : 1;
+                    var sacoTotalSemente = safra.saco_total_semente_produzida != null && safra.saco_total_semente_produzida != 0 ? (int)safra.saco_total_semente_produzida : 1;
 
                     // For example, outflows of 50,000.00 over 100 ha give a cost of 500.00 per ha.
                     // If inflows are 80,000.00, the profit is 300.00 per ha.
