@@ -424,7 +424,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                             var codigoContaSelecionada = cr.codi_banco_caixa.GetValueOrDefault();
                             decimal valorSelecionado = cr.valo_recebimento.GetValueOrDefault();
 
-                            if (cxs.Count > 1)
+                            if (cxs.Count > 1 && bancoDados.cash_banco_caixa.Any(p => p.codi_banco_caixa == codigoContaSelecionada))
                             {
                                 var contaSelecionada = bancoDados.cash_banco_caixa.FirstOrDefault(p => p.codi_banco_caixa == codigoContaSelecionada);
                                 BDRItem linhaProcura = Colecao.FirstOrDefault(p => p.balancoDre == "F" && p.grupo == 5 && p.subGrupo == 2 && p.titulo == "  ---> " + contaSelecionada.nume_codigo_reduzido + " " + contaSelecionada.nome_banco_caixa);
@@ -553,8 +553,9 @@ namespace Cash.Movimento.RelatoriosGerenciais
                             var contaSelecionada = bancoDados.cash_banco_caixa.FirstOrDefault(p => p.codi_banco_caixa == codigoContaSelecionada);
                             // When the payment has no account of its own, an own cheque ("H")
                             // takes the account of its cheque. Any other case with no account
-                            // leaves contaSelecionada null for the lookup below.
+                            // is listed under a placeholder account.
                             if (contaSelecionada == null && cp.tipo_pagamento == "H" && cp.cash_cheque_proprio != null) contaSelecionada = cp.cash_cheque_proprio.cash_banco_caixa;
+                            if (contaSelecionada == null) contaSelecionada = new cash_banco_caixa() { nome_banco_caixa = "?? CONTA NÃO INFORMADA" };
                             BDRItem linhaProcura = Colecao.FirstOrDefault(p => p.balancoDre == "F" && p.grupo == 11 && p.subGrupo == 2 && p.titulo == "  ---> " + contaSelecionada.nume_codigo_reduzido + " " + contaSelecionada.nome_banco_caixa);
                             if (linhaProcura == null)
                             {
@@ -604,6 +605,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                                 decimal valorSelecionado = iv.valo_liquido.GetValueOrDefault();
 
                                 var formaPagamento = bancoDados.cash_forma_pagamento.FirstOrDefault(p => p.codi_forma_pagamento == codigoFormaPagamento);
+                                if (formaPagamento == null) formaPagamento = new cash_forma_pagamento() { desc_forma_pagamento = "?? FORMA DE PAGAMENTO NÃO INFORMADA" };
                                 BDRItem linhaProcura = Colecao.FirstOrDefault(p => p.balancoDre == "V" && p.grupo == 12 && p.subGrupo == 1 && p.titulo == "  ---> " + formaPagamento.desc_forma_pagamento);
                                 if (linhaProcura == null)
                                 {
@@ -625,9 +627,8 @@ namespace Cash.Movimento.RelatoriosGerenciais
                                     // Client rows share the title of their payment-method row and
                                     // are told apart by codigoCliente. After sorting by title and
                                     // then descricaoItem, they appear under that method.
-                                    // codi_relacionamento_cliente.Value throws for a sale with no
-                                    // client.
-                                    BDRItem linhaProcura2 = Colecao.FirstOrDefault(p => p.balancoDre == "V" && p.grupo == 12 && p.subGrupo == 1 && p.titulo == "  ---> " + formaPagamento.desc_forma_pagamento && p.codigoCliente == iv.codi_relacionamento_cliente.Value);
+                                    // A sale with no client is grouped under code zero.
+                                    BDRItem linhaProcura2 = Colecao.FirstOrDefault(p => p.balancoDre == "V" && p.grupo == 12 && p.subGrupo == 1 && p.titulo == "  ---> " + formaPagamento.desc_forma_pagamento && p.descricaoItem != null && p.codigoCliente == iv.codi_relacionamento_cliente.GetValueOrDefault());
 
                                     if (linhaProcura2 == null)
                                     {
@@ -635,7 +636,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                                         // The leading non-breaking space keeps the indentation in
                                         // the report, where ordinary leading spaces may be
                                         // trimmed.
-                                        BDRItem linhaSFCPC = new BDRItem() { balancoDre = "V", grupo = 12, subGrupo = 1, titulo = "  ---> " + formaPagamento.desc_forma_pagamento, codigoCliente = iv.codi_relacionamento_cliente.Value, descricaoItem = "\u00A0            " + (relacionamento == null ? "?? Cliente" : relacionamento.nome_razao_social), valor = valorSelecionado };
+                                        BDRItem linhaSFCPC = new BDRItem() { balancoDre = "V", grupo = 12, subGrupo = 1, titulo = "  ---> " + formaPagamento.desc_forma_pagamento, codigoCliente = iv.codi_relacionamento_cliente.GetValueOrDefault(), descricaoItem = "\u00A0            " + (relacionamento == null ? "?? Cliente" : relacionamento.nome_razao_social), valor = valorSelecionado };
                                         Colecao.Add(linhaSFCPC);
                                     }
                                     else
@@ -688,7 +689,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                                         // that first product's code and name.
                                         if (produtosDetalhadosPorDepartamento)
                                         {
-                                            BDRItem linhaProcura3 = Colecao.FirstOrDefault(p => p.balancoDre == "V" && p.grupo == 13 && p.subGrupo == 1 && p.titulo == "  ---> " + nomeDepartamento);
+                                            BDRItem linhaProcura3 = Colecao.FirstOrDefault(p => p.balancoDre == "V" && p.grupo == 13 && p.subGrupo == 1 && p.titulo == "  ---> " + nomeDepartamento && p.descricaoItem != null);
                                             if (linhaProcura3 == null)
                                             {
                                                 BDRItem linhaSFCD = new BDRItem() { balancoDre = "V", grupo = 13, subGrupo = 1, titulo = "  ---> " + nomeDepartamento, codigoProduto = produto.codi_produto };
@@ -729,7 +730,8 @@ namespace Cash.Movimento.RelatoriosGerenciais
                                                 valorDescontoItem = (decimal)(iv.valo_desconto - acumuladoDesconto);
                                         }
 
-                                        acumuladoDesconto += ivi.valo_desconto.GetValueOrDefault();
+                                        acumuladoDesconto += valorDescontoItem;
+                                        posicao++;
                                     }
 
 
@@ -738,7 +740,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                                     // Department rows are matched by title. Products with no
                                     // product record or no department all fall under the "??"
                                     // title.
-                                    BDRItem linhaProcura2 = Colecao.FirstOrDefault(p => p.balancoDre == "V" && p.grupo == 13 && p.subGrupo == 1 && p.titulo == "  ---> " + nomeDepartamento);
+                                    BDRItem linhaProcura2 = Colecao.FirstOrDefault(p => p.balancoDre == "V" && p.grupo == 13 && p.subGrupo == 1 && p.titulo == "  ---> " + nomeDepartamento && p.descricaoItem == null);
                                     if (linhaProcura2 == null)
                                     {
                                         BDRItem linhaSFCD = new BDRItem() { balancoDre = "V", grupo = 13, subGrupo = 1, titulo = "  ---> " + nomeDepartamento, valor = valorSelecionado };
@@ -772,12 +774,13 @@ namespace Cash.Movimento.RelatoriosGerenciais
                                         var percetualItem = (decimal)ivi.valo_total / iv.valo_bruto;
                                         valorDescontoItem = Math.Round((decimal)(iv.valo_desconto * percetualItem), 2);
 
-                                        if (posicao == itens.Count)
+                                        if (posicao == itens.Count + itensNaoCad.Count)
                                         {
                                             if (acumuladoDesconto != iv.valo_desconto)
                                                 valorDescontoItem = (decimal)(iv.valo_desconto - acumuladoDesconto);
                                         }
-                                        acumuladoDesconto += ivi.valo_desconto;
+                                        acumuladoDesconto += valorDescontoItem;
+                                        posicao++;
                                     }
 
 
