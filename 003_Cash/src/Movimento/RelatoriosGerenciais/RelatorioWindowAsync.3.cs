@@ -164,7 +164,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         var contaRateio = entidade.cash_conta_operacional.FirstOrDefault(p => p.codi_conta_operacional == (int?)itemRateio.codi_conta_operacional);
                         // For these entries the centre filter uses the account's default cost
                         // center, not the rateio's own centre.
-                        if (contaRateio.codi_centro_custo_padrao != codigoCentroDeCustos || (codigoContaOperacional > 0 && contaRateio.codi_conta_operacional != codigoContaOperacional)) continue;
+                        if (contaRateio == null || contaRateio.codi_centro_custo_padrao != codigoCentroDeCustos || (codigoContaOperacional > 0 && contaRateio.codi_conta_operacional != codigoContaOperacional)) continue;
                         var operacional = entidade.cash_conta_operacional.FirstOrDefault(p => p.codi_conta_operacional == (int?)contaRateio.codi_conta_operacional);
                         if (operacional == null) continue;
                         conta.Add(new cash_conta_pagar_rateio { cash_conta_operacional = operacional, valo_rateio = itemRateio.valo_rateio });
@@ -500,19 +500,19 @@ namespace Cash.Movimento.RelatoriosGerenciais
                 {
                     var safra = entidade.farms_safra.First(p => p.codi_safra == codigoSafra);
                     // A missing area or sack count falls back to 1, so the per-unit figures become
-                    // the plain totals instead of failing. A stored zero still divides by zero and
-                    // throws.
+                    // the plain totals instead of failing. A stored zero gives per-unit figures of
+                    // zero.
                     decimal areaSafra = safra.area_total_plantada.HasValue ? safra.area_total_plantada.GetValueOrDefault() : 1;
                     var sacasSafra = safra.saco_total_colhido.HasValue ? safra.saco_total_colhido.GetValueOrDefault() : 1;
                     var sacasSementeSafra = safra.saco_total_semente_produzida.HasValue ? safra.saco_total_semente_produzida.GetValueOrDefault() : 1;
                     // Worked example: expenses of 50,000 over 100 ha give a cost of 500.00 per ha.
                     // With revenue of 80,000, the profit is 300.00 per ha.
-                    var custoHa = totalDespesa / areaSafra;
-                    var lucroHa = (totalReceita - totalDespesa) / areaSafra;
-                    var custoSaco = totalDespesa / sacasSafra;
-                    var lucroSaco = (totalReceita - totalDespesa) / sacasSafra;
-                    var custoSacoSemente = totalDespesa / sacasSementeSafra;
-                    var lucroSacoSemente = (totalReceita - totalDespesa) / sacasSementeSafra;
+                    var custoHa = areaSafra == 0 ? 0m : totalDespesa / areaSafra;
+                    var lucroHa = areaSafra == 0 ? 0m : (totalReceita - totalDespesa) / areaSafra;
+                    var custoSaco = sacasSafra == 0 ? 0m : totalDespesa / sacasSafra;
+                    var lucroSaco = sacasSafra == 0 ? 0m : (totalReceita - totalDespesa) / sacasSafra;
+                    var custoSacoSemente = sacasSementeSafra == 0 ? 0m : totalDespesa / sacasSementeSafra;
+                    var lucroSacoSemente = sacasSementeSafra == 0 ? 0m : (totalReceita - totalDespesa) / sacasSementeSafra;
                     listaDre.Add(new LinhaRelatorio(" |Area Plantada: " + $"{areaSafra:n0}" + " Ha.   Custo por Ha: " +
                                                                    $"{custoHa:n2}" + " Lucro por Ha." + $"{lucroHa:n2}" +
                                                                    "| |@negrito@12",
