@@ -192,23 +192,23 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         // Lists each cash-book posting that has any allocation to this account,
                         // showing only the part allocated to the account rather than the whole
                         // posting.
-                        foreach (cash_caixa_diario P in _cash_caixa_diarioConsulta.Where(p => p.cash_caixa_diario_rateio.Sum(q => q.valo_rateio) > 0 && p.cash_caixa_diario_rateio.Sum(q => q.valo_rateio) > 0 && p.cash_caixa_diario_rateio.Any(q => q.codi_conta_operacional == conta.codi_conta_operacional)))
+                        foreach (cash_caixa_diario P in _cash_caixa_diarioConsulta.Where(p => p.cash_caixa_diario_rateio.Sum(q => q.valo_rateio) > 0 && p.cash_caixa_diario_rateio.Sum(q => q.valo_rateio) > 0 && p.cash_caixa_diario_rateio.Any(q => q.codi_conta_operacional == conta.codi_conta_operacional && q.codi_veiculo_maquina == codigoMaquina && (codigoSafra == 0 || q.codi_safra == codigoSafra))))
                         {
-                            decimal? valoRateioConsulta = P.cash_caixa_diario_rateio.Where(p => p.codi_conta_operacional == conta.codi_conta_operacional).Sum(p => p.valo_rateio);
+                            decimal? valoRateioConsulta = P.cash_caixa_diario_rateio.Where(p => p.codi_conta_operacional == conta.codi_conta_operacional && p.codi_veiculo_maquina == codigoMaquina && (codigoSafra == 0 || p.codi_safra == codigoSafra)).Sum(p => p.valo_rateio);
                             LanctosRateio itemRateio = new LanctosRateio();
                             itemRateio.dataMovimento = P.data_movimento.Value;
                             itemRateio.historicoLancamento = (P.data_movimento.Value).ToShortDateString() + "|"
-                                                           + P.cash_caixa_diario_controle.cash_banco_caixa.nume_codigo_reduzido
-                                                           + P.cash_caixa_diario_controle.codi_caixa_diario_controle + " Lançto "                                                          
+                                                           + (P.cash_caixa_diario_controle != null ? "" + P.cash_caixa_diario_controle.cash_banco_caixa.nume_codigo_reduzido
+                                                           + P.cash_caixa_diario_controle.codi_caixa_diario_controle : "") + " Lançto "
                                                            + P.codi_caixa_diario + " Doc. "                                                                      
                                                            + P.nume_documento + " " + P.hist_movimento
                                                            + "|" + string.Format("{0:###,###,##0.00}", valoRateioConsulta) + "|@8";
                             _LanctosRateio.Add(itemRateio);
                         }
 
-                        foreach (cash_conta_corrente P in _cash_conta_correnteConsulta.Where(p => p.cash_conta_corrente_rateio.Sum(q => q.valo_rateio) > 0 && p.cash_conta_corrente_rateio.Sum(q => q.valo_rateio) > 0 && p.cash_conta_corrente_rateio.Any(q => q.codi_conta_operacional == conta.codi_conta_operacional)))
+                        foreach (cash_conta_corrente P in _cash_conta_correnteConsulta.Where(p => p.cash_conta_corrente_rateio.Sum(q => q.valo_rateio) > 0 && p.cash_conta_corrente_rateio.Sum(q => q.valo_rateio) > 0 && p.cash_conta_corrente_rateio.Any(q => q.codi_conta_operacional == conta.codi_conta_operacional && q.codi_veiculo_maquina == codigoMaquina && (codigoSafra == 0 || q.codi_safra == codigoSafra))))
                         {
-                            decimal? valoRateioConsulta = P.cash_conta_corrente_rateio.Where(p => p.codi_conta_operacional == conta.codi_conta_operacional).Sum(p => p.valo_rateio);
+                            decimal? valoRateioConsulta = P.cash_conta_corrente_rateio.Where(p => p.codi_conta_operacional == conta.codi_conta_operacional && p.codi_veiculo_maquina == codigoMaquina && (codigoSafra == 0 || p.codi_safra == codigoSafra)).Sum(p => p.valo_rateio);
                             // A current-account posting with no cash/bank account cannot be
                             // described, so the user gets a warning and the posting is left out of
                             // the detail; the totals above still include it.
@@ -258,9 +258,9 @@ namespace Cash.Movimento.RelatoriosGerenciais
                     if (relatorioAnalitico && conta.nume_nivel_quarto != 0)
                     {
                         List<LanctosRateio> _LanctosRateio = new List<LanctosRateio>();
-                        foreach (cash_caixa_diario P in _cash_caixa_diarioConsulta.Where(p => p.cash_caixa_diario_rateio.Sum(q => q.valo_rateio) > 0 && p.cash_caixa_diario_rateio.Sum(q => q.valo_rateio) > 0 && p.cash_caixa_diario_rateio.Any(q => q.codi_conta_operacional == conta.codi_conta_operacional)))
+                        foreach (cash_caixa_diario P in _cash_caixa_diarioConsulta.Where(p => p.cash_caixa_diario_rateio.Sum(q => q.valo_rateio) > 0 && p.cash_caixa_diario_rateio.Sum(q => q.valo_rateio) > 0 && p.cash_caixa_diario_rateio.Any(q => q.codi_conta_operacional == conta.codi_conta_operacional && q.codi_veiculo_maquina == codigoMaquina && (codigoSafra == 0 || q.codi_safra == codigoSafra))))
                         {
-                            decimal? valoRateioConsulta = P.cash_caixa_diario_rateio.Where(p => p.codi_conta_operacional == conta.codi_conta_operacional).Sum(p => p.valo_rateio);
+                            decimal? valoRateioConsulta = P.cash_caixa_diario_rateio.Where(p => p.codi_conta_operacional == conta.codi_conta_operacional && p.codi_veiculo_maquina == codigoMaquina && (codigoSafra == 0 || p.codi_safra == codigoSafra)).Sum(p => p.valo_rateio);
 
                             string contaCaixaBanco = "";
                             contaCaixaBanco = "" + P.data_movimento.Value.ToShortDateString() + "|";
@@ -282,9 +282,9 @@ namespace Cash.Movimento.RelatoriosGerenciais
                             _LanctosRateio.Add(itemRateio);
                         }
                         
-                        foreach (cash_conta_corrente P in _cash_conta_correnteConsulta.Where(p => p.cash_conta_corrente_rateio.Sum(q => q.valo_rateio) > 0 && p.cash_conta_corrente_rateio.Sum(q => q.valo_rateio) > 0 && p.cash_conta_corrente_rateio.Any(q => q.codi_conta_operacional == conta.codi_conta_operacional)))
+                        foreach (cash_conta_corrente P in _cash_conta_correnteConsulta.Where(p => p.cash_conta_corrente_rateio.Sum(q => q.valo_rateio) > 0 && p.cash_conta_corrente_rateio.Sum(q => q.valo_rateio) > 0 && p.cash_conta_corrente_rateio.Any(q => q.codi_conta_operacional == conta.codi_conta_operacional && q.codi_veiculo_maquina == codigoMaquina && (codigoSafra == 0 || q.codi_safra == codigoSafra))))
                         {
-                            decimal? valoRateioConsulta = P.cash_conta_corrente_rateio.Where(p => p.codi_conta_operacional == conta.codi_conta_operacional).Sum(p => p.valo_rateio);
+                            decimal? valoRateioConsulta = P.cash_conta_corrente_rateio.Where(p => p.codi_conta_operacional == conta.codi_conta_operacional && p.codi_veiculo_maquina == codigoMaquina && (codigoSafra == 0 || p.codi_safra == codigoSafra)).Sum(p => p.valo_rateio);
                             if (P.codi_banco_caixa.GetValueOrDefault() == 0)
                             {
                                 Titanium.Controles.MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", atenção !!! O Conta Corrente nº " + P.codi_conta_corrente + " de " + P.data_movimento.Value.ToShortDateString() + " está sem a Conta Caixa/Banco.", CorFundo.AMARELO, 0);
@@ -324,12 +324,11 @@ namespace Cash.Movimento.RelatoriosGerenciais
                     var consultaSafra = from p in con.farms_safra where p.codi_safra == codigoSafra select p;
 
                     var _farms_safra = consultaSafra.First(p => p.codi_safra == codigoSafra);
-                    // A missing area or sack count becomes 1, so the ratio then shows the plain
-                    // total. A stored zero still reaches the division and throws
-                    // DivideByZeroException.
-                    var areaPlantada = _farms_safra.area_total_plantada != null ? _farms_safra.area_total_plantada.GetValueOrDefault() : 1;
-                    var sacosColhidos = _farms_safra.saco_total_colhido != null ? _farms_safra.saco_total_colhido.GetValueOrDefault() : 1;
-                    var sacosSemente = _farms_safra.saco_total_semente_produzida != null ? _farms_safra.saco_total_semente_produzida.GetValueOrDefault() : 1;
+                    // A missing or zero area or sack count becomes 1, so the ratio then shows the
+                    // plain total.
+                    var areaPlantada = _farms_safra.area_total_plantada.GetValueOrDefault() != 0 ? _farms_safra.area_total_plantada.GetValueOrDefault() : 1;
+                    var sacosColhidos = _farms_safra.saco_total_colhido.GetValueOrDefault() != 0 ? _farms_safra.saco_total_colhido.GetValueOrDefault() : 1;
+                    var sacosSemente = _farms_safra.saco_total_semente_produzida.GetValueOrDefault() != 0 ? _farms_safra.saco_total_semente_produzida.GetValueOrDefault() : 1;
                     // Example: outflows of 50,000 over 100 ha give a cost of 500 per ha; with
                     // inflows of 80,000 the profit is 300 per ha.
                     var custoPorHa = totalSaida / areaPlantada;
