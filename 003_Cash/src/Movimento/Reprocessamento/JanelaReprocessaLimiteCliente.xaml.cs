@@ -95,7 +95,9 @@ namespace Cash.Movimento.Reprocessamento
             var horaInicio = DateTime.Now;
             var gerenciadorLimite = new GerenciadorLimiteClientes();
             var EstoqueWorker = new BackgroundWorker();
+            ReprocessaEstoqueWorker = EstoqueWorker;
             EstoqueWorker.WorkerReportsProgress = true;
+            EstoqueWorker.WorkerSupportsCancellation = true;
             EstoqueWorker.DoWork += (o, args) =>
             {
                 // Subscribed inside DoWork, so the event fires on the worker thread.
@@ -103,11 +105,15 @@ namespace Cash.Movimento.Reprocessamento
                 // worker.
                 gerenciadorLimite.TarefaAtualModificada += (c, p) =>
                 {
+                    // A cancel confirmed in cancelarButton_Click stops the loop at its next report.
+                    if (EstoqueWorker.CancellationPending) throw new OperationCanceledException();
                     EstoqueWorker.ReportProgress(gerenciadorLimite.PercentualProgresso, gerenciadorLimite.TarefaAtual);
                 };
                 var retorno = gerenciadorLimite.ReprocessaLimiteClientes(codigoCliente,true);
                 if (retorno == "Sucesso")
                     args.Result = true;
+                else if (EstoqueWorker.CancellationPending)
+                    args.Result = Login.UsuarioRegistrado.nome_usuario + ", o Reprocessamento foi CANCELADO.";
                 else
                 {
                     // Result carries the caught exception when there is one, otherwise the error
