@@ -730,6 +730,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                     currentItem.codi_conta_corrente_origem = null;
                     origensPermitidos = GerenciadorContaCorrente.BancosCaixasPermitidos("BC");
                     tipoDestinoComboBox.IsEnabled = true;
+                    chequeStackPanel.Visibility = Visibility.Visible;
                     chequeEmitidoCheckBox.Visibility = Visibility.Visible;
                     break;
                 case "D":
