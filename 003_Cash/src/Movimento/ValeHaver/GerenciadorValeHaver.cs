@@ -69,6 +69,13 @@ namespace Cash.Movimento.ValeHaver
                 return false;
             }
 
+            //Verifica se já foi cancelado
+            if (valeHaverCancelado.stat_cancelado == true)
+            {
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Vale Haver nº " + valeHaverCancelado.codi_vale_haver + " já foi Cancelado.", CorFundo.VERMELHO);
+                return false;
+            }
+
             //Verifica se possui caixa diario e estorna
             if (valeHaverCancelado.codi_caixa_diario_origem > 0)
             {
@@ -112,6 +119,13 @@ namespace Cash.Movimento.ValeHaver
             {
                 // Settling twice is blocked by the same data_baixa check used when cancelling.
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Vale Haver nº " + valeHaverBaixa.codi_vale_haver + " já foi Baixado em " + valeHaverBaixa.data_baixa.Value.ToShortDateString() + ".", CorFundo.VERMELHO);
+                return false;
+            }
+
+            //Verifica se já foi cancelado
+            if (valeHaverBaixa.stat_cancelado == true)
+            {
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o Vale Haver nº " + valeHaverBaixa.codi_vale_haver + " já foi Cancelado.", CorFundo.VERMELHO);
                 return false;
             }
 
