@@ -81,7 +81,7 @@ namespace Cash.Movimento.ValeHaver
                 // latest issue date. For example, today is 15 Mar and the last voucher is 20 Jan,
                 // so the start is 20 Jan.
                 if (dados.Any() && !dados.Any(p => p.data_emissao >= dataInicial))
-                    dataInicial = dados.Max(p => p.data_emissao.Value);
+                    dataInicial = dados.Max(p => p.data_emissao) ?? dataInicial;
 
                 dataFinal = dados.Max(p => p.data_emissao) ?? DateTime.Today;
               
