@@ -74,6 +74,8 @@ namespace Cash.OrderManager
             Init();
             TaskExHelper.Run(() =>
             {
+                while (true)
+                {
                 try
                 {
                     var merchantInfoBLL = new MerchantInfoBLL();
@@ -91,12 +93,15 @@ namespace Cash.OrderManager
                     // match the topics array.
                     byte[] qos = new byte[2];
                     client.Subscribe(topics, qos);
+                    break;
                 }
                 catch (Exception ex)
                 {
-                    // A failed first connect is only logged. Nothing in Connect retries it.
+                    // A failed first connect is logged and retried once a second, with clientId reset by Init.
                     Log4NetManager.ErrorLog("MQ启动失败", ex);
-                    return;
+                    Init();
+                    Thread.Sleep(1000);
+                }
                 }
                 Log4NetManager.WriteLog("MQTT成功");
             });
@@ -130,10 +135,10 @@ namespace Cash.OrderManager
         {
             try
             {
-                // The payload is decoded with the system default code page first. If the JSON does
-                // not parse, it is decoded again as UTF-8. A second failure lands in the outer
+                // The payload is decoded as UTF-8 first. If the JSON does not parse, it is decoded
+                // again with the system default code page. A second failure lands in the outer
                 // catch.
-                var message = Encoding.Default.GetString(e.Message);
+                var message = Encoding.UTF8.GetString(e.Message);
                 Log4NetManager.WriteLog("MQTT收到消息" + message + "线程id" + Thread.CurrentThread.ManagedThreadId);
                 if (string.IsNullOrEmpty(message)) return;
                 // mqtt is a field that Pay reads directly, so it is reset to keep a previous
@@ -145,9 +150,9 @@ namespace Cash.OrderManager
                 }
                 catch (Exception ex)
                 {
-                    message = Encoding.UTF8.GetString(e.Message);
+                    message = Encoding.Default.GetString(e.Message);
                     mqtt = JsonConvert.DeserializeObject<MqttParam>(message);
-                    Log4NetManager.WriteLog("MQTT消息解析失败：" + ex.Message + "转换utf8编码:" + message);
+                    Log4NetManager.WriteLog("MQTT消息解析失败：" + ex.Message + "转换默认编码:" + message);
                 }
 
                 if (mqtt == null) return;
