@@ -54,10 +54,12 @@ namespace Cash
                 {
                     childProcess.StartInfo = childPsScriptStartInfo;
                     childProcess.Start();
-                    // Output is read only after the process exits, so a child that fills a pipe
-                    // buffer can block here.
+                    // Both output streams are drained before waiting for exit, so the child
+                    // cannot block on a full pipe buffer.
+                    var errTask = childProcess.StandardError.ReadToEndAsync();
+                    string outText = childProcess.StandardOutput.ReadToEnd();
                     childProcess.WaitForExit();
-                    result = processResult(childProcess.ExitCode, childProcess.StandardOutput.ReadToEnd(), childProcess.StandardError.ReadToEnd());
+                    result = processResult(childProcess.ExitCode, outText, errTask.Result);
                 }
             }
             catch (FormatException fEx)
@@ -88,7 +90,7 @@ namespace Cash
             bool varDefined = false;
 
             // Path is always 1 param
-            result = mPath + " ";
+            result = quoteArg(mPath) + " ";
 
             if (mParamList.Count > 0)
             {
@@ -115,7 +117,7 @@ namespace Cash
                                 tmpVar.Value = LibUtils.LibKeyWordToStrValue(tmpVar.Value);
                             }
 
-                            result = result + tmpVar.Value + " ";
+                            result = result + quoteArg(tmpVar.Value) + " ";
                             varDefined = true;
                             break;
                         }
@@ -127,7 +129,7 @@ namespace Cash
                         // An empty default is treated as missing, so the param becomes required.
                         if (tmpParam.DefaultValue.Length > 0)
                         {
-                            result = result + tmpParam.DefaultValue + " ";
+                            result = result + quoteArg(tmpParam.DefaultValue) + " ";
                         }
                         else
                         {
@@ -142,5 +144,13 @@ namespace Cash
 
             return result;
         } // formatParams
+
+        // Wraps a value in quotes so it is passed as a single argument
+        private static string quoteArg(string aValue)
+        {
+            string tmp = System.Text.RegularExpressions.Regex.Replace(aValue, @"(\\*)""", @"$1$1\""");
+            tmp = System.Text.RegularExpressions.Regex.Replace(tmp, @"(\\+)$", "$1$1");
+            return "\"" + tmp + "\"";
+        } // quoteArg
     } // class
 } // namespace
