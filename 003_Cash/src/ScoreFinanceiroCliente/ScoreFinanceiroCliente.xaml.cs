@@ -109,6 +109,9 @@ namespace Cash.ScoreFinanceiroCliente
         //Gerar Score Financeiro do Cliente
         private void ConfirmarButton_OnClick(object sender, RoutedEventArgs e)
         {
+            //Ignora se geração já em andamento
+            if (ScoreWorker != null && ScoreWorker.IsBusy) return;
+
             //Pega codigo Cliente
             var codigoCliente = (short) clienteComboBox.SelectedValue;
             
