@@ -100,6 +100,11 @@ namespace Cash
             bool isSuccess = true;
 
             Logger.Log("Script", "DEBUG", "Begin compiling script '" + this.mScriptPath + "'");
+            if (this.mCmdLinkQueue == null)
+            {
+                Logger.Log("Script", "ERROR", "Script settings could not be read from the config file; cannot compile script");
+                return false;
+            }
             try
             {
                 string line = "";
