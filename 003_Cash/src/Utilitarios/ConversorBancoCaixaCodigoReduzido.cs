@@ -136,9 +136,8 @@ namespace Cash.Utilitarios
 
                 if (contaReceber != null)
                 {
-                    // Value throws if the receivable has no issue date. A null date is not turned
-                    // into empty text here.
-                    dataEmissaoContaReceber = contaReceber.data_emissao.Value.ToShortDateString();
+                    // A receivable with no issue date shows as empty text.
+                    dataEmissaoContaReceber = contaReceber.data_emissao.HasValue ? contaReceber.data_emissao.Value.ToShortDateString() : "";
                 }
             }
 
@@ -179,9 +178,9 @@ namespace Cash.Utilitarios
 
                 if (contaReceber != null)
                 {
-                    // As with the issue date, a receivable with a null due date throws here
-                    // instead of showing empty text.
-                    dataVencimentoContaReceber = contaReceber.data_vencimento.Value.ToShortDateString();
+                    // As with the issue date, a receivable with a null due date shows as empty
+                    // text.
+                    dataVencimentoContaReceber = contaReceber.data_vencimento.HasValue ? contaReceber.data_vencimento.Value.ToShortDateString() : "";
                 }
             }
 
