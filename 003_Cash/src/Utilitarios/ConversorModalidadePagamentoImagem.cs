@@ -10,8 +10,8 @@ namespace Cash.Utilitarios
     public class ConversorModalidadePagamentoImagem : IValueConverter
     {
         /// <summary>
-        /// Returns an icon for the letter codes D, H and C. Any other string still gets a
-        /// BitmapImage, just with no UriSource, while a non-string value gives null.
+        /// Returns an icon for the letter codes D, H and C. Any other string, like a non-string
+        /// value, gives null.
         /// </summary>
         public object Convert(object value, Type targetType,
         object parameter, CultureInfo culture)
@@ -37,6 +37,9 @@ namespace Cash.Utilitarios
                     case "C":
                         bi.UriSource = new Uri("pack://application:,,,/Titanium;component/Images/transferencia_icone.png");
                         break;
+
+                    default:
+                        return null;
 
                 }
                 bi.EndInit();
