@@ -45,9 +45,11 @@ namespace Cash.Utilitarios
             if (String.IsNullOrEmpty(value.ToString()))
                 return null;
 
-            // Parse throws on text outside the Int16 range. The first event with a matching number
+            // Text that is not a number in the Int16 range gives null. The first event with a matching number
             // wins.
-            Int16 numeroEventos = Int16.Parse(value.ToString());
+            Int16 numeroEventos;
+            if (!Int16.TryParse(value.ToString(), out numeroEventos))
+                return null;
             
 			CashEntidades contexto = new CashEntidades(Titanium.Login.ConexaoStringCash);
             {
