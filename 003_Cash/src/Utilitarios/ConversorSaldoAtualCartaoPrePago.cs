@@ -22,9 +22,10 @@ namespace Cash.Utilitarios
         {
             var movimentoAtual = value as cash_cartao_prepago;
 
-            // There is no ordering, so "earlier" follows whatever order the database returns.
+            // Entries are ordered by their code, so "earlier" means a lower code.
             var query = contexto.cash_cartao_prepago.AsNoTracking()
                                                     .Where(p => p.codi_relacionamento == movimentoAtual.codi_relacionamento)                                              
+                                                    .OrderBy(p => p.codi_cartao_prepago)
                                                     .ToList();
 
             decimal valorAtual;
