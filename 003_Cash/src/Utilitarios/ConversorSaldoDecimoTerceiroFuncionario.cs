@@ -16,6 +16,8 @@ namespace Cash.Utilitarios
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             var movimentoAtual = value as cash_folha_decimo_terceiro;
+            if (movimentoAtual == null || !movimentoAtual.data_lancamento.HasValue)
+                return 0m;
 
             decimal saldo = 0;
 
@@ -24,9 +26,9 @@ namespace Cash.Utilitarios
                 var movimentos = contexto.cash_folha_decimo_terceiro.AsNoTracking()
                                                                     .ToList();
 
-                // Every row is loaded and filtered in memory, and a row with no launch date throws
-                // here.
-                var listaOrdenada = movimentos.Where(p => p.data_lancamento.Value.Month == movimentoAtual.data_lancamento.Value.Month
+                // Every row is loaded and filtered in memory, and a row with no launch date is
+                // skipped here.
+                var listaOrdenada = movimentos.Where(p => p.data_lancamento.HasValue && p.data_lancamento.Value.Month == movimentoAtual.data_lancamento.Value.Month
                                                                                 && p.data_lancamento.Value.Year == movimentoAtual.data_lancamento.Value.Year 
                                                                                 && p.codi_funcionario == movimentoAtual.codi_funcionario)
                                               .OrderBy(p => p.data_lancamento)
