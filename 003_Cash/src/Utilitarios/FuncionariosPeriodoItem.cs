@@ -52,6 +52,7 @@ namespace Cash.Utilitarios
                     ultimoDiaMes = ultimoDiaMes.AddMonths(1); 
 
                     DateTime ultimoDiaMesLimpo = new DateTime(ultimoDiaMes.Year, ultimoDiaMes.Month, DateTime.DaysInMonth(ultimoDiaMes.Year, ultimoDiaMes.Month));
+                    ultimoDiaMes = ultimoDiaMesLimpo;
 
                     ListaItens.Add(new ItemCaixaCombinacao
                     {
