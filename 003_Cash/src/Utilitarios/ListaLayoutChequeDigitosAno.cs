@@ -8,10 +8,12 @@ namespace Cash.Utilitarios
     /// </summary>
     public class ListaLayoutChequeDigitosAno
     {
+        public List<Titanium.Controles.ItemCaixaCombinacao> ListaItens { get; set; }
+
         public ListaLayoutChequeDigitosAno()
             : base()
         {
-            List<Titanium.Controles.ItemCaixaCombinacao> ListaItens = new List<Titanium.Controles.ItemCaixaCombinacao>()
+            ListaItens = new List<Titanium.Controles.ItemCaixaCombinacao>()
             {
                 new Titanium.Controles.ItemCaixaCombinacao(){chaveNumerica = 2, texto = "2"},
                 new Titanium.Controles.ItemCaixaCombinacao(){chaveNumerica = 3, texto = "3"},
