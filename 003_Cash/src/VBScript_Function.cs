@@ -52,10 +52,12 @@ namespace Cash
                     
                     childProcess.StartInfo = childPsScriptStartInfo;
                     childProcess.Start();
-                    // Output is read only after the process exits, so a child that fills a pipe
-                    // buffer can block here.
+                    // Both pipes are drained while the process runs, so a child that fills a pipe
+                    // buffer cannot block here.
+                    System.Threading.Tasks.Task<string> stdErrTask = childProcess.StandardError.ReadToEndAsync();
+                    string stdOut = childProcess.StandardOutput.ReadToEnd();
                     childProcess.WaitForExit();
-                    result = processResult(childProcess.ExitCode, childProcess.StandardOutput.ReadToEnd(), childProcess.StandardError.ReadToEnd());
+                    result = processResult(childProcess.ExitCode, stdOut, stdErrTask.Result);
                 }
                 else
                 {
@@ -90,7 +92,7 @@ namespace Cash
             bool varDefined = false;
 
             // Path is always 1 param
-            result = mPath + " ";
+            result = "\"" + mPath + "\" ";
 
             if (mParamList.Count > 0)
             {
@@ -118,7 +120,7 @@ namespace Cash
                                 tmpVar.Value = LibUtils.LibKeyWordToStrValue(tmpVar.Value);
                             }
 
-                            result = result + tmpVar.Value + " ";
+                            result = result + "\"" + tmpVar.Value + "\" ";
                             varDefined = true;
                             break;
                         }
@@ -131,7 +133,7 @@ namespace Cash
                         // empty string, and a missing required value throws.
                         if (tmpParam.DefaultValue.Length > 0)
                         {
-                            result = result + tmpParam.DefaultValue + " ";
+                            result = result + "\"" + tmpParam.DefaultValue + "\" ";
                         }
                         else
                         {
