@@ -982,7 +982,12 @@ namespace Cash.ViewModel.ChangeShifts
                     };
 
                     // These fetches overwrite the current shift's data with the historical shift's
-                    // figures, so a handover done after a reprint uses those figures.
+                    // figures; the current shift's models are kept here and put back after the print.
+                    var curDetail = ChangeShiftsDetail;
+                    var curSummary = ChangeShiftsSummary;
+                    var curPreDetail = PreChangeShiftsDetail;
+                    var curPreSummary = PreChangeShiftsSummary;
+                    var curMember = MemberTransactionSummaryModel;
                     GetDetailData(requestInfo);
                     GetDetailCollectData(requestInfo);
                     if (IsPreVis == Visibility.Visible)
@@ -995,13 +1000,20 @@ namespace Cash.ViewModel.ChangeShifts
                         GetMemberDetailData(requestInfo);
                     }
 
-                    // The print is called from the worker before the fetched results, which are
-                    // posted to the UI thread, have been applied, so it may use the data held
-                    // before.
-                    if (PrintSelectedIndex == 0)
-                        PrintStaticMethod();
-                    if (PrintSelectedIndex == 1)
-                        PrintDetailMethod();
+                    // The print is posted to the UI thread after the fetched results, so it runs
+                    // once they have been applied.
+                    DispatcherHelper.CheckBeginInvokeOnUI(() =>
+                    {
+                        if (PrintSelectedIndex == 0)
+                            PrintStaticMethod();
+                        if (PrintSelectedIndex == 1)
+                            PrintDetailMethod();
+                        ChangeShiftsDetail = curDetail;
+                        ChangeShiftsSummary = curSummary;
+                        PreChangeShiftsDetail = curPreDetail;
+                        PreChangeShiftsSummary = curPreSummary;
+                        MemberTransactionSummaryModel = curMember;
+                    });
                 }
                 else
                 {
@@ -1392,8 +1404,8 @@ namespace Cash.ViewModel.ChangeShifts
         bool ReportStatistics()
         {
 
-            // Sends the three summaries currently held by this view model, so the last query (or a
-            // last-shift reprint) decides what is reported.
+            // Sends the three summaries currently held by this view model, so the last query
+            // decides what is reported; a last-shift reprint puts the current ones back.
             BaseModel response = RequestHelper.ResponseCheck<BaseModel>(ViewModelLocator.Instance.Login.ServerInterface.PC_ReportStatistics(this.ChangeShiftsSummary, PreChangeShiftsSummary, MemberTransactionSummaryModel));
 
             if (response.success)
