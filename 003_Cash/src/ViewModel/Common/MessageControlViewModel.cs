@@ -14,10 +14,9 @@ namespace Cash.ViewModel.Common
     public class MessageControlViewModel : ViewModelBase, IDialogResultable<bool>
     {
         /// <summary>
-        /// The timer is static, so each new instance replaces it and the last created instance's
-        /// timer is the one started and stopped.
+        /// The timer belongs to this instance, so each dialog starts and stops its own countdown.
         /// </summary>
-        private static Timer timer;
+        private Timer timer;
 
         public MessageControlViewModel()
         {
