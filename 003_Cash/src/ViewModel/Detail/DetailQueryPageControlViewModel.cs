@@ -1254,9 +1254,8 @@ namespace Cash.ViewModel.Detail
                 if (!string.IsNullOrEmpty(result))
                 {
                     // This block runs on the worker thread, not the UI thread; only the view model
-                    // updates further down are dispatched. orderInfo is dereferenced without a
-                    // null check, so a response that ResponseCheck rejects ends in an exception
-                    // here.
+                    // updates further down are dispatched. A response that ResponseCheck rejects
+                    // comes back with success false, so its message is shown and this returns.
                     var orderInfo = RequestHelper.ResponseCheck<SingleOrderInfoModel>(result);
                     if (!orderInfo.success)
                     {
