@@ -808,7 +808,7 @@ namespace Cash.ViewModel.FloatingWin
 
             // The amount is sent to the pay process in cents, so "10.50" is sent as "1050". The
             // trimmed note is passed along, or null if there is none.
-            payProcess.Pay(_payCodeInfo, (Convert.ToDouble(totalMoney) * 100).ToString(), null, NoteInfo?.Trim());
+            payProcess.Pay(_payCodeInfo, Math.Round(Convert.ToDecimal(totalMoney) * 100, 0, MidpointRounding.AwayFromZero).ToString("0"), null, NoteInfo?.Trim());
 
         }
 
