@@ -184,12 +184,13 @@ namespace Cash.ViewModel.Login
                 DispatcherHelper.CheckBeginInvokeOnUI(() =>
                 {
                     StoreListData = new ObservableCollection<StoreDetailObject>(storeList);
+                    currentPage = 0;
                 });
             }
             TaskExHelper.Run(() =>
             {
-                // Filtering always requests the first page; scroll paging below uses an empty
-                // name, so it appends unfiltered stores.
+                // Filtering always requests the first page; scroll paging below continues with
+                // the same name.
                 var findStoreResult = server.FindStoreList(0, StoreName);
                 StoreList storeAck = RequestHelper.ResponseCheck<StoreList>(findStoreResult);
                 if (!storeAck.success)
@@ -206,6 +207,7 @@ namespace Cash.ViewModel.Login
                 DispatcherHelper.CheckBeginInvokeOnUI(() =>
                 {
                     StoreListData = new ObservableCollection<StoreDetailObject>(storeAck.store_list);
+                    currentPage = 0;
                     IsDropDownOpen = true;
                 });
             });
@@ -249,7 +251,7 @@ namespace Cash.ViewModel.Login
                         // The page counter advances even when the request fails, so a failed page
                         // is skipped.
                         currentPage++;
-                        var findStoreResult = server.FindStoreList(currentPage, "");
+                        var findStoreResult = server.FindStoreList(currentPage, StoreName ?? "");
                         StoreList storeAck = RequestHelper.ResponseCheck<StoreList>(findStoreResult);
                         if (!storeAck.success)
                         {
