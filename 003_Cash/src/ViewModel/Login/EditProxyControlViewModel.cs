@@ -7,6 +7,7 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 using System;
+using System.Net;
 
 namespace Cash.ViewModel.Login
 {
@@ -75,19 +76,22 @@ namespace Cash.ViewModel.Login
                 MessageControlManager.Show("服务器地址错误，请重试", GlobalData.ProxyToken);
                 return;
             }
-            // IsPureNumber only checks digits, so a value beyond int range would make
-            // Convert.ToInt32 throw below.
+            // IsPureNumber only checks digits, so the value is also parsed and checked
+            // against the port range.
+            int port;
             if ((string.IsNullOrEmpty(CurrentPort))
-                            || (!ValidatorHelper.IsPureNumber(CurrentPort)))
+                            || (!ValidatorHelper.IsPureNumber(CurrentPort))
+                            || (!int.TryParse(CurrentPort, out port))
+                            || (port > IPEndPoint.MaxPort))
             {
                 MessageControlManager.Show("端口号错误，请重试", GlobalData.ProxyToken);
                 return;
             }
-            // Global values are updated before persisting, so they hold the new proxy even if
-            // SaveProxy fails.
+            // Global values are updated after persisting, so they keep the old proxy if
+            // SaveProxy throws.
+            new ControlBLL().SaveProxy(GlobalData.Network_agent, ip, port);
             GlobalData.Proxy_server = ip;
             GlobalData.Proxy_server_port = CurrentPort;
-            new ControlBLL().SaveProxy(GlobalData.Network_agent, ip, Convert.ToInt32(CurrentPort));
             // The window closes itself on this message token; the bool value carries no meaning
             // here.
             Messenger.Default.Send(true, "CloseProxyWindow");
