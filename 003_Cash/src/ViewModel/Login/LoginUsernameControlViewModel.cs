@@ -210,6 +210,10 @@ namespace Cash.ViewModel.Login
             {
                 AccountList = accountList;
             }
+            else
+            {
+                AccountList = new List<UserInfoModel>();
+            }
             var query = login.AutoLoginQuery();
             if (query != null)
             {
