@@ -396,6 +396,8 @@ namespace Cash.ViewModel.Login
         {
             // Always goes back to the sign-in panel, whichever panel is showing.
             SetContent(new LoginUsernameControl());
+
+            BtnPwdVis = Visibility.Visible;
         }
         /// <summary>
         /// 关闭登录窗口
