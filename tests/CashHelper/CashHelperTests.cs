@@ -100,6 +100,27 @@ namespace Enterprise.Tests.CashHelper
         }
 
         [Fact]
+        public void UnzipsIntoAFolderGivenWithoutATrailingSeparator()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "cashzip" + Guid.NewGuid().ToString("N"));
+            string src = Path.Combine(root, "src");
+            Directory.CreateDirectory(src);
+            File.WriteAllText(Path.Combine(src, "a.txt"), "alpha");
+            try
+            {
+                string zip = Path.Combine(root, "pack.zip");
+                SharpZipHelper.PackFiles(zip, src);
+                string dest = Path.Combine(root, "out");
+                Assert.True(SharpZipHelper.UnpackFiles(zip, dest));
+                Assert.Equal("alpha", File.ReadAllText(Path.Combine(dest, "a.txt")));
+            }
+            finally
+            {
+                Directory.Delete(root, true);
+            }
+        }
+
+        [Fact]
         public void RoundsMoneyByTheCashierSetting()
         {
             Assert.Equal("12.37", StringHelper.RoundMoney("12.37", RoundSetting.DoNothing));
@@ -148,6 +169,14 @@ namespace Enterprise.Tests.CashHelper
             Assert.True(TaskExHelper.MethodExcTimeOut(() => release.WaitOne(), 50, timeOut: () => timedOut = true));
             release.Set();
             Assert.True(timedOut);
+        }
+
+        [Fact]
+        public void AFailingActionIsNotReportedAsTimedOut()
+        {
+            bool timedOut = false;
+            Assert.False(TaskExHelper.MethodExcTimeOut(() => { throw new InvalidOperationException("offline"); }, 5000, timeOut: () => timedOut = true));
+            Assert.False(timedOut);
         }
     }
 }
