@@ -64,14 +64,14 @@ namespace Enterprise.Tests.CashConsole
         }
 
         // Builds a shell over the menu folder, its output going to aOut
-        static Cli NewCli(string aMenuDir, StringWriter aOut)
+        static Cli NewCli(string aMenuDir, StringWriter aOut, string aCfg = null)
         {
             TextWriter console = Console.Out;
             Console.SetOut(aOut);
             Cli cli = new Cli();
             try
             {
-                Assert.True(cli.Init(Cfg, aMenuDir));
+                Assert.True(cli.Init(aCfg ?? Cfg, aMenuDir));
             }
             finally
             {
@@ -115,6 +115,23 @@ namespace Enterprise.Tests.CashConsole
             Assert.Contains("Sub menu 'nowhere' is not defined", text);
             Assert.Equal(2, text.Split(new[] { "Command 'bogus' is not supported" }, StringSplitOptions.None).Length - 1);
             Assert.DoesNotContain("Cash version", text);
+        }
+
+        [Fact]
+        public void Shell_FailsABadCommand_AndGoesOn()
+        {
+            // a config without maxHistory; an undefined variable in a quoted argument; a history number that is not a number
+            string cfg = Path.Combine(Root, "nohistory.xml");
+            File.WriteAllText(cfg, File.ReadAllText(Cfg).Replace("<maxHistory>20</maxHistory>", ""));
+            StringWriter output = new StringWriter();
+            Cli cli = NewCli(Folder("menu", "files.mnu", Menu), output, cfg);
+            cli.SetReader(new StringReader(string.Join("\n", "sendmessage 'hello $nobody'", "! one", "sendmessage 'still here'", "exit")));
+            cli.Start();
+            cli.WaitForExit();
+
+            string text = output.ToString();
+            Assert.Contains("Variable '$nobody' not defined", text);
+            Assert.Contains("still here", text);
         }
 
         [Fact]
