@@ -144,7 +144,7 @@ namespace Cash.Cadastro.InstituicaoFinanceira
                     municipioComboBox.ItemsSource = new MunicipiosItem(uf).ListaItens;
                 }
             }
-            else
+            else if (municipioComboBox != null)
             {
                 municipioLabel.Visibility = municipioComboBox.Visibility = municipioPesquisaButton.Visibility = Visibility.Collapsed;
                 municipioSemUfLabel.Visibility = Visibility.Visible;
