@@ -56,12 +56,12 @@ namespace Cash
                 {
                     childProcess.StartInfo = childUsaStartInfo;
                     childProcess.Start();
-                    // Both streams are read only after the process exits. If the child fills a
-                    // redirected pipe buffer before exiting, WaitForExit blocks and never returns.
+                    // Both pipes are drained while the process runs, so a child that fills a pipe
+                    // buffer cannot block here.
+                    System.Threading.Tasks.Task<string> stdErrTask = childProcess.StandardError.ReadToEndAsync();
+                    string stdOut = childProcess.StandardOutput.ReadToEnd();
                     childProcess.WaitForExit();
-                    // StandardOutput is read to the end before StandardError, and that order
-                    // carries the same blocking risk if the child writes a lot to stderr.
-                    result = processResult(childProcess.ExitCode, childProcess.StandardOutput.ReadToEnd(), childProcess.StandardError.ReadToEnd());
+                    result = processResult(childProcess.ExitCode, stdOut, stdErrTask.Result);
                 }
                 else
                 {
