@@ -128,9 +128,9 @@ namespace Cash
 
                             if (tmpVar.Name == "packagePath")
                             {
-                                // The path is appended without quotes, so a path that contains
-                                // spaces is split into several arguments.
-                                result = result + tmpVar.Value + " ";
+                                // The path is quoted, so a path that contains spaces stays one
+                                // argument.
+                                result = result + "\"" + tmpVar.Value + "\" ";
                             }
                             else if (tmpVar.Name == "mode")
                             {
