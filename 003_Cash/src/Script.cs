@@ -287,6 +287,7 @@ namespace Cash
         {
             bool isSuccess = false;
             bool isContentElementFound = true;
+            bool advanced = false;
 
 
             using (XmlReader reader = XmlReader.Create(aCfgFilePath))
@@ -294,18 +295,21 @@ namespace Cash
                 try
                 {
                     reader.ReadToDescendant("script");
-                    while (isContentElementFound == true && reader.Read())
+                    while (isContentElementFound == true && (advanced || reader.Read()))
                     {
+                        advanced = false;
                         switch (reader.NodeType)
                         {
                             case XmlNodeType.Element:
                                 if (reader.Name == "teeFileTimeStamp")
                                 {
                                     this.mTeeFileTimeStamp = reader.ReadElementContentAsString();
+                                    advanced = true;
                                 }
                                 else if (reader.Name == "doCliEcho")
                                 {
                                     string temp = reader.ReadElementContentAsString().ToLower();
+                                    advanced = true;
                                     if (temp == "false")
                                     {
                                         this.mDoCliEcho = false;
