@@ -148,6 +148,7 @@ namespace Cash
             
             bool result = false;
             bool isParsing = true;
+            bool advanced = false;
             using (XmlReader reader = XmlReader.Create(aCfgFilePath))
             {
                 try
@@ -155,23 +156,25 @@ namespace Cash
                     // If the config has no lib element, the reader ends at end of file, the loop
                     // never sees the closing lib tag, and the result stays false.
                     reader.ReadToDescendant("lib");
-                    while (isParsing && reader.Read())
+                    while (isParsing && (advanced || reader.Read()))
                     {
+                        advanced = false;
                         switch (reader.NodeType)
                         {
                             case XmlNodeType.Element:
                                 // ReadElementContentAsInt leaves the reader on the node after the
-                                // element. A sibling right after it is therefore handled by the
-                                // next Read, not the current one.
+                                // element, so that node is handled without another Read.
                                 if (reader.Name == "waitForFile")
                                 {
                                     // Non-numeric content throws here and is caught below as a
                                     // parse failure, not a crash.
                                     mWaitForFile = reader.ReadElementContentAsInt();
+                                    advanced = true;
                                 }
                                 else if (reader.Name == "perlExePath") 
                                 {
                                     mPerlExePath = reader.ReadElementContentAsString();
+                                    advanced = true;
                                 }
                                 break;
                             case XmlNodeType.EndElement:
