@@ -198,11 +198,13 @@ namespace Cash
                 using (XmlReader reader = XmlReader.Create(aCfgFilePath))
                 {
 					bool isContentElementFound = true;
+					bool advanced = false;
 					try
 					{
 	                    reader.ReadToDescendant("paths");
-	                    while (isContentElementFound == true && reader.Read())
+	                    while (isContentElementFound == true && (advanced || reader.Read()))
 	                    {
+	                        advanced = false;
 	                        switch (reader.NodeType)
 	                        {
 	                            case XmlNodeType.Element:
@@ -210,7 +212,10 @@ namespace Cash
 	                                {
 	                                    string key = reader.GetAttribute("id");
 										if (key != "ROOT_PATH")
+										{
 											mDirPaths[key] = aBasePath + "\\" + reader.ReadElementContentAsString() + "\\";
+											advanced = true;
+										}
 	                                }
 	                                else
 	                                {
