@@ -77,11 +77,11 @@ namespace Cash.Cadastro.InstituicaoFinanceira
 
         public bool AplicaPesquisa(object o)
         {
-            // The search text is upper-cased but the name is not, so names are matched only where
-            // they hold the upper-case text; empty or blank text matches every row.
+            // The search text and the name are both upper-cased; empty or blank text matches
+            // every row.
             string pesquisa = ListaBaseTela.TextoPesquisa.Trim().ToUpper();
             string nome = ((cash_instituicao_financeira)o).nome_instituicao_financeira;
-            return (string.IsNullOrWhiteSpace(pesquisa) || nome.Contains(pesquisa));
+            return (string.IsNullOrWhiteSpace(pesquisa) || nome.ToUpper().Contains(pesquisa));
         }
     }
 }
