@@ -74,9 +74,9 @@ namespace Cash.Cadastro.InstituicaoFinanceira.Safra
         public bool AplicaPesquisa(object o)
         {
             string pesquisa = ListaBaseTela.TextoPesquisa.Trim().ToUpper();
-            // As in the other lists, the text is upper-cased and the season name is matched as
-            // stored; empty text matches everything.
-            return pesquisa.Length == 0 || ((farms_safra)o).nome_safra.Contains(pesquisa);
+            // As in the other lists, the text and the season name are upper-cased; empty text
+            // matches everything.
+            return pesquisa.Length == 0 || ((farms_safra)o).nome_safra.ToUpper().Contains(pesquisa);
         }
     }
 }
