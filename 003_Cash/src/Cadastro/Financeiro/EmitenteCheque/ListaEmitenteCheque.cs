@@ -89,8 +89,7 @@ namespace Cash.Cadastro.Financeiro.EmitenteCheque
         /// <returns>Retorna se o objeto mostra ser visível no grid de acordo com a expressão de pesquisa gerada pelo usuário</returns>
         public bool AplicaPesquisa(object o)
         {
-            // The search text is upper-cased but the name is not, so a match depends on names
-            // being stored in upper case. Blank text shows every row.
+            // The search text and the name are both upper-cased. Blank text shows every row.
             string texto = ListaBaseTela.TextoPesquisa.Trim().ToUpper();
 
             // Only the name is searched. A null name would throw on Contains when the search text
@@ -98,7 +97,7 @@ namespace Cash.Cadastro.Financeiro.EmitenteCheque
             string concatFields = ((cash_cheque_proprio_emitente)o).nome_emitente;
 
             return string.IsNullOrWhiteSpace(texto) ||
-                   (concatFields.Contains(texto));
+                   (concatFields.ToUpper().Contains(texto));
         }
 
         public void AbrePesquisaComposta()
