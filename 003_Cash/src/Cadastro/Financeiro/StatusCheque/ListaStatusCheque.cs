@@ -96,9 +96,8 @@ namespace Cash.Cadastro.Financeiro.StatusCheque
         /// <returns>Retorna se o objeto mostra ser visível no grid de acordo com a expressão de pesquisa gerada pelo usuário</returns>
         public bool AplicaPesquisa(object o)
         {
-            // The search text is trimmed and upper-cased, but the fields are not, so a match is
-            // case-sensitive against the stored values. For example, "ab" is searched as "AB" and
-            // matches only where the data holds "AB".
+            // The search text is trimmed and upper-cased, and so are the fields, so case does not
+            // matter. For example, "ab" is searched as "AB" and matches "Ab" in the data.
             string texto = ListaBaseTela.TextoPesquisa.Trim().ToUpper();
 
             // Abbreviation and description are joined with no separator, so a search can match
@@ -108,7 +107,7 @@ namespace Cash.Cadastro.Financeiro.StatusCheque
 
             // Blank search text shows every row.
             return string.IsNullOrWhiteSpace(texto) ||
-                   (concatFields.Contains(texto));
+                   (concatFields.ToUpper().Contains(texto));
         }
 
         public void AbrePesquisaComposta()
