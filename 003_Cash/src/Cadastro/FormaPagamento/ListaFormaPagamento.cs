@@ -75,12 +75,11 @@ namespace Cash.Cadastro.FormaPagamento
         {
             // An empty search text matches every record.
             if (String.IsNullOrEmpty(ListaBaseTela.TextoPesquisa)) return true;
-            // Only the search text is upper-cased, so the match depends on the description already
-            // being stored in upper case.
+            // The search text and the description are both upper-cased.
             var textoPesquisa = TrataString.RemoveAcentos(ListaBaseTela.TextoPesquisa).ToUpper();
             var obj = (cash_forma_pagamento) o;
             var res = TrataString.RemoveAcentos(obj.desc_forma_pagamento);
-            return res.Contains(textoPesquisa);
+            return res.ToUpper().Contains(textoPesquisa);
         }
     }
 }
