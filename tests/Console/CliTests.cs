@@ -37,6 +37,12 @@ namespace Enterprise.Tests.CashConsole
       <searchPattern id='first'>(\w+)\.txt</searchPattern>
     </output>
   </function>
+  <function id='RemoveDirectory'>
+    <type>DOT_NET</type>
+    <params>
+      <param id='dirs' type='string'/>
+    </params>
+  </function>
 </lib>";
 
         static readonly string Cfg = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "cfg", "global.xml");
@@ -163,6 +169,17 @@ namespace Enterprise.Tests.CashConsole
             // An include that is not there stops the compile
             File.WriteAllText(script, "#include missing.inc\n");
             Assert.False(new Script(Cfg, script).Compile());
+        }
+
+        [Fact]
+        public void RemoveDirectory_FailsForADirectoryThatIsNotThere()
+        {
+            EnterInfo call = new EnterInfo("RemoveDirectory");
+            call.AddVar(new Variable("dirs", Path.Combine(Root, "nowhere"), false));
+
+            ExitInfo result = ExitInfo.DeSerialize(Interpreter.Invoke(call.Serialize()));
+
+            Assert.Equal(ReturnCode.FAILED, result.Code);
         }
     }
 }
