@@ -169,6 +169,9 @@ namespace Enterprise.Tests.CashConsole
             // An include that is not there stops the compile
             File.WriteAllText(script, "#include missing.inc\n");
             Assert.False(new Script(Cfg, script).Compile());
+
+            // So do settings the config lacks
+            Assert.False(new Script(Path.Combine(Folder("nocfg", "global.xml", "<cash></cash>"), "global.xml"), script).Compile());
         }
 
         [Fact]
