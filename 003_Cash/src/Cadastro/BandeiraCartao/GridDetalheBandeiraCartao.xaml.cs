@@ -25,11 +25,10 @@ namespace Cash.Cadastro.BandeiraCartao
         /// </summary>
         private CashEntidades Contexto;
         /// <summary>
-        /// Static, so every instance shares one view; DetalheBandeiraCartao sets its own View on
-        /// the same collection before building this control, and both resolve to the default view
-        /// of that collection.
+        /// Per instance; DetalheBandeiraCartao sets its own View on the same collection before
+        /// building this control, and both resolve to the default view of that collection.
         /// </summary>
-        private static System.Windows.Data.BindingListCollectionView View;
+        private System.Windows.Data.BindingListCollectionView View;
 
         #region Implementação IDetalheGrid
 
