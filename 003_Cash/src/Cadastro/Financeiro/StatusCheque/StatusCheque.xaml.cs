@@ -13,9 +13,9 @@ namespace Cash.Cadastro.Financeiro.StatusCheque
 	public partial class GridDetalheStatusCheque : IDetalheGrid
 	{
 		/// <summary>
-		/// Static, so every instance shares the view of the most recently created grid.
+		/// Per instance, so each grid keeps the view of its own context.
 		/// </summary>
-		private static BindingListCollectionView View;
+		private BindingListCollectionView View;
 		public Enum PermissaoTela => Permissoes.Cash_Cadastro_StatusChequeTL;
 		public List<string> ErrosValidacao { get; set; }
 		public BindingListCollectionView ViewAtual => View;
