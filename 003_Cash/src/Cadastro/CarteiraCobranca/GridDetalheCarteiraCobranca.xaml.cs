@@ -16,9 +16,9 @@ namespace Cash.Cadastro.CarteiraCobranca {
   public partial class GridDetalheCarteiraCobranca : UserControl, IDetalheGrid {
 
     /// <summary>
-    /// Static: all instances share the view, and the most recently built grid sets it.
+    /// Per instance, so each grid keeps the view of its own context.
     /// </summary>
-    static BindingListCollectionView View;
+    BindingListCollectionView View;
     
     public GridDetalheCarteiraCobranca(CashEntidades contexto) {
       DataContext = contexto.cash_carteira_cobranca;
