@@ -15,11 +15,10 @@ namespace Cash.Cadastro.BancosCaixa
     public partial class GridDetalheBancosCaixa : IDetalheGrid
     {
         /// <summary>
-        /// Static, so every instance of this screen shares the same view. It is taken from
-        /// DetalheBancosCaixa after InitializeComponent, and every handler reads the current record
-        /// through it.
+        /// Per instance. It is taken from DetalheBancosCaixa after InitializeComponent, and every
+        /// handler reads the current record through it.
         /// </summary>
-        private static BindingListCollectionView View;
+        private BindingListCollectionView View;
         private readonly CashEntidades Contexto;
 
         public Enum PermissaoTela { get { return (Enum)Permissoes.Cash_Cadastro_BancosEContasDeCaixaTL; } }
