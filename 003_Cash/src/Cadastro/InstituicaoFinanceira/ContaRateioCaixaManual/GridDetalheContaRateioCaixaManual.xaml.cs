@@ -15,9 +15,9 @@ namespace Cash.Cadastro.InstituicaoFinanceira.ContaRateioCaixaManual {
   /// </summary>
   public partial class GridDetalheContaRateioCaixaManual : UserControl, IDetalheGrid {
     /// <summary>
-    /// Static, so every instance shares one view; the latest constructed grid replaces it for all.
+    /// Per instance, so each grid keeps the view of its own context.
     /// </summary>
-    static BindingListCollectionView View;
+    BindingListCollectionView View;
 
     public GridDetalheContaRateioCaixaManual(CashEntidades contexto) {
       DataContext = contexto.cash_caixa_diario_manual_conta_rateio;
