@@ -18,10 +18,9 @@ namespace Cash.Cadastro.MeioPagamento
     public partial class GridDetalheMeioPagamento : UserControl, IDetalheGrid
     {
         /// <summary>
-        /// Static and shared by every instance; the constructor overwrites it, so the last detail
-        /// opened decides which record CurrentItem points to.
+        /// Per instance, so each detail keeps the view its constructor set.
         /// </summary>
-        static BindingListCollectionView View;
+        BindingListCollectionView View;
         CashEntidades Contexto;
         public cash_meio_pagamento_item ItemAtual;
 
