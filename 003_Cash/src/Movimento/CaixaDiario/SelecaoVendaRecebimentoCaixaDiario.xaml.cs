@@ -87,7 +87,7 @@ namespace Cash.Movimento.CaixaDiario
         private void cancelarButton_OnClick(object sender, RoutedEventArgs e)
         {
             if (Owner != null)
-                Owner.Opacity = 0.5;
+                Owner.Opacity = 1;
 
             Close();
         }
