@@ -17,6 +17,7 @@ using HandyControl.Controls;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
@@ -308,16 +309,17 @@ namespace Cash.ViewModel.Setting
                 RaisePropertyChanged(() => IpPort);
 
                 // The globals are updated even while loading, so a stored port also restores
-                // Proxy_server from the IP box at load time.
-                if (!string.IsNullOrWhiteSpace(IpPort))
+                // Proxy_server from the IP box at load time. An edited port is taken only when it
+                // parses and is within the port range.
+                int port;
+                if (!string.IsNullOrWhiteSpace(IpPort)
+                    && (isLoading || (int.TryParse(IpPort, out port) && port <= IPEndPoint.MaxPort)))
                 {
                     GlobalData.Proxy_server = otherPage?.IPBox.AddressText;
                     GlobalData.Proxy_server_port = IpPort;
 
                     if (!isLoading)
                     {
-                        // Convert.ToInt32 throws on non-numeric text such as "80a", because only
-                        // empty or whitespace text is filtered out above.
                         controlBLL.SaveProxy(GlobalData.Network_agent, GlobalData.Proxy_server, Convert.ToInt32(IpPort));
                     }
                 }
