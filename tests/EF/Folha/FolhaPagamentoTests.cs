@@ -109,6 +109,16 @@ namespace Enterprise.Tests.EF.Folha
         }
 
         [Fact]
+        public void Saldo_do_13o_com_lancamento_sem_data_de_outro_funcionario_na_tabela()
+        {
+            cash_folha_decimo_terceiro Decimo(short funcionario, DateTime? data) => new cash_folha_decimo_terceiro
+                { codi_empresa = 1, codi_funcionario = funcionario, codi_evento = Evento(12), data_lancamento = data, tipo_provento_desconto = "P", valo_lancamento = 1250m };
+            var d = Grava(Decimo(bia, null), Decimo(ana, Dia(11, 30)));
+
+            Assert.Equal(1250m, new ConversorSaldoDecimoTerceiroFuncionario().Convert(d[1], typeof(decimal), null, null));
+        }
+
+        [Fact]
         public void Fechamento_do_periodo_gera_a_conta_a_pagar_do_saldo_ou_transfere_o_saldo_devedor_e_fecha_os_lancamentos_do_mes()
         {
             // the debt transfer's event is one the user registers (Dados does not seed it)
