@@ -224,6 +224,7 @@ namespace Cash.Movimento.ChequesEmitidos.Relatorios
                 if (resultado == "Sucesso") args.Result = true;
                 else args.Result =
                      geradorRelatorio.ErroOcorrido != null ? geradorRelatorio.ErroOcorrido : (object)resultado;
+                args.Cancel = ((BackgroundWorker)o).CancellationPending;
             };
 
             RelatorioWorker.ProgressChanged += (o, args) =>
@@ -241,6 +242,7 @@ namespace Cash.Movimento.ChequesEmitidos.Relatorios
             RelatorioWorker.RunWorkerCompleted += (o, args) =>
             {
                 GeracaoRptEmAndamento = false;
+                if (args.Cancelled) return;
 
                 if (args.Result is bool)
                 {
