@@ -175,6 +175,7 @@ namespace Cash.Movimento.ContasReceberAgrupamento.Relatorios
                     }
                     // Runs after both success and failure, still on the worker thread.
                     GerenciadorMemoria.LimpaLixo();
+                    args.Cancel = ((BackgroundWorker)o).CancellationPending;
                 };
 
                 RelatorioWorker.ProgressChanged += (o, args) =>
@@ -187,6 +188,7 @@ namespace Cash.Movimento.ContasReceberAgrupamento.Relatorios
 
                 RelatorioWorker.RunWorkerCompleted += (o, args) =>
                 {
+                    if (args.Cancelled) return;
                     if (args.Result is Exception)
                         ExcecaoValrazo.mostrarMensagem("Ocorreu um erro ao gerar o Relatório.", null, (Exception)args.Result, false);
 
