@@ -17,15 +17,17 @@ namespace Cash.Utilitarios
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             var movimentoAtual = value as cash_folha_adiantamento;
+            if (movimentoAtual == null || !movimentoAtual.data_lancamento.HasValue)
+                return 0m;
             
             var contexto = new CashEntidades(Titanium.Login.ConexaoStringCash);
 
             var movimentos = contexto.cash_folha_adiantamento.AsNoTracking()
                                                              .ToList();
 
-            // Every row is loaded and filtered in memory, and a row with no launch date throws
-            // here.
-            var listaOrdenada = movimentos.Where(p => p.tipo_adiantamento == ListaAdiantamentos.TipoAdiantamento &&
+            // Every row is loaded and filtered in memory, and a row with no launch date is
+            // skipped here.
+            var listaOrdenada = movimentos.Where(p => p.tipo_adiantamento == ListaAdiantamentos.TipoAdiantamento && p.data_lancamento.HasValue &&
                                                         p.data_lancamento.Value.Month == movimentoAtual.data_lancamento.Value.Month
                                                         && p.data_lancamento.Value.Year == movimentoAtual.data_lancamento.Value.Year
                                                         && p.codi_funcionario == movimentoAtual.codi_funcionario)
