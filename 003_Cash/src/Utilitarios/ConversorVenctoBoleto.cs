@@ -38,7 +38,7 @@ namespace Cash.Utilitarios
                         var contaReceber = contexto.cash_conta_receber.FirstOrDefault(p => p.codi_conta_receber == boleto.codi_conta_receber);
 
                         if (contaReceber != null)
-                            dataVencto = contaReceber.data_vencimento.Value.ToShortDateString();
+                            dataVencto = contaReceber.data_vencimento.HasValue ? contaReceber.data_vencimento.Value.ToShortDateString() : "";
                         //Verifica se foi passado o codigo da tabela conta_receber_agrupamento
                     }
                     else if (boleto.codi_agrupamento_conta_receber > 0)
