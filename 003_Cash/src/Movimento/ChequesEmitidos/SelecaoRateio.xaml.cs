@@ -156,6 +156,8 @@ namespace Cash.Movimento.ChequesEmitidos
                 }
             }
             if (rateioExclusao != null) lancamentosPanel.Children.Remove(rateioExclusao);
+
+            AtualizaTotais();
         }
 
         private void novoRateioButton_Click(object sender, RoutedEventArgs e)
