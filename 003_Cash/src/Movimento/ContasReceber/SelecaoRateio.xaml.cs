@@ -193,6 +193,8 @@ namespace Cash.Movimento.ContasReceber
             }
 
             if (selecionado != null) lancamentosPanel.Children.Remove(selecionado);
+
+            AtualizaTotais();
         }
 
         private void novoRateioButton_Click(object sender, RoutedEventArgs e)
