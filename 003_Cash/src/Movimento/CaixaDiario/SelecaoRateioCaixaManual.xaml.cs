@@ -185,6 +185,8 @@ namespace Cash.Movimento.CaixaDiario
                 }
             }
             if (itemRemover != null) lancamentosPanel.Children.Remove(itemRemover);
+
+            AtualizaTotais();
         }
         private void novoRateioButton_Click(object sender, RoutedEventArgs e)
         {
