@@ -190,6 +190,8 @@ namespace Cash.Movimento.CaixaDiario
 				}
 			}
 			if (rateioItem != null) lancamentosPanel.Children.Remove(rateioItem);
+
+			AtualizaTotais();
 		}
 
 		private void NovoRateioButton_Click(object sender, RoutedEventArgs e)
