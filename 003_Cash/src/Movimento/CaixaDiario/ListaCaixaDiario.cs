@@ -777,8 +777,8 @@ namespace Cash.Movimento.CaixaDiario
             if (string.IsNullOrWhiteSpace(ListaBaseTela.TextoPesquisa))
                 return true;
 
-            // Accents are removed from the search text only, so a term without accents will not
-            // match history text that still has them; the match is also case sensitive.
+            // Accents are removed from both the search text and the row text, and the match
+            // ignores case.
             var textPesquisa = TrataString.RemoveAcentos(ListaBaseTela.TextoPesquisa);
 
             var entrada = o as cash_caixa_diario;
@@ -791,7 +791,7 @@ namespace Cash.Movimento.CaixaDiario
                 objFindInText += "_" + entrada.data_movimento.Value.ToShortDateString();
             objFindInText += "_" + entrada.valo_movimento;
 
-            return objFindInText.Contains(textPesquisa);
+            return TrataString.RemoveAcentos(objFindInText).ToUpper().Contains(textPesquisa.ToUpper());
         }
 
 
