@@ -180,8 +180,8 @@ namespace Cash.Movimento.BalancoFinanceiro
         }
 
         /// <summary>
-        /// A blank search text matches every row. Accents are removed from the search text only,
-        /// not from the account name.
+        /// A blank search text matches every row. Accents are removed from the search text and
+        /// the account name, and the match ignores case.
         /// </summary>
         public bool AplicaPesquisa(object o)
         {
@@ -190,7 +190,7 @@ namespace Cash.Movimento.BalancoFinanceiro
             var txt = TrataString.RemoveAcentos(ListaBaseTela.TextoPesquisa);
             var barc = o as cash_balanco_financeiro;
 
-            return barc.nome_conta_patrimonial.Contains(txt);
+            return TrataString.RemoveAcentos(barc.nome_conta_patrimonial).ToUpper().Contains(txt.ToUpper());
         }
     }
 }
