@@ -711,6 +711,13 @@ namespace Cash.Movimento.CaixaDiario
                 return;
             }
 
+            if (itemAtual.codi_caixa_diario_estorno != 0 || itemAtual.codi_caixa_diario_estornado != 0)
+            {
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado já foi estornado ou é estorno de outro lançamento e não pode ser estornado.", CorFundo.VERMELHO);
+                ListaBaseTela.TextoPesquisaTextBox.Focus();
+                return;
+            }
+
             if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", posso EXCLUIR o lançto nº " + itemAtual.codi_caixa_diario + " ?", CorFundo.BORDO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                 return;
 
