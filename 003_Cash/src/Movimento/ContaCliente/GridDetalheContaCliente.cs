@@ -301,6 +301,14 @@ namespace Cash.Movimento.ContaCliente
         {
             var itemNovo = View.CurrentItem as cash_conta_cliente;
 
+            if (!itemNovo.data_movimento.HasValue)
+            {
+                MensagemAlerta.Exibe(string.Format("{0}, a data do Movimento deve ser informada.", Login.UsuarioRegistrado.nome_usuario), CorFundo.AMARELO);
+                data_emissaoTextBox.Focus();
+
+                return false;
+            }
+
             // The entry must fall inside the period currently filtered on the list screen.
             // Otherwise, after saving it would not appear there.
             if (itemNovo.data_movimento < SelecaoFiltroContaCliente.DataInicialAtual || itemNovo.data_movimento > SelecaoFiltroContaCliente.DataFinalAtual)
