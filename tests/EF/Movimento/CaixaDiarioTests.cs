@@ -144,5 +144,24 @@ namespace Enterprise.Tests.EF.Movimento
                     linhas.Select(l => linhasGravadas.Single(p => p.nome_conta_patrimonial == l)).Select(p => p.tota_grupo ? p.sald_final_grupo : p.sald_final_conta).ToArray());
             }
         }
+
+        // ListaBalancoFinanceiro: one till whose name holds a parenthesis and no bank account; refreshed twice, the till keeps one row with its balance
+        [Fact]
+        public void Balanco_de_um_caixa_sem_contas_bancarias_mantem_uma_linha_do_caixa_com_o_saldo_dele()
+        {
+            Controle(Conta("CX", "CAIXA (LOJA 1)", true), 1, DateTime.Today, DateTime.Today, 150m);
+            using (var contexto = Contexto())
+            {
+                var balanco = new cash_balanco_financeiro_controle { codi_empresa = 1, data_hora_abertura = DateTime.Today };
+                contexto.cash_balanco_financeiro_controle.AddObject(balanco);
+                contexto.SaveChanges();
+                GerenciadorBalancoFinanceiro.CarregarSaldosAtuais(balanco, contexto);
+                GerenciadorBalancoFinanceiro.CarregarSaldosAtuais(balanco, contexto);
+            }
+
+            using (var contexto = Contexto())
+                Assert.Equal(new[] { "CX-CAIXA (LOJA 1) (FECHADO ) 150.00 150.00" },
+                    contexto.cash_balanco_financeiro.ToList().Select(p => p.nome_conta_patrimonial + " " + p.sald_final_conta + " " + p.sald_final_grupo).ToArray());
+        }
     }
 }
