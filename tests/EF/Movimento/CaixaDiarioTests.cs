@@ -163,5 +163,31 @@ namespace Enterprise.Tests.EF.Movimento
                 Assert.Equal(new[] { "CX-CAIXA (LOJA 1) (FECHADO ) 150.00 150.00" },
                     contexto.cash_balanco_financeiro.ToList().Select(p => p.nome_conta_patrimonial + " " + p.sald_final_conta + " " + p.sald_final_grupo).ToArray());
         }
+
+        // RelatorioWindow (Caixa Diário por Movimento ou Período), no session chosen: the summary of the till's sales in the period
+        [Fact]
+        public void Resumo_por_caixa_e_periodo_soma_as_vendas_em_dinheiro_do_periodo()
+        {
+            TabelasDaVenda("supra_venda", "supra_venda_parcela", "supra_venda_item");
+            var conta = Conta("CX", "CAIXA", true);
+            var controle = Controle(conta, 1, Dia(10), null, null, Dia(10));
+            cash_banco_caixa caixa;
+            using (var contexto = Contexto())
+            {
+                contexto.supra_venda.AddObject(new supra_venda { codi_venda = 1, codi_caixa_diario_controle = controle, data_venda = Dia(10), situ_venda = "F", valo_liquido = 100m, tipo_atend_balcao_delivery = "B" });
+                contexto.supra_venda_parcela.AddObject(new supra_venda_parcela { codi_venda_parcela = 1, codi_venda = 1, nume_modalidade = 1, valo_parcela = 100m });
+                contexto.SaveChanges();
+                caixa = contexto.cash_banco_caixa.Single(p => p.codi_banco_caixa == conta);
+            }
+
+            var sistema = Login.NomeSistema;
+            Login.NomeSistema = "SUPRA"; // sales are read only by the systems that sell
+            try
+            {
+                var resumo = Cash.Movimento.CaixaDiario.Relatorios.GeradorResumoCaixaDiario.ResumoCaixa(0, caixa, Dia(1), Dia(31));
+                Assert.Equal(100m, resumo.VendaDinheiro);
+            }
+            finally { Login.NomeSistema = sistema; }
+        }
     }
 }
