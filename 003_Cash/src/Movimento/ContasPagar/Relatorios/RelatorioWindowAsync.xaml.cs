@@ -80,9 +80,10 @@ namespace Cash.Movimento.ContasPagar.Relatorios
             var situacao = (situacaoComboBox.SelectedValue as string) ?? "TODAS";
 
             var contexto = new CashEntidades(ConexaoStringCash);
-            // The same situations as the list: A PAGAR and VENCIDAS are the open ones, PAGAS the settled ones.
+            // The same situations as the list: A PAGAR are the open ones, VENCIDAS the open ones due before today, PAGAS the settled ones.
             var contas = contexto.cash_conta_pagar.Where(p => p.data_vencimento >= vencimentoInicial && p.data_vencimento <= vencimentoFinal).ToList()
-                .Where(p => situacao == "TODAS" || ((situacao == "A PAGAR" || situacao == "VENCIDAS") && p.valo_aberto > 0)
+                .Where(p => situacao == "TODAS" || (situacao == "A PAGAR" && p.valo_aberto > 0)
+                            || (situacao == "VENCIDAS" && p.valo_aberto > 0 && p.data_vencimento < DateTime.Today)
                             || (situacao == "PAGAS" && p.valo_aberto == 0))
                 .OrderBy(p => p.data_vencimento).ToList();
 
