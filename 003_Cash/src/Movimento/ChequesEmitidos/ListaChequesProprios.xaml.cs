@@ -272,16 +272,15 @@ namespace Cash.Movimento.ChequesEmitidos
 
         /// <summary>
         /// Free-text search matches the accent-stripped text against payee name, relationship name,
-        /// cheque number and value joined with "_". Example: "JOAO_ACME_123_50,00". Only the payee
-        /// name is upper-cased and stripped of accents, so the relationship name is compared as
-        /// stored.
+        /// cheque number and value joined with "_". Example: "JOAO_ACME_123_50,00". The payee and
+        /// relationship names are upper-cased and stripped of accents.
         /// </summary>
         public bool AplicaPesquisa(object o)
         {
             if (String.IsNullOrEmpty(ListaBaseTela.TextoPesquisa)) return true;
             var pesq = TrataString.RemoveAcentos(ListaBaseTela.TextoPesquisa);
             // The item is assumed to be a cheque; any other type gives a null and throws.
-            var cheque = o as cash_cheque_proprio; var nomeRelacionamento = TrataString.RemoveAcentos((cheque.nome_favorecido ?? "").ToUpper()) + "_" + (cheque.geral_relacionamento == null ? "" : cheque.geral_relacionamento.nome_razao_social) + "_" + cheque.nume_cheque_proprio.ToString();
+            var cheque = o as cash_cheque_proprio; var nomeRelacionamento = TrataString.RemoveAcentos((cheque.nome_favorecido ?? "").ToUpper()) + "_" + (cheque.geral_relacionamento == null ? "" : TrataString.RemoveAcentos(cheque.geral_relacionamento.nome_razao_social).ToUpper()) + "_" + cheque.nume_cheque_proprio.ToString();
             nomeRelacionamento += "_" + cheque.valo_cheque_proprio;
             return nomeRelacionamento.Contains(pesq);
         }
