@@ -155,6 +155,15 @@ namespace Cash.Movimento.ContasReceber
                 RecebimentoGravado.Invoke(null, null);
             };
 
+            if (!IsLoaded)
+            {
+                ContentRendered += (s, a) =>
+                {
+                    itemRecebimento.meioDePagamentoComboBox.Focus();
+                    KeyboardSimulator.KeyPress(System.Windows.Forms.Keys.Return);
+                };
+                return;
+            }
             itemRecebimento.meioDePagamentoComboBox.Focus();
             // Simulates a real Return key press at the OS level after focusing the payment-method
             // combo, so it only acts on whatever control has keyboard focus at that moment.
