@@ -215,17 +215,21 @@ namespace Cash.Movimento.RelatoriosGerenciais
                     {
                         continue;
                     }
-                    // Each account can appear at most once per group, so this only skips an
-                    // account that was already added as the parent of an earlier account.
+                    // Each account can appear at most once per group, so an account found here
+                    // was already added as the parent of an earlier account, and its own value
+                    // goes to the slot it already has.
                     if (ccp.Any(p => p.codi_conta_operacional == registro.Conta.codi_conta_operacional))
                     {
-                        continue;
+                        vlr[ccp.IndexOf(registro.Conta)] += registro.Valor;
+                    }
+                    else
+                    {
+                        ccp.Add(registro.Conta);
+                        vlr.Add(registro.Valor);
                     }
                     // Reads the account through the shared login context rather than ctx, because
                     // ObterPai is given this instance.
                     var contaFilha = Titanium.Login.ContextoTitanium.cash_conta_operacional.First(p => p.codi_conta_operacional == registro.Conta.codi_conta_operacional);
-                    ccp.Add(registro.Conta);
-                    vlr.Add(registro.Valor);
                     // gera níveis acima da conta corrente
                     Int16 nivelAtual = 3;
                     while (nivelAtual > 0)
@@ -240,7 +244,9 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         pai.nume_nivel_quarto = contaPai.nume_nivel_quarto;
                         if (ccp.Any(p => p.codi_conta_operacional == pai.codi_conta_operacional))
                         {
-                            vlr[ccp.IndexOf(pai)] += registro.Valor;
+                            // A group account with its own allocations is its own parent at its
+                            // level, and already holds its value.
+                            if (pai != registro.Conta) vlr[ccp.IndexOf(pai)] += registro.Valor;
                         }
                         else if (pai != null)
                         {
