@@ -428,13 +428,12 @@ namespace Cash.Movimento.RelatoriosGerenciais
                 if (codigoSafra > 0)
                 {
                     farms_safra safra = ctx.farms_safra.First(p => p.codi_safra == codigoSafra);
-                    // When a field is missing the divisor becomes 1, so the per-unit value equals
-                    // the total. A stored zero is kept and makes the division throw
-                    // DivideByZeroException. For example, 120000.00 of expenses over 300 ha gives
-                    // a cost of 400.00 per ha.
-                    decimal areaPlantada = safra.area_total_plantada != null ? safra.area_total_plantada.GetValueOrDefault() : 1;
-                    int sacoTotalColhido = safra.saco_total_colhido != null ? safra.saco_total_colhido.GetValueOrDefault() : 1;
-                    int sacoTotalProduzido = safra.saco_total_semente_produzida != null ? (int)safra.saco_total_semente_produzida.GetValueOrDefault() : 1;
+                    // When a field is missing or zero the divisor becomes 1, so the per-unit value
+                    // equals the total. For example, 120000.00 of expenses over 300 ha gives a
+                    // cost of 400.00 per ha.
+                    decimal areaPlantada = safra.area_total_plantada.GetValueOrDefault() != 0 ? safra.area_total_plantada.GetValueOrDefault() : 1;
+                    int sacoTotalColhido = safra.saco_total_colhido.GetValueOrDefault() != 0 ? safra.saco_total_colhido.GetValueOrDefault() : 1;
+                    int sacoTotalProduzido = safra.saco_total_semente_produzida.GetValueOrDefault() != 0 ? (int)safra.saco_total_semente_produzida.GetValueOrDefault() : 1;
                     // Expenses and the result are already limited to the season's allocations,
                     // because codigoSafra > 0 applied the safra filter in the queries above.
                     decimal custoHa = saidaCentroCusto / areaPlantada;
