@@ -168,10 +168,9 @@ namespace Cash.Movimento.RelatoriosGerenciais
                     }
                     foreach (cash_caixa_diario_manual_rateio itemRateio in lctoCaixa.cash_caixa_diario_manual_rateio.ToList())
                     {
-                        // A split whose account code has no mapping row makes contaRateio null and
-                        // throws on the next line.
+                        // A split whose account code has no mapping row is left out.
                         cash_caixa_diario_manual_conta_rateio contaRateio = ctx.cash_caixa_diario_manual_conta_rateio.FirstOrDefault(p => p.codi_conta == itemRateio.codi_conta_rateio);
-                        if (contaRateio.codi_centro_custo != codigoCentroDeCustos)
+                        if (contaRateio == null || contaRateio.codi_centro_custo != codigoCentroDeCustos)
                         {
                             continue;
                         }
