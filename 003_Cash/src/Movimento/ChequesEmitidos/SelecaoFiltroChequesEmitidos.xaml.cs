@@ -96,10 +96,15 @@ namespace Cash.Movimento.ChequesEmitidos
                 }
             };
 
-            // Activated fires on every activation, including after Hide and Show, so the account
-            // list and default selection are rebuilt each time.
+            // Activated fires on every activation; the account list and default selection are
+            // built only on the first activation after each Show, so returning from an alert or
+            // another application keeps the user's choice.
+            var padroesAplicados = false;
+            IsVisibleChanged += (sender, args) => { if (!IsVisible) padroesAplicados = false; };
             Activated += (sender, args) =>
             {
+                if (padroesAplicados) return;
+                padroesAplicados = true;
                 contaBancariaComboBox.ItemsSource = new BancoCaixaItem(p => p.tipo_banco_caixa == "B", null).ListaItens;
                 
                 // With a single account a simulated Enter key press is sent instead of choosing a
