@@ -85,10 +85,15 @@ namespace Cash.Movimento.ContaCorrente
 
             DataContext = this;
 
-            // Runs on every activation, including each re-show after Hide, so the account list is
-            // reloaded each time.
+            // Activated fires on every activation; the account list and dates are set only on the
+            // first activation after each Show, so returning from an alert or another application
+            // keeps the user's edits.
+            var padroesAplicados = false;
+            IsVisibleChanged += (sender, args) => { if (!IsVisible) padroesAplicados = false; };
             Activated += (sender, args)=>
             {
+                if (padroesAplicados) return;
+                padroesAplicados = true;
                 bancoCaixaComboBox.ItemsSource = GerenciadorContaCorrente.BancosCaixasPermitidos("BC");
                 // Code 0 means no account has been chosen yet, so the first allowed account is
                 // preselected.
@@ -105,7 +110,7 @@ namespace Cash.Movimento.ContaCorrente
                 else
                     bancoCaixaComboBox.Focus();
 
-                // The start date resets to the first of the current month on each activation. The
+                // The start date resets to the first of the current month on each Show. The
                 // end date keeps its last value and falls back to today only while unset.
                 DataInicial = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
                 DataFinal = DataFinal == DateTime.MinValue ? DateTime.Today : DataFinal;
