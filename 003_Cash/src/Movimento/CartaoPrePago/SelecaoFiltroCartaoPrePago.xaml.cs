@@ -38,8 +38,14 @@ namespace Cash.Movimento.CartaoPrePago
             InitializeComponent();
             relacionamentoComboBox.ItemsSource = new RelacionamentosItem(p => p.tipo_relacionamento.Contains("C"), null).ListaItens;
 
+            // The fields are filled only on the first activation after each Show, so returning
+            // from an alert or another application keeps the user's edits.
+            var padroesAplicados = false;
+            IsVisibleChanged += (sender, args) => { if (!IsVisible) padroesAplicados = false; };
             Activated += (sender, args) =>
             {
+                if (padroesAplicados) return;
+                padroesAplicados = true;
                 // Before any search the period is the current month.
                 if (DataInicialAtual == DateTime.MinValue)
                 {
