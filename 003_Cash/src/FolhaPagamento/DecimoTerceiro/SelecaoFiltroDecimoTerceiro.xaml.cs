@@ -95,11 +95,15 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
             this.funcionarioComboBox.ItemsSource = new FuncionariosItem(p => p.codi_funcionario > 0, "TODOS", GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Titanium.Parametros.E_ACESSA_FUNCIONARIOS_DE_OUTRAS_EMPRESAS_E_FILIAIS_SN) != "S").ListaItens;
             this.funcionarioComboBox.SelectedIndex = 0;
 
-            // Runs on every activation, including after Hide and show again. The period list is
-            // rebuilt each time, so any earlier period choice is replaced by the current-year
-            // default.
+            // Runs on the first activation after each Show. The period list is rebuilt then, so
+            // an earlier period choice is replaced by the current-year default, while returning
+            // from another application keeps it.
+            var padroesAplicados = false;
+            this.IsVisibleChanged += (sender, args) => { if (!this.IsVisible) padroesAplicados = false; };
             this.Activated += (sender, args) =>
             {
+                if (padroesAplicados) return;
+                padroesAplicados = true;
                 // A default instalment is set only when none is selected, so an earlier choice
                 // survives reactivation.
                 if (this.parcelaDecimoTerceiroComboBox.SelectedIndex < 0)
