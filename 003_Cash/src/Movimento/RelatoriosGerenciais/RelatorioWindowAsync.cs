@@ -120,15 +120,19 @@ namespace Cash.Movimento.RelatoriosGerenciais
                 foreach (var registro in colecaoSaida)
                 {
                     if (registro.Conta == null) continue;
-                    // A repeated account is skipped here, so its value is never added to its
-                    // ancestors a second time.
-                    if (_listaContas.Any(p => p == registro.Conta)) continue;
+                    // An account already in the list was added as the parent of an earlier
+                    // account, so its own value goes to the slot it already has.
+                    if (_listaContas.Any(p => p == registro.Conta))
+                        _listaValores[_listaContas.IndexOf(registro.Conta)] = _listaValores[_listaContas.IndexOf(registro.Conta)] + registro.Valor;
+                    else
+                    {
+                        _listaContas.Add(registro.Conta);
+                        _listaValores.Add(registro.Valor);
+                    }
                     // The account is read from the shared application context to compute its
                     // ancestors, while the ancestors themselves are loaded from the local context
                     // so that the reference comparisons below match entities from the same source.
                     var _cash_conta_operacional = Titanium.Login.ContextoTitanium.cash_conta_operacional.First(p => p.codi_conta_operacional == registro.Conta.codi_conta_operacional);
-                    _listaContas.Add(registro.Conta);
-                    _listaValores.Add(registro.Valor);
                     // Walks up from level 3 to level 1 and adds the leaf value to each ancestor,
                     // so every parent total ends up as the sum of its children. A leaf worth 200
                     // under a level-3 group that already holds 300 leaves that group at 500, and
@@ -145,7 +149,9 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         pai.nume_nivel_quarto = contaPai.nume_nivel_quarto;
                         if (_listaContas.Any(p => p == pai))
                         {
-                            _listaValores[_listaContas.IndexOf(pai)] = _listaValores[_listaContas.IndexOf(pai)] + registro.Valor;
+                            // A group account with its own allocations is its own parent at its
+                            // level, and already holds its value.
+                            if (pai != registro.Conta) _listaValores[_listaContas.IndexOf(pai)] = _listaValores[_listaContas.IndexOf(pai)] + registro.Valor;
                         }
                         else
                         {
