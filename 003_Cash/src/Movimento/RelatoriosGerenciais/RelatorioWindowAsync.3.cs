@@ -263,8 +263,8 @@ namespace Cash.Movimento.RelatoriosGerenciais
                     conta.Add(rateioCorrigido);
                 }
                 // Grouping is by the account entity reference. Copies of the same account from
-                // different lookups may form separate groups. The code-based check below keeps
-                // only the first group per code.
+                // different lookups may form separate groups. The code-based check below adds a
+                // later group per code to the first one's slot.
                 var grupoContaOperacional = conta.GroupBy(p => p.cash_conta_operacional).Select(y => new { Conta = y.Key, Valor = y.Sum(n => n.valo_rateio.Value) }).ToList();
                 var gerenciadorContaOperacional = new GerenciadorContaOperacional();
                 var colecaoContaOperacional = new List<cash_conta_operacional>();
@@ -272,12 +272,18 @@ namespace Cash.Movimento.RelatoriosGerenciais
                 foreach (var registro in grupoContaOperacional)
                 {
                     if (registro.Conta == null) continue;
-                    if (colecaoContaOperacional.Any(p => p.codi_conta_operacional == registro.Conta.codi_conta_operacional)) continue;
+                    // An account already in the list was added as the parent of an earlier
+                    // account, so its own value goes to the slot it already has.
+                    if (colecaoContaOperacional.Any(p => p.codi_conta_operacional == registro.Conta.codi_conta_operacional))
+                        colecaoValoresContaOperacional[colecaoContaOperacional.FindIndex(p => p.codi_conta_operacional == registro.Conta.codi_conta_operacional)] += registro.Valor;
+                    else
+                    {
+                        colecaoContaOperacional.Add(registro.Conta);
+                        colecaoValoresContaOperacional.Add(registro.Valor);
+                    }
                     // This reads from the shared Login.ContextoTitanium instead of entidade,
                     // because ObterPai is given that account.
                     var contaOperacional = Login.ContextoTitanium.cash_conta_operacional.First(p => p.codi_conta_operacional == registro.Conta.codi_conta_operacional);
-                    colecaoContaOperacional.Add(registro.Conta);
-                    colecaoValoresContaOperacional.Add(registro.Valor);
                     // This rolls each leaf value up to its three ancestor levels, third down to
                     // first. Worked example: a leaf of 100 under parents at levels 3, 2 and 1 adds
                     // 100 to each of them. If a parent already exists, its value grows; otherwise
@@ -294,8 +300,10 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         {
                             // IndexOf matches by reference, so the index is valid only when the
                             // same instance was added earlier. Entities from the single entidade
-                            // context share one instance per key.
-                            colecaoValoresContaOperacional[colecaoContaOperacional.IndexOf(pai)] += registro.Valor;
+                            // context share one instance per key. A group account with its own
+                            // allocations is its own parent at its level, and already holds its
+                            // value.
+                            if (pai.codi_conta_operacional != registro.Conta.codi_conta_operacional) colecaoValoresContaOperacional[colecaoContaOperacional.IndexOf(pai)] += registro.Valor;
                             continue;
                         }
                         if (pai == null) continue;
