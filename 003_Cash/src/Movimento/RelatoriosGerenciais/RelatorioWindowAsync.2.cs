@@ -219,7 +219,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                     // goes to the slot it already has.
                     if (ccp.Any(p => p.codi_conta_operacional == registro.Conta.codi_conta_operacional))
                     {
-                        vlr[ccp.IndexOf(registro.Conta)] += registro.Valor;
+                        vlr[ccp.FindIndex(p => p.codi_conta_operacional == registro.Conta.codi_conta_operacional)] += registro.Valor;
                     }
                     else
                     {
@@ -245,7 +245,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         {
                             // A group account with its own allocations is its own parent at its
                             // level, and already holds its value.
-                            if (pai != registro.Conta) vlr[ccp.IndexOf(pai)] += registro.Valor;
+                            if (pai.codi_conta_operacional != registro.Conta.codi_conta_operacional) vlr[ccp.IndexOf(pai)] += registro.Valor;
                         }
                         else if (pai != null)
                         {
