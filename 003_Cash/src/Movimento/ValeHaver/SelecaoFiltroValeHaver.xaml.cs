@@ -67,10 +67,14 @@ namespace Cash.Movimento.ValeHaver
             Contexto = new CashEntidades(Titanium.Login.ConexaoStringCash);
             this.DataContext = this;
 
-            // Runs on every activation, so the proposed range overwrites whatever was typed
-            // before.
+            // Runs on the first activation after each Show, so the proposed range overwrites what
+            // was typed before, while returning from an alert or another application keeps it.
+            var padroesAplicados = false;
+            IsVisibleChanged += (sender, args) => { if (!IsVisible) padroesAplicados = false; };
             Activated += (sender, args) =>
             {
+                if (padroesAplicados) return;
+                padroesAplicados = true;
                 var dataInicial = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
                 var dataFinal = DateTime.Today;
              
