@@ -139,7 +139,8 @@ namespace Cash.FolhaPagamento.FolhaMensal
             }
             else
             {
-                var detalheContaPagar = new DetalheContasPagar(Contexto, (View.CurrentItem as cash_folha_pagamento).codi_conta_pagar_destino) { ApenasVisualizacao = true };
+                var codigoContaPagar = (View.CurrentItem as cash_folha_pagamento).codi_conta_pagar_destino;
+                var detalheContaPagar = new DetalheContasPagar(Contexto, Contexto.cash_conta_pagar.First(p => p.codi_conta_pagar == codigoContaPagar)) { ApenasVisualizacao = true };
                 var popup = new Popup(detalheContaPagar, Window.GetWindow(this));
                 popup.ShowDialog();
             }
