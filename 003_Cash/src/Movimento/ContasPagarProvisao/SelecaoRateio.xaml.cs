@@ -134,6 +134,8 @@ namespace Cash.Movimento.ContasPagarProvisao
             }
 
             if (itemSelecionado != null) lancamentosPanel.Children.Remove(itemSelecionado);
+
+            AtualizaTotais();
         }
 
         private void novoRateioButton_Click(object sender, RoutedEventArgs e)
