@@ -180,9 +180,6 @@ namespace Cash.Movimento.ContasPagarAgrupamento
                     return false;
                 }
             }
-            // This runs only after every check passes, so rejected bills are never marked in the
-            // context.
-            contaPagar.codi_agrupamento = ItemAtual.codi_conta_pagar_agrupamento;
             return true;
         }
         /// <summary>
@@ -191,7 +188,14 @@ namespace Cash.Movimento.ContasPagarAgrupamento
         private void confirmarButton_OnClick(object sender, RoutedEventArgs e)
         {
             // The window closes either way. Only a valid bill notifies the caller.
-            if (ValidarContaAPagar()) SelecaoSucesso?.Invoke(null, null);
+            // The bill is linked to the grouping only once confirmed, since a link set by the
+            // first validation would make this one refuse it as already grouped. It is stored when
+            // the shared context is saved.
+            if (ValidarContaAPagar())
+            {
+                Contexto.cash_conta_pagar.First(p => p.codi_conta_pagar == ItemAtual.codi_conta_pagar).codi_agrupamento = AgrupamentoAtual.codi_conta_pagar_agrupamento;
+                SelecaoSucesso?.Invoke(null, null);
+            }
             Close();
         }
     }
