@@ -37,6 +37,12 @@ namespace Enterprise.Tests.CashConsole
       <searchPattern id='first'>(\w+)\.txt</searchPattern>
     </output>
   </function>
+  <function id='RemoveDirectory'>
+    <type>DOT_NET</type>
+    <params>
+      <param id='dirs' type='string'/>
+    </params>
+  </function>
 </lib>";
 
         static readonly string Cfg = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "cfg", "global.xml");
@@ -64,14 +70,14 @@ namespace Enterprise.Tests.CashConsole
         }
 
         // Builds a shell over the menu folder, its output going to aOut
-        static Cli NewCli(string aMenuDir, StringWriter aOut)
+        static Cli NewCli(string aMenuDir, StringWriter aOut, string aCfg = null)
         {
             TextWriter console = Console.Out;
             Console.SetOut(aOut);
             Cli cli = new Cli();
             try
             {
-                Assert.True(cli.Init(Cfg, aMenuDir));
+                Assert.True(cli.Init(aCfg ?? Cfg, aMenuDir));
             }
             finally
             {
@@ -118,6 +124,23 @@ namespace Enterprise.Tests.CashConsole
         }
 
         [Fact]
+        public void Shell_FailsABadCommand_AndGoesOn()
+        {
+            // a config without maxHistory; an undefined variable in a quoted argument; a history number that is not a number
+            string cfg = Path.Combine(Root, "nohistory.xml");
+            File.WriteAllText(cfg, File.ReadAllText(Cfg).Replace("<maxHistory>20</maxHistory>", ""));
+            StringWriter output = new StringWriter();
+            Cli cli = NewCli(Folder("menu", "files.mnu", Menu), output, cfg);
+            cli.SetReader(new StringReader(string.Join("\n", "sendmessage 'hello $nobody'", "! one", "sendmessage 'still here'", "exit")));
+            cli.Start();
+            cli.WaitForExit();
+
+            string text = output.ToString();
+            Assert.Contains("Variable '$nobody' not defined", text);
+            Assert.Contains("still here", text);
+        }
+
+        [Fact]
         public void Script_IsCompiledLinkedAndRun()
         {
             StringWriter output = new StringWriter();
@@ -146,6 +169,20 @@ namespace Enterprise.Tests.CashConsole
             // An include that is not there stops the compile
             File.WriteAllText(script, "#include missing.inc\n");
             Assert.False(new Script(Cfg, script).Compile());
+
+            // So do settings the config lacks
+            Assert.False(new Script(Path.Combine(Folder("nocfg", "global.xml", "<cash></cash>"), "global.xml"), script).Compile());
+        }
+
+        [Fact]
+        public void RemoveDirectory_FailsForADirectoryThatIsNotThere()
+        {
+            EnterInfo call = new EnterInfo("RemoveDirectory");
+            call.AddVar(new Variable("dirs", Path.Combine(Root, "nowhere"), false));
+
+            ExitInfo result = ExitInfo.DeSerialize(Interpreter.Invoke(call.Serialize()));
+
+            Assert.Equal(ReturnCode.FAILED, result.Code);
         }
     }
 }

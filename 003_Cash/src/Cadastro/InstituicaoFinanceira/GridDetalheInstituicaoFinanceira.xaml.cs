@@ -19,10 +19,10 @@ namespace Cash.Cadastro.InstituicaoFinanceira
         public List<string> ErrosValidacao { get; set; }
 
         /// <summary>
-        /// Static, so every instance shares the view of the most recently built grid; handlers here
+        /// Per instance, so each grid keeps the view of its own context; handlers here
         /// act on that view's current item.
         /// </summary>
-        private static System.Windows.Data.BindingListCollectionView View;
+        private System.Windows.Data.BindingListCollectionView View;
         public System.Windows.Data.BindingListCollectionView ViewAtual => View;
 
         public Panel ContainerCampos => camposGrid;
@@ -144,7 +144,7 @@ namespace Cash.Cadastro.InstituicaoFinanceira
                     municipioComboBox.ItemsSource = new MunicipiosItem(uf).ListaItens;
                 }
             }
-            else
+            else if (municipioComboBox != null)
             {
                 municipioLabel.Visibility = municipioComboBox.Visibility = municipioPesquisaButton.Visibility = Visibility.Collapsed;
                 municipioSemUfLabel.Visibility = Visibility.Visible;

@@ -18,10 +18,9 @@ namespace Cash.Cadastro.MeioPagamento
     public partial class GridDetalheMeioPagamento : UserControl, IDetalheGrid
     {
         /// <summary>
-        /// Static and shared by every instance; the constructor overwrites it, so the last detail
-        /// opened decides which record CurrentItem points to.
+        /// Per instance, so each detail keeps the view its constructor set.
         /// </summary>
-        static BindingListCollectionView View;
+        BindingListCollectionView View;
         CashEntidades Contexto;
         public cash_meio_pagamento_item ItemAtual;
 
@@ -131,6 +130,13 @@ namespace Cash.Cadastro.MeioPagamento
             // Loads the selected row's codes into the combos so the user starts from the current
             // values.
             ItemAtual = instituicoesDataGrid.SelectedItem as cash_meio_pagamento_item;
+            if (ItemAtual == null)
+            {
+                MensagemAlerta.Exibe(
+                    "Opa! É necessario selecionar a Instituição Financeira que deseja Alterar.",
+                    CorFundo.AMARELO);
+                return;
+            }
 
             instituicaoFinanceiraComboBox.SelectedValue = ItemAtual.codi_instituicao_financeira;
             bancoContaComboBox.SelectedValue = ItemAtual.codi_banco_caixa;

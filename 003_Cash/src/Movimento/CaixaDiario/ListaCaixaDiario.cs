@@ -711,6 +711,13 @@ namespace Cash.Movimento.CaixaDiario
                 return;
             }
 
+            if (itemAtual.codi_caixa_diario_estorno != 0 || itemAtual.codi_caixa_diario_estornado != 0)
+            {
+                MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o lançamento selecionado já foi estornado ou é estorno de outro lançamento e não pode ser estornado.", CorFundo.VERMELHO);
+                ListaBaseTela.TextoPesquisaTextBox.Focus();
+                return;
+            }
+
             if (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", posso EXCLUIR o lançto nº " + itemAtual.codi_caixa_diario + " ?", CorFundo.BORDO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                 return;
 
@@ -777,8 +784,8 @@ namespace Cash.Movimento.CaixaDiario
             if (string.IsNullOrWhiteSpace(ListaBaseTela.TextoPesquisa))
                 return true;
 
-            // Accents are removed from the search text only, so a term without accents will not
-            // match history text that still has them; the match is also case sensitive.
+            // Accents are removed from both the search text and the row text, and the match
+            // ignores case.
             var textPesquisa = TrataString.RemoveAcentos(ListaBaseTela.TextoPesquisa);
 
             var entrada = o as cash_caixa_diario;
@@ -791,7 +798,7 @@ namespace Cash.Movimento.CaixaDiario
                 objFindInText += "_" + entrada.data_movimento.Value.ToShortDateString();
             objFindInText += "_" + entrada.valo_movimento;
 
-            return objFindInText.Contains(textPesquisa);
+            return TrataString.RemoveAcentos(objFindInText).ToUpper().Contains(textPesquisa.ToUpper());
         }
 
 

@@ -168,10 +168,9 @@ namespace Cash.Movimento.RelatoriosGerenciais
                     }
                     foreach (cash_caixa_diario_manual_rateio itemRateio in lctoCaixa.cash_caixa_diario_manual_rateio.ToList())
                     {
-                        // A split whose account code has no mapping row makes contaRateio null and
-                        // throws on the next line.
+                        // A split whose account code has no mapping row is left out.
                         cash_caixa_diario_manual_conta_rateio contaRateio = ctx.cash_caixa_diario_manual_conta_rateio.FirstOrDefault(p => p.codi_conta == itemRateio.codi_conta_rateio);
-                        if (contaRateio.codi_centro_custo != codigoCentroDeCustos)
+                        if (contaRateio == null || contaRateio.codi_centro_custo != codigoCentroDeCustos)
                         {
                             continue;
                         }
@@ -215,17 +214,21 @@ namespace Cash.Movimento.RelatoriosGerenciais
                     {
                         continue;
                     }
-                    // Each account can appear at most once per group, so this only skips an
-                    // account that was already added as the parent of an earlier account.
+                    // Each account can appear at most once per group, so an account found here
+                    // was already added as the parent of an earlier account, and its own value
+                    // goes to the slot it already has.
                     if (ccp.Any(p => p.codi_conta_operacional == registro.Conta.codi_conta_operacional))
                     {
-                        continue;
+                        vlr[ccp.FindIndex(p => p.codi_conta_operacional == registro.Conta.codi_conta_operacional)] += registro.Valor;
+                    }
+                    else
+                    {
+                        ccp.Add(registro.Conta);
+                        vlr.Add(registro.Valor);
                     }
                     // Reads the account through the shared login context rather than ctx, because
                     // ObterPai is given this instance.
                     var contaFilha = Titanium.Login.ContextoTitanium.cash_conta_operacional.First(p => p.codi_conta_operacional == registro.Conta.codi_conta_operacional);
-                    ccp.Add(registro.Conta);
-                    vlr.Add(registro.Valor);
                     // gera níveis acima da conta corrente
                     Int16 nivelAtual = 3;
                     while (nivelAtual > 0)
@@ -240,7 +243,9 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         pai.nume_nivel_quarto = contaPai.nume_nivel_quarto;
                         if (ccp.Any(p => p.codi_conta_operacional == pai.codi_conta_operacional))
                         {
-                            vlr[ccp.IndexOf(pai)] += registro.Valor;
+                            // A group account with its own allocations is its own parent at its
+                            // level, and already holds its value.
+                            if (pai.codi_conta_operacional != registro.Conta.codi_conta_operacional) vlr[ccp.IndexOf(pai)] += registro.Valor;
                         }
                         else if (pai != null)
                         {
@@ -422,13 +427,12 @@ namespace Cash.Movimento.RelatoriosGerenciais
                 if (codigoSafra > 0)
                 {
                     farms_safra safra = ctx.farms_safra.First(p => p.codi_safra == codigoSafra);
-                    // When a field is missing the divisor becomes 1, so the per-unit value equals
-                    // the total. A stored zero is kept and makes the division throw
-                    // DivideByZeroException. For example, 120000.00 of expenses over 300 ha gives
-                    // a cost of 400.00 per ha.
-                    decimal areaPlantada = safra.area_total_plantada != null ? safra.area_total_plantada.GetValueOrDefault() : 1;
-                    int sacoTotalColhido = safra.saco_total_colhido != null ? safra.saco_total_colhido.GetValueOrDefault() : 1;
-                    int sacoTotalProduzido = safra.saco_total_semente_produzida != null ? (int)safra.saco_total_semente_produzida.GetValueOrDefault() : 1;
+                    // When a field is missing or zero the divisor becomes 1, so the per-unit value
+                    // equals the total. For example, 120000.00 of expenses over 300 ha gives a
+                    // cost of 400.00 per ha.
+                    decimal areaPlantada = safra.area_total_plantada.GetValueOrDefault() != 0 ? safra.area_total_plantada.GetValueOrDefault() : 1;
+                    int sacoTotalColhido = safra.saco_total_colhido.GetValueOrDefault() != 0 ? safra.saco_total_colhido.GetValueOrDefault() : 1;
+                    int sacoTotalProduzido = safra.saco_total_semente_produzida.GetValueOrDefault() != 0 ? (int)safra.saco_total_semente_produzida.GetValueOrDefault() : 1;
                     // Expenses and the result are already limited to the season's allocations,
                     // because codigoSafra > 0 applied the safra filter in the queries above.
                     decimal custoHa = saidaCentroCusto / areaPlantada;

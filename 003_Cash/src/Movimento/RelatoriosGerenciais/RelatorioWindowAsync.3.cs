@@ -164,7 +164,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         var contaRateio = entidade.cash_conta_operacional.FirstOrDefault(p => p.codi_conta_operacional == (int?)itemRateio.codi_conta_operacional);
                         // For these entries the centre filter uses the account's default cost
                         // center, not the rateio's own centre.
-                        if (contaRateio.codi_centro_custo_padrao != codigoCentroDeCustos || (codigoContaOperacional > 0 && contaRateio.codi_conta_operacional != codigoContaOperacional)) continue;
+                        if (contaRateio == null || contaRateio.codi_centro_custo_padrao != codigoCentroDeCustos || (codigoContaOperacional > 0 && contaRateio.codi_conta_operacional != codigoContaOperacional)) continue;
                         var operacional = entidade.cash_conta_operacional.FirstOrDefault(p => p.codi_conta_operacional == (int?)contaRateio.codi_conta_operacional);
                         if (operacional == null) continue;
                         conta.Add(new cash_conta_pagar_rateio { cash_conta_operacional = operacional, valo_rateio = itemRateio.valo_rateio });
@@ -263,8 +263,8 @@ namespace Cash.Movimento.RelatoriosGerenciais
                     conta.Add(rateioCorrigido);
                 }
                 // Grouping is by the account entity reference. Copies of the same account from
-                // different lookups may form separate groups. The code-based check below keeps
-                // only the first group per code.
+                // different lookups may form separate groups. The code-based check below adds a
+                // later group per code to the first one's slot.
                 var grupoContaOperacional = conta.GroupBy(p => p.cash_conta_operacional).Select(y => new { Conta = y.Key, Valor = y.Sum(n => n.valo_rateio.Value) }).ToList();
                 var gerenciadorContaOperacional = new GerenciadorContaOperacional();
                 var colecaoContaOperacional = new List<cash_conta_operacional>();
@@ -272,12 +272,18 @@ namespace Cash.Movimento.RelatoriosGerenciais
                 foreach (var registro in grupoContaOperacional)
                 {
                     if (registro.Conta == null) continue;
-                    if (colecaoContaOperacional.Any(p => p.codi_conta_operacional == registro.Conta.codi_conta_operacional)) continue;
+                    // An account already in the list was added as the parent of an earlier
+                    // account, so its own value goes to the slot it already has.
+                    if (colecaoContaOperacional.Any(p => p.codi_conta_operacional == registro.Conta.codi_conta_operacional))
+                        colecaoValoresContaOperacional[colecaoContaOperacional.FindIndex(p => p.codi_conta_operacional == registro.Conta.codi_conta_operacional)] += registro.Valor;
+                    else
+                    {
+                        colecaoContaOperacional.Add(registro.Conta);
+                        colecaoValoresContaOperacional.Add(registro.Valor);
+                    }
                     // This reads from the shared Login.ContextoTitanium instead of entidade,
                     // because ObterPai is given that account.
                     var contaOperacional = Login.ContextoTitanium.cash_conta_operacional.First(p => p.codi_conta_operacional == registro.Conta.codi_conta_operacional);
-                    colecaoContaOperacional.Add(registro.Conta);
-                    colecaoValoresContaOperacional.Add(registro.Valor);
                     // This rolls each leaf value up to its three ancestor levels, third down to
                     // first. Worked example: a leaf of 100 under parents at levels 3, 2 and 1 adds
                     // 100 to each of them. If a parent already exists, its value grows; otherwise
@@ -294,8 +300,10 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         {
                             // IndexOf matches by reference, so the index is valid only when the
                             // same instance was added earlier. Entities from the single entidade
-                            // context share one instance per key.
-                            colecaoValoresContaOperacional[colecaoContaOperacional.IndexOf(pai)] += registro.Valor;
+                            // context share one instance per key. A group account with its own
+                            // allocations is its own parent at its level, and already holds its
+                            // value.
+                            if (pai.codi_conta_operacional != registro.Conta.codi_conta_operacional) colecaoValoresContaOperacional[colecaoContaOperacional.IndexOf(pai)] += registro.Valor;
                             continue;
                         }
                         if (pai == null) continue;
@@ -500,19 +508,19 @@ namespace Cash.Movimento.RelatoriosGerenciais
                 {
                     var safra = entidade.farms_safra.First(p => p.codi_safra == codigoSafra);
                     // A missing area or sack count falls back to 1, so the per-unit figures become
-                    // the plain totals instead of failing. A stored zero still divides by zero and
-                    // throws.
+                    // the plain totals instead of failing. A stored zero gives per-unit figures of
+                    // zero.
                     decimal areaSafra = safra.area_total_plantada.HasValue ? safra.area_total_plantada.GetValueOrDefault() : 1;
                     var sacasSafra = safra.saco_total_colhido.HasValue ? safra.saco_total_colhido.GetValueOrDefault() : 1;
                     var sacasSementeSafra = safra.saco_total_semente_produzida.HasValue ? safra.saco_total_semente_produzida.GetValueOrDefault() : 1;
                     // Worked example: expenses of 50,000 over 100 ha give a cost of 500.00 per ha.
                     // With revenue of 80,000, the profit is 300.00 per ha.
-                    var custoHa = totalDespesa / areaSafra;
-                    var lucroHa = (totalReceita - totalDespesa) / areaSafra;
-                    var custoSaco = totalDespesa / sacasSafra;
-                    var lucroSaco = (totalReceita - totalDespesa) / sacasSafra;
-                    var custoSacoSemente = totalDespesa / sacasSementeSafra;
-                    var lucroSacoSemente = (totalReceita - totalDespesa) / sacasSementeSafra;
+                    var custoHa = areaSafra == 0 ? 0m : totalDespesa / areaSafra;
+                    var lucroHa = areaSafra == 0 ? 0m : (totalReceita - totalDespesa) / areaSafra;
+                    var custoSaco = sacasSafra == 0 ? 0m : totalDespesa / sacasSafra;
+                    var lucroSaco = sacasSafra == 0 ? 0m : (totalReceita - totalDespesa) / sacasSafra;
+                    var custoSacoSemente = sacasSementeSafra == 0 ? 0m : totalDespesa / sacasSementeSafra;
+                    var lucroSacoSemente = sacasSementeSafra == 0 ? 0m : (totalReceita - totalDespesa) / sacasSementeSafra;
                     listaDre.Add(new LinhaRelatorio(" |Area Plantada: " + $"{areaSafra:n0}" + " Ha.   Custo por Ha: " +
                                                                    $"{custoHa:n2}" + " Lucro por Ha." + $"{lucroHa:n2}" +
                                                                    "| |@negrito@12",

@@ -67,10 +67,14 @@ namespace Cash.Movimento.ValeHaver
             Contexto = new CashEntidades(Titanium.Login.ConexaoStringCash);
             this.DataContext = this;
 
-            // Runs on every activation, so the proposed range overwrites whatever was typed
-            // before.
+            // Runs on the first activation after each Show, so the proposed range overwrites what
+            // was typed before, while returning from an alert or another application keeps it.
+            var padroesAplicados = false;
+            IsVisibleChanged += (sender, args) => { if (!IsVisible) padroesAplicados = false; };
             Activated += (sender, args) =>
             {
+                if (padroesAplicados) return;
+                padroesAplicados = true;
                 var dataInicial = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
                 var dataFinal = DateTime.Today;
              
@@ -81,7 +85,7 @@ namespace Cash.Movimento.ValeHaver
                 // latest issue date. For example, today is 15 Mar and the last voucher is 20 Jan,
                 // so the start is 20 Jan.
                 if (dados.Any() && !dados.Any(p => p.data_emissao >= dataInicial))
-                    dataInicial = dados.Max(p => p.data_emissao.Value);
+                    dataInicial = dados.Max(p => p.data_emissao) ?? dataInicial;
 
                 dataFinal = dados.Max(p => p.data_emissao) ?? DateTime.Today;
               
