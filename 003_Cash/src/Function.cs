@@ -109,6 +109,18 @@ namespace Cash
 
       public abstract ExitInfo Execute(List<Variable> aArgList);
 
+      // Both pipes are drained while the process runs, so a child that fills a pipe buffer does not
+      // block before it exits.
+      protected ExitInfo runProcess(System.Diagnostics.Process aProcess)
+      {
+         aProcess.Start();
+         var lStdErrTask = aProcess.StandardError.ReadToEndAsync();
+         string lStdOut = aProcess.StandardOutput.ReadToEnd();
+         aProcess.WaitForExit();
+
+         return processResult(aProcess.ExitCode, lStdOut, lStdErrTask.Result);
+      }
+
       protected virtual ExitInfo processResult(int aExitCode, string aStdOutput, string aStdError)
       {
          ExitInfo result = new ExitInfo(getReturnCode(aExitCode));
@@ -204,12 +216,7 @@ namespace Cash
                procInfo.Arguments = "/C " + mExePath + " " +  procInfo.Arguments;
 
                process.StartInfo = procInfo;
-               process.Start();
-               var lStdErrTask = process.StandardError.ReadToEndAsync();
-               string lStdOut = process.StandardOutput.ReadToEnd();
-               process.WaitForExit();
-
-               lResult = processResult(process.ExitCode, lStdOut, lStdErrTask.Result);
+               lResult = runProcess(process);
             }
             else
             {
@@ -405,12 +412,7 @@ namespace Cash
                if (procInfo.Arguments != null)
                {
                   process.StartInfo = procInfo;
-                  process.Start();
-                  var lStdErrTask = process.StandardError.ReadToEndAsync();
-                  string lStdOut = process.StandardOutput.ReadToEnd();
-                  process.WaitForExit();
-
-                  lResult = processResult(process.ExitCode, lStdOut, lStdErrTask.Result);
+                  lResult = runProcess(process);
                }
                else
                {
@@ -547,12 +549,7 @@ namespace Cash
             if (procInfo.Arguments != null)
             {
                process.StartInfo = procInfo;
-               process.Start();
-               var lStdErrTask = process.StandardError.ReadToEndAsync();
-               string lStdOut = process.StandardOutput.ReadToEnd();
-               process.WaitForExit();
-
-               lResult = processResult(process.ExitCode, lStdOut, lStdErrTask.Result);
+               lResult = runProcess(process);
             }
             else
             {
@@ -691,12 +688,7 @@ namespace Cash
                if (procInfo.Arguments != null)
                {
                   process.StartInfo = procInfo;
-                  process.Start();
-                  var lStdErrTask = process.StandardError.ReadToEndAsync();
-                  string lStdOut = process.StandardOutput.ReadToEnd();
-                  process.WaitForExit();
-
-                  lResult = processResult(process.ExitCode, lStdOut, lStdErrTask.Result);
+                  lResult = runProcess(process);
                }
                else
                {
@@ -832,12 +824,7 @@ namespace Cash
                if (procInfo.Arguments != "")
                {
                   process.StartInfo = procInfo;
-                  process.Start();
-                  var lStdErrTask = process.StandardError.ReadToEndAsync();
-                  string lStdOut = process.StandardOutput.ReadToEnd();
-                  process.WaitForExit();
-
-                  lResult = processResult(process.ExitCode, lStdOut, lStdErrTask.Result);
+                  lResult = runProcess(process);
                }
                else
                {

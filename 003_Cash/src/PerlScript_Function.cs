@@ -53,13 +53,7 @@ namespace Cash
                 if (childPsScriptStartInfo.Arguments != null)
                 {
                     childProcess.StartInfo = childPsScriptStartInfo;
-                    childProcess.Start();
-                    // Both output streams are drained before waiting for exit, so the child
-                    // cannot block on a full pipe buffer.
-                    var errTask = childProcess.StandardError.ReadToEndAsync();
-                    string outText = childProcess.StandardOutput.ReadToEnd();
-                    childProcess.WaitForExit();
-                    result = processResult(childProcess.ExitCode, outText, errTask.Result);
+                    result = runProcess(childProcess);
                 }
             }
             catch (FormatException fEx)

@@ -51,13 +51,7 @@ namespace Cash
                     childPsScriptStartInfo.Arguments = "//B //NoLogo " + childPsScriptStartInfo.Arguments;
                     
                     childProcess.StartInfo = childPsScriptStartInfo;
-                    childProcess.Start();
-                    // Both pipes are drained while the process runs, so a child that fills a pipe
-                    // buffer cannot block here.
-                    System.Threading.Tasks.Task<string> stdErrTask = childProcess.StandardError.ReadToEndAsync();
-                    string stdOut = childProcess.StandardOutput.ReadToEnd();
-                    childProcess.WaitForExit();
-                    result = processResult(childProcess.ExitCode, stdOut, stdErrTask.Result);
+                    result = runProcess(childProcess);
                 }
                 else
                 {
