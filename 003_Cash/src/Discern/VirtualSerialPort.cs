@@ -41,23 +41,7 @@ namespace Cash.Discern
                 return;
             }
             //尝试关闭串口
-            if (spInput != null)
-            {
-                spInput.DataReceived -= CommDataReceived;
-                if (spInput.IsOpen)
-                {
-                    spInput.Close();
-                }
-                spInput = null;
-            }
-            if (spOut != null)
-            {
-                if (spOut.IsOpen)
-                {
-                    spOut.Close();
-                }
-                spOut = null;
-            }
+            Stop();
             try
             {
                 // Ports are only built when null; the ports closed above were set to null, so a
