@@ -338,7 +338,7 @@ namespace Cash.ViewModel.Main.Cashier
                 return;
             }
 
-            if (!string.IsNullOrWhiteSpace(TotalMoney) && Convert.ToDouble(TotalMoney) >= 100)
+            if (!string.IsNullOrWhiteSpace(TotalMoney) && double.TryParse(TotalMoney, out double installmentMoney) && installmentMoney >= 100)
             {
                 if (!ViewModelLocator.Instance.MainVM.BitMoneyRestrict(TotalMoney, ViewModelLocator.Instance.MainVM.CurrentWindow))
                 {
@@ -368,7 +368,7 @@ namespace Cash.ViewModel.Main.Cashier
         {
             #region 验证合法性
             //支付金额是否大于0
-            if (string.IsNullOrWhiteSpace(TotalMoney) || Convert.ToDouble(TotalMoney) <= 0)
+            if (string.IsNullOrWhiteSpace(TotalMoney) || !double.TryParse(TotalMoney, out double payMoney) || payMoney <= 0)
             {
                 MessageControlManager.Show("收款金额不正确", GlobalData.MainToken);
                 return;
