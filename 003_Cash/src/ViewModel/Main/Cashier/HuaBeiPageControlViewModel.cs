@@ -534,17 +534,18 @@ namespace Cash.ViewModel.Main.Cashier
                 }
             }
                 
+            var paidOk = payStatus == PayStatus.Success;
             DispatcherHelper.CheckBeginInvokeOnUI(new Action(() =>
             {
                 ViewModelLocator.Instance.MainVM.OpenCashierPageMethod();
-                if (GlobalData.PayConfigModel.pay_close_success)
+                if (paidOk && GlobalData.PayConfigModel.pay_close_success)
                 {
                     ViewModelLocator.Instance.MainVM.HideMainWindowMethod();
                 }
             }));
 
-            // The window switch is queued before this reset, but it reads only config, not
-            // payStatus.
+            // The window switch is queued before this reset, so it reads the status saved above,
+            // not payStatus.
             payStatus = PayStatus.None;
         }
 
@@ -772,8 +773,8 @@ namespace Cash.ViewModel.Main.Cashier
             {
                 code = UserBarcode.Trim()
             };
-            // The amount goes in fen: 12.34 yuan becomes "1234", though double rounding can give a
-            // string like "1233.9999999999998".
+            // The amount goes in fen: 12.34 yuan becomes "1234". double.ToString() keeps 15
+            // significant digits, so the product prints as a whole number.
             payProcess_Huabei.Pay(payModel, (Convert.ToDouble(TotalMoney) * 100).ToString(),InstallmentStr,
                 ViewModelLocator.Instance.CashierPageVM.NoteInfo?.Trim());
         }
