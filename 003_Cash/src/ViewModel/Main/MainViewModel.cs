@@ -842,11 +842,11 @@ namespace Cash.ViewModel.Main
                             ViewModelLocator.Instance.RefundPageVM.PayCodeInfo = data;
                             ViewModelLocator.Instance.RefundPageVM.OpenRefundPaenlMethod(null);
                             res = false;
+                            return;
                         }
                     }
                 }
-                // This assignment runs after the branch above, so the method always returns true,
-                // even when the scan opened the refund page.
+                // This assignment runs only when the branch above did not open the refund page.
                 res = true;
             }));
             return res;
@@ -886,9 +886,9 @@ namespace Cash.ViewModel.Main
                     // truncates toward zero, so a double like 12.339999 yields 1233, not 1234.
                     int money = (int)(double.Parse(ConvertExtend.ThousandToString(ViewModelLocator.Instance.SuspensionVM.TotalMoney)) * 100);
                     // When the main window is hidden and zero-amount simple mode is off, a scan
-                    // with no amount entered is ignored entirely, before the recognition settings
-                    // are read.
-                    if (!GlobalData.PayConfigModel.nomoney_open_simple && money <= 0)
+                    // with no amount entered is ignored, unless the simple window is visible.
+                    if (!GlobalData.PayConfigModel.nomoney_open_simple && money <= 0
+                        && (CurrentSimpleWin == null || CurrentSimpleWin.Visibility != Visibility.Visible))
                     {
                         return;
                     }
