@@ -223,14 +223,22 @@ namespace Cash.ViewModel.Main.PopupWindow
             {
                 // Runs off the UI thread; the list and the loading dialog are touched only inside
                 // the UI dispatch below.
-                var result = ViewModelLocator.Instance.Login.ServerInterface.PC_RefundAuthPhone();
-                var backData = RequestHelper.ResponseCheck<QueryPhoneInfoModel>(result);
+                QueryPhoneInfoModel backData = null;
+                try
+                {
+                    var result = ViewModelLocator.Instance.Login.ServerInterface.PC_RefundAuthPhone();
+                    backData = RequestHelper.ResponseCheck<QueryPhoneInfoModel>(result);
+                }
+                catch (System.Exception)
+                {
+                    backData = null;
+                }
 
                 DispatcherHelper.CheckBeginInvokeOnUI(() =>
                 {
                     // On failure or an empty list PhoneListSource keeps its old value, but the
                     // loading dialog is still closed.
-                    if (backData.success)
+                    if (backData?.success == true)
                     {
                         if (backData.phonelist?.Count > 0)
                         {
@@ -336,12 +344,12 @@ namespace Cash.ViewModel.Main.PopupWindow
             }
 
             // PhoneID comes from the selected list item while PhoneNum comes from the text field,
-            // so they can name different phones; PhoneItem must be set here or this line throws.
+            // so they can name different phones; PhoneID is empty when no item is selected.
             Result = new PhoneMsgNotify()
             {
                 IsOk = true,
                 PhoneNum = PhoneNum,
-                PhoneID = PhoneItem.phoneid,
+                PhoneID = PhoneItem?.phoneid ?? "",
                 VerifyCode = VerifyCode
             };
 
