@@ -739,8 +739,8 @@ namespace Cash.ViewModel.Main.Refund
                 RefundInfo.PayStyle = PayStyle.Commonpay;
             }
             RefundInfo.refund_trade_no = OutTradeNumber;
-            // Converts yuan to cents as a double. A value such as 0.29 * 100 can come out as
-            // 28.999999999999996 in this string.
+            // Converts yuan to cents as a double. double.ToString() keeps 15 significant digits,
+            // so 0.29 * 100 prints as "29".
             RefundInfo.refund_fee = (Convert.ToDouble(RefundMoney) * 100).ToString();
             RefundInfo.queryterminal_id = OrderInfo.singel_detail?.terminal_no;
 
@@ -748,7 +748,7 @@ namespace Cash.ViewModel.Main.Refund
             TaskExHelper.Run(() =>
             {
                 // Disabled until a result comes back; RefundOKMethod and RefundErrorMethod turn it
-                // back on. If verification is cancelled, it stays off until InitData.
+                // back on. If verification is cancelled, it is turned back on when the dialog closes.
                 BtnRefundIsEnabled = false;
                 //查询退款需要验证手机
                 string result = Server?.PC_RefundAuthPhone();
@@ -777,6 +777,7 @@ namespace Cash.ViewModel.Main.Refund
                         // starting this refund again.
                         verifyPasswordControl.ShowDialog();
                         ViewModelLocator.Instance.VerifyPwdVM.PasswordEvent -= VerifyPwdVM_PasswordEvent;
+                        if (!RefundingVis) BtnRefundIsEnabled = true;
                         return;
                     }
 
@@ -793,6 +794,7 @@ namespace Cash.ViewModel.Main.Refund
 
                     verifyPhoneControl.ShowDialog();
                     ViewModelLocator.Instance.VerifyPhoneVM.PhoneEvent -= VerifyPhoneVM_PhoneEvent;
+                    if (!RefundingVis) BtnRefundIsEnabled = true;
                 });
             });
         }
