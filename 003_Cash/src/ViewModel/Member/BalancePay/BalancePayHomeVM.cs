@@ -133,7 +133,7 @@ namespace Cash.ViewModel.Member.BalancePay
         //余额支付会员收款
         public void VipPayMethod()
         {
-            if (String.IsNullOrWhiteSpace(TotalMoney) || Convert.ToDouble(TotalMoney) <= 0)
+            if (String.IsNullOrWhiteSpace(TotalMoney) || !double.TryParse(TotalMoney, out double totalMoneyValue) || totalMoneyValue <= 0)
             {
                 MessageControlManager.Show("会员收款金额不正确", GlobalData.MinorToken);
                 return;
