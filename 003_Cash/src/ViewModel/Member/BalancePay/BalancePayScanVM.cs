@@ -366,7 +366,7 @@ namespace Cash.ViewModel.Member.BalancePay
                 // balance is compared in minor units: TotalMoney "12.50" becomes 1250, so a
                 // balance of 1250 or more goes to payment and 1249 goes to top-up. Convert.ToInt32
                 // throws if balance holds a decimal point or TotalMoney is empty.
-                if (Convert.ToInt32(memberInfo.balance) >= Convert.ToDouble(TotalMoney)*100) 
+                if (Convert.ToInt32(memberInfo.balance) >= Convert.ToDecimal(TotalMoney)*100) 
                 {
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
