@@ -424,6 +424,7 @@ namespace Cash.ViewModel.Member.BalancePay
             ActivityIsEnabled = false;
             CouponIsEnabled = false;
             ScoreVis = Visibility.Hidden;
+            isEsc = false;
             HookManager.KeyPressEscEvent += HookManager_KeyPressEscEvent;
 
             timer = new Timer();
@@ -442,9 +443,9 @@ namespace Cash.ViewModel.Member.BalancePay
         private void GetDiscount()
         {
 
-            // Cents, truncated; captured once before the background task so all three queries use
-            // the same order amount.
-            int order_money = (int)(Convert.ToDouble(OrderMoney) * 100);
+            // Cents, rounded to the nearest cent; captured once before the background task so all
+            // three queries use the same order amount.
+            int order_money = Convert.ToInt32(Math.Round(Convert.ToDouble(OrderMoney) * 100));
             ServerManager server = ViewModelLocator.Instance.Login.ServerInterface;
             DialogEx dialog = LoadingControlManager.Show(GlobalData.MinorToken);
             // The three queries run one after another on one background task; each catches its own
@@ -665,9 +666,9 @@ namespace Cash.ViewModel.Member.BalancePay
             DispatcherHelper.CheckBeginInvokeOnUI(() =>
             {
                 // Every amount in this pass is in cents; OrderMoney is a yuan string, so "12.34"
-                // becomes 1234. The cast truncates, so a value that multiplies to 1233.9999
-                // becomes 1233.
-                int total = (int)(Convert.ToDouble(OrderMoney) * 100);
+                // becomes 1234. The product is rounded to the nearest cent, so a value that
+                // multiplies to 1233.9999 becomes 1234.
+                int total = Convert.ToInt32(Math.Round(Convert.ToDouble(OrderMoney) * 100));
                 // All three parts are reset on every pass so a deselected activity, coupon or
                 // score input never carries over; PayProcess_SuccessEvent reports these same
                 // fields.
@@ -1012,7 +1013,7 @@ namespace Cash.ViewModel.Member.BalancePay
         {
             // Cents. type 1 removes the coupon discount (for choosing an activity), type 2 removes
             // the activity discount (for choosing a coupon); any other type returns 0.
-            int total = (int)(Convert.ToDouble(OrderMoney) * 100);
+            int total = Convert.ToInt32(Math.Round(Convert.ToDouble(OrderMoney) * 100));
             if (type == 1)
             {
                 int coupon = 0;
@@ -1095,7 +1096,7 @@ namespace Cash.ViewModel.Member.BalancePay
         private void HookManager_KeyPressEscEvent()
         {
             // The hook can fire more than once; isEsc lets only the first Esc navigate home.
-            // MemberBalancePayMethod resets it.
+            // LoadedMethod and MemberBalancePayMethod reset it.
             if (isEsc) return;
             isEsc = true;
 
