@@ -1286,7 +1286,7 @@ namespace Cash.ViewModel.Member
             MemberDetailBalanceControlViewModel model = ViewModelLocator.Instance.MemberDetailBalanceControlVM;
             detailBalanceVM.PayTitle = "收款详情";
             // Statuses 2, 3, 6 and 8 hide both the print button and the refund button. The refund
-            // check below can show the refund button again for these statuses.
+            // check below keeps the refund button hidden for these statuses.
             if (payStatus == "2" || payStatus == "6" || payStatus == "3" || payStatus == "8")
             {
                 model.BtnRefundVis = Visibility.Collapsed;
@@ -1315,7 +1315,10 @@ namespace Cash.ViewModel.Member
             }
             else
             {
-                model.BtnRefundVis = Visibility.Visible;
+                if (!(payStatus == "2" || payStatus == "6" || payStatus == "3" || payStatus == "8"))
+                {
+                    model.BtnRefundVis = Visibility.Visible;
+                }
                 model.RefundStatusVis = Visibility.Collapsed;
             }
 
