@@ -519,9 +519,9 @@ namespace Cash.ViewModel.Member
             // The balance is stored in cents. Example: "1234" is shown as 12.34.
             MemberBalance = (Convert.ToDouble(memberInfo.balance) / 100).ToString();
 
-            // With no activity or no rule list, the panel keeps its buttons as laid out, with no
-            // amounts filled in.
-            if (activityInfo == null || activityInfo.fixed_rule_list == null)
+            // With no activity or no rule list, or an empty one, the panel keeps its buttons as
+            // laid out, with no amounts filled in.
+            if (activityInfo == null || activityInfo.fixed_rule_list == null || activityInfo.fixed_rule_list.Count == 0)
             {
                 return;
             }
@@ -651,7 +651,8 @@ namespace Cash.ViewModel.Member
             {
                 // The typed amount must be greater than zero. TotalMoney is passed on in yuan, as
                 // typed.
-                if (Convert.ToDouble(CustomRechargeMoney) <= 0)
+                double customMoney;
+                if (!double.TryParse(CustomRechargeMoney, out customMoney) || customMoney <= 0)
                 {
                     MessageControlManager.Show("输入的金额不正确，请重试", GlobalData.MinorToken);
                     return;
