@@ -233,6 +233,7 @@ namespace Cash.ViewModel.Member
         /// </summary>
         public void UnloadedMethod()
         {
+            CloseTimer();
             RechargeMoney = "";
             GlobalData.isOutPut = false;
         }
