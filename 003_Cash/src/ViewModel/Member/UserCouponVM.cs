@@ -288,7 +288,7 @@ namespace Cash.ViewModel.Member
             }
             else
             {
-                _selectValue = RechargeInfoList.ToList().Find(p => { return select_coupon_no.Equals(p.coupon_no); });
+                _selectValue = RechargeInfoList.ToList().Find(p => { return select_coupon_no != null && select_coupon_no.Equals(p.coupon_no); });
             }
             // currentWin is set only in LoadedMethod, so this must run after the window has
             // loaded.
