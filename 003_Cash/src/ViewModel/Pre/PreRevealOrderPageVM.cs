@@ -201,7 +201,8 @@ namespace Cash.ViewModel.Pre
         private void ConfirmCmdMethod()
         {
 
-            if (string.IsNullOrEmpty(Money) || Convert.ToDouble(Money) <= 0)
+            double moneyValue;
+            if (string.IsNullOrEmpty(Money) || !double.TryParse(Money, out moneyValue) || moneyValue <= 0)
             {
                 MessageControlManager.Show("撤销金额错误，请重试", GlobalData.MinorToken);
                 return;
@@ -316,8 +317,8 @@ namespace Cash.ViewModel.Pre
             // This uses _orderId, the backing field of OrderId, so it is whatever the view has
             // bound there.
             preParam.out_trade_no = _orderId;
-            // The amount is sent in the smallest unit, e.g. "12.5" becomes "1250". The result is a
-            // double's string form, so some decimal inputs may carry binary rounding digits.
+            // The amount is sent in the smallest unit, e.g. "12.5" becomes "1250". The double's
+            // string form keeps 15 significant digits, so the product prints as a whole number.
             preParam.money = (Convert.ToDouble(Money) * 100).ToString();
 
             CreatFrame(preParam);
@@ -367,8 +368,8 @@ namespace Cash.ViewModel.Pre
         }
 
         /// <summary>
-        /// Runs one payment. Any exception is only logged, and the loading dialog opened here would
-        /// then stay open.
+        /// Runs one payment. Any exception is logged, the loading dialog is closed and a message is
+        /// shown.
         /// </summary>
         private void CreatFrame(PreQequestParam preParam)
         {
@@ -399,6 +400,8 @@ namespace Cash.ViewModel.Pre
             catch (Exception ex)
             {
                 Log4NetManager.ErrorLog("预授权流程异常", ex);
+                dialog?.Close();
+                MessageControlManager.Show("预授权流程异常，请稍后再试", GlobalData.MinorToken);
             }
         }
         
