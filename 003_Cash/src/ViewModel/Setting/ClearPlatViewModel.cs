@@ -182,9 +182,8 @@ namespace Cash.ViewModel.Setting
                     // place, so the control's own data gets these fields too.
                     model = p;
                     model.pay_type = item.PayType;
-                    // int.Parse throws on non-numeric input. CheckData only rejects an empty
-                    // value, so text such as "abc" gets through it and the throw happens here,
-                    // outside that method's try/catch.
+                    // int.Parse throws on non-numeric input. CheckData rejects an empty or
+                    // non-numeric value before this point.
                     model.time = int.Parse(IntervalTime);
                     model.write_back = item.IsWriteBack;
                     if (item.IsWriteBack)
@@ -213,10 +212,10 @@ namespace Cash.ViewModel.Setting
 
         #region 命令
         /// <summary>
-        /// Returns the first failure found, in this order: empty interval, pay type "000" together
-        /// with other controls, a control's own validation, a duplicate pay type, and a control
-        /// with no steps. Exceptions thrown during these checks are returned as a failed result
-        /// with the exception message.
+        /// Returns the first failure found, in this order: empty or non-numeric interval, pay type
+        /// "000" together with other controls, a control's own validation, a duplicate pay type,
+        /// and a control with no steps. Exceptions thrown during these checks are returned as a
+        /// failed result with the exception message.
         /// </summary>
         private ValidateResult CheckData()
         {
@@ -229,6 +228,13 @@ namespace Cash.ViewModel.Setting
                 if (string.IsNullOrEmpty(IntervalTime))
                 {
                     validateResult.msg = "间隔时间不能为空！";
+                    validateResult.result = false;
+                    return validateResult;
+                }
+                int intervalValue;
+                if (!int.TryParse(IntervalTime, out intervalValue))
+                {
+                    validateResult.msg = "间隔时间必须为数字！";
                     validateResult.result = false;
                     return validateResult;
                 }
