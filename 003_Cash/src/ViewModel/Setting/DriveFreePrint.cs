@@ -47,7 +47,7 @@ namespace Cash.ViewModel.Setting
                 // sending.
                 return null;
             }
-            byte[] preset = { 0x80, 0x40, 0x30, 0x10, 0x08, 0x04, 0x02, 0x01 };
+            byte[] preset = { 0x80, 0x40, 0x20, 0x10, 0x08, 0x04, 0x02, 0x01 };
 
 
             byte[] _image = new byte[0];
