@@ -286,13 +286,14 @@ namespace Cash.ViewModel.Setting
                     if (!isLoading)
                     {
                         // The address is read from the page's IP box rather than from value.
-                        // Nothing is saved until that text forms a valid IP, and the port is saved
-                        // as 0 on this path.
+                        // Nothing is saved until that text forms a valid IP, and the current
+                        // (last accepted) port is saved with it.
                         if (ValidatorHelper.IsIP(otherPage?.IPBox.AddressText))
                         {
                             GlobalData.Proxy_server = otherPage?.IPBox.AddressText;
 
-                            controlBLL.SaveProxy(GlobalData.Network_agent, GlobalData.Proxy_server, 0);
+                            int.TryParse(GlobalData.Proxy_server_port, out int port);
+                            controlBLL.SaveProxy(GlobalData.Network_agent, GlobalData.Proxy_server, port);
                         }
                     }
                 }
@@ -814,9 +815,9 @@ namespace Cash.ViewModel.Setting
         private void IsNetworkClick()
         {
             GlobalData.Network_agent = NetworkAgent;
-            // Switching the proxy mode saves an empty server and port 0. The address and port are
-            // saved again only when they are next edited.
-            controlBLL.SaveProxy(NetworkAgent, "", 0);
+            // Switching the proxy mode saves it together with the current address and port.
+            int.TryParse(GlobalData.Proxy_server_port, out int port);
+            controlBLL.SaveProxy(NetworkAgent, GlobalData.Proxy_server, port);
         }
 
         private void IsHuaBeiClick()
