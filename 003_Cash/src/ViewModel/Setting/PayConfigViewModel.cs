@@ -417,8 +417,8 @@ namespace Cash.ViewModel.Setting
             model.pay_close_success = PaySuccessClose;
             model.voice_status = VoiceStatus;
             // Relies on LoadedMethod having set a rounding item; if Query returned null, nothing
-            // was selected and this line throws.
-            model.round_set = RoundSelectedItem.value;
+            // was selected and the first rounding mode is used.
+            model.round_set = RoundSelectedItem != null ? RoundSelectedItem.value : GlobalData.RoundList[0].value;
             // With voice turned off, voice_size is left unset in the saved model, so whatever the
             // update stores for a missing value replaces the earlier volume.
             if (VoiceStatus)
@@ -445,7 +445,7 @@ namespace Cash.ViewModel.Setting
                 // Scanning is stopped and started again only when the scan timing really changed
                 // and the update succeeded; the stored old value moves forward first so a second
                 // save with the same timing does not restart again.
-                if (!pay_success_time_old.Equals(model.scan_code_time))
+                if (!string.Equals(pay_success_time_old, model.scan_code_time))
                 {
                     pay_success_time_old = model.scan_code_time;
                     ViewModelLocator.Instance.MainVM.StopScanCodeMethod();
