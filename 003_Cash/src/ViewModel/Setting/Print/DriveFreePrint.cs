@@ -44,7 +44,7 @@ namespace Cash.ViewModel.Setting.Print
                 return null;
             }
             
-            byte[] mask = { 0x80, 0x40, 0x30, 0x10, 0x8, 0x4, 0x2, 0x1 };
+            byte[] mask = { 0x80, 0x40, 0x20, 0x10, 0x8, 0x4, 0x2, 0x1 };
             byte[] datas = new byte[] { };
             StreamReader sr = new StreamReader(GlobalData.PRINT_QRCODE);
             sr.Close();
