@@ -619,13 +619,13 @@ namespace Cash.ViewModel.Setting
                     try
                     {
                         // Send order matters. The raster header (Information_Data then
-                        // PrintDataCmd_Data) must be followed immediately by the bitmap bytes, yet
-                        // the reset/centre block is sent between them, so the printer reads those
-                        // five bytes as the first image bytes.
+                        // PrintDataCmd_Data) must be followed immediately by the bitmap bytes, so
+                        // the reset/centre block is sent before the header, and the header's own
+                        // leading reset (ESC @, 2 bytes) is skipped so it does not undo the centring.
                         pt.Connect(point);
-                        pt.Send(Information_Data, Information_Data.Length, SocketFlags.None);
-                        pt.Send(PrintDataCmd_Data, PrintDataCmd_Data.Length, SocketFlags.None);
                         pt.Send(LineFeed_Data, LineFeed_Data.Length, SocketFlags.None);
+                        pt.Send(Information_Data, 2, Information_Data.Length - 2, SocketFlags.None);
+                        pt.Send(PrintDataCmd_Data, PrintDataCmd_Data.Length, SocketFlags.None);
                         pt.Send(SendBmpData, SendBmpData.Length, SocketFlags.None);
                         pt.Send(QPosPrintCmd_CutterCommand_Data, QPosPrintCmd_CutterCommand_Data.Length, SocketFlags.None);
                     }
@@ -1076,15 +1076,16 @@ namespace Cash.ViewModel.Setting
         /// </summary>
         private bool Verification()
         {
-            // Only the first panel is collected and checked, and only printerInfos[0] is saved.
-            // Other panels are neither validated nor stored.
+            // Every panel is collected and checked, and all of printerInfos is saved.
             printerInfos.Clear();
             List<PrinterMode> ListUI = Command.FindVisualChildren<PrinterMode>(mainWork).ToList();
-            PrinterConfigModel printerInfo = GetPrinterInfo(ListUI[0]);//Num=0前台打印界面模式下的打印参数
-            int objIndex = printerInfo.print_type;
             int orderby = 1; //存在首位
-            // The first panel always gets sort 1.
-            printerInfo.sort = orderby;
+            foreach (var ui in ListUI)
+            {
+            PrinterConfigModel printerInfo = GetPrinterInfo(ui);//Num=0前台打印界面模式下的打印参数
+            int objIndex = printerInfo.print_type;
+            // Panels are sorted in visual order, starting from 1.
+            printerInfo.sort = orderby++;
             printerInfos.Add(printerInfo);
 
             switch (objIndex)
@@ -1136,6 +1137,7 @@ namespace Cash.ViewModel.Setting
                 default:
                     break;
             }
+            }
 
             return true;
 
@@ -1146,10 +1148,14 @@ namespace Cash.ViewModel.Setting
         /// </summary>
         private void SavePrintData()
         {
-            // Verification refills printerInfos, so it must run before index 0 is read.
+            // Verification refills printerInfos, so it must run before the list is read.
             if (!Verification()) { return; }
             var blls = new Cash.Core.Database.BLL.PrinterConfigBLL();
-            bool isSuccess = blls.InsertPrinter(printerInfos[0]);
+            bool isSuccess = true;
+            foreach (var info in printerInfos)
+            {
+                isSuccess = blls.InsertPrinter(info) && isSuccess;
+            }
 
             if (isSuccess)
             {
