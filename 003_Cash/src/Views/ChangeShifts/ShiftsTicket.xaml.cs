@@ -347,10 +347,10 @@ namespace Cash.Views.ChangeShifts
 
                 // Codes "3" and "9" are merged into one other block by summing each field across
                 // the matching rows.
-                var otherRecord = hand.CashierSummary.datalist.Where(a => a.pay_type == "3" || a.pay_type == "9");
+                var otherRecord = hand.CashierSummary.datalist?.Where(a => a.pay_type == "3" || a.pay_type == "9");
                 // The same sale-or-refund count test as for the named channels decides whether the
                 // block appears.
-                var otherSumCount = otherRecord.Sum(a => int.Parse(a.total_success_num) + int.Parse(a.total_refund_num));
+                var otherSumCount = otherRecord?.Sum(a => int.Parse(a.total_success_num) + int.Parse(a.total_refund_num)) ?? 0;
                 if (otherSumCount > 0)
                 {
                     // These fields carry 笔 and 元 suffixes on screen; the text path below strips
