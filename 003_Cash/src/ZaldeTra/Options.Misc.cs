@@ -116,7 +116,7 @@ namespace ZaldeTra
 					// runs.
 					this.AlcoholNudSaleAllowS.Value = new decimal(8L);
 					this.AlcoholNudSaleAllowPo.Value = new decimal(23L);
-					this.changeProgram = true;
+					this.changeProgram = false;
 					m.Log.Iend(routine, false);
 					result = true;
 				}
@@ -352,7 +352,7 @@ namespace ZaldeTra
 						{
 							m.Sys.ShowMsgWrn("Тест связи с ЧЗ", "Проверка НЕ пройдена!", false, false, true);
 						}
-						if (!m.Sys.ShowMsgQuestionYesNo("Лог", "Открыть лог-файл шагов проверки связи с ЧЗ?"))
+						if (m.Sys.ShowMsgQuestionYesNo("Лог", "Открыть лог-файл шагов проверки связи с ЧЗ?"))
 						{
 							// The old file is deleted first so the log holds only this run's
 							// report. Each report entry is followed by a blank line.
@@ -554,11 +554,11 @@ namespace ZaldeTra
 					// arrow-key selection behave the same.
 					m.QKeys.stKey keyByInd = m.QKeys.GetKeyByInd((byte)selectedIndex, index);
 					this.changeProgram = true;
+					this.KeysCmbCommand.SelectedIndex = 0;
 					this.KeysTxtName.Text = keyByInd.Name;
 					this.KeysTxtCommand.Text = keyByInd.CommandValue;
 					this.KeysTxtName.BackColor = keyByInd.ColorBack;
 					this.KeysTxtName.ForeColor = keyByInd.ColorText;
-					this.KeysCmbCommand.SelectedIndex = 0;
 					this.changeProgram = false;
 					m.Log.Iend(routine, false);
 				}
@@ -586,11 +586,11 @@ namespace ZaldeTra
 					int index = this.KeysDataGrid.CurrentRow.Index;
 					m.QKeys.stKey keyByInd = m.QKeys.GetKeyByInd((byte)selectedIndex, index);
 					this.changeProgram = true;
+					this.KeysCmbCommand.SelectedIndex = 0;
 					this.KeysTxtName.Text = keyByInd.Name;
 					this.KeysTxtCommand.Text = keyByInd.CommandValue;
 					this.KeysTxtName.BackColor = keyByInd.ColorBack;
 					this.KeysTxtName.ForeColor = keyByInd.ColorText;
-					this.KeysCmbCommand.SelectedIndex = 0;
 					this.changeProgram = false;
 					m.Log.Iend(routine, false);
 				}
