@@ -25,10 +25,14 @@ namespace Cash.Service.Http
         /// </summary>
         private AutoResetEvent autoResetEvent = new AutoResetEvent(false);
         /// <summary>
-        /// Holds the last body read by Compleate; starts empty, so an instance that never got a
-        /// response returns "".
+        /// Holds the body read by Compleate for the current call; cleared at the start of each
+        /// call, so a call that never got a response returns "".
         /// </summary>
         private string resStr = "";
+        /// <summary>
+        /// The request of the call now waiting in HttpPostAsync; callbacks for other requests are ignored.
+        /// </summary>
+        private HttpWebRequest pendingRequest;
 
         /// <summary>
         /// 异步 请求
@@ -38,6 +42,12 @@ namespace Cash.Service.Http
             HttpWebRequest request = null;
             HttpWebResponse httpWebResponse = null;
             var date =DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff");
+            lock (autoResetEvent)
+            {
+                pendingRequest = null;
+                resStr = "";
+                autoResetEvent.Reset();
+            }
             try
             {
                 GC.Collect();
@@ -72,6 +82,7 @@ namespace Cash.Service.Http
                 }
                 // The response body is read in Compleate on a pool thread, which fills resStr and
                 // then sets the event.
+                pendingRequest = request;
                 httpWebResponse = request.BeginGetResponse(Compleate, request) as HttpWebResponse;
             }
             catch (WebException ex)
@@ -123,7 +134,14 @@ namespace Cash.Service.Http
                 httpWebResponse = request.EndGetResponse(asyncResult) as HttpWebResponse;
                 using (StreamReader sr = new StreamReader(httpWebResponse.GetResponseStream()))
                 {
-                    resStr = sr.ReadToEnd();
+                    var body = sr.ReadToEnd();
+                    lock (autoResetEvent)
+                    {
+                        if (request == pendingRequest)
+                        {
+                            resStr = body;
+                        }
+                    }
                 }
             }
             catch (Exception ex)
@@ -135,7 +153,13 @@ namespace Cash.Service.Http
             {
                 // Set sits in finally so the waiting caller is released even when the response
                 // could not be read.
-                autoResetEvent.Set();
+                lock (autoResetEvent)
+                {
+                    if (request == pendingRequest)
+                    {
+                        autoResetEvent.Set();
+                    }
+                }
                 if (httpWebResponse != null)
                 {
                     httpWebResponse.Close();
