@@ -38,7 +38,7 @@ namespace Cash.LogManager
                 return;
             }
             //过滤url
-            string msg = System.Text.RegularExpressions.Regex.Replace(info, pattern, "");
+            string msg = System.Text.RegularExpressions.Regex.Replace(info ?? string.Empty, pattern, "");
             // The regex runs before this level check, so the URL stripping is paid for even when
             // info logging is off.
             if (_loginfo.IsInfoEnabled)
