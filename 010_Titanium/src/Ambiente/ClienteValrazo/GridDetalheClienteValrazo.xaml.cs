@@ -10,10 +10,9 @@ namespace Titanium.Ambiente.ClienteValrazo
     public partial class GridDetalheClienteValrazo : IDetalheGrid
     {
         /// <summary>
-        /// Static, so every instance of this screen shares one view; the last constructed instance
-        /// replaces it for all of them.
+        /// Each instance of this screen keeps its own view, taken from its own data context.
         /// </summary>
-        private static System.Windows.Data.BindingListCollectionView View;
+        private System.Windows.Data.BindingListCollectionView View;
         private TitaniumEntidades Contexto;
 
         public System.Enum PermissaoTela
