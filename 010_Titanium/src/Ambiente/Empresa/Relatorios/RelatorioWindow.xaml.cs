@@ -72,10 +72,10 @@ namespace Titanium.Ambiente.Empresa.Relatorios
 
         public void relatorioButton_Click(object sender, RoutedEventArgs e)
         {
-            // If nothing is selected, relatorioSelecionado is null and the next line throws before
-            // the check below.
+            // If nothing is selected, relatorioSelecionado is null and r is null, so the check below
+            // shows the alert.
             RelatorioBase relatorioSelecionado = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
-            var r = relatorioSelecionado.ClasseRelatorio;
+            var r = relatorioSelecionado != null ? relatorioSelecionado.ClasseRelatorio : null;
             if (r == null)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.");
