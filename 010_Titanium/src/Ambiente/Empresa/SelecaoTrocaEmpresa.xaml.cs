@@ -74,14 +74,15 @@ namespace Titanium.Ambiente.Empresa
                 if (itemSelecionado.Empresa != null)
                 {
                     // If the company is no longer found, the current company stays active.
+                    var EmpresaAnterior = Login.EmpresaRegistrada;
                     Login.EmpresaRegistrada = Login.ContextoTitanium.sistema_empresa.FirstOrDefault(p => p.codi_empresa == itemSelecionado.Empresa.codi_empresa) ?? Login.EmpresaRegistrada;
 
                     var Critica = GerenciadorAtualizacao.ChecarArquivosComuns();
-                    // Any text other than "Ok" is an error message; the window stays open and
-                    // SelecaoSucesso is not raised, but the active company has already been
-                    // changed above.
+                    // Any text other than "Ok" is an error message; the window stays open,
+                    // SelecaoSucesso is not raised and the previous company is made active again.
                     if (Critica != "Ok")
                     {
+                        Login.EmpresaRegistrada = EmpresaAnterior;
                         MensagemAlerta.Exibe(Critica, CorFundo.VERMELHO);
                         return;
                     }
