@@ -84,8 +84,9 @@ namespace Titanium.Ambiente.Usuarios
 
         private void confirmarButton_OnClick(object sender, RoutedEventArgs e)
         {
-            // The upper-cased copies feed the emptiness checks and the comparison with SenhaAtual.
-            // Later comparisons use the raw Password and are therefore case-sensitive.
+            // The upper-cased copies feed the emptiness checks; the current password matches
+            // SenhaAtual either as typed or upper-cased. Later comparisons use the raw Password
+            // and are therefore case-sensitive.
             var senhaAtual = senhaAtualPasswordBox.Password.ToUpper();
             var novaSenha = novaSenhaPasswordBox.Password.ToUpper();
             var confirmacaoSenha = confirmacaoSenhaPasswordBox.Password.ToUpper();
@@ -113,7 +114,7 @@ namespace Titanium.Ambiente.Usuarios
                 return;
             }
 
-            if (senhaAtual != SenhaAtual)
+            if (senhaAtualPasswordBox.Password != SenhaAtual && senhaAtual != SenhaAtual)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a senha atual está incorreta.", CorFundo.CINZA);
                 senhaAtualPasswordBox.Focus();
