@@ -481,8 +481,8 @@ namespace Titanium.Ambiente.Usuarios
 				foreach (PermissaoItem itemPermissao in permissoesUsuarioPanel.Children)
 				{
 					var nomeModulo = itemPermissao.NomePermissao.Split('_').First();
-					var permUsuario = permissoesUsuario.First(p => p.Key == nomeModulo).Value;
-					var valorPermissao = permUsuario[itemPermissao.Posicao - 1];
+					var permUsuario = permissoesUsuario.FirstOrDefault(p => p.Key == nomeModulo).Value;
+					var valorPermissao = permUsuario != null && itemPermissao.Posicao <= permUsuario.Length ? permUsuario[itemPermissao.Posicao - 1] : '0';
 					itemPermissao.Valor = short.Parse(valorPermissao.ToString());
 				}
 				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", as permissões do usuário foram obtidas com sucesso.\nEfetue a gravação para salvar as permissões.", CorFundo.AZUL, 0);
