@@ -57,10 +57,10 @@ namespace Titanium.Cadastro.Agenda
         /// </summary>
         public void InicializaNovo(Object itemPrevio)
         {
-            // New contacts inherit the registered company's municipality; codi_municipio.Value
-            // throws if the company has none.
+            // New contacts inherit the registered company's municipality, when the company has one.
             var item = (geral_contato)View.AddNew();
-            item.codi_municipio = Login.EmpresaRegistrada.codi_municipio.Value;
+            if (Login.EmpresaRegistrada.codi_municipio.HasValue)
+                item.codi_municipio = Login.EmpresaRegistrada.codi_municipio.Value;
         }
 
         /// <summary>
