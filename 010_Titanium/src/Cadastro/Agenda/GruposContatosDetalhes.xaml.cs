@@ -72,9 +72,9 @@ namespace Titanium.Cadastro.Agenda
             root.AppendChild(nome);
             template.VisualTree = root;
 
-            // SelectedValuePath is bound, not set, so "Codigo" is read from the DataContext item
-            // rather than used as the literal path name.
-            corComboBox.SetBinding(Selector.SelectedValuePathProperty, new Binding("Codigo"));
+            // SelectedValuePath is set to the literal path name, so "Codigo" is read from each
+            // colour item.
+            corComboBox.SelectedValuePath = "Codigo";
             corComboBox.ItemTemplate = template;
             List <Cor> cores = new GerenciadorCores().Cores;
 
