@@ -73,12 +73,11 @@ namespace Titanium.Cadastro.Agenda
 
         public bool AplicaPesquisa(object o)
         {
-            // The search text is upper-cased but the name is not, so names stored in lower or
-            // mixed case never match a non-empty search.
+            // The search text and the name are both upper-cased, so the match ignores case.
             string pesquisa = ListaBaseTela.TextoPesquisa.Trim().ToUpper();
             geral_contato_grupo gcg = o as geral_contato_grupo;
             string nome = gcg.nome_contato_grupo;
-            bool resultado = string.IsNullOrWhiteSpace(pesquisa) || nome.Contains(pesquisa);
+            bool resultado = string.IsNullOrWhiteSpace(pesquisa) || nome.ToUpper().Contains(pesquisa);
 
             return resultado;
         }
