@@ -56,9 +56,9 @@ namespace Titanium.Cadastro.CentroDeCustos.Relatorios
         {
             RelatorioBase relatorio = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
 
-            // relatorio is null when nothing is selected in the list, and this check then throws
-            // before the warning can appear.
-            if (relatorio.ClasseRelatorio == null)
+            // relatorio is null when nothing is selected in the list, and that case shows the
+            // same warning.
+            if (relatorio == null || relatorio.ClasseRelatorio == null)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.CINZA);
                 return;
