@@ -21,9 +21,9 @@ namespace Titanium.Cadastro.ContaOperacional
 
 		public List<string> ErrosValidacao { get; set; }
 		/// <summary>
-		/// Static, so every instance shares the view of the most recently constructed grid.
+		/// Each instance keeps the view over its own entity set.
 		/// </summary>
-		private static BindingListCollectionView View;
+		private BindingListCollectionView View;
 		public BindingListCollectionView ViewAtual => View;
 		public Panel ContainerCampos => camposGrid;
 		private TitaniumEntidades Contexto;
@@ -274,7 +274,16 @@ namespace Titanium.Cadastro.ContaOperacional
 			if (segundoNivelComboBox == null) return;
 
 			segundoNivelComboBox.Visibility = terceiroNivelStackPanel.Visibility = contaAnaliticaStackPanel.Visibility = TipoFixaVariavelStackPanel.Visibility = Visibility.Collapsed;
-			if (View.IsAddingNew) tituloContaStackPanel.Visibility = Visibility.Collapsed;
+			if (View.IsAddingNew)
+			{
+				tituloContaStackPanel.Visibility = Visibility.Collapsed;
+				// Clearing the third and fourth levels makes this entry a new subgroup.
+				var contaAtual = View.CurrentItem as cash_conta_operacional;
+				contaAtual.nume_nivel_terceiro = null;
+				contaAtual.nume_nivel_quarto = 0;
+				if (!contaAtual.nume_nivel_primeiro.EstaNuloOuZero())
+					codigoContaLabel.Content = contaAtual.nume_nivel_primeiro;
+			}
 			nomeSegundoTextBox.Visibility = Visibility.Visible;
 			nomeSegundoTextBox.Focus();
 		}
