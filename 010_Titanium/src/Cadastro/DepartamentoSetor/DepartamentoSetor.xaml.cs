@@ -17,9 +17,9 @@ namespace Titanium.Cadastro.DepartamentoSetor
       }
 
       /// <summary>
-      /// Static view, so the most recently constructed grid replaces it for every instance.
+      /// Per-instance view, so each grid works against its own department set.
       /// </summary>
-      private static BindingListCollectionView View;
+      private BindingListCollectionView View;
       public List<string> ErrosValidacao { get; set; }
       TitaniumEntidades Contexto;
       public Boolean UtilizaSpedContribuicoes;
@@ -104,9 +104,12 @@ namespace Titanium.Cadastro.DepartamentoSetor
 
       private void ContaOperacionalPesquisaButton_OnClick(object sender, RoutedEventArgs e)
       {
-         // Accounts offered depend on the department's current cost center; the cast result is
-         // dereferenced without a null check.
-         var centroCustoAtual = (View.CurrentItem as geral_departamento_setor).codi_centro_custo;
+         // Accounts offered depend on the department's current cost center; nothing is offered
+         // when no department is current.
+         var departamentoAtual = View.CurrentItem as geral_departamento_setor;
+         if (departamentoAtual == null)
+            return;
+         var centroCustoAtual = departamentoAtual.codi_centro_custo;
          // The list shows debit accounts whose default cost center is zero (any) or matches the
          // department's.
          var pesquisa = new Cadastro.ContaOperacional.ListaContaOperacional(p => (p as cash_conta_operacional).tipo_natureza_conta == "D" && ((p as cash_conta_operacional).codi_centro_custo_padrao == 0 || (p as cash_conta_operacional).codi_centro_custo_padrao == (int?)centroCustoAtual))
