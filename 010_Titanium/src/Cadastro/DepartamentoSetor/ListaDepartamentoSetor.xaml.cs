@@ -77,9 +77,9 @@ namespace Titanium.Cadastro.DepartamentoSetor
       public bool AplicaPesquisa(object o)
       {
          // Accents are removed from both the search text and the name so accented and plain
-         // spellings match; only the search text is upper-cased.
+         // spellings match; both are upper-cased.
          var textoPesquisa = TrataString.RemoveAcentos(ListaBaseTela.TextoPesquisa).Trim().ToUpper();
-         var nomeDepartamentoSetor = TrataString.RemoveAcentos(((geral_departamento_setor)o).nome_departamento_setor);
+         var nomeDepartamentoSetor = TrataString.RemoveAcentos(((geral_departamento_setor)o).nome_departamento_setor).ToUpper();
 
          return string.IsNullOrWhiteSpace(textoPesquisa) || nomeDepartamentoSetor.Contains(textoPesquisa);
       }
