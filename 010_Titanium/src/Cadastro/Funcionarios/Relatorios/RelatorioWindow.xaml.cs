@@ -105,8 +105,8 @@ namespace Titanium.Cadastro.Funcionarios.Relatorios
                         funcionario.nomeCargo = lancamento.geral_cargo.desc_cargo;
                         funcionario.dataAdimissão = GerenciadorObjetos.EstaNullOuMinValue(lancamento.data_admissao) ? "" : lancamento.data_admissao.Value.ToShortDateString();
                         funcionario.dataSaidaFuncionario = GerenciadorObjetos.EstaNullOuMinValue(lancamento.data_saida) ? "" : lancamento.data_saida.Value.ToShortDateString();
-                        // sala_fixo is nullable; a null salary throws InvalidOperationException.
-                        funcionario.salarioFixo = lancamento.sala_fixo.Value;
+                        // sala_fixo is nullable; a null salary is reported as zero.
+                        funcionario.salarioFixo = lancamento.sala_fixo.GetValueOrDefault();
                         funcionario.statusFuncionario = (string)new ConversorStatusFuncionario().Convert(lancamento.stat_funcionario, null,null,null);
                         listaRelatorio.Add(funcionario);
                     }
