@@ -313,9 +313,9 @@ namespace Titanium.Cadastro.PontoAcesso
             else if ((sender as PesquisaButton).Name.Contains("Nfce"))
                 itemAtual.path_impressora_nfce = pd1.PrinterSettings.PrinterName;
             else if ((sender as PesquisaButton).Name.Contains("Bebida"))
-                itemAtual.path_impressora_nfce = pd1.PrinterSettings.PrinterName;
+                itemAtual.path_impressora_bebida = pd1.PrinterSettings.PrinterName;
             else if ((sender as PesquisaButton).Name.Contains("Cozinha"))
-                itemAtual.path_impressora_nfce = pd1.PrinterSettings.PrinterName;
+                itemAtual.path_impressora_cozinha = pd1.PrinterSettings.PrinterName;
             else if ((sender as PesquisaButton).Name.Contains("CaixaDiario"))
                 itemAtual.path_impressora_caixa_diario = pd1.PrinterSettings.PrinterName;
             else if ((sender as PesquisaButton).Name.Contains("Tef"))
