@@ -990,8 +990,8 @@ namespace Titanium.Cadastro.Relacionamentos {
                 Owner = Window.GetWindow(this)
             };
 
-            // The note is added to the record's collection. It is saved at once only for a record
-            // that already exists; a new record's note is saved along with the record.
+            // The note is added to the record's collection. It is saved at once only for an existing
+            // record that is not being edited; otherwise the note is saved along with the record.
             selecao.SelecaoSucesso += (b, c) => {
                 geral_relacionamento_anotacao_item anotacaoCliente = new geral_relacionamento_anotacao_item();
 
@@ -1004,7 +1004,7 @@ namespace Titanium.Cadastro.Relacionamentos {
 
                 relacionamentoAtual.geral_relacionamento_anotacao_item.Add(anotacaoCliente);
 
-                if (!View.IsAddingNew) {
+                if (!View.IsAddingNew && TreeHelper.TryFindParent<DetalheBase>(this).gravarButton.Visibility != Visibility.Visible) {
                     Contexto.SaveChanges();
                 }
             };
