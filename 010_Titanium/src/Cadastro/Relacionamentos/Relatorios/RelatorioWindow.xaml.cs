@@ -144,11 +144,15 @@ namespace Titanium.Cadastro.Relacionamentos.Relatorios
             }
 
             //Valida Cliente
-            if (ListaRelacionamentos.FiltroRelacionamentoTipo == 'C')
-                if (!(classeRelatorio is RelatorioSintetico))
+            if (!(classeRelatorio is RelatorioSintetico))
+            {
+                if (ListaRelacionamentos.FiltroRelacionamentoTipo == 'C')
                     clienteSelecionado = clienteComboBox.SelectedIndex < 0 ? 0 : int.Parse(clienteComboBox.SelectedValue.ToString());
-                else
+                else if (ListaRelacionamentos.FiltroRelacionamentoTipo == 'F')
                     clienteSelecionado = fornecedorComboBox.SelectedIndex < 0 ? 0 : int.Parse(fornecedorComboBox.SelectedValue.ToString());
+                else
+                    clienteSelecionado = relacionamentoComboBox.SelectedIndex < 0 ? 0 : int.Parse(relacionamentoComboBox.SelectedValue.ToString());
+            }
             
             //Centro de Custos
             centroDeCustosSelecionado=centroDeCustosComboBox.SelectedIndex >= 0? short.Parse(centroDeCustosComboBox.SelectedValue.ToString()):0;
