@@ -163,11 +163,11 @@ namespace Titanium.Cadastro.Relacionamentos
 
             var nomeCertificadoLido = TrataString.RemoveAcentos(certificadoArray[0]);
             if (certificadoArray.Count() > 1) nomeEmpresaFilial = TrataString.RemoveAcentos(certificadoArray[1]);
-            // The length test runs on the raw segment before any "CPF:" prefix is removed. So only
-            // a bare 11-digit value is formatted as CPF, and everything else goes to the CNPJ
-            // formatter.
+            // The length test runs on the segment after any "CPF:" prefix is removed. So an
+            // 11-digit value, bare or prefixed, is formatted as CPF, and everything else goes to
+            // the CNPJ formatter.
             if (certificadoArray.Count() > 2)
-              if (certificadoArray[2].Length == 11) cnpjCpfCertificado = TrataString.FormataCpf(certificadoArray[2].Replace("CPF:", ""));
+              if (certificadoArray[2].Replace("CPF:", "").Length == 11) cnpjCpfCertificado = TrataString.FormataCpf(certificadoArray[2].Replace("CPF:", ""));
               else cnpjCpfCertificado = TrataString.FormataCnpj(certificadoArray[2].Replace("CNPJ:", ""));
 
             if (string.IsNullOrEmpty(nomeCertificadoLido))
