@@ -92,14 +92,14 @@ namespace Titanium.Cadastro.TabelasBase.Cargos
             }
         }
         /// <summary>
-        /// Search text is upper-cased but description is not, so only upper-case descriptions
-        /// match; blank text matches all.
+        /// Search text and description are both upper-cased, so matching ignores case;
+        /// blank text matches all.
         /// </summary>
         public bool AplicaPesquisa(Object o)
         {
 
             string texto = this.ListaBaseTela.TextoPesquisa.Trim().ToUpper();
-            string campos = ((geral_cargo)o).desc_cargo;
+            string campos = (((geral_cargo)o).desc_cargo ?? "").ToUpper();
 
             return string.IsNullOrWhiteSpace(texto) || campos.Contains(texto);
         }
