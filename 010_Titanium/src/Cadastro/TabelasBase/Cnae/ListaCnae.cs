@@ -73,7 +73,7 @@ namespace Titanium.Cadastro.TabelasBase.Cnae
             // Concatenating description and code lets a single text search hit either field.
             string campos = ((fiscal_cnae)o).desc_cnae + ((fiscal_cnae)o).nume_cnae;
 
-            return string.IsNullOrWhiteSpace(texto) || TrataString.RemoveAcentos(campos, null).Contains(texto);
+            return string.IsNullOrWhiteSpace(texto) || TrataString.RemoveAcentos(campos.ToUpper(), null).Contains(texto);
         }
 
 
