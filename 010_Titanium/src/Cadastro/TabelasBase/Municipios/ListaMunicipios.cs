@@ -63,13 +63,13 @@ namespace Titanium.Cadastro.TabelasBase.Municipios
 
         public bool AplicaPesquisa(object o)
         {
-            // Accents are removed from both sides, but only the municipality name is upper-cased;
-            // the search text is not, so lower-case input matches nothing.
+            // Accents are removed from both sides, and both sides are upper-cased,
+            // so the search ignores case.
             string textoTemp = TrataString.RemoveAcentos(ListaBaseTela.TextoPesquisa);
 
             bool temTexto = !string.IsNullOrWhiteSpace(textoTemp);
 
-            return (!temTexto) || TrataString.RemoveAcentos(((sistema_municipio)o).nome_municipio).ToUpper().Contains(textoTemp);
+            return (!temTexto) || TrataString.RemoveAcentos(((sistema_municipio)o).nome_municipio).ToUpper().Contains(textoTemp.ToUpper());
         }
 
         public void AbrePesquisaComposta() { }
