@@ -15,7 +15,7 @@ namespace Titanium.Cadastro.Transportadoras
 
         public List<string> ErrosValidacao { get; set; }
 
-        private static System.Windows.Data.BindingListCollectionView View;
+        private System.Windows.Data.BindingListCollectionView View;
         private TitaniumEntidades Contexto;
 
         public UIElement PrimeiroCampo => nomeTransportadoraTextBox;
