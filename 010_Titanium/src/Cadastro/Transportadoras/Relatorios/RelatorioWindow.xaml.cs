@@ -70,7 +70,7 @@ namespace Titanium.Cadastro.Transportadoras.Relatorios
         {
             RelatorioBase relSelecionado = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
 
-            ReportClass relClasse = relSelecionado.ClasseRelatorio;
+            ReportClass relClasse = relSelecionado != null ? relSelecionado.ClasseRelatorio : null;
 
             // A selected entry without a report class is refused with a message instead of
             // generating.
