@@ -18,10 +18,9 @@ namespace Titanium.Cadastro.Transportadores
     public partial class GridDetalheTransportadores : UserControl, IDetalheGrid
     {
         /// <summary>
-        /// Static, so every instance shares one view and each new instance overwrites it; ViewAtual
-        /// and all handlers read whatever view was built last.
+        /// Per instance, so ViewAtual and all handlers read the view built by this instance.
         /// </summary>
-        private static BindingListCollectionView View;
+        private BindingListCollectionView View;
         private TitaniumEntidades Contexto;
         public Enum        PermissaoTela            {
             get { return Permissoes.Titanium_Cadastro_TransportadoresTL; }
