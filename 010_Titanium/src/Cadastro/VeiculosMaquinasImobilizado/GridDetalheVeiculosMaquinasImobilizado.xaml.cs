@@ -22,10 +22,10 @@ namespace Titanium.Cadastro.VeiculosMaquinasImobilizado
         public List<string> ErrosValidacao { get; set; }
         public UIElement PrimeiroCampo => nomeTextBox;
         /// <summary>
-        /// This field is static and copies DetalheVeiculosMaquinasImobilizado.View. It is shared by
-        /// every instance of this grid.
+        /// This field copies DetalheVeiculosMaquinasImobilizado.View when this grid is constructed.
+        /// Each instance of this grid keeps its own copy.
         /// </summary>
-        private static BindingListCollectionView View;
+        private BindingListCollectionView View;
         public BindingListCollectionView ViewAtual => View;
 
         public Panel ContainerCampos => camposGrid;
