@@ -46,7 +46,7 @@ namespace Titanium.Cadastro.VendedoresRepresentantes.Relatorios
         public void relatorioButton_OnClick(object sender, RoutedEventArgs e)
         {
             var relatorioSelecionado = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
-            var rpt = relatorioSelecionado.ClasseRelatorio;
+            var rpt = relatorioSelecionado == null ? null : relatorioSelecionado.ClasseRelatorio;
             if (rpt == null)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.");
