@@ -84,6 +84,7 @@ namespace Titanium.Controles
         App.Current.Dispatcher.Invoke(new Action(() =>
         {
           SituacaoAtual = mensagemStatus + " " + GerenciadorTempo.TempoDecorridoHhMmSs(horaInicioStatus, DateTime.Now);
+          PropertyChanged(null, new System.ComponentModel.PropertyChangedEventArgs("Situacao"));
         }));
       });
 
