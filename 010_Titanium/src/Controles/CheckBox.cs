@@ -61,12 +61,29 @@ namespace Titanium.Controles
         BindingExpression bindingExpression = GetBindingExpression(IsCheckedProperty);
         if (bindingExpression == null)
           return;
+        Binding original = bindingExpression.ParentBinding;
         var b = new Binding()
         {
           NotifyOnSourceUpdated = true,
           NotifyOnTargetUpdated = true,
-          Path = bindingExpression.ParentBinding.Path
+          Path = original.Path,
+          Converter = original.Converter,
+          ConverterParameter = original.ConverterParameter,
+          ConverterCulture = original.ConverterCulture,
+          Mode = original.Mode,
+          UpdateSourceTrigger = original.UpdateSourceTrigger,
+          FallbackValue = original.FallbackValue,
+          TargetNullValue = original.TargetNullValue,
+          ValidatesOnDataErrors = original.ValidatesOnDataErrors,
+          ValidatesOnExceptions = original.ValidatesOnExceptions,
+          NotifyOnValidationError = original.NotifyOnValidationError
         };
+        if (original.ElementName != null)
+          b.ElementName = original.ElementName;
+        else if (original.RelativeSource != null)
+          b.RelativeSource = original.RelativeSource;
+        else if (original.Source != null)
+          b.Source = original.Source;
         this.TargetUpdated += (Sender, EventArgs) =>
         {
           if (IsChecked == null)
