@@ -172,13 +172,13 @@ namespace Titanium.Controles
             if (keyEventArgs.Key == Key.Return ||
                 keyEventArgs.Key == Key.Tab)
             {
-                var collection = (Parent as Panel).Children;
-                var index = collection.IndexOf(this);
+                var collection = (Parent as Panel)?.Children;
+                var index = collection != null ? collection.IndexOf(this) : -1;
                 if (index == 0) return;
                 // Assumes the two preceding siblings are a "-" Label and a TextBox. When that
                 // TextBox has text and a non-zero value is selected, Return or Tab is turned into
                 // a simulated Tab so focus moves on without reopening the list.
-                if (collection[index - 1] is Label && Equals((collection[index - 1] as Label).Content, "-") && !string.IsNullOrEmpty((collection[index - 2] as TextBox).Text) && SelectedValue != null && Items.Count > 0 && SelectedValue.ToString() != "0")
+                if (index > 1 && collection[index - 1] is Label && Equals((collection[index - 1] as Label).Content, "-") && collection[index - 2] is TextBox && !string.IsNullOrEmpty((collection[index - 2] as TextBox).Text) && SelectedValue != null && Items.Count > 0 && SelectedValue.ToString() != "0")
                 {
                     if(tb!=null)tb.CaretIndex = 0;
                     KeyboardSimulator.KeyPress(System.Windows.Forms.Keys.Tab);
