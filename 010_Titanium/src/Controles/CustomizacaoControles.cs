@@ -105,6 +105,8 @@ namespace Titanium.Controles
                 }
                 catch
                 {
+                    possuiPermissao = false;
+                    ModificaVisibilidade(possuiPermissao, possuiParametro);
                 }
             }
         }
