@@ -112,7 +112,7 @@ namespace Titanium.Controles
                 // presenter.
                 if (presenter == null)
                 {
-                    ScrollIntoView(linha, Columns[indiceColuna]);
+                    ScrollIntoView(linha.Item, Columns[indiceColuna]);
                     presenter = GetVisualChild<DataGridCellsPresenter>(linha);
                 }
 
@@ -127,9 +127,9 @@ namespace Titanium.Controles
         {
             if (this.Items.Count > 0)
             {
-                // This always picks the first item and the first column. Nothing happens when the
+                // This picks the item and column at the given indexes. Nothing happens when the
                 // grid has no items.
-                CurrentCell = new DataGridCellInfo(this.Items[0], Columns[0]);
+                CurrentCell = new DataGridCellInfo(this.Items[linha], Columns[coluna]);
                 SelectedCells.Add(CurrentCell);
             }
         }
