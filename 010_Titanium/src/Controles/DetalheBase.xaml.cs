@@ -33,6 +33,7 @@ namespace Titanium.Controles
 		public bool FicaAbertoAposGravacao = false;
 		public static object ItemInserido;
 		public Timer VerificaTravasTimer;
+		private bool botoesRenovamTrava = false;
 
 		public String Titulo
 		{
@@ -136,15 +137,18 @@ namespace Titanium.Controles
 				((IDetalheGrid) GridDetalheEspecifico).ErrosValidacao = new List<string>();
 				Validation.AddErrorHandler(((UserControl) GridDetalheEspecifico).Content as Panel, camposGrid_Error);
 				Mouse.OverrideCursor = null;
+				if (!botoesRenovamTrava)
 				foreach (var bot in this.FindChildren<TitaniumButton>())
 				{
-					// Clicking any TitaniumButton in the panel requests the record lock again,
-					// which keeps it alive while the user works.
+					// Clicking any TitaniumButton in the panel while editing an existing record
+					// requests the record lock again, which keeps it alive while the user works.
 					bot.Click += (e,k) => 
 					{
-						Titanium.Utilitarios.Trava.SolicitaTrava(View.CurrentItem);
+						if (EstaEditando && !EstaInserindo)
+							Titanium.Utilitarios.Trava.SolicitaTrava(View.CurrentItem);
 					};
 				}
+				botoesRenovamTrava = true;
 				
 			};
 			int Larguravar = 0;
