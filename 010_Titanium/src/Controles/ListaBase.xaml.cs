@@ -718,7 +718,7 @@ namespace Titanium.Controles
                 GridPesquisa.Focus();
                 var item = (DataGridRow)GridPesquisa.ItemContainerGenerator.ContainerFromItem(GridPesquisa.SelectedItem);
                 GridPesquisa.ScrollIntoView(GridPesquisa.SelectedItem);
-                item.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
+                if (item != null) item.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
 
                 ItemSelecionado = GridPesquisa.SelectedItem;
                 var indexItem = GridPesquisa.SelectedIndex;
@@ -726,7 +726,11 @@ namespace Titanium.Controles
                 if (!Trava.SolicitaTrava(ItemSelecionado)) return;
 
                 var excluir = MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", você pressionou " + excluirButton.Titulo + "\nQuer mesmo fazer isso ?", CorFundo.BORDO, BotoesVisiveis.SIM_NAO);
-                if (excluir != BotaoSelecao.SIM) return;
+                if (excluir != BotaoSelecao.SIM)
+                {
+                    Trava.LiberaTravas(ItemSelecionado, Login.UsuarioRegistrado.codi_usuario);
+                    return;
+                }
 
                 MensagemStatus.ExibeStatus("Checando restrições que impedem a Exclusão...", CorFundo.CINZACLARO);
                 ExcluiSelecionado(this,null);
@@ -739,9 +743,10 @@ namespace Titanium.Controles
                 var proximo = indexItem != -1 && GridPesquisa.Items.Count >= indexItem ? GridPesquisa.Items.GetItemAt(indexItem) : null;
                 if (proximo != null)
                 {
+                    GridPesquisa.UpdateLayout();
                     GridPesquisa.ScrollIntoView(proximo);
                     var linha = (DataGridRow) GridPesquisa.ItemContainerGenerator.ContainerFromIndex(indexItem);
-                    linha.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
+                    if (linha != null) linha.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
                     // Right moves keyboard focus into a cell of the row just focused.
                     KeyboardSimulator.KeyPress(System.Windows.Forms.Keys.Right);
                 }
@@ -874,6 +879,8 @@ namespace Titanium.Controles
                 ((Principal)Window.GetWindow(this)).PainelPrincipal.Visibility = System.Windows.Visibility.Collapsed;
                 ((Principal)Window.GetWindow(this)).PanoramaAtual.Visibility = System.Windows.Visibility.Visible;
                 ((Principal)Window.GetWindow(this)).PainelPrincipal.Children.Clear();
+                if (Temporizador != null)
+                    Temporizador.Close();
             }
             else
             {
