@@ -42,9 +42,12 @@ namespace Titanium.Controles
             camposPesquisaPanel.Children.Add(painelPesquisaComposta);
 
             // Sends a Tab keystroke once loaded so focus goes into the first search field.
+            var tabSimulado = false;
             Loaded += (b, c) =>
             {
+                tabSimulado = true;
                 KeyboardSimulator.KeyDown(WFK.Keys.Tab);
+                KeyboardSimulator.KeyUp(WFK.Keys.Tab);
             };
 
             //Part fecha automático
@@ -56,19 +59,29 @@ namespace Titanium.Controles
             // Ticks once a second. Any key press stops the auto-close for good; with none, the
             // window closes on the seventh tick, about seven seconds after opening.
             timer.Start();
+            Closed += (b, c) => timer.Stop();
 
             var i = 0;
             var teclaPressionada = false;
 
             PreviewKeyDown += (b, c) =>
             {
+                if (tabSimulado && c.Key == Key.Tab)
+                {
+                    tabSimulado = false;
+                    return;
+                }
                 teclaPressionada = true;
             };
 
             
             timer.Tick += (b, c) =>
             {               
-                if(i > 5 && !teclaPressionada)  Close();
+                if(i > 5 && !teclaPressionada)
+                {
+                    timer.Stop();
+                    Close();
+                }
                 else                
                 {
                     i++;
