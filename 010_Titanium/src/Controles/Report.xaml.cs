@@ -124,8 +124,9 @@ namespace Titanium.Controles
                 try
                 {
                     relatorio.ClasseRelatorio.ExportToDisk(ExportFormatType.PortableDocFormat, arquivoPdfSalvar);
-                } catch (Exception)
+                } catch (Exception ex)
                 {
+                    ExcecaoValrazo.mostrarMensagem("Falha ao exportar o relatório para PDF em " + arquivoPdfSalvar + "\n", new List<string> { "Verifique se a pasta de destino existe.", "Verifique se o arquivo não está aberto em outro programa." }, ex, false);
                     
                 }
                 MensagemStatus.LimpaMensagemStatus();
