@@ -103,9 +103,8 @@ namespace Titanium.Controles
                 return;
             }
 
-            // Only the exact empty string fails; a null Text falls to the else branch and counts
-            // as valid.
-            if (Text == "" && RejeitaNulo)
+            // A null or empty Text fails when RejeitaNulo is set.
+            if (string.IsNullOrEmpty(Text) && RejeitaNulo)
             {
                 isValid = false;
                 mensagemErro = "O campo não pode ser nulo.";
