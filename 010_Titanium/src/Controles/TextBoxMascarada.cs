@@ -103,18 +103,18 @@ namespace Titanium.Controles
                 custom.Converter = new ConversorDesmascara();
                 var expressionOld = this.GetBindingExpression(TextProperty);
 
-                // Without a Text binding there is nothing to rebuild, and this return also skips
-                // the validity check and SelectAll below.
-                if (expressionOld == null) return;
+                // Without a Text binding there is nothing to rebuild.
+                if (expressionOld != null)
+                {
+                    custom.Path = expressionOld.ParentBinding.Path;
+                    custom.NotifyOnSourceUpdated = true;
+                    custom.NotifyOnValidationError = true;
 
-                custom.Path = expressionOld.ParentBinding.Path;
-                custom.NotifyOnSourceUpdated = true;
-                custom.NotifyOnValidationError = true;
+                    foreach (ValidationRule rule in this.GetBindingExpression(TextProperty).ParentBinding.ValidationRules)
+                         custom.ValidationRules.Add(rule);
 
-                foreach (ValidationRule rule in this.GetBindingExpression(TextProperty).ParentBinding.ValidationRules)
-                     custom.ValidationRules.Add(rule);
-
-                SetBinding(TextProperty, custom);
+                    SetBinding(TextProperty, custom);
+                }
             }
             catch { }
 
@@ -184,11 +184,11 @@ namespace Titanium.Controles
                 if (Text.Length == 10)
                 {
                     // Partial date fill: for "15/__/____" the month and year are taken from today,
-                    // and for "15/03/____" only the year is. A month below 10 is written with one
-                    // digit, such as "15/3/2024".
+                    // and for "15/03/____" only the year is. The month is always written with two
+                    // digits, such as "15/03/2024".
                     if (Text.Substring(0, 2) != "__")
                     {
-                        if (Text.Substring(3, 2).Contains("_")) { string y; this.SetCurrentValue(TextProperty, y = (Text = Text.Substring(0, 3) + DateTime.Today.Month.ToString() + "/" + DateTime.Today.Year.ToString())); }
+                        if (Text.Substring(3, 2).Contains("_")) { string y; this.SetCurrentValue(TextProperty, y = (Text = Text.Substring(0, 3) + DateTime.Today.Month.ToString("00") + "/" + DateTime.Today.Year.ToString())); }
                         if (Text.Substring(6, 4).Contains("_")) { string y; this.SetCurrentValue(TextProperty, y = (Text = Text.Substring(0, 6) + DateTime.Today.Year.ToString())); }
                     }
                 }
