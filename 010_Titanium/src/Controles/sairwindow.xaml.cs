@@ -42,8 +42,12 @@ namespace Titanium.Controles
         public void trocarUsuarioButton_OnClick(object sender, RoutedEventArgs e)
         {
             Login.UsuarioRegistrado.data_hora_logout = DateTime.Now;
-            // Swaps in a new context before saving, so the logout time set just above goes through
-            // an empty context and is not saved.
+            try
+            {
+                Login.ContextoTitanium.SaveChanges();
+            }
+            catch { }
+            // Saves the logout time set just above, then swaps in a new context.
             Login.ContextoTitanium = new TitaniumEntidades(Login.ConexaoStringTitanium);
             Login.ContextoTitanium.CommandTimeout = 600;
             Login.ContextoTitanium.SaveChanges();
