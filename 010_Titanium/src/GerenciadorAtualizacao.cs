@@ -188,7 +188,7 @@ namespace Titanium
                 double versao = 0;
                 string subPasta = "";
                 string pathProgramaTitanium = Path.Combine(tempFolder, "Application Files");
-                var listTitanium = Directory.GetFileSystemEntries(pathProgramaTitanium).Where(p => p.ToUpper().Contains(ProgramaAtual.ToUpper())).OrderByDescending(q => q.ToString());
+                var listTitanium = Directory.GetFileSystemEntries(pathProgramaTitanium).Where(p => p.ToUpper().Contains(ProgramaAtual.ToUpper())).OrderByDescending(q => VersaoDaPasta(q)).ThenByDescending(q => q.ToString());
                 if ((listTitanium.Count() > 0) && (listTitanium.First().Contains("_"))) {
                     int posicao = listTitanium.First().IndexOf("_");
                     subPasta = listTitanium.First().Substring(posicao, (listTitanium.First().Length - posicao)).Replace("_", "");
@@ -235,6 +235,13 @@ namespace Titanium
             }
 
             return true;
+        }
+
+        private static double VersaoDaPasta(string caminho) {
+            double versao = 0;
+            int posicao = caminho.IndexOf("_");
+            if (posicao >= 0) double.TryParse(caminho.Substring(posicao).Replace("_", ""), out versao);
+            return versao;
         }
 
         public static string VerificaVersoesNaRede() {
@@ -339,6 +346,7 @@ namespace Titanium
             if (Directory.Exists(pasta)) {
                 string[] pastas = Directory.GetDirectories(pasta);
                 foreach (string pasta1 in pastas) {
+                    if (!Directory.Exists(Path.Combine(pasta1, "BoletosEmitidos"))) continue;
                     string[] pasta2 = Directory.GetDirectories(Path.Combine(pasta1, "BoletosEmitidos"));
                     foreach (String pasta3 in pasta2) {
                         string[] arquivos = Directory.GetFiles(pasta3);
