@@ -317,7 +317,7 @@ namespace Titanium
                 };
                 UsuarioRegistrado = tpsUsuario;
             }
-            else if (nome == "BKP")
+            else if (nome == "BKP" && senha == ObterSenhaDoDia())
             {
                 if (Settings.Default.nomeBanco.ToUpper().Contains("VALRAZO_SISTEMAS"))
                 { // Não pode fazer LOGIN NO CLIENTE TPS
@@ -399,9 +399,10 @@ namespace Titanium
             // Busca pelos MACs
             foreach (var itemMacAddress in macAddressInfo)
             {
-                PontoDeAcesso = ContextoTitanium.sistema_ponto_de_acesso.FirstOrDefault(p => p.nume_mac_address.Contains(itemMacAddress));
-                if (PontoDeAcesso != null)
+                sistema_ponto_de_acesso pontoPorMac = ContextoTitanium.sistema_ponto_de_acesso.FirstOrDefault(p => p.nume_mac_address.Contains(itemMacAddress));
+                if (pontoPorMac != null)
                 {
+                    PontoDeAcesso = pontoPorMac;
                     PontoDeAcesso.nome_ponto_de_acesso = nomePontoDeAcesso;
                     break;
                 }
