@@ -22,10 +22,10 @@ namespace Titanium.Movimento.CartaFrete
         public List<string> ErrosValidacao { get; set; }
         public static int OrdemCor;
         /// <summary>
-        /// Shared across instances; it is copied from DetalheCartaFrete.View in the constructor, so
+        /// Held per instance; it is copied from DetalheCartaFrete.View in the constructor, so
         /// the list view must be set before this control is built.
         /// </summary>
-        private static BindingListCollectionView View;
+        private BindingListCollectionView View;
 
         public BindingListCollectionView ViewAtual => View;
         public Panel ContainerCampos => camposGrid;
@@ -33,13 +33,16 @@ namespace Titanium.Movimento.CartaFrete
 
         public static TitaniumEntidades Contexto;
 
+        private readonly TitaniumEntidades contextoTela;
+
         /// <summary>
-        /// The context is stored in a static field, so the last detail screen opened replaces it
-        /// for every instance.
+        /// The context is stored in a static field, which the last detail screen opened replaces;
+        /// each instance also keeps its own copy for its work.
         /// </summary>
         public GridDetalheCartaFrete(TitaniumEntidades contexto)
         {
             Contexto = contexto;
+            contextoTela = contexto;
             DataContext = Contexto.geral_carta_frete;
             // Picks a value from 0 to 2; Random.Next excludes the upper bound.
             OrdemCor = new Random().Next(0, 3);
@@ -79,10 +82,11 @@ namespace Titanium.Movimento.CartaFrete
 
         public bool AntesDeGravar()
         {
-            // Convert.ToDateTime throws when the text is empty or not a date, so this check
-            // expects a parsable date. Dates after today or before 2014 are refused.
-            if (Convert.ToDateTime(((System.Windows.Controls.TextBox)dataCartaFreteTextBox).Text) > DateTime.Today
-                || Convert.ToDateTime(((System.Windows.Controls.TextBox)dataCartaFreteTextBox).Text).Year < 2014)
+            // Empty or unparsable text is refused, as are dates after today or before 2014.
+            DateTime dataCartaFrete;
+            if (!DateTime.TryParse(((System.Windows.Controls.TextBox)dataCartaFreteTextBox).Text, out dataCartaFrete)
+                || dataCartaFrete > DateTime.Today
+                || dataCartaFrete.Year < 2014)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data da Produção RECUSADA !", CorFundo.VERMELHO, 0);
                 ((System.Windows.Controls.TextBox)dataCartaFreteTextBox).Focus();
@@ -134,7 +138,7 @@ namespace Titanium.Movimento.CartaFrete
             new Popup(ltb, Window.GetWindow(this)).ShowDialog();
             // StoreWins reloads carriers from the database so that any added or changed in the
             // popup show up in this context.
-            Contexto.Refresh(System.Data.Objects.RefreshMode.StoreWins, Contexto.geral_transportador);
+            contextoTela.Refresh(System.Data.Objects.RefreshMode.StoreWins, contextoTela.geral_transportador);
         }
         #endregion
        
@@ -145,7 +149,7 @@ namespace Titanium.Movimento.CartaFrete
             var codigoCartaFreteAtual = (View.CurrentItem as geral_carta_frete).codi_carta_frete;
             // First throws if no letter has this code, for example when the current item was never
             // saved.
-            var itemCartaFreteAtual = Contexto.geral_carta_frete.First(p => p.codi_carta_frete == codigoCartaFreteAtual);
+            var itemCartaFreteAtual = contextoTela.geral_carta_frete.First(p => p.codi_carta_frete == codigoCartaFreteAtual);
 
             RelatorioBase relatorioBase = new RelatorioBase("Carta Frete", " ", new EspelhoCartaFrete(), false)
             {
@@ -208,7 +212,7 @@ namespace Titanium.Movimento.CartaFrete
                 {
                     // First throws when the code does not exist, so the null check below never
                     // catches a missing carrier.
-                    var transportador = Contexto.geral_transportador.First(p => p.codi_transportador == itemAtual.codi_transportador);
+                    var transportador = contextoTela.geral_transportador.First(p => p.codi_transportador == itemAtual.codi_transportador);
 
                     if (transportador != null)
                     {
