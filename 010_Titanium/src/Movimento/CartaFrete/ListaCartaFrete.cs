@@ -150,10 +150,10 @@ namespace Titanium.Movimento.CartaFrete
 
             geral_carta_frete romaneioMadeiraSubstAtual = o as geral_carta_frete;
 
-            // A letter with no client or no carrier makes this throw a NullReferenceException.
-            string filtro = romaneioMadeiraSubstAtual.geral_relacionamento.nome_razao_social;
+            // A letter with no client or no carrier contributes an empty name to the search text.
+            string filtro = romaneioMadeiraSubstAtual.geral_relacionamento?.nome_razao_social ?? "";
             filtro += romaneioMadeiraSubstAtual.data_carta_frete.ToString();
-            filtro += romaneioMadeiraSubstAtual.geral_transportador.nome_transportador;
+            filtro += romaneioMadeiraSubstAtual.geral_transportador?.nome_transportador;
 
             switch (ListaBaseTela.ParametroPesquisaComboBox.SelectedIndex)
             {
@@ -165,10 +165,10 @@ namespace Titanium.Movimento.CartaFrete
                 case 2:
                     // For the carrier option the text is replaced rather than appended, so only
                     // the carrier name is matched.
-                    filtro = romaneioMadeiraSubstAtual.geral_transportador.nome_transportador;
+                    filtro = romaneioMadeiraSubstAtual.geral_transportador?.nome_transportador ?? "";
                     break;
                 case 3:
-                    filtro += romaneioMadeiraSubstAtual.geral_relacionamento.nome_razao_social;
+                    filtro += romaneioMadeiraSubstAtual.geral_relacionamento?.nome_razao_social;
                     break;
             }
 
