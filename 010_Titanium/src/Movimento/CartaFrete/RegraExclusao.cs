@@ -29,9 +29,9 @@ namespace Titanium.Movimento.CartaFrete
                                               select caixaBancaria;
                 foreach (var caixaBancaria in caixaBancariaCollection)
                 {
-                    // .Value throws for a letter with no date.
+                    // A letter with no date is listed without one.
                     textoAExibir += "Relacionamento vinculado à Carta Frete nº " + caixaBancaria.codi_carta_frete +" de "+
-                                    caixaBancaria.data_carta_frete.Value.ToShortDateString() 
+                                    (caixaBancaria.data_carta_frete.HasValue ? caixaBancaria.data_carta_frete.Value.ToShortDateString() : "") 
                                     + ".\n";
                 }
 
@@ -53,7 +53,7 @@ namespace Titanium.Movimento.CartaFrete
                 foreach (var caixaBancaria in caixaBancariaCollection)
                 {
                     textoAExibir += "Transportador vinculado à Carta Frete nº " + caixaBancaria.codi_carta_frete +" de "+
-                                    caixaBancaria.data_carta_frete.Value.ToShortDateString() + ".\n";
+                                    (caixaBancaria.data_carta_frete.HasValue ? caixaBancaria.data_carta_frete.Value.ToShortDateString() : "") + ".\n";
                 }
 
                 return textoAExibir;
