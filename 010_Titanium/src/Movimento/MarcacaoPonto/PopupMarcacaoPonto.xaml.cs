@@ -192,6 +192,7 @@ namespace Titanium.Movimento.MarcacaoPonto
 
                     MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a " + "Marcação do Ponto foi registrada com Sucesso.", CorFundo.VERDE);
                     LoginTextBox.Text = senhaPasswordBox.Password = "";
+                    observacaoTextBox.Text = "";
                     LoginTextBox.Focus();
                 }
                 else
