@@ -110,14 +110,14 @@ namespace Titanium.Movimento.MarcacaoPonto.Relatorios
                     var horaInicioNacional = new TimeSpan(08, 00, 00);
                     if (item.hora_entrada > horaInicioNacional)
                     {
-                        var totalMinutosEntradaAtrasadoCalculado = item.hora_entrada.Value.Minutes;
+                        var totalMinutosEntradaAtrasadoCalculado = (int)(item.hora_entrada.Value - horaInicioNacional).TotalMinutes;
                         totalMinutosEntradaAtrasado = totalMinutosEntradaAtrasadoCalculado;
                         dadosRelatorio.totalMinutosEntradaAtrasado = totalMinutosEntradaAtrasado + "\t Minutos";
                     }
                     var horaRetornoAlmoco = new TimeSpan(13, 00, 00);
                     if (item.hora_retorno_almoco > horaRetornoAlmoco)
                     {
-                        var totalMinutosEntradaAlmocoAtrascadoCalculado = item.hora_retorno_almoco.Value.Minutes;
+                        var totalMinutosEntradaAlmocoAtrascadoCalculado = (int)(item.hora_retorno_almoco.Value - horaRetornoAlmoco).TotalMinutes;
                         totalMinutosEntradaAlmocoAtrasado = totalMinutosEntradaAlmocoAtrascadoCalculado;
                         dadosRelatorio.totalMinutoEntradaAlmocoAtrasado = totalMinutosEntradaAlmocoAtrasado + "\t Minutos";
 
@@ -125,7 +125,7 @@ namespace Titanium.Movimento.MarcacaoPonto.Relatorios
                     var horaFechamento = new TimeSpan(11, 25, 00);
                     if (item.hora_saida_almoco > horaFechamento)
                     {
-                        var totalSaidaAlmocoCalculado = (double)item.hora_saida_almoco.Value.Minutes;
+                        var totalSaidaAlmocoCalculado = (item.hora_saida_almoco.Value - new TimeSpan(11, 00, 00)).TotalMinutes;
                         var menosVinteCincoMinutosCalculado = totalSaidaAlmocoCalculado - 025;
                         menosVinteCincoMinutos = (int)menosVinteCincoMinutosCalculado++;
                         dadosRelatorio.TotalSaidaAlmoco = menosVinteCincoMinutos + "\t Minutos";
