@@ -61,7 +61,7 @@ namespace Titanium
             set
             {
                 _statusAtual = value;
-                StatusAtualAlterado(null, null);
+                StatusAtualAlterado?.Invoke(null, null);
             }
         }
 
@@ -304,7 +304,9 @@ namespace Titanium
               {
                   // The log is rewritten with the end time only when every task succeeded. After a
                   // failure it keeps the start-only record, so the default wait applies again.
-                  if (!string.IsNullOrEmpty(resultado))
+                  if (ev.Error != null)
+                      MensagemAlerta.Exibe(ev.Error.Message, CorFundo.AMARELO, 0);
+                  else if (!string.IsNullOrEmpty(resultado))
                       MensagemAlerta.Exibe(resultado, CorFundo.AMARELO, 0);
                   else
                   {
