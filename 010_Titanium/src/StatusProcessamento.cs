@@ -84,6 +84,7 @@ namespace Titanium {
             };
 
             Owner = owner;
+            AlertaWindow.Show();
 
             StatusProcessamento gerenciadorStatus = new StatusProcessamento();
             AlertaLabel.Content = mensagem;
