@@ -31,8 +31,8 @@ namespace Titanium.Utilitarios
                 if (objeto != null)
                 {
                     razao = objeto.nome_razao_social;
-                    // Contains throws if nome_fantasia is null.
-                    if (!razao.Contains(objeto.nome_fantasia))
+                    // A null nome_fantasia is not appended.
+                    if (objeto.nome_fantasia != null && !razao.Contains(objeto.nome_fantasia))
                         razao += " / " + objeto.nome_fantasia; 
                 }
                 return razao;
