@@ -48,8 +48,7 @@ namespace Titanium.Utilitarios
             if (value == null)
                 return "";
 
-            // ENTREGA PARCIAL has no case here, so it converts back to an empty code instead of
-            // "P".
+            // Any label not listed converts back to an empty code.
             switch (value.ToString())
             {
                 case "NOVO":
@@ -68,6 +67,10 @@ namespace Titanium.Utilitarios
                     return "E";
                 case "FINALIZADO":
                     return "F";
+                case "ENTREGA PARCIAL":
+                    return "P";
+                case "TODOS":
+                    return "T";
             }
             return "";
         }
