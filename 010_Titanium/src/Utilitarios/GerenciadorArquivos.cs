@@ -21,13 +21,14 @@ namespace Titanium.Utilitarios
         static void CopiarArquivosDePasta(DirectoryInfo origem, DirectoryInfo destino)
         {
             //****CÓPIAR PASTAS**** - Realiza a rotina para verificar a quantidade de pastas que a pasta "origem" contém
+            destino.Create();
             foreach (DirectoryInfo dir in origem.GetDirectories())
                 CopiarArquivosDePasta(dir, destino.CreateSubdirectory(dir.Name));
 
             //****CÓPIAR ARQUIVOS**** - A cada pasta encontrada na execução da cópia de arquivos, e este método será usado também para
             //copiar os seus respectivos arquivos
             foreach (FileInfo fi in origem.GetFiles())
-                fi.CopyTo(Path.Combine(destino.FullName, fi.Name));
+                fi.CopyTo(Path.Combine(destino.FullName, fi.Name), true);
         }
 
         public static bool CopiarArquivo(string arquivoOrigem, string arquivoDestino, bool exibeMsgErro = true)
@@ -120,9 +121,9 @@ namespace Titanium.Utilitarios
         /// <param name="arquivoZip2Destino">Local e nome do arquivo zip que será criado, caso haja um arquivo existente no mesmo diretório, o arquivo anterior será substituído</param>
         public static void CriarArquivoZipSemSenha(List<string> arquivos, string arquivoZip2Destino)
         {
-            // File.OpenWrite does not truncate. An existing larger file keeps its trailing bytes
-            // past the new content.
-            using (FileStream stream = File.OpenWrite(arquivoZip2Destino))
+            // File.Create truncates any existing file, so no old bytes remain past the new
+            // content.
+            using (FileStream stream = File.Create(arquivoZip2Destino))
             {
                 using (var zip = WriterFactory.Open(stream, ArchiveType.Zip, new WriterOptions(CompressionType.Deflate)))
                 {
