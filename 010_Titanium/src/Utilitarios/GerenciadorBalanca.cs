@@ -30,7 +30,7 @@ namespace Titanium.Utilitarios {
                     // PARA LER A TOLEDO PRIMEIRO DEVE-SE ENVIAR O COMANDO DE LEITURA, PARA INICIAR Uma leitura manual 
                     if (modeloBalanca == "TOLEDO 8217") {
                         // The TOLEDO 8217 has to be sent a read command before it answers.
-                        serial.Write("♣");
+                        serial.Write("\u0005");
                     }
 
                     // Le a porta serial
@@ -72,7 +72,8 @@ namespace Titanium.Utilitarios {
                                 var posSt = pesoLidoSerial.LastIndexOf("ST,GS,");
                                 // Takes the 8 characters that start 7 characters after the last
                                 // "ST,GS," marker.
-                                pesoLido = pesoLidoSerial.Substring(posSt + 7, 8);
+                                if (pesoLidoSerial.Length >= posSt + 15)
+                                    pesoLido = pesoLidoSerial.Substring(posSt + 7, 8);
                             }
                         } else if (modeloBalanca == "TOLEDO 8217") {
                             // A TOLEDO FORNECE VARIOS TIPOS
@@ -81,18 +82,18 @@ namespace Titanium.Utilitarios {
                             // STAB: Peso inválido, CLEAR: Peso zerado, SAB:Negativo
                             // TODOS COMEÇAM COM ☻ e termina com ♥,
                             // COMEÇA OU TERMINA ENTÃO PASSO A USAR A BALANÇA (AB.. ST...)
-                            if (pesoLidoSerial.StartsWith("☻ ")) {
+                            if (pesoLidoSerial.StartsWith("\u0002 ")) {
                                 // These parse rules run in order, and a later rule that applies
                                 // overwrites the result of an earlier one.
                                 pesoLido = pesoLidoSerial.Substring(2, 2) + pesoLidoSerial.Substring(5, 3);
                             }
 
-                            if (pesoLidoSerial.StartsWith("☻") && pesoLidoSerial.EndsWith("♥")) {
+                            if (pesoLidoSerial.StartsWith("\u0002") && pesoLidoSerial.EndsWith("\u0003")) {
                                 pesoLido = pesoLidoSerial.Substring(1, 5);
                             }
 
-                            if (pesoLidoSerial.StartsWith("☻")) {
-                                pesoLido = pesoLidoSerial.Substring(1, pesoLido.Length - 2);
+                            if (pesoLidoSerial.StartsWith("\u0002") && pesoLidoSerial.EndsWith("\u0003")) {
+                                pesoLido = pesoLidoSerial.Substring(1, pesoLidoSerial.Length - 2);
                             }
                         }
                         
