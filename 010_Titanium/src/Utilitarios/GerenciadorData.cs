@@ -9,12 +9,12 @@ namespace Titanium.Utilitarios
         // ObterDataHoraServidor - Informa a data e hora que o Mysql Server está
         public static DateTime? ObterDataHoraServidor()
         {
-            // For a local server, the machine clock is used. This returns DateTime.Today, so the
-            // time part is midnight, unlike SYSDATE below.
+            // For a local server, the machine clock is used. This returns DateTime.Now, so the
+            // time part is the current time, like SYSDATE below.
             if (Settings.Default.enderecoBanco.ToUpper() == SystemInformation.ComputerName.RemoveAcentos().ToUpper() ||
                 Settings.Default.enderecoBanco.ToUpper() == "LOCALHOST") // Significa que o banco de dados esta no mesmo PC
             {
-                return DateTime.Today; // O Tempo nesse caso, eu sei que vai usar o mesmo PC, logo usa o hora do PC
+                return DateTime.Now; // O Tempo nesse caso, eu sei que vai usar o mesmo PC, logo usa o hora do PC
             }
             MySqlConnection strDB_Conn = new MySqlConnection("server=" + Settings.Default.enderecoBanco + "; database=" + Settings.Default.nomeBanco + "; uid=" + Login.UserBanco + "; password=" + Login.PasswordBanco + "; port=" + Login.PortaMySqlServer);
             // If the connection fails, the result is null rather than an exception.
