@@ -6,7 +6,7 @@ namespace Titanium.Utilitarios {
     public class GerenciadorMemoria {
 
         [DllImport("KERNEL32.DLL")]
-        static extern Int32 SetProcessWorkingSetSize(IntPtr process, int minimumWorkingSetSize, int maximumWorkingSetSize);
+        static extern Int32 SetProcessWorkingSetSize(IntPtr process, IntPtr minimumWorkingSetSize, IntPtr maximumWorkingSetSize);
         /// <summary>
         /// O problema deste método é que a medida que ela acessa as telas o GC vai mais mais rapido do que
         /// um outro caso, Exemplo.: Entra na Academia, o GC consome 80mb, entra no CRM, sobe 20 mb, entra na
@@ -23,7 +23,7 @@ namespace Titanium.Utilitarios {
             // After a full collection with finalizers done, passing -1,-1 asks Windows to trim the
             // process working set.
             if (Environment.OSVersion.Platform == PlatformID.Win32NT)
-                SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle, -1, -1);
+                SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle, new IntPtr(-1), new IntPtr(-1));
         }
     }
 }
