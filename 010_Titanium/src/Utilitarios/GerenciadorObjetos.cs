@@ -110,6 +110,7 @@ namespace Titanium.Utilitarios
                         if (prop.PropertyType.FullName.ToUpper().Contains("STRING")) prop.SetValue(registro, "", null);
                         else if (prop.PropertyType.FullName.ToUpper().Contains("INT32")) prop.SetValue(registro, int.Parse("0"), null);
                         else if (prop.PropertyType.FullName.ToUpper().Contains("INT16")) prop.SetValue(registro, short.Parse("0"), null);
+                        else if (prop.PropertyType.FullName.ToUpper().Contains("INT64")) prop.SetValue(registro, long.Parse("0"), null);
                         else if (prop.PropertyType.FullName.ToUpper().Contains("INT")) prop.SetValue(registro, int.Parse("0"), null);
                         else if (prop.PropertyType.FullName.ToUpper().Contains("DECIMAL")) prop.SetValue(registro, decimal.Parse("0"), null);
                         else if (prop.PropertyType.FullName.ToUpper().Contains("BOOLEAN")) prop.SetValue(registro, false, null);
