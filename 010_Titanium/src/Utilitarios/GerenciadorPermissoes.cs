@@ -245,9 +245,9 @@ namespace Titanium.Utilitarios
                             codi_usuario = usuario.codi_usuario,
                             nome_sistema = sistema.Key,
                         };
-                        // A new matrix is sized by the number of items in the group, with every
-                        // position defaulting to '0'.
-                        var strMatriz = Enumerable.Repeat('0', sistema.Count()).ToList();
+                        // A new matrix is sized by the number of items in the group or the highest
+                        // position, whichever is larger, with every position defaulting to '0'.
+                        var strMatriz = Enumerable.Repeat('0', Math.Max(sistema.Count(), sistema.Max(p => p.Posicao))).ToList();
                         foreach (var sis in sistema)
                         {
                             // Valor is parsed as a TipoPermissao, and the first character of the
