@@ -16,10 +16,10 @@ namespace Titanium.Utilitarios {
             string arqConfinAlmox = Path.Combine(pathPastaComum, "Almox_em_processo.log");
             if (File.Exists(arqConfinAlmox)) {
                 StreamReader arquivoRead = new StreamReader(arqConfinAlmox);
-                string txt = arquivoRead.ReadLine();
+                string txt = arquivoRead.ReadLine() ?? "";
                 string dataHora = txt;
                 string estacao = Login.PontoDeAcesso.nome_ponto_de_acesso;
-                // An empty file makes txt null, and this call then throws.
+                // An empty file gives a null line, which is read as an empty string.
                 if (txt.Contains("|")) {
                     dataHora = txt.Split('|')[0];
                     estacao = txt.Split('|')[1];
@@ -37,7 +37,7 @@ namespace Titanium.Utilitarios {
             string arqConfinAlmox = Path.Combine(pathPastaComum, "Defen_em_processo.log");
             if (File.Exists(arqConfinAlmox)) {
                 StreamReader arquivoRead = new StreamReader(arqConfinAlmox);
-                string txt = arquivoRead.ReadLine();
+                string txt = arquivoRead.ReadLine() ?? "";
                 string dataHora = txt;
                 string estacao = Login.PontoDeAcesso.nome_ponto_de_acesso;
                 if (txt.Contains("|")) {
