@@ -64,12 +64,11 @@ namespace Titanium.Utilitarios {
             // NO CHECKOUT DO TEF PASSIVO II A GESTÃO SEQUENCIAL DE VENDAS DEVE SER EFETUADA PELA APLICAÇÃO PDV
             // Ler o ultimo numero do Documento impresso no cupom.
             // Esta informação deve estar com o número completo (Ex.: CCCC DDDDDD completo, sendo CCCC Caixa e DDDDDD Documento completo)
-            short proxima_venda = 0;
+            int proxima_venda = 0;
             if (File.Exists(PathArqSeqVenda)) {
                 using (StreamReader arquivo = new StreamReader(GerenciadorTef.PathArqSeqVenda, Encoding.Default, true)) {
-                    // A missing, empty or unreadable file leaves 0, so the next sale is "1". Since
-                    // the value is a short, 32767 wraps to -32768 when incremented.
-                    short.TryParse(arquivo.ReadLine(), out proxima_venda);
+                    // A missing, empty or unreadable file leaves 0, so the next sale is "1".
+                    int.TryParse(arquivo.ReadLine(), out proxima_venda);
                     arquivo.Close();
                 }
             }
