@@ -102,7 +102,7 @@ namespace Titanium.Utilitarios
                 DataGridCellsPresenter presenter = GetVisualChild<DataGridCellsPresenter>(rowContainer);
                 // ContainerFromIndex returns null for a column whose cell is not generated, and
                 // the cast passes that null through.
-                return (DataGridCell)presenter.ItemContainerGenerator.ContainerFromIndex(column);
+                return (DataGridCell)presenter.ItemContainerGenerator.ContainerFromIndex(grid.Columns.IndexOf(grid.ColumnFromDisplayIndex(column)));
             }
             return null;
         }
