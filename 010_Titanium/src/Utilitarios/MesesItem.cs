@@ -13,7 +13,7 @@ namespace Titanium.Utilitarios
             // Month names come from the current culture, so the text changes with regional
             // settings.
             for (short i = 1; i <= 12; i++)
-                ListaItens.Add(new Controles.ItemCaixaCombinacao { chaveNumerica = i, texto = (DateTime.Parse("01/" + i.ToString() + "/2000")).ToString("MMMM") });
+                ListaItens.Add(new Controles.ItemCaixaCombinacao { chaveNumerica = i, texto = (new DateTime(2000, i, 1)).ToString("MMMM") });
 
         }
     }
