@@ -178,10 +178,10 @@ namespace Titanium.Utilitarios
             // Allocate	some unmanaged memory for those bytes.
             unmanagedBytes = Marshal.StringToCoTaskMemAnsi(szString);
             // Send	the	unmanaged bytes	to the printer.
-            SendBytesToPrinter(szPrinterName, unmanagedBytes, nLength);
+            bool success = SendBytesToPrinter(szPrinterName, unmanagedBytes, nLength);
             // Free	the	unmanaged memory that you allocated	earlier.
             Marshal.FreeCoTaskMem(unmanagedBytes);
-            return true;
+            return success;
         }
         #endregion
     }
