@@ -160,7 +160,7 @@ namespace Titanium.Utilitarios
                 else
                 {
                     // Without the exception, line feeds also fall here and become spaces.
-                    if (value < 36 || value == 39)
+                    if ((value < 36 || value == 39) && !(value == 10 && caracterExcecao == "\n"))
                         sb.Append(' ');
                     else
                     {
@@ -417,12 +417,12 @@ namespace Titanium.Utilitarios
 
             input = input.Trim();
 
-            // Input shorter than 2 characters makes Substring throw. "78000123" gives
+            // Partial input is formatted as far as it goes. "78000123" gives
             // "78.000-123".
-            var output = input.Substring(0, 2) + ".";
+            var output = input.Substring(0, Math.Min(2, input.Length)) + ".";
 
             if (input.Length > 3)
-                output = output + input.Substring(2, 3) + "-";
+                output = output + input.Substring(2, Math.Min(3, input.Length - 2)) + "-";
             if (input.Length > 7)
                 output += input.Substring(5, 3);
 
@@ -568,7 +568,7 @@ namespace Titanium.Utilitarios
             if (casasMax == 0)
                 return output;
 
-            if (casasMax > 9)
+            if (casasMax > 9 || casasMax == 8)
             {
                 output = string.Format("{0:n" + casasMax + "}", valor);
             }
