@@ -63,16 +63,18 @@ namespace Titanium.Utilitarios
 
             //Remove os caracteres inválidos
             if (valor.Contains("ISENT") || string.IsNullOrEmpty(valor)) return new ValidationResult(true, null);
-            // Only digits and the letter P are kept; punctuation such as dots, dashes and slashes
-            // is dropped. The loop runs to the trimmed length but reads from the untrimmed start,
-            // so leading spaces shorten the span that is scanned.
+            // Only digits and, for SP, a leading letter P are kept; punctuation such as dots, dashes
+            // and slashes is dropped. The loop runs to the trimmed length but reads from the
+            // untrimmed start, so leading spaces shorten the span that is scanned.
             for (iIndice = 1; iIndice <= valor.Trim().Length; iIndice++)
             {
                 // IndexOf returns -1 when the character is absent, so adding 1 makes the test
                 // "greater than zero" mean "found". A lowercase p also passes because of
-                // OrdinalIgnoreCase.
-                if (("0123456789P".IndexOf(valor.Substring(iIndice - 1, 1), 0, StringComparison.OrdinalIgnoreCase) + 1) > 0)
-                    sInscricao += valor.Substring(iIndice - 1, 1);
+                // OrdinalIgnoreCase and is stored in upper case.
+                if (("0123456789P".IndexOf(valor.Substring(iIndice - 1, 1), 0, StringComparison.OrdinalIgnoreCase) + 1) > 0
+                    && (!valor.Substring(iIndice - 1, 1).Equals("P", StringComparison.OrdinalIgnoreCase)
+                        || (sInscricao.Length == 0 && string.Equals(AbreviacaoUf, "SP", StringComparison.OrdinalIgnoreCase))))
+                    sInscricao += valor.Substring(iIndice - 1, 1).ToUpperInvariant();
             }
 
             // Each case pads the digits to the state's length, rebuilds the number with freshly
@@ -308,8 +310,10 @@ namespace Titanium.Utilitarios
                                     if (sChave == sInscricao) validaInscricaoEstadual = true;
                                 }
                             }
-                            else if (("0123458".IndexOf(sCpo.Substring(1, 1), 0, StringComparison.OrdinalIgnoreCase) + 1) > 0 && sCpo.Length == 9)
+                            else if (("0123456789".IndexOf(sCpo.Substring(1, 1), 0, StringComparison.OrdinalIgnoreCase) + 1) > 0 && sCpo.Length == 9)
                             {
+                                // The second digit selects the modulus: 6, 7 or 9 use 11, the rest use 10.
+                                int iModulo = ("679".IndexOf(sCpo.Substring(1, 1), StringComparison.Ordinal) + 1) > 0 ? 11 : 10;
                                 iSoma = 0;
                                 for (iIndice = 1; iIndice <= 7; iIndice++)
                                 {
@@ -319,9 +323,9 @@ namespace Titanium.Utilitarios
                                     iDigito -= 1;
                                 }
 
-                                int iSub1 = iSoma % 10;
-                                sCampo = (iSub1 == 0 ? "0" : Convert.ToString(10 - iSub1)).Substring(
-                                    (iSub1 == 0 ? "0" : Convert.ToString(10 - iSub1)).Length - 1);
+                                int iSub1 = iSoma % iModulo;
+                                sCampo = (iSub1 == 0 ? "0" : Convert.ToString(iModulo - iSub1)).Substring(
+                                    (iSub1 == 0 ? "0" : Convert.ToString(iModulo - iSub1)).Length - 1);
                                 sChave = sCpo.Substring(0, 8) + sCampo;
                                 if (sChave == sInscricao) validaInscricaoEstadual = true;
                                 if (validaInscricaoEstadual)
@@ -337,12 +341,12 @@ namespace Titanium.Utilitarios
                                         iDigito -= 1;
                                     }
 
-                                    iSub1 = iSoma % 10;
-                                    // The modulus here is 10 while the subtraction is from 11.
-                                    // Only the last character is kept, so 11 minus a remainder of
-                                    // 1 gives "10" and then "0".
-                                    sAux = (iSub1 == 0 ? "0" : Convert.ToString(11 - iSub1)).Substring(
-                                        (iSub1 == 0 ? "0" : Convert.ToString(11 - iSub1)).Length - 1);
+                                    iSub1 = iSoma % iModulo;
+                                    // The same modulus is used for the subtraction. Only the last
+                                    // character is kept, so 11 minus a remainder of 1 gives "10"
+                                    // and then "0".
+                                    sAux = (iSub1 == 0 ? "0" : Convert.ToString(iModulo - iSub1)).Substring(
+                                        (iSub1 == 0 ? "0" : Convert.ToString(iModulo - iSub1)).Length - 1);
                                     sChave = sCpo.Substring(0, 7) + sAux + sCampo;
                                     if (sChave == sInscricao) validaInscricaoEstadual = true;
                                 }
@@ -596,10 +600,8 @@ namespace Titanium.Utilitarios
                             }
 
                             int iSub2 = iSoma % 11;
-                            // Remainders of 10 and 11 are forced to 11, so the digit is 0.
-                            // Remainders of 0 and 1 give "11" and "10", which are two characters
-                            // long.
-                            if (iSub2 > 9) iSub2 = 11;
+                            // Remainders of 0 and 1 are forced to 11, so the digit is 0.
+                            if (iSub2 < 2) iSub2 = 11;
                             sCampo = (11 - iSub2).ToString();
                             sChave = sCpo.Substring(0, 12) + sCampo;
                             if (sChave == sInscricao) validaInscricaoEstadual = true;
@@ -667,8 +669,8 @@ namespace Titanium.Utilitarios
 
                         int iSub1 = iSoma % 11;
                         int iSub2 = 11 - iSub1;
-                        // A result of 10 or 11 has 10 subtracted, giving 0 or 1.
-                        if (iSub2 > 9) iSub2 -= 10;
+                        // A result of 10 or 11 becomes digit 0.
+                        if (iSub2 > 9) iSub2 = 0;
                         sAux = Convert.ToString(iSub2).Substring(Convert.ToString(iSub2).Length - 1);
                         sChave = sCpo.Substring(0, 7) + sAux;
                         // Only the first eight characters are compared here. The ninth is compared
@@ -689,7 +691,7 @@ namespace Titanium.Utilitarios
 
                             iSub1 = iSoma % 11;
                             iSub2 = 11 - iSub1;
-                            if (iSub2 > 9) iSub2 -= 10;
+                            if (iSub2 > 9) iSub2 = 0;
                             sCampo = Convert.ToString(iSub2).Substring(Convert.ToString(iSub2).Length - 1);
                             sChave = sCpo.Substring(0, 8) + sCampo;
                             if (sChave == sInscricao) validaInscricaoEstadual = true;
@@ -782,7 +784,7 @@ namespace Titanium.Utilitarios
                 case "RN":
                     {
                         // Only 9 or 10 digits are handled. Any other length leaves sCpo empty, and
-                        // the Substring below then throws.
+                        // the entry is rejected.
                         if (sInscricao.Length == 9)
                             sCpo = (sInscricao.Trim() + "000000000").Substring(0, 9);
                         else if (sInscricao.Length == 10)
@@ -790,7 +792,7 @@ namespace Titanium.Utilitarios
 
                         // Nine-digit numbers must start with 20. Ten-digit numbers skip the prefix
                         // test.
-                        if (sCpo.Substring(0, 2) == "20" && sCpo.Length == 9)
+                        if (sCpo.Length == 9 && sCpo.Substring(0, 2) == "20")
                         {
                             iSoma = 0;
                             for (iIndice = 1; iIndice <= 8; iIndice++)
@@ -950,7 +952,7 @@ namespace Titanium.Utilitarios
                     {
                         // A leading P marks a distinct 13-character format. Its digit sits at
                         // position 10, computed over the eight digits that follow the P.
-                        if (sInscricao.Substring(0, 1) == "P")
+                        if (sInscricao.StartsWith("P", StringComparison.Ordinal))
                         {
                             sCpo = (sInscricao.Trim() + "0000000000000").Substring(0, 13);
                             sChave = sCpo.Substring(1, 8);
