@@ -463,8 +463,12 @@ namespace Cash
                     aStdError = "An operation failed due to reasons not covered by another error code.";
                     aExitCode = -1;
                     break;
-                // Exit code 0 also lands here, since no case lists it, and is reported as an
-                // unknown error with -1 unless it is handled elsewhere.
+                // Success keeps 0 when no success code is configured (null), since then any
+                // code counts as success.
+                case 0x00000000:
+                    aExitCode = mExitCode ?? aExitCode;
+                    break;
+                // Any code not listed above lands here and is reported as an unknown error with -1.
                 default:
                     aStdOutput = "The update service encountered an unknown error.";
                     aExitCode = -1;
