@@ -715,13 +715,13 @@ namespace Cash.ViewModel.Main.Refund
                 return;
             }
             // Both amounts are parsed with the current culture, so a comma or dot decimal
-            // separator follows the machine's settings.
-            if (Convert.ToDouble(RefundMoney) > Convert.ToDouble(CanbackMoney))
+            // separator follows the machine's settings. Text that is not a number counts as 0.
+            if (double.TryParse(RefundMoney, out double refundMoney) && refundMoney > Convert.ToDouble(CanbackMoney))
             {
                 MessageControlManager.Show("退款金额不能大于可退金额",GlobalData.MainToken);
                 return;
             }
-            if (Convert.ToDouble(RefundMoney) <= 0)
+            if (refundMoney <= 0)
             {
                 MessageControlManager.Show("退款金额不正确",GlobalData.MainToken);
                 return;
