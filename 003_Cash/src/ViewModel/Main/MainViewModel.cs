@@ -882,9 +882,9 @@ namespace Cash.ViewModel.Main
                     // 检查识别配置信息
                     DiscernBLL discernBLL = new DiscernBLL();
                     DiscernModel discernModel = discernBLL.QueryDiscernInfo();
-                    // Scanner amounts are handled in cents: "12.34" becomes 1234. The cast
-                    // truncates toward zero, so a double like 12.339999 yields 1233, not 1234.
-                    int money = (int)(double.Parse(ConvertExtend.ThousandToString(ViewModelLocator.Instance.SuspensionVM.TotalMoney)) * 100);
+                    // Scanner amounts are handled in cents: "12.34" becomes 1234. The product is
+                    // rounded, so a double like 12.339999 yields 1234, not 1233.
+                    int money = (int)Math.Round(double.Parse(ConvertExtend.ThousandToString(ViewModelLocator.Instance.SuspensionVM.TotalMoney)) * 100);
                     // When the main window is hidden and zero-amount simple mode is off, a scan
                     // with no amount entered is ignored, unless the simple window is visible.
                     if (!GlobalData.PayConfigModel.nomoney_open_simple && money <= 0
@@ -1031,7 +1031,7 @@ namespace Cash.ViewModel.Main
             ViewModelLocator.Instance.SimpleCashierVM.PayCodeInfo = data;
             // Same cent conversion as above; a zero or negative amount leaves the simple window's
             // amount empty for manual entry.
-            int money = (int)(double.Parse(ConvertExtend.ThousandToString(ViewModelLocator.Instance.SuspensionVM.TotalMoney)) * 100);
+            int money = (int)Math.Round(double.Parse(ConvertExtend.ThousandToString(ViewModelLocator.Instance.SuspensionVM.TotalMoney)) * 100);
             ViewModelLocator.Instance.SimpleCashierVM.TotalMoney = money > 0 ? ConvertExtend.ThousandToString(ViewModelLocator.Instance.SuspensionVM.TotalMoney) : "";
             // The dialog is opened on the UI thread because this method can be reached from the
             // scanner thread.
