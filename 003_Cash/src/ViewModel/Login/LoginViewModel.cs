@@ -372,8 +372,9 @@ namespace Cash.ViewModel.Login
             
             ControlBLL controlBLL = new ControlBLL();
             // Only the on/off flag is meant to change here; the address and port are edited
-            // through EditProxyWindow.
-            controlBLL.SaveProxy(this._proxyCheck, "", 0);
+            // through EditProxyWindow, so the current ones are saved again unchanged.
+            int.TryParse(GlobalData.Proxy_server_port, out int port);
+            controlBLL.SaveProxy(this._proxyCheck, GlobalData.Proxy_server, port);
         }
 
         private void UnloadedMethod()
