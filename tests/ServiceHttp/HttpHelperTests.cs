@@ -87,6 +87,15 @@ namespace Enterprise.Tests.ServiceHttp
         }
 
         [Fact]
+        public void AsyncPostDoesNotReturnThePreviousBodyWhenTheNextCallFails()
+        {
+            var helper = new HttpHelper();
+            var dic = new Dictionary<string, string> { { "a", "1" } };
+            Assert.NotEqual("", helper.HttpPostAsync(baseUrl + "pay", dic, 5000));
+            Assert.Equal("", helper.HttpPostAsync(baseUrl + "fail", dic, 5000));
+        }
+
+        [Fact]
         public void DownloadsAFileAndReportsAFailedOne()
         {
             string dir = Path.Combine(Path.GetTempPath(), "cashdl" + Guid.NewGuid().ToString("N"));
