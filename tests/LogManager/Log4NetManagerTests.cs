@@ -35,6 +35,12 @@ namespace Enterprise.Tests.LogManager
         }
 
         [Fact]
+        public void NullMessageDoesNotThrow()
+        {
+            Log4NetManager.WriteLog(null);
+        }
+
+        [Fact]
         public void LongTerminalListResponsesAreNotLogged()
         {
             var marca = Guid.NewGuid().ToString("N");
