@@ -42,10 +42,9 @@ namespace Titanium.Cadastro.DepartamentoSetor.Relatorios
 
         public void relatorioButton_Click(object sender, RoutedEventArgs e)
         {
-            // SelectedItem is null if nothing is selected, so the next line depends on the
-            // selection made in the constructor.
+            // SelectedItem is null if nothing is selected, and that case shows the same warning.
             var relatorioSelecionado = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
-            var report = relatorioSelecionado.ClasseRelatorio;
+            var report = relatorioSelecionado?.ClasseRelatorio;
             if(report == null)
             {
                 MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, nenhum relatório válido foi selecionado.", CorFundo.CINZA, 0);
