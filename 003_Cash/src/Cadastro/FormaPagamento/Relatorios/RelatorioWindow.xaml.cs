@@ -35,9 +35,9 @@ namespace Cash.Cadastro.FormaPagamento.Relatorios
         
         public void relatorioButton_Click(object sender, RoutedEventArgs e)
         {
-            // With no selection this cast yields null and the next line throws.
+            // With no selection this cast yields null, and that case shows the same warning.
             var relatorioSelecionado = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
-            var classeRelatorio = relatorioSelecionado.ClasseRelatorio;
+            var classeRelatorio = relatorioSelecionado?.ClasseRelatorio;
             if (classeRelatorio == null)
             {
                 MensagemAlerta.Exibe(Titanium.Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.AMARELO);
