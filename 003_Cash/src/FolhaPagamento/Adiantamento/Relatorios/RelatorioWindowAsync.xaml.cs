@@ -147,7 +147,7 @@ namespace Cash.FolhaPagamento.Adiantamento.Relatorios
             }
 
             relatorio = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
-            classeRelatorio = relatorio.ClasseRelatorio;
+            classeRelatorio = relatorio?.ClasseRelatorio;
             if (classeRelatorio == null)
             {
                 MensagemAlerta.Exibe(
