@@ -143,7 +143,7 @@ namespace Cash.FolhaPagamento.FolhaMensal.Relatorios
             }
 
             this.relatorio = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
-            var classeRelatorio = relatorio.ClasseRelatorio;
+            var classeRelatorio = relatorio?.ClasseRelatorio;
 
             if (classeRelatorio == null)
             {
