@@ -119,9 +119,9 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
             numeroMovimentoStackPanel.Visibility = Visibility.Visible;
 
             RelatorioBase relatorioSelecionado = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
-            // Entries whose report class is null stop here, after only the shared panels have been
-            // reset.
-            if (relatorioSelecionado.ClasseRelatorio == null) return;
+            // No selection, or an entry whose report class is null, stops here, after only the
+            // shared panels have been reset.
+            if (relatorioSelecionado?.ClasseRelatorio == null) return;
 
             string nomeRelatorio = relatorioSelecionado.ClasseRelatorio.ToString();
             // Only the last part of the type name is compared, so the cases below must match the
