@@ -140,7 +140,7 @@ namespace Cash.Movimento.ChequesEmitidos.Relatorios
 
             relatorio = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
 
-            if (relatorio.ClasseRelatorio == null)
+            if (relatorio == null || relatorio.ClasseRelatorio == null)
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.AMARELO);
                 return;
