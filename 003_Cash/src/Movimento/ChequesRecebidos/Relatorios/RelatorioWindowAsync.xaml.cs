@@ -158,7 +158,7 @@ namespace Cash.Movimento.ChequesRecebidos.Relatorios
 			}
 
 			relatorio = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
-			var classeRelatorio = relatorio.ClasseRelatorio ;
+			var classeRelatorio = relatorio?.ClasseRelatorio ;
 			if (classeRelatorio == null)
 			{
 				MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.LARANJA);
