@@ -17,10 +17,9 @@ namespace Titanium.Cadastro.Agenda
     public partial class GridDetalheGruposContatos : IDetalheGrid
     {
         /// <summary>
-        /// Static, so the last constructed instance decides which view ViewAtual returns for every
-        /// instance.
+        /// Each instance keeps the view over its own group set.
         /// </summary>
-        private static BindingListCollectionView View;
+        private BindingListCollectionView View;
 
         public Enum PermissaoTela
         {
