@@ -11,7 +11,7 @@ namespace Titanium.Cadastro.Agenda
 {
     public partial class GridDetalheAgenda : IDetalheGrid
     {
-        static BindingListCollectionView View;
+        BindingListCollectionView View;
 
         public Enum PermissaoTela
         {
@@ -46,8 +46,8 @@ namespace Titanium.Cadastro.Agenda
             InitializeComponent();
 
             ErrosValidacao = new List<string>();
-            // Static view, shared with DetalheAgenda.View, since both take the default view of the
-            // same collection.
+            // Same view as DetalheAgenda.View, since both take the default view of the same
+            // collection; each instance keeps the one of its own context.
             View = (BindingListCollectionView)CollectionViewSource.GetDefaultView(DataContext);
         }
 
