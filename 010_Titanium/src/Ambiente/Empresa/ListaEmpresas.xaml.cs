@@ -123,11 +123,10 @@ namespace Titanium.Ambiente.Empresa
         public bool AplicaPesquisa(Object o)
         {
             string Pesquisa = ListaBaseTela.TextoPesquisa;
-            // The search text is trimmed and upper-cased, but the names are not, so matching is
-            // case-sensitive against the stored text. An empty or blank search matches every
-            // company.
+            // The search text is trimmed, and it and the names are upper-cased, so matching ignores
+            // case. An empty or blank search matches every company.
             return
-                string.IsNullOrWhiteSpace(Pesquisa) || (((sistema_empresa)o).nome_razao_social + ((sistema_empresa)o).nome_fantasia).Contains(Pesquisa.Trim().ToUpper());
+                string.IsNullOrWhiteSpace(Pesquisa) || (((sistema_empresa)o).nome_razao_social + ((sistema_empresa)o).nome_fantasia).ToUpper().Contains(Pesquisa.Trim().ToUpper());
         }
 
         /// <summary>
