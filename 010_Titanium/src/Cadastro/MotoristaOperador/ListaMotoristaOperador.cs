@@ -85,15 +85,14 @@ namespace Titanium.Cadastro.MotoristaOperador
         
         public bool AplicaPesquisa(object o)
         {
-            // The search text is trimmed and upper-cased but the name is not, so a match needs the
-            // stored name to contain the text in upper case. A null TextoPesquisa or null name
-            // would throw.
+            // The search text is trimmed and upper-cased, and so is the name, so the match ignores
+            // case. A null TextoPesquisa or null name would throw.
             string filtro = ListaBaseTela.TextoPesquisa.Trim().ToUpper();
             geral_motorista_operador glo = (geral_motorista_operador)o;
             string nome = glo.nome_motorista_operador;
             
             // A blank filter matches every record.
-            return (string.IsNullOrWhiteSpace(filtro) || (nome.Contains(filtro)));
+            return (string.IsNullOrWhiteSpace(filtro) || (nome.ToUpper().Contains(filtro)));
         }
 
         public void AbrePesquisaComposta()
