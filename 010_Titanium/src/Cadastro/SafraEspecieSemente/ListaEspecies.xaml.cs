@@ -72,9 +72,9 @@ namespace Titanium.Cadastro.SafraEspecieSemente
         public bool AplicaPesquisa(object o)
         {
             var textoPesquisa = ListaBaseTela.TextoPesquisa;
-            // The search text is upper-cased, so it matches only stored names in upper case. A
+            // The search text and the name are both upper-cased, so the match ignores case. A
             // null nome_especie throws.
-            return string.IsNullOrWhiteSpace(textoPesquisa) || (o as farms_especie).nome_especie.Contains(textoPesquisa.Trim().ToUpper());
+            return string.IsNullOrWhiteSpace(textoPesquisa) || (o as farms_especie).nome_especie.ToUpper().Contains(textoPesquisa.Trim().ToUpper());
         }
 
         public void AbrePesquisaComposta()
