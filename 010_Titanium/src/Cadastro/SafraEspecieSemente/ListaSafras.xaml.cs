@@ -70,10 +70,10 @@ namespace Titanium.Cadastro.SafraEspecieSemente
       }
       public bool AplicaPesquisa(object o)
       {
-         // Search text is trimmed and upper-cased before matching, so the comparison against
-         // nome_safra is case-sensitive against the stored value.
+         // Search text is trimmed and upper-cased before matching, and nome_safra is upper-cased
+         // too, so the comparison ignores case.
          var textoPesquisa = ListaBaseTela.TextoPesquisa.Trim().ToUpper();
-         return string.IsNullOrWhiteSpace(textoPesquisa) || ((Titanium.farms_safra)o).nome_safra.Contains(textoPesquisa);
+         return string.IsNullOrWhiteSpace(textoPesquisa) || ((Titanium.farms_safra)o).nome_safra.ToUpper().Contains(textoPesquisa);
       }
 
       public void AbrePesquisaComposta()
