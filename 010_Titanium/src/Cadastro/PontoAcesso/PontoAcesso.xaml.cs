@@ -21,10 +21,9 @@ namespace Titanium.Cadastro.PontoAcesso
     public partial class GridDetalhePontoAcesso : UserControl, IDetalheGrid
     {
         /// <summary>
-        /// This view is static, so every instance of this control shares the latest view. The
-        /// constructor overwrites it each time the screen is built.
+        /// Per instance, so ViewAtual and all handlers read the view built by this instance.
         /// </summary>
-        private static BindingListCollectionView View;
+        private BindingListCollectionView View;
         private TitaniumEntidades Contexto;
         private bool VariavelDeAmbienteAlterada;
 
