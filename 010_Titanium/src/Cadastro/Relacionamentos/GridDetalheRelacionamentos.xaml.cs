@@ -28,7 +28,7 @@ namespace Titanium.Cadastro.Relacionamentos {
             get { return Permissoes.Titanium_Cadastro_RelacionamentosTL; }
         }
 
-        private static BindingListCollectionView View;
+        private BindingListCollectionView View;
         public List<string> ErrosValidacao { get; set; }
         private TitaniumEntidades Contexto;
 
@@ -46,9 +46,8 @@ namespace Titanium.Cadastro.Relacionamentos {
 
         public GridDetalheRelacionamentos(TitaniumEntidades contexto) {
             ErrosValidacao = new List<string>();
-            // The view is held in a static field, so every instance of this screen shares the view
-            // taken from DetalheRelacionamentos; the current item of that view is the record being
-            // edited.
+            // Each instance keeps the view taken from DetalheRelacionamentos when it is built; the
+            // current item of that view is the record being edited.
             View = DetalheRelacionamentos.View;
             Contexto = contexto;
             InitializeComponent();
