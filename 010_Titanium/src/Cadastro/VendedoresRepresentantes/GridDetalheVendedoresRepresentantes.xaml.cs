@@ -22,10 +22,9 @@ namespace Titanium.Cadastro.VendedoresRepresentantes
         /// </summary>
         public Enum PermissaoTela => Permissoes.Titanium_Cadastro_VendedorRepresentantesTL;
         /// <summary>
-        /// Static, so the last constructed instance replaces the view for every instance; ViewAtual
-        /// and all handlers read this shared field.
+        /// Per instance, so ViewAtual and all handlers read the view built by this instance.
         /// </summary>
-        static BindingListCollectionView View;
+        BindingListCollectionView View;
         public List<string> ErrosValidacao { get; set; }
 
         public UIElement PrimeiroCampo
