@@ -15,10 +15,9 @@ namespace Titanium.Cadastro.TabelasBase.Cnae
     public partial class GridDetalheCnae : UserControl, IDetalheGrid
     {
         /// <summary>
-        /// Static, so every instance shares one view; the most recently constructed grid decides
-        /// what ViewAtual returns.
+        /// Per instance, so ViewAtual returns the view built by this grid.
         /// </summary>
-        private static BindingListCollectionView View;
+        private BindingListCollectionView View;
 
         public Enum PermissaoTela
         {
