@@ -30,7 +30,7 @@ namespace Titanium.Cadastro.TabelasBase.UnidadeMedida
 
 
         // Irei utilizar essa propriedade para referenciar a view atual da tela para uso futuro nas buscas
-        private static BindingListCollectionView View;
+        private BindingListCollectionView View;
         private TitaniumEntidades Contexto;
 
         public GridDetalheUnidadeMedida(TitaniumEntidades contexto)
@@ -46,8 +46,7 @@ namespace Titanium.Cadastro.TabelasBase.UnidadeMedida
 
             ErrosValidacao = new List<string>();
 
-            // View is static, so the last grid constructed replaces it for every instance;
-            // InicializaNovo and AntesDeGravar both act on it.
+            // View is per instance; InicializaNovo and AntesDeGravar both act on it.
             View = (BindingListCollectionView)System.Windows.Data.CollectionViewSource.GetDefaultView(DataContext);
 
         }
