@@ -18,8 +18,8 @@ namespace Titanium.Cadastro.VeiculosMaquinasImobilizado
 
         public DetalheVeiculosMaquinasImobilizado(TitaniumEntidades contexto, object ItemEdicao)
         {
-            // The default view of the entity set is the same one the grid reads through its static
-            // View. It must be assigned before the grid is created below.
+            // The default view of the entity set is the one the grid copies into its own View. It
+            // must be assigned before the grid is created below.
             View = (BindingListCollectionView)CollectionViewSource.GetDefaultView(contexto.geral_veiculo_maquina);
             View.MoveCurrentTo(ItemEdicao);
 
