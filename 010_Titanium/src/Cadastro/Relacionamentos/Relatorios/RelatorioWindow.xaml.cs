@@ -136,7 +136,7 @@ namespace Titanium.Cadastro.Relacionamentos.Relatorios
 
             //Valida relatorio selecionado
             RelatorioBase relatorio = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
-            ReportClass classeRelatorio = relatorio.ClasseRelatorio;
+            ReportClass classeRelatorio = relatorio != null ? relatorio.ClasseRelatorio : null;
             if (classeRelatorio == null)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.");
