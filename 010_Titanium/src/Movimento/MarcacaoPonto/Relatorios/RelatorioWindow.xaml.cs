@@ -50,7 +50,7 @@ namespace Titanium.Movimento.MarcacaoPonto.Relatorios
         {
             carregandoOperacaoParalelaImage.Visibility = Visibility.Visible;
             var relatorio = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
-            var documento = relatorio.ClasseRelatorio;
+            var documento = relatorio != null ? relatorio.ClasseRelatorio : null;
             if (documento == null)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.CINZA, 0);
