@@ -76,11 +76,10 @@ namespace Titanium.Cadastro.VeiculosMaquinasImobilizado.Relatorios
 
         public void relatorioButton_OnClick(object sender, RoutedEventArgs e)
         {
-            // The list box is preselected at index 0, so SelectedItem is expected to be a
-            // RelatorioBase here.
+            // SelectedItem is null when the entry is deselected; that case shows the warning below.
             var relatorioItem = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
 
-            var report = relatorioItem.ClasseRelatorio;
+            var report = relatorioItem != null ? relatorioItem.ClasseRelatorio : null;
             if (report == null)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.CINZA);
