@@ -93,12 +93,12 @@ namespace Titanium.Cadastro.TabelasBase.UnidadeMedida
 
         public bool AplicaPesquisa(object o)
         {
-            // Search text is upper-cased but unit names are not, so only units stored in upper
-            // case can match; empty or blank text matches every row.
+            // Search text and unit name are both upper-cased, so the match ignores case; empty or
+            // blank text matches every row.
             string textoTemp = ListaBaseTela.TextoPesquisa.Trim().ToUpper();
             string unidadeAtual = ((geral_unidade_medida)o).unid_medida;
 
-            return (string.IsNullOrWhiteSpace(textoTemp) || unidadeAtual.Contains(textoTemp));
+            return (string.IsNullOrWhiteSpace(textoTemp) || unidadeAtual.ToUpper().Contains(textoTemp));
         }
 
         public void AbrePesquisaComposta()
