@@ -129,14 +129,14 @@ namespace Titanium.Cadastro.PontoAcesso
         }
 
         /// <summary>
-        /// Search text is trimmed and upper-cased, so the match is case-sensitive and finds only
-        /// upper-case names; blank text matches every row.
+        /// Search text and name are both upper-cased, so the match ignores case; blank text
+        /// matches every row.
         /// </summary>
         public bool AplicaPesquisa(object o)
         {
             string busca = ListaBaseTela.TextoPesquisa.Trim().ToUpper();
             string nomePontoAcesso = ((sistema_ponto_de_acesso) o).nome_ponto_de_acesso;
-            return string.IsNullOrWhiteSpace(busca) || nomePontoAcesso.Contains(busca);
+            return string.IsNullOrWhiteSpace(busca) || nomePontoAcesso.ToUpper().Contains(busca);
         }
     }
 }
