@@ -83,9 +83,9 @@ namespace Titanium.Cadastro.Transportadoras
         {
             var filtro = ListaBaseTela.TextoPesquisa;
 
-            // Search text is upper-cased before matching, so it finds names only when they are
-            // stored in upper case; blank text matches every carrier.
-            return string.IsNullOrWhiteSpace(filtro) || ((geral_transportadora) o).nome_transportadora.Contains(filtro.Trim().ToUpper());
+            // Search text and name are both upper-cased, so the match ignores case; blank text
+            // matches every carrier.
+            return string.IsNullOrWhiteSpace(filtro) || ((geral_transportadora) o).nome_transportadora.ToUpper().Contains(filtro.Trim().ToUpper());
         }
     }
 }
