@@ -98,10 +98,10 @@ namespace Titanium.Cadastro.VendedoresRepresentantes
             var filtro = TrataString.RemoveAcentos(ListaBaseTela.TextoPesquisa);
 
             // An empty or blank search matches everything. The search text is trimmed and
-            // upper-cased, while the name only has its accents removed, so the name is matched in
-            // its stored case.
+            // upper-cased, and the name has its accents removed and is upper-cased too, so the
+            // match ignores case.
             return string.IsNullOrWhiteSpace(filtro) ||
-                   TrataString.RemoveAcentos(o.nome_razao_social).Contains(filtro.Trim().ToUpper()) 
+                   TrataString.RemoveAcentos(o.nome_razao_social).ToUpper().Contains(filtro.Trim().ToUpper()) 
                    ;
         }
     }
