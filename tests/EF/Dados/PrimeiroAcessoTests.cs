@@ -109,6 +109,17 @@ namespace Enterprise.Tests.EF
         }
 
         [Fact]
+        public void Usuario_de_backup_entra_so_com_a_senha_do_dia()
+        {
+            Login.TestaConexaoClienteValrazo();
+
+            // any other password is sought among the registered users, finds none and is refused (the WPF message)
+            Assert.Throws<MissingMethodException>(() => Login.ValidaUsuario("BKP", "errada"));
+            Assert.True(Login.ValidaUsuario("BKP", Login.ObterSenhaDoDia()));
+            Assert.Equal("BKP", Login.UsuarioRegistrado.logi_usuario);
+        }
+
+        [Fact]
         public void Permissoes_ja_gravadas_curtas_sao_completadas_com_zeros_mantendo_os_niveis_e_cada_empresa_tem_as_suas()
         {
             Login.TestaConexaoClienteValrazo();
