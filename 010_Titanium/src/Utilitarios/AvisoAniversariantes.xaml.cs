@@ -75,7 +75,7 @@ namespace Titanium.Utilitarios
                                 sistema_mensagem msg = new sistema_mensagem
                                 {
                                     text_titulo = relacionamento.nome_fantasia +
-                                                  (relacionamento.nome_razao_social.Contains(relacionamento.nome_fantasia)
+                                                  (relacionamento.nome_fantasia != null && relacionamento.nome_razao_social.Contains(relacionamento.nome_fantasia)
                                                       ? ""
                                                       : " (" + relacionamento.nome_razao_social + ")"),
                                     text_descricao = "Fone:" + TrataString.FormataTelefone(relacionamento.fone_celular) + (string.IsNullOrEmpty(relacionamento.fone_celular) || string.IsNullOrEmpty(relacionamento.fone_primario) ? "" : " / ") + TrataString.FormataTelefone(relacionamento.fone_primario),
