@@ -43,6 +43,20 @@ namespace Enterprise.Tests.TitaniumBase
         }
 
         [Fact]
+        public void ZipSemSenhaSubstituiArquivoMaior()
+        {
+            var zip = Path.Combine(pasta, "backup.zip");
+            var novo = Path.Combine(pasta, "novo.zip");
+            var arquivos = new List<string> { Arquivo("a.sql", "dump") };
+            File.WriteAllBytes(zip, new byte[100000]);
+
+            GerenciadorArquivos.CriarArquivoZipSemSenha(arquivos, zip);
+            GerenciadorArquivos.CriarArquivoZipSemSenha(arquivos, novo);
+
+            Assert.Equal(new FileInfo(novo).Length, new FileInfo(zip).Length);
+        }
+
+        [Fact]
         public void ZipComSenhaIdaEVolta()
         {
             var zip = Path.Combine(pasta, "log.zip");
