@@ -54,6 +54,18 @@ namespace Enterprise.Tests.TitaniumBase
         }
 
         [Fact]
+        public void CepIncompleto()
+        {
+            Assert.Equal("78.00-", "7800".FormataCep());
+        }
+
+        [Fact]
+        public void RemoveAcentosConservaQuebraDeLinha()
+        {
+            Assert.Equal("Acao\nlinha", "Ação\nlinha".RemoveAcentos("\n"));
+        }
+
+        [Fact]
         public void Datas()
         {
             Assert.True("31/12/2020".EhDataValida());
