@@ -59,7 +59,7 @@ namespace Titanium.Cadastro.Transportadoras
             item.tipo_transportadora = "J";
             // New carriers are fixed to type "J" and the type cannot be changed while inserting.
             tipoTransportadoraComboBox.IsEnabled = false;
-            ufComboBox.SelectedValue = Login.EmpresaRegistrada.sistema_municipio.esta_municipio;
+            ufComboBox.SelectedValue = Login.EmpresaRegistrada.sistema_municipio?.esta_municipio;
 
             try
             {
@@ -73,9 +73,10 @@ namespace Titanium.Cadastro.Transportadoras
             }
             catch
             {
-                // Reached when there are no carriers yet or the query fails; codi_municipio must
-                // have a value here or the next call shows no municipality.
-                item.codi_municipio = Login.EmpresaRegistrada.codi_municipio.Value;
+                // Reached when there are no carriers yet or the query fails; the company's
+                // municipality is used when it has one.
+                if (Login.EmpresaRegistrada.codi_municipio.HasValue)
+                    item.codi_municipio = Login.EmpresaRegistrada.codi_municipio.Value;
             }
 
             UfComboBox_OnLostFocus(null, null);
