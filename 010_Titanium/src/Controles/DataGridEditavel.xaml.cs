@@ -47,7 +47,7 @@ namespace Titanium.Controles
                 if (CurrentCell.Column == null)
                     return null;
                 else
-                    return ObterCelula(this.Items.IndexOf(CurrentCell.Item), CurrentCell.Column.DisplayIndex);
+                    return ObterCelula(this.Items.IndexOf(CurrentCell.Item), Columns.IndexOf(CurrentCell.Column));
             }
         }
 
