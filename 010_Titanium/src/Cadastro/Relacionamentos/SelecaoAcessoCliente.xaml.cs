@@ -279,8 +279,8 @@ namespace Titanium.Cadastro.Relacionamentos
           if (licenca == null || !licenca.stat_ativo) continue;
           var nomeRazaoSocial = licenca.nome_razao_social;
           // The trade name is appended unless the legal name already contains it. Contains throws
-          // if nome_razao_social is null.
-          if (!licenca.nome_razao_social.Contains(licenca.nome_fantasia)) nomeRazaoSocial += " / " + licenca.nome_fantasia;
+          // if nome_razao_social is null. A null trade name is not appended.
+          if (licenca.nome_fantasia != null && !licenca.nome_razao_social.Contains(licenca.nome_fantasia)) nomeRazaoSocial += " / " + licenca.nome_fantasia;
           var foiAtualizado = false;
           foreach (var itemAcessoCli in ListaAcessoCli.Where(p => p.nomeBancoDeDados == itemLicenca.nome_banco_atual))
           {
