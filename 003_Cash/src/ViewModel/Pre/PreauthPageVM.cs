@@ -117,9 +117,8 @@ namespace Cash.ViewModel.Pre
         }
         private void PreAuthMethod()
         {
-            // Rejects blank or non-positive amounts. Conversion relies on the keystroke filter,
-            // because non-numeric text would throw.
-            if (string.IsNullOrWhiteSpace(TotalMoney) || Convert.ToDouble(TotalMoney) <= 0)
+            // Rejects blank, non-numeric or non-positive amounts.
+            if (string.IsNullOrWhiteSpace(TotalMoney) || !double.TryParse(TotalMoney, out double preMoney) || preMoney <= 0)
             {
                 MessageControlManager.Show("预授权金额不正确", Cash.Common.Global.GlobalData.MinorToken);
                 return;
