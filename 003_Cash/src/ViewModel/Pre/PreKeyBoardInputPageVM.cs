@@ -235,7 +235,7 @@ namespace Cash.ViewModel.Pre
         private void ConfirmCmdMethod()
         {
 
-            if (String.IsNullOrEmpty(TotalMoney) || Convert.ToDouble(TotalMoney) <= 0)
+            if (String.IsNullOrEmpty(TotalMoney) || !double.TryParse(TotalMoney, out double preMoney) || preMoney <= 0)
             {
                 MessageControlManager.Show("输入金额不正确", GlobalData.MinorToken);
                 return;
