@@ -372,7 +372,7 @@ namespace Cash.ViewModel.FloatingWin
                 return;
             }
 
-            if (Convert.ToDouble(TotalMoney) <= 0)
+            if (!double.TryParse(TotalMoney, out double simpleMoney) || simpleMoney <= 0)
             {
                 MessageControlManager.Show("输入的金额不正确，请重试", Cash.Common.Global.GlobalData.SimpleToken);
                 return;
