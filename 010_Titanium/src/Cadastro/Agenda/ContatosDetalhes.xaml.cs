@@ -11,7 +11,7 @@ namespace Titanium.Cadastro.Agenda
 {
     public partial class GridDetalheAgenda : IDetalheGrid
     {
-        static BindingListCollectionView View;
+        BindingListCollectionView View;
 
         public Enum PermissaoTela
         {
@@ -46,8 +46,8 @@ namespace Titanium.Cadastro.Agenda
             InitializeComponent();
 
             ErrosValidacao = new List<string>();
-            // Static view, shared with DetalheAgenda.View, since both take the default view of the
-            // same collection.
+            // Same view as DetalheAgenda.View, since both take the default view of the same
+            // collection; each instance keeps the one of its own context.
             View = (BindingListCollectionView)CollectionViewSource.GetDefaultView(DataContext);
         }
 
@@ -57,10 +57,10 @@ namespace Titanium.Cadastro.Agenda
         /// </summary>
         public void InicializaNovo(Object itemPrevio)
         {
-            // New contacts inherit the registered company's municipality; codi_municipio.Value
-            // throws if the company has none.
+            // New contacts inherit the registered company's municipality, when the company has one.
             var item = (geral_contato)View.AddNew();
-            item.codi_municipio = Login.EmpresaRegistrada.codi_municipio.Value;
+            if (Login.EmpresaRegistrada.codi_municipio.HasValue)
+                item.codi_municipio = Login.EmpresaRegistrada.codi_municipio.Value;
         }
 
         /// <summary>

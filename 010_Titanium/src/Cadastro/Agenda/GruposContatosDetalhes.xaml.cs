@@ -17,10 +17,9 @@ namespace Titanium.Cadastro.Agenda
     public partial class GridDetalheGruposContatos : IDetalheGrid
     {
         /// <summary>
-        /// Static, so the last constructed instance decides which view ViewAtual returns for every
-        /// instance.
+        /// Each instance keeps the view over its own group set.
         /// </summary>
-        private static BindingListCollectionView View;
+        private BindingListCollectionView View;
 
         public Enum PermissaoTela
         {
@@ -72,9 +71,9 @@ namespace Titanium.Cadastro.Agenda
             root.AppendChild(nome);
             template.VisualTree = root;
 
-            // SelectedValuePath is bound, not set, so "Codigo" is read from the DataContext item
-            // rather than used as the literal path name.
-            corComboBox.SetBinding(Selector.SelectedValuePathProperty, new Binding("Codigo"));
+            // SelectedValuePath is set to the literal path name, so "Codigo" is read from each
+            // colour item.
+            corComboBox.SelectedValuePath = "Codigo";
             corComboBox.ItemTemplate = template;
             List <Cor> cores = new GerenciadorCores().Cores;
 

@@ -21,10 +21,9 @@ namespace Titanium.Cadastro.PontoAcesso
     public partial class GridDetalhePontoAcesso : UserControl, IDetalheGrid
     {
         /// <summary>
-        /// This view is static, so every instance of this control shares the latest view. The
-        /// constructor overwrites it each time the screen is built.
+        /// Per instance, so ViewAtual and all handlers read the view built by this instance.
         /// </summary>
-        private static BindingListCollectionView View;
+        private BindingListCollectionView View;
         private TitaniumEntidades Contexto;
         private bool VariavelDeAmbienteAlterada;
 
@@ -313,9 +312,9 @@ namespace Titanium.Cadastro.PontoAcesso
             else if ((sender as PesquisaButton).Name.Contains("Nfce"))
                 itemAtual.path_impressora_nfce = pd1.PrinterSettings.PrinterName;
             else if ((sender as PesquisaButton).Name.Contains("Bebida"))
-                itemAtual.path_impressora_nfce = pd1.PrinterSettings.PrinterName;
+                itemAtual.path_impressora_bebida = pd1.PrinterSettings.PrinterName;
             else if ((sender as PesquisaButton).Name.Contains("Cozinha"))
-                itemAtual.path_impressora_nfce = pd1.PrinterSettings.PrinterName;
+                itemAtual.path_impressora_cozinha = pd1.PrinterSettings.PrinterName;
             else if ((sender as PesquisaButton).Name.Contains("CaixaDiario"))
                 itemAtual.path_impressora_caixa_diario = pd1.PrinterSettings.PrinterName;
             else if ((sender as PesquisaButton).Name.Contains("Tef"))

@@ -28,7 +28,7 @@ namespace Titanium.Cadastro.Relacionamentos {
             get { return Permissoes.Titanium_Cadastro_RelacionamentosTL; }
         }
 
-        private static BindingListCollectionView View;
+        private BindingListCollectionView View;
         public List<string> ErrosValidacao { get; set; }
         private TitaniumEntidades Contexto;
 
@@ -46,9 +46,8 @@ namespace Titanium.Cadastro.Relacionamentos {
 
         public GridDetalheRelacionamentos(TitaniumEntidades contexto) {
             ErrosValidacao = new List<string>();
-            // The view is held in a static field, so every instance of this screen shares the view
-            // taken from DetalheRelacionamentos; the current item of that view is the record being
-            // edited.
+            // Each instance keeps the view taken from DetalheRelacionamentos when it is built; the
+            // current item of that view is the record being edited.
             View = DetalheRelacionamentos.View;
             Contexto = contexto;
             InitializeComponent();
@@ -990,8 +989,8 @@ namespace Titanium.Cadastro.Relacionamentos {
                 Owner = Window.GetWindow(this)
             };
 
-            // The note is added to the record's collection. It is saved at once only for a record
-            // that already exists; a new record's note is saved along with the record.
+            // The note is added to the record's collection. It is saved at once only for an existing
+            // record that is not being edited; otherwise the note is saved along with the record.
             selecao.SelecaoSucesso += (b, c) => {
                 geral_relacionamento_anotacao_item anotacaoCliente = new geral_relacionamento_anotacao_item();
 
@@ -1004,7 +1003,7 @@ namespace Titanium.Cadastro.Relacionamentos {
 
                 relacionamentoAtual.geral_relacionamento_anotacao_item.Add(anotacaoCliente);
 
-                if (!View.IsAddingNew) {
+                if (!View.IsAddingNew && TreeHelper.TryFindParent<DetalheBase>(this).gravarButton.Visibility != Visibility.Visible) {
                     Contexto.SaveChanges();
                 }
             };

@@ -136,7 +136,7 @@ namespace Titanium.Cadastro.Relacionamentos.Relatorios
 
             //Valida relatorio selecionado
             RelatorioBase relatorio = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
-            ReportClass classeRelatorio = relatorio.ClasseRelatorio;
+            ReportClass classeRelatorio = relatorio != null ? relatorio.ClasseRelatorio : null;
             if (classeRelatorio == null)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.");
@@ -144,11 +144,15 @@ namespace Titanium.Cadastro.Relacionamentos.Relatorios
             }
 
             //Valida Cliente
-            if (ListaRelacionamentos.FiltroRelacionamentoTipo == 'C')
-                if (!(classeRelatorio is RelatorioSintetico))
+            if (!(classeRelatorio is RelatorioSintetico))
+            {
+                if (ListaRelacionamentos.FiltroRelacionamentoTipo == 'C')
                     clienteSelecionado = clienteComboBox.SelectedIndex < 0 ? 0 : int.Parse(clienteComboBox.SelectedValue.ToString());
-                else
+                else if (ListaRelacionamentos.FiltroRelacionamentoTipo == 'F')
                     clienteSelecionado = fornecedorComboBox.SelectedIndex < 0 ? 0 : int.Parse(fornecedorComboBox.SelectedValue.ToString());
+                else
+                    clienteSelecionado = relacionamentoComboBox.SelectedIndex < 0 ? 0 : int.Parse(relacionamentoComboBox.SelectedValue.ToString());
+            }
             
             //Centro de Custos
             centroDeCustosSelecionado=centroDeCustosComboBox.SelectedIndex >= 0? short.Parse(centroDeCustosComboBox.SelectedValue.ToString()):0;
