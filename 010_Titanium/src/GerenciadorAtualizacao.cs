@@ -185,15 +185,10 @@ namespace Titanium
                     if (exibeMensagemErro) MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", não foi possível Descompactar a atualização (.rar) na pasta " + tempFolder, CorFundo.VERMELHO);
                     return false;
                 }
-                double versao = 0;
-                string subPasta = "";
                 string pathProgramaTitanium = Path.Combine(tempFolder, "Application Files");
                 var listTitanium = Directory.GetFileSystemEntries(pathProgramaTitanium).Where(p => p.ToUpper().Contains(ProgramaAtual.ToUpper())).OrderByDescending(q => VersaoDaPasta(q)).ThenByDescending(q => q.ToString());
                 if ((listTitanium.Count() > 0) && (listTitanium.First().Contains("_"))) {
-                    int posicao = listTitanium.First().IndexOf("_");
-                    subPasta = listTitanium.First().Substring(posicao, (listTitanium.First().Length - posicao)).Replace("_", "");
-                    double.TryParse(subPasta, out versao);
-                    if (versao <= Login.VersaoInstaladaNaEstacao) {
+                    if (VersaoDaPasta(listTitanium.First()) <= Login.VersaoInstaladaNaEstacao) {
                         return false;
                     }
                 }
