@@ -61,29 +61,7 @@ namespace Titanium.Controles
         BindingExpression bindingExpression = GetBindingExpression(IsCheckedProperty);
         if (bindingExpression == null)
           return;
-        Binding original = bindingExpression.ParentBinding;
-        var b = new Binding()
-        {
-          NotifyOnSourceUpdated = true,
-          NotifyOnTargetUpdated = true,
-          Path = original.Path,
-          Converter = original.Converter,
-          ConverterParameter = original.ConverterParameter,
-          ConverterCulture = original.ConverterCulture,
-          Mode = original.Mode,
-          UpdateSourceTrigger = original.UpdateSourceTrigger,
-          FallbackValue = original.FallbackValue,
-          TargetNullValue = original.TargetNullValue,
-          ValidatesOnDataErrors = original.ValidatesOnDataErrors,
-          ValidatesOnExceptions = original.ValidatesOnExceptions,
-          NotifyOnValidationError = original.NotifyOnValidationError
-        };
-        if (original.ElementName != null)
-          b.ElementName = original.ElementName;
-        else if (original.RelativeSource != null)
-          b.RelativeSource = original.RelativeSource;
-        else if (original.Source != null)
-          b.Source = original.Source;
+        var b = CopiaComNotificacao(bindingExpression.ParentBinding);
         this.TargetUpdated += (Sender, EventArgs) =>
         {
           if (IsChecked == null)
@@ -95,6 +73,37 @@ namespace Titanium.Controles
         if (Content == null)
           Width = 25;
       };
+    }
+
+    /// <summary>
+    /// A copy of an IsChecked binding (source, path, converter, mode, trigger, fallback and
+    /// validation settings) that raises SourceUpdated and TargetUpdated; RadioButton uses it too.
+    /// </summary>
+    internal static Binding CopiaComNotificacao(Binding original)
+    {
+      var b = new Binding()
+      {
+        NotifyOnSourceUpdated = true,
+        NotifyOnTargetUpdated = true,
+        Path = original.Path,
+        Converter = original.Converter,
+        ConverterParameter = original.ConverterParameter,
+        ConverterCulture = original.ConverterCulture,
+        Mode = original.Mode,
+        UpdateSourceTrigger = original.UpdateSourceTrigger,
+        FallbackValue = original.FallbackValue,
+        TargetNullValue = original.TargetNullValue,
+        ValidatesOnDataErrors = original.ValidatesOnDataErrors,
+        ValidatesOnExceptions = original.ValidatesOnExceptions,
+        NotifyOnValidationError = original.NotifyOnValidationError
+      };
+      if (original.ElementName != null)
+        b.ElementName = original.ElementName;
+      else if (original.RelativeSource != null)
+        b.RelativeSource = original.RelativeSource;
+      else if (original.Source != null)
+        b.Source = original.Source;
+      return b;
     }
 
     private void CheckBox_LostFocus(object sender, RoutedEventArgs e)

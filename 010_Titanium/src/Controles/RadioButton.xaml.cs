@@ -33,15 +33,9 @@ namespace Titanium.Controles
                 var bndExpr = GetBindingExpression(IsCheckedProperty);
                 if (bndExpr == null) return;
                 // Rebuilds the IsChecked binding on the same path with notifications on, so
-                // TargetUpdated fires and can clear a null pushed from the source. The source,
-                // converter, mode and update trigger are copied from the original binding.
-                var pb = bndExpr.ParentBinding;
-                var bnd = new Binding{NotifyOnSourceUpdated = true, NotifyOnTargetUpdated = true, Path = pb.Path,
-                    Mode = pb.Mode, UpdateSourceTrigger = pb.UpdateSourceTrigger, Converter = pb.Converter,
-                    ConverterParameter = pb.ConverterParameter, ConverterCulture = pb.ConverterCulture};
-                if (pb.Source != null) bnd.Source = pb.Source;
-                else if (pb.ElementName != null) bnd.ElementName = pb.ElementName;
-                else if (pb.RelativeSource != null) bnd.RelativeSource = pb.RelativeSource;
+                // TargetUpdated fires and can clear a null pushed from the source. The rest of the
+                // original binding is copied as CheckBox copies it.
+                var bnd = CheckBox.CopiaComNotificacao(bndExpr.ParentBinding);
                 TargetUpdated += (o, args) =>
                 {
                     if (!IsChecked.HasValue)
