@@ -1287,7 +1287,8 @@ namespace Cash.ViewModel.Member
             detailBalanceVM.PayTitle = "收款详情";
             // Statuses 2, 3, 6 and 8 hide both the print button and the refund button. The refund
             // check below keeps the refund button hidden for these statuses.
-            if (payStatus == "2" || payStatus == "6" || payStatus == "3" || payStatus == "8")
+            bool hideRefund = payStatus == "2" || payStatus == "6" || payStatus == "3" || payStatus == "8";
+            if (hideRefund)
             {
                 model.BtnRefundVis = Visibility.Collapsed;
                 model.BtnPrintVis = Visibility.Collapsed;
@@ -1315,7 +1316,7 @@ namespace Cash.ViewModel.Member
             }
             else
             {
-                if (!(payStatus == "2" || payStatus == "6" || payStatus == "3" || payStatus == "8"))
+                if (!hideRefund)
                 {
                     model.BtnRefundVis = Visibility.Visible;
                 }
