@@ -455,18 +455,18 @@ namespace Titanium.Cadastro.ContaOperacional
 				// The short code is one more than the largest numeric nume_codigo_reduzido of any
 				// account. Values that fail to parse count as 0, so codes "12", "7" and "abc" give
 				// "13".
-				List<cash_conta_operacional> todasCopiaBro = Contexto.cash_conta_operacional.Where(p => !string.IsNullOrEmpty(p.nume_codigo_reduzido)).ToList();
-				int numerocopia = 0;
-				int numeromaior = 0;
+				List<cash_conta_operacional> contasComCodigoReduzido = Contexto.cash_conta_operacional.Where(p => !string.IsNullOrEmpty(p.nume_codigo_reduzido)).ToList();
+				int codigoReduzido = 0;
+				int maiorCodigoReduzido = 0;
 
-				foreach (cash_conta_operacional copiabro in todasCopiaBro)
+				foreach (cash_conta_operacional conta in contasComCodigoReduzido)
 				{
-					int.TryParse(copiabro.nume_codigo_reduzido, out numerocopia);
-					if (numeromaior < numerocopia)
-						numeromaior = numerocopia;
+					int.TryParse(conta.nume_codigo_reduzido, out codigoReduzido);
+					if (maiorCodigoReduzido < codigoReduzido)
+						maiorCodigoReduzido = codigoReduzido;
 				}
 
-				contaAtual.nume_codigo_reduzido = (numeromaior + 1).ToString();
+				contaAtual.nume_codigo_reduzido = (maiorCodigoReduzido + 1).ToString();
 			}
 		}
 		
