@@ -68,11 +68,11 @@ namespace Titanium.Cadastro.ContaOperacional
 
 			// Replacing ItemsSource clears the selection, so the bound cost centre is captured
 			// first and restored after.
-			var indexCentroCusto = centroCustoComboBox.SelectedValue;
+			var centroCustoAtual = centroCustoComboBox.SelectedValue;
 			centroCustoComboBox.ItemsSource =
 				new CentroDeCustosItem(p => p.codi_centro_custo != 0, "Nenhum").
 					ListaItens;
-			centroCustoComboBox.SelectedValue = indexCentroCusto;
+			centroCustoComboBox.SelectedValue = centroCustoAtual;
 			
 			if (!View.IsAddingNew)
 			{
@@ -136,11 +136,11 @@ namespace Titanium.Cadastro.ContaOperacional
 		{
 			// The new row starts with a zero first level and a zero cost centre, and belongs to
 			// the logged-in company.
-			var grupoEncontrado = View.AddNew() as cash_conta_operacional; ;
-			grupoEncontrado.nume_nivel_primeiro = 0;
-			grupoEncontrado.codi_centro_custo_padrao = 0;
-			grupoEncontrado.codi_empresa = Login.EmpresaRegistrada.codi_empresa;
-			grupoEncontrado.esta_inativo = false;
+			var novaConta = View.AddNew() as cash_conta_operacional; ;
+			novaConta.nume_nivel_primeiro = 0;
+			novaConta.codi_centro_custo_padrao = 0;
+			novaConta.codi_empresa = Login.EmpresaRegistrada.codi_empresa;
+			novaConta.esta_inativo = false;
 		}
 
 		public bool AntesDeGravar()
