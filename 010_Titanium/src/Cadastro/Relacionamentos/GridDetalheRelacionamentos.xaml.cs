@@ -602,27 +602,27 @@ namespace Titanium.Cadastro.Relacionamentos {
             if (cepAtual.ende_cep.Length < 8)
                 return;
 
-            RetornoPesquisaWeb retornomSearch = PesquisaWeb.CEP(cepAtual.ende_cep);
+            RetornoPesquisaWeb retornoPesquisa = PesquisaWeb.CEP(cepAtual.ende_cep);
 
             // Caso a pesquisa do CEP não encontre nenhum registro, o combo UF e código do municípios ficam liberados para digitação.
             ufComboBox.IsEnabled = municipioComboBox.IsEnabled = true;
 
-            if (retornomSearch == null)
+            if (retornoPesquisa == null)
                 return;
 
-            if (!string.IsNullOrEmpty(retornomSearch.Logradouro))
-                cepAtual.ende_logradouro = retornomSearch.Logradouro;
+            if (!string.IsNullOrEmpty(retornoPesquisa.Logradouro))
+                cepAtual.ende_logradouro = retornoPesquisa.Logradouro;
 
-            if (!string.IsNullOrEmpty(retornomSearch.Bairro))
-                cepAtual.ende_bairro = retornomSearch.Bairro;
+            if (!string.IsNullOrEmpty(retornoPesquisa.Bairro))
+                cepAtual.ende_bairro = retornoPesquisa.Bairro;
 
             // The UF is set and the list reloaded before the municipality is chosen, so that the
             // municipality exists in the list.
-            ufComboBox.SelectedValue = retornomSearch.Municipio.esta_municipio;
+            ufComboBox.SelectedValue = retornoPesquisa.Municipio.esta_municipio;
             UfComboBox_OnLostFocus(null, null);
 
-            cepAtual.codi_municipio = retornomSearch.Municipio.codi_municipio;
-            municipioComboBox.SelectedValue = retornomSearch.Municipio.codi_municipio;
+            cepAtual.codi_municipio = retornoPesquisa.Municipio.codi_municipio;
+            municipioComboBox.SelectedValue = retornoPesquisa.Municipio.codi_municipio;
             // UF and municipality stay locked when the lookup resolved a municipality, and open
             // when it did not.
             ufComboBox.IsEnabled = municipioComboBox.IsEnabled = municipioComboBox.SelectedValue == null;
@@ -640,10 +640,10 @@ namespace Titanium.Cadastro.Relacionamentos {
             var relacionamentoAtual = View.CurrentItem as geral_relacionamento;
             var codigoRelacionamentoAtual = relacionamentoAtual.codi_relacionamento;
             if (Contexto.geral_relacionamento.Any(p => p.nume_cnpj == cnpjAtual && p.codi_relacionamento != codigoRelacionamentoAtual)) {
-                var relacioanmentoExistente = Contexto.geral_relacionamento.First(p => p.nume_cnpj == cnpjAtual && p.codi_relacionamento != codigoRelacionamentoAtual);
-                string tipoRelacionamento = relacioanmentoExistente.tipo_relacionamento == "F" ? "Fornecedor" : relacioanmentoExistente.tipo_relacionamento == "C" ? "Cliente" : "Cliente & Fornecedor";
-                var mensagem = "Este CNPJ já está cadastrado para o " + tipoRelacionamento + "\n\n" + relacioanmentoExistente.nome_razao_social + "\n" + relacioanmentoExistente.nome_fantasia +
-                    "\nInscrição Estadual:" + relacioanmentoExistente.nume_ie;
+                var relacionamentoExistente = Contexto.geral_relacionamento.First(p => p.nume_cnpj == cnpjAtual && p.codi_relacionamento != codigoRelacionamentoAtual);
+                string tipoRelacionamento = relacionamentoExistente.tipo_relacionamento == "F" ? "Fornecedor" : relacionamentoExistente.tipo_relacionamento == "C" ? "Cliente" : "Cliente & Fornecedor";
+                var mensagem = "Este CNPJ já está cadastrado para o " + tipoRelacionamento + "\n\n" + relacionamentoExistente.nome_razao_social + "\n" + relacionamentoExistente.nome_fantasia +
+                    "\nInscrição Estadual:" + relacionamentoExistente.nume_ie;
                 MensagemAlerta.Exibe(mensagem, CorFundo.CINZA);
                 return true;
             }
@@ -663,10 +663,10 @@ namespace Titanium.Cadastro.Relacionamentos {
             var relacionamentoAtual = View.CurrentItem as geral_relacionamento;
             var codigoRelacionamentoAtual = relacionamentoAtual.codi_relacionamento;
             if (Contexto.geral_relacionamento.Any(p => p.nume_cpf == cpfAtual && p.codi_relacionamento != codigoRelacionamentoAtual)) {
-                var relacioanmentoExistente = Contexto.geral_relacionamento.First(p => p.nume_cpf == cpfAtual && p.codi_relacionamento != codigoRelacionamentoAtual);
-                string tipoRelacionamento = relacioanmentoExistente.tipo_relacionamento == "F" ? "Fornecedor" : relacioanmentoExistente.tipo_relacionamento == "C" ? "Cliente" : "Cliente & Fornecedor";
-                var mensagem = "Este CPF já está cadastrado para o " + tipoRelacionamento + "\n\n" + relacioanmentoExistente.nome_razao_social + "\n" + relacioanmentoExistente.nome_fantasia +
-                    "\nInscrição Estadual:" + relacioanmentoExistente.nume_ie;
+                var relacionamentoExistente = Contexto.geral_relacionamento.First(p => p.nume_cpf == cpfAtual && p.codi_relacionamento != codigoRelacionamentoAtual);
+                string tipoRelacionamento = relacionamentoExistente.tipo_relacionamento == "F" ? "Fornecedor" : relacionamentoExistente.tipo_relacionamento == "C" ? "Cliente" : "Cliente & Fornecedor";
+                var mensagem = "Este CPF já está cadastrado para o " + tipoRelacionamento + "\n\n" + relacionamentoExistente.nome_razao_social + "\n" + relacionamentoExistente.nome_fantasia +
+                    "\nInscrição Estadual:" + relacionamentoExistente.nume_ie;
                 MensagemAlerta.Exibe(mensagem, CorFundo.CINZA);
                 return true;
             }
