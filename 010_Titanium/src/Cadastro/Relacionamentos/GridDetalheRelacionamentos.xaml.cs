@@ -175,9 +175,9 @@ namespace Titanium.Cadastro.Relacionamentos {
                     itemAtual.codi_municipio = Contexto.geral_relacionamento.Where(p => p.codi_municipio.Value > 0).GroupBy(p => p.codi_municipio).OrderByDescending(p => p.Count()).Select(p => p.Key).FirstOrDefault();
 
                     if ((itemAtual.codi_municipio ?? 0) > 0) {
-                        var moraAtual = Contexto.sistema_municipio.FirstOrDefault(p => p.codi_municipio == itemAtual.codi_municipio);
-                        if (moraAtual != null)
-                            ufComboBox.SelectedValue = moraAtual.esta_municipio;
+                        var municipioMaisUsado = Contexto.sistema_municipio.FirstOrDefault(p => p.codi_municipio == itemAtual.codi_municipio);
+                        if (municipioMaisUsado != null)
+                            ufComboBox.SelectedValue = municipioMaisUsado.esta_municipio;
 
                         // The postal code is copied from the most recently created record in that
                         // municipality, judged by the highest codi_relacionamento.
@@ -462,35 +462,35 @@ namespace Titanium.Cadastro.Relacionamentos {
                     Contexto.SaveChanges();
                 }
 
-                var contatoGrupoBase = new geral_contato();
+                var contato = new geral_contato();
                 var relacionamento = item as geral_relacionamento;
 
                 // At most one contact is reused, and the first match wins. When there is none, a
                 // new contact is filled in and added.
                 if (Contexto.geral_contato.ToList().Exists(p => p.tipo_pessoa == "R" && (int?)p.codi_pessoa == relacionamento.codi_relacionamento))
-                    contatoGrupoBase = Contexto.geral_contato.First(p => p.tipo_pessoa == "R" && (int?)p.codi_pessoa == relacionamento.codi_relacionamento);
+                    contato = Contexto.geral_contato.First(p => p.tipo_pessoa == "R" && (int?)p.codi_pessoa == relacionamento.codi_relacionamento);
 
-                contatoGrupoBase.tipo_pessoa = "R";
-                contatoGrupoBase.codi_pessoa = relacionamento.codi_relacionamento;
-                contatoGrupoBase.sistema_municipio = relacionamento.sistema_municipio;
-                contatoGrupoBase.obse_contato = relacionamento.obse_relacionamento;
+                contato.tipo_pessoa = "R";
+                contato.codi_pessoa = relacionamento.codi_relacionamento;
+                contato.sistema_municipio = relacionamento.sistema_municipio;
+                contato.obse_contato = relacionamento.obse_relacionamento;
                 // The contact's e-mail and name are cut to 45 characters. Longer values on the
                 // record are stored shortened on the contact.
-                contatoGrupoBase.mail_contato = relacionamento.mail_relacionamento.Trunca(45);
-                contatoGrupoBase.fone_primario = relacionamento.fone_primario;
-                contatoGrupoBase.fone_secundario = relacionamento.fone_secundario;
-                contatoGrupoBase.fone_celular = relacionamento.fone_celular;
-                contatoGrupoBase.ende_contato = relacionamento.ende_logradouro;
-                contatoGrupoBase.nome_pessoa_contato = relacionamento.nome_contato;
-                contatoGrupoBase.ende_bairro = relacionamento.ende_bairro;
-                contatoGrupoBase.ende_cep = relacionamento.ende_cep;
-                contatoGrupoBase.nome_contato = relacionamento.nome_razao_social.Trunca(45);
-                contatoGrupoBase.geral_contato_grupo = Contexto.geral_contato_grupo.First(p => p.nome_contato_grupo == "Relacionamentos");
+                contato.mail_contato = relacionamento.mail_relacionamento.Trunca(45);
+                contato.fone_primario = relacionamento.fone_primario;
+                contato.fone_secundario = relacionamento.fone_secundario;
+                contato.fone_celular = relacionamento.fone_celular;
+                contato.ende_contato = relacionamento.ende_logradouro;
+                contato.nome_pessoa_contato = relacionamento.nome_contato;
+                contato.ende_bairro = relacionamento.ende_bairro;
+                contato.ende_cep = relacionamento.ende_cep;
+                contato.nome_contato = relacionamento.nome_razao_social.Trunca(45);
+                contato.geral_contato_grupo = Contexto.geral_contato_grupo.First(p => p.nome_contato_grupo == "Relacionamentos");
                 
                 // A codi_contato of 0 means the contact has never been saved, so it must be added
                 // to the context.
-                if (contatoGrupoBase.codi_contato == 0)
-                    Contexto.geral_contato.AddObject(contatoGrupoBase);
+                if (contato.codi_contato == 0)
+                    Contexto.geral_contato.AddObject(contato);
 
                 Contexto.SaveChanges();
             } catch {
@@ -586,23 +586,23 @@ namespace Titanium.Cadastro.Relacionamentos {
         }
 
         private void razaoSocialTextBox_LostFocus(object sender, RoutedEventArgs e) {
-            geral_relacionamento razaoAtual = View.CurrentItem as geral_relacionamento;
-            if (razaoAtual == null)
+            geral_relacionamento relacionamentoAtual = View.CurrentItem as geral_relacionamento;
+            if (relacionamentoAtual == null)
                 return;
 
             // Outside FARMS, an empty trade name is filled with the company name.
             if (string.IsNullOrEmpty(nomeFantasiaTextBox.Text) && Login.NomeSistema.Replace("-", "").ToUpper() != "FARMS")
-                razaoAtual.nome_fantasia = razaoSocialTextBox.Text;
+                relacionamentoAtual.nome_fantasia = razaoSocialTextBox.Text;
         }
 
         private void CepTextBox_OnSourceUpdated(object sender, DataTransferEventArgs e) {
-            geral_relacionamento cepAtual = View.CurrentItem as geral_relacionamento;
+            geral_relacionamento relacionamentoAtual = View.CurrentItem as geral_relacionamento;
 
             // Lookup runs only once the postal code has at least 8 characters.
-            if (cepAtual.ende_cep.Length < 8)
+            if (relacionamentoAtual.ende_cep.Length < 8)
                 return;
 
-            RetornoPesquisaWeb retornoPesquisa = PesquisaWeb.CEP(cepAtual.ende_cep);
+            RetornoPesquisaWeb retornoPesquisa = PesquisaWeb.CEP(relacionamentoAtual.ende_cep);
 
             // Caso a pesquisa do CEP não encontre nenhum registro, o combo UF e código do municípios ficam liberados para digitação.
             ufComboBox.IsEnabled = municipioComboBox.IsEnabled = true;
@@ -611,17 +611,17 @@ namespace Titanium.Cadastro.Relacionamentos {
                 return;
 
             if (!string.IsNullOrEmpty(retornoPesquisa.Logradouro))
-                cepAtual.ende_logradouro = retornoPesquisa.Logradouro;
+                relacionamentoAtual.ende_logradouro = retornoPesquisa.Logradouro;
 
             if (!string.IsNullOrEmpty(retornoPesquisa.Bairro))
-                cepAtual.ende_bairro = retornoPesquisa.Bairro;
+                relacionamentoAtual.ende_bairro = retornoPesquisa.Bairro;
 
             // The UF is set and the list reloaded before the municipality is chosen, so that the
             // municipality exists in the list.
             ufComboBox.SelectedValue = retornoPesquisa.Municipio.esta_municipio;
             UfComboBox_OnLostFocus(null, null);
 
-            cepAtual.codi_municipio = retornoPesquisa.Municipio.codi_municipio;
+            relacionamentoAtual.codi_municipio = retornoPesquisa.Municipio.codi_municipio;
             municipioComboBox.SelectedValue = retornoPesquisa.Municipio.codi_municipio;
             // UF and municipality stay locked when the lookup resolved a municipality, and open
             // when it did not.
@@ -710,12 +710,12 @@ namespace Titanium.Cadastro.Relacionamentos {
         }
 
         private void cnpjTextBox_LostKeyBoardFocus(object sender, KeyboardFocusChangedEventArgs e) {
-            geral_relacionamento cnpjatualAtual = View.CurrentItem as geral_relacionamento;
+            geral_relacionamento relacionamentoAtual = View.CurrentItem as geral_relacionamento;
             string cnpjAtual = TrataString.RemoveNaoNumeros(cnpjTextBox.Text);
             // Whether a CNPJ was entered decides the person type: with one the record becomes "J",
             // without one it becomes "F".
-            cnpjatualAtual.tipo_fisica_juridica = string.IsNullOrEmpty(cnpjAtual) ? "F" : "J";
-            AtualizaVisibilidadeFisicaJuridica(cnpjatualAtual);
+            relacionamentoAtual.tipo_fisica_juridica = string.IsNullOrEmpty(cnpjAtual) ? "F" : "J";
+            AtualizaVisibilidadeFisicaJuridica(relacionamentoAtual);
 
             if (string.IsNullOrEmpty(cnpjAtual)) {
                 // With no CNPJ, tabbing toward the company name is redirected to the CPF box. With
@@ -726,7 +726,7 @@ namespace Titanium.Cadastro.Relacionamentos {
                     cpfTextBox.Focus();
                 }
             } else {
-                cnpjatualAtual.nume_cpf = "";
+                relacionamentoAtual.nume_cpf = "";
                 cpfTextBox.IsEnabled = false;
                 if (e.NewFocus == cpfTextBox)
                     razaoSocialTextBox.Focus();
@@ -773,7 +773,7 @@ namespace Titanium.Cadastro.Relacionamentos {
         /// red negative and green-yellow positive. Text that does not parse counts as 0.
         /// </summary>
         private void LimiteAprazoTextBox_OnLostFocus(object sender, RoutedEventArgs e) {
-            var inputAtual = View.CurrentItem as geral_relacionamento;
+            var relacionamentoAtual = View.CurrentItem as geral_relacionamento;
 
             decimal limiteAprazo = 0;
             decimal limiteUsado = 0;
@@ -781,24 +781,24 @@ namespace Titanium.Cadastro.Relacionamentos {
             decimal.TryParse(limiteAprazoTextBox.Text, out limiteAprazo);
             decimal.TryParse(limiteUsadolTextBox.Text, out limiteUsado);
 
-            inputAtual.limi_disponivel = limiteAprazo - limiteUsado;
+            relacionamentoAtual.limi_disponivel = limiteAprazo - limiteUsado;
 
             limiteDisponivelTextBox.Foreground = Brushes.Black;
 
-            if (inputAtual.limi_disponivel == 0)
+            if (relacionamentoAtual.limi_disponivel == 0)
                 limiteDisponivelTextBox.Background = Brushes.Yellow;
-            else if (inputAtual.limi_disponivel < 0)
+            else if (relacionamentoAtual.limi_disponivel < 0)
                 limiteDisponivelTextBox.Background = Brushes.Red;
             else
                 limiteDisponivelTextBox.Background = Brushes.GreenYellow;
 
             // A prepaid limit that is null or zero shows yellow.
-            if (inputAtual.limi_pre_pago.EstaNuloOuZero())
+            if (relacionamentoAtual.limi_pre_pago.EstaNuloOuZero())
                 limitePrePagoTextBox.Background = Brushes.Yellow;
             else {
-                if (inputAtual.limi_pre_pago > 0)
+                if (relacionamentoAtual.limi_pre_pago > 0)
                     limitePrePagoTextBox.Background = Brushes.GreenYellow;
-                else if (inputAtual.limi_pre_pago < 0)
+                else if (relacionamentoAtual.limi_pre_pago < 0)
                     limitePrePagoTextBox.Background = Brushes.Red;
             }
         }
@@ -818,12 +818,12 @@ namespace Titanium.Cadastro.Relacionamentos {
         }
 
         private void FoneCelularTextBox_GotFocus(object sender, RoutedEventArgs e) {
-            geral_relacionamento celularAtual = View.CurrentItem as geral_relacionamento;
-            if (string.IsNullOrEmpty(celularAtual.fone_celular)) {
+            geral_relacionamento relacionamentoAtual = View.CurrentItem as geral_relacionamento;
+            if (string.IsNullOrEmpty(relacionamentoAtual.fone_celular)) {
                 // An empty mobile number is prefilled with the first two digits of the company's
                 // primary phone, taken as the area code.
                 var ddd = !string.IsNullOrEmpty(Login.EmpresaRegistrada.fone_primario) ? Login.EmpresaRegistrada.fone_primario.Substring(0, 2) : "";
-                celularAtual.fone_celular = ddd;
+                relacionamentoAtual.fone_celular = ddd;
             }
 
             // Four simulated Right presses move the caret past the prefilled part.
@@ -832,18 +832,18 @@ namespace Titanium.Cadastro.Relacionamentos {
         }
 
         private void FonePrimarioTextBox_GotFocus(object sender, RoutedEventArgs e) {
-            geral_relacionamento celularAtual = View.CurrentItem as geral_relacionamento;
-            if (string.IsNullOrEmpty(celularAtual.fone_primario) || celularAtual.fone_primario.Length < 3)
-                celularAtual.fone_primario = foneCelularTextBox.Text.Substring(1, 2);
+            geral_relacionamento relacionamentoAtual = View.CurrentItem as geral_relacionamento;
+            if (string.IsNullOrEmpty(relacionamentoAtual.fone_primario) || relacionamentoAtual.fone_primario.Length < 3)
+                relacionamentoAtual.fone_primario = foneCelularTextBox.Text.Substring(1, 2);
 
             for (int i = 0; i < 4; i++)
                 MouseKeyboardLibrary.KeyboardSimulator.KeyPress(System.Windows.Forms.Keys.Right);
         }
 
         private void FoneSecundarioTextBox_GotFocus(object sender, RoutedEventArgs e) {
-            geral_relacionamento celularAtual = View.CurrentItem as geral_relacionamento;
-            if (string.IsNullOrEmpty(celularAtual.fone_secundario) || celularAtual.fone_secundario.Length < 3)
-                celularAtual.fone_secundario = fonePrimarioTextBox.Text.Substring(1, 2);
+            geral_relacionamento relacionamentoAtual = View.CurrentItem as geral_relacionamento;
+            if (string.IsNullOrEmpty(relacionamentoAtual.fone_secundario) || relacionamentoAtual.fone_secundario.Length < 3)
+                relacionamentoAtual.fone_secundario = fonePrimarioTextBox.Text.Substring(1, 2);
 
             for (int i = 0; i < 4; i++)
                 MouseKeyboardLibrary.KeyboardSimulator.KeyPress(System.Windows.Forms.Keys.Right);
@@ -1023,16 +1023,16 @@ namespace Titanium.Cadastro.Relacionamentos {
             if (View.CurrentItem == null)
                 return;
 
-            var relacional = View.CurrentItem as geral_relacionamento;
+            var relacionamentoAtual = View.CurrentItem as geral_relacionamento;
             // A note is logged only while the save button is visible, meaning the record is being
             // edited. The first note says the client was registered; later ones say it was
             // reactivated.
-            if (relacional.geral_relacionamento_anotacao_item != null && relacional.stat_ativo && TreeHelper.TryFindParent<DetalheBase>(this).gravarButton.Visibility == Visibility.Visible) {
-                var anotacao = relacional.geral_relacionamento_anotacao_item.Any()
+            if (relacionamentoAtual.geral_relacionamento_anotacao_item != null && relacionamentoAtual.stat_ativo && TreeHelper.TryFindParent<DetalheBase>(this).gravarButton.Visibility == Visibility.Visible) {
+                var anotacao = relacionamentoAtual.geral_relacionamento_anotacao_item.Any()
                     ? "REATIVAÇÃO MANUAL DE CLIENTE"
                     : "CADASTRAMENTO DO CLIENTE";
 
-                relacional.geral_relacionamento_anotacao_item.Add(new geral_relacionamento_anotacao_item {
+                relacionamentoAtual.geral_relacionamento_anotacao_item.Add(new geral_relacionamento_anotacao_item {
                     data_hora_anotacao = DateTime.Now,
                     desc_anotacao = anotacao,
                     nome_usuario = Login.UsuarioRegistrado.nome_usuario.Trunca(20)
@@ -1041,10 +1041,10 @@ namespace Titanium.Cadastro.Relacionamentos {
         }
 
         private void AtivoCheckBox_OnUnchecked(object sender, RoutedEventArgs e) {
-            var razaoSocialAtual = View.CurrentItem as geral_relacionamento;
+            var relacionamentoAtual = View.CurrentItem as geral_relacionamento;
             // Unchecking while editing logs a manual deactivation note.
-            if (!razaoSocialAtual.stat_ativo && TreeHelper.TryFindParent<DetalheBase>(this).gravarButton.Visibility == Visibility.Visible) {
-                razaoSocialAtual.geral_relacionamento_anotacao_item.Add(new geral_relacionamento_anotacao_item {
+            if (!relacionamentoAtual.stat_ativo && TreeHelper.TryFindParent<DetalheBase>(this).gravarButton.Visibility == Visibility.Visible) {
+                relacionamentoAtual.geral_relacionamento_anotacao_item.Add(new geral_relacionamento_anotacao_item {
                     data_hora_anotacao = DateTime.Now,
                     desc_anotacao = "INATIVAÇÃO MANUAL DE CLIENTE",
                     nome_usuario = Login.UsuarioRegistrado.nome_usuario.Trunca(20)
