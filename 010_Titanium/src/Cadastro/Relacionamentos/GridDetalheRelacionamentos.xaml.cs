@@ -467,8 +467,8 @@ namespace Titanium.Cadastro.Relacionamentos {
 
                 // At most one contact is reused, and the first match wins. When there is none, a
                 // new contact is filled in and added.
-                if (Contexto.geral_contato.ToList().Exists(p => p.tipo_pessoa == "R" && (int?)p.codi_pessoa == relacionamento.codi_relacionamento))
-                    contato = Contexto.geral_contato.First(p => p.tipo_pessoa == "R" && (int?)p.codi_pessoa == relacionamento.codi_relacionamento);
+                if (Contexto.geral_contato.ToList().Exists(p => p.tipo_pessoa == "R" && p.codi_pessoa == relacionamento.codi_relacionamento))
+                    contato = Contexto.geral_contato.First(p => p.tipo_pessoa == "R" && p.codi_pessoa == relacionamento.codi_relacionamento);
 
                 contato.tipo_pessoa = "R";
                 contato.codi_pessoa = relacionamento.codi_relacionamento;
