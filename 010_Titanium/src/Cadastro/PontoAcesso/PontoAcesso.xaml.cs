@@ -298,27 +298,27 @@ namespace Titanium.Cadastro.PontoAcesso
         private void PesquisaImpressoraButton_Click(object sender, RoutedEventArgs e)
         {
             sistema_ponto_de_acesso itemAtual = View.CurrentItem as sistema_ponto_de_acesso;
-            System.Windows.Forms.PrintDialog pd1 = new System.Windows.Forms.PrintDialog();
-            pd1.PrinterSettings = new System.Drawing.Printing.PrinterSettings();
+            System.Windows.Forms.PrintDialog printDialog = new System.Windows.Forms.PrintDialog();
+            printDialog.PrinterSettings = new System.Drawing.Printing.PrinterSettings();
 
             // Any result other than OK leaves the record unchanged.
-            if (System.Windows.Forms.DialogResult.OK != pd1.ShowDialog())
+            if (System.Windows.Forms.DialogResult.OK != printDialog.ShowDialog())
                 return;
 
             // The target field is chosen by the sender button's name. A button whose name matches
             // none of these keywords changes nothing.
             if ((sender as PesquisaButton).Name.Contains("Ticket"))
-                itemAtual.path_impressora_ticket = pd1.PrinterSettings.PrinterName;
+                itemAtual.path_impressora_ticket = printDialog.PrinterSettings.PrinterName;
             else if ((sender as PesquisaButton).Name.Contains("Nfce"))
-                itemAtual.path_impressora_nfce = pd1.PrinterSettings.PrinterName;
+                itemAtual.path_impressora_nfce = printDialog.PrinterSettings.PrinterName;
             else if ((sender as PesquisaButton).Name.Contains("Bebida"))
-                itemAtual.path_impressora_bebida = pd1.PrinterSettings.PrinterName;
+                itemAtual.path_impressora_bebida = printDialog.PrinterSettings.PrinterName;
             else if ((sender as PesquisaButton).Name.Contains("Cozinha"))
-                itemAtual.path_impressora_cozinha = pd1.PrinterSettings.PrinterName;
+                itemAtual.path_impressora_cozinha = printDialog.PrinterSettings.PrinterName;
             else if ((sender as PesquisaButton).Name.Contains("CaixaDiario"))
-                itemAtual.path_impressora_caixa_diario = pd1.PrinterSettings.PrinterName;
+                itemAtual.path_impressora_caixa_diario = printDialog.PrinterSettings.PrinterName;
             else if ((sender as PesquisaButton).Name.Contains("Tef"))
-                itemAtual.path_impressora_tef = pd1.PrinterSettings.PrinterName;
+                itemAtual.path_impressora_tef = printDialog.PrinterSettings.PrinterName;
         }
 
         private void PesquisaCaminhoBackupPontoAcessoButton_Click(object sender, RoutedEventArgs e)
