@@ -338,7 +338,7 @@ namespace Titanium.Cadastro.PontoAcesso
             // Models 4 and 7 use a printer name, not a port. The port is forced to 0 and locked,
             // and the path box is shown. The other models re-enable the port and hide the path
             // again.
-            if (itemAtual.mode_impressora_ticket == 4 || itemAtual.mode_impressora_ticket == 7)
+            if (itemAtual.mode_impressora_ticket == (int)ModeloImpressora.Instalada_no_Windows || itemAtual.mode_impressora_ticket == (int)ModeloImpressora.Somente_texto)
             {
                 itemAtual.port_impressora_ticket = 0;
                 portaImpressoraTicketComboBox.IsEnabled = false;
@@ -362,7 +362,7 @@ namespace Titanium.Cadastro.PontoAcesso
         private void modeloImpressoraNfceComboBox_SourceUpdated(object sender, DataTransferEventArgs e)
         {
             sistema_ponto_de_acesso itemAtual = View.CurrentItem as sistema_ponto_de_acesso;
-            if (itemAtual.mode_impressora_nfce == 4 || itemAtual.mode_impressora_nfce == 7)
+            if (itemAtual.mode_impressora_nfce == (int)ModeloImpressora.Instalada_no_Windows || itemAtual.mode_impressora_nfce == (int)ModeloImpressora.Somente_texto)
             {
                 itemAtual.port_impressora_nfce = 0;
                 portaImpressoraNfceComboBox.IsEnabled = false;
@@ -386,7 +386,7 @@ namespace Titanium.Cadastro.PontoAcesso
         private void modeloImpressoraCaixaDiarioComboBox_SourceUpdated(object sender, DataTransferEventArgs e)
         {
             sistema_ponto_de_acesso itemAtual = View.CurrentItem as sistema_ponto_de_acesso;
-            if (itemAtual.mode_impressora_caixa_diario == 4 || itemAtual.mode_impressora_caixa_diario == 7)
+            if (itemAtual.mode_impressora_caixa_diario == (int)ModeloImpressora.Instalada_no_Windows || itemAtual.mode_impressora_caixa_diario == (int)ModeloImpressora.Somente_texto)
             {
                 itemAtual.port_impressora_caixa_diario = 0;
                 portaImpressoraCaixaDiarioComboBox.IsEnabled = false;
@@ -410,7 +410,7 @@ namespace Titanium.Cadastro.PontoAcesso
         private void modeloImpressoraTefComboBox_SourceUpdated(object sender, DataTransferEventArgs e)
         {
             sistema_ponto_de_acesso itemAtual = View.CurrentItem as sistema_ponto_de_acesso;
-            if (itemAtual.mode_impressora_tef == 4 || itemAtual.mode_impressora_tef == 7)
+            if (itemAtual.mode_impressora_tef == (int)ModeloImpressora.Instalada_no_Windows || itemAtual.mode_impressora_tef == (int)ModeloImpressora.Somente_texto)
             {
                 itemAtual.port_impressora_tef = 0;
                 portaImpressoraTefComboBox.IsEnabled = false;
@@ -476,7 +476,7 @@ namespace Titanium.Cadastro.PontoAcesso
 
             // For kitchen and drink printers the port combo is hidden, not just disabled as it is
             // for the other printers.
-            if (itemAtual.mode_impressora_cozinha == 4 || itemAtual.mode_impressora_cozinha == 7)
+            if (itemAtual.mode_impressora_cozinha == (int)ModeloImpressora.Instalada_no_Windows || itemAtual.mode_impressora_cozinha == (int)ModeloImpressora.Somente_texto)
             {
                 itemAtual.port_impressora_cozinha = 0;
                 portaImpressoraCozinhaComboBox.Visibility = Visibility.Collapsed;
@@ -493,7 +493,7 @@ namespace Titanium.Cadastro.PontoAcesso
         {
             sistema_ponto_de_acesso itemAtual = View.CurrentItem as sistema_ponto_de_acesso;
 
-            if (itemAtual.mode_impressora_bebida == 4 || itemAtual.mode_impressora_bebida == 7)
+            if (itemAtual.mode_impressora_bebida == (int)ModeloImpressora.Instalada_no_Windows || itemAtual.mode_impressora_bebida == (int)ModeloImpressora.Somente_texto)
             {
                 itemAtual.port_impressora_bebida = 0;
                 portaImpressoraBebidaComboBox.Visibility = Visibility.Collapsed;
