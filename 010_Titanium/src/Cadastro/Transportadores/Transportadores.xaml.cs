@@ -134,7 +134,7 @@ namespace Titanium.Cadastro.Transportadores
             {
                 if (MensagemAlerta.Pergunta($"{Login.UsuarioRegistrado.nome_usuario}, você quer realmente cadastrar o Veículo sem placa ?", CorFundo.LARANJA, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
                 {
-                    (placaVeiculoTextBox as UIElement).Focus();
+                    placaVeiculoTextBox.Focus();
                     return false;
                 }
             }
@@ -145,7 +145,7 @@ namespace Titanium.Cadastro.Transportadores
                 if (itemAtual.plac_veiculo.Length < 6)
                 {
                     MensagemAlerta.Exibe($"{Login.UsuarioRegistrado.nome_usuario}, a Placa do Veículo Transportador está incorreta.", CorFundo.LARANJA);
-                    (placaVeiculoTextBox as UIElement).Focus();
+                    placaVeiculoTextBox.Focus();
                     return false;
                 }
 
@@ -153,7 +153,7 @@ namespace Titanium.Cadastro.Transportadores
                 {
                     if (MensagemAlerta.Pergunta($"{Login.UsuarioRegistrado.nome_usuario}, a Placa do Veículo Transportador está com 6 Posições apenas. Você quer mesmo gravar esta Placa ?", CorFundo.AMARELO, BotoesVisiveis.SIM_NAO) != BotaoSelecao.SIM)
                     {
-                        (placaVeiculoTextBox as UIElement).Focus();
+                        placaVeiculoTextBox.Focus();
                         return false;
                     }
                 }
