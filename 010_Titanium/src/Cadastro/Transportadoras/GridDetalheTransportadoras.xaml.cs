@@ -222,9 +222,9 @@ namespace Titanium.Cadastro.Transportadoras
 
                     // The chosen municipality is kept and reapplied after the list for the new
                     // state is loaded, so it survives when still present.
-                    var indice = municipioComboBox.SelectedValue;
+                    var municipioAtual = municipioComboBox.SelectedValue;
                     municipioComboBox.ItemsSource = new MunicipiosItem(uf).ListaItens;
-                    municipioComboBox.SelectedValue = indice;
+                    municipioComboBox.SelectedValue = municipioAtual;
 
                     if (municipioComboBox == null)
                     {
@@ -258,9 +258,9 @@ namespace Titanium.Cadastro.Transportadoras
 
             // The popup may add municipalities, so the list is reloaded while the selection is
             // preserved.
-            var indice = municipioComboBox.SelectedValue;
+            var municipioAtual = municipioComboBox.SelectedValue;
             municipioComboBox.ItemsSource = new MunicipiosItem(uf).ListaItens;
-            municipioComboBox.SelectedValue = indice;
+            municipioComboBox.SelectedValue = municipioAtual;
         }
 
         private void CepTextBox_OnSourceUpdated(object sender, System.Windows.Data.DataTransferEventArgs e)
