@@ -94,7 +94,6 @@ namespace Titanium.Cadastro.Relacionamentos
         var indexData = conteudoArquivo.IndexOf("Acessado em ", 0, StringComparison.Ordinal);
         // Takes the 10 characters after "Acessado em " (12 characters), for example "25/03/2024".
         // If the label is missing, indexData is -1 and the read starts at position 11 of the file.
-        var dataSemFormato = conteudoArquivo.Substring(indexData + 12, 10);
         DateTime.TryParse(conteudoArquivo.Substring(indexData + 12, 10), out var dataAcessoCli);
         // When the parse fails, the date stays at DateTime.MinValue, the helper presumably reports
         // it, and the file is kept. Only files with a readable date older than 90 days are
