@@ -274,12 +274,12 @@ namespace Titanium.Cadastro.Relacionamentos
           if (itemLicenca.codi_software == 12 || itemLicenca.codi_software == 14 ||
               itemLicenca.codi_software == 13 || itemLicenca.codi_software == 11) continue;
           // One query per licence. Inactive or missing relationships are skipped.
-          var licenca = Contexto.geral_relacionamento.FirstOrDefault(p => p.codi_relacionamento == (int?)itemLicenca.codi_relacionamento);
-          if (licenca == null || !licenca.stat_ativo) continue;
-          var nomeRazaoSocial = licenca.nome_razao_social;
+          var relacionamento = Contexto.geral_relacionamento.FirstOrDefault(p => p.codi_relacionamento == (int?)itemLicenca.codi_relacionamento);
+          if (relacionamento == null || !relacionamento.stat_ativo) continue;
+          var nomeRazaoSocial = relacionamento.nome_razao_social;
           // The trade name is appended unless the legal name already contains it. Contains throws
           // if nome_razao_social is null. A null trade name is not appended.
-          if (licenca.nome_fantasia != null && !licenca.nome_razao_social.Contains(licenca.nome_fantasia)) nomeRazaoSocial += " / " + licenca.nome_fantasia;
+          if (relacionamento.nome_fantasia != null && !relacionamento.nome_razao_social.Contains(relacionamento.nome_fantasia)) nomeRazaoSocial += " / " + relacionamento.nome_fantasia;
           var foiAtualizado = false;
           foreach (var itemAcessoCli in ListaAcessoCli.Where(p => p.nomeBancoDeDados == itemLicenca.nome_banco_atual))
           {
