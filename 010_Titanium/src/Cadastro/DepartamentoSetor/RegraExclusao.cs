@@ -18,7 +18,7 @@ namespace Titanium.Cadastro.DepartamentoSetor
             if (!(itemAVerificar is cash_centro_custo)) return "";
             var centroDeCustos = itemAVerificar as cash_centro_custo;
 
-            var servicoClientePrestacao = "";
+            var mensagemBloqueio = "";
 
             // Queries a new context, so the check sees saved data rather than unsaved edits in the
             // caller's context.
@@ -26,11 +26,11 @@ namespace Titanium.Cadastro.DepartamentoSetor
             {
                // One sentence per linked department is appended with no separator, so two
                // departments yield a single run-on message.
-               servicoClientePrestacao += "Centro de Custos vinculado ao Departamento/Setor de Funcionários " +
+               mensagemBloqueio += "Centro de Custos vinculado ao Departamento/Setor de Funcionários " +
                                           item.nome_departamento_setor;
             }
 
-            return servicoClientePrestacao;
+            return mensagemBloqueio;
          }));
       }
    }
