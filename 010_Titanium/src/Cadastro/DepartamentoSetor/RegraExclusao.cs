@@ -11,7 +11,7 @@ namespace Titanium.Cadastro.DepartamentoSetor
    {
       public RegraExclusao()
       {
-         GerenciadorExclusao.RegrasExclusao.Add((Func<object, string>) (itemAVerificar =>
+         GerenciadorExclusao.RegrasExclusao.Add(itemAVerificar =>
          {
             // Items of any other type are never blocked by this rule; an empty string means no
             // objection.
@@ -31,7 +31,7 @@ namespace Titanium.Cadastro.DepartamentoSetor
             }
 
             return mensagemBloqueio;
-         }));
+         });
       }
    }
 }
