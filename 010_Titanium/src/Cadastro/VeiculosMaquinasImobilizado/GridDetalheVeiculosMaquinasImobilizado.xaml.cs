@@ -168,11 +168,11 @@ namespace Titanium.Cadastro.VeiculosMaquinasImobilizado
 
         private void categoriaImobilizadoPesquisaButton_Click(object sender, RoutedEventArgs e)
         {
-            var listaMotorista = new ListaCategoriaImobilizado(Contexto);
-            listaMotorista.ListaBaseTela.AbertaComoPopup = true;
-            listaMotorista.ListaBaseTela.ComboBoxRetornoPesquisa = categoriaImobilizadoComboBox;
-            listaMotorista.ListaBaseTela.TipoComboBoxItem = typeof(CategoriaImobilizadoItem);
-            Popup popup = new Popup(listaMotorista, Window.GetWindow(this));
+            var listaCategorias = new ListaCategoriaImobilizado(Contexto);
+            listaCategorias.ListaBaseTela.AbertaComoPopup = true;
+            listaCategorias.ListaBaseTela.ComboBoxRetornoPesquisa = categoriaImobilizadoComboBox;
+            listaCategorias.ListaBaseTela.TipoComboBoxItem = typeof(CategoriaImobilizadoItem);
+            Popup popup = new Popup(listaCategorias, Window.GetWindow(this));
             popup.ShowDialog();
             
         }
