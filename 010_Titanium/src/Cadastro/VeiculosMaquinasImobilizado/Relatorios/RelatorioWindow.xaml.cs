@@ -38,7 +38,7 @@ namespace Titanium.Cadastro.VeiculosMaquinasImobilizado.Relatorios
 
             // Combo items built from the distinct category codes actually used by vehicles and
             // machines, so categories with no assets are not offered.
-            List<ItemCaixaCombinacao> stuffs = new List<ItemCaixaCombinacao>();
+            List<ItemCaixaCombinacao> categorias = new List<ItemCaixaCombinacao>();
 
             using (var dados = new TitaniumEntidades(Login.ConexaoStringTitanium))
             {
@@ -54,16 +54,16 @@ namespace Titanium.Cadastro.VeiculosMaquinasImobilizado.Relatorios
 
                     // A null category code becomes key 0, the same key as the "TODAS" entry
                     // inserted below.
-                    stuffs.Add(new ItemCaixaCombinacao() { chaveNumerica = itemCategoria.GetValueOrDefault(), texto = nomeItem });
+                    categorias.Add(new ItemCaixaCombinacao() { chaveNumerica = itemCategoria.GetValueOrDefault(), texto = nomeItem });
                 }
             }
 
             //Ordena por nome
-            stuffs = new List<ItemCaixaCombinacao>(from s in stuffs orderby s.texto select s);
+            categorias = new List<ItemCaixaCombinacao>(from s in categorias orderby s.texto select s);
             //Adiciona Todos
-            stuffs.Insert(0, new ItemCaixaCombinacao(null, 0, "TODAS"));
+            categorias.Insert(0, new ItemCaixaCombinacao(null, 0, "TODAS"));
 
-            categoriaImobilizadoComboBox.ItemsSource = stuffs;
+            categoriaImobilizadoComboBox.ItemsSource = categorias;
             categoriaImobilizadoComboBox.SelectedIndex = 0;
 
             // Simulated Tab keystroke to move keyboard focus off the window itself.
