@@ -86,7 +86,7 @@ namespace Titanium.Cadastro.VeiculosMaquinasImobilizado
             // An empty or whitespace search matches every item.
             if (string.IsNullOrWhiteSpace(ListaBaseTela.TextoPesquisa))
                 return true;
-            var ucase = TrataString.RemoveAcentos(ListaBaseTela.TextoPesquisa);
+            var textoPesquisa = TrataString.RemoveAcentos(ListaBaseTela.TextoPesquisa);
             var item = o as geral_veiculo_maquina;
             // Indexes 0 and 1 search this combined text, with code, description, plate and
             // patrimony joined by underscores. A match in any of them counts.
@@ -108,7 +108,7 @@ namespace Titanium.Cadastro.VeiculosMaquinasImobilizado
             }
 
             // Accents are removed from both sides before comparing.
-            return TrataString.RemoveAcentos(contem).Contains(ucase);
+            return TrataString.RemoveAcentos(contem).Contains(textoPesquisa);
         }
     }
 }
