@@ -106,8 +106,8 @@ namespace Titanium.Cadastro.Agenda
         /// </summary>
         private void grupoButton_OnClick(object sender, RoutedEventArgs e)
         {
-            ListaGruposContatos l = new ListaGruposContatos() { ListaBaseTela = { AbertaComoPopup = true, ComboBoxRetornoPesquisa = grupoComboBox, TipoComboBoxItem = typeof(GrupoContatoItem) } };
-            Popup popup = new Popup(l, Window.GetWindow(this));
+            ListaGruposContatos listaGrupos = new ListaGruposContatos() { ListaBaseTela = { AbertaComoPopup = true, ComboBoxRetornoPesquisa = grupoComboBox, TipoComboBoxItem = typeof(GrupoContatoItem) } };
+            Popup popup = new Popup(listaGrupos, Window.GetWindow(this));
             popup.ShowDialog();
         }
 
