@@ -88,7 +88,7 @@ namespace Titanium.Cadastro.Agenda
         {
             // The added record starts with default values; unlike the contact form, no field is
             // pre-filled here.
-            var item = (geral_contato_grupo)View.AddNew();
+            View.AddNew();
 
         }
 

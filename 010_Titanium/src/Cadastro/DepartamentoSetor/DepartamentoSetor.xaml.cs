@@ -58,7 +58,7 @@ namespace Titanium.Cadastro.DepartamentoSetor
       {
          // AddNew adds the new department to the view and makes it current; the grid binds to it
          // from there.
-         var entidade = (geral_departamento_setor)View.AddNew();
+         View.AddNew();
       }
 
 

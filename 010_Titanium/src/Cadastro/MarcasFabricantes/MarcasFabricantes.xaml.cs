@@ -41,7 +41,7 @@ namespace Titanium.Cadastro.MarcasFabricantes
         public void InicializaNovo(object itemPrevio)
         {
             // AddNew makes the new row the current item, which AntesDeGravar checks later.
-            geral_marca_fabricante itemNovo = (geral_marca_fabricante)View.AddNew();             
+            View.AddNew();
         }
 
         public bool AntesDeGravar()

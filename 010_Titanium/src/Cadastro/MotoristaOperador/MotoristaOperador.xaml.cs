@@ -40,7 +40,7 @@ namespace Titanium.Cadastro.MotoristaOperador
         
         public void InicializaNovo(object itemPrevio)
         {
-            geral_motorista_operador itemNovo = (geral_motorista_operador)View.AddNew();             
+            View.AddNew();
         }
 
         public bool AntesDeGravar()

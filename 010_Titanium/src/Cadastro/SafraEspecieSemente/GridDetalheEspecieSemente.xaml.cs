@@ -41,7 +41,7 @@ namespace Titanium.Cadastro.SafraEspecieSemente
 
         public void InicializaNovo(object itemPrevio)
         {
-            var Novo = (farms_especie)View.AddNew();
+            View.AddNew();
         }
 
         public bool AntesDeGravar()

@@ -37,7 +37,7 @@ namespace Titanium.Cadastro.SafraEspecieSemente
         {
             // AddNew adds the item to the view's source and makes it the current item; the return
             // value is not used.
-            var Novo = (farms_safra)View.AddNew();
+            View.AddNew();
         }
 
         public bool AntesDeGravar()

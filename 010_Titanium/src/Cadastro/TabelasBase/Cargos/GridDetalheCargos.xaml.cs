@@ -62,7 +62,7 @@ namespace Titanium.Cadastro.TabelasBase.Cargos
         /// </summary>
         public void InicializaNovo(Object itemPrevio)
         {
-            var cargos = (geral_cargo) View.AddNew();
+            View.AddNew();
 
         }
 

@@ -64,7 +64,7 @@ namespace Titanium.Cadastro.TabelasBase.Cnae
         /// </summary>
         public void InicializaNovo(Object itemPrevio)
         {
-            var vendedor = (fiscal_cnae) View.AddNew();
+            View.AddNew();
 
         }
 
