@@ -37,7 +37,7 @@ namespace Titanium.Cadastro.DepartamentoSetor.Relatorios
             // carried into this one.
             relatorio.Parametros.Clear();
             // The Report instance is not kept after this call.
-            Report report = new Report(relatorio, exibeRelatorio, false, "", false, "", 1);
+            new Report(relatorio, exibeRelatorio, false, "", false, "", 1);
         }
 
         public void relatorioButton_Click(object sender, RoutedEventArgs e)

@@ -133,9 +133,8 @@ namespace Titanium.Cadastro.Funcionarios.Relatorios
                 relatorioBase.DefineParametro("tituloFiltroRelatorio",
                                                 tituloFiltro);
                 relatorioBase.FonteDeDadosLocal = true;
-                // The report is shown as a side effect of this constructor; the variable is not
-                // read again.
-                var relatorio = new Report(relatorioBase, true, false);
+                // The report is shown as a side effect of this constructor.
+                new Report(relatorioBase, true, false);
 
                 carregandoOperacaoParalelaImage.Visibility = Visibility.Hidden;
             }

@@ -57,7 +57,7 @@ namespace Titanium.Cadastro.Transportadoras.Relatorios
             //reinicia a lista de parametros para o caso da mesma janela de relatorio ser utilizara multiplas vezes
             relatorio.Parametros.Clear();
 
-            Report Relatorio = new Report(relatorio, exibeRelatorio, false, "", false, "", 1);
+            new Report(relatorio, exibeRelatorio, false, "", false, "", 1);
 
 
         }
