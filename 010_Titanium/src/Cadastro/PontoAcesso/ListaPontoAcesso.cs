@@ -28,12 +28,12 @@ namespace Titanium.Cadastro.PontoAcesso
         {
             get
             {
-                IOrderedQueryable<sistema_ponto_de_acesso> where =
+                IOrderedQueryable<sistema_ponto_de_acesso> pontosAcesso =
                     Contexto.sistema_ponto_de_acesso.OrderByDescending(p => p.data_hora_login);
 
                 // Without a filter the query runs against the database; with one, all rows are
                 // loaded and the filter runs in memory.
-                IEnumerable<object> funcao = Filtro == null ? where.ToList<object>() : where.Where<object>(Filtro);
+                IEnumerable<object> funcao = Filtro == null ? pontosAcesso.ToList<object>() : pontosAcesso.Where<object>(Filtro);
 
                 return funcao;
             }
