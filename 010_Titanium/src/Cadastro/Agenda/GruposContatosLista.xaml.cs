@@ -30,8 +30,7 @@ namespace Titanium.Cadastro.Agenda
                 var lista = Contexto.geral_contato_grupo.OrderBy(p => p.nome_contato_grupo);
                 if (this.Filtro == null)
                 {
-                    var objCollection = lista.ToList<object>();
-                    return objCollection;
+                    return lista.ToList<object>();
                 }
                 else return lista.Where(this.Filtro);
             }

@@ -33,9 +33,7 @@ namespace Titanium.Cadastro.PontoAcesso
 
                 // Without a filter the query runs against the database; with one, all rows are
                 // loaded and the filter runs in memory.
-                IEnumerable<object> funcao = Filtro == null ? pontosAcesso.ToList<object>() : pontosAcesso.Where<object>(Filtro);
-
-                return funcao;
+                return Filtro == null ? pontosAcesso.ToList<object>() : pontosAcesso.Where<object>(Filtro);
             }
         }
 
