@@ -48,9 +48,7 @@ namespace Titanium.Cadastro.DepartamentoSetor
          var itemSelecionadoAnteriormente = contaOperacionalComboBox.SelectedValue;
          // Only debit accounts ("D") at the fourth level are offered; accounts with
          // nume_nivel_quarto of zero are groups.
-         var exibeApenasSintetica = new ContaOperacionalItem(p => p.tipo_natureza_conta == "D" && p.nume_nivel_quarto != default(short), "");
-         var listaItensSintetica = exibeApenasSintetica.ListaItens;
-         contaOperacionalComboBox.ItemsSource = listaItensSintetica;
+         contaOperacionalComboBox.ItemsSource = new ContaOperacionalItem(p => p.tipo_natureza_conta == "D" && p.nume_nivel_quarto != default(short), "").ListaItens;
          contaOperacionalComboBox.SelectedValue = itemSelecionadoAnteriormente;
       }
 
@@ -147,9 +145,7 @@ namespace Titanium.Cadastro.DepartamentoSetor
          var itemSelecionadoAnteriormente = contaOperacionalComboBox.SelectedValue;
          // Same filter as the search popup, so the combo and popup agree for the newly selected
          // cost center.
-         var exibeApenasSintetica = new ContaOperacionalItem(p => p.nume_nivel_quarto != 0 && p.tipo_natureza_conta == "D" && (p.codi_centro_custo_padrao == 0 || p.codi_centro_custo_padrao == (int?)codigoCentroDeCustos), "");
-         var listaItensSintetica = exibeApenasSintetica.ListaItens;
-         contaOperacionalComboBox.ItemsSource = listaItensSintetica;
+         contaOperacionalComboBox.ItemsSource = new ContaOperacionalItem(p => p.nume_nivel_quarto != 0 && p.tipo_natureza_conta == "D" && (p.codi_centro_custo_padrao == 0 || p.codi_centro_custo_padrao == (int?)codigoCentroDeCustos), "").ListaItens;
          contaOperacionalComboBox.SelectedValue = itemSelecionadoAnteriormente;
       }
    }
