@@ -75,8 +75,7 @@ namespace Titanium.Cadastro.TabelasBase.Cargos.Relatorios
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.", CorFundo.CINZA, 0);
             }
             else {
-                var relatorio = selecaoRelatorioListBox.SelectedItem as Titanium.Controles.RelatorioBase;
-                GerarRelatorio(relatorio, true);
+                GerarRelatorio(relSelecionado, true);
             }
         }
 
