@@ -65,10 +65,10 @@ namespace Titanium.Cadastro.VendedoresRepresentantes
 
             // An empty string means the deletion is allowed; any other text is the reason shown to
             // the user.
-            var podeExcluir = GerenciadorExclusao.SolicitarExclusao(item);
-            if (podeExcluir != "")
+            var mensagemBloqueioExclusao = GerenciadorExclusao.SolicitarExclusao(item);
+            if (mensagemBloqueioExclusao != "")
             {
-                MensagemAlerta.Exibe(podeExcluir, CorFundo.VERMELHO);
+                MensagemAlerta.Exibe(mensagemBloqueioExclusao, CorFundo.VERMELHO);
                 return;
             }
 

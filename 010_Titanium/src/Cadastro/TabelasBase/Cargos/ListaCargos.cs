@@ -69,12 +69,12 @@ namespace Titanium.Cadastro.TabelasBase.Cargos
         /// </summary>
         private void ListaBaseExcluiSelecionado(object sender, System.EventArgs e)
         {
-            string podeExcluir = GerenciadorExclusao.SolicitarExclusao(ListaBaseTela.ItemSelecionado);
+            string mensagemBloqueioExclusao = GerenciadorExclusao.SolicitarExclusao(ListaBaseTela.ItemSelecionado);
 
             //se existir movimentação para esse caso não pode ser excluído
-            if (podeExcluir != "")
+            if (mensagemBloqueioExclusao != "")
             {
-                MensagemAlerta.Exibe(podeExcluir, CorFundo.VERMELHO, 0);
+                MensagemAlerta.Exibe(mensagemBloqueioExclusao, CorFundo.VERMELHO, 0);
             }
             else
             {
