@@ -83,11 +83,11 @@ namespace Titanium.Cadastro.VendedoresRepresentantes
             if (!MensagemAlerta.ConfirmaExclusao("o Vendedor/Representante selecionado "))
                 return;
             
-            var lista = ListaBaseTela.Contexto as TitaniumEntidades;
+            var contexto = ListaBaseTela.Contexto as TitaniumEntidades;
 
             // Deletes through the list screen's context, which must be the one tracking the
             // selected item.
-            lista.geral_vendedor_representante.DeleteObject(ListaBaseTela.ItemSelecionado as geral_vendedor_representante);
+            contexto.geral_vendedor_representante.DeleteObject(ListaBaseTela.ItemSelecionado as geral_vendedor_representante);
             ListaBaseTela.Contexto.SaveChanges();
 
             MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Vendedor/Representante excluído com sucesso", CorFundo.ROXO);
