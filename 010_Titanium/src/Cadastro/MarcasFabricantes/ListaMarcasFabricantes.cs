@@ -80,8 +80,8 @@ namespace Titanium.Cadastro.MarcasFabricantes
             // Case still matters. A null search text is checked only after RemoveAcentos has
             // already been called on it.
             var filtro = TrataString.RemoveAcentos(ListaBaseTela.TextoPesquisa);
-            geral_marca_fabricante glo = (geral_marca_fabricante)o;
-            string nome = glo.nome_marca_fabricante;
+            geral_marca_fabricante marca = (geral_marca_fabricante)o;
+            string nome = marca.nome_marca_fabricante;
             
             return (string.IsNullOrWhiteSpace(filtro) || (TrataString.RemoveAcentos(nome).Contains(filtro)));
         }

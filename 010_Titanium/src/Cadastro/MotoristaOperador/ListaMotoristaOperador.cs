@@ -88,8 +88,8 @@ namespace Titanium.Cadastro.MotoristaOperador
             // The search text is trimmed and upper-cased, and so is the name, so the match ignores
             // case. A null TextoPesquisa or null name would throw.
             string filtro = ListaBaseTela.TextoPesquisa.Trim().ToUpper();
-            geral_motorista_operador glo = (geral_motorista_operador)o;
-            string nome = glo.nome_motorista_operador;
+            geral_motorista_operador motorista = (geral_motorista_operador)o;
+            string nome = motorista.nome_motorista_operador;
             
             // A blank filter matches every record.
             return (string.IsNullOrWhiteSpace(filtro) || (nome.ToUpper().Contains(filtro)));
