@@ -40,12 +40,12 @@ namespace Titanium.Cadastro.MarcasFabricantes
             // This list always opens its own context on the login connection string.
             Contexto = new TitaniumEntidades(Login.ConexaoStringTitanium);
 
-            var collunas = new List<DataGridColumn> { 
+            var colunas = new List<DataGridColumn> { 
                 new ColunaTexto("Código", new Binding("codi_marca_fabricante"), 0.13, AlinhamentoColuna.ESQUERDA)
                 , new ColunaTexto("Nome da Marca ou Fabricante", new Binding("nome_marca_fabricante"), 0.3, AlinhamentoColuna.ESQUERDA)
             };
 
-            ListaBaseTela = new ListaBase(Titulo, Contexto, Colecao, collunas);
+            ListaBaseTela = new ListaBase(Titulo, Contexto, Colecao, colunas);
             ListaBaseTela.TipoTelaDetalhe = typeof(DetalheMarcasFabricantes);
 
             ListaBaseTela.ExcluiSelecionado += ListaBaseExcluiSelecionado;
