@@ -45,16 +45,16 @@ namespace Titanium.Cadastro.MotoristaOperador
 
         public bool AntesDeGravar()
         {
-            geral_motorista_operador cortadorAtual = View.CurrentItem as geral_motorista_operador;
+            geral_motorista_operador motoristaAtual = View.CurrentItem as geral_motorista_operador;
             int codigoAtual = 0;
 
             // The code is parsed from its text form. If parsing fails, the duplicate check is
             // skipped and the save goes ahead.
-            if (int.TryParse(cortadorAtual.codi_motorista_operador.ToString(), out codigoAtual))
+            if (int.TryParse(motoristaAtual.codi_motorista_operador.ToString(), out codigoAtual))
             {
                 // The record's own code is excluded, so editing a record without changing its name
                 // is allowed. The names are compared exactly as stored.
-                if (Contexto.geral_motorista_operador.Any(p => p.nome_motorista_operador == cortadorAtual.nome_motorista_operador && p.codi_motorista_operador != codigoAtual))
+                if (Contexto.geral_motorista_operador.Any(p => p.nome_motorista_operador == motoristaAtual.nome_motorista_operador && p.codi_motorista_operador != codigoAtual))
                 {
                     MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", eSSE MOTORISTA/OPERADOR JÁ FOI CADASTRADO.", CorFundo.VERMELHO);
                     this.nomeMotoristaOperadorTextBox.Focus();

@@ -48,14 +48,14 @@ namespace Titanium.Cadastro.SafraEspecieSemente
         {
             // If the current item is not a farms_especie, the cast gives null and the next line
             // throws.
-            var grupoPecaAtual = (View.CurrentItem as farms_especie);
+            var especieAtual = (View.CurrentItem as farms_especie);
             int codigoAtual = 0;
 
-            if (int.TryParse(grupoPecaAtual.codi_especie.ToString(), out codigoAtual))
+            if (int.TryParse(especieAtual.codi_especie.ToString(), out codigoAtual))
             {
                 // Looks for another species with the same name; excluding the current code lets an
                 // existing record be saved under its own name. The comparison is an exact match.
-                if (Contexto.farms_especie.Any(p => p.nome_especie == grupoPecaAtual.nome_especie && p.codi_especie != codigoAtual))
+                if (Contexto.farms_especie.Any(p => p.nome_especie == especieAtual.nome_especie && p.codi_especie != codigoAtual))
                 {
                     Microsoft.Windows.Controls.MessageBox.Show("Espécie já Existente.");
                     nomeEspecieTextBox.Focus();
