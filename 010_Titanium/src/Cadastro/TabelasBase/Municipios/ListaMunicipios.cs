@@ -30,10 +30,10 @@ namespace Titanium.Cadastro.TabelasBase.Municipios
             {
                 // An empty FiltroUF means every state; the query runs immediately and rows are
                 // sorted by municipality name.
-                var virtualizacao = Contexto.sistema_municipio.Where(p=> FiltroUF == "" || p.esta_municipio == FiltroUF).OrderBy(p => p.nome_municipio).ToList();
+                var municipios = Contexto.sistema_municipio.Where(p=> FiltroUF == "" || p.esta_municipio == FiltroUF).OrderBy(p => p.nome_municipio).ToList();
 
                 // The search filter runs in memory over the list already loaded.
-                return Filtro == null ? virtualizacao : virtualizacao.Where(Filtro);
+                return Filtro == null ? municipios : municipios.Where(Filtro);
             }
         }
         public Func<object, bool> Filtro { get; set; } // Função responsável pela pesquisa, que será executada quando o usuário clikar no botão Pesquisar

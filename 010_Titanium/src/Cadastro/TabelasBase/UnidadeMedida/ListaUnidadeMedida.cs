@@ -30,10 +30,10 @@ namespace Titanium.Cadastro.TabelasBase.UnidadeMedida
             get
             {
                 // Rows are always sorted by unit name before any filter.
-                var virtualizacao = Contexto.geral_unidade_medida.OrderBy(p => p.unid_medida);
+                var unidadesMedida = Contexto.geral_unidade_medida.OrderBy(p => p.unid_medida);
 
                 // Aplicando o filtro desejado
-                return Filtro == null ? virtualizacao.ToList() : (IEnumerable<geral_unidade_medida>)virtualizacao.Where(Filtro);
+                return Filtro == null ? unidadesMedida.ToList() : (IEnumerable<geral_unidade_medida>)unidadesMedida.Where(Filtro);
             }
         }
 
