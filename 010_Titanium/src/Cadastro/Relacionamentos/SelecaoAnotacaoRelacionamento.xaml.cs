@@ -45,7 +45,7 @@ namespace Titanium.Cadastro.Relacionamentos
             Close();
         }
 
-        private void SelecaoInformacoesAdicionais_OnPreviewKeyDown(object sender, KeyEventArgs e)
+        private void SelecaoAnotacaoRelacionamento_OnPreviewKeyDown(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.Escape)
             {

@@ -77,7 +77,7 @@ namespace Titanium.Cadastro.Relacionamentos
         /// <summary>
         /// Escape cancels and F9 downloads; marking the key handled stops it reaching the controls.
         /// </summary>
-        private void SelecaoNotaFiscalDownload_OnPreviewKeyDown(object sender, KeyEventArgs e)
+        private void SelecaoBoletoDownload_OnPreviewKeyDown(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.Escape)
             {
