@@ -198,18 +198,18 @@ namespace Titanium.Cadastro.PontoAcesso
                 // retorno is set.
                 if (itemAtual.mode_balanca_checkout == "TOLEDO 8217")
                 {
-                    String sPastaUsuario = System.IO.Path.Combine(Environment.GetEnvironmentVariable("PROGRAMDATA"), "SupraPdv");
+                    String pastaProgramData = System.IO.Path.Combine(Environment.GetEnvironmentVariable("PROGRAMDATA"), "SupraPdv");
                     // A failure to create the folder is swallowed on purpose. The write just below
                     // then fails and reports the full path, which is the only error the user sees.
                     try
                     {
-                        if (!Directory.Exists(sPastaUsuario))
-                            Directory.CreateDirectory(sPastaUsuario);
+                        if (!Directory.Exists(pastaProgramData))
+                            Directory.CreateDirectory(pastaProgramData);
                     }
                     catch (Exception)
                     {
                     }
-                    String nomeArquivo = System.IO.Path.Combine(sPastaUsuario, "TOLEDO8217.INI");
+                    String nomeArquivo = System.IO.Path.Combine(pastaProgramData, "TOLEDO8217.INI");
                     String conteudo = "PORTA:" + itemAtual.port_balanca_checkout;
                     if (!GerenciadorArquivos.GravarArquivoTxt(conteudo, nomeArquivo))
                     {
