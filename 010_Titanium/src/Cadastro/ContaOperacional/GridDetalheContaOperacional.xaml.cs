@@ -68,11 +68,11 @@ namespace Titanium.Cadastro.ContaOperacional
 
 			// Replacing ItemsSource clears the selection, so the bound cost centre is captured
 			// first and restored after.
-			var indexCentroCusto = centroCustoComboBox.SelectedValue;
+			var centroCustoAtual = centroCustoComboBox.SelectedValue;
 			centroCustoComboBox.ItemsSource =
 				new CentroDeCustosItem(p => p.codi_centro_custo != 0, "Nenhum").
 					ListaItens;
-			centroCustoComboBox.SelectedValue = indexCentroCusto;
+			centroCustoComboBox.SelectedValue = centroCustoAtual;
 			
 			if (!View.IsAddingNew)
 			{
@@ -136,11 +136,11 @@ namespace Titanium.Cadastro.ContaOperacional
 		{
 			// The new row starts with a zero first level and a zero cost centre, and belongs to
 			// the logged-in company.
-			var grupoEncontrado = View.AddNew() as cash_conta_operacional; ;
-			grupoEncontrado.nume_nivel_primeiro = 0;
-			grupoEncontrado.codi_centro_custo_padrao = 0;
-			grupoEncontrado.codi_empresa = Login.EmpresaRegistrada.codi_empresa;
-			grupoEncontrado.esta_inativo = false;
+			var novaConta = View.AddNew() as cash_conta_operacional; ;
+			novaConta.nume_nivel_primeiro = 0;
+			novaConta.codi_centro_custo_padrao = 0;
+			novaConta.codi_empresa = Login.EmpresaRegistrada.codi_empresa;
+			novaConta.esta_inativo = false;
 		}
 
 		public bool AntesDeGravar()
@@ -455,18 +455,18 @@ namespace Titanium.Cadastro.ContaOperacional
 				// The short code is one more than the largest numeric nume_codigo_reduzido of any
 				// account. Values that fail to parse count as 0, so codes "12", "7" and "abc" give
 				// "13".
-				List<cash_conta_operacional> todasCopiaBro = Contexto.cash_conta_operacional.Where(p => !string.IsNullOrEmpty(p.nume_codigo_reduzido)).ToList();
-				int numerocopia = 0;
-				int numeromaior = 0;
+				List<cash_conta_operacional> contasComCodigoReduzido = Contexto.cash_conta_operacional.Where(p => !string.IsNullOrEmpty(p.nume_codigo_reduzido)).ToList();
+				int codigoReduzido = 0;
+				int maiorCodigoReduzido = 0;
 
-				foreach (cash_conta_operacional copiabro in todasCopiaBro)
+				foreach (cash_conta_operacional conta in contasComCodigoReduzido)
 				{
-					int.TryParse(copiabro.nume_codigo_reduzido, out numerocopia);
-					if (numeromaior < numerocopia)
-						numeromaior = numerocopia;
+					int.TryParse(conta.nume_codigo_reduzido, out codigoReduzido);
+					if (maiorCodigoReduzido < codigoReduzido)
+						maiorCodigoReduzido = codigoReduzido;
 				}
 
-				contaAtual.nume_codigo_reduzido = (numeromaior + 1).ToString();
+				contaAtual.nume_codigo_reduzido = (maiorCodigoReduzido + 1).ToString();
 			}
 		}
 		

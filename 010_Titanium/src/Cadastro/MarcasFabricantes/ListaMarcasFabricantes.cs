@@ -40,12 +40,12 @@ namespace Titanium.Cadastro.MarcasFabricantes
             // This list always opens its own context on the login connection string.
             Contexto = new TitaniumEntidades(Login.ConexaoStringTitanium);
 
-            var collunas = new List<DataGridColumn> { 
+            var colunas = new List<DataGridColumn> { 
                 new ColunaTexto("Código", new Binding("codi_marca_fabricante"), 0.13, AlinhamentoColuna.ESQUERDA)
                 , new ColunaTexto("Nome da Marca ou Fabricante", new Binding("nome_marca_fabricante"), 0.3, AlinhamentoColuna.ESQUERDA)
             };
 
-            ListaBaseTela = new ListaBase(Titulo, Contexto, Colecao, collunas);
+            ListaBaseTela = new ListaBase(Titulo, Contexto, Colecao, colunas);
             ListaBaseTela.TipoTelaDetalhe = typeof(DetalheMarcasFabricantes);
 
             ListaBaseTela.ExcluiSelecionado += ListaBaseExcluiSelecionado;
@@ -80,8 +80,8 @@ namespace Titanium.Cadastro.MarcasFabricantes
             // Case still matters. A null search text is checked only after RemoveAcentos has
             // already been called on it.
             var filtro = TrataString.RemoveAcentos(ListaBaseTela.TextoPesquisa);
-            geral_marca_fabricante glo = (geral_marca_fabricante)o;
-            string nome = glo.nome_marca_fabricante;
+            geral_marca_fabricante marca = (geral_marca_fabricante)o;
+            string nome = marca.nome_marca_fabricante;
             
             return (string.IsNullOrWhiteSpace(filtro) || (TrataString.RemoveAcentos(nome).Contains(filtro)));
         }

@@ -198,18 +198,18 @@ namespace Titanium.Cadastro.PontoAcesso
                 // retorno is set.
                 if (itemAtual.mode_balanca_checkout == "TOLEDO 8217")
                 {
-                    String sPastaUsuario = System.IO.Path.Combine(Environment.GetEnvironmentVariable("PROGRAMDATA"), "SupraPdv");
+                    String pastaProgramData = System.IO.Path.Combine(Environment.GetEnvironmentVariable("PROGRAMDATA"), "SupraPdv");
                     // A failure to create the folder is swallowed on purpose. The write just below
                     // then fails and reports the full path, which is the only error the user sees.
                     try
                     {
-                        if (!Directory.Exists(sPastaUsuario))
-                            Directory.CreateDirectory(sPastaUsuario);
+                        if (!Directory.Exists(pastaProgramData))
+                            Directory.CreateDirectory(pastaProgramData);
                     }
                     catch (Exception)
                     {
                     }
-                    String nomeArquivo = System.IO.Path.Combine(sPastaUsuario, "TOLEDO8217.INI");
+                    String nomeArquivo = System.IO.Path.Combine(pastaProgramData, "TOLEDO8217.INI");
                     String conteudo = "PORTA:" + itemAtual.port_balanca_checkout;
                     if (!GerenciadorArquivos.GravarArquivoTxt(conteudo, nomeArquivo))
                     {
@@ -298,27 +298,27 @@ namespace Titanium.Cadastro.PontoAcesso
         private void PesquisaImpressoraButton_Click(object sender, RoutedEventArgs e)
         {
             sistema_ponto_de_acesso itemAtual = View.CurrentItem as sistema_ponto_de_acesso;
-            System.Windows.Forms.PrintDialog pd1 = new System.Windows.Forms.PrintDialog();
-            pd1.PrinterSettings = new System.Drawing.Printing.PrinterSettings();
+            System.Windows.Forms.PrintDialog printDialog = new System.Windows.Forms.PrintDialog();
+            printDialog.PrinterSettings = new System.Drawing.Printing.PrinterSettings();
 
             // Any result other than OK leaves the record unchanged.
-            if (System.Windows.Forms.DialogResult.OK != pd1.ShowDialog())
+            if (System.Windows.Forms.DialogResult.OK != printDialog.ShowDialog())
                 return;
 
             // The target field is chosen by the sender button's name. A button whose name matches
             // none of these keywords changes nothing.
             if ((sender as PesquisaButton).Name.Contains("Ticket"))
-                itemAtual.path_impressora_ticket = pd1.PrinterSettings.PrinterName;
+                itemAtual.path_impressora_ticket = printDialog.PrinterSettings.PrinterName;
             else if ((sender as PesquisaButton).Name.Contains("Nfce"))
-                itemAtual.path_impressora_nfce = pd1.PrinterSettings.PrinterName;
+                itemAtual.path_impressora_nfce = printDialog.PrinterSettings.PrinterName;
             else if ((sender as PesquisaButton).Name.Contains("Bebida"))
-                itemAtual.path_impressora_bebida = pd1.PrinterSettings.PrinterName;
+                itemAtual.path_impressora_bebida = printDialog.PrinterSettings.PrinterName;
             else if ((sender as PesquisaButton).Name.Contains("Cozinha"))
-                itemAtual.path_impressora_cozinha = pd1.PrinterSettings.PrinterName;
+                itemAtual.path_impressora_cozinha = printDialog.PrinterSettings.PrinterName;
             else if ((sender as PesquisaButton).Name.Contains("CaixaDiario"))
-                itemAtual.path_impressora_caixa_diario = pd1.PrinterSettings.PrinterName;
+                itemAtual.path_impressora_caixa_diario = printDialog.PrinterSettings.PrinterName;
             else if ((sender as PesquisaButton).Name.Contains("Tef"))
-                itemAtual.path_impressora_tef = pd1.PrinterSettings.PrinterName;
+                itemAtual.path_impressora_tef = printDialog.PrinterSettings.PrinterName;
         }
 
         private void PesquisaCaminhoBackupPontoAcessoButton_Click(object sender, RoutedEventArgs e)
@@ -338,7 +338,7 @@ namespace Titanium.Cadastro.PontoAcesso
             // Models 4 and 7 use a printer name, not a port. The port is forced to 0 and locked,
             // and the path box is shown. The other models re-enable the port and hide the path
             // again.
-            if (itemAtual.mode_impressora_ticket == 4 || itemAtual.mode_impressora_ticket == 7)
+            if (itemAtual.mode_impressora_ticket == (int)ModeloImpressora.Instalada_no_Windows || itemAtual.mode_impressora_ticket == (int)ModeloImpressora.Somente_texto)
             {
                 itemAtual.port_impressora_ticket = 0;
                 portaImpressoraTicketComboBox.IsEnabled = false;
@@ -362,7 +362,7 @@ namespace Titanium.Cadastro.PontoAcesso
         private void modeloImpressoraNfceComboBox_SourceUpdated(object sender, DataTransferEventArgs e)
         {
             sistema_ponto_de_acesso itemAtual = View.CurrentItem as sistema_ponto_de_acesso;
-            if (itemAtual.mode_impressora_nfce == 4 || itemAtual.mode_impressora_nfce == 7)
+            if (itemAtual.mode_impressora_nfce == (int)ModeloImpressora.Instalada_no_Windows || itemAtual.mode_impressora_nfce == (int)ModeloImpressora.Somente_texto)
             {
                 itemAtual.port_impressora_nfce = 0;
                 portaImpressoraNfceComboBox.IsEnabled = false;
@@ -386,7 +386,7 @@ namespace Titanium.Cadastro.PontoAcesso
         private void modeloImpressoraCaixaDiarioComboBox_SourceUpdated(object sender, DataTransferEventArgs e)
         {
             sistema_ponto_de_acesso itemAtual = View.CurrentItem as sistema_ponto_de_acesso;
-            if (itemAtual.mode_impressora_caixa_diario == 4 || itemAtual.mode_impressora_caixa_diario == 7)
+            if (itemAtual.mode_impressora_caixa_diario == (int)ModeloImpressora.Instalada_no_Windows || itemAtual.mode_impressora_caixa_diario == (int)ModeloImpressora.Somente_texto)
             {
                 itemAtual.port_impressora_caixa_diario = 0;
                 portaImpressoraCaixaDiarioComboBox.IsEnabled = false;
@@ -410,7 +410,7 @@ namespace Titanium.Cadastro.PontoAcesso
         private void modeloImpressoraTefComboBox_SourceUpdated(object sender, DataTransferEventArgs e)
         {
             sistema_ponto_de_acesso itemAtual = View.CurrentItem as sistema_ponto_de_acesso;
-            if (itemAtual.mode_impressora_tef == 4 || itemAtual.mode_impressora_tef == 7)
+            if (itemAtual.mode_impressora_tef == (int)ModeloImpressora.Instalada_no_Windows || itemAtual.mode_impressora_tef == (int)ModeloImpressora.Somente_texto)
             {
                 itemAtual.port_impressora_tef = 0;
                 portaImpressoraTefComboBox.IsEnabled = false;
@@ -476,7 +476,7 @@ namespace Titanium.Cadastro.PontoAcesso
 
             // For kitchen and drink printers the port combo is hidden, not just disabled as it is
             // for the other printers.
-            if (itemAtual.mode_impressora_cozinha == 4 || itemAtual.mode_impressora_cozinha == 7)
+            if (itemAtual.mode_impressora_cozinha == (int)ModeloImpressora.Instalada_no_Windows || itemAtual.mode_impressora_cozinha == (int)ModeloImpressora.Somente_texto)
             {
                 itemAtual.port_impressora_cozinha = 0;
                 portaImpressoraCozinhaComboBox.Visibility = Visibility.Collapsed;
@@ -493,7 +493,7 @@ namespace Titanium.Cadastro.PontoAcesso
         {
             sistema_ponto_de_acesso itemAtual = View.CurrentItem as sistema_ponto_de_acesso;
 
-            if (itemAtual.mode_impressora_bebida == 4 || itemAtual.mode_impressora_bebida == 7)
+            if (itemAtual.mode_impressora_bebida == (int)ModeloImpressora.Instalada_no_Windows || itemAtual.mode_impressora_bebida == (int)ModeloImpressora.Somente_texto)
             {
                 itemAtual.port_impressora_bebida = 0;
                 portaImpressoraBebidaComboBox.Visibility = Visibility.Collapsed;

@@ -65,10 +65,10 @@ namespace Titanium.Cadastro.VendedoresRepresentantes
 
             // An empty string means the deletion is allowed; any other text is the reason shown to
             // the user.
-            var podeExcluir = GerenciadorExclusao.SolicitarExclusao(item);
-            if (podeExcluir != "")
+            var mensagemBloqueioExclusao = GerenciadorExclusao.SolicitarExclusao(item);
+            if (mensagemBloqueioExclusao != "")
             {
-                MensagemAlerta.Exibe(podeExcluir, CorFundo.VERMELHO);
+                MensagemAlerta.Exibe(mensagemBloqueioExclusao, CorFundo.VERMELHO);
                 return;
             }
 
@@ -83,11 +83,11 @@ namespace Titanium.Cadastro.VendedoresRepresentantes
             if (!MensagemAlerta.ConfirmaExclusao("o Vendedor/Representante selecionado "))
                 return;
             
-            var lista = ListaBaseTela.Contexto as TitaniumEntidades;
+            var contexto = ListaBaseTela.Contexto as TitaniumEntidades;
 
             // Deletes through the list screen's context, which must be the one tracking the
             // selected item.
-            lista.geral_vendedor_representante.DeleteObject(ListaBaseTela.ItemSelecionado as geral_vendedor_representante);
+            contexto.geral_vendedor_representante.DeleteObject(ListaBaseTela.ItemSelecionado as geral_vendedor_representante);
             ListaBaseTela.Contexto.SaveChanges();
 
             MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Vendedor/Representante excluído com sucesso", CorFundo.ROXO);
