@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using Cash.LogManager;
 using System.Printing;
+using Cash.Model.Enum;
 using Cash.Model.PCModel;
 using System.Net.Sockets;
 using System.Net;
@@ -81,7 +82,7 @@ namespace Cash.Helper
                 try
                 {
 
-                    if (param.print_type == 1)
+                    if (param.print_type == (int)PrinterType.USB)
                     {
                         LogManager.Log4NetManager.WriteLog("PrintTest进入USB打印");
                         System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
@@ -91,7 +92,7 @@ namespace Cash.Helper
                         LogManager.Log4NetManager.WriteLog("PrintTest打印机USB配置成功");
 
                     }
-                    else if (param.print_type == 2)
+                    else if (param.print_type == (int)PrinterType.NetWork)
                     {
                         LogManager.Log4NetManager.WriteLog("PrintTest进入网络打印");
                         var remote = new IPEndPoint(IPAddress.Parse(param.print_ip), Convert.ToInt32(param.print_port));
@@ -121,7 +122,7 @@ namespace Cash.Helper
                         }
 
                     }
-                    else if (param.print_type == 3)
+                    else if (param.print_type == (int)PrinterType.SeriapPort)
                     {
                         LogManager.Log4NetManager.WriteLog("PrintTest进入网络打印");
                     }
