@@ -514,11 +514,11 @@ namespace Cash.Helper
 
             switch (value)
             {
-                case 2:
+                case (int)PrintFrontSize.Big:
                     size = 20;
                     break;
 
-                case 1:
+                case (int)PrintFrontSize.Middle:
                     size = 14;
                     break;
             }
@@ -532,11 +532,11 @@ namespace Cash.Helper
 
             switch (value)
             {
-                case 2:
+                case (int)PrintFrontSize.Big:
                     size = 20;
                     break;
 
-                case 1:
+                case (int)PrintFrontSize.Middle:
                     size = 14;
                     break;
             }
