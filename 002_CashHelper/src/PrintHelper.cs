@@ -42,21 +42,21 @@ namespace Cash.Helper
         {
             #region 选择打印机
 
-            PrintQueue printQuere = new LocalPrintServer().GetPrintQueues().FirstOrDefault(p => p.Name == printName);
+            PrintQueue printQueue = new LocalPrintServer().GetPrintQueues().FirstOrDefault(p => p.Name == printName);
 
-            if (printQuere == null)//共享打印机特殊处理
+            if (printQueue == null)//共享打印机特殊处理
             {
                 printDialog.PrintQueue = GetSharePrintQueue(printName);
             }
             else
             {
-                printDialog.PrintQueue = printQuere;
+                printDialog.PrintQueue = printQueue;
             }
 
             if (printDialog.PrintQueue == null)
             {
-                var resule = printDialog.ShowDialog();
-                if (resule != true)
+                var result = printDialog.ShowDialog();
+                if (result != true)
                 {
                     return false;
                 }
@@ -71,10 +71,10 @@ namespace Cash.Helper
         public static void PrintTest(Window printTestWin, PrinterConfigModel param)
         {
             var str = "ceshi测试打印";
-            byte[] data1 = System.Text.Encoding.Default.GetBytes(str);
-            byte[] cmd1 = new byte[] { 0x1B, 0x40 };
-            byte[] cmd3 = new byte[] { 0x1B, 0x40, 0x1B, 0x61, 0x01 };
-            byte[] cmd4 = { 0x1B, 0x40, 0x1D, 0x56, 0x00 };
+            byte[] textData = System.Text.Encoding.Default.GetBytes(str);
+            byte[] initCmd = new byte[] { 0x1B, 0x40 };
+            byte[] centerCmd = new byte[] { 0x1B, 0x40, 0x1B, 0x61, 0x01 };
+            byte[] cutCmd = { 0x1B, 0x40, 0x1D, 0x56, 0x00 };
 
 
             ThreadPool.QueueUserWorkItem(thread =>
@@ -106,10 +106,10 @@ namespace Cash.Helper
                         {
                             sock.Connect(remote);
                             sock.SendTimeout = 10000;
-                            sock.Send(cmd1, cmd1.Length, SocketFlags.None);
-                            sock.Send(cmd3, cmd3.Length, SocketFlags.None);
-                            sock.Send(data1, data1.Length, SocketFlags.None);
-                            sock.Send(cmd4, cmd4.Length, SocketFlags.None);
+                            sock.Send(initCmd, initCmd.Length, SocketFlags.None);
+                            sock.Send(centerCmd, centerCmd.Length, SocketFlags.None);
+                            sock.Send(textData, textData.Length, SocketFlags.None);
+                            sock.Send(cutCmd, cutCmd.Length, SocketFlags.None);
                             LogManager.Log4NetManager.WriteLog("PrintTest网络打印配置成功");
                         }
                         catch (Exception ex)
@@ -145,9 +145,9 @@ namespace Cash.Helper
 
 
             window.LayoutTransform = new ScaleTransform(8, 8);//放大8倍
-            var nn = new  System.Windows.Size(dialog.PrintableAreaWidth - 8, dialog.PrintableAreaHeight - 20);//设置页边距
-            window.Measure(nn);
-            window.Arrange(new Rect(0, 0, nn.Width, nn.Height));
+            var pageSize = new  System.Windows.Size(dialog.PrintableAreaWidth - 8, dialog.PrintableAreaHeight - 20);//设置页边距
+            window.Measure(pageSize);
+            window.Arrange(new Rect(0, 0, pageSize.Width, pageSize.Height));
 
             if (!UsbSelectPrintQuere(dialog, PrintName))
             {
@@ -317,18 +317,18 @@ namespace Cash.Helper
             byte store_pH = (byte)(store_len / 256);
 
             //28 6B 04 00 31 41 n1[n2 | m]
-            byte[] bytesq1 = new byte[] { 0x1D, 0x28, 0x6B, 0x04, 0x00, 0x31, 0x41, 0x32, 0x00 };
+            byte[] selectModelCmd = new byte[] { 0x1D, 0x28, 0x6B, 0x04, 0x00, 0x31, 0x41, 0x32, 0x00 };
             //28 6B 03 00 31 43 n
-            byte[] bytesq2 = new byte[] { 0x1D, 0x28, 0x6B, 0x03, 0x00, 0x31, 0x43, 8 };
+            byte[] moduleSizeCmd = new byte[] { 0x1D, 0x28, 0x6B, 0x03, 0x00, 0x31, 0x43, 8 };
             //28 6B 03 00 31 45 n
-            byte[] bytesq3 = new byte[] { 0x1D, 0x28, 0x6B, 0x03, 0x00, 0x31, 0x45, 0x31 };
+            byte[] errorCorrectionCmd = new byte[] { 0x1D, 0x28, 0x6B, 0x03, 0x00, 0x31, 0x45, 0x31 };
             //28 6B pL pH 31 50 30 m1 m2 … mk
-            byte[] bytesq4 = new byte[] { 0x1D, 0x28, 0x6B, store_pL, store_pH, 0x31, 0x50, 0x30 };
+            byte[] storeDataCmd = new byte[] { 0x1D, 0x28, 0x6B, store_pL, store_pH, 0x31, 0x50, 0x30 };
             //28 6B 03 00 31 51 m
-            byte[] bytesq5 = new byte[] { 0x1D, 0x28, 0x6B, 0x03, 0x00, 0x31, 0x51, 0x30 };
+            byte[] printSymbolCmd = new byte[] { 0x1D, 0x28, 0x6B, 0x03, 0x00, 0x31, 0x51, 0x30 };
 
 
-            return bytesToString(byteMerger(byteMerger(byteMerger(byteMerger(byteMerger(bytesq1, bytesq2), bytesq3), bytesq4), stringToBytes(qrCode)), bytesq5));
+            return bytesToString(byteMerger(byteMerger(byteMerger(byteMerger(byteMerger(selectModelCmd, moduleSizeCmd), errorCorrectionCmd), storeDataCmd), stringToBytes(qrCode)), printSymbolCmd));
         }
 
         /**
@@ -402,9 +402,9 @@ namespace Cash.Helper
             //打印条码
             byte[] barprint = new byte[] { 0x1D, 0x6B, 0x49, (byte)barCon.Length };
             //空格
-            byte[] lefd = new byte[] { 0x0a, 0x00 };
+            byte[] lineFeed = new byte[] { 0x0a, 0x00 };
 
-            return bytesToString(byteMerger(byteMerger(byteMerger(byteMerger(byteMerger(barleft, barsize), barhigh), barprint), stringToBytes(barCon)), lefd));
+            return bytesToString(byteMerger(byteMerger(byteMerger(byteMerger(byteMerger(barleft, barsize), barhigh), barprint), stringToBytes(barCon)), lineFeed));
         }
 
         /**
@@ -412,9 +412,9 @@ namespace Cash.Helper
          */
         public static string getCutPaperCmd()
         {
-            byte[] temp1 = new byte[] { 0x1D, 0x56, 0x42, 21 };
+            byte[] bytes = new byte[] { 0x1D, 0x56, 0x42, 21 };
 
-            return bytesToString(temp1);
+            return bytesToString(bytes);
         }
 
         /**
@@ -487,9 +487,9 @@ namespace Cash.Helper
         */
         public static string getOpenDrawerCmd()
         {
-            byte[] t = new byte[] { 0x10, 0x14, 0x00, 0x00 };
+            byte[] bytes = new byte[] { 0x10, 0x14, 0x00, 0x00 };
 
-            return bytesToString(t);
+            return bytesToString(bytes);
         }
 
         public static byte[] stringToBytes(string str)
