@@ -272,9 +272,9 @@ namespace Cash.Helper
                         sum_B = sum_B + B;
                     }
                 }
-                int avg_R = (int)(sum_R / (double)(sendHeight * sendWidth));
-                int avg_G = (int)(sum_G / (double)(sendHeight * sendWidth));
-                int avg_B = (int)(sum_B / (double)(sendHeight * sendWidth));
+                int avg_R = (int)(sum_R / (sendHeight * sendWidth));
+                int avg_G = (int)(sum_G / (sendHeight * sendWidth));
+                int avg_B = (int)(sum_B / (sendHeight * sendWidth));
 
                 for (int i = 0; i < image.Height; i++)
                 {
