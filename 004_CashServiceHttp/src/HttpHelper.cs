@@ -180,7 +180,7 @@ namespace Cash.Service.Http
         /// </summary>
         public static string HttpPost(string url, Dictionary<string, string> dic, int timeout = 10000)
         {
-            var retult = "";
+            var result = "";
             HttpWebRequest request = null;
             HttpWebResponse httpWebResponse = null;
             var date = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff");
@@ -214,10 +214,10 @@ namespace Cash.Service.Http
                 {
                     // Only this method trims the body; HttpGet and HttpPostAsync return it as
                     // read.
-                    retult = sr.ReadToEnd().Trim();
+                    result = sr.ReadToEnd().Trim();
                 }
-                Log4NetManager.WriteLog("【发起时间】" + date + "\n【请求地址】" + url + ";\n【请求参数】" + JsonConvert.SerializeObject(dic) + ";\n【响应数据】" + retult);
-                return retult;
+                Log4NetManager.WriteLog("【发起时间】" + date + "\n【请求地址】" + url + ";\n【请求参数】" + JsonConvert.SerializeObject(dic) + ";\n【响应数据】" + result);
+                return result;
             }
             catch (WebException ex)
             {
@@ -234,7 +234,7 @@ namespace Cash.Service.Http
                     request.Abort();
                 }
             }
-            return retult;
+            return result;
         }
 
         /// <summary>
@@ -252,7 +252,7 @@ namespace Cash.Service.Http
                 ServicePointManager.ServerCertificateValidationCallback =
                     new RemoteCertificateValidationCallback(CheckValidationResult);
             }
-            var retult = "";
+            var result = "";
             HttpWebRequest request = null;
             StreamReader reader = null;
             Stream readerStream = null;
@@ -270,8 +270,8 @@ namespace Cash.Service.Http
                 readerStream = httpWebResponse.GetResponseStream();
                 // The body is decoded as GB2312 whatever charset the response declares.
                 reader = new StreamReader(readerStream, Encoding.GetEncoding("GB2312"));
-                retult = reader.ReadToEnd();
-                Log4NetManager.WriteLog("【发起时间】" + date + "\n【请求地址】" + url + ";\n【响应数据】" + retult);
+                result = reader.ReadToEnd();
+                Log4NetManager.WriteLog("【发起时间】" + date + "\n【请求地址】" + url + ";\n【响应数据】" + result);
             }
             catch (WebException ex)
             {
@@ -297,7 +297,7 @@ namespace Cash.Service.Http
                 }
                 
             }
-            return retult;
+            return result;
         }
         /// <summary>
         /// 设置代理服务器
