@@ -367,15 +367,15 @@ namespace Cash.Service.Http
                 // an empty file.
                 size = stream.Read(buffer, 0, bufferSize);
                 // Drops a query string carried in fileName, e.g. "a.zip?v=2" becomes "a.zip".
-                var upLoadStream = new FileStream((path.Contains("?") ? path.Split('?')[0] : path), FileMode.Create);
+                var fileStream = new FileStream((path.Contains("?") ? path.Split('?')[0] : path), FileMode.Create);
                 while (size > 0)
                 {
-                    upLoadStream.Write(buffer, 0, size);
+                    fileStream.Write(buffer, 0, size);
                     size = stream.Read(buffer, 0, bufferSize);
                 }
 
                 stream.Close();
-                upLoadStream.Close();
+                fileStream.Close();
                 webResponse.Close();
                 // Returns true only after the whole body has been copied; any exception gives
                 // false and is logged.
