@@ -312,8 +312,7 @@ namespace Cash.Service.Http
                 {
                 	// Int32.Parse throws on a non-numeric or out-of-range port, which lands in the
                 	// catch below.
-                	WebProxy _webProxy = new WebProxy(GlobalData.Proxy_server,Int32.Parse(GlobalData.Proxy_server_port));
-                    request.Proxy = _webProxy;
+                	request.Proxy = new WebProxy(GlobalData.Proxy_server,Int32.Parse(GlobalData.Proxy_server_port));
                 }
                 catch (Exception ex)
                 {
