@@ -83,18 +83,18 @@ namespace Cash.Helper
         {
             // Expects a Base64 PKCS#8 private key that carries the CRT parts; a key without them
             // fails this cast.
-            var paramerters = ((RsaPrivateCrtKeyParameters)PrivateKeyFactory.CreateKey(Convert.FromBase64String(privateKey)));
+            var parameters = ((RsaPrivateCrtKeyParameters)PrivateKeyFactory.CreateKey(Convert.FromBase64String(privateKey)));
             // BouncyCastle's Exponent is the private exponent D, its PublicExponent fills .NET's
             // Exponent, and QInv fills InverseQ.
             return string.Format("<RSAKeyValue><Modulus>{0}</Modulus><Exponent>{1}</Exponent><P>{2}</P><Q>{3}</Q><DP>{4}</DP><DQ>{5}</DQ><InverseQ>{6}</InverseQ><D>{7}</D></RSAKeyValue>",
-               Convert.ToBase64String(paramerters.Modulus.ToByteArrayUnsigned()),
-               Convert.ToBase64String(paramerters.PublicExponent.ToByteArrayUnsigned()),
-                Convert.ToBase64String(paramerters.P.ToByteArrayUnsigned()),
-                Convert.ToBase64String(paramerters.Q.ToByteArrayUnsigned()),
-                Convert.ToBase64String(paramerters.DP.ToByteArrayUnsigned()),
-                Convert.ToBase64String(paramerters.DQ.ToByteArrayUnsigned()),
-                Convert.ToBase64String(paramerters.QInv.ToByteArrayUnsigned()),
-                Convert.ToBase64String(paramerters.Exponent.ToByteArrayUnsigned()));
+               Convert.ToBase64String(parameters.Modulus.ToByteArrayUnsigned()),
+               Convert.ToBase64String(parameters.PublicExponent.ToByteArrayUnsigned()),
+                Convert.ToBase64String(parameters.P.ToByteArrayUnsigned()),
+                Convert.ToBase64String(parameters.Q.ToByteArrayUnsigned()),
+                Convert.ToBase64String(parameters.DP.ToByteArrayUnsigned()),
+                Convert.ToBase64String(parameters.DQ.ToByteArrayUnsigned()),
+                Convert.ToBase64String(parameters.QInv.ToByteArrayUnsigned()),
+                Convert.ToBase64String(parameters.Exponent.ToByteArrayUnsigned()));
         }
     }
 }
