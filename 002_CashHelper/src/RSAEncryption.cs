@@ -54,7 +54,7 @@ namespace Cash.Helper
             formatter.SetHashAlgorithm("SHA1");
             SHA1CryptoServiceProvider sha1 = new SHA1CryptoServiceProvider();
             byte[] data = sha1.ComputeHash(Encoding.UTF8.GetBytes(signStr));
-            return Convert.ToBase64String(formatter.CreateSignature(data)).ToString();
+            return Convert.ToBase64String(formatter.CreateSignature(data));
         }
 
         /// <summary>
