@@ -7,7 +7,7 @@ namespace Cash.Common
     {
         private const string WindowsXP = "5.1";
         private const string Windows7 = "6.1";
-        private static bool windwosSystem;
+        private static bool useTabTip;
 
         public static void PopupKeyBoard()
         {
@@ -17,13 +17,13 @@ namespace Cash.Common
             switch (os)
             {
                 case WindowsXP:
-                    windwosSystem = false;
+                    useTabTip = false;
                     break;
                 case Windows7:
-                    windwosSystem = true;
+                    useTabTip = true;
                     break;
                 default:
-                    windwosSystem = true;
+                    useTabTip = true;
                     break;
             }
             #region 已弹开的键盘处理：
@@ -42,7 +42,7 @@ namespace Cash.Common
             if (folder.Contains("Program Files (x86)"))
                 folder = folder.Replace("Program Files (x86)", "Program Files");
             string tabtip32 = "";
-            if (windwosSystem)
+            if (useTabTip)
                 tabtip32 = Path.Combine(folder, @"microsoft shared\ink\TabTip.exe");
             else
                 tabtip32 = folder.Substring(0, 1) + ":\\WINDOWS\\system32\\osk.exe";
