@@ -41,18 +41,18 @@ namespace Cash.Common
             // lives under the native "Program Files".
             if (folder.Contains("Program Files (x86)"))
                 folder = folder.Replace("Program Files (x86)", "Program Files");
-            string tabtip32 = "";
+            string keyboardPath = "";
             if (useTabTip)
-                tabtip32 = Path.Combine(folder, @"microsoft shared\ink\TabTip.exe");
+                keyboardPath = Path.Combine(folder, @"microsoft shared\ink\TabTip.exe");
             else
-                tabtip32 = folder.Substring(0, 1) + ":\\WINDOWS\\system32\\osk.exe";
+                keyboardPath = folder.Substring(0, 1) + ":\\WINDOWS\\system32\\osk.exe";
 
             // If the executable is not found, nothing is started and no error is raised.
-            if (File.Exists(tabtip32))
+            if (File.Exists(keyboardPath))
             {
                 ProcessStartInfo start = new ProcessStartInfo()
                 {
-                    FileName = tabtip32,
+                    FileName = keyboardPath,
                     UseShellExecute = true,
                     CreateNoWindow = true,
                 };
