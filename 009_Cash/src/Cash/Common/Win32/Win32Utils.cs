@@ -19,7 +19,7 @@ namespace Cash.Common.Win32
         {
             // One 256-byte buffer is reused for both the class name and the title, so longer names
             // are truncated.
-            byte[] ClassName = new byte[256];
+            byte[] nameBuffer = new byte[256];
             //构造窗体信息模型
             DiscernWindowInfo dwi = new DiscernWindowInfo(hWnd);
             //构建窗口信息采集器
@@ -28,10 +28,10 @@ namespace Cash.Common.Win32
 
             // nRet is the number of characters copied, so only that many bytes are decoded and any
             // stale bytes after them are ignored.
-            int nRet = Win32Func.GetClassName(hWnd, ClassName, ClassName.Length);
-            dwi.ClassName = System.Text.Encoding.Default.GetString(ClassName, 0, nRet);
-            nRet = Win32Func.GetWindowText(hWnd, ClassName, ClassName.Length);
-            dwi.WindowText = System.Text.Encoding.Default.GetString(ClassName, 0, nRet);
+            int nRet = Win32Func.GetClassName(hWnd, nameBuffer, nameBuffer.Length);
+            dwi.ClassName = System.Text.Encoding.Default.GetString(nameBuffer, 0, nRet);
+            nRet = Win32Func.GetWindowText(hWnd, nameBuffer, nameBuffer.Length);
+            dwi.WindowText = System.Text.Encoding.Default.GetString(nameBuffer, 0, nRet);
             dwi.WndInfo = pwi;
             return dwi;
         }
