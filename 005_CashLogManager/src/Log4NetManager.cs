@@ -63,13 +63,11 @@ namespace Cash.LogManager
             {
                 // The details string starts with a newline, so it begins on its own line after the
                 // extra message.
-                var beautyErrorMsg = BeautyErrorMsg(ex);
-                _logerror.ErrorFormat("【附加信息】: {0}{1}\r\n", info, beautyErrorMsg);
+                _logerror.ErrorFormat("【附加信息】: {0}{1}\r\n", info, BeautyErrorMsg(ex));
             }
             else if (string.IsNullOrEmpty(info) && ex != null)
             {
-                var beautyErrorMsg = BeautyErrorMsg(ex);
-                _logerror.Error(beautyErrorMsg);
+                _logerror.Error(BeautyErrorMsg(ex));
             }
         }
         /// <summary>
