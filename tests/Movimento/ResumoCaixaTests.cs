@@ -2,7 +2,7 @@ using Cash.Movimento.CaixaDiario.Relatorios;
 using Cash.Movimento.CartaoPrePago.Relatorios;
 using Xunit;
 
-namespace Enterprise.Tests.Movimento3
+namespace Enterprise.Tests.Movimento
 {
     // The closing figures of a till session (cash book and prepaid card), as their summary printers
     // (GeradorResumoCaixaDiario / GeradorResumoCartaoPrePago) compute them after filling the summary.
