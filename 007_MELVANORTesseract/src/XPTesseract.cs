@@ -4,7 +4,7 @@ namespace MELVANOR.Tesseract
 {
     public class XPTesseract
     {
-        public static string GetText(string tesspath, string imgurl)
+        public static string GetText(string tesspath, string imagePath)
         {
             string text = string.Empty;
             // Any failure, such as a bad data folder or unreadable image, leaves text empty;
@@ -13,7 +13,7 @@ namespace MELVANOR.Tesseract
             {
                 using (var engine = new TesseractEngine(tesspath, "eng", EngineMode.Default))
                 {
-                    using (var img = Pix.LoadFromFile(imgurl))
+                    using (var img = Pix.LoadFromFile(imagePath))
                     {
                         using (var page = engine.Process(img))
                         {
@@ -30,7 +30,7 @@ namespace MELVANOR.Tesseract
             return text;
         }
 
-        public static string GetText2(string tesspath, string imgurl)
+        public static string GetText2(string tesspath, string imagePath)
         {
             string text = string.Empty;
             try
@@ -44,7 +44,7 @@ namespace MELVANOR.Tesseract
                     // applies to this engine only; each call builds a fresh engine, and GetText is
                     // unaffected.
                     engine.SetVariable("tessedit_char_whitelist", "0123456789.");  // If digit only
-                    using (var img = Pix.LoadFromFile(imgurl))
+                    using (var img = Pix.LoadFromFile(imagePath))
                     {
                         using (var page = engine.Process(img))
                         {
