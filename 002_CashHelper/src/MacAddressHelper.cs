@@ -150,9 +150,9 @@ namespace Cash.Helper
                 {
                     if (adapter.NetworkInterfaceType != NetworkInterfaceType.Ethernet || adapter.GetPhysicalAddress().ToString().Length == 0) continue;
 
-                    var fRegistryKey = basePath + adapter.Id + @"\Connection";
+                    var connectionKeyPath = basePath + adapter.Id + @"\Connection";
                         
-                    var rk = Registry.LocalMachine.OpenSubKey(fRegistryKey, false);
+                    var rk = Registry.LocalMachine.OpenSubKey(connectionKeyPath, false);
                     if (rk == null) continue;
 
                     var pnpInstanceId = rk.GetValue("PnpInstanceID", "").ToString();
