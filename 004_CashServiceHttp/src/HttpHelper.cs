@@ -180,7 +180,7 @@ namespace Cash.Service.Http
         /// </summary>
         public static string HttpPost(string url, Dictionary<string, string> dic, int timeout = 10000)
         {
-            var retult = "";
+            var result = "";
             HttpWebRequest request = null;
             HttpWebResponse httpWebResponse = null;
             var date = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff");
@@ -214,10 +214,10 @@ namespace Cash.Service.Http
                 {
                     // Only this method trims the body; HttpGet and HttpPostAsync return it as
                     // read.
-                    retult = sr.ReadToEnd().Trim();
+                    result = sr.ReadToEnd().Trim();
                 }
-                Log4NetManager.WriteLog("【发起时间】" + date + "\n【请求地址】" + url + ";\n【请求参数】" + JsonConvert.SerializeObject(dic) + ";\n【响应数据】" + retult);
-                return retult;
+                Log4NetManager.WriteLog("【发起时间】" + date + "\n【请求地址】" + url + ";\n【请求参数】" + JsonConvert.SerializeObject(dic) + ";\n【响应数据】" + result);
+                return result;
             }
             catch (WebException ex)
             {
@@ -234,7 +234,7 @@ namespace Cash.Service.Http
                     request.Abort();
                 }
             }
-            return retult;
+            return result;
         }
 
         /// <summary>
@@ -252,7 +252,7 @@ namespace Cash.Service.Http
                 ServicePointManager.ServerCertificateValidationCallback =
                     new RemoteCertificateValidationCallback(CheckValidationResult);
             }
-            var retult = "";
+            var result = "";
             HttpWebRequest request = null;
             StreamReader reader = null;
             Stream readerStream = null;
@@ -270,8 +270,8 @@ namespace Cash.Service.Http
                 readerStream = httpWebResponse.GetResponseStream();
                 // The body is decoded as GB2312 whatever charset the response declares.
                 reader = new StreamReader(readerStream, Encoding.GetEncoding("GB2312"));
-                retult = reader.ReadToEnd();
-                Log4NetManager.WriteLog("【发起时间】" + date + "\n【请求地址】" + url + ";\n【响应数据】" + retult);
+                result = reader.ReadToEnd();
+                Log4NetManager.WriteLog("【发起时间】" + date + "\n【请求地址】" + url + ";\n【响应数据】" + result);
             }
             catch (WebException ex)
             {
@@ -297,7 +297,7 @@ namespace Cash.Service.Http
                 }
                 
             }
-            return retult;
+            return result;
         }
         /// <summary>
         /// 设置代理服务器
@@ -312,8 +312,7 @@ namespace Cash.Service.Http
                 {
                 	// Int32.Parse throws on a non-numeric or out-of-range port, which lands in the
                 	// catch below.
-                	WebProxy _webProxy = new WebProxy(GlobalData.Proxy_server,Int32.Parse(GlobalData.Proxy_server_port));
-                    request.Proxy = _webProxy;
+                	request.Proxy = new WebProxy(GlobalData.Proxy_server,Int32.Parse(GlobalData.Proxy_server_port));
                 }
                 catch (Exception ex)
                 {
@@ -367,15 +366,15 @@ namespace Cash.Service.Http
                 // an empty file.
                 size = stream.Read(buffer, 0, bufferSize);
                 // Drops a query string carried in fileName, e.g. "a.zip?v=2" becomes "a.zip".
-                var upLoadStream = new FileStream((path.Contains("?") ? path.Split('?')[0] : path), FileMode.Create);
+                var fileStream = new FileStream((path.Contains("?") ? path.Split('?')[0] : path), FileMode.Create);
                 while (size > 0)
                 {
-                    upLoadStream.Write(buffer, 0, size);
+                    fileStream.Write(buffer, 0, size);
                     size = stream.Read(buffer, 0, bufferSize);
                 }
 
                 stream.Close();
-                upLoadStream.Close();
+                fileStream.Close();
                 webResponse.Close();
                 // Returns true only after the whole body has been copied; any exception gives
                 // false and is logged.
