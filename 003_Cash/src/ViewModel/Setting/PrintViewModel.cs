@@ -930,13 +930,13 @@ namespace Cash.ViewModel.Setting
                 }
                 bitmap = new Bitmap(image);
                 SendBmpData = new byte[sendWidth * sendHeight / 8];
-                double num = 0.0;
-                double num2 = 0.0;
-                double num3 = 0.0;
+                double sumR = 0.0;
+                double sumG = 0.0;
+                double sumB = 0.0;
                 // The divisor is the padded area while the sums cover only real pixels, so padding
                 // pulls the averages down. For a 203 x 50 image the averages are scaled by 10150 /
                 // 11648.
-                double num4 = sendWidth * sendHeight;
+                double paddedArea = sendWidth * sendHeight;
                 byte[] array = new byte[sendWidth * sendHeight / 8];
                 for (int i = 0; i < image.Width; i++)
                 {
@@ -951,15 +951,15 @@ namespace Cash.ViewModel.Setting
                         r = pixel.R;
                         g = pixel.G;
                         b = pixel.B;
-                        num += r;
-                        num2 += g;
-                        num3 += b;
+                        sumR += r;
+                        sumG += g;
+                        sumB += b;
                     }
                 }
 
-                int r2 = (int)(num / num4);
-                int g2 = (int)(num2 / num4);
-                int b2 = (int)(num3 / num4);
+                int averageR = (int)(sumR / paddedArea);
+                int averageG = (int)(sumG / paddedArea);
+                int averageB = (int)(sumB / paddedArea);
                 // A pixel prints when its luminance is below the image's average luminance, so the
                 // threshold adapts to each image instead of being fixed.
                 for (int k = 0; k < image.Height; k++)
@@ -967,7 +967,7 @@ namespace Cash.ViewModel.Setting
                     for (int l = 0; l < image.Width; l++)
                     {
                         System.Drawing.Color pixel2 = bitmap.GetPixel(l, k);
-                        if (pixel2.R * 0.299 + pixel2.G * 0.587 + pixel2.B * 0.114 < r2 * 0.299 + g2 * 0.587 + b2 * 0.114)
+                        if (pixel2.R * 0.299 + pixel2.G * 0.587 + pixel2.B * 0.114 < averageR * 0.299 + averageG * 0.587 + averageB * 0.114)
                         {
                             // Each padded row holds sendWidth / 8 bytes, and column l lands in
                             // byte l / 8 at bit 7 - l % 8 (leftmost pixel in the high bit). With
