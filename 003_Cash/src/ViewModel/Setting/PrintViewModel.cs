@@ -201,9 +201,9 @@ namespace Cash.ViewModel.Setting
         }
 
         //记住选项
-        private void PrintEnterMethod(PrinterMode num)
+        private void PrintEnterMethod(PrinterMode printerMode)
         {
-            model = num;
+            model = printerMode;
         }
 
         /// <summary>
