@@ -374,8 +374,8 @@ namespace Cash.ViewModel.Setting
                 // printParam is replaced by the out value inside the lambda.
                 DispatcherHelper.CheckBeginInvokeOnUI(() =>
                 {
-                    bool ss= CheckPrintData(printModel,out printParam);
-                    if (ss)
+                    bool isValid= CheckPrintData(printModel,out printParam);
+                    if (isValid)
                     {
                         PrintTestWindow printtest = new PrintTestWindow();
                         if (printParam.print_type==1)//USB打印
