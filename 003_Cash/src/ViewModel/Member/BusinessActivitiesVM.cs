@@ -182,7 +182,7 @@ namespace Cash.ViewModel.Member
 				return result;
 			}
 			result = true;
-			int num = 0;
+			int max_discount_money = 0;
 			for (int i = 0; i < activity.activities_list.Count; i++)
 			{
 				string activity_no = activity.activities_list[i].activity_no;
@@ -247,16 +247,16 @@ namespace Cash.ViewModel.Member
 					}
 					// The largest available discount wins, with ties going to the later entry
 					// because of >=.
-					if (num == 0 && discount_money > 0 && model.Available)
+					if (max_discount_money == 0 && discount_money > 0 && model.Available)
 					{
-						num = discount_money;
+						max_discount_money = discount_money;
 						max_activity_no = activity_no;
 						max_serial_number = serial_number;
 						_maxModel = model;
 					}
-					if (discount_money >= num && model.Available)
+					if (discount_money >= max_discount_money && model.Available)
 					{
-						num = discount_money;
+						max_discount_money = discount_money;
 						max_activity_no = activity_no;
 						max_serial_number = serial_number;
 						_maxModel = model;
