@@ -235,8 +235,8 @@ namespace Cash.ViewModel.Member
 							model.IconHeight = 16.0;
 							model.ImagePath = GlobalData.Not_AVAILABLE_IMAGE_PATH;
 						}
-						double num4 = (double)money * Convert.ToDouble(100 - int.Parse(discount_detail)) / 100.0;
-						discount_money = Convert.ToInt32(Math.Round(num4, 1));
+						double raw_discount = (double)money * Convert.ToDouble(100 - int.Parse(discount_detail)) / 100.0;
+						discount_money = Convert.ToInt32(Math.Round(raw_discount, 1));
 						model.discount_money = discount_money;
 						break;
 					}
