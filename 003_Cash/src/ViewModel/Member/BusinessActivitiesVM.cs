@@ -267,9 +267,9 @@ namespace Cash.ViewModel.Member
 			// descending, behind the "no offer" entry.
 			if (RechargeInfoList.Count > 1)
 			{
-				List<MenberRechargeListModel> list = RechargeInfoList.ToList().Where((MenberRechargeListModel p) => p.Available && !string.IsNullOrEmpty(p.activity_no)).OrderByDescending((MenberRechargeListModel g) => g.discount_money)
+				List<MenberRechargeListModel> available_list = RechargeInfoList.ToList().Where((MenberRechargeListModel p) => p.Available && !string.IsNullOrEmpty(p.activity_no)).OrderByDescending((MenberRechargeListModel g) => g.discount_money)
 					.ToList();
-				List<MenberRechargeListModel> list2 = RechargeInfoList.ToList().Where((MenberRechargeListModel p) => !p.Available && !string.IsNullOrEmpty(p.activity_no)).OrderByDescending((MenberRechargeListModel g) => g.discount_money)
+				List<MenberRechargeListModel> unavailable_list = RechargeInfoList.ToList().Where((MenberRechargeListModel p) => !p.Available && !string.IsNullOrEmpty(p.activity_no)).OrderByDescending((MenberRechargeListModel g) => g.discount_money)
 					.ToList();
 				RechargeInfoList.ToList().ForEach(delegate(MenberRechargeListModel p)
 				{
@@ -278,16 +278,16 @@ namespace Cash.ViewModel.Member
 						RechargeInfoList.Remove(p);
 					}
 				});
-				if (list.Count() > 0)
+				if (available_list.Count() > 0)
 				{
-					list.ForEach(delegate(MenberRechargeListModel p)
+					available_list.ForEach(delegate(MenberRechargeListModel p)
 					{
 						RechargeInfoList.Add(p);
 					});
 				}
-				if (list2.Count() > 0)
+				if (unavailable_list.Count() > 0)
 				{
-					list2.ForEach(delegate(MenberRechargeListModel p)
+					unavailable_list.ForEach(delegate(MenberRechargeListModel p)
 					{
 						RechargeInfoList.Add(p);
 					});
