@@ -92,23 +92,23 @@ namespace Cash.Hook
                 MouseButtons button = MouseButtons.None;
                 switch (wParam)
                 {
-                    case 0x201:
+                    case WM_LBUTTONDOWN:
                         button = MouseButtons.Left;
                         break;
-                    case 0x204:
+                    case WM_RBUTTONDOWN:
                         button = MouseButtons.Right;
                         break;
-                    case 0x207:
+                    case WM_MBUTTONDOWN:
                         button = MouseButtons.Middle;
                         break;
                 }
                 int num = 0;
                 if (button != 0)
                 {
-                    // 515 and 518 are the left and right double-click codes. The switch above
+                    // These are the left and right double-click codes. The switch above
                     // never sets a button for them, so this branch is not reached from those
                     // codes.
-                    if (wParam == 515 || wParam == 518)
+                    if (wParam == WM_LBUTTONDBLCLK || wParam == WM_RBUTTONDBLCLK)
                     {
                         num = 2;
                     }
