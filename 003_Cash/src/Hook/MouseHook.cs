@@ -102,7 +102,7 @@ namespace Cash.Hook
                         button = MouseButtons.Middle;
                         break;
                 }
-                int num = 0;
+                int clicks = 0;
                 if (button != 0)
                 {
                     // These are the left and right double-click codes. The switch above
@@ -110,15 +110,15 @@ namespace Cash.Hook
                     // codes.
                     if (wParam == WM_LBUTTONDBLCLK || wParam == WM_RBUTTONDBLCLK)
                     {
-                        num = 2;
+                        clicks = 2;
                     }
                     else
                     {
-                        num = 1;
+                        clicks = 1;
                     }
                 }
                 MouseHookStruct mouseHookStruct = (MouseHookStruct)Marshal.PtrToStructure(lParam, typeof(MouseHookStruct));
-                MouseEventArgs mouseEventArgs = new MouseEventArgs(button, num, mouseHookStruct.pt.x, mouseHookStruct.pt.y, 0);
+                MouseEventArgs mouseEventArgs = new MouseEventArgs(button, clicks, mouseHookStruct.pt.x, mouseHookStruct.pt.y, 0);
                 if (mouseEventArgs.Button == MouseButtons.Left)
                 {
                     // Only button-down messages (0x201) reach this point, so one left click fires
