@@ -275,12 +275,12 @@ namespace Cash.ViewModel.Member
 
         string select_coupon_no;
         /// <summary>
-        /// str true keeps the current selection and falls back to select_coupon_no only when
-        /// nothing is selected. str false always looks up select_coupon_no.
+        /// confirmed true keeps the current selection and falls back to select_coupon_no only when
+        /// nothing is selected. confirmed false always looks up select_coupon_no.
         /// </summary>
-        private void ClickMethod(bool str)
+        private void ClickMethod(bool confirmed)
         {
-            if (str) {
+            if (confirmed) {
                 if (_selectValue == null && !string.IsNullOrEmpty(select_coupon_no))
                 {
                     _selectValue = RechargeInfoList.ToList().Find(p => { return select_coupon_no.Equals(p.coupon_no); });
@@ -292,7 +292,7 @@ namespace Cash.ViewModel.Member
             }
             // currentWin is set only in LoadedMethod, so this must run after the window has
             // loaded.
-            currentWin.DialogResult = str;
+            currentWin.DialogResult = confirmed;
             GlobalData.IsWindowVisual = false;
             currentWin?.Close();
         }

@@ -57,7 +57,7 @@ namespace Cash.ViewModel.Main.Cashier
 
        
 
-        private void ClickMethod(bool str)
+        private void ClickMethod(bool confirmed)
         {
             // Cleared before closing; CancelTrading_Closed clears it again, so both paths leave it
             // false.
@@ -66,7 +66,7 @@ namespace Cash.ViewModel.Main.Cashier
             try
             {
                 //关闭窗口
-                currentWin.DialogResult = str;
+                currentWin.DialogResult = confirmed;
                 currentWin?.Close();
             }
             catch (Exception ex)
