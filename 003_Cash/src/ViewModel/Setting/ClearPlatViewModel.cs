@@ -13,7 +13,6 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using HandyControl.Controls;
 using Cash.Views.Setting.ClearPlat;
-using CashControlHelper = HandyControl.Controls;
 
 namespace Cash.ViewModel.Setting
 {
@@ -64,7 +63,7 @@ namespace Cash.ViewModel.Setting
         /// <summary>
         /// 支付方式的内容
         /// </summary>
-        CashControlHelper.SimpleStackPanel mainWork;
+        SimpleStackPanel mainWork;
 
         /// <summary>
         /// 收款方式(显示界面+值)
@@ -114,13 +113,13 @@ namespace Cash.ViewModel.Setting
         /// <summary>
         /// 加载界面
         /// </summary>
-        private RelayCommand<CashControlHelper.SimpleStackPanel> _loadedCmd;
-        public RelayCommand<CashControlHelper.SimpleStackPanel> LoadedCmd
+        private RelayCommand<SimpleStackPanel> _loadedCmd;
+        public RelayCommand<SimpleStackPanel> LoadedCmd
         {
             get
             {
                 if (_loadedCmd == null)
-                    _loadedCmd = new RelayCommand<CashControlHelper.SimpleStackPanel>(
+                    _loadedCmd = new RelayCommand<SimpleStackPanel>(
                         (p) =>
                         {
                             LoadedMethod(p);
