@@ -297,25 +297,25 @@ namespace Cash.ViewModel.Setting.Print
         /// </summary>
         public bool IsPrint(PreStyle preStyle)
         {
-            PayConfigModel man = new PayMentBLL().Query();
+            PayConfigModel payConfig = new PayMentBLL().Query();
             if (preStyle == PreStyle.Pay)
             {
-                return man.receivable_printer;
+                return payConfig.receivable_printer;
             }
             else if (preStyle == PreStyle.Refund)
             {
-                return man.refund_printer;
+                return payConfig.refund_printer;
             }
             else if (preStyle == PreStyle.agent_order)
             {
-                return man.receivable_printer;
+                return payConfig.receivable_printer;
             }
             else if (preStyle == PreStyle.MemberBalance)
             {
-                return man.receivable_printer;
+                return payConfig.receivable_printer;
             }
 
-            return man.pre_print;
+            return payConfig.pre_print;
         }
 
         /// <summary> 打印方法 </summary>    
