@@ -1923,7 +1923,7 @@ namespace Cash.ViewModel.Setting.Print
                         SendMsg(type, (frontSegment ?? ""));
                         SendLineFeed(type, 1);  //换行
                     }
-                    else if ((int)d == 0)
+                    else if (d == 0)
                     {
                         // bq is what is left after the full segments. When the length is an exact
                         // multiple of 16, bq is 0 and no empty line is printed.
