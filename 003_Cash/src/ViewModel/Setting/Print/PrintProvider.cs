@@ -1925,12 +1925,12 @@ namespace Cash.ViewModel.Setting.Print
                     }
                     else if (d == 0)
                     {
-                        // bq is what is left after the full segments. When the length is an exact
-                        // multiple of 16, bq is 0 and no empty line is printed.
-                        int bq = str.Length - 16 * (i - 1);
-                        if (bq > 0)
+                        // remaining is what is left after the full segments. When the length is an exact
+                        // multiple of 16, remaining is 0 and no empty line is printed.
+                        int remaining = str.Length - 16 * (i - 1);
+                        if (remaining > 0)
                         {
-                            string lastSegment = str.Substring(16 * (i - 1), bq);
+                            string lastSegment = str.Substring(16 * (i - 1), remaining);
                             SendMsg(type, (lastSegment ?? ""));
                             SendLineFeed(type, 1);  //换行
                         }
