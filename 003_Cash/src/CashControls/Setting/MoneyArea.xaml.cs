@@ -108,7 +108,7 @@ namespace Cash.CashControls.Setting
         {
             // 61440 is SC_SIZE (0xF000); adding the direction value 1-8 picks the edge or corner,
             // so the system runs its own resize loop and the enum numbers must not change.
-            Win32Func.SendMessage(_HwndSource.Handle, (int)0x0112/*WM_SYSCOMMAND*/, (IntPtr)(61440 + (int)direction), IntPtr.Zero);
+            Win32Func.SendMessage(_HwndSource.Handle, 0x0112/*WM_SYSCOMMAND*/, (IntPtr)(61440 + (int)direction), IntPtr.Zero);
         }
 
         private void Window_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)

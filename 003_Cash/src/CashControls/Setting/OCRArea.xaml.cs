@@ -119,7 +119,7 @@ namespace Cash.CashControls.Setting
         {
             // 61440 is SC_SIZE; direction 1-8 is added to choose the edge, and the system then
             // tracks the mouse itself.
-            Win32Func.SendMessage(_HwndSource.Handle, (int)0x0112/*WM_SYSCOMMAND*/, (IntPtr)(61440 + (int)direction), IntPtr.Zero);
+            Win32Func.SendMessage(_HwndSource.Handle, 0x0112/*WM_SYSCOMMAND*/, (IntPtr)(61440 + (int)direction), IntPtr.Zero);
         }
 
         /// <summary>
