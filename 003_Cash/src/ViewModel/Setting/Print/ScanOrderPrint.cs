@@ -629,25 +629,25 @@ namespace Cash.ViewModel.Setting.Print
                 realTotal = ((decimal)(orderGoods.price * orderGoods.num) / 100).ToString("0.00");
             }
             int nameLength = GetCharCount(orderGoods.name);
-            int c14 = 14;
-            int c0 = 4;
+            int nameWidth = 14;
+            int numWidth = 4;
             if (is_ticket80)
             {
-                c14 = 28;
+                nameWidth = 28;
             }
             // The name column is padded to 14 or 28 columns. Longer names are not cut and push the
             // rest of the row right.
-            if (nameLength < c14)
+            if (nameLength < nameWidth)
             {
-                for (int i = 0; i < c14-nameLength; i++)
+                for (int i = 0; i < nameWidth-nameLength; i++)
                 {
                     sbName.Append(hollow);
                 }
 
             }
-            if (sbNum.Length < c0)
+            if (sbNum.Length < numWidth)
             {
-                for (int i = 0; i < c0 - sbNum.Length; i++)
+                for (int i = 0; i < numWidth - sbNum.Length; i++)
                 {
                     sbNum.Append(hollow);
                 }
@@ -682,23 +682,23 @@ namespace Cash.ViewModel.Setting.Print
             sbNum.Append(orderGoods.num.ToString());
             sbName.Append(orderGoods.name);
             int nameLength = GetCharCount(orderGoods.name);
-            int c14 = 14;
+            int nameWidth = 14;
             // The quantity column is wider on kitchen copies because there is no subtotal column.
-            int c0 = is_ticket80 ? 19: 16;
+            int numWidth = is_ticket80 ? 19: 16;
             if (is_ticket80)
             {
-                c14 = 28;
+                nameWidth = 28;
 
             }
-            if (nameLength<c14)
+            if (nameLength<nameWidth)
             {
-                for (int i = 0; i < c14- nameLength; i++)
+                for (int i = 0; i < nameWidth- nameLength; i++)
                 {
                     sbName.Append(hollow);
                 }
 
             }
-            for (int i = 0; i < c0 - sbNum.Length; i++)
+            for (int i = 0; i < numWidth - sbNum.Length; i++)
             {
                 sbNum.Append(hollow);
             }
