@@ -96,17 +96,17 @@ namespace Cash.ViewModel.Setting.Print
 			{
 				return false;
 			}
-			byte[] a1 = new byte[]{0x1b, 0x33, 0x00};
-			SendData(a1); //行距为0
-			byte[] a2 = new byte[]{0, 0, 0};
+			byte[] command = new byte[]{0x1b, 0x33, 0x00};
+			SendData(command); //行距为0
+			byte[] column = new byte[]{0, 0, 0};
 			// The width goes low byte first, then high byte; for example, 384 columns gives 128
 			// and 1.
-			a1 = new byte[]{0x1b, 0x2A, 33, (byte)(bmp.Width % 256), (byte)(bmp.Width / 256)};
+			command = new byte[]{0x1b, 0x2A, 33, (byte)(bmp.Width % 256), (byte)(bmp.Width / 256)};
 		    // One extra band is always sent, so a height that is an exact multiple of 24 still
 		    // ends with one blank band.
 		    for (int j = 0; j < bmp.Height / 24 + 1; j++)
 		    {
-		        SendData(a1);
+		        SendData(command);
 		        for (int i = 0; i < bmp.Width; i++)
 		        {
 		            for (int k = 0; k < 24; k++)
@@ -117,18 +117,18 @@ namespace Cash.ViewModel.Setting.Print
 		                {
 		                    // Each column holds three bytes of 8 vertical dots, with the top dot
 		                    // in the high bit.
-		                    a2[k / 8] += (byte)(128 >> (k % 8));
+		                    column[k / 8] += (byte)(128 >> (k % 8));
 		                }
 		            }
-		            SendData(a2);
+		            SendData(column);
 		            // The column buffer is reused, so it must be cleared before the next column is
 		            // built.
-		            a2[0] = 0;
-		            a2[1] = 0;
-		            a2[2] = 0;
+		            column[0] = 0;
+		            column[1] = 0;
+		            column[2] = 0;
 		        }
-		        a1 = new byte[]{0x0a};
-		        SendData(a1); //发送缓冲区打印并且输纸
+		        command = new byte[]{0x0a};
+		        SendData(command); //发送缓冲区打印并且输纸
 		    }
 		    SendData("\n\n");
 
