@@ -964,19 +964,19 @@ namespace Cash.ViewModel.Main
                                 vm.PayMethod();
                                 break;
                             case Model.Enum.ScanerStyle.MemberRecharge:
-                                var vm1 = ViewModelLocator.Instance.MemberScanVM;
-                                vm1.PayCodeInfo = data;
-                                vm1.PayMethod();
+                                var memberScanVM = ViewModelLocator.Instance.MemberScanVM;
+                                memberScanVM.PayCodeInfo = data;
+                                memberScanVM.PayMethod();
                                 break;
                             case Model.Enum.ScanerStyle.MemberRechargeQuery:
-                                var vm2 = ViewModelLocator.Instance.MemberHomeVM;
-                                vm2.MemberInfoTxt = data.code;
-                                vm2.QueryMemberInfoMethod();
+                                var memberHomeVM = ViewModelLocator.Instance.MemberHomeVM;
+                                memberHomeVM.MemberInfoTxt = data.code;
+                                memberHomeVM.QueryMemberInfoMethod();
                                 break;
                             case Model.Enum.ScanerStyle.MemberPay:
-                                var vm3 = ViewModelLocator.Instance.BalancePayScanVM;
-                                vm3.MemberCode = data.code;
-                                vm3.QueryMemberMethod();
+                                var balancePayScanVM = ViewModelLocator.Instance.BalancePayScanVM;
+                                balancePayScanVM.MemberCode = data.code;
+                                balancePayScanVM.QueryMemberMethod();
                                 break;
                             default:
                                 break;
