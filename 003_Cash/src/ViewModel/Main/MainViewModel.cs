@@ -1821,7 +1821,7 @@ namespace Cash.ViewModel.Main
             HotKeyModel model = hotKeyBLL.GetHotKey();
             // The region shortcut is not in RegisterHotKey's list; it only fires if it matches a
             // key registered there.
-            string multo = new DiscernBLL().QueryMultipleAreaInfo().shortcut_key;
+            string multipleAreaShortcut = new DiscernBLL().QueryMultipleAreaInfo().shortcut_key;
 
             if (!string.IsNullOrEmpty(model.visual))
             {
@@ -2036,9 +2036,9 @@ namespace Cash.ViewModel.Main
                 }
             }
 
-            if (!string.IsNullOrWhiteSpace(multo))
+            if (!string.IsNullOrWhiteSpace(multipleAreaShortcut))
             {
-                _contnet = multo;
+                _contnet = multipleAreaShortcut;
                 HotKeyHelper.GetKey(out _mk, out _key, _contnet);
                 if (e.HotKey.ModifierKeys == _mk && e.HotKey.Key == _key)
                 {
