@@ -689,11 +689,11 @@ namespace Cash.Discern
         private string Ocr3(string path)
         {
             string result = string.Empty;
-            using (var scope = new Tesseract.TesseractEngine(Application.StartupPath, "chi_sim",Tesseract.EngineMode.Default))
+            using (var engine = new Tesseract.TesseractEngine(Application.StartupPath, "chi_sim",Tesseract.EngineMode.Default))
             {
                 using (var img = Tesseract.Pix.LoadFromFile(path))
                 {
-                    using (var page = scope.Process(img))
+                    using (var page = engine.Process(img))
                     {
                         result = page.GetText();
                     }
@@ -701,13 +701,13 @@ namespace Cash.Discern
             }
             if (string.IsNullOrEmpty(result))
             {
-                using (var scope = new Tesseract.TesseractEngine(Application.StartupPath, "chi_sim", Tesseract.EngineMode.Default))
+                using (var engine = new Tesseract.TesseractEngine(Application.StartupPath, "chi_sim", Tesseract.EngineMode.Default))
                 {
-                    scope.DefaultPageSegMode = Tesseract.PageSegMode.SingleChar;
-                    scope.SetVariable("tessedit_char_whitelist", "0123456789.");
+                    engine.DefaultPageSegMode = Tesseract.PageSegMode.SingleChar;
+                    engine.SetVariable("tessedit_char_whitelist", "0123456789.");
                     using (var img = Tesseract.Pix.LoadFromFile(path))
                     {
-                        using (var page = scope.Process(img))
+                        using (var page = engine.Process(img))
                         {
                             result = page.GetText();
                         }
