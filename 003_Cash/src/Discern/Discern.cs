@@ -583,21 +583,21 @@ namespace Cash.Discern
             try
             {
                 WinVersion winversion = Cash.Helper.WindowHelper.GetVersionOS();
-                // On Windows 8 and 10 Ocr2 is always used. The chi_sim path (Ocr3) applies only on
+                // On Windows 8 and 10 OcrEnglish is always used. The chi_sim path (OcrChinese) applies only on
                 // other versions when chiDisturb is set.
                 if (winversion == WinVersion.WIN10 || winversion == WinVersion.WIN8)
                 {
-                    result = Ocr2(path);
+                    result = OcrEnglish(path);
                 }
                 else
                 {
                     if (GlobalData.discernParam.chiDisturb)
                     {
-                        result = Ocr3(path);
+                        result = OcrChinese(path);
                     }
                     else
                     {
-                        result = Ocr2(path);
+                        result = OcrEnglish(path);
                     }
                 }
             }
@@ -686,7 +686,7 @@ namespace Cash.Discern
         /// If the full-page pass returns nothing, it retries in single-character mode with only
         /// digits and "." allowed.
         /// </summary>
-        private string Ocr3(string path)
+        private string OcrChinese(string path)
         {
             string result = string.Empty;
             using (var engine = new Tesseract.TesseractEngine(Application.StartupPath, "chi_sim",Tesseract.EngineMode.Default))
@@ -717,7 +717,7 @@ namespace Cash.Discern
             return result;
         }
 
-        private string Ocr2(string path)
+        private string OcrEnglish(string path)
         {
             string result = MELVANOR.Tesseract.XPTesseract.GetText(Application.StartupPath, path);
             if (string.IsNullOrEmpty(result))
