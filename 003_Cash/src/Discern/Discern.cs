@@ -647,9 +647,9 @@ namespace Cash.Discern
                 // returned unchanged.
                 if (txt.Length >= 4)
                 {
-                    string txt1 = txt.Substring(0, txt.Length - 3);
-                    string txt2 = txt.Substring(txt1.Length + 1, 2);
-                    return txt1 + "." + txt2;
+                    string yuan = txt.Substring(0, txt.Length - 3);
+                    string cents = txt.Substring(yuan.Length + 1, 2);
+                    return yuan + "." + cents;
                 }
             }
             return txt;
