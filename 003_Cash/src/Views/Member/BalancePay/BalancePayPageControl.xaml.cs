@@ -33,11 +33,11 @@ namespace Cash.Views.Member.BalancePay
             {
                 // Typed amounts are capped at the member's points, e.g. with 500 points typing
                 // "50" then "1" gives 501 and is rejected.
-                var ss = Convert.ToInt32(ViewModelLocator.Instance.BalancePayVM.MemberInfo.score);
+                var memberScore = Convert.ToInt32(ViewModelLocator.Instance.BalancePayVM.MemberInfo.score);
                 var text = sender as TextBox;
                 // Only the new text is added to the end of the current text; a paste or a cursor
                 // in mid-text is not covered.
-                if (Convert.ToInt32(text.Text + e.Text) > ss)
+                if (Convert.ToInt32(text.Text + e.Text) > memberScore)
                 {
                     e.Handled = true;
                 }
