@@ -418,10 +418,10 @@ namespace Cash.ViewModel.Main.Application
         {
             T obj = default(T);
 
-            object obj1 = System.Windows.Application.Current.TryFindResource(key);
-            if (obj1 is T)
+            object resource = System.Windows.Application.Current.TryFindResource(key);
+            if (resource is T)
             {
-                obj = (T)obj1;
+                obj = (T)resource;
                 return obj;
             }
             return obj;
