@@ -1200,8 +1200,8 @@ namespace Cash.ViewModel.Member.BalancePay
 
                     // Points must be an exact multiple of the threshold. Example: use_threshold
                     // 100 rejects 250 (remainder 50) and accepts 200.
-                    int retu = user_score % use_threshold;
-                    if (retu > 0)
+                    int remainder = user_score % use_threshold;
+                    if (remainder > 0)
                     {
                         ScoreBorderBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF0000"));
                         MessageControlManager.Show($"请输入{use_threshold}的整数倍积分", GlobalData.MinorToken);
