@@ -265,7 +265,7 @@ namespace Cash.OrderManager
         {
             var printBll = new PrinterConfigBLL();
             var printDefault = printBll.GetDefaultPrinter();
-            if (printDefault.print_type == 0) return;
+            if (printDefault.print_type == (int)Cash.Model.Enum.PrinterType.Default) return;
 
             var printModel = printBll.GetScanInfo();
             if (!printModel.is_scancode_settle && !printModel.is_scancode_kitchen) return;

@@ -927,7 +927,7 @@ namespace Cash.ViewModel.ChangeShifts
             // The printer config is read again here rather than taken from InitData, so a change
             // made in settings since then is used. Print type 0 means no printer has been set up.
             var printerConfigInfo = new PrinterConfigBLL().Query();
-            if (printerConfigInfo?.print_type == 0)
+            if (printerConfigInfo?.print_type == (int)PrinterType.Default)
             {
                 MessageControlManager.Show("请先设置打印机", GlobalData.MinorToken);
                 return;
@@ -1064,7 +1064,7 @@ namespace Cash.ViewModel.ChangeShifts
         /// <param name="isClear">为true时不清零，false：处理交班操作并清零</param>
         public void PrintDetailMethod(bool isClear = true)
         {
-            if (new PrinterConfigBLL().Query()?.print_type == 0)
+            if (new PrinterConfigBLL().Query()?.print_type == (int)PrinterType.Default)
             {
                 MessageControlManager.Show("请先设置打印机", GlobalData.MinorToken);
                 return;
@@ -1112,7 +1112,7 @@ namespace Cash.ViewModel.ChangeShifts
         {
             // Same rule as the detail print: print type 0 means there is no printer, so neither a
             // print nor a handover happens. SuccessionMethod then silently skips clearing.
-            if (new PrinterConfigBLL().Query()?.print_type == 0)
+            if (new PrinterConfigBLL().Query()?.print_type == (int)PrinterType.Default)
             {
                 MessageControlManager.Show("请先设置打印机", GlobalData.MinorToken);
                 return;
@@ -1250,7 +1250,7 @@ namespace Cash.ViewModel.ChangeShifts
                 shiftsTicket.Show();
                 // Type 1 prints windows to a named printer, page by page; any other type sends the
                 // ticket's plain text to the default text print path.
-                if (printerConfigInfo.print_type == 1)
+                if (printerConfigInfo.print_type == (int)PrinterType.USB)
                 {
                     new PrintProvider().PrintWindow(shiftsTicket, "交班信息", printerConfigInfo.print_name);
 

@@ -243,7 +243,7 @@ namespace Cash.ViewModel.ChangeShifts
             // A print_type of 0 means no printer is configured, and the user is told so. If Query
             // returns null the comparison is false, so printing goes ahead without a
             // configuration.
-            if (printerConfig?.print_type == 0)
+            if (printerConfig?.print_type == (int)PrinterType.Default)
             {
                 // Message shown in the minor window through its token, because this screen runs
                 // inside that window.

@@ -373,7 +373,7 @@ namespace Cash.ViewModel.FloatingWin
                 TradeResultsVis = print.Query().receivable_printer;
                 var printBll = new PrinterConfigBLL();
                 PrinterConfigModel printerModel = printBll.GetDefaultPrinter();
-                if (printerModel == null || printerModel.print_type == 0)
+                if (printerModel == null || printerModel.print_type == (int)PrinterType.Default)
                 {
                     TradeResultsVis = false;
                 }

@@ -381,7 +381,7 @@ namespace Cash.ViewModel.Member
             Model.PCModel.PrinterConfigModel printerConfig = new PrinterConfigBLL().Query();
             // A print_type of 0 means no printer is configured, and printing stops here. When
             // Query returns null, the comparison is false and printing goes ahead.
-            if (printerConfig?.print_type == 0)
+            if (printerConfig?.print_type == (int)PrinterType.Default)
             {
                 MessageControlManager.Show("请先设置打印机", GlobalData.MinorToken);
                 return;

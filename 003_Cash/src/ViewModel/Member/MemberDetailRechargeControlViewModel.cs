@@ -456,7 +456,7 @@ namespace Cash.ViewModel.Member
             var printer = new Core.Database.BLL.PrinterConfigBLL().Query();
             // A missing printer config gives null, and null == 0 is false, so printing goes ahead;
             // only an explicit print_type of 0 stops it.
-            if (printer?.print_type == 0)
+            if (printer?.print_type == (int)PrinterType.Default)
             {
                 MessageControlManager.Show("请先设置打印机", GlobalData.MinorToken);
                 return;

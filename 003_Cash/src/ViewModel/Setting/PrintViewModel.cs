@@ -378,23 +378,23 @@ namespace Cash.ViewModel.Setting
                     if (isValid)
                     {
                         PrintTestWindow printtest = new PrintTestWindow();
-                        if (printParam.print_type==1)//USB打印
+                        if (printParam.print_type==(int)PrinterType.USB)//USB打印
                         {
                             USBPrintTest( printtest, printParam);
                         }
-                        else if (printParam.print_type == 2)
+                        else if (printParam.print_type == (int)PrinterType.NetWork)
                         {
                             NetPrintTest(printParam);
                         }
-                        else if (printParam.print_type == 3)//串口
+                        else if (printParam.print_type == (int)PrinterType.SeriapPort)//串口
                         {
                             SerialPrintTest(printParam);
                         }
-                        else if (printParam.print_type == 4)//并口
+                        else if (printParam.print_type == (int)PrinterType.LPT)//并口
                         {
                             LptPrintTest(printParam);
                         }
-                        else if (printParam.print_type == 5)//驱动自由打印
+                        else if (printParam.print_type == (int)PrinterType.DriveFree)//驱动自由打印
                         {
                             DriverFreePrintTest();
                         }

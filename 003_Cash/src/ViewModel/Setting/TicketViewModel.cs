@@ -1448,7 +1448,7 @@ namespace Cash.ViewModel.Setting
             }
             PrinterConfigModel printerConfig = new PrinterConfigBLL().Query();
             // With print_type 1 the blank-line option is hidden. Any other print type shows it.
-            if (printerConfig.print_type == 1)
+            if (printerConfig.print_type == (int)PrinterType.USB)
             {
                 //系统打印方式下,LeaveBlankVisibility可见性修改为collpased
                 LeaveBlankVisibility = System.Windows.Visibility.Collapsed;

@@ -370,7 +370,7 @@ namespace Cash.ViewModel.Detail.PreDetail
 
         private void PrintMethod()
         {
-            if (new PrinterConfigBLL().Query()?.print_type == 0)
+            if (new PrinterConfigBLL().Query()?.print_type == (int)PrinterType.Default)
             {
                 MessageControlManager.Show("请先设置打印机", GlobalData.MinorToken);
                 return;

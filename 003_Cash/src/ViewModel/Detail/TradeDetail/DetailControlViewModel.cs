@@ -474,7 +474,7 @@ namespace Cash.ViewModel.Detail.TradeDetail
             // prints. If the query returns null, the comparison is false and printing goes ahead.
             PrinterConfigBLL bll = new PrinterConfigBLL();
 
-            if (bll.Query()?.print_type == 0)
+            if (bll.Query()?.print_type == (int)PrinterType.Default)
             {
                 MessageControlManager.Show("请先设置打印机", GlobalData.MinorToken);
                 return;

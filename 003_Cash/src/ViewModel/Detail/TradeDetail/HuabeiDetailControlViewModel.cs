@@ -374,7 +374,7 @@ namespace Cash.ViewModel.Detail.TradeDetail
         private void PrintMethod()
         {
             PrinterConfigBLL bll = new PrinterConfigBLL();
-            if (bll.Query()?.print_type == 0)
+            if (bll.Query()?.print_type == (int)PrinterType.Default)
             {
                 MessageControlManager.Show("请先设置打印机", GlobalData.MinorToken);
                 return;

@@ -299,7 +299,7 @@ namespace Cash.ViewModel.Detail.TradeDetail
         {
             // A print_type of zero means no printer is set; a null config skips this check and
             // goes on to print.
-            if (new PrinterConfigBLL().Query()?.print_type == 0)
+            if (new PrinterConfigBLL().Query()?.print_type == (int)PrinterType.Default)
             {
                 MessageControlManager.Show("请先设置打印机", GlobalData.MinorToken);
                 return;
