@@ -45,7 +45,7 @@ namespace Cash.Views.ChangeShifts
         {
             // A width of zero selects the narrow 190 layout; any other value gives 280.
             var page_tmp = new TicketConfigBLL().Query(PreStyle.InvoiceSmallTicket);
-            if (page_tmp.ticket_print_width == 0)
+            if (page_tmp.ticket_print_width == (int)PrintPanelWidth.mm58)
             {
                 this.Width = 190;
             }

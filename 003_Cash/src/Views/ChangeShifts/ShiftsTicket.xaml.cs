@@ -83,7 +83,7 @@ namespace Cash.Views.ChangeShifts
                 bool enableprint80 = false;
                 // A width setting of 0 means the 58 mm layout; any other value gives the 80 mm
                 // layout.
-                if (new TicketConfigBLL().Query(Model.Enum.PreStyle.collection).ticket_print_width == 0)
+                if (new TicketConfigBLL().Query(Model.Enum.PreStyle.collection).ticket_print_width == (int)Model.Enum.PrintPanelWidth.mm58)
                 {
                     // 190 matches the Width set in the XAML.
                     this.Width = 190;
@@ -846,7 +846,7 @@ namespace Cash.Views.ChangeShifts
         /// </summary>
         private void AdaptivePrinter()
         {
-            if (new TicketConfigBLL().Query(Model.Enum.PreStyle.collection).ticket_print_width == 0)
+            if (new TicketConfigBLL().Query(Model.Enum.PreStyle.collection).ticket_print_width == (int)Model.Enum.PrintPanelWidth.mm58)
             {
                 this.Width = 190;
             }

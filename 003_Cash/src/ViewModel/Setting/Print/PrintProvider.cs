@@ -323,7 +323,7 @@ namespace Cash.ViewModel.Setting.Print
         {
             // ticket_print_width 1 is treated as 80 mm. This field chooses the divider length used
             // by the text printing paths.
-            is_ticket80 = ticket.ticket_print_width == 1;
+            is_ticket80 = ticket.ticket_print_width == (int)PrintPanelWidth.mm80;
             bool status = false;  //打印机状态
             #region WPF构建小票
             try
@@ -405,7 +405,7 @@ namespace Cash.ViewModel.Setting.Print
 
         private bool MemberPrintMethod(MemberTradeDetailModel data, TicketInfoModel ticket, int count = 1, int order = 1)
         {
-            is_ticket80 = ticket.ticket_print_width == 1;
+            is_ticket80 = ticket.ticket_print_width == (int)PrintPanelWidth.mm80;
             bool status = false;  //打印机状态
             #region WPF构建小票
             try

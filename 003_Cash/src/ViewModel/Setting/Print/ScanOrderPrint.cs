@@ -56,7 +56,7 @@ namespace Cash.ViewModel.Setting.Print
             allPrinter = printerAll.Where(c => info.bill_type == 0 ? c.is_scancode_settle : c.is_scancode_kitchen).ToList();
             var ticketModel = new TicketConfigBLL().Query(PreStyle.scanOrderPrinter);
             // A ticket_print_width of 1 selects the 80 mm layout; any other value selects 58 mm.
-            is_ticket80 = ticketModel.ticket_print_width == 1;
+            is_ticket80 = ticketModel.ticket_print_width == (int)PrintPanelWidth.mm80;
             var thread = new Thread(StartPrint);
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();

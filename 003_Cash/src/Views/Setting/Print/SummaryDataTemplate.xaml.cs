@@ -241,7 +241,7 @@ namespace Cash.Views.Setting.Print
             bool is80WdithPrint = false;
 
             TicketInfoModel ticket_models = new TicketConfigBLL().Query(Cash.Model.Enum.PreStyle.ticketCenter);
-            if (ticket_models.ticket_print_width == 1)
+            if (ticket_models.ticket_print_width == (int)Cash.Model.Enum.PrintPanelWidth.mm80)
             {
                 this.Width = 280;//宽度80毫米
                 is80WdithPrint = true;
