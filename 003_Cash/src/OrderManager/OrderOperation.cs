@@ -75,7 +75,7 @@ namespace Cash.OrderManager
                 // Only the database work and the flag decisions happen under the lock. Polling,
                 // printing and voice run afterwards, so the lock is held briefly.
                 var payConfig = payMentBLL.Query();
-                if (model.order_type == 1)//支付
+                if (model.order_type == (int)OrderType.Normal_pay_flowWater)//支付
                 {
                     #region 支付
                     if (payConfig.receivable_printer)
@@ -91,7 +91,7 @@ namespace Cash.OrderManager
                     }
                     #endregion
                 }
-                else if (model.order_type == 2)//退款
+                else if (model.order_type == (int)OrderType.Normal_refund_flowWater)//退款
                 {
                     #region 退款
                     if (payConfig.refund_printer)
@@ -108,7 +108,7 @@ namespace Cash.OrderManager
                     }
                     #endregion
                 }
-                else if (model.order_type == 3)//预授权
+                else if (model.order_type == (int)OrderType.PrePay)//预授权
                 {
                     #region 预授权
                     if (payConfig.pre_print)
@@ -248,13 +248,13 @@ namespace Cash.OrderManager
                     {
                         switch (model.order_type)
                         {
-                            case 1:
+                            case (int)OrderType.Normal_pay_flowWater:
                                 infoModel.PayStatusStr = "收款";
                                 break;
-                            case 2:
+                            case (int)OrderType.Normal_refund_flowWater:
                                 infoModel.PayStatusStr = "退款";
                                 break;
-                            case 3:
+                            case (int)OrderType.PrePay:
                                 // Pre-authorisation shows the PreauthStatus description. Order
                                 // types other than 1 to 3 leave PayStatusStr unset.
                                 infoModel.PayStatusStr = StringHelper.GetEnumDesc(model.PreauthStatus);
@@ -283,7 +283,7 @@ namespace Cash.OrderManager
                 // but is only reached when a detail was found.
                 if (GlobalData.PayConfigModel.voice_status)
                 {
-                    if (model.order_type != 3)
+                    if (model.order_type != (int)OrderType.PrePay)
                         Play(model);
                     else
                         PrePlay(model);
@@ -328,19 +328,19 @@ namespace Cash.OrderManager
             // types end up with an empty list.
             if (!isOem)
             {
-                if (model.order_type == 1)
+                if (model.order_type == (int)OrderType.Normal_pay_flowWater)
                 {
                     play.Add(new PlayStruct() { msg = "扫呗到账" });
                     play.Add(new PlayStruct() { msg = model.total_fee, is_money = true });
                 }
-                else if (model.order_type == 2)
+                else if (model.order_type == (int)OrderType.Normal_refund_flowWater)
                 {
                     play.Add(new PlayStruct() { msg = "扫呗退款成功" });
                 }
             }
             else
             {
-                if (model.order_type == 1)
+                if (model.order_type == (int)OrderType.Normal_pay_flowWater)
                 {
                     if (File.Exists(PathHelper.BrandDownLoadPath))
                     {
@@ -350,7 +350,7 @@ namespace Cash.OrderManager
                     play.Add(new PlayStruct() { msg = "收款" });
                     play.Add(new PlayStruct() { msg = model.total_fee, is_money = true });
                 }
-                else if (model.order_type == 2)
+                else if (model.order_type == (int)OrderType.Normal_refund_flowWater)
                 {
 
                     if (File.Exists(PathHelper.BrandDownLoadPath))
