@@ -1273,7 +1273,7 @@ namespace Cash.ViewModel.Setting
                 this.TickMchName = this.ticketConfigObject.merchant_custom_name;
 
                 this.QrCodeDisplay = System.Windows.Visibility.Visible;
-                if (this.ticketConfigObject.is_qrcode == 1)
+                if (this.ticketConfigObject.is_qrcode == (int)QueryMethod.enable)
                 {
                     this.Order_qrcode_switch = true;
                 }
