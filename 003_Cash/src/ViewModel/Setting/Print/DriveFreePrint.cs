@@ -48,21 +48,21 @@ namespace Cash.ViewModel.Setting.Print
             byte[] datas = new byte[] { };
             StreamReader sr = new StreamReader(GlobalData.PRINT_QRCODE);
             sr.Close();
-            // Image.FromFile keeps the file locked until n is disposed further below.
-            Image n = Image.FromFile(GlobalData.PRINT_QRCODE);
-            UInt32 width = (UInt32)n.Width;
-            UInt32 height = (UInt32)n.Height;
+            // Image.FromFile keeps the file locked until image is disposed further below.
+            Image image = Image.FromFile(GlobalData.PRINT_QRCODE);
+            UInt32 width = (UInt32)image.Width;
+            UInt32 height = (UInt32)image.Height;
             // Width and height are rounded up to multiples of 8 so that every raster row fills
             // whole bytes; for example, 121 becomes 128.
-            if (n.Height % 8 != 0)
+            if (image.Height % 8 != 0)
             {
                 height = height + 8 - (height % 8);
             }
-            if (n.Width % 8 != 0)
+            if (image.Width % 8 != 0)
             {
                 width = width + 8 - (width % 8);
             }
-            Bitmap b = new Bitmap(n);
+            Bitmap bitmap = new Bitmap(image);
             datas = new byte[(width / 8) * height];
             double r = 0, g = 0, bb = 0;
             double pr = 0, pg = 0, pb = 0;
@@ -70,15 +70,15 @@ namespace Cash.ViewModel.Setting.Print
             // The area uses the padded size, so the averages come out a little darker than the
             // true image mean.
             area = width * height;
-            for (int i = 0; i < n.Width; i++)
+            for (int i = 0; i < image.Width; i++)
             {
                 int A = 0;
                 int R = 0;
                 int G = 0;
                 int B = 0;
-                for (int j = 0; j < n.Height; j++)
+                for (int j = 0; j < image.Height; j++)
                 {
-                    Color pixel = b.GetPixel(i, j);
+                    Color pixel = bitmap.GetPixel(i, j);
                     A = pixel.A;
                     R = pixel.R;
                     G = pixel.G;
@@ -93,11 +93,11 @@ namespace Cash.ViewModel.Setting.Print
             bb = (Int32)(pb / area);
             // A pixel is set black when its luma (0.299R+0.587G+0.114B) is below the image's
             // average luma.
-            for (int ih = 0; ih < n.Height; ih++)
+            for (int ih = 0; ih < image.Height; ih++)
             {
-                for (int iw = 0; iw < n.Width; iw++)
+                for (int iw = 0; iw < image.Width; iw++)
                 {
-                    Color pixel = b.GetPixel(iw, ih);
+                    Color pixel = bitmap.GetPixel(iw, ih);
                     if (((pixel.R * 0.299) + (pixel.G * 0.587) + (pixel.B * 0.114)) < ((r * 0.299) + (g * 0.587) + (bb * 0.114)))
                     {
                         // The row stride is width/8 bytes, and the bit is taken from the mask
@@ -106,8 +106,8 @@ namespace Cash.ViewModel.Setting.Print
                     }
                 }
             }
-            n.Dispose();
-            b.Dispose();
+            image.Dispose();
+            bitmap.Dispose();
 
             //打印头
             byte[] datasN = { 0x1B, 0x40, 0x1D, 0x76, 0x30 };
