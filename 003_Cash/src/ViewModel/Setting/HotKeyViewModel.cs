@@ -633,8 +633,7 @@ namespace Cash.ViewModel.Setting
         /// </summary>
         private List<string> GetList()
         {
-            List<string> aList = new List<string>() { _showPay, _refund, _detail, _worksettlement, _printeragain, _prelicensing, _handoverout, _printstatic, _printdetail, _printlasthand, _simpleCash, _memberPay, _memberRecharge, _memberPayDetail, _memberRechargeDetail };
-            return aList;
+            return new List<string>() { _showPay, _refund, _detail, _worksettlement, _printeragain, _prelicensing, _handoverout, _printstatic, _printdetail, _printlasthand, _simpleCash, _memberPay, _memberRecharge, _memberPayDetail, _memberRechargeDetail };
         }
 
         /// <summary>
