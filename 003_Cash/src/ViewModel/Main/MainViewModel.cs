@@ -2265,8 +2265,7 @@ namespace Cash.ViewModel.Main
                     // With no owner window the dialog is centred on the screen.
                     windows.WindowStartupLocation = WindowStartupLocation.CenterScreen;
                 }
-                bool result = (bool)windows.ShowDialog();
-                return result;
+                return (bool)windows.ShowDialog();
             }
 
             return true;
