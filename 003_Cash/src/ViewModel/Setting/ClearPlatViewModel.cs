@@ -256,8 +256,7 @@ namespace Cash.ViewModel.Setting
                     {
                         // The control's own ValidateResult is returned as-is, so its message
                         // reaches the user unchanged.
-                        var validateFalse = validateResults.Find(a => !a.result);
-                        return validateFalse;
+                        return validateResults.Find(a => !a.result);
                     }
                     var validatePaytype = recordingContols.Select(a => a.PayType).ToList();
                     if (validatePaytype.AsEnumerable().GroupBy(i => i).Any(g => g.Count() > 1))
