@@ -201,7 +201,7 @@ namespace Cash.ViewModel.Member.Refund
                 duration = 3000;
             }
             // Initial display, e.g. 3000 ms gives "3.0".
-            CurrentPageTime = ((double)duration / (double)1000).ToString("0.0");
+            CurrentPageTime = ((double)duration / 1000).ToString("0.0");
             isBack = false;
             isEsc = false;
 
@@ -261,7 +261,7 @@ namespace Cash.ViewModel.Member.Refund
 
             DispatcherHelper.CheckBeginInvokeOnUI(() =>
             {
-                CurrentPageTime = ((double)duration / (double)1000).ToString("0.0");
+                CurrentPageTime = ((double)duration / 1000).ToString("0.0");
             });
         }
 
