@@ -434,9 +434,9 @@ namespace Cash.ViewModel.Member
             // The refund page is opened before its view model is filled, so OutTradeNumber is set
             // on the instance the page is already showing.
             ViewModelLocator.Instance.MainVM.OpenRefundPageMethod(true);
-            var vrm = ViewModelLocator.Instance.RefundPageVM;
-            vrm.OutTradeNumber = Member_trade_no;
-            vrm.OpenRefundPaenlMethod(() => {
+            var refundVM = ViewModelLocator.Instance.RefundPageVM;
+            refundVM.OutTradeNumber = Member_trade_no;
+            refundVM.OpenRefundPaenlMethod(() => {
                 ViewModelLocator.Instance.MainVM.OpenMinorWinMethod(Model.Enum.MenuType.Vip_RechargeDetail);
             });
             // Closing happens last so the refund page already holds the trade number when this
