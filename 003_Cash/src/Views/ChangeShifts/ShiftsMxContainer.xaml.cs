@@ -44,8 +44,8 @@ namespace Cash.Views.ChangeShifts
         private void AdaptivePrinter()
         {
             // A width of zero selects the narrow 190 layout; any other value gives 280.
-            var page_tmp = new TicketConfigBLL().Query(PreStyle.InvoiceSmallTicket);
-            if (page_tmp.ticket_print_width == (int)PrintPanelWidth.mm58)
+            var ticketConfig = new TicketConfigBLL().Query(PreStyle.InvoiceSmallTicket);
+            if (ticketConfig.ticket_print_width == (int)PrintPanelWidth.mm58)
             {
                 this.Width = 190;
             }
