@@ -583,21 +583,21 @@ namespace Cash.Discern
             try
             {
                 WinVersion winversion = Cash.Helper.WindowHelper.GetVersionOS();
-                // On Windows 8 and 10 Ocr2 is always used. The chi_sim path (Ocr3) applies only on
+                // On Windows 8 and 10 OcrEnglish is always used. The chi_sim path (OcrChinese) applies only on
                 // other versions when chiDisturb is set.
                 if (winversion == WinVersion.WIN10 || winversion == WinVersion.WIN8)
                 {
-                    result = Ocr2(path);
+                    result = OcrEnglish(path);
                 }
                 else
                 {
                     if (GlobalData.discernParam.chiDisturb)
                     {
-                        result = Ocr3(path);
+                        result = OcrChinese(path);
                     }
                     else
                     {
-                        result = Ocr2(path);
+                        result = OcrEnglish(path);
                     }
                 }
             }
@@ -647,9 +647,9 @@ namespace Cash.Discern
                 // returned unchanged.
                 if (txt.Length >= 4)
                 {
-                    string txt1 = txt.Substring(0, txt.Length - 3);
-                    string txt2 = txt.Substring(txt1.Length + 1, 2);
-                    return txt1 + "." + txt2;
+                    string yuan = txt.Substring(0, txt.Length - 3);
+                    string cents = txt.Substring(yuan.Length + 1, 2);
+                    return yuan + "." + cents;
                 }
             }
             return txt;
@@ -686,14 +686,14 @@ namespace Cash.Discern
         /// If the full-page pass returns nothing, it retries in single-character mode with only
         /// digits and "." allowed.
         /// </summary>
-        private string Ocr3(string path)
+        private string OcrChinese(string path)
         {
             string result = string.Empty;
-            using (var scope = new Tesseract.TesseractEngine(Application.StartupPath, "chi_sim",Tesseract.EngineMode.Default))
+            using (var engine = new Tesseract.TesseractEngine(Application.StartupPath, "chi_sim",Tesseract.EngineMode.Default))
             {
                 using (var img = Tesseract.Pix.LoadFromFile(path))
                 {
-                    using (var page = scope.Process(img))
+                    using (var page = engine.Process(img))
                     {
                         result = page.GetText();
                     }
@@ -701,13 +701,13 @@ namespace Cash.Discern
             }
             if (string.IsNullOrEmpty(result))
             {
-                using (var scope = new Tesseract.TesseractEngine(Application.StartupPath, "chi_sim", Tesseract.EngineMode.Default))
+                using (var engine = new Tesseract.TesseractEngine(Application.StartupPath, "chi_sim", Tesseract.EngineMode.Default))
                 {
-                    scope.DefaultPageSegMode = Tesseract.PageSegMode.SingleChar;
-                    scope.SetVariable("tessedit_char_whitelist", "0123456789.");
+                    engine.DefaultPageSegMode = Tesseract.PageSegMode.SingleChar;
+                    engine.SetVariable("tessedit_char_whitelist", "0123456789.");
                     using (var img = Tesseract.Pix.LoadFromFile(path))
                     {
-                        using (var page = scope.Process(img))
+                        using (var page = engine.Process(img))
                         {
                             result = page.GetText();
                         }
@@ -717,7 +717,7 @@ namespace Cash.Discern
             return result;
         }
 
-        private string Ocr2(string path)
+        private string OcrEnglish(string path)
         {
             string result = MELVANOR.Tesseract.XPTesseract.GetText(Application.StartupPath, path);
             if (string.IsNullOrEmpty(result))

@@ -964,19 +964,19 @@ namespace Cash.ViewModel.Main
                                 vm.PayMethod();
                                 break;
                             case Model.Enum.ScanerStyle.MemberRecharge:
-                                var vm1 = ViewModelLocator.Instance.MemberScanVM;
-                                vm1.PayCodeInfo = data;
-                                vm1.PayMethod();
+                                var memberScanVM = ViewModelLocator.Instance.MemberScanVM;
+                                memberScanVM.PayCodeInfo = data;
+                                memberScanVM.PayMethod();
                                 break;
                             case Model.Enum.ScanerStyle.MemberRechargeQuery:
-                                var vm2 = ViewModelLocator.Instance.MemberHomeVM;
-                                vm2.MemberInfoTxt = data.code;
-                                vm2.QueryMemberInfoMethod();
+                                var memberHomeVM = ViewModelLocator.Instance.MemberHomeVM;
+                                memberHomeVM.MemberInfoTxt = data.code;
+                                memberHomeVM.QueryMemberInfoMethod();
                                 break;
                             case Model.Enum.ScanerStyle.MemberPay:
-                                var vm3 = ViewModelLocator.Instance.BalancePayScanVM;
-                                vm3.MemberCode = data.code;
-                                vm3.QueryMemberMethod();
+                                var balancePayScanVM = ViewModelLocator.Instance.BalancePayScanVM;
+                                balancePayScanVM.MemberCode = data.code;
+                                balancePayScanVM.QueryMemberMethod();
                                 break;
                             default:
                                 break;
@@ -1821,7 +1821,7 @@ namespace Cash.ViewModel.Main
             HotKeyModel model = hotKeyBLL.GetHotKey();
             // The region shortcut is not in RegisterHotKey's list; it only fires if it matches a
             // key registered there.
-            string multo = new DiscernBLL().QueryMultipleAreaInfo().shortcut_key;
+            string multipleAreaShortcut = new DiscernBLL().QueryMultipleAreaInfo().shortcut_key;
 
             if (!string.IsNullOrEmpty(model.visual))
             {
@@ -2036,9 +2036,9 @@ namespace Cash.ViewModel.Main
                 }
             }
 
-            if (!string.IsNullOrWhiteSpace(multo))
+            if (!string.IsNullOrWhiteSpace(multipleAreaShortcut))
             {
-                _contnet = multo;
+                _contnet = multipleAreaShortcut;
                 HotKeyHelper.GetKey(out _mk, out _key, _contnet);
                 if (e.HotKey.ModifierKeys == _mk && e.HotKey.Key == _key)
                 {
@@ -2265,8 +2265,7 @@ namespace Cash.ViewModel.Main
                     // With no owner window the dialog is centred on the screen.
                     windows.WindowStartupLocation = WindowStartupLocation.CenterScreen;
                 }
-                bool result = (bool)windows.ShowDialog();
-                return result;
+                return (bool)windows.ShowDialog();
             }
 
             return true;

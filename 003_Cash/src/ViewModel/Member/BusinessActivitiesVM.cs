@@ -182,7 +182,7 @@ namespace Cash.ViewModel.Member
 				return result;
 			}
 			result = true;
-			int num = 0;
+			int max_discount_money = 0;
 			for (int i = 0; i < activity.activities_list.Count; i++)
 			{
 				string activity_no = activity.activities_list[i].activity_no;
@@ -235,8 +235,8 @@ namespace Cash.ViewModel.Member
 							model.IconHeight = 16.0;
 							model.ImagePath = GlobalData.Not_AVAILABLE_IMAGE_PATH;
 						}
-						double num4 = (double)money * Convert.ToDouble(100 - int.Parse(discount_detail)) / 100.0;
-						discount_money = Convert.ToInt32(Math.Round(num4, 1));
+						double raw_discount = (double)money * Convert.ToDouble(100 - int.Parse(discount_detail)) / 100.0;
+						discount_money = Convert.ToInt32(Math.Round(raw_discount, 1));
 						model.discount_money = discount_money;
 						break;
 					}
@@ -247,16 +247,16 @@ namespace Cash.ViewModel.Member
 					}
 					// The largest available discount wins, with ties going to the later entry
 					// because of >=.
-					if (num == 0 && discount_money > 0 && model.Available)
+					if (max_discount_money == 0 && discount_money > 0 && model.Available)
 					{
-						num = discount_money;
+						max_discount_money = discount_money;
 						max_activity_no = activity_no;
 						max_serial_number = serial_number;
 						_maxModel = model;
 					}
-					if (discount_money >= num && model.Available)
+					if (discount_money >= max_discount_money && model.Available)
 					{
-						num = discount_money;
+						max_discount_money = discount_money;
 						max_activity_no = activity_no;
 						max_serial_number = serial_number;
 						_maxModel = model;
@@ -267,9 +267,9 @@ namespace Cash.ViewModel.Member
 			// descending, behind the "no offer" entry.
 			if (RechargeInfoList.Count > 1)
 			{
-				List<MenberRechargeListModel> list = RechargeInfoList.ToList().Where((MenberRechargeListModel p) => p.Available && !string.IsNullOrEmpty(p.activity_no)).OrderByDescending((MenberRechargeListModel g) => g.discount_money)
+				List<MenberRechargeListModel> available_list = RechargeInfoList.ToList().Where((MenberRechargeListModel p) => p.Available && !string.IsNullOrEmpty(p.activity_no)).OrderByDescending((MenberRechargeListModel g) => g.discount_money)
 					.ToList();
-				List<MenberRechargeListModel> list2 = RechargeInfoList.ToList().Where((MenberRechargeListModel p) => !p.Available && !string.IsNullOrEmpty(p.activity_no)).OrderByDescending((MenberRechargeListModel g) => g.discount_money)
+				List<MenberRechargeListModel> unavailable_list = RechargeInfoList.ToList().Where((MenberRechargeListModel p) => !p.Available && !string.IsNullOrEmpty(p.activity_no)).OrderByDescending((MenberRechargeListModel g) => g.discount_money)
 					.ToList();
 				RechargeInfoList.ToList().ForEach(delegate(MenberRechargeListModel p)
 				{
@@ -278,16 +278,16 @@ namespace Cash.ViewModel.Member
 						RechargeInfoList.Remove(p);
 					}
 				});
-				if (list.Count() > 0)
+				if (available_list.Count() > 0)
 				{
-					list.ForEach(delegate(MenberRechargeListModel p)
+					available_list.ForEach(delegate(MenberRechargeListModel p)
 					{
 						RechargeInfoList.Add(p);
 					});
 				}
-				if (list2.Count() > 0)
+				if (unavailable_list.Count() > 0)
 				{
-					list2.ForEach(delegate(MenberRechargeListModel p)
+					unavailable_list.ForEach(delegate(MenberRechargeListModel p)
 					{
 						RechargeInfoList.Add(p);
 					});

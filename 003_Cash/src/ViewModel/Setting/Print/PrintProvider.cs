@@ -297,25 +297,25 @@ namespace Cash.ViewModel.Setting.Print
         /// </summary>
         public bool IsPrint(PreStyle preStyle)
         {
-            PayConfigModel man = new PayMentBLL().Query();
+            PayConfigModel payConfig = new PayMentBLL().Query();
             if (preStyle == PreStyle.Pay)
             {
-                return man.receivable_printer;
+                return payConfig.receivable_printer;
             }
             else if (preStyle == PreStyle.Refund)
             {
-                return man.refund_printer;
+                return payConfig.refund_printer;
             }
             else if (preStyle == PreStyle.agent_order)
             {
-                return man.receivable_printer;
+                return payConfig.receivable_printer;
             }
             else if (preStyle == PreStyle.MemberBalance)
             {
-                return man.receivable_printer;
+                return payConfig.receivable_printer;
             }
 
-            return man.pre_print;
+            return payConfig.pre_print;
         }
 
         /// <summary> 打印方法 </summary>    
@@ -323,7 +323,7 @@ namespace Cash.ViewModel.Setting.Print
         {
             // ticket_print_width 1 is treated as 80 mm. This field chooses the divider length used
             // by the text printing paths.
-            is_ticket80 = ticket.ticket_print_width == 1;
+            is_ticket80 = ticket.ticket_print_width == (int)PrintPanelWidth.mm80;
             bool status = false;  //打印机状态
             #region WPF构建小票
             try
@@ -405,7 +405,7 @@ namespace Cash.ViewModel.Setting.Print
 
         private bool MemberPrintMethod(MemberTradeDetailModel data, TicketInfoModel ticket, int count = 1, int order = 1)
         {
-            is_ticket80 = ticket.ticket_print_width == 1;
+            is_ticket80 = ticket.ticket_print_width == (int)PrintPanelWidth.mm80;
             bool status = false;  //打印机状态
             #region WPF构建小票
             try
@@ -1923,14 +1923,14 @@ namespace Cash.ViewModel.Setting.Print
                         SendMsg(type, (frontSegment ?? ""));
                         SendLineFeed(type, 1);  //换行
                     }
-                    else if ((int)d == 0)
+                    else if (d == 0)
                     {
-                        // bq is what is left after the full segments. When the length is an exact
-                        // multiple of 16, bq is 0 and no empty line is printed.
-                        int bq = str.Length - 16 * (i - 1);
-                        if (bq > 0)
+                        // remaining is what is left after the full segments. When the length is an exact
+                        // multiple of 16, remaining is 0 and no empty line is printed.
+                        int remaining = str.Length - 16 * (i - 1);
+                        if (remaining > 0)
                         {
-                            string lastSegment = str.Substring(16 * (i - 1), bq);
+                            string lastSegment = str.Substring(16 * (i - 1), remaining);
                             SendMsg(type, (lastSegment ?? ""));
                             SendLineFeed(type, 1);  //换行
                         }
