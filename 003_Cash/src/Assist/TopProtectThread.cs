@@ -16,7 +16,7 @@ namespace Cash.Assist
         /// Singleton; use Instance.
         /// </summary>
         private TopProtectThread() { }
-        private volatile bool flag = false;
+        private volatile bool stopRequested = false;
         private static readonly TopProtectThread singleInstance = new TopProtectThread();
         public static TopProtectThread Instance { get { return singleInstance; } }
         /// <summary>
@@ -30,7 +30,7 @@ namespace Cash.Assist
             {
                 while (true)
                 {
-                    if (flag) break;
+                    if (stopRequested) break;
                     if (suspend) { Thread.Sleep(1000); continue; }
                     // Reads WPF Visibility through the window's dispatcher; FloatWindow must be set before
                     // Start.
@@ -54,7 +54,7 @@ namespace Cash.Assist
         /// Ends the loop on its next pass; the thread cannot be started again with the flag still
         /// set.
         /// </summary>
-        public void Stop() => flag = true;
+        public void Stop() => stopRequested = true;
         private IntPtr currentHwnd;
         private MainWindow mainWindow;
         private SuspensionWindow floatWindow;
