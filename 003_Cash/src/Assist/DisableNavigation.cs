@@ -26,8 +26,7 @@ namespace Cash.Assist
         {
             var control = (Frame)sender;
             control.Navigating += DontNavigating;
-            Frame frame = sender as Frame;
-            frame.NavigationUIVisibility = NavigationUIVisibility.Hidden;
+            control.NavigationUIVisibility = NavigationUIVisibility.Hidden;
         }
 
         /// <summary>
