@@ -308,19 +308,19 @@ namespace Cash.Cadastro.BandeiraCartao
         /// </summary>
         private void CepTextBox_OnSourceUpdated(object sender, DataTransferEventArgs e)
         {
-            var sender2 = (cash_bandeira_cartao)View.CurrentItem;
-            var respostaWeb = PesquisaWeb.CEP(sender2.ende_cep);
+            var bandeiraAtual = (cash_bandeira_cartao)View.CurrentItem;
+            var respostaWeb = PesquisaWeb.CEP(bandeiraAtual.ende_cep);
 
             ufComboBox.IsEnabled = municipioComboBox.IsEnabled = respostaWeb == null;
             if (respostaWeb == null) return;
 
-            sender2.ende_logradouro = respostaWeb.Logradouro;
-            sender2.ende_bairro = respostaWeb.Bairro;
+            bandeiraAtual.ende_logradouro = respostaWeb.Logradouro;
+            bandeiraAtual.ende_bairro = respostaWeb.Bairro;
             ufComboBox.SelectedValue = respostaWeb.Municipio.esta_municipio;
             // The UF handler must run before the city is set, because it reloads the city list;
             // setting the city first would drop it.
             ufComboBox_SelectionChanged(null, null);
-            sender2.codi_municipio = respostaWeb.Municipio.codi_municipio;
+            bandeiraAtual.codi_municipio = respostaWeb.Municipio.codi_municipio;
             municipioComboBox.SelectedValue = respostaWeb.Municipio.codi_municipio;
         }
 
