@@ -77,11 +77,11 @@ namespace Cash.Cadastro.BancosCaixa
                 exigeRateioEntradaCaixaManualStackPanel.Visibility = Visibility.Collapsed;
 
             var instituicaoFinanceiraItem = new InstituicaoFinanceiraItem();
-            var instFinane = instituicaoFinanceiraItem.ListaItens;
+            var listaInstituicoes = instituicaoFinanceiraItem.ListaItens;
             // Key 0 with "Nenhuma" gives a valid choice for records that have no financial
             // institution.
-            instFinane.Insert(0, new ItemCaixaCombinacao { chaveNumerica = 0, texto = "Nenhuma" });            
-            instituicaoFinanceiraComboBox.ItemsSource = instFinane;
+            listaInstituicoes.Insert(0, new ItemCaixaCombinacao { chaveNumerica = 0, texto = "Nenhuma" });            
+            instituicaoFinanceiraComboBox.ItemsSource = listaInstituicoes;
             // The handlers are run once by hand so the visible panels match the loaded record.
             // Their events do not fire for values that were already there on load.
             tipo_banco_caixaComboBox_SourceUpdated(null, null);
@@ -189,8 +189,8 @@ namespace Cash.Cadastro.BancosCaixa
                 switch (itemAtual.tipo_chave_pix)
                 {
                     case 1:
-                        var valida = new ValidaCPF();
-                        if (valida.Validate(itemAtual.chav_pix, System.Globalization.CultureInfo.CurrentCulture) != ValidationResult.ValidResult)
+                        var validaCpf = new ValidaCPF();
+                        if (validaCpf.Validate(itemAtual.chav_pix, System.Globalization.CultureInfo.CurrentCulture) != ValidationResult.ValidResult)
                         {
                             MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o CPF informado é inválido!");
                             chavePixTextBox.Focus();
@@ -198,8 +198,8 @@ namespace Cash.Cadastro.BancosCaixa
                         }
                         break;
                     case 2:
-                        var valida2 = new ValidaCNPJ();
-                        if (valida2.Validate(itemAtual.chav_pix, System.Globalization.CultureInfo.CurrentCulture) != ValidationResult.ValidResult)
+                        var validaCnpj = new ValidaCNPJ();
+                        if (validaCnpj.Validate(itemAtual.chav_pix, System.Globalization.CultureInfo.CurrentCulture) != ValidationResult.ValidResult)
                         {
                             MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o CNPJ informado é inválido!");
                             chavePixTextBox.Focus();
