@@ -188,7 +188,7 @@ namespace Cash.Cadastro.BancosCaixa
 
                 switch (itemAtual.tipo_chave_pix)
                 {
-                    case 1:
+                    case (sbyte)TipoChavePixEnum.Cpf:
                         var validaCpf = new ValidaCPF();
                         if (validaCpf.Validate(itemAtual.chav_pix, System.Globalization.CultureInfo.CurrentCulture) != ValidationResult.ValidResult)
                         {
@@ -197,7 +197,7 @@ namespace Cash.Cadastro.BancosCaixa
                             return false;
                         }
                         break;
-                    case 2:
+                    case (sbyte)TipoChavePixEnum.Cnpj:
                         var validaCnpj = new ValidaCNPJ();
                         if (validaCnpj.Validate(itemAtual.chav_pix, System.Globalization.CultureInfo.CurrentCulture) != ValidationResult.ValidResult)
                         {
@@ -206,7 +206,7 @@ namespace Cash.Cadastro.BancosCaixa
                             return false;
                         }
                         break;
-                    case 4:
+                    case (sbyte)TipoChavePixEnum.Email:
                         if (!Preenchimento.ValidaEmail(itemAtual.chav_pix))
                         {
                             MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o E-mail informado é inválido!");
@@ -424,35 +424,35 @@ namespace Cash.Cadastro.BancosCaixa
             var tipo = ((ItemCaixaCombinacao)tipoChavePixComboBox.SelectedItem).chaveSbyte;
             switch (tipo)
             {
-                case 0:
+                case (sbyte)TipoChavePixEnum.Nenhum:
                     // Type 0 ("Nenhuma") clears the key and the client credentials along with
                     // disabling their fields, so no old values are saved with no key type.
                     var itemAtual = View.CurrentItem as cash_banco_caixa;
                     itemAtual.chav_pix = itemAtual.oaut_client_id = itemAtual.oaut_client_secret = "";
                     chavePixTextBox.IsEnabled = oautClientIdTextBox.IsEnabled = oautClientSecretTextBox.IsEnabled = false;
                     break;
-                case 1:
+                case (sbyte)TipoChavePixEnum.Cpf:
                     // CPF is 11 digits and CNPJ is 14, with no mask characters, because non-digits
                     // are rejected.
                     chavePixTextBox.MaxLength = 11;
                     chavePixTextBox.RejeitaNaoNumeros = true;
                     break;
-                case 2:
+                case (sbyte)TipoChavePixEnum.Cnpj:
                     chavePixTextBox.MaxLength = 14;
                     chavePixTextBox.RejeitaNaoNumeros = true;
                     break;
-                case 3:
+                case (sbyte)TipoChavePixEnum.Telefone:
                     chavePixTextBox.RejeitaNaoNumeros = true;
                     chavePixTextBox.MaxLength = 11;
                     break;
-                case 4:
+                case (sbyte)TipoChavePixEnum.Email:
                     chavePixTextBox.RejeitaNaoNumeros = false;
                     chavePixTextBox.MaxLength = 32;
                     // E-mail keys are forced to lower case. Type 5 resets the casing, since a
                     // change from type 4 would otherwise keep it.
                     chavePixTextBox.CharacterCasing = CharacterCasing.Lower;
                     break;
-                case 5:
+                case (sbyte)TipoChavePixEnum.Aleatoria:
                     chavePixTextBox.CharacterCasing = CharacterCasing.Normal;
                     chavePixTextBox.RejeitaNaoNumeros = false;
                     chavePixTextBox.MaxLength = 32;
