@@ -370,43 +370,42 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
             if (ListaBaseTela.RodapeStackPanel.Children.Count == 0 ||
                 !(ListaBaseTela.RodapeStackPanel.Children[0] is SaldoContaStackPanel)) return;
 
-            var sfr =
+            var saldoRodape =
                 ListaBaseTela.RodapeStackPanel.Children[0] as SaldoContaStackPanel;
             // The grid gains or loses 60 only when the visibility actually changes, so repeated
             // calls do not keep resizing it.
             if (SelecaoFiltroDecimoTerceiro.CodigoFuncionarioAtual == 0 || !exibir)
             {
-                if (sfr.Visibility == Visibility.Visible)
+                if (saldoRodape.Visibility == Visibility.Visible)
                     ListaBaseTela.GridPesquisa.Height += 60;
-                sfr.Visibility = Visibility.Collapsed;
+                saldoRodape.Visibility = Visibility.Collapsed;
             }
             else
             {
                 // The balance window runs from 1 January of the filter year with no upper bound.
-                sfr.DataInicial = new DateTime(SelecaoFiltroDecimoTerceiro.PeriodoInicialAtual.Year, 1, 1);
-                sfr.DataFinal = DateTime.MaxValue;
-                var obj = sfr;
-                sfr.TotalDebitos = sfr.TotalCreditos = sfr.SaldoDisponivel = 0;
+                saldoRodape.DataInicial = new DateTime(SelecaoFiltroDecimoTerceiro.PeriodoInicialAtual.Year, 1, 1);
+                saldoRodape.DataFinal = DateTime.MaxValue;
+                saldoRodape.TotalDebitos = saldoRodape.TotalCreditos = saldoRodape.SaldoDisponivel = 0;
 
                 if (Colecao.Count() > 0)
                 {
                     // "D" is summed as debits and "P" as credits. Null values drop out of Sum, and
                     // an empty result becomes 0.
-                    obj.TotalDebitos = Colecao.Where(p => ((cash_folha_decimo_terceiro)p).tipo_provento_desconto == "D").Sum(q => ((cash_folha_decimo_terceiro)q).valo_lancamento) ?? 0;
-                    obj.TotalCreditos = Colecao.Where(p => ((cash_folha_decimo_terceiro)p).tipo_provento_desconto == "P").Sum(q => ((cash_folha_decimo_terceiro)q).valo_lancamento) ?? 0;
+                    saldoRodape.TotalDebitos = Colecao.Where(p => ((cash_folha_decimo_terceiro)p).tipo_provento_desconto == "D").Sum(q => ((cash_folha_decimo_terceiro)q).valo_lancamento) ?? 0;
+                    saldoRodape.TotalCreditos = Colecao.Where(p => ((cash_folha_decimo_terceiro)p).tipo_provento_desconto == "P").Sum(q => ((cash_folha_decimo_terceiro)q).valo_lancamento) ?? 0;
                     // Example: SaldoAnterior 0 with credits 2500 and debits 1250 gives a balance
                     // of 1250.
-                    obj.SaldoDisponivel = obj.SaldoAnterior - obj.TotalDebitos + obj.TotalCreditos;
+                    saldoRodape.SaldoDisponivel = saldoRodape.SaldoAnterior - saldoRodape.TotalDebitos + saldoRodape.TotalCreditos;
                 }
 
-                obj.totalDebitoFuncionario.Content = string.Format("{0:###,###,###,##0.00}", obj.TotalDebitos);
-                obj.totalCreditoFuncionario.Content = string.Format("{0:###,###,###,##0.00}", obj.TotalCreditos);
-                obj.saldoFinalFuncionario.Content = string.Format("{0:###,###,###,##0.00}", obj.SaldoDisponivel);
+                saldoRodape.totalDebitoFuncionario.Content = string.Format("{0:###,###,###,##0.00}", saldoRodape.TotalDebitos);
+                saldoRodape.totalCreditoFuncionario.Content = string.Format("{0:###,###,###,##0.00}", saldoRodape.TotalCreditos);
+                saldoRodape.saldoFinalFuncionario.Content = string.Format("{0:###,###,###,##0.00}", saldoRodape.SaldoDisponivel);
 
-                if (sfr.Visibility == Visibility.Collapsed)
+                if (saldoRodape.Visibility == Visibility.Collapsed)
                     ListaBaseTela.GridPesquisa.Height -= 60;
 
-                sfr.Visibility = Visibility.Visible;
+                saldoRodape.Visibility = Visibility.Visible;
             }
         }
 
@@ -416,8 +415,8 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
             if (itemSelecionado == null || MensagemAlerta.Pergunta($"{UsuarioRegistrado.nome_usuario}, Posso mesmo EXCLUIR o lançamento selecionado ?", CorFundo.VERMELHO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO) return;
             try
             {
-                var cfp = (cash_folha_decimo_terceiro)ListaBaseTela.ItemSelecionado;
-                Contexto.cash_folha_decimo_terceiro.DeleteObject(cfp);
+                var lancamentoSelecionado = (cash_folha_decimo_terceiro)ListaBaseTela.ItemSelecionado;
+                Contexto.cash_folha_decimo_terceiro.DeleteObject(lancamentoSelecionado);
                 // Called before SaveChanges so the footer recalculation runs with the delete
                 // already pending in the context.
                 exibeRodapeSaldos(SelecaoFiltroDecimoTerceiro.CodigoFuncionarioAtual > 0);
@@ -435,16 +434,16 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
             // An empty search matches every entry. Otherwise the accent-free text is matched
             // against the name and both dates joined by "_". Throws when either date is null.
             if (String.IsNullOrWhiteSpace(ListaBaseTela.TextoPesquisa)) return true;
-            var itemMlist = (cash_folha_decimo_terceiro)o;
+            var lancamento = (cash_folha_decimo_terceiro)o;
 
             var texto = ListaBaseTela.TextoPesquisa;
             texto = texto.RemoveAcentos();
 
-            var informacao = itemMlist.geral_funcionario.nome_funcionario.RemoveAcentos();
+            var informacao = lancamento.geral_funcionario.nome_funcionario.RemoveAcentos();
 
 
-            informacao = informacao + "_" + itemMlist.data_documento.Value.ToShortDateString();
-            informacao = informacao + "_" + itemMlist.data_lancamento.Value.ToShortDateString();
+            informacao = informacao + "_" + lancamento.data_documento.Value.ToShortDateString();
+            informacao = informacao + "_" + lancamento.data_lancamento.Value.ToShortDateString();
 
             return informacao.Contains(texto);
         }
