@@ -54,7 +54,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
             var itemAtual = View.CurrentItem as cash_folha_decimo_terceiro;
             var codigofuncionario = itemAtual?.codi_funcionario ?? 0;
 
-            var scv = funcionarioComboBox.SelectedValue;
+            var valorSelecionado = funcionarioComboBox.SelectedValue;
 
             // The current row's employee stays in the list even when status is "D", so an existing
             // entry still shows its employee after the list is narrowed.
@@ -64,7 +64,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
 
             // Replacing ItemsSource can drop the selection, so the value read before the swap is
             // put back.
-            funcionarioComboBox.SelectedValue = scv;
+            funcionarioComboBox.SelectedValue = valorSelecionado;
         }
 
         /// <summary>
@@ -281,7 +281,7 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
                     // year, or 0 when there is none.
                     var ultimoDiaPeriodoAtual = new DateTime(SelecaoFiltroDecimoTerceiro.PeriodoInicialAtual.Year, 12, 20);
 
-                    decimal add = 0;
+                    decimal valorPrimeiraParcela = 0;
                     var evento12 = Contexto.cash_evento_folha_pagamento.FirstOrDefault(p => p.nume_evento == 12);
                     if (evento12 != null)
                     {
@@ -289,10 +289,10 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
                                                                                  && p.codi_funcionario == itemAtual.codi_funcionario // Valida se possui lançamento para o funcionario no mesmo documento
                                                                                  && p.data_lancamento.Value.Year == ultimoDiaPeriodoAtual.Year); // Valida se possui lançamento para o ano da data lançamento atual
                         if (primeiraParcela != null)
-                            add = primeiraParcela.valo_lancamento ?? 0;
+                            valorPrimeiraParcela = primeiraParcela.valo_lancamento ?? 0;
                     }
 
-                    itemAtual.valo_lancamento = add;
+                    itemAtual.valo_lancamento = valorPrimeiraParcela;
 
                     valorMovimentoTextBox.IsEnabled = false;
                 }
