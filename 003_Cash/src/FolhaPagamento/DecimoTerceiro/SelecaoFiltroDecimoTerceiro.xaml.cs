@@ -130,16 +130,16 @@ namespace Cash.FolhaPagamento.DecimoTerceiro
             this.periodoInicialComboBox.ItemsSource = new FuncionariosPeriodoItem(this.CodigoFuncionario).ListaItens;
             this.periodoInicialComboBox.SelectedIndex = 0;
 
-            short x = 0;
+            short indice = 0;
             foreach (var item in this.periodoInicialComboBox.Items)
             {
-                var i = item as ItemCaixaCombinacao;
-                if (i.chaveData.Year == DateTime.Today.Year)
+                var periodo = item as ItemCaixaCombinacao;
+                if (periodo.chaveData.Year == DateTime.Today.Year)
                 {
-                    this.periodoInicialComboBox.SelectedIndex = x;
+                    this.periodoInicialComboBox.SelectedIndex = indice;
                     break;
                 }
-                x++;
+                indice++;
             }
         }
 
