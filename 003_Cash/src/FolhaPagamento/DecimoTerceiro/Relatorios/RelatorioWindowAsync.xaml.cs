@@ -196,12 +196,12 @@ namespace Cash.FolhaPagamento.DecimoTerceiro.Relatorios
                     // run and is never removed.
                     TarefaAtualModificada += (c, s) => { RelatorioWorker.ReportProgress(PercentualProgresso, TarefaAtual); };
 
-                    string r = CarregaDadosRelatorio(dataInicial, dataFinal, codigoFuncionarioSelecionado, parcelaSelecionada);
+                    string retorno = CarregaDadosRelatorio(dataInicial, dataFinal, codigoFuncionarioSelecionado, parcelaSelecionada);
                     if (((BackgroundWorker)o).CancellationPending) { args.Cancel = true; return; }
                     // The result encodes the outcome for RunWorkerCompleted: true on success, the
                     // caught exception if one was stored, otherwise the returned text.
-                    if (r == "Sucesso") args.Result = true;
-                    else args.Result = ErroOcorrido ?? (object)r;
+                    if (retorno == "Sucesso") args.Result = true;
+                    else args.Result = ErroOcorrido ?? (object)retorno;
                 };
 
                 RelatorioWorker.ProgressChanged += (o, args) =>
@@ -430,8 +430,8 @@ namespace Cash.FolhaPagamento.DecimoTerceiro.Relatorios
         {
             if (funcionarioComboBox == null || funcionarioComboBox.SelectedValue == null) return;
             // Non-numeric text parses to 0, and that 0 is assigned as the selected value.
-            int.TryParse(codigoNumericoFuncionario.Text, out int res);
-            funcionarioComboBox.SelectedValue = res;
+            int.TryParse(codigoNumericoFuncionario.Text, out int codigoFuncionario);
+            funcionarioComboBox.SelectedValue = codigoFuncionario;
         }
     }
 }
