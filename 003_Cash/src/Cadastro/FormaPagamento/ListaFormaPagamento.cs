@@ -77,9 +77,9 @@ namespace Cash.Cadastro.FormaPagamento
             if (String.IsNullOrEmpty(ListaBaseTela.TextoPesquisa)) return true;
             // The search text and the description are both upper-cased.
             var textoPesquisa = TrataString.RemoveAcentos(ListaBaseTela.TextoPesquisa).ToUpper();
-            var obj = (cash_forma_pagamento) o;
-            var res = TrataString.RemoveAcentos(obj.desc_forma_pagamento);
-            return res.ToUpper().Contains(textoPesquisa);
+            var formaPagamento = (cash_forma_pagamento) o;
+            var descricao = TrataString.RemoveAcentos(formaPagamento.desc_forma_pagamento);
+            return descricao.ToUpper().Contains(textoPesquisa);
         }
     }
 }
