@@ -164,9 +164,9 @@ namespace Cash.FolhaPagamento.FolhaMensal
             var PeriodoInicialAtual = SelecaoFiltroFolhaPagamento.PeriodoInicialAtual;
             // The period is widened to the first day of its starting month, so a start of 15/03
             // still accepts dates from 01/03 up to the period end.
-            DateTime data1 = new DateTime(PeriodoInicialAtual.Year, PeriodoInicialAtual.Month, 1);
+            DateTime primeiroDiaMes = new DateTime(PeriodoInicialAtual.Year, PeriodoInicialAtual.Month, 1);
 
-            if (itemAtual.data_lancamento < data1 || itemAtual.data_lancamento > SelecaoFiltroFolhaPagamento.PeriodoFinalAtual)
+            if (itemAtual.data_lancamento < primeiroDiaMes || itemAtual.data_lancamento > SelecaoFiltroFolhaPagamento.PeriodoFinalAtual)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", a Data na FOLHA DE PAGAMENTOS, não pode estar fora do Período Selecionado.", CorFundo.VERMELHO);
                 dataLancamentoTextBox.Focus();
@@ -438,9 +438,9 @@ namespace Cash.FolhaPagamento.FolhaMensal
                 itemAtual.data_lancamento = itemAtual.data_documento;
 
               
-                DateTime data1 = new DateTime(periodoInicial.Year, periodoInicial.Month, 1);
+                DateTime primeiroDiaMes = new DateTime(periodoInicial.Year, periodoInicial.Month, 1);
 
-                if (itemAtual.data_lancamento < data1 || itemAtual.data_lancamento > periodoFinal)
+                if (itemAtual.data_lancamento < primeiroDiaMes || itemAtual.data_lancamento > periodoFinal)
                 {
                     itemAtual.data_lancamento = SelecaoFiltroFolhaPagamento.PeriodoFinalAtual;
                 }
