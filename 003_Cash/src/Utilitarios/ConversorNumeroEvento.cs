@@ -25,10 +25,10 @@ namespace Cash.Utilitarios
 
             if (codigoEvento > 0)
             {
-                using (var cn = new CashEntidades(Titanium.Login.ConexaoStringCash))
+                using (var contexto = new CashEntidades(Titanium.Login.ConexaoStringCash))
                 {
                     var evento = (from p in
-                                cn.cash_evento_folha_pagamento
+                                contexto.cash_evento_folha_pagamento
                                   where p.codi_evento == codigoEvento
                                   select p).FirstOrDefault<cash_evento_folha_pagamento>();
 
