@@ -16,7 +16,7 @@ namespace Cash.Utilitarios
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             // A null value returns a decimal, so the bound type stays the same.
-            if (value == null) return (decimal)0;
+            if (value == null) return 0m;
 
             var movimentoAtual = value as cash_caixa_diario;
 

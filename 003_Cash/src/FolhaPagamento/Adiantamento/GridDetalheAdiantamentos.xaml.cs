@@ -320,7 +320,7 @@ namespace Cash.FolhaPagamento.Adiantamento
                     valorMovimentoTextBox.IsEnabled = false;
                     // Se não for do tipo salário base, mas tiver percentual do salário base, carrega valor conforme percentual do salário do funcionário
                 }
-                else if (eventoMovimento.perc_salario_base > (decimal)0.00 && codigoFuncionario > 0)
+                else if (eventoMovimento.perc_salario_base > 0m && codigoFuncionario > 0)
                 {
                     itemAtual.valo_lancamento = Math.Round((Contexto.geral_funcionario.First(p => p.codi_funcionario == codigoFuncionario).sala_fixo ?? 0) * (eventoMovimento.perc_salario_base / 100), 2);
                 }
