@@ -26,77 +26,77 @@ namespace Cash.Utilitarios
             // 21 gives "17" and 15 gives "20".
             switch (codigoVenda)
             {
-                case 1:
-                case 7:
-                case 12:
+                case (short)TipoMeioDePagamento.Dinheiro:
+                case (short)TipoMeioDePagamento.ValeHaver:
+                case (short)TipoMeioDePagamento.CartaoPrePago:
                     meioPagamento = "01"; // Dinheiro
                     break;
 
-                case 4:
-                case 5:
+                case (short)TipoMeioDePagamento.ChequeAVista:
+                case (short)TipoMeioDePagamento.ChequeAPrazo:
                     meioPagamento = "02"; // Cheque
                     break;
 
-                case 3:
-                case 20:
+                case (short)TipoMeioDePagamento.CartaoCreditoMaq:
+                case (short)TipoMeioDePagamento.CartaoCreditoTef:
                     meioPagamento = "03"; // CARTAO DE CREDITO
                     break;
 
-                case 2:
-                case 19:
+                case (short)TipoMeioDePagamento.CartaoDebitoMaq:
+                case (short)TipoMeioDePagamento.CartaoDebitoTef:
                     meioPagamento = "04"; // CARTAO DE DEBITO
                     break;
 
-                case 6:
+                case (short)TipoMeioDePagamento.PrazoCrediario:
                     meioPagamento = "05"; // Crediário Loja
                     break;
 
-                case 17:
+                case (short)TipoMeioDePagamento.BoletoBancario:
                     meioPagamento = "15"; // Boleto Bancario
                     break;
 
-                case 13:
+                case (short)TipoMeioDePagamento.CreditoBancoCaixa:
                     meioPagamento = "16"; // Depósito Bancário
                     break;
 
-                case 21: // PIX QRCODE
+                case (short)TipoMeioDePagamento.PixQrCode: // PIX QRCODE
                     meioPagamento = "17"; // Pix Dinâmico
                     break;
 
-                case 15:
+                case (short)TipoMeioDePagamento.PixManual:
                     meioPagamento = "20"; // Pix Estático
                     break;
 
-                case 24:
+                case (short)TipoMeioDePagamento.CarteiraDigital:
                     meioPagamento = "18"; // Carteira digital
                     break;
 
-                case 25:
+                case (short)TipoMeioDePagamento.CashBack:
                     meioPagamento = "19"; // CashBack, Programa de Fidelidade
                     break;
 
-                case 9:
-                case 14:
+                case (short)TipoMeioDePagamento.Devolucao:
+                case (short)TipoMeioDePagamento.CreditoCliente:
                     meioPagamento = "21"; // Crédito na Nota(Devolução)
                     break;
 
-                case 22:
+                case (short)TipoMeioDePagamento.MeioEletrônicoNaointegrado:
                     meioPagamento = "22"; // Pgto.eletrônico não integrado ao PDV
                     break;
 
-                case 90:
+                case (short)TipoMeioDePagamento.SemPagamento:
                     meioPagamento = "90"; // Sem Pagamento
                     break;
 
-                case 99:
+                case (short)TipoMeioDePagamento.Outros:
                     meioPagamento = "99"; // Outros
                     break;
 
                 // These codes are listed on purpose but produce no tPag, so they keep "??".
-                case 8:
-                case 10:
-                case 11:
-                case 16:
+                case (short)TipoMeioDePagamento.ValeAlimentacao:
+                case (short)TipoMeioDePagamento.ValePresente:
+                case (short)TipoMeioDePagamento.ValeCombustivel:
+                case (short)TipoMeioDePagamento.CreditoRecorrente:
                 case 18:
                 case 23:
                     break;
@@ -132,76 +132,76 @@ namespace Cash.Utilitarios
 
             switch (codigoVenda)
             {
-                case 1:
-                case 7:
-                case 12:
+                case (short)TipoMeioDePagamento.Dinheiro:
+                case (short)TipoMeioDePagamento.ValeHaver:
+                case (short)TipoMeioDePagamento.CartaoPrePago:
                     descricao = "Dinheiro"; // Dinheiro
                     break;
 
-                case 4:
-                case 5:
+                case (short)TipoMeioDePagamento.ChequeAVista:
+                case (short)TipoMeioDePagamento.ChequeAPrazo:
                     descricao = "Cheque"; // Cheque
                     break;
 
-                case 3:
-                case 20:
+                case (short)TipoMeioDePagamento.CartaoCreditoMaq:
+                case (short)TipoMeioDePagamento.CartaoCreditoTef:
                     descricao = "Cartão de Crédito"; // CARTAO CREDITO
                     break;
 
-                case 2:
-                case 19:
+                case (short)TipoMeioDePagamento.CartaoDebitoMaq:
+                case (short)TipoMeioDePagamento.CartaoDebitoTef:
                     descricao = "Cartão de Débito"; // CARTAO DEBITO
                     break;
 
-                case 6:
+                case (short)TipoMeioDePagamento.PrazoCrediario:
                     descricao = "Crediário Loja"; // Crediário Loja
                     break;
 
-                case 17:
+                case (short)TipoMeioDePagamento.BoletoBancario:
                     descricao = "Boleto Bancario"; // Boleto Bancario
                     break;
 
-                case 13:
+                case (short)TipoMeioDePagamento.CreditoBancoCaixa:
                     descricao = "Depósito Bancário"; // Depósito Bancário
                     break;
 
-                case 21: // PIX QRCODE
+                case (short)TipoMeioDePagamento.PixQrCode: // PIX QRCODE
                     descricao = "Pix QrCode, Dinâmico"; // Pix Dinâmico
                     break;
 
-                case 15:
+                case (short)TipoMeioDePagamento.PixManual:
                     descricao = "Pix Manual, Estático"; // Pix Estático
                     break;
 
-                case 24:
+                case (short)TipoMeioDePagamento.CarteiraDigital:
                     descricao = "Carteira digital"; // Carteira digital
                     break;
 
-                case 25:
+                case (short)TipoMeioDePagamento.CashBack:
                     descricao = "CashBack, Programa de Fidelidade"; // CashBack, Programa de Fidelidade
                     break;
 
-                case 9:
-                case 14:
+                case (short)TipoMeioDePagamento.Devolucao:
+                case (short)TipoMeioDePagamento.CreditoCliente:
                     descricao = "Credito Anterior, Devolução"; // Crédito na Nota(Devolução)
                     break;
 
-                case 22:
+                case (short)TipoMeioDePagamento.MeioEletrônicoNaointegrado:
                     descricao = "Pgto.Eletrônico não integrado(Falha de Hardware)"; // Pgto.eletrônico não integrado ao PDV
                     break;
 
-                case 90:
+                case (short)TipoMeioDePagamento.SemPagamento:
                     descricao = "Sem Pagamento"; // Sem Pagamento
                     break;
 
-                case 99:
+                case (short)TipoMeioDePagamento.Outros:
                     descricao = "Outros"; // Outros
                     break;
 
-                case 8:
-                case 10:
-                case 11:
-                case 16:
+                case (short)TipoMeioDePagamento.ValeAlimentacao:
+                case (short)TipoMeioDePagamento.ValePresente:
+                case (short)TipoMeioDePagamento.ValeCombustivel:
+                case (short)TipoMeioDePagamento.CreditoRecorrente:
                 case 18:
                 case 23:
                     break;
