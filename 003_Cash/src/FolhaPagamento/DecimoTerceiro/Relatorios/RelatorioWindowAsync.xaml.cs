@@ -299,11 +299,11 @@ namespace Cash.FolhaPagamento.DecimoTerceiro.Relatorios
                     // A code of 0 means "all": it loads every employee of the registered company.
                     // Any other code loads that single employee from any company. The company
                     // filter below can still drop it.
-                    var funciionariosRetronativo = dbCash.geral_funcionario.Where(p => p.codi_funcionario == codigoFuncionarioSelecionado || (p.codi_empresa == Login.EmpresaRegistrada.codi_empresa && codigoFuncionarioSelecionado == 0)).ToList();
+                    var listaFuncionarios = dbCash.geral_funcionario.Where(p => p.codi_funcionario == codigoFuncionarioSelecionado || (p.codi_empresa == Login.EmpresaRegistrada.codi_empresa && codigoFuncionarioSelecionado == 0)).ToList();
                     bool filtrarEmpresaAtual = GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Titanium.Parametros.E_ACESSA_FUNCIONARIOS_DE_OUTRAS_EMPRESAS_E_FILIAIS_SN) != "S";
                     decimal contadorFuncionarios = 1;
-                    decimal quantidadeFuncionarios = funciionariosRetronativo.Count;
-                    foreach (geral_funcionario geralFuncionario in funciionariosRetronativo)
+                    decimal quantidadeFuncionarios = listaFuncionarios.Count;
+                    foreach (geral_funcionario geralFuncionario in listaFuncionarios)
                     {
                         // When the parameter is not "S", employees of other companies are skipped
                         // even if they were requested by code.
