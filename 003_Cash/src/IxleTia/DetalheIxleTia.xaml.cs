@@ -45,14 +45,14 @@ namespace Cash.IxleTia
 
             // The "as" cast gives null for anything that is not a supra_venda, and the next line
             // would then throw.
-            supra_venda so = itemEdicao as supra_venda;
+            supra_venda venda = itemEdicao as supra_venda;
 
-            this.detalheBase.Titulo = $"Visualização da Venda nº {so.nume_venda_empresa.ToString()}";
+            this.detalheBase.Titulo = $"Visualização da Venda nº {venda.nume_venda_empresa.ToString()}";
 
             // The O.S. suffix is added only when the sale is linked to a workshop service order.
-            if (!GerenciadorObjetos.EstaNuloOuZero(so.codi_ordem_servico_oficina))
+            if (!GerenciadorObjetos.EstaNuloOuZero(venda.codi_ordem_servico_oficina))
             {
-                this.detalheBase.Titulo += $" - O.S. nº {so.codi_ordem_servico_oficina.ToString()}";
+                this.detalheBase.Titulo += $" - O.S. nº {venda.codi_ordem_servico_oficina.ToString()}";
             }
 
             // Both buttons are hidden because this screen only displays the sale and never saves
