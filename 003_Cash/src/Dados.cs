@@ -114,11 +114,11 @@ namespace Cash
                     Contexto.SaveChanges();
 
                 }
-                catch (Exception ess)
+                catch (Exception exc)
                 {
                     // InnerException may be null, and then only the prefix is recorded. Returning
                     // here skips every remaining step, including the payroll fixes.
-                    EstruturaBase.ErroDadosFixos = "Dados Fixos em cash_bandeira_cartao :" + ess.InnerException;
+                    EstruturaBase.ErroDadosFixos = "Dados Fixos em cash_bandeira_cartao :" + exc.InnerException;
                     return;
                 }
 
@@ -169,9 +169,9 @@ namespace Cash
                         Contexto.SaveChanges();
                     }
                 }
-                catch (Exception ess)
+                catch (Exception exc)
                 {
-                    EstruturaBase.ErroDadosFixos = "Dados Fixos em cash_carteira_cobranca :" + ess.InnerException;
+                    EstruturaBase.ErroDadosFixos = "Dados Fixos em cash_carteira_cobranca :" + exc.InnerException;
                     return;
                 }
 
@@ -325,9 +325,9 @@ namespace Cash
                         Contexto.SaveChanges();
                     }
                 }
-                catch (Exception ess)
+                catch (Exception exc)
                 {
-                    EstruturaBase.ErroDadosFixos = "Dados Fixos em cash_conta_operacional :" + ess.InnerException;
+                    EstruturaBase.ErroDadosFixos = "Dados Fixos em cash_conta_operacional :" + exc.InnerException;
                     return;
                 }
                 try
@@ -347,9 +347,9 @@ namespace Cash
                         Contexto.SaveChanges();
                     }
                 }
-                catch (Exception ess)
+                catch (Exception exc)
                 {
-                    EstruturaBase.ErroDadosFixos = "Dados Fixos em cash_forma_pagamento :" + ess.InnerException;
+                    EstruturaBase.ErroDadosFixos = "Dados Fixos em cash_forma_pagamento :" + exc.InnerException;
                     return;
                 }
                 // When the configured database address equals this machine's name (accents
@@ -455,9 +455,9 @@ namespace Cash
                     // them are applied.
                     Contexto.SaveChanges();
                 }
-                catch (Exception ess)
+                catch (Exception exc)
                 {
-                    EstruturaBase.ErroDadosFixos = "Dados Fixos em cash_evento_folha_pagamento :" + ess.InnerException;
+                    EstruturaBase.ErroDadosFixos = "Dados Fixos em cash_evento_folha_pagamento :" + exc.InnerException;
                     return;
                 }
                 try
@@ -476,9 +476,9 @@ namespace Cash
                         Contexto.SaveChanges();
                     }
                 }
-                catch (Exception ess)
+                catch (Exception exc)
                 {
-                    EstruturaBase.ErroDadosFixos = "Dados Fixos em cash_cheque_recebido_status :" + ess.InnerException;
+                    EstruturaBase.ErroDadosFixos = "Dados Fixos em cash_cheque_recebido_status :" + exc.InnerException;
                     return;
                 }
            
