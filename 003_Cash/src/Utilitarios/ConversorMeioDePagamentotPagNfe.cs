@@ -18,13 +18,13 @@ namespace Cash.Utilitarios
 
             string meioPagamento = "??";
 
-            short codigoVenda = 0;
-            short.TryParse(value.ToString(), out codigoVenda);
+            short codigoMeioPagamento = 0;
+            short.TryParse(value.ToString(), out codigoMeioPagamento);
 
             // Several internal codes can share one tPag, for example 1, 7 and 12 all give "01".
             // The numbers are fiscal codes and do not follow the internal numbering, for example
             // 21 gives "17" and 15 gives "20".
-            switch (codigoVenda)
+            switch (codigoMeioPagamento)
             {
                 case (short)TipoMeioDePagamento.Dinheiro:
                 case (short)TipoMeioDePagamento.ValeHaver:
@@ -127,10 +127,10 @@ namespace Cash.Utilitarios
 
             string descricao = "??";
 
-            short codigoVenda = 0;
-            short.TryParse(value.ToString(), out codigoVenda);
+            short codigoMeioPagamento = 0;
+            short.TryParse(value.ToString(), out codigoMeioPagamento);
 
-            switch (codigoVenda)
+            switch (codigoMeioPagamento)
             {
                 case (short)TipoMeioDePagamento.Dinheiro:
                 case (short)TipoMeioDePagamento.ValeHaver:
