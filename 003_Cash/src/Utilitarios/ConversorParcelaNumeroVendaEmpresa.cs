@@ -25,12 +25,12 @@ namespace Cash.Utilitarios
 
             if (codigoVendaParcela > 0)
             {
-                using (CashEntidades c = new CashEntidades(Login.ConexaoStringCash))
+                using (CashEntidades contexto = new CashEntidades(Login.ConexaoStringCash))
                 {
-                    supra_venda_parcela parcelaExistente = c.supra_venda_parcela.FirstOrDefault(p => p.codi_venda_parcela == codigoVendaParcela);
+                    supra_venda_parcela parcelaExistente = contexto.supra_venda_parcela.FirstOrDefault(p => p.codi_venda_parcela == codigoVendaParcela);
                     if (parcelaExistente != null)
                     {
-                        supra_venda vendaExistente = c.supra_venda.FirstOrDefault(p => p.codi_venda == parcelaExistente.codi_venda);
+                        supra_venda vendaExistente = contexto.supra_venda.FirstOrDefault(p => p.codi_venda == parcelaExistente.codi_venda);
                         if (vendaExistente != null)
                         {
                             return vendaExistente.nume_venda_empresa.ToString();
