@@ -466,12 +466,12 @@ namespace Cash
                     // codes are the three-letter abbreviations.
                     if (Contexto.cash_cheque_recebido_status.Count() < 1)
                     {
-                        var Args = new System.Collections.Generic.List<cash_cheque_recebido_status>();
-                        Args.Add(new cash_cheque_recebido_status { abre_cheque_status = "PRE", desc_cheque_status = "CH.PRÉ" });
-                        Args.Add(new cash_cheque_recebido_status { abre_cheque_status = "VIS", desc_cheque_status = "CH.A VISTA" });
-                        Args.Add(new cash_cheque_recebido_status { abre_cheque_status = "CUS", desc_cheque_status = "CH.EM CUSTÓDIA" });
-                        Args.Add(new cash_cheque_recebido_status { abre_cheque_status = "DEV", desc_cheque_status = "CH.DEVOLVIDO" });
-                        foreach (var item in Args)
+                        var StatusChequeRecebido = new System.Collections.Generic.List<cash_cheque_recebido_status>();
+                        StatusChequeRecebido.Add(new cash_cheque_recebido_status { abre_cheque_status = "PRE", desc_cheque_status = "CH.PRÉ" });
+                        StatusChequeRecebido.Add(new cash_cheque_recebido_status { abre_cheque_status = "VIS", desc_cheque_status = "CH.A VISTA" });
+                        StatusChequeRecebido.Add(new cash_cheque_recebido_status { abre_cheque_status = "CUS", desc_cheque_status = "CH.EM CUSTÓDIA" });
+                        StatusChequeRecebido.Add(new cash_cheque_recebido_status { abre_cheque_status = "DEV", desc_cheque_status = "CH.DEVOLVIDO" });
+                        foreach (var item in StatusChequeRecebido)
                             Contexto.cash_cheque_recebido_status.AddObject(item);
                         Contexto.SaveChanges();
                     }
