@@ -77,11 +77,11 @@ namespace Cash.Cadastro.BancosCaixa
                 exigeRateioEntradaCaixaManualStackPanel.Visibility = Visibility.Collapsed;
 
             var instituicaoFinanceiraItem = new InstituicaoFinanceiraItem();
-            var instFinane = instituicaoFinanceiraItem.ListaItens;
+            var listaInstituicoes = instituicaoFinanceiraItem.ListaItens;
             // Key 0 with "Nenhuma" gives a valid choice for records that have no financial
             // institution.
-            instFinane.Insert(0, new ItemCaixaCombinacao { chaveNumerica = 0, texto = "Nenhuma" });            
-            instituicaoFinanceiraComboBox.ItemsSource = instFinane;
+            listaInstituicoes.Insert(0, new ItemCaixaCombinacao { chaveNumerica = 0, texto = "Nenhuma" });            
+            instituicaoFinanceiraComboBox.ItemsSource = listaInstituicoes;
             // The handlers are run once by hand so the visible panels match the loaded record.
             // Their events do not fire for values that were already there on load.
             tipo_banco_caixaComboBox_SourceUpdated(null, null);
@@ -188,25 +188,25 @@ namespace Cash.Cadastro.BancosCaixa
 
                 switch (itemAtual.tipo_chave_pix)
                 {
-                    case 1:
-                        var valida = new ValidaCPF();
-                        if (valida.Validate(itemAtual.chav_pix, System.Globalization.CultureInfo.CurrentCulture) != ValidationResult.ValidResult)
+                    case (sbyte)TipoChavePixEnum.Cpf:
+                        var validaCpf = new ValidaCPF();
+                        if (validaCpf.Validate(itemAtual.chav_pix, System.Globalization.CultureInfo.CurrentCulture) != ValidationResult.ValidResult)
                         {
                             MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o CPF informado é inválido!");
                             chavePixTextBox.Focus();
                             return false;
                         }
                         break;
-                    case 2:
-                        var valida2 = new ValidaCNPJ();
-                        if (valida2.Validate(itemAtual.chav_pix, System.Globalization.CultureInfo.CurrentCulture) != ValidationResult.ValidResult)
+                    case (sbyte)TipoChavePixEnum.Cnpj:
+                        var validaCnpj = new ValidaCNPJ();
+                        if (validaCnpj.Validate(itemAtual.chav_pix, System.Globalization.CultureInfo.CurrentCulture) != ValidationResult.ValidResult)
                         {
                             MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o CNPJ informado é inválido!");
                             chavePixTextBox.Focus();
                             return false;
                         }
                         break;
-                    case 4:
+                    case (sbyte)TipoChavePixEnum.Email:
                         if (!Preenchimento.ValidaEmail(itemAtual.chav_pix))
                         {
                             MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o E-mail informado é inválido!");
@@ -424,35 +424,35 @@ namespace Cash.Cadastro.BancosCaixa
             var tipo = ((ItemCaixaCombinacao)tipoChavePixComboBox.SelectedItem).chaveSbyte;
             switch (tipo)
             {
-                case 0:
+                case (sbyte)TipoChavePixEnum.Nenhum:
                     // Type 0 ("Nenhuma") clears the key and the client credentials along with
                     // disabling their fields, so no old values are saved with no key type.
                     var itemAtual = View.CurrentItem as cash_banco_caixa;
                     itemAtual.chav_pix = itemAtual.oaut_client_id = itemAtual.oaut_client_secret = "";
                     chavePixTextBox.IsEnabled = oautClientIdTextBox.IsEnabled = oautClientSecretTextBox.IsEnabled = false;
                     break;
-                case 1:
+                case (sbyte)TipoChavePixEnum.Cpf:
                     // CPF is 11 digits and CNPJ is 14, with no mask characters, because non-digits
                     // are rejected.
                     chavePixTextBox.MaxLength = 11;
                     chavePixTextBox.RejeitaNaoNumeros = true;
                     break;
-                case 2:
+                case (sbyte)TipoChavePixEnum.Cnpj:
                     chavePixTextBox.MaxLength = 14;
                     chavePixTextBox.RejeitaNaoNumeros = true;
                     break;
-                case 3:
+                case (sbyte)TipoChavePixEnum.Telefone:
                     chavePixTextBox.RejeitaNaoNumeros = true;
                     chavePixTextBox.MaxLength = 11;
                     break;
-                case 4:
+                case (sbyte)TipoChavePixEnum.Email:
                     chavePixTextBox.RejeitaNaoNumeros = false;
                     chavePixTextBox.MaxLength = 32;
                     // E-mail keys are forced to lower case. Type 5 resets the casing, since a
                     // change from type 4 would otherwise keep it.
                     chavePixTextBox.CharacterCasing = CharacterCasing.Lower;
                     break;
-                case 5:
+                case (sbyte)TipoChavePixEnum.Aleatoria:
                     chavePixTextBox.CharacterCasing = CharacterCasing.Normal;
                     chavePixTextBox.RejeitaNaoNumeros = false;
                     chavePixTextBox.MaxLength = 32;
