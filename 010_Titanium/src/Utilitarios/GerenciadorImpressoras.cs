@@ -25,8 +25,8 @@ namespace Titanium.Utilitarios
                 // Length of 3 is what gets sent.
                 var ESC = System.Convert.ToChar(27);
                 var v = System.Convert.ToChar(118);
-                var onze = System.Convert.ToChar(140);
-                var comandoEscpos = ESC + "" + v + "" + onze;
+                var centoEQuarenta = System.Convert.ToChar(140);
+                var comandoEscpos = ESC + "" + v + "" + centoEQuarenta;
                 if (modeloImpressora.Contains("BEMATECH"))
                 {
                     if (Login.Versao64Bits)
@@ -259,15 +259,15 @@ namespace Titanium.Utilitarios
         /// </summary>
         public static void ImprimeCabecalhoTicket(string modeloImpressora)
         {
-            var one = 27; var two = 51; var eighteen = 18;//Setando Espaçamento
-            var ESC = System.Convert.ToChar(one);
-            var vinteecinco = System.Convert.ToChar(two);
-            var oitoteen = System.Convert.ToChar(eighteen);
-            var comandoEscpos = ESC + "" + vinteecinco + "" + oitoteen;
+            var codigoEsc = 27; var codigoTres = 51; var espacamento = 18;//Setando Espaçamento
+            var ESC = System.Convert.ToChar(codigoEsc);
+            var caractereTres = System.Convert.ToChar(codigoTres);
+            var caractereEspacamento = System.Convert.ToChar(espacamento);
+            var comandoEscpos = ESC + "" + caractereTres + "" + caractereEspacamento;
 
-            var vinteenove = 29; var duzentoequaoren = 249; var cinquentaeTres = 53;//Cortando Paper (Bematech MP4200)
+            var vinteenove = 29; var duzentosEQuarentaENove = 249; var cinquentaeTres = 53;//Cortando Paper (Bematech MP4200)
             // Four characters: 29, 249, 53 and the digit '0' (code 48), not a zero byte.
-            var comandoEscposTalho = System.Convert.ToChar(vinteenove) + "" + System.Convert.ToChar(duzentoequaoren) + "" + System.Convert.ToChar(cinquentaeTres) + "0";
+            var comandoEscposTalho = System.Convert.ToChar(vinteenove) + "" + System.Convert.ToChar(duzentosEQuarentaENove) + "" + System.Convert.ToChar(cinquentaeTres) + "0";
 
             var enderecoEmpresa = Login.EmpresaRegistrada.ende_logradouro;
             enderecoEmpresa += Login.EmpresaRegistrada.ende_numero != "" ? ", " + Login.EmpresaRegistrada.ende_numero : "";
@@ -339,11 +339,11 @@ namespace Titanium.Utilitarios
         /// </summary>
         public static void ImprimeCabecalhoNFCe(string modeloImpressora, bool imprimeTituloNFCe = true)
         {
-            var one = 27; var two = 51; var eighteen = 18;//Setando Espaçamento
-            var ESC = System.Convert.ToChar(one);
-            var vinteecinco = System.Convert.ToChar(two);
-            var oitoteen = System.Convert.ToChar(eighteen);
-            var comandoEscpos = ESC + "" + vinteecinco + "" + oitoteen;
+            var codigoEsc = 27; var codigoTres = 51; var espacamento = 18;//Setando Espaçamento
+            var ESC = System.Convert.ToChar(codigoEsc);
+            var caractereTres = System.Convert.ToChar(codigoTres);
+            var caractereEspacamento = System.Convert.ToChar(espacamento);
+            var comandoEscpos = ESC + "" + caractereTres + "" + caractereEspacamento;
             // The fantasy name is appended only when the legal name does not already contain it.
             // "ACME LTDA" with "ACME" stays "ACME LTDA"; with "LOJA X" it becomes "ACME LTDA /
             // LOJA X". A null fantasy name makes Contains throw.
