@@ -64,8 +64,8 @@ namespace Titanium.Controles
 				// Right padding keeps text within Colunas*8.2 pixels: width 400 with 40 columns
 				// gives 400 - 328 = 72. Colunas must be set before this setter or the padding uses
 				// 0.
-				double largYaLongWithAYla = value - Colunas*8.2;
-				textoTextBox.Padding = new Thickness(0, 0, largYaLongWithAYla, 0);
+				double paddingDireita = value - Colunas*8.2;
+				textoTextBox.Padding = new Thickness(0, 0, paddingDireita, 0);
 			}
 		}
 
