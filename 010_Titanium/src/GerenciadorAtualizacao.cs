@@ -284,10 +284,10 @@ namespace Titanium
                     Directory.CreateDirectory(pastaArquivosComunsValrazo);
                 }
                 Login.PastaArquivosComunsValrazo = pastaArquivosComunsValrazo;
-                string pastaAtingulizacao = Path.Combine(Login.PastaArquivosComunsValrazo, "Atualizacao");
+                string pastaAtualizacao = Path.Combine(Login.PastaArquivosComunsValrazo, "Atualizacao");
                 string pastaImagens = System.IO.Path.Combine(Login.PastaArquivosComunsValrazo, "Imagens");
                 string pastaLog = System.IO.Path.Combine(Login.PastaArquivosComunsValrazo, "Log");
-                if (!Directory.Exists(pastaAtingulizacao)) Directory.CreateDirectory(pastaAtingulizacao);
+                if (!Directory.Exists(pastaAtualizacao)) Directory.CreateDirectory(pastaAtualizacao);
                 if (!Directory.Exists(pastaImagens)) Directory.CreateDirectory(pastaImagens);
                 if (!Directory.Exists(pastaLog)) Directory.CreateDirectory(pastaLog);
                 pastaArquivosXmlNfeNfce = System.IO.Path.Combine(Login.PastaArquivosComunsValrazo, "NFe");
