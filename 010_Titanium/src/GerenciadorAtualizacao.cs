@@ -340,11 +340,11 @@ namespace Titanium
             string pasta = Path.Combine(Login.PastaArquivosComunsValrazo, "Cobranca");
             if (Directory.Exists(pasta)) {
                 string[] pastas = Directory.GetDirectories(pasta);
-                foreach (string pasta1 in pastas) {
-                    if (!Directory.Exists(Path.Combine(pasta1, "BoletosEmitidos"))) continue;
-                    string[] pasta2 = Directory.GetDirectories(Path.Combine(pasta1, "BoletosEmitidos"));
-                    foreach (String pasta3 in pasta2) {
-                        string[] arquivos = Directory.GetFiles(pasta3);
+                foreach (string subpastaCobranca in pastas) {
+                    if (!Directory.Exists(Path.Combine(subpastaCobranca, "BoletosEmitidos"))) continue;
+                    string[] subpastasBoletosEmitidos = Directory.GetDirectories(Path.Combine(subpastaCobranca, "BoletosEmitidos"));
+                    foreach (String subpastaBoletosEmitidos in subpastasBoletosEmitidos) {
+                        string[] arquivos = Directory.GetFiles(subpastaBoletosEmitidos);
                         foreach (string arquivo in arquivos) {
                             if (arquivo.Contains("_Vencto_")) {
                                 string data = arquivo.Substring(arquivo.IndexOf("_Vencto_") + 8, 10);
