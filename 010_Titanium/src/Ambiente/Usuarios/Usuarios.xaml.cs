@@ -578,13 +578,13 @@ namespace Titanium.Ambiente.Usuarios
 			int valorSoma = 0;
 			for (int n = 1; n < 13; n++)
 			{
-				int MediaUnitaria = int.Parse(senhaSup.Substring(n - 1, 1)) * (n == 1 ? 1 : n % 2 == 0 ? 3 : 1);
-				valorSoma += MediaUnitaria;
+				int digitoPonderado = int.Parse(senhaSup.Substring(n - 1, 1)) * (n == 1 ? 1 : n % 2 == 0 ? 3 : 1);
+				valorSoma += digitoPonderado;
 			}
-			string PalavraTemporariarResultado = valorSoma.ToString().PadLeft(5, '0');
-			var strMediaDigito = 10 - (int.Parse(PalavraTemporariarResultado.Substring(4, 1)));
-			if (strMediaDigito == 10) strMediaDigito = 0;
-			senhaSup += strMediaDigito;
+			string somaComZeros = valorSoma.ToString().PadLeft(5, '0');
+			var digitoVerificador = 10 - (int.Parse(somaComZeros.Substring(4, 1)));
+			if (digitoVerificador == 10) digitoVerificador = 0;
+			senhaSup += digitoVerificador;
 
 			var popup = new EtiquetaSupervisorCaixa(item.nome_usuario, senhaSup);
 			popup.ShowDialog();
