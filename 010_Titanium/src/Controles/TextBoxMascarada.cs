@@ -208,16 +208,16 @@ namespace Titanium.Controles
             // "__:__:__" passes, but this branch sets no MensagemErro.
             if (Mask == "##:##:##" && Text != "__:__:__")
             {
-                string horari = Text;
-                bool hdata = false;
+                string horario = Text;
+                bool horaValida = false;
 
-                if (horari.Length == 8)
+                if (horario.Length == 8)
                 {
                     int ho, mi, se;
-                    hdata = int.TryParse(horari.Substring(0, 2), out ho) && int.TryParse(horari.Substring(3, 2), out mi) && int.TryParse(horari.Substring(6, 2), out se) && ho >= 0 && ho < 24 && mi >= 0 && mi < 60 && se >= 0 && se < 60;
+                    horaValida = int.TryParse(horario.Substring(0, 2), out ho) && int.TryParse(horario.Substring(3, 2), out mi) && int.TryParse(horario.Substring(6, 2), out se) && ho >= 0 && ho < 24 && mi >= 0 && mi < 60 && se >= 0 && se < 60;
                 }
 
-                if (hdata == false)
+                if (horaValida == false)
                 {
                     isValid = false;
                     return;
