@@ -188,8 +188,8 @@ namespace Titanium.Controles
                     // digits, such as "15/03/2024".
                     if (Text.Substring(0, 2) != "__")
                     {
-                        if (Text.Substring(3, 2).Contains("_")) { string y; this.SetCurrentValue(TextProperty, y = (Text = Text.Substring(0, 3) + DateTime.Today.Month.ToString("00") + "/" + DateTime.Today.Year.ToString())); }
-                        if (Text.Substring(6, 4).Contains("_")) { string y; this.SetCurrentValue(TextProperty, y = (Text = Text.Substring(0, 6) + DateTime.Today.Year.ToString())); }
+                        if (Text.Substring(3, 2).Contains("_")) { this.SetCurrentValue(TextProperty, (Text = Text.Substring(0, 3) + DateTime.Today.Month.ToString("00") + "/" + DateTime.Today.Year.ToString())); }
+                        if (Text.Substring(6, 4).Contains("_")) { this.SetCurrentValue(TextProperty, (Text = Text.Substring(0, 6) + DateTime.Today.Year.ToString())); }
                     }
                 }
                 DateTime data;
