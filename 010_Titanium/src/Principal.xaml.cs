@@ -310,12 +310,12 @@ namespace Titanium
                       MensagemAlerta.Exibe(resultado, CorFundo.AMARELO, 0);
                   else
                   {
-                      string tempoGasto = "HORA_INICIO: " + dataHoraInicioOperacao.ToString() + "\r\nHORA_TERMINO:" + DateTime.Now.ToString() + "\r\nTEMPO GASTO:" + GerenciadorTempo.TempoDecorridoHhMmSs(dataHoraInicioOperacao, DateTime.Now) + "\r\nPONTO_DE_ACESSO:" + Environment.GetEnvironmentVariable("COMPUTERNAME") + "\r\n" + movimentosExec;
+                      string textoLog = "HORA_INICIO: " + dataHoraInicioOperacao.ToString() + "\r\nHORA_TERMINO:" + DateTime.Now.ToString() + "\r\nTEMPO GASTO:" + GerenciadorTempo.TempoDecorridoHhMmSs(dataHoraInicioOperacao, DateTime.Now) + "\r\nPONTO_DE_ACESSO:" + Environment.GetEnvironmentVariable("COMPUTERNAME") + "\r\n" + movimentosExec;
 
                       try
                       {
                           StreamWriter sw = new StreamWriter(arquivoLog);
-                          sw.Write(tempoGasto);
+                          sw.Write(textoLog);
                           sw.Close();
                       }
                       catch (Exception)
