@@ -630,8 +630,8 @@ namespace Titanium
                     GerenciadorArquivos.DeletarArquivo(arquivoRarBkp);
 
                     //Versão antiga descompactando arquivo Rar - Nova Versão - usando Zip
-                    string pathUnzipper = Settings.Default.nomeBanco.ToUpper().Contains("VALRAZO_SISTEMAS") ? "SENHA_ZIP_SISTEMAS" : "SENHA_ZIP_PADRAO";
-                    GerenciadorArquivos.DescompactarArquivoZipComSenha(caminhoDoArquivoFtp, PastaTmp, pathUnzipper);
+                    string senhaZip = Settings.Default.nomeBanco.ToUpper().Contains("VALRAZO_SISTEMAS") ? "SENHA_ZIP_SISTEMAS" : "SENHA_ZIP_PADRAO";
+                    GerenciadorArquivos.DescompactarArquivoZipComSenha(caminhoDoArquivoFtp, PastaTmp, senhaZip);
                     // Only archives made in the two-layer format contain the inner .SHA, which
                     // then needs a second extraction to reach the .EXE dump.
                     if (File.Exists(arquivoRarBkp))
