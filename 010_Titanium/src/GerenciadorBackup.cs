@@ -690,7 +690,7 @@ namespace Titanium
         {
             bool retorno = false;
             string sOutput = String.Empty;
-            string sInput = string.Empty;
+            string sError = string.Empty;
             System.Diagnostics.Process p = null;
 
             System.Diagnostics.ProcessStartInfo infoParaStartar = new System.Diagnostics.ProcessStartInfo(command);
@@ -726,10 +726,10 @@ namespace Titanium
                     // Output is read to the end before errors. If the process fills the error pipe
                     // before closing stdout, both processes can block.
                     sOutput = sOut.ReadToEnd();
-                    sInput = sErr.ReadToEnd();
+                    sError = sErr.ReadToEnd();
                 }
 
-                if (sInput.Trim().Length == 0)
+                if (sError.Trim().Length == 0)
                 {
                     retorno = true;
                 }
@@ -739,7 +739,7 @@ namespace Titanium
                 string s = ex.Message;
                 // The exception message is added to any error text already captured, and retorno
                 // stays false.
-                sInput = sInput + System.Environment.NewLine + s;
+                sError = sError + System.Environment.NewLine + s;
             }
             finally
             {
@@ -749,7 +749,7 @@ namespace Titanium
                 }
             }
             result = sOutput;
-            errors = sInput;
+            errors = sError;
             return retorno;
         }
 
