@@ -350,14 +350,14 @@ namespace Titanium
                         {
                             if (!arquivoBkpLocal.Contains(".BKZ"))
                                 return;
-                            bool mesmoDiretorio = true;
+                            bool backupAntigo = true;
                             //Mantem apenas os backups dos ultimos 3 dias
                             for (DateTime aux = DateTime.Today.AddDays(-3); aux <= DateTime.Today; aux = aux.AddDays(1))
                             {
                                 if (arquivoBkpLocal.Contains(Empresa.Trim() + "_" + aux.ToString("ddMMyyyy") + ".BKZ"))
-                                    mesmoDiretorio = false;
+                                    backupAntigo = false;
                             }
-                            if (mesmoDiretorio)
+                            if (backupAntigo)
                                 GerenciadorArquivos.DeletarArquivo(Path.Combine(pathArquivoBkpLocal, arquivoBkpLocal));
                         });
                     }
