@@ -753,7 +753,7 @@ namespace Titanium
             return retorno;
         }
 
-        public static void aCompressStringToFile(string fileName, string value)
+        public static void CompressStringToFile(string fileName, string value)
         {
             // The text goes through a temp file, so it is written in File.WriteAllText's default
             // UTF-8 encoding before compression; the temp file is not deleted.
