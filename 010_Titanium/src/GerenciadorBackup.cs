@@ -736,10 +736,9 @@ namespace Titanium
             }
             catch (Exception ex)
             {
-                string s = ex.Message;
                 // The exception message is added to any error text already captured, and retorno
                 // stays false.
-                sError = sError + System.Environment.NewLine + s;
+                sError = sError + System.Environment.NewLine + ex.Message;
             }
             finally
             {
@@ -800,8 +799,7 @@ namespace Titanium
                         while (count > 0);
                         memoryStream.Position = 0;
                         StreamReader sr = new StreamReader(memoryStream);
-                        string valor = sr.ReadToEnd();
-                        return valor;
+                        return sr.ReadToEnd();
                     }
                 }
             }
