@@ -42,16 +42,16 @@ namespace Titanium.Utilitarios
                 var esteWin = System.Windows.Application.Current.Windows.Cast<System.Windows.Window>().FirstOrDefault(x => x is MensagemAlertaWindow);
                 if (esteWin != null) esteWin.Close();
 
-                var ex1 = ex.InnerException == null ? "" : ex.InnerException?.ToString() + ex.InnerException.Message;
-                ex1 += (ex.InnerException != null && ex.InnerException.InnerException != null) ? ex.InnerException.InnerException.ToString() : "";
+                var textoExcecaoInterna = ex.InnerException == null ? "" : ex.InnerException?.ToString() + ex.InnerException.Message;
+                textoExcecaoInterna += (ex.InnerException != null && ex.InnerException.InnerException != null) ? ex.InnerException.InnerException.ToString() : "";
                 var mensMyssa = "Atenção !!! Houve uma pausa inesperada no sistema.";
                 if (!String.IsNullOrEmpty(mensagemUsuario)) mensMyssa = mensagemUsuario;
                 if (Login.UsuarioRegistrado != null && Login.UsuarioRegistrado.logi_usuario != "SUP")
                     mensMyssa += "\nSe necessário, acione o Suporte Técnico pelos telefones: (00)0000-0000, (00)90000-0000(Whats) ou (00)90000-0001 (Plantão)\n";
-                if (ex1.ToUpper().Contains("UNKNOWN COLUMN"))
+                if (textoExcecaoInterna.ToUpper().Contains("UNKNOWN COLUMN"))
                     mensMyssa += "\nPossível solução: ATUALIZAR ESTRUTURAS na Tela de LOGIN.\n";
                 else
-                if (ex1.ToUpper().Contains("DATA TOO LONG"))
+                if (textoExcecaoInterna.ToUpper().Contains("DATA TOO LONG"))
                 {
                     mensMyssa += "\nO campo ";
                     if (ex.InnerException.Message.Contains("'")) mensMyssa += ex.InnerException.Message.Split('\'')[1].ToUpper();
@@ -62,7 +62,7 @@ namespace Titanium.Utilitarios
                 if (ex.InnerException != null && ex.InnerException.Message == "The underlying provider failed on Open.")
                     mensMyssa += "\n\nPERDA DE CONEXÃO com o Banco de Dados.";
                 else
-                if (ex.InnerException != null && (ex1.ToUpper().Contains("UNKNOWN DATABASE") || ex.InnerException.Message.Contains("Unable to connect")))
+                if (ex.InnerException != null && (textoExcecaoInterna.ToUpper().Contains("UNKNOWN DATABASE") || ex.InnerException.Message.Contains("Unable to connect")))
                 {
                     mensMyssa = "Não foi possível estabelecer a Conexão com o Banco de Dados:\n    " + Settings.Default.nomeBanco.ToUpper() + " no Servidor " + Settings.Default.enderecoBanco.ToUpper();
                     mensMyssa += "\nNesse caso, verifique: ";
