@@ -13,9 +13,9 @@ namespace Titanium.Utilitarios {
         /// </summary>
         public static String ReprocessamentoEstoqueAlmoxarifado() {
             string pathPastaComum = Path.Combine(Login.PastaArquivosComunsValrazo, "Atualizacao");
-            string arqConfinAlmox = Path.Combine(pathPastaComum, "Almox_em_processo.log");
-            if (File.Exists(arqConfinAlmox)) {
-                StreamReader arquivoRead = new StreamReader(arqConfinAlmox);
+            string arquivoEmProcesso = Path.Combine(pathPastaComum, "Almox_em_processo.log");
+            if (File.Exists(arquivoEmProcesso)) {
+                StreamReader arquivoRead = new StreamReader(arquivoEmProcesso);
                 string txt = arquivoRead.ReadLine() ?? "";
                 string dataHora = txt;
                 string estacao = Login.PontoDeAcesso.nome_ponto_de_acesso;
@@ -34,9 +34,9 @@ namespace Titanium.Utilitarios {
 
         public static String ReprocessamentoEstoqueDefensivoFertilizante() {
             string pathPastaComum = Path.Combine(Login.PastaArquivosComunsValrazo, "Atualizacao");
-            string arqConfinAlmox = Path.Combine(pathPastaComum, "Defen_em_processo.log");
-            if (File.Exists(arqConfinAlmox)) {
-                StreamReader arquivoRead = new StreamReader(arqConfinAlmox);
+            string arquivoEmProcesso = Path.Combine(pathPastaComum, "Defen_em_processo.log");
+            if (File.Exists(arquivoEmProcesso)) {
+                StreamReader arquivoRead = new StreamReader(arquivoEmProcesso);
                 string txt = arquivoRead.ReadLine() ?? "";
                 string dataHora = txt;
                 string estacao = Login.PontoDeAcesso.nome_ponto_de_acesso;
