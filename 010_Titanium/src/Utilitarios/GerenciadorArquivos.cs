@@ -118,12 +118,12 @@ namespace Titanium.Utilitarios
         /// Cria um arquivo Zip SEM SENHA, usando a API SharpCompress, de URL: https://sharpcompress.codeplex.com/
         /// </summary>
         /// <param name="arquivos">Lista com os arquivos que deseja adicionar ao zip</param>
-        /// <param name="arquivoZip2Destino">Local e nome do arquivo zip que será criado, caso haja um arquivo existente no mesmo diretório, o arquivo anterior será substituído</param>
-        public static void CriarArquivoZipSemSenha(List<string> arquivos, string arquivoZip2Destino)
+        /// <param name="arquivoZipDestino">Local e nome do arquivo zip que será criado, caso haja um arquivo existente no mesmo diretório, o arquivo anterior será substituído</param>
+        public static void CriarArquivoZipSemSenha(List<string> arquivos, string arquivoZipDestino)
         {
             // File.Create truncates any existing file, so no old bytes remain past the new
             // content.
-            using (FileStream stream = File.Create(arquivoZip2Destino))
+            using (FileStream stream = File.Create(arquivoZipDestino))
             {
                 using (var zip = WriterFactory.Open(stream, ArchiveType.Zip, new WriterOptions(CompressionType.Deflate)))
                 {
