@@ -295,8 +295,8 @@ namespace Titanium.Utilitarios {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", este recebimento não possui NSU de TEF.", CorFundo.CINZA);
                 return;
             }
-            String arquivoTef1 = @"C:\Cliente\Resp\" + numeroNSU + ".NSU";
-            if (!File.Exists(arquivoTef1)) {
+            String arquivoTef = @"C:\Cliente\Resp\" + numeroNSU + ".NSU";
+            if (!File.Exists(arquivoTef)) {
                 MensagemAlerta.Exibe("O Comprovante não está mais disponível. Emita pelo ADMIN TEF.", CorFundo.AMARELO);
                 return;
             }
@@ -311,7 +311,7 @@ namespace Titanium.Utilitarios {
 
             bool comprovanteIniciar = false;
             string texto = "";
-            using (StreamReader arquivo = new StreamReader(arquivoTef1, Encoding.Default, true)) {
+            using (StreamReader arquivo = new StreamReader(arquivoTef, Encoding.Default, true)) {
                 String linha = arquivo.ReadLine();
                 while (linha != null) {
                     // Field 714-000 is taken as the end of the first receipt copy: the sale id and
@@ -413,7 +413,7 @@ namespace Titanium.Utilitarios {
                 String conteudoArq;
                 // When no receipt lines are found, the whole file is shown, which is usually an
                 // error message.
-                using (StreamReader arquivo = new StreamReader(arquivoTef1, Encoding.Default, true))
+                using (StreamReader arquivo = new StreamReader(arquivoTef, Encoding.Default, true))
                     conteudoArq = arquivo.ReadToEnd();
                 MensagemAlerta.Exibe(conteudoArq, CorFundo.AZUL);
             }
