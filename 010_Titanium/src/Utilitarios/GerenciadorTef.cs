@@ -387,12 +387,12 @@ namespace Titanium.Utilitarios {
                     // Printers other than ELGIN and BEMATECH get the gathered text as a Crystal
                     // report, A4 or 80 mm depending on layo_ticket. That path returns early, so
                     // the footer and cut below are skipped.
-                    RelatorioBase relatorioRodape = Login.PontoDeAcesso.layo_ticket == 0
+                    RelatorioBase relatorioRodape = Login.PontoDeAcesso.layo_ticket == (int)TipoLayoutImpressao.A4
                         ? new RelatorioBase("", "", new Tef.ComprovanteTEFA4(), false) { FonteDeDadosLocal = true }
                         : new RelatorioBase("", "", new Tef.ComprovanteTEF80mm(), false) { FonteDeDadosLocal = true };
 
                     relatorioRodape.DefineParametro("textoComprovante", texto);
-                    new Report(relatorioRodape, String.IsNullOrEmpty(impressoraEscolhida) || Login.PontoDeAcesso.layo_ticket == 0, false, impressoraEscolhida, false);
+                    new Report(relatorioRodape, String.IsNullOrEmpty(impressoraEscolhida) || Login.PontoDeAcesso.layo_ticket == (int)TipoLayoutImpressao.A4, false, impressoraEscolhida, false);
                     return;
                 }
 
