@@ -17,13 +17,13 @@ namespace Titanium.Utilitarios
             X509Store store = new X509Store("MY", StoreLocation.CurrentUser);
             store.Open(OpenFlags.OpenExistingOnly);
             X509Certificate2Collection collection = store.Certificates;
-            X509Certificate2Collection collection1 = collection.Find(X509FindType.FindByTimeValid, DateTime.Now, false);
-            X509Certificate2Collection collection2 = collection.Find(X509FindType.FindByKeyUsage, X509KeyUsageFlags.DigitalSignature, false);
+            X509Certificate2Collection certificadosNoPrazo = collection.Find(X509FindType.FindByTimeValid, DateTime.Now, false);
+            X509Certificate2Collection certificadosAssinatura = collection.Find(X509FindType.FindByKeyUsage, X509KeyUsageFlags.DigitalSignature, false);
 
             var optionsSelect = "Selecione o certificado digital para uso no aplicativo";
             var acao = "Certif(s) Digital(is) disponível(is)";
-            X509Certificate2Collection collection3 = X509Certificate2UI.SelectFromCollection(collection2, acao, optionsSelect, X509SelectionFlag.SingleSelection);
-            if (collection3.Count == 0)
+            X509Certificate2Collection certificadosSelecionados = X509Certificate2UI.SelectFromCollection(certificadosAssinatura, acao, optionsSelect, X509SelectionFlag.SingleSelection);
+            if (certificadosSelecionados.Count == 0)
             {
                 var strMSG = "Nenhum certificado digital foi selecionado ou o certificado selecionado está com problemas.";
                 MessageBox.Show(strMSG, "Advertência", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -31,7 +31,7 @@ namespace Titanium.Utilitarios
                 return false;
             }
 
-            xCertificado = collection3[0];
+            xCertificado = certificadosSelecionados[0];
             oCertificado = xCertificado;
             return true;
         }
@@ -50,16 +50,16 @@ namespace Titanium.Utilitarios
                     store.Open(OpenFlags.OpenExistingOnly);
 
                     X509Certificate2Collection collection = store.Certificates;
-                    X509Certificate2Collection collection2 = collection.Find(X509FindType.FindByKeyUsage, X509KeyUsageFlags.DigitalSignature, false);
+                    X509Certificate2Collection certificadosAssinatura = collection.Find(X509FindType.FindByKeyUsage, X509KeyUsageFlags.DigitalSignature, false);
                     Nome = Nome.Replace("CHAVE: ", "");
-                    X509Certificate2Collection collection3 = collection2.Find(X509FindType.FindByThumbprint, Nome, false);
-                    X509Certificate2Collection collection4 = new X509Certificate2Collection();
-                    collection4.AddRange(collection3);
+                    X509Certificate2Collection certificadosDaChave = certificadosAssinatura.Find(X509FindType.FindByThumbprint, Nome, false);
+                    X509Certificate2Collection certificadosEncontrados = new X509Certificate2Collection();
+                    certificadosEncontrados.AddRange(certificadosDaChave);
 
-                    if (collection4.Count == 1)
-                        xCertificado = collection4[0];
+                    if (certificadosEncontrados.Count == 1)
+                        xCertificado = certificadosEncontrados[0];
 
-                    else if (collection4.Count == 0 & exigeSelecao)
+                    else if (certificadosEncontrados.Count == 0 & exigeSelecao)
                     {
                         X509Certificate2Collection certificadosValidos = new X509Certificate2Collection();
                         foreach (X509Certificate2 cert in store.Certificates)
