@@ -78,8 +78,8 @@ namespace Titanium.Ambiente.CopiasSeguranca
                             // Result is true on success and ErroOcorrido otherwise. The completion
                             // handler casts any non-bool Result to Exception, and if this call
                             // throws, reading Result there rethrows it.
-                            bool resultado2 = gerenciadorBackup.ExecutaBackupSistemaArquivosLocal(local, true);
-                            if (resultado2)
+                            bool copiaRealizada = gerenciadorBackup.ExecutaBackupSistemaArquivosLocal(local, true);
+                            if (copiaRealizada)
                                 args.Result = true;
                             else
                                 args.Result = gerenciadorBackup.ErroOcorrido;

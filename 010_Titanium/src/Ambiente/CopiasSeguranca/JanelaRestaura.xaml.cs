@@ -83,8 +83,8 @@ namespace Titanium.Ambiente.CopiasSeguranca
                             // The completion handler relies on this and casts any non-bool Result
                             // to Exception. If this call throws, reading Result there rethrows the
                             // error.
-                            bool resultado2 = gerenciadorBackup.RestauraBackupSistemaArquivosLocal(caminhoArquvo, true);
-                            if (resultado2)
+                            bool restauracaoRealizada = gerenciadorBackup.RestauraBackupSistemaArquivosLocal(caminhoArquvo, true);
+                            if (restauracaoRealizada)
                                 args.Result = true;
                             else
                                 args.Result = gerenciadorBackup.ErroOcorrido;
