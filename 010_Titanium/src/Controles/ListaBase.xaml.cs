@@ -956,10 +956,10 @@ namespace Titanium.Controles
             var estilo = new Style(typeof (System.Windows.Controls.Primitives.DataGridColumnHeader));
             estilo.Setters.Add(new Setter(Control.ForegroundProperty, Brushes.White));
             estilo.Setters.Add(new Setter(HorizontalAlignmentProperty, alinhamentoHorizontal));
-            var myLinearGradientBrush3 = new LinearGradientBrush {EndPoint = new System.Windows.Point(0.5, 1), StartPoint = new System.Windows.Point(0.5, 0)};
-            myLinearGradientBrush3.GradientStops.Add(new GradientStop((Color)ColorConverter.ConvertFromString("#538309"), 0));
-            myLinearGradientBrush3.GradientStops.Add(new GradientStop((Color)ColorConverter.ConvertFromString("#72933F"), 1));
-            estilo.Setters.Add(new Setter(Control.BackgroundProperty, myLinearGradientBrush3));
+            var fundoCabecalho = new LinearGradientBrush {EndPoint = new System.Windows.Point(0.5, 1), StartPoint = new System.Windows.Point(0.5, 0)};
+            fundoCabecalho.GradientStops.Add(new GradientStop((Color)ColorConverter.ConvertFromString("#538309"), 0));
+            fundoCabecalho.GradientStops.Add(new GradientStop((Color)ColorConverter.ConvertFromString("#72933F"), 1));
+            estilo.Setters.Add(new Setter(Control.BackgroundProperty, fundoCabecalho));
             return estilo;
         }
 
