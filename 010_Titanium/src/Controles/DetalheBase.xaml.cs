@@ -151,12 +151,12 @@ namespace Titanium.Controles
 				botoesRenovamTrava = true;
 				
 			};
-			int Larguravar = 0;
+			int larguraGrid = 0;
 			var gridEspecifico = GridDetalheEspecifico as IDetalheGrid;
-			Larguravar = (int)(gridEspecifico as FrameworkElement).Width;
+			larguraGrid = (int)(gridEspecifico as FrameworkElement).Width;
 			// Long titles (more than 15 characters) on narrow detail grids (width 1 to 514) drop
 			// to font size 16. A width of 0, or an unset width cast to int, skips this.
-			if ((labelTitulo.Content.ToString().Length > 15) && (Larguravar > 0) && (Larguravar < 515 ))
+			if ((labelTitulo.Content.ToString().Length > 15) && (larguraGrid > 0) && (larguraGrid < 515 ))
 				labelTitulo.FontSize = 16;
 			labelSubTitulo.FontSize = labelTitulo.FontSize;
 
