@@ -117,10 +117,10 @@ namespace Titanium.Controles
             {
                 // The wait is given in seconds and the Timer counts milliseconds. For example, 5
                 // becomes 5000 ms.
-                Timer ovwTimer = new Timer { Interval = tempoEspera * 1000, AutoReset = false };
-                ovwTimer.Elapsed += t_Elapsed;
-                Closed += (s, a) => ovwTimer.Dispose();
-                ovwTimer.Start();
+                Timer timerFechamento = new Timer { Interval = tempoEspera * 1000, AutoReset = false };
+                timerFechamento.Elapsed += t_Elapsed;
+                Closed += (s, a) => timerFechamento.Dispose();
+                timerFechamento.Start();
             }
         }
 
