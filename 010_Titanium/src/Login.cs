@@ -175,10 +175,10 @@ namespace Titanium
             if (valoresPermissoes.Length == 0)
                 return;
 
-            Type DenominationInt = Enum.GetUnderlyingType(valoresPermissoes.GetValue(0).GetType());
+            Type tipoSubjacente = Enum.GetUnderlyingType(valoresPermissoes.GetValue(0).GetType());
 
             for (int i = 0; i < nomesPermissoes.Count(); i++)
-                NomePermissoesRegistradas.Add(nomesPermissoes[i] + ";" + Convert.ChangeType(valoresPermissoes.GetValue(i), DenominationInt)?.ToString());
+                NomePermissoesRegistradas.Add(nomesPermissoes[i] + ";" + Convert.ChangeType(valoresPermissoes.GetValue(i), tipoSubjacente)?.ToString());
         }
 
         /// <summary>
