@@ -724,7 +724,7 @@ namespace Titanium.Controles
 						var textoErro = "";
 						// A failed TryParse sets valor to 0, so empty or non-numeric text in a
 						// field that rejects zero or negatives is reported as being zero or less.
-						var valor = (Decimal)(-1);
+						var valor = -1m;
 						var campoTratado = box.Text.Replace("R$", "");
 						decimal.TryParse(campoTratado, out valor);
 						if (box.Parent is Panel && (box.Parent as Panel).Visibility != Visibility.Visible)
@@ -770,7 +770,7 @@ namespace Titanium.Controles
 							{
 								var textoErro = "";
 								var valorMaximo = default(decimal);
-								var valorTextBox = (Decimal)(-1);
+								var valorTextBox = -1m;
 								// "." is removed from both the text and the limit, so "1.500" is
 								// compared as 1500.
 								var campoTratado = box.Text.Replace("R$", "").Replace(".", "");
@@ -821,7 +821,7 @@ namespace Titanium.Controles
 							{
 								var textoErro = "";
 								var valorMinimo = default(decimal);
-								var valorTextBox = (Decimal)(-1);
+								var valorTextBox = -1m;
 								var campoTratado = box.Text.Replace("R$", "").Replace(".", "");
 								// Here the limit has "." turned into "," before parsing, unlike
 								// the maximum check, which removes it. The text itself has "."
