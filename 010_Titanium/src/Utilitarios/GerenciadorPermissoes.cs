@@ -165,7 +165,7 @@ namespace Titanium.Utilitarios
                 // The enum value is passed as a 1-based position; the overload below writes it at
                 // index posicao - 1.
                 var posicao = (int)(object)permissao;
-                return RegistraPermissao(codigoEmpresa, usuario, nomePermissao, (int)posicao, tipoPermissao);
+                return RegistraPermissao(codigoEmpresa, usuario, nomePermissao, posicao, tipoPermissao);
             }
             catch
             {
