@@ -58,7 +58,7 @@ namespace Titanium.Utilitarios
             // Encoding.Default is the system ANSI code page, so the result is that page's
             // character for the byte, not necessarily the Unicode character with this code.
             if (CharCode > 255)
-                throw new ArgumentOutOfRangeException("CharCode", (object)CharCode, @"CharCode must be between 0 and 255.");
+                throw new ArgumentOutOfRangeException("CharCode", CharCode, @"CharCode must be between 0 and 255.");
             return Encoding.Default.GetString(new byte[] { (byte)CharCode });
         }
         #region Formatos
