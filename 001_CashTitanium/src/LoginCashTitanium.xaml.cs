@@ -312,7 +312,7 @@ namespace CashTitanium
                 //Atualiza Permissões
                 foreach (var empresa in Login.ContextoTitanium.sistema_empresa.ToList())
                 {
-                    short codigoEmpresa = (short)empresa.codi_empresa;
+                    short codigoEmpresa = empresa.codi_empresa;
                     foreach (var usuario in Login.ContextoTitanium.sistema_usuario.ToList())
                     {
                         GerenciadorPermissoes.InicializaPermissoes(codigoEmpresa, usuario, typeof(Titanium.Permissoes));
