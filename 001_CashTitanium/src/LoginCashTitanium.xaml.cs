@@ -93,15 +93,15 @@ namespace CashTitanium
                     statusLabel.Content = "Autenticando Usuário...";
 
                     string login = this.loginTextBox.Text.Trim();
-                    string passwordBox = this.senhaPasswordBox.Password.Trim();
+                    string senha = this.senhaPasswordBox.Password.Trim();
                     if (!Login.VersaoSistema.Contains('.') && (string.IsNullOrEmpty(login) || login == "TPS"))
                     {
                         //Autenticação do Suporte Técnico
                         login = "TPS";
-                        passwordBox = Login.ObterSenhaDoDia();                        
+                        senha = Login.ObterSenhaDoDia();                        
                     }
 
-                    if (!Login.ValidaUsuario(login, passwordBox))
+                    if (!Login.ValidaUsuario(login, senha))
                     {
                         loginTextBox.Focus();
                         return;
