@@ -217,11 +217,11 @@ namespace CashTitanium
                 this.listaNomesBDComboBox.Items.Clear();
                 while (reader.Read())
                 {
-                    string auxS = "";
+                    string nomeBanco = "";
                     for (int i = 0; i < reader.FieldCount; i++)
-                        auxS += reader.GetValue(i).ToString().ToUpper();
-                    if (!auxS.Contains("SCHEMA") && auxS != "MYSQL" && auxS != "TEST" && auxS != "SYS")
-                        this.listaNomesBDComboBox.Items.Add(auxS);
+                        nomeBanco += reader.GetValue(i).ToString().ToUpper();
+                    if (!nomeBanco.Contains("SCHEMA") && nomeBanco != "MYSQL" && nomeBanco != "TEST" && nomeBanco != "SYS")
+                        this.listaNomesBDComboBox.Items.Add(nomeBanco);
                 }
                 conn.Close();
                 this.listaNomesBDComboBox.SelectedValue = this.nomeBancoDeDadosTextBox.Text;
