@@ -71,9 +71,9 @@ namespace Titanium.Controles
                 Login.ContextoTitanium.SaveChanges();
             }
             catch { }
-            // The backup question comes up only when all of these hold: the software code is not
-            // 2, the login is not "TPS", it is after 16:00, and the user answers yes.
-            bool questionaBackup = !((Login.CodigoSoftware == 2) ||
+            // The backup question comes up only when all of these hold: the software is not
+            // Supra PDV, the login is not "TPS", it is after 16:00, and the user answers yes.
+            bool questionaBackup = !((Login.CodigoSoftware == (int)Software.SupraPDVTitanium) ||
                                     (Login.UsuarioRegistrado.logi_usuario == "TPS") ||
                                      (DateTime.Now.TimeOfDay <= new TimeSpan(16, 00, 00)) ||
                                      (MensagemAlerta.Pergunta(Login.UsuarioRegistrado.nome_usuario + ", posso fazer o Backup dos Dados agora ?", CorFundo.AZUL, BotoesVisiveis.SIM_NAO, 0) != BotaoSelecao.SIM));
