@@ -76,11 +76,11 @@ namespace Titanium.Movimento.MarcacaoPonto.Relatorios
                 return;
             }
 
-            var contextoUnimake = new TitaniumEntidades(Login.ConexaoStringTitanium);
+            var contexto = new TitaniumEntidades(Login.ConexaoStringTitanium);
 
             // Both ends of the range are inclusive. ToList runs the query once here, before the
             // loop reads navigation properties.
-            var consulta = (from d in contextoUnimake.geral_marcacao_ponto
+            var consulta = (from d in contexto.geral_marcacao_ponto
                             where (funcionarioSelecionado == 0 || d.codi_funcionario == funcionarioSelecionado) && d.data_ponto >= dataInicial && d.data_ponto <= dataFinal
                             select d).ToList();
 
