@@ -55,19 +55,19 @@ namespace Titanium.Movimento.CartaFrete.Relatorios
             carregandoOperacaoParalelaImage.Visibility = Visibility.Visible;
 
             // Cria uma variável que armazena o item selecionado na lista
-            var itemSelecionadoLisBox = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
-            ReportClass classeRealatorioVer = itemSelecionadoLisBox != null ? itemSelecionadoLisBox.ClasseRelatorio : null;
+            var relatorioSelecionado = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
+            ReportClass classeRelatorio = relatorioSelecionado != null ? relatorioSelecionado.ClasseRelatorio : null;
             // Covers both no selection and an entry without ClasseRelatorio. The loading image is
             // collapsed on both exit paths.
-            if (classeRealatorioVer == null)
+            if (classeRelatorio == null)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario +", nenhum relatório válido foi selecionado.", CorFundo.CINZA, 0);
                 carregandoOperacaoParalelaImage.Visibility = Visibility.Collapsed;
                 return;
             }
-            itemSelecionadoLisBox.Parametros.Clear();
-            itemSelecionadoLisBox.Parametros.Clear();
-            var relatorio = new Report(itemSelecionadoLisBox, true, false, "", false, "", 1);
+            relatorioSelecionado.Parametros.Clear();
+            relatorioSelecionado.Parametros.Clear();
+            var relatorio = new Report(relatorioSelecionado, true, false, "", false, "", 1);
             carregandoOperacaoParalelaImage.Visibility = Visibility.Collapsed;
         }
 
