@@ -159,8 +159,7 @@ namespace Titanium.Utilitarios
             int varDia;
             int Varmes;
             // This is the Gauss rule for March versus April. Example: for 2024, a=10, b=0, c=1,
-            // d=4, e=1, so d+e=5 and Easter is 5+22 = 27 March... wait, Gauss gives 31 March here,
-            // because the standard formula adds 22 to d+e in March.
+            // d=4, e=5, so d+e=9 and Easter is 9+22 = 31 March.
             if (varD + varE > 9)
             {
                 varDia = (varD + varE - 9);
