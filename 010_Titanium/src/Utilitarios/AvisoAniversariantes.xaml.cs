@@ -247,11 +247,11 @@ namespace Titanium.Utilitarios
             // that this leaves an empty final entry, which is also checked by ValidaEmail.
             if (!emailDestinatario.Contains(";")) emailDestinatario += ";";
             string[] emails = emailDestinatario.Split(';');
-            foreach (string email1 in emails)
+            foreach (string destinatario in emails)
             {
-                if (!Preenchimento.ValidaEmail(email1.Trim()))
+                if (!Preenchimento.ValidaEmail(destinatario.Trim()))
                 {
-                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o e-mail informado\n" + email1 + "\nNÃO É VÁLIDO.", CorFundo.AMARELO);
+                    MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o e-mail informado\n" + destinatario + "\nNÃO É VÁLIDO.", CorFundo.AMARELO);
                     return;
                 }
 
