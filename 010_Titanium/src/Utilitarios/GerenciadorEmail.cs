@@ -30,13 +30,13 @@ namespace Titanium.Utilitarios {
                 try {
                     // Forçar uso do TLS 1.2
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-                    foreach (string emailDestinatario2 in listaDestinatarios) {
-                        if (String.IsNullOrEmpty(emailDestinatario2))
+                    foreach (string destinatario in listaDestinatarios) {
+                        if (String.IsNullOrEmpty(destinatario))
                             continue;
                         // Recipients are appended here on the worker thread and read in the
                         // completion handler to list who was sent to.
-                        emailDestinatario += emailDestinatario2 + ", ";
-                        var msg = new MailMessage(nomeEmitente, emailDestinatario2.Trim(), tituloEmail, textoEmail);
+                        emailDestinatario += destinatario + ", ";
+                        var msg = new MailMessage(nomeEmitente, destinatario.Trim(), tituloEmail, textoEmail);
                         msg.Priority = MailPriority.High;
                         foreach (var file in listaAnexos)
                             msg.Attachments.Add(new Attachment(file));
