@@ -694,14 +694,14 @@ namespace Titanium
             {
                 // Atualiza ODBC GalraNix.exe
                 string pOdbcAdminExe = Environment.Is64BitOperatingSystem ? "C:\\windows\\sysWOW64\\odbcconf.exe" : "C:\\windows\\system32\\odbcconf.exe";
-                string arquivosParametros = "configsysdsn /S \"MySQL ODBC 5.3 ANSI Driver\" " + "\"DSN=titaniumODBC;SERVER=" + Settings.Default.enderecoBanco.Replace("\"", "") + ";UID=" + UserBanco +
+                string argumentosOdbcconf = "configsysdsn /S \"MySQL ODBC 5.3 ANSI Driver\" " + "\"DSN=titaniumODBC;SERVER=" + Settings.Default.enderecoBanco.Replace("\"", "") + ";UID=" + UserBanco +
                     ";PWD=" + PasswordBanco + ";DATABASE=" + Settings.Default.nomeBanco.Replace("\"", "") + ";PORT=" + PortaMySqlServer + "\"";
                 ProcessStartInfo st = new ProcessStartInfo(pOdbcAdminExe)
                 {
                     ErrorDialog = false,
                     Verb = "runas",
                     RedirectStandardOutput = false,
-                    Arguments = arquivosParametros,
+                    Arguments = argumentosOdbcconf,
                     WindowStyle = ProcessWindowStyle.Hidden
                 };
                 Process.Start(st);
