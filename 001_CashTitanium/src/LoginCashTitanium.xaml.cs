@@ -93,15 +93,15 @@ namespace CashTitanium
                     statusLabel.Content = "Autenticando Usuário...";
 
                     string login = this.loginTextBox.Text.Trim();
-                    string passwordBox = this.senhaPasswordBox.Password.Trim();
+                    string senha = this.senhaPasswordBox.Password.Trim();
                     if (!Login.VersaoSistema.Contains('.') && (string.IsNullOrEmpty(login) || login == "TPS"))
                     {
                         //Autenticação do Suporte Técnico
                         login = "TPS";
-                        passwordBox = Login.ObterSenhaDoDia();                        
+                        senha = Login.ObterSenhaDoDia();                        
                     }
 
-                    if (!Login.ValidaUsuario(login, passwordBox))
+                    if (!Login.ValidaUsuario(login, senha))
                     {
                         loginTextBox.Focus();
                         return;
@@ -217,11 +217,11 @@ namespace CashTitanium
                 this.listaNomesBDComboBox.Items.Clear();
                 while (reader.Read())
                 {
-                    string auxS = "";
+                    string nomeBanco = "";
                     for (int i = 0; i < reader.FieldCount; i++)
-                        auxS += reader.GetValue(i).ToString().ToUpper();
-                    if (!auxS.Contains("SCHEMA") && auxS != "MYSQL" && auxS != "TEST" && auxS != "SYS")
-                        this.listaNomesBDComboBox.Items.Add(auxS);
+                        nomeBanco += reader.GetValue(i).ToString().ToUpper();
+                    if (!nomeBanco.Contains("SCHEMA") && nomeBanco != "MYSQL" && nomeBanco != "TEST" && nomeBanco != "SYS")
+                        this.listaNomesBDComboBox.Items.Add(nomeBanco);
                 }
                 conn.Close();
                 this.listaNomesBDComboBox.SelectedValue = this.nomeBancoDeDadosTextBox.Text;
@@ -312,7 +312,7 @@ namespace CashTitanium
                 //Atualiza Permissões
                 foreach (var empresa in Login.ContextoTitanium.sistema_empresa.ToList())
                 {
-                    short codigoEmpresa = (short)empresa.codi_empresa;
+                    short codigoEmpresa = empresa.codi_empresa;
                     foreach (var usuario in Login.ContextoTitanium.sistema_usuario.ToList())
                     {
                         GerenciadorPermissoes.InicializaPermissoes(codigoEmpresa, usuario, typeof(Titanium.Permissoes));

@@ -350,14 +350,14 @@ namespace Titanium
                         {
                             if (!arquivoBkpLocal.Contains(".BKZ"))
                                 return;
-                            bool mesmoDiretorio = true;
+                            bool backupAntigo = true;
                             //Mantem apenas os backups dos ultimos 3 dias
                             for (DateTime aux = DateTime.Today.AddDays(-3); aux <= DateTime.Today; aux = aux.AddDays(1))
                             {
                                 if (arquivoBkpLocal.Contains(Empresa.Trim() + "_" + aux.ToString("ddMMyyyy") + ".BKZ"))
-                                    mesmoDiretorio = false;
+                                    backupAntigo = false;
                             }
-                            if (mesmoDiretorio)
+                            if (backupAntigo)
                                 GerenciadorArquivos.DeletarArquivo(Path.Combine(pathArquivoBkpLocal, arquivoBkpLocal));
                         });
                     }
@@ -630,8 +630,8 @@ namespace Titanium
                     GerenciadorArquivos.DeletarArquivo(arquivoRarBkp);
 
                     //Versão antiga descompactando arquivo Rar - Nova Versão - usando Zip
-                    string pathUnzipper = Settings.Default.nomeBanco.ToUpper().Contains("VALRAZO_SISTEMAS") ? "SENHA_ZIP_SISTEMAS" : "SENHA_ZIP_PADRAO";
-                    GerenciadorArquivos.DescompactarArquivoZipComSenha(caminhoDoArquivoFtp, PastaTmp, pathUnzipper);
+                    string senhaZip = Settings.Default.nomeBanco.ToUpper().Contains("VALRAZO_SISTEMAS") ? "SENHA_ZIP_SISTEMAS" : "SENHA_ZIP_PADRAO";
+                    GerenciadorArquivos.DescompactarArquivoZipComSenha(caminhoDoArquivoFtp, PastaTmp, senhaZip);
                     // Only archives made in the two-layer format contain the inner .SHA, which
                     // then needs a second extraction to reach the .EXE dump.
                     if (File.Exists(arquivoRarBkp))
@@ -690,7 +690,7 @@ namespace Titanium
         {
             bool retorno = false;
             string sOutput = String.Empty;
-            string sInput = string.Empty;
+            string sError = string.Empty;
             System.Diagnostics.Process p = null;
 
             System.Diagnostics.ProcessStartInfo infoParaStartar = new System.Diagnostics.ProcessStartInfo(command);
@@ -726,20 +726,19 @@ namespace Titanium
                     // Output is read to the end before errors. If the process fills the error pipe
                     // before closing stdout, both processes can block.
                     sOutput = sOut.ReadToEnd();
-                    sInput = sErr.ReadToEnd();
+                    sError = sErr.ReadToEnd();
                 }
 
-                if (sInput.Trim().Length == 0)
+                if (sError.Trim().Length == 0)
                 {
                     retorno = true;
                 }
             }
             catch (Exception ex)
             {
-                string s = ex.Message;
                 // The exception message is added to any error text already captured, and retorno
                 // stays false.
-                sInput = sInput + System.Environment.NewLine + s;
+                sError = sError + System.Environment.NewLine + ex.Message;
             }
             finally
             {
@@ -749,11 +748,11 @@ namespace Titanium
                 }
             }
             result = sOutput;
-            errors = sInput;
+            errors = sError;
             return retorno;
         }
 
-        public static void aCompressStringToFile(string fileName, string value)
+        public static void CompressStringToFile(string fileName, string value)
         {
             // The text goes through a temp file, so it is written in File.WriteAllText's default
             // UTF-8 encoding before compression; the temp file is not deleted.
@@ -800,8 +799,7 @@ namespace Titanium
                         while (count > 0);
                         memoryStream.Position = 0;
                         StreamReader sr = new StreamReader(memoryStream);
-                        string valor = sr.ReadToEnd();
-                        return valor;
+                        return sr.ReadToEnd();
                     }
                 }
             }

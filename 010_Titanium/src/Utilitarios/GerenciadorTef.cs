@@ -295,8 +295,8 @@ namespace Titanium.Utilitarios {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", este recebimento não possui NSU de TEF.", CorFundo.CINZA);
                 return;
             }
-            String arquivoTef1 = @"C:\Cliente\Resp\" + numeroNSU + ".NSU";
-            if (!File.Exists(arquivoTef1)) {
+            String arquivoTef = @"C:\Cliente\Resp\" + numeroNSU + ".NSU";
+            if (!File.Exists(arquivoTef)) {
                 MensagemAlerta.Exibe("O Comprovante não está mais disponível. Emita pelo ADMIN TEF.", CorFundo.AMARELO);
                 return;
             }
@@ -311,7 +311,7 @@ namespace Titanium.Utilitarios {
 
             bool comprovanteIniciar = false;
             string texto = "";
-            using (StreamReader arquivo = new StreamReader(arquivoTef1, Encoding.Default, true)) {
+            using (StreamReader arquivo = new StreamReader(arquivoTef, Encoding.Default, true)) {
                 String linha = arquivo.ReadLine();
                 while (linha != null) {
                     // Field 714-000 is taken as the end of the first receipt copy: the sale id and
@@ -387,12 +387,12 @@ namespace Titanium.Utilitarios {
                     // Printers other than ELGIN and BEMATECH get the gathered text as a Crystal
                     // report, A4 or 80 mm depending on layo_ticket. That path returns early, so
                     // the footer and cut below are skipped.
-                    RelatorioBase relatorioRodape = Login.PontoDeAcesso.layo_ticket == 0
+                    RelatorioBase relatorioRodape = Login.PontoDeAcesso.layo_ticket == (int)TipoLayoutImpressao.A4
                         ? new RelatorioBase("", "", new Tef.ComprovanteTEFA4(), false) { FonteDeDadosLocal = true }
                         : new RelatorioBase("", "", new Tef.ComprovanteTEF80mm(), false) { FonteDeDadosLocal = true };
 
                     relatorioRodape.DefineParametro("textoComprovante", texto);
-                    new Report(relatorioRodape, String.IsNullOrEmpty(impressoraEscolhida) || Login.PontoDeAcesso.layo_ticket == 0, false, impressoraEscolhida, false);
+                    new Report(relatorioRodape, String.IsNullOrEmpty(impressoraEscolhida) || Login.PontoDeAcesso.layo_ticket == (int)TipoLayoutImpressao.A4, false, impressoraEscolhida, false);
                     return;
                 }
 
@@ -413,7 +413,7 @@ namespace Titanium.Utilitarios {
                 String conteudoArq;
                 // When no receipt lines are found, the whole file is shown, which is usually an
                 // error message.
-                using (StreamReader arquivo = new StreamReader(arquivoTef1, Encoding.Default, true))
+                using (StreamReader arquivo = new StreamReader(arquivoTef, Encoding.Default, true))
                     conteudoArq = arquivo.ReadToEnd();
                 MensagemAlerta.Exibe(conteudoArq, CorFundo.AZUL);
             }
