@@ -132,7 +132,7 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
                 ResumoCartaoPrePago resumo1 = ResumoCaixa(controleCartaoPrePagoSelecionado);
                 // This is the printer port, despite the variable name. A port of "REDE" means a
                 // network printer, and this method prints nothing to it.
-                string modeloImpressora1 = new ConversorPortaImpressora().Convert(Login.PontoDeAcesso.port_impressora_ticket, (System.Type)null, (object)null, (CultureInfo)null).ToString();
+                string modeloImpressora1 = new ConversorPortaImpressora().Convert(Login.PontoDeAcesso.port_impressora_ticket, null, null, null).ToString();
                 if (string.IsNullOrEmpty(modeloImpressora1) && !string.IsNullOrEmpty(modeloImpressora))
                     MensagemAlerta.Exibe("Opa! Falta informar a PORTA da Impressora de Ticket deste Ponto de Acesso/Pdv.", CorFundo.VERMELHO);
                 else
@@ -147,21 +147,21 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
                         if (Login.Versao64Bits)
                             MP2064DllLoader.LoadDll();
                         if (modeloImpressora == "MP 20 CI")
-                            retorno = Login.Versao64Bits ? MP2064.ConfiguraModeloImpressora((short)0) : MP2032.ConfiguraModeloImpressora((short)0);
+                            retorno = Login.Versao64Bits ? MP2064.ConfiguraModeloImpressora(0) : MP2032.ConfiguraModeloImpressora(0);
                         else if (modeloImpressora == "MP 20 TH")
-                            retorno = Login.Versao64Bits ? MP2064.ConfiguraModeloImpressora((short)0) : MP2032.ConfiguraModeloImpressora((short)0);
+                            retorno = Login.Versao64Bits ? MP2064.ConfiguraModeloImpressora(0) : MP2032.ConfiguraModeloImpressora(0);
                         else if (modeloImpressora == "MP 2000 CI")
-                            retorno = Login.Versao64Bits ? MP2064.ConfiguraModeloImpressora((short)0) : MP2032.ConfiguraModeloImpressora((short)0);
+                            retorno = Login.Versao64Bits ? MP2064.ConfiguraModeloImpressora(0) : MP2032.ConfiguraModeloImpressora(0);
                         else if (modeloImpressora == "MP 2000 TH")
-                            retorno = Login.Versao64Bits ? MP2064.ConfiguraModeloImpressora((short)0) : MP2032.ConfiguraModeloImpressora((short)0);
+                            retorno = Login.Versao64Bits ? MP2064.ConfiguraModeloImpressora(0) : MP2032.ConfiguraModeloImpressora(0);
                         else if (modeloImpressora == "BEMATECH MP-2100")
-                            retorno = Login.Versao64Bits ? MP2064.ConfiguraModeloImpressora((short)0) : MP2032.ConfiguraModeloImpressora((short)0);
+                            retorno = Login.Versao64Bits ? MP2064.ConfiguraModeloImpressora(0) : MP2032.ConfiguraModeloImpressora(0);
                         else if (modeloImpressora == "BEMATECH MP-2500")
-                            retorno = Login.Versao64Bits ? MP2064.ConfiguraModeloImpressora((short)8) : MP2032.ConfiguraModeloImpressora((short)8);
+                            retorno = Login.Versao64Bits ? MP2064.ConfiguraModeloImpressora(8) : MP2032.ConfiguraModeloImpressora(8);
                         else if (modeloImpressora == "MP 4000")
-                            retorno = Login.Versao64Bits ? MP2064.ConfiguraModeloImpressora((short)5) : MP2032.ConfiguraModeloImpressora((short)5);
+                            retorno = Login.Versao64Bits ? MP2064.ConfiguraModeloImpressora(5) : MP2032.ConfiguraModeloImpressora(5);
                         else if (modeloImpressora == "BEMATECH MP-4200")
-                            retorno = Login.Versao64Bits ? MP2064.ConfiguraModeloImpressora((short)7) : MP2032.ConfiguraModeloImpressora((short)7);
+                            retorno = Login.Versao64Bits ? MP2064.ConfiguraModeloImpressora(7) : MP2032.ConfiguraModeloImpressora(7);
                         if (retorno == 0)
                         {
                             MensagemAlerta.Exibe("Opa ! Conexão NÃO estabelecida com a impressora " + modeloImpressora + " na " + modeloImpressora1 + ". Retorno:" + retorno.ToString(), CorFundo.VERMELHO);
@@ -181,165 +181,165 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
                         if (modeloImpressora.Contains("BEMATECH") && Login.Versao64Bits)
                         {
                             string qrcodeURL = Titanium.Utilitarios.GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.Logo_Vector);
-                            MP2064.ImprimeBmpEspecial(qrcodeURL, -1, 100, (short)0);
+                            MP2064.ImprimeBmpEspecial(qrcodeURL, -1, 100, 0);
                             ImprimeCabecalhoTicket(modeloImpressora);
-                            MP2064.FormataTX("================================================================\n", (byte)1, 0, 0, 0, 0);
-                            MP2064.FormataTX("           ***RESUMO DE CAIXA DIÁRIO***  \n\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2064.FormataTX("Caixa Diário: " + this.Resumo.NomeCaixa + "  Nº do Movimento: " + this.Resumo.NumeroMovimento.PadLeft(5, ' ') + "\n", (byte)1, 0, 0, 0, 0);
-                            MP2064.FormataTX("Abertura: " + this.Resumo.DataHoraAbertura.ToShortDateString() + " ás " + this.Resumo.DataHoraAbertura.ToLongTimeString() + " por " + this.Resumo.NomeUsuarioAbertura + "\n", (byte)1, 0, 0, 0, 0);
+                            MP2064.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
+                            MP2064.FormataTX("           ***RESUMO DE CAIXA DIÁRIO***  \n\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("Caixa Diário: " + this.Resumo.NomeCaixa + "  Nº do Movimento: " + this.Resumo.NumeroMovimento.PadLeft(5, ' ') + "\n", 1, 0, 0, 0, 0);
+                            MP2064.FormataTX("Abertura: " + this.Resumo.DataHoraAbertura.ToShortDateString() + " ás " + this.Resumo.DataHoraAbertura.ToLongTimeString() + " por " + this.Resumo.NomeUsuarioAbertura + "\n", 1, 0, 0, 0, 0);
                             if (!string.IsNullOrEmpty(this.Resumo.NomeUsuarioFechamento))
                             {
-                                MP2064.FormataTX("Fechamento: " + this.Resumo.DataHoraFechamento.ToShortDateString() + " ás " + this.Resumo.DataHoraFechamento.ToLongTimeString() + " por " + this.Resumo.NomeUsuarioFechamento + "\n", (byte)1, 0, 0, 0, 0);
+                                MP2064.FormataTX("Fechamento: " + this.Resumo.DataHoraFechamento.ToShortDateString() + " ás " + this.Resumo.DataHoraFechamento.ToLongTimeString() + " por " + this.Resumo.NomeUsuarioFechamento + "\n", 1, 0, 0, 0, 0);
                             }
                             else
                             {
-                                MP2064.FormataTX("Fechamento: Pendente\n", (byte)1, 0, 0, 0, 0);
+                                MP2064.FormataTX("Fechamento: Pendente\n", 1, 0, 0, 0, 0);
                             }
-                            MP2064.FormataTX("================================================================\n", (byte)1, 0, 0, 0, 0);
+                            MP2064.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
                             // Each amount line is a label, then " R$" padded so the label and
                             // currency together take 35 columns, then the amount right-aligned in
                             // 13 columns. Example: "Saldo Inicial" is 13 characters plus 22 for
                             // the padded " R$", giving 35 columns, and 1234.5 prints as "1,234.50"
                             // padded to 13.
-                            MP2064.FormataTX("Saldo Inicial" + " R$".PadLeft(22, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SaldoInicial).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2064.FormataTX("(+)Troco/Abertura de Caixa" + " R$".PadLeft(9, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TrocoAberturaCaixa).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2064.FormataTX("(+)Suprimentos de Caixa" + " R$".PadLeft(12, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SuprimentosCaixa).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2064.FormataTX("(+)Vendas em Dinheiro" + " R$".PadLeft(14, ' ') + string.Format("{0:###,###,##0.00}", resumo1.VendasDinheiro).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2064.FormataTX("(+)Recebim. de Contas(dinheiro)" + " R$".PadLeft(4, ' ') + string.Format("{0:###,###,##0.00}", resumo1.RecebimContasDinheiro).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                            MP2064.FormataTX("Saldo Inicial" + " R$".PadLeft(22, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SaldoInicial).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("(+)Troco/Abertura de Caixa" + " R$".PadLeft(9, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TrocoAberturaCaixa).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("(+)Suprimentos de Caixa" + " R$".PadLeft(12, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SuprimentosCaixa).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("(+)Vendas em Dinheiro" + " R$".PadLeft(14, ' ') + string.Format("{0:###,###,##0.00}", resumo1.VendasDinheiro).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("(+)Recebim. de Contas(dinheiro)" + " R$".PadLeft(4, ' ') + string.Format("{0:###,###,##0.00}", resumo1.RecebimContasDinheiro).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.EntradaTransFinanceiras > 0M)
-                                MP2064.FormataTX("(+)Entrada de Transf. Financeira" + " R$".PadLeft(1, ' ') + string.Format("{0:###,###,##0.00}", resumo1.EntradaTransFinanceiras).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                MP2064.FormataTX("(+)Entrada de Transf. Financeira" + " R$".PadLeft(1, ' ') + string.Format("{0:###,###,##0.00}", resumo1.EntradaTransFinanceiras).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             // The entries subtotal and the exit lines are printed only when there
                             // are exits. Otherwise the ticket goes straight to the final balance.
                             if (this.Resumo.TotalSaidas > 0M)
                             {
-                                MP2064.FormataTX("--------------------".PadLeft(64, ' ') + "\n", (byte)1, 0, 0, 0, 0);
-                                MP2064.FormataTX("Total de Entradas".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TotalEntradas).PadLeft(13, ' ') + "\n\n", (byte)3, 0, 0, 0, (byte)1);
+                                MP2064.FormataTX("--------------------".PadLeft(64, ' ') + "\n", 1, 0, 0, 0, 0);
+                                MP2064.FormataTX("Total de Entradas".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TotalEntradas).PadLeft(13, ' ') + "\n\n", 3, 0, 0, 0, 1);
                                 if (this.Resumo.PagamentoContasNP > 0M)
                                 {
-                                    MP2064.FormataTX("(-)Pagamento de Contas" + " R$".PadLeft(13, ' ') + string.Format("{0:###,###,##0.00}", resumo1.PagamentoContasNP).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                    MP2064.FormataTX("(-)Pagamento de Contas" + " R$".PadLeft(13, ' ') + string.Format("{0:###,###,##0.00}", resumo1.PagamentoContasNP).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                                 }
                                 if (this.Resumo.SangriasRemessas > 0M)
                                 {
-                                    MP2064.FormataTX("(-)Sangrias/Remessas" + " R$".PadLeft(15, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SangriasRemessas).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                    MP2064.FormataTX("(-)Sangrias/Remessas" + " R$".PadLeft(15, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SangriasRemessas).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                                 }
                                 if (this.Resumo.SaidaTransFinanceiras > 0M)
                                 {
-                                    MP2064.FormataTX("(-)Saída p/ Transf. Financeiras" + " R$".PadLeft(4, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SaidaTransFinanceiras).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                    MP2064.FormataTX("(-)Saída p/ Transf. Financeiras" + " R$".PadLeft(4, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SaidaTransFinanceiras).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                                 }
-                                MP2064.FormataTX("--------------------".PadLeft(64, ' ') + "\n", (byte)1, 0, 0, 0, 0);
-                                MP2064.FormataTX("Total de Saídas".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TotalSaidas).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                MP2064.FormataTX("--------------------".PadLeft(64, ' ') + "\n", 1, 0, 0, 0, 0);
+                                MP2064.FormataTX("Total de Saídas".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TotalSaidas).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             }
-                            MP2064.FormataTX("\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2064.FormataTX("= SALDO FINAL".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SaldoFinal).PadLeft(13, ' ') + "\n\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2064.FormataTX("----------------------------------------------------------------\n", (byte)1, 0, 0, 0, 0);
-                            MP2064.FormataTX("VENDAS POR MODALIDADE DE PAGAMENTO".PadLeft(41, ' ') + "\n\n", (byte)2, 0, 0, 0, (byte)1);
-                            MP2064.FormataTX("DINHEIRO" + " R$".PadLeft(27, ' ') + string.Format("{0:###,###,##0.00}", resumo1.Dinheiro).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2064.FormataTX("CARTÃO DE DÉBITO" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.CartaoDebito).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2064.FormataTX("CARTÃO DE CRÉDITO" + " R$".PadLeft(18, ' ') + string.Format("{0:###,###,##0.00}", resumo1.CartaoCredito).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                            MP2064.FormataTX("\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("= SALDO FINAL".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SaldoFinal).PadLeft(13, ' ') + "\n\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("----------------------------------------------------------------\n", 1, 0, 0, 0, 0);
+                            MP2064.FormataTX("VENDAS POR MODALIDADE DE PAGAMENTO".PadLeft(41, ' ') + "\n\n", 2, 0, 0, 0, 1);
+                            MP2064.FormataTX("DINHEIRO" + " R$".PadLeft(27, ' ') + string.Format("{0:###,###,##0.00}", resumo1.Dinheiro).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("CARTÃO DE DÉBITO" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.CartaoDebito).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("CARTÃO DE CRÉDITO" + " R$".PadLeft(18, ' ') + string.Format("{0:###,###,##0.00}", resumo1.CartaoCredito).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ChequeVista > 0M)
-                                MP2064.FormataTX("CHEQUE A VISTA" + " R$".PadLeft(21, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ChequeVista).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                MP2064.FormataTX("CHEQUE A VISTA" + " R$".PadLeft(21, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ChequeVista).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ChequePrazo > 0M)
-                                MP2064.FormataTX("CHEQUE A PRAZO" + " R$".PadLeft(21, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ChequePrazo).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                MP2064.FormataTX("CHEQUE A PRAZO" + " R$".PadLeft(21, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ChequePrazo).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.AprazoCredLoja > 0M)
-                                MP2064.FormataTX("A PRAZO/CRED.LOJA" + " R$".PadLeft(18, ' ') + string.Format("{0:###,###,##0.00}", resumo1.AprazoCredLoja).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                MP2064.FormataTX("A PRAZO/CRED.LOJA" + " R$".PadLeft(18, ' ') + string.Format("{0:###,###,##0.00}", resumo1.AprazoCredLoja).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ValeTroco > 0M)
-                                MP2064.FormataTX("VALE HAVER" + " R$".PadLeft(25, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValeTroco).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                MP2064.FormataTX("VALE HAVER" + " R$".PadLeft(25, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValeTroco).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ValeAlimentacao > 0M)
-                                MP2064.FormataTX("VALE ALIMENTAÇÃO" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValeAlimentacao).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                MP2064.FormataTX("VALE ALIMENTAÇÃO" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValeAlimentacao).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ValePresente > 0M)
-                                MP2064.FormataTX("VALE PRESENTE" + " R$".PadLeft(22, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValePresente).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                MP2064.FormataTX("VALE PRESENTE" + " R$".PadLeft(22, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValePresente).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ValeCombustivel > 0M)
-                                MP2064.FormataTX("VALE COMBUSTÍVEL" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValeCombustivel).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2064.FormataTX("--------------------".PadLeft(64, ' ') + "\n", (byte)1, 0, 0, 0, 0);
-                            MP2064.FormataTX("TOTAL DAS VENDAS" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TotalVendasMovimentos).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2064.FormataTX("----------------------------------------------------------------\n", (byte)1, 0, 0, 0, 0);
+                                MP2064.FormataTX("VALE COMBUSTÍVEL" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValeCombustivel).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("--------------------".PadLeft(64, ' ') + "\n", 1, 0, 0, 0, 0);
+                            MP2064.FormataTX("TOTAL DAS VENDAS" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TotalVendasMovimentos).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("----------------------------------------------------------------\n", 1, 0, 0, 0, 0);
                             if (this.Resumo.TrocaDevolucao > 0M)
-                                MP2064.FormataTX("TROCA/DEVOLUÇÂO" + " R$".PadLeft(20, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TrocaDevolucao).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2064.FormataTX("\n----------------------------------------------------------------\n", (byte)1, 0, 0, 0, 0);
+                                MP2064.FormataTX("TROCA/DEVOLUÇÂO" + " R$".PadLeft(20, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TrocaDevolucao).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("\n----------------------------------------------------------------\n", 1, 0, 0, 0, 0);
                             ImprimeRodapeValrazo(modeloImpressora);
                             // The paper is cut before the port is closed, so the whole ticket has
                             // already been sent when the connection ends.
-                            MP2064.AcionaGuilhotina((short)0);
+                            MP2064.AcionaGuilhotina(0);
                             MP2064.FechaPorta();
                         }
                         else if (modeloImpressora.Contains("BEMATECH") && !Login.Versao64Bits)
                         {
                             string qrcodeUrl = Titanium.Utilitarios.GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.Logo_Vector);
-                            MP2032.ImprimeBmpEspecial(qrcodeUrl, -1, 100, (short)0);
+                            MP2032.ImprimeBmpEspecial(qrcodeUrl, -1, 100, 0);
                             ImprimeCabecalhoTicket(modeloImpressora);
-                            MP2032.FormataTX("================================================================\n", (byte)1, 0, 0, 0, 0);
-                            MP2032.FormataTX("           ***RESUMO DE CAIXA DIÁRIO***  \n\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2032.FormataTX("Caixa Diário: " + this.Resumo.NomeCaixa + "  Nº do Movimento: " + this.Resumo.NumeroMovimento.PadLeft(5, ' ') + "\n", (byte)1, 0, 0, 0, 0);
-                            MP2032.FormataTX("Abertura: " + this.Resumo.DataHoraAbertura.ToShortDateString() + " ás " + this.Resumo.DataHoraAbertura.ToLongTimeString() + " por " + this.Resumo.NomeUsuarioAbertura + "\n", (byte)1, 0, 0, 0, 0);
+                            MP2032.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
+                            MP2032.FormataTX("           ***RESUMO DE CAIXA DIÁRIO***  \n\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("Caixa Diário: " + this.Resumo.NomeCaixa + "  Nº do Movimento: " + this.Resumo.NumeroMovimento.PadLeft(5, ' ') + "\n", 1, 0, 0, 0, 0);
+                            MP2032.FormataTX("Abertura: " + this.Resumo.DataHoraAbertura.ToShortDateString() + " ás " + this.Resumo.DataHoraAbertura.ToLongTimeString() + " por " + this.Resumo.NomeUsuarioAbertura + "\n", 1, 0, 0, 0, 0);
                             if (!string.IsNullOrEmpty(this.Resumo.NomeUsuarioFechamento))
                             {
-                                MP2032.FormataTX("Fechamento: " + this.Resumo.DataHoraFechamento.ToShortDateString() + " ás " + this.Resumo.DataHoraFechamento.ToLongTimeString() + " por " + this.Resumo.NomeUsuarioFechamento + "\n", (byte)1, 0, 0, 0, 0);
+                                MP2032.FormataTX("Fechamento: " + this.Resumo.DataHoraFechamento.ToShortDateString() + " ás " + this.Resumo.DataHoraFechamento.ToLongTimeString() + " por " + this.Resumo.NomeUsuarioFechamento + "\n", 1, 0, 0, 0, 0);
                             }
                             else
                             {
-                                MP2032.FormataTX("Fechamento: Pendente\n", (byte)1, 0, 0, 0, 0);
+                                MP2032.FormataTX("Fechamento: Pendente\n", 1, 0, 0, 0, 0);
                             }
-                            MP2032.FormataTX("================================================================\n", (byte)1, 0, 0, 0, 0);
-                            MP2032.FormataTX("Saldo Inicial" + " R$".PadLeft(22, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SaldoInicial).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2032.FormataTX("(+)Troco/Abertura de Caixa" + " R$".PadLeft(9, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TrocoAberturaCaixa).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2032.FormataTX("(+)Suprimentos de Caixa" + " R$".PadLeft(12, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SuprimentosCaixa).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2032.FormataTX("(+)Vendas em Dinheiro" + " R$".PadLeft(14, ' ') + string.Format("{0:###,###,##0.00}", resumo1.VendasDinheiro).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2032.FormataTX("(+)Recebim. de Contas(dinheiro)" + " R$".PadLeft(4, ' ') + string.Format("{0:###,###,##0.00}", resumo1.RecebimContasDinheiro).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                            MP2032.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
+                            MP2032.FormataTX("Saldo Inicial" + " R$".PadLeft(22, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SaldoInicial).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("(+)Troco/Abertura de Caixa" + " R$".PadLeft(9, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TrocoAberturaCaixa).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("(+)Suprimentos de Caixa" + " R$".PadLeft(12, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SuprimentosCaixa).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("(+)Vendas em Dinheiro" + " R$".PadLeft(14, ' ') + string.Format("{0:###,###,##0.00}", resumo1.VendasDinheiro).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("(+)Recebim. de Contas(dinheiro)" + " R$".PadLeft(4, ' ') + string.Format("{0:###,###,##0.00}", resumo1.RecebimContasDinheiro).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.EntradaTransFinanceiras > 0M)
-                                MP2032.FormataTX("(+)Entrada de Transf. Financeira" + " R$".PadLeft(1, ' ') + string.Format("{0:###,###,##0.00}", resumo1.EntradaTransFinanceiras).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                MP2032.FormataTX("(+)Entrada de Transf. Financeira" + " R$".PadLeft(1, ' ') + string.Format("{0:###,###,##0.00}", resumo1.EntradaTransFinanceiras).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.TotalSaidas > 0M)
                             {
-                                MP2032.FormataTX("--------------------".PadLeft(64, ' ') + "\n", (byte)1, 0, 0, 0, 0);
-                                MP2032.FormataTX("Total de Entradas".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TotalEntradas).PadLeft(13, ' ') + "\n\n", (byte)3, 0, 0, 0, (byte)1);
+                                MP2032.FormataTX("--------------------".PadLeft(64, ' ') + "\n", 1, 0, 0, 0, 0);
+                                MP2032.FormataTX("Total de Entradas".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TotalEntradas).PadLeft(13, ' ') + "\n\n", 3, 0, 0, 0, 1);
                                 if (this.Resumo.PagamentoContasNP > 0M)
                                 {
-                                    MP2032.FormataTX("(-)Pagamento de Contas" + " R$".PadLeft(13, ' ') + string.Format("{0:###,###,##0.00}", resumo1.PagamentoContasNP).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                    MP2032.FormataTX("(-)Pagamento de Contas" + " R$".PadLeft(13, ' ') + string.Format("{0:###,###,##0.00}", resumo1.PagamentoContasNP).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                                 }
                                 if (this.Resumo.SangriasRemessas > 0M)
                                 {
-                                    MP2032.FormataTX("(-)Sangrias/Remessas" + " R$".PadLeft(15, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SangriasRemessas).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                    MP2032.FormataTX("(-)Sangrias/Remessas" + " R$".PadLeft(15, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SangriasRemessas).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                                 }
                                 if (this.Resumo.SaidaTransFinanceiras > 0M)
                                 {
-                                    MP2032.FormataTX("(-)Saída p/ Transf. Financeiras" + " R$".PadLeft(4, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SaidaTransFinanceiras).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                    MP2032.FormataTX("(-)Saída p/ Transf. Financeiras" + " R$".PadLeft(4, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SaidaTransFinanceiras).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                                 }
-                                MP2032.FormataTX("--------------------".PadLeft(64, ' ') + "\n", (byte)1, 0, 0, 0, 0);
-                                MP2032.FormataTX("Total de Saídas".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TotalSaidas).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                MP2032.FormataTX("--------------------".PadLeft(64, ' ') + "\n", 1, 0, 0, 0, 0);
+                                MP2032.FormataTX("Total de Saídas".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TotalSaidas).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             }
-                            MP2032.FormataTX("\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2032.FormataTX("= SALDO FINAL".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SaldoFinal).PadLeft(13, ' ') + "\n\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2032.FormataTX("----------------------------------------------------------------\n", (byte)1, 0, 0, 0, 0);
-                            MP2032.FormataTX("VENDAS POR MODALIDADE DE PAGAMENTO".PadLeft(41, ' ') + "\n\n", (byte)2, 0, 0, 0, (byte)1);
+                            MP2032.FormataTX("\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("= SALDO FINAL".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SaldoFinal).PadLeft(13, ' ') + "\n\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("----------------------------------------------------------------\n", 1, 0, 0, 0, 0);
+                            MP2032.FormataTX("VENDAS POR MODALIDADE DE PAGAMENTO".PadLeft(41, ' ') + "\n\n", 2, 0, 0, 0, 1);
                             // Payment-method totals come from resumo1, built fresh by ResumoCaixa,
                             // while the header, the closing line and the show/hide conditions read
                             // this.Resumo, the object passed to the constructor. The two can
                             // differ, so a line can be skipped or shown based on values other than
                             // the ones it prints.
-                            MP2032.FormataTX("DINHEIRO" + " R$".PadLeft(27, ' ') + string.Format("{0:###,###,##0.00}", resumo1.Dinheiro).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2032.FormataTX("CARTÃO DE DÉBITO" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.CartaoDebito).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2032.FormataTX("CARTÃO DE CRÉDITO" + " R$".PadLeft(18, ' ') + string.Format("{0:###,###,##0.00}", resumo1.CartaoCredito).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                            MP2032.FormataTX("DINHEIRO" + " R$".PadLeft(27, ' ') + string.Format("{0:###,###,##0.00}", resumo1.Dinheiro).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("CARTÃO DE DÉBITO" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.CartaoDebito).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("CARTÃO DE CRÉDITO" + " R$".PadLeft(18, ' ') + string.Format("{0:###,###,##0.00}", resumo1.CartaoCredito).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ChequeVista > 0M)
-                                MP2032.FormataTX("CHEQUE A VISTA" + " R$".PadLeft(21, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ChequeVista).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                MP2032.FormataTX("CHEQUE A VISTA" + " R$".PadLeft(21, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ChequeVista).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ChequePrazo > 0M)
-                                MP2032.FormataTX("CHEQUE A PRAZO" + " R$".PadLeft(21, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ChequePrazo).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                MP2032.FormataTX("CHEQUE A PRAZO" + " R$".PadLeft(21, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ChequePrazo).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.AprazoCredLoja > 0M)
-                                MP2032.FormataTX("A PRAZO/CRED.LOJA" + " R$".PadLeft(18, ' ') + string.Format("{0:###,###,##0.00}", resumo1.AprazoCredLoja).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                MP2032.FormataTX("A PRAZO/CRED.LOJA" + " R$".PadLeft(18, ' ') + string.Format("{0:###,###,##0.00}", resumo1.AprazoCredLoja).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ValeTroco > 0M)
-                                MP2032.FormataTX("VALE HAVER" + " R$".PadLeft(25, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValeTroco).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                MP2032.FormataTX("VALE HAVER" + " R$".PadLeft(25, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValeTroco).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ValeAlimentacao > 0M)
-                                MP2032.FormataTX("VALE ALIMENTAÇÃO" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValeAlimentacao).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                MP2032.FormataTX("VALE ALIMENTAÇÃO" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValeAlimentacao).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ValePresente > 0M)
-                                MP2032.FormataTX("VALE PRESENTE" + " R$".PadLeft(22, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValePresente).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
+                                MP2032.FormataTX("VALE PRESENTE" + " R$".PadLeft(22, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValePresente).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ValeCombustivel > 0M)
-                                MP2032.FormataTX("VALE COMBUSTÍVEL" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValeCombustivel).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2032.FormataTX("--------------------".PadLeft(64, ' ') + "\n", (byte)1, 0, 0, 0, 0);
-                            MP2032.FormataTX("TOTAL DAS VENDAS" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TotalVendasMovimentos).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2032.FormataTX("----------------------------------------------------------------\n", (byte)1, 0, 0, 0, 0);
+                                MP2032.FormataTX("VALE COMBUSTÍVEL" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValeCombustivel).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("--------------------".PadLeft(64, ' ') + "\n", 1, 0, 0, 0, 0);
+                            MP2032.FormataTX("TOTAL DAS VENDAS" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TotalVendasMovimentos).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("----------------------------------------------------------------\n", 1, 0, 0, 0, 0);
                             if (this.Resumo.TrocaDevolucao > 0M)
-                                MP2032.FormataTX("TROCA/DEVOLUÇÂO" + " R$".PadLeft(20, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TrocaDevolucao).PadLeft(13, ' ') + "\n", (byte)3, 0, 0, 0, (byte)1);
-                            MP2032.FormataTX("\n----------------------------------------------------------------\n", (byte)1, 0, 0, 0, 0);
+                                MP2032.FormataTX("TROCA/DEVOLUÇÂO" + " R$".PadLeft(20, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TrocaDevolucao).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("\n----------------------------------------------------------------\n", 1, 0, 0, 0, 0);
                             ImprimeRodapeValrazo(modeloImpressora);
-                            MP2032.AcionaGuilhotina((short)0);
+                            MP2032.AcionaGuilhotina(0);
                             MP2032.FechaPorta();
                         }
                     };
@@ -374,14 +374,14 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
             if (modeloImpressora.Contains("BEMATECH") && Login.Versao64Bits)
             {
                 MP2064.ComandoTX(str1, str1.Length);
-                MP2064.FormataTX(_empresa.nome_fantasia + " - Telefone: " + _empresa.fone_primario + "\n", (byte)1, 0, 0, 0, 0);
-                MP2064.FormataTX(str5 + "\n", (byte)1, 0, 0, 0, 0);
+                MP2064.FormataTX(_empresa.nome_fantasia + " - Telefone: " + _empresa.fone_primario + "\n", 1, 0, 0, 0, 0);
+                MP2064.FormataTX(str5 + "\n", 1, 0, 0, 0, 0);
             }
             else if (modeloImpressora.Contains("BEMATECH") && !Login.Versao64Bits)
             {
                 MP2032.ComandoTX(str1, str1.Length);
-                MP2032.FormataTX(_empresa.nome_fantasia + " - Telefone: " + _empresa.fone_primario + "\n", (byte)1, 0, 0, 0, 0);
-                MP2032.FormataTX(str5 + "\n", (byte)1, 0, 0, 0, 0);
+                MP2032.FormataTX(_empresa.nome_fantasia + " - Telefone: " + _empresa.fone_primario + "\n", 1, 0, 0, 0, 0);
+                MP2032.FormataTX(str5 + "\n", 1, 0, 0, 0, 0);
             }
         }
 
@@ -401,9 +401,9 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
             // printed keeps no centering.
             str.PadLeft(length, ' ');
             if (modeloImpressora.Contains("BEMATECH") && Login.Versao64Bits)
-                MP2064.FormataTX(str + "\n\n", (byte)1, 0, 0, 0, 0);
+                MP2064.FormataTX(str + "\n\n", 1, 0, 0, 0, 0);
             else if (modeloImpressora.Contains("BEMATECH") && !Login.Versao64Bits)
-                MP2032.FormataTX(str + "\n\n", (byte)1, 0, 0, 0, 0);
+                MP2032.FormataTX(str + "\n\n", 1, 0, 0, 0, 0);
         }
 
         public static ResumoCartaoPrePago ResumoCaixa(int codigoControleSelecionado)
