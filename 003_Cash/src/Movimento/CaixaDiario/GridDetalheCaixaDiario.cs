@@ -477,14 +477,14 @@ namespace Cash.Movimento.CaixaDiario
                     if (ListaCaixaDiario.CaixaLancamentoManual)
                         GRID_TIPO_ORIGEM_MOVIMENTO.Add(new ItemCaixaCombinacao
                             {
-                                chaveNumerica = (Int16)23,
+                                chaveNumerica = (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.OutrasEntradasManual,
                                 texto = "Entrada/Lançto.Manual"
                             });
                     else
                     {
                         GRID_TIPO_ORIGEM_MOVIMENTO.Add(new ItemCaixaCombinacao
                             {
-                                chaveNumerica = (Int16)1,
+                                chaveNumerica = (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.TrocoAbertura,
                                 texto = "Troco/Abertura do Caixa"
                             });
 
@@ -495,7 +495,7 @@ namespace Cash.Movimento.CaixaDiario
                             "S")
                             GRID_TIPO_ORIGEM_MOVIMENTO.Add(new ItemCaixaCombinacao
                                 {
-                                    chaveNumerica = (Int16)15,
+                                    chaveNumerica = (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.SuprimentoCaixa,
                                     texto = "Suprimento de Caixa"
                                 });
 
@@ -506,7 +506,7 @@ namespace Cash.Movimento.CaixaDiario
                             "S")
                             GRID_TIPO_ORIGEM_MOVIMENTO.Add(new ItemCaixaCombinacao
                                 {
-                                    chaveNumerica = (Int16)23,
+                                    chaveNumerica = (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.OutrasEntradasManual,
                                     texto = "Entrada/Lançto.Manual"
                                 });
                     }
@@ -520,13 +520,13 @@ namespace Cash.Movimento.CaixaDiario
                             "S")
                         GRID_TIPO_ORIGEM_MOVIMENTO.Add(new ItemCaixaCombinacao
                             {
-                                chaveNumerica = (Int16)2,
+                                chaveNumerica = (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.Sangria,
                                 texto = "Sangria/Remessa de Caixa"
                             });
 
                     GRID_TIPO_ORIGEM_MOVIMENTO.Add(new ItemCaixaCombinacao
                         {
-                            chaveNumerica = (Int16)3,
+                            chaveNumerica = (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.PagtoSemProvisao,
                             texto = "Pagamento SEM PROVISÃO"
                         });
                 }

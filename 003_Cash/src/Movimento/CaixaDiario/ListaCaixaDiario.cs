@@ -737,7 +737,7 @@ namespace Cash.Movimento.CaixaDiario
                                     tipo_movimento = lancamento.tipo_movimento == "E" ? "S" : "E",
                                     hist_movimento = lancamento.hist_movimento,
                                     nume_documento = lancamento.nume_documento,
-                                    tipo_origem_movimento = 14, // CxDiario_Origem_Estorno
+                                    tipo_origem_movimento = (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.Estorno, // CxDiario_Origem_Estorno
                                     codi_modalidade = lancamento.codi_modalidade,
                                     stat_nao_altera_saldo = lancamento.stat_nao_altera_saldo
                                 };

@@ -401,7 +401,7 @@ namespace Cash.Movimento.ContasReceber
                             data_movimento = Recebimento.data_recebimento,
                             stat_nao_altera_saldo = Recebimento.nume_modalidade == 14,
                             tipo_movimento = "E",
-                            tipo_origem_movimento = Recebimento.nume_modalidade == 14 ? (short?)17 : (recebimentoTotal ? (short?)9 : (short?)8),
+                            tipo_origem_movimento = Recebimento.nume_modalidade == 14 ? (short?)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.ReducaoCreditoCliente : (recebimentoTotal ? (short?)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.RecebtoTotalConta : (short?)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.RecebtoParcialConta),
                             valo_movimento = valorRecebido,
                             nume_documento = "CR-" + ContaReceberAtual.codi_conta_receber,
                             hist_movimento = TrataString.Trunca(histMovimento,150),

@@ -333,7 +333,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                         codi_caixa_diario_controle = codigoCaixaDiario,
                         data_movimento = itemAtual.data_movimento,
                         tipo_movimento = "S",
-                        tipo_origem_movimento = 13,
+                        tipo_origem_movimento = (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.TransferenciaFinanceira,
                         valo_movimento = itemAtual.valo_movimento,
                         nume_documento = "TRANSF.",
                         hist_movimento = TrataString.Trunca(codigoReduzidoDestino, 150)
@@ -400,7 +400,7 @@ namespace Cash.Movimento.TransferenciaFinanceira
                         codi_caixa_diario_controle = codigoCaixaDiario,
                         data_movimento = itemAtual.data_movimento,
                         tipo_movimento = "E",
-                        tipo_origem_movimento = 13,
+                        tipo_origem_movimento = (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.TransferenciaFinanceira,
                         valo_movimento = itemAtual.valo_movimento,
                         nume_documento = "TRANSF.",
                         hist_movimento = TrataString.Trunca(codigoReduzidoDestino, 150)

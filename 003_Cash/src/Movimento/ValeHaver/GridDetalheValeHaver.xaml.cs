@@ -216,7 +216,7 @@ namespace Cash.Movimento.ValeHaver
                     codi_caixa_diario_controle = codMovimentoCaixa,
                     data_movimento = itemAtual.data_emissao,
                     tipo_movimento = "E",
-                    tipo_origem_movimento = 20, //VALE HAVER
+                    tipo_origem_movimento = (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.EmissaoValeHaver, //VALE HAVER
                     valo_movimento = itemAtual.valo_vale_haver, 
                     hist_movimento = "EMISSÃO DE VALE HAVER"
                 };
@@ -631,7 +631,7 @@ namespace Cash.Movimento.ValeHaver
                 codi_caixa_diario_controle = codMovimentoCaixa,
                 data_movimento = cvaleHaver.data_baixa,
                 tipo_movimento = "S",
-                tipo_origem_movimento = 22, //baixa do vale haver
+                tipo_origem_movimento = (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.BaixaValeHaverManual, //baixa do vale haver
                 valo_movimento = cvaleHaver.valo_vale_haver,
                 hist_movimento = "BAIXA MANUAL DO VALE HAVER Nº " + cvaleHaver.codi_vale_haver
             };
