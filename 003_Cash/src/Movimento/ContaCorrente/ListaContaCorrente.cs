@@ -37,7 +37,7 @@ namespace Cash.Movimento.ContaCorrente
 
         public System.Enum PermissaoTela
         {
-            get { return (System.Enum) Permissoes.Cash_Movimento_ContaCorrenteTL; }
+            get { return Permissoes.Cash_Movimento_ContaCorrenteTL; }
         }
 
         public ListaBase ListaBaseTela { get; private set; }

@@ -145,7 +145,7 @@ namespace Cash.Movimento.ContasPagarProvisao
 
                 // Deletion and save happen here, with no try block; a failing save propagates to
                 // the caller.
-                Contexto.cash_conta_pagar_provisao.DeleteObject((cash_conta_pagar_provisao)provisaoSelecionado);
+                Contexto.cash_conta_pagar_provisao.DeleteObject(provisaoSelecionado);
                 Contexto.SaveChanges();
             }
         }

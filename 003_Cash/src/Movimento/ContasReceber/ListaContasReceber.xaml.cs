@@ -386,7 +386,7 @@ namespace Cash.Movimento.ContasReceber
             }
             // Only a slip whose number matches the one stored on the entry is cancelled. Other
             // slips of the same entry are left alone.
-            var boletoOriginal = (cash_boleto_cobranca)Contexto.cash_boleto_cobranca
+            var boletoOriginal = Contexto.cash_boleto_cobranca
                 .FirstOrDefault(p => p.codi_conta_receber == itemSelecionado.codi_conta_receber && p.nume_boleto == itemSelecionado.nume_boleto);
             if (boletoOriginal != null)
             {

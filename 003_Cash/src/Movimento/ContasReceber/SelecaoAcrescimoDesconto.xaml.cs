@@ -89,7 +89,7 @@ namespace Cash.Movimento.ContasReceber
 			if (contaSemAgrupamento && ContaReceber.valo_aberto > 0 && TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.MultaContaReceber)
 			{
 				//*** Primeiro chama o método para verificar as datas e adicionar a multa ***
-				decimal multa = 0; decimal.TryParse(Titanium.Utilitarios.GerenciadorParametros.ObterParametro(Titanium.Login.EmpresaRegistrada, (Enum)
+				decimal multa = 0; decimal.TryParse(Titanium.Utilitarios.GerenciadorParametros.ObterParametro(Titanium.Login.EmpresaRegistrada,
 					Parametros.E_TAXA_DE_MULTA_POR_ATRASO_CONTAS_RECEBER).Replace(".", ","), out multa);
 				if (multa > 0)
 					GerenciadorContasReceber.AtualizaMultaIndividual(ContaReceber, multa, DateTime.Today);
@@ -98,7 +98,7 @@ namespace Cash.Movimento.ContasReceber
 			if (contaSemAgrupamento && ContaReceber.valo_aberto > 0 && TipoAcrescimoDeducaoAtual == Titanium.Utilitarios.TipoAcrescimoDeducao.JurosContaReceber)
 			{
 				//*** Primeiro chama o método para verificar as datas e adicionar os juros ***
-				var jurosStr = Titanium.Utilitarios.GerenciadorParametros.ObterParametro(Titanium.Login.EmpresaRegistrada, (Enum)
+				var jurosStr = Titanium.Utilitarios.GerenciadorParametros.ObterParametro(Titanium.Login.EmpresaRegistrada,
 					Parametros.E_TAXA_DE_JUROS_DIARIOS_CONTAS_A_RECEBER).Replace(".", ",");
 				decimal juros = 0; decimal.TryParse(jurosStr, out juros);
 				if (juros > 0)

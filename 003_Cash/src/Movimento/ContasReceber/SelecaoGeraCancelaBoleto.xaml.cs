@@ -193,8 +193,8 @@ namespace Cash.Movimento.ContasReceber
             // Nothing happens when no cell is selected. The item is removed from the list only:
             // its database row and mark stay, but processing walks this list, so the item is left
             // out.
-            if (((DataGridEditavel)ItensAgrupamentoDataGrid).SelectedCells.Count == 0) return;
-            var itemExcluir = ((DataGridEditavel)ItensAgrupamentoDataGrid).SelectedCells.First().Item as cash_agrupamento_conta_receber_item;
+            if (ItensAgrupamentoDataGrid.SelectedCells.Count == 0) return;
+            var itemExcluir = ItensAgrupamentoDataGrid.SelectedCells.First().Item as cash_agrupamento_conta_receber_item;
             if (itemExcluir == null) return;
             ListaItensAgrupados.Remove(itemExcluir);
             AtualizaTotais();
@@ -433,7 +433,7 @@ namespace Cash.Movimento.ContasReceber
         public void itensDataGridCell_LostKeyboardFocus(object sender, RoutedEventArgs e)
         {
             // editando a checkbox é necessário salvar a mudança pois não será acionado o marcarTodosCheckBox_Checked
-            var itemEditado = ((DataGridEditavel)ItensAgrupamentoDataGrid).SelectedCells.First().Item as cash_agrupamento_conta_receber_item;
+            var itemEditado = ItensAgrupamentoDataGrid.SelectedCells.First().Item as cash_agrupamento_conta_receber_item;
             if (itemEditado == null) return;
             var contaReceber = Contexto.cash_conta_receber.First(p => p.codi_conta_receber == itemEditado.codi_conta_receber);
             contaReceber.stat_marcada = !contaReceber.stat_marcada;
