@@ -144,7 +144,7 @@ namespace Cash.Movimento.ContasReceber
                         return false;
 
                     //insere as sporra dentro do  banco de dados....
-                    var passei = new cash_conta_receber_dedu_acres
+                    var novaMulta = new cash_conta_receber_dedu_acres
                     {
                         codi_conta_receber = contaReceber.codi_conta_receber,
                         tipo_dedu_acres = "M",
@@ -153,7 +153,7 @@ namespace Cash.Movimento.ContasReceber
                         valo_dedu_acres = Math.Round((decimal)(contaReceber.valo_documento * (taxaMultaPorAtraso / 100)), 2),
                         usua_responsavel = "Lcto.Automático " + DateTime.Now
                     };
-                    contaReceber.cash_conta_receber_dedu_acres.Add(passei);
+                    contaReceber.cash_conta_receber_dedu_acres.Add(novaMulta);
 
                     salvouConta = true;
 
