@@ -208,12 +208,11 @@ namespace Cash.Movimento.ContasReceber
                         decimal? newValorRateio;
                         foreach (var q in lsRateio)
                         {
-                            var passei = q;
                             var rateio = q.valo_rateio;
                             // Example: rows 60 and 40 with a new net value of 110 give a
                             // difference of 10. The rows become 66 and 44.
                             newValorRateio = ((diferencaRateio * q.valo_rateio) / somaRateios);
-                            passei.valo_rateio = rateio + newValorRateio;
+                            q.valo_rateio = rateio + newValorRateio;
                         }
                         newValorRateio = lsRateio.Sum(p => p.valo_rateio);
 
@@ -389,10 +388,9 @@ namespace Cash.Movimento.ContasReceber
                         decimal? newValorRateio;
                         foreach (var q in lsRateio)
                         {
-                            var passei = q;
                             var rateio = q.valo_rateio;
                             newValorRateio = ((diferencaRateio * q.valo_rateio) / somaRateios);
-                            passei.valo_rateio = rateio + newValorRateio;
+                            q.valo_rateio = rateio + newValorRateio;
                         }
                         newValorRateio = lsRateio.Sum(p => p.valo_rateio);
 
