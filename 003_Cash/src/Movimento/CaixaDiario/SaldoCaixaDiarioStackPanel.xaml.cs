@@ -98,20 +98,20 @@ namespace Cash.Movimento.CaixaDiario
                         var recebimentosSemCaixa = db.cash_conta_receber_recebimento.AsNoTracking().Where(p => (p.data_recebimento == dataMovimentoCaixa) && p.cash_caixa_diario.All ( q => q.codi_caixa_diario_controle!= CodigoCaixaDiarioControle)).ToList();
                         foreach (var recebimentosSemCaixaItem in recebimentosSemCaixa)
                         {
-                            var cpcrhc = "";
+                            var complementoHistorico = "";
                             if (recebimentosSemCaixaItem.cash_conta_corrente.Any() )
                             {
-                                cpcrhc = "p/ " + recebimentosSemCaixaItem.cash_conta_corrente.First().cash_banco_caixa.nume_codigo_reduzido + " " + recebimentosSemCaixaItem.cash_conta_corrente.First().cash_banco_caixa.nome_banco_caixa;
+                                complementoHistorico = "p/ " + recebimentosSemCaixaItem.cash_conta_corrente.First().cash_banco_caixa.nume_codigo_reduzido + " " + recebimentosSemCaixaItem.cash_conta_corrente.First().cash_banco_caixa.nome_banco_caixa;
                             }
                             else if (recebimentosSemCaixaItem.cash_cheque_recebido.Any())
                             {
-                                cpcrhc = " c/ Cheque nº " + recebimentosSemCaixaItem.cash_cheque_recebido.First().nume_cheque + " " + recebimentosSemCaixaItem.cash_cheque_recebido.First().nome_emitente;
+                                complementoHistorico = " c/ Cheque nº " + recebimentosSemCaixaItem.cash_cheque_recebido.First().nume_cheque + " " + recebimentosSemCaixaItem.cash_cheque_recebido.First().nome_emitente;
                             }     
                             itens.Add(new SelecaoVendaRecebimentoCaixaDiario.ItemVendaRecebimento
                             {
                                 historico = "Recebto.de Conta " + " nº " + recebimentosSemCaixaItem.codi_conta_receber.ToString() + "/" + recebimentosSemCaixaItem.cash_conta_receber.nume_parcela_atual.ToString() 
                                                                 + " " + recebimentosSemCaixaItem.cash_conta_receber.geral_relacionamento.nome_razao_social
-                                                                + " " + cpcrhc, 
+                                                                + " " + complementoHistorico, 
                                 valorMovimento = recebimentosSemCaixaItem.valo_recebimento.Value,
                                 numeroModalidade = recebimentosSemCaixaItem.nume_modalidade.GetValueOrDefault(),
                                 modalidadeRecebimeto = new ConversorMeioDePagamentoDescricao().Convert(recebimentosSemCaixaItem.nume_modalidade, null, null, null).ToString(),
