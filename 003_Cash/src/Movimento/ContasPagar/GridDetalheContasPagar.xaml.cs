@@ -1084,14 +1084,14 @@ namespace Cash.Movimento.ContasPagar
             for (var i = 0; i < qtdeRatio; i++)
             {
                 var ccusto = "";
-                var confe = "";
+                var contaOperacional = "";
                 var conta = "";
                 var valoRateio = 0.0M;
                 if (contaPagar.cash_conta_pagar_rateio.Any())
                 {
                     var rateio = contaPagar.cash_conta_pagar_rateio.ToList()[i];
                     ccusto = rateio.cash_centro_custo.codi_centro_custo + "-" + rateio.cash_centro_custo.nome_centro_custo;
-                    confe = rateio.cash_conta_operacional.nume_codigo_reduzido + "-" + rateio.cash_conta_operacional.nome_conta_operacional;
+                    contaOperacional = rateio.cash_conta_operacional.nume_codigo_reduzido + "-" + rateio.cash_conta_operacional.nome_conta_operacional;
                     conta = rateio.codi_conta_radar.ToString();
                     valoRateio = rateio.valo_rateio.GetValueOrDefault();
                 }
@@ -1125,7 +1125,7 @@ namespace Cash.Movimento.ContasPagar
                     Historico = contaPagar.obse_documento,
 
                     CentroDeCustoss = ccusto,
-                    ContaOperacional = confe,
+                    ContaOperacional = contaOperacional,
                     ContaContabil = conta,
                     ValorRateio = valoRateio
                 });
