@@ -776,10 +776,10 @@ namespace Cash.Movimento.ContasReceber
                     short prioridadeCodi = 0;
                     foreach (var itemBandeira in lsPrioridades)
                     {
-                        var cartaoCome = contexto.cash_bandeira_cartao.FirstOrDefault(p => p.codi_bandeira_cartao == itemBandeira.Value);
-                        if (cartaoCome != null)
+                        var bandeira = contexto.cash_bandeira_cartao.FirstOrDefault(p => p.codi_bandeira_cartao == itemBandeira.Value);
+                        if (bandeira != null)
                         {
-                            cartaoCome.indi_prioridade = prioridadeCodi;
+                            bandeira.indi_prioridade = prioridadeCodi;
                             prioridadeCodi++;
                         }
                     }
