@@ -188,9 +188,9 @@ namespace Cash.Movimento.BalancoFinanceiro
             if (string.IsNullOrWhiteSpace(ListaBaseTela.TextoPesquisa)) return true;
 
             var txt = TrataString.RemoveAcentos(ListaBaseTela.TextoPesquisa);
-            var barc = o as cash_balanco_financeiro;
+            var balanco = o as cash_balanco_financeiro;
 
-            return TrataString.RemoveAcentos(barc.nome_conta_patrimonial).ToUpper().Contains(txt.ToUpper());
+            return TrataString.RemoveAcentos(balanco.nome_conta_patrimonial).ToUpper().Contains(txt.ToUpper());
         }
     }
 }
