@@ -270,18 +270,18 @@ namespace Cash.Movimento.ChequesRecebidos
 
             // This dereferences the receipt and its receivable without null checks. The button is
             // collapsed in the constructor.
-            var _balc = new DetalheContasReceber(Contexto, (View.CurrentItem as cash_cheque_recebido).cash_conta_receber_recebimento.cash_conta_receber) { ApenasVisualizacao = true };
-            var _popup = new Popup(_balc, Window.GetWindow(this));
+            var detalheContaReceber = new DetalheContasReceber(Contexto, (View.CurrentItem as cash_cheque_recebido).cash_conta_receber_recebimento.cash_conta_receber) { ApenasVisualizacao = true };
+            var _popup = new Popup(detalheContaReceber, Window.GetWindow(this));
             _popup.ShowDialog();
         }
 
         private void RelacionamentoPesquisaButton_OnClick(object sender, RoutedEventArgs e)
         {
-            var _balc = new Titanium.Cadastro.Relacionamentos.ListaRelacionamentos('C');
-            _balc.ListaBaseTela.AbertaComoPopup = true;
-            _balc.ListaBaseTela.ComboBoxRetornoPesquisa = relacionamentoComboBox;
-            _balc.ListaBaseTela.TipoComboBoxItem = typeof(RelacionamentosItem);
-            var _popup = new Popup(_balc, Window.GetWindow(this));
+            var lista = new Titanium.Cadastro.Relacionamentos.ListaRelacionamentos('C');
+            lista.ListaBaseTela.AbertaComoPopup = true;
+            lista.ListaBaseTela.ComboBoxRetornoPesquisa = relacionamentoComboBox;
+            lista.ListaBaseTela.TipoComboBoxItem = typeof(RelacionamentosItem);
+            var _popup = new Popup(lista, Window.GetWindow(this));
             _popup.ShowDialog();
         }
 
@@ -323,11 +323,11 @@ namespace Cash.Movimento.ChequesRecebidos
 
         private void StatusPesquisaButton_OnClick(object sender, RoutedEventArgs e)
         {
-            var _balc = new ListaStatusCheque();
-            _balc.ListaBaseTela.AbertaComoPopup = true;
-            _balc.ListaBaseTela.ComboBoxRetornoPesquisa = statusChequeComboBox;
-            _balc.ListaBaseTela.TipoComboBoxItem = typeof(StatusChequeItem);
-            var _popup = new Popup(_balc, Window.GetWindow(this));
+            var lista = new ListaStatusCheque();
+            lista.ListaBaseTela.AbertaComoPopup = true;
+            lista.ListaBaseTela.ComboBoxRetornoPesquisa = statusChequeComboBox;
+            lista.ListaBaseTela.TipoComboBoxItem = typeof(StatusChequeItem);
+            var _popup = new Popup(lista, Window.GetWindow(this));
             _popup.ShowDialog();
         }
 
