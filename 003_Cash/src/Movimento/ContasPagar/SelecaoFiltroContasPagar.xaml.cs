@@ -185,11 +185,11 @@ namespace Cash.Movimento.ContasPagar
             }
             else
             {
-                DateTime dataTeste;
+                DateTime dataInicialDigitada;
                 // An empty mask is accepted: the failed TryParse leaves DateTime.MinValue, so
                 // there is no lower bound.
-                if(DateTime.TryParse(dataInicialTextBox.Text,out dataTeste) || dataInicialTextBox.Text=="__/__/____") 
-                    DataInicial = dataTeste;
+                if(DateTime.TryParse(dataInicialTextBox.Text,out dataInicialDigitada) || dataInicialTextBox.Text=="__/__/____") 
+                    DataInicial = dataInicialDigitada;
                 else
                 {
                     MensagemAlerta.Exibe(string.Format("{1}, Data Inválida:{0}.", dataInicialTextBox.Text, Login.UsuarioRegistrado.nome_usuario), CorFundo.VERMELHO);
@@ -197,9 +197,9 @@ namespace Cash.Movimento.ContasPagar
                     return;
                 }
 
-                DateTime dataTeste2;
-                if(DateTime.TryParse(dataFinalTextBox.Text,out dataTeste2))
-                    DataFinal = dataTeste2;
+                DateTime dataFinalDigitada;
+                if(DateTime.TryParse(dataFinalTextBox.Text,out dataFinalDigitada))
+                    DataFinal = dataFinalDigitada;
                 else if(dataFinalTextBox.Text=="__/__/____")
                     DataFinal = DateTime.MaxValue;
                 else
