@@ -71,12 +71,12 @@ namespace Cash.Movimento.ConciliacaoTef
             {
                 // Presets both dates to the company's latest reconciliation date. With no records,
                 // Max yields null and the previous dates stay.
-                var datagas = Contexto.cash_conciliacao_tef.Where(p => p.codi_empresa == EmpresaRegistrada.codi_empresa)
+                var datas = Contexto.cash_conciliacao_tef.Where(p => p.codi_empresa == EmpresaRegistrada.codi_empresa)
                                                                        .Select(q => q.data_lancamento).Distinct();
-                var maiorDatagas = datagas.Max();
+                var maiorData = datas.Max();
 
-                if (maiorDatagas != null)
-                    DataInicial = DataFinal = maiorDatagas.Value;
+                if (maiorData != null)
+                    DataInicial = DataFinal = maiorData.Value;
             };
         }
 
