@@ -367,7 +367,7 @@ namespace Cash.Movimento.ContasPagarProvisao
                                 // bank-account shares are scaled by it in the same way as the
                                 // instalment shares. Unlike the instalment shares, these are
                                 // rounded one by one with no remainder adjustment.
-                                decimal? rotio = (contaCorrente.valo_movimento / contaPagar.valo_liquido);
+                                decimal? proporcao = (contaCorrente.valo_movimento / contaPagar.valo_liquido);
 
                                 // This is a deferred query. It is enumerated only in the loop
                                 // further down, after the new shares have been added to the
@@ -380,7 +380,7 @@ namespace Cash.Movimento.ContasPagarProvisao
                                     var novoContaPagarRateio = new cash_conta_corrente_rateio
                                     {
                                         codi_conta_corrente = codigoContaCorrente,
-                                        valo_rateio = Math.Round((decimal)(rateio.valo_rateio * rotio), 2),
+                                        valo_rateio = Math.Round((decimal)(rateio.valo_rateio * proporcao), 2),
                                         codi_centro_custo = rateio.codi_centro_custo,
                                         codi_conta_radar = rateio.codi_conta_radar,
                                         codi_conta_operacional = rateio.codi_conta_operacional,
@@ -521,7 +521,7 @@ namespace Cash.Movimento.ContasPagarProvisao
                             {
                                 var contaCorrente = Contexto.cash_conta_corrente.FirstOrDefault(p => p.codi_conta_pagar_pagamento == codigoContaPagarPagamento);
                                 var codigoContaCorrente = contaCorrente.codi_conta_corrente;
-                                decimal? rotio = (contaCorrente.valo_movimento / contaPagar.valo_liquido);
+                                decimal? proporcao = (contaCorrente.valo_movimento / contaPagar.valo_liquido);
 
                                 var visaoRateioConta = Contexto.cash_conta_corrente_rateio.Where(p => p.codi_conta_corrente == codigoContaCorrente);
 
@@ -531,7 +531,7 @@ namespace Cash.Movimento.ContasPagarProvisao
                                     var novoContaPagarRateio = new cash_conta_corrente_rateio
                                     {
                                         codi_conta_corrente = codigoContaCorrente,
-                                        valo_rateio = Math.Round((decimal)(rateio.valo_rateio * rotio), 2),
+                                        valo_rateio = Math.Round((decimal)(rateio.valo_rateio * proporcao), 2),
                                         codi_centro_custo = rateio.codi_centro_custo,
                                         codi_conta_radar = rateio.codi_conta_radar,
                                         codi_conta_operacional = rateio.codi_conta_operacional,
