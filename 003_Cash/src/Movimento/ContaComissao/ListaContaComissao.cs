@@ -231,9 +231,9 @@ namespace Cash.Movimento.ContaComissao
             _stackPanel.saldoContaLabel.Content = _saldoConta.ToString("N2");
             _stackPanel.Visibility = Visibility.Visible;
 
-            var _saldoConta2 = ListaBaseTela.AcoesGrid.Children[1] as Label;
-            _saldoConta2.Content = _saldoAnterior.ToString("N2");
-            _saldoConta2.Foreground = _saldoAnterior < 0 ? Brushes.Red : Brushes.ForestGreen;
+            var saldoAnteriorAcoesLabel = ListaBaseTela.AcoesGrid.Children[1] as Label;
+            saldoAnteriorAcoesLabel.Content = _saldoAnterior.ToString("N2");
+            saldoAnteriorAcoesLabel.Foreground = _saldoAnterior < 0 ? Brushes.Red : Brushes.ForestGreen;
         }
 
         /// <summary>
