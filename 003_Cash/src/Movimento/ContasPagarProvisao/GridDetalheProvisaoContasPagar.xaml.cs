@@ -1108,9 +1108,9 @@ namespace Cash.Movimento.ContasPagarProvisao
                 case "U":
                     if (View.CurrentItem != null)
                         (View.CurrentItem as cash_conta_pagar_provisao).codi_relacionamento = 0;
-                    var idsel2 = funcionarioComboBox.SelectedValue;
+                    var funcionarioSelecionado = funcionarioComboBox.SelectedValue;
                     funcionarioComboBox.ItemsSource = new FuncionariosItem(p => (p.codi_funcionario > 0), "", (GerenciadorParametros.ObterParametro(EmpresaRegistrada, Titanium.Parametros.V_EXIBIR_APENAS_FUNCIONARIOS_ATIVOS_SN) != "S")).ListaItens;
-                    funcionarioComboBox.SelectedValue = idsel2;
+                    funcionarioComboBox.SelectedValue = funcionarioSelecionado;
                     funcionarioPesquisaButton.Visibility = funcionarioComboBox.Visibility = Visibility.Visible;
                     relacionamentoPesquisaButton.Visibility = relacionamentoComboBox.Visibility = Visibility.Collapsed;
                     nome_favorecidoTextBox.Visibility = Visibility.Collapsed;
@@ -1134,9 +1134,9 @@ namespace Cash.Movimento.ContasPagarProvisao
             if (funcionarioDebitoStackPanel != null)
             {
                 funcionarioDebitoStackPanel.Visibility = Visibility.Visible;
-                var idsel2 = funcionarioDebitoComboBox.SelectedValue;
+                var funcionarioSelecionado = funcionarioDebitoComboBox.SelectedValue;
                 funcionarioDebitoComboBox.ItemsSource = new FuncionariosItem(p => (p.codi_funcionario > 0), "", (GerenciadorParametros.ObterParametro(EmpresaRegistrada, Titanium.Parametros.V_EXIBIR_APENAS_FUNCIONARIOS_ATIVOS_SN) != "S")).ListaItens;
-                funcionarioDebitoComboBox.SelectedValue = idsel2;
+                funcionarioDebitoComboBox.SelectedValue = funcionarioSelecionado;
                 // When the payee is an employee, that employee is the one debited, and the choice
                 // is locked. A different employee can be picked only when the payee is a supplier.
                 if (tipoFavorecidoComboBox.SelectedValue.ToString() == "U")
