@@ -130,17 +130,17 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
             else
             {
                 ResumoCartaoPrePago resumo1 = ResumoCaixa(controleCartaoPrePagoSelecionado);
-                // This is the printer port, despite the variable name. A port of "REDE" means a
+                // This is the printer port. A port of "REDE" means a
                 // network printer, and this method prints nothing to it.
-                string modeloImpressora1 = new ConversorPortaImpressora().Convert(Login.PontoDeAcesso.port_impressora_ticket, null, null, null).ToString();
-                if (string.IsNullOrEmpty(modeloImpressora1) && !string.IsNullOrEmpty(modeloImpressora))
+                string portaImpressora = new ConversorPortaImpressora().Convert(Login.PontoDeAcesso.port_impressora_ticket, null, null, null).ToString();
+                if (string.IsNullOrEmpty(portaImpressora) && !string.IsNullOrEmpty(modeloImpressora))
                     MensagemAlerta.Exibe("Opa! Falta informar a PORTA da Impressora de Ticket deste Ponto de Acesso/Pdv.", CorFundo.VERMELHO);
                 else
                 {
                     // Each model maps to a code passed to ConfiguraModeloImpressora. A BEMATECH
                     // model not listed here leaves retorno at 0, which is reported as a connection
                     // failure.
-                    if (modeloImpressora.Contains("BEMATECH") && modeloImpressora1 != "REDE")
+                    if (modeloImpressora.Contains("BEMATECH") && portaImpressora != "REDE")
                     {
                         // On 64-bit builds, the native library must be loaded before any MP2064
                         // call.
@@ -164,18 +164,18 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
                             retorno = Login.Versao64Bits ? MP2064.ConfiguraModeloImpressora(7) : MP2032.ConfiguraModeloImpressora(7);
                         if (retorno == 0)
                         {
-                            MensagemAlerta.Exibe("Opa ! Conexão NÃO estabelecida com a impressora " + modeloImpressora + " na " + modeloImpressora1 + ". Retorno:" + retorno.ToString(), CorFundo.VERMELHO);
+                            MensagemAlerta.Exibe("Opa ! Conexão NÃO estabelecida com a impressora " + modeloImpressora + " na " + portaImpressora + ". Retorno:" + retorno.ToString(), CorFundo.VERMELHO);
                             return;
                         }
                     }
-                    if (modeloImpressora1 == "REDE")
+                    if (portaImpressora == "REDE")
                         return;
                     // Only BEMATECH printers open the port. For any other model retorno stays 0,
                     // so the failure message below is shown and nothing is printed.
                     if (modeloImpressora.Contains("BEMATECH"))
-                        retorno = Login.Versao64Bits ? MP2064.IniciaPorta(modeloImpressora1) : MP2032.IniciaPorta(modeloImpressora1);
+                        retorno = Login.Versao64Bits ? MP2064.IniciaPorta(portaImpressora) : MP2032.IniciaPorta(portaImpressora);
                     if (retorno < 1)
-                        MensagemAlerta.Exibe("Opa ! Conexão NÃO estabelecida com a impressora " + modeloImpressora + " na porta " + modeloImpressora1 + ". Retorno:" + retorno.ToString(), CorFundo.VERMELHO);
+                        MensagemAlerta.Exibe("Opa ! Conexão NÃO estabelecida com a impressora " + modeloImpressora + " na porta " + portaImpressora + ". Retorno:" + retorno.ToString(), CorFundo.VERMELHO);
                     else
                     {
                         if (modeloImpressora.Contains("BEMATECH") && Login.Versao64Bits)
