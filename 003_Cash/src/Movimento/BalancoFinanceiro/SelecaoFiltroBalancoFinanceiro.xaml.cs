@@ -413,10 +413,10 @@ namespace Cash.Movimento.BalancoFinanceiro
                         grup_conta = "6"
                     });
 
-                    // Despite its name, this starts with the not-yet-due amount and then takes in
+                    // This starts with the not-yet-due amount and then takes in
                     // both overdue buckets. For example, 1000 not yet due + 300 overdue up to 60
                     // days + 200 older = 1500 for the CONTAS A RECEBER total.
-                    var totalContasReceberEmDia = totalContasReceber;
+                    var totalContasReceberGeral = totalContasReceber;
                     balancoIncial.cash_balanco_financeiro.Add(new cash_balanco_financeiro
                     {
                         nome_conta_patrimonial = "CONTAS A RECEBER - A VENCER",
@@ -433,7 +433,7 @@ namespace Cash.Movimento.BalancoFinanceiro
                     // dataFinal. A due date exactly 60 days back belongs to the over-60 bucket
                     // below.
                     var totalContasReceberAte60Dias = contasReceber.Where(q => q.data_vencimento <= dataFinal && q.data_vencimento > data60Dias && q.data_recebimento == null | q.data_recebimento == DateTime.MinValue && q.valo_aberto != null).Sum(q => q.valo_aberto.Value);
-                    totalContasReceberEmDia += totalContasReceberAte60Dias;
+                    totalContasReceberGeral += totalContasReceberAte60Dias;
                     balancoIncial.cash_balanco_financeiro.Add(new cash_balanco_financeiro
                     {
                         nome_conta_patrimonial = "CONTAS A RECEBER - VENCIDAS ATÉ 60 DIAS",
@@ -447,7 +447,7 @@ namespace Cash.Movimento.BalancoFinanceiro
 
                     // Conta a Receber - VENCIDAS A MAIS DE 60 DIAS
                     var totalContasReceberMais60Dias = contasReceber.Where(q => q.data_emissao <= dataFinal && q.data_vencimento <= data60Dias && (q.data_recebimento == null || q.data_recebimento == DateTime.MinValue) && q.valo_aberto != null).Sum(q => q.valo_aberto.Value);
-                    totalContasReceberEmDia += totalContasReceberMais60Dias;
+                    totalContasReceberGeral += totalContasReceberMais60Dias;
                     balancoIncial.cash_balanco_financeiro.Add(new cash_balanco_financeiro
                     {
                         tipo_ativo_passivo = "A",
@@ -463,8 +463,8 @@ namespace Cash.Movimento.BalancoFinanceiro
                     {
                         tipo_ativo_passivo = "A",
                         nome_conta_patrimonial = "──────── Total das CONTAS A RECEBER",
-                        sald_inicial_grupo = totalContasReceberEmDia,
-                        sald_final_grupo = totalContasReceberEmDia,
+                        sald_inicial_grupo = totalContasReceberGeral,
+                        sald_final_grupo = totalContasReceberGeral,
                         grup_conta = "6",
                         subg_conta = "4",
                         tota_grupo = true
@@ -477,8 +477,8 @@ namespace Cash.Movimento.BalancoFinanceiro
                     {
                         tipo_ativo_passivo = "A",
                         nome_conta_patrimonial = "──────── Total do ATIVO CIRCULANTE",
-                        sald_inicial_grupo = totalDisponibilidades + totalContasReceberEmDia,
-                        sald_final_grupo = totalDisponibilidades + totalContasReceberEmDia,
+                        sald_inicial_grupo = totalDisponibilidades + totalContasReceberGeral,
+                        sald_final_grupo = totalDisponibilidades + totalContasReceberGeral,
                         grup_conta = "7",
                         subg_conta = "1",
                         tota_grupo = true
@@ -486,7 +486,7 @@ namespace Cash.Movimento.BalancoFinanceiro
 
                     // This static total is set as a side effect only when the opening sheet is
                     // built here.
-                    ListaBalancoFinanceiro.TotalAtivo = totalDisponibilidades + totalContasReceberEmDia;
+                    ListaBalancoFinanceiro.TotalAtivo = totalDisponibilidades + totalContasReceberGeral;
 
 
                     balancoIncial.cash_balanco_financeiro.Add(new cash_balanco_financeiro
