@@ -345,9 +345,9 @@ namespace Cash.Movimento.ContasReceberBoleto
             var pastaRemessaCnpj = Path.Combine(pastaRemessa, CNPJ);
             var pastaRemessaEmpresa = Path.Combine(pastaRemessaCnpj, "Remessa");
             var pastaRemessaConta = Path.Combine(pastaRemessaEmpresa, contaBanco.nume_codigo_reduzido);
-            // Despite its name, this flag is true when a folder could not be created. Each level
+            // This flag is true when a folder could not be created. Each level
             // is created in turn so the error names the first level that failed.
-            var consegueCriar = false;
+            var falhaCriarPastas = false;
             var excecaoCriarPastas = new Exception();
             try
             {
@@ -372,30 +372,30 @@ namespace Cash.Movimento.ContasReceberBoleto
                             }
                             catch (Exception ex)
                             {
-                                consegueCriar = true;
+                                falhaCriarPastas = true;
                                 excecaoCriarPastas = ex;
                             }
                         }
                         catch (Exception ex)
                         {
-                            consegueCriar = true;
+                            falhaCriarPastas = true;
                             excecaoCriarPastas = ex;
                         }
                     }
                     catch (Exception ex)
                     {
-                        consegueCriar = true;
+                        falhaCriarPastas = true;
                         excecaoCriarPastas = ex;
                     }
                 }
                 catch (Exception ex)
                 {
-                    consegueCriar = true;
+                    falhaCriarPastas = true;
                     excecaoCriarPastas = ex;
                 }
             }
-            catch(Exception ex) { excecaoCriarPastas = ex; consegueCriar = true; }
-            if (consegueCriar)
+            catch(Exception ex) { excecaoCriarPastas = ex; falhaCriarPastas = true; }
+            if (falhaCriarPastas)
             {
                 ExcecaoValrazo.mostrarMensagem("Erro ao gerar Remessa", null, excecaoCriarPastas);
                 return;
