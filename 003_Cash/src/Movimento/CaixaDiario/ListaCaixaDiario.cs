@@ -628,11 +628,11 @@ namespace Cash.Movimento.CaixaDiario
 
                         #region Definiçao do saldo inicial
 
-                        var saldoInicial = 0m;
+                        var saldoCalculado = 0m;
                         // For code 1 the opening balance is taken as 0; for others .Value relies
                         // on the check above having ensured it is set.
                         if (codigoCaixaDiarioControleAtual > 1)
-                            saldoInicial = Contexto.cash_caixa_diario_controle.FirstOrDefault(p => p.codi_caixa_diario_controle == codigoCaixaDiarioControleAtual).saldo_inicial.Value;
+                            saldoCalculado = Contexto.cash_caixa_diario_controle.FirstOrDefault(p => p.codi_caixa_diario_controle == codigoCaixaDiarioControleAtual).saldo_inicial.Value;
 
                         // Unlike the footer, this sum includes reversed and reversing entries;
                         // they cancel out because a reversal has the same amount with the opposite
@@ -642,10 +642,10 @@ namespace Cash.Movimento.CaixaDiario
                             if(!lancamento.stat_nao_altera_saldo)
                             {
                                 if (lancamento.tipo_movimento == "S")
-                                    saldoInicial -=
+                                    saldoCalculado -=
                                         lancamento.valo_movimento.GetValueOrDefault();
                                 else if (lancamento.tipo_movimento == "E")
-                                    saldoInicial +=
+                                    saldoCalculado +=
                                         lancamento.valo_movimento.GetValueOrDefault();
                             }
                         }
@@ -653,9 +653,9 @@ namespace Cash.Movimento.CaixaDiario
 
                         #endregion
 
-                        // The name is misleading: by this point saldoInicial holds the computed
+                        // By this point saldoCalculado holds the computed
                         // closing balance passed on to close the day.
-                        if (GerenciadorCaixaDiario.FecharCaixaDiario(Contexto, codigoCaixaDiarioControleAtual, saldoInicial))
+                        if (GerenciadorCaixaDiario.FecharCaixaDiario(Contexto, codigoCaixaDiarioControleAtual, saldoCalculado))
                         {
                             SelecaoFiltroCaixaDiario.StatusCaixaDiarioAtual = "F";
                             exibeFiltrosAtivos();
