@@ -648,7 +648,7 @@ namespace Cash.Movimento.ContasReceber
 
 
                     // só faz a verificação se é dia util
-                    if (((int)dataVencimento.DayOfWeek == 0 || Titanium.Utilitarios.GerenciadorData.EhFeriado(dataVencimento) != ""))
+                    if ((dataVencimento.DayOfWeek == DayOfWeek.Sunday || Titanium.Utilitarios.GerenciadorData.EhFeriado(dataVencimento) != ""))
                         return mensagemRetorno;
 
                     List<cash_conta_receber> listaContasABaixar = contexto.cash_conta_receber.Where(p => p.situ_conta == "A RECEBER"
