@@ -91,8 +91,7 @@ namespace Cash.Movimento.Contabilidade.ListaPlanoDeContasCentralizado
                ExcecaoValrazo.mostrarMensagem("Erro na Conexão", null, erro);
             }
 
-            IEnumerable<Object> Colecao = ListaContas.OrderBy(p => p).ToList();
-            return Colecao;
+            return ListaContas.OrderBy(p => p).ToList();
          }
       }
 
