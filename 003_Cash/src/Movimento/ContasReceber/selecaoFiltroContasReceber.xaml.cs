@@ -134,12 +134,12 @@ namespace Cash.Movimento.ContasReceber {
                 return;
             }
 
-            DateTime dataInicialTeste;
+            DateTime dataInicialDigitada;
             // The start date is parsed only while its box is visible. Otherwise the previous
             // DataInicial stays.
             if (dataInicialTextBox.Visibility == Visibility.Visible) {
-                if (DateTime.TryParse(dataInicialTextBox.Text, out dataInicialTeste))
-                    DataInicial = dataInicialTeste;
+                if (DateTime.TryParse(dataInicialTextBox.Text, out dataInicialDigitada))
+                    DataInicial = dataInicialDigitada;
                 else {
                     MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data Inválida:" + dataInicialTextBox.Text + ".", CorFundo.LARANJA);
                     dataInicialTextBox.Focus();
@@ -147,9 +147,9 @@ namespace Cash.Movimento.ContasReceber {
                 }
             }
 
-            DateTime dataFinalTeste;
-            if (DateTime.TryParse(dataFinalTextBox.Text, out dataFinalTeste))
-                DataFinal = dataFinalTeste;
+            DateTime dataFinalDigitada;
+            if (DateTime.TryParse(dataFinalTextBox.Text, out dataFinalDigitada))
+                DataFinal = dataFinalDigitada;
             else {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", Data Inválida:" + dataFinalTextBox.Text + ".", CorFundo.LARANJA);
                 dataFinalTextBox.Focus();
