@@ -169,7 +169,7 @@ namespace Cash.Movimento.BalancoFinanceiro
 
                 var balancoIncial = new cash_balanco_financeiro_controle
                 {
-                    codi_empresa = (short)EmpresaRegistrada.codi_empresa,
+                    codi_empresa = EmpresaRegistrada.codi_empresa,
                     data_hora_abertura = DateTime.Now,
                     usua_abertura = UsuarioRegistrado.nome_usuario.Trunca(30)
                 };

@@ -257,7 +257,7 @@ namespace Cash.Movimento.ChequesEmitidos
                 var rateio = new cash_cheque_proprio_rateio
                 {
                     valo_rateio = Math.Round(valor.Value / veiculosMaquinasPrimeiroRateio.Count, 2, MidpointRounding.AwayFromZero),
-                    codi_veiculo_maquina = (short) veiculoMaquina.chaveNumerica,
+                    codi_veiculo_maquina = veiculoMaquina.chaveNumerica,
                     codi_centro_custo = centroCusto,
                     codi_conta_operacional = contaOperacional
                 };

@@ -21,7 +21,7 @@ namespace Cash.Movimento.ContaComissao
         {
             var conta = new cash_conta_comissao
             {
-                codi_empresa = (short?)Login.EmpresaRegistrada.codi_empresa,
+                codi_empresa = Login.EmpresaRegistrada.codi_empresa,
                 codi_safra = pagamento.cash_conta_pagar.cash_conta_pagar_rateio.First().codi_safra,
                 data_movimento = pagamento.data_pagamento.Value,
                 nume_documento = pagamento.cash_conta_pagar.nume_documento,
@@ -42,7 +42,7 @@ namespace Cash.Movimento.ContaComissao
         {
             var conta = new cash_conta_comissao
             {
-                codi_empresa = (short?)Login.EmpresaRegistrada.codi_empresa,
+                codi_empresa = Login.EmpresaRegistrada.codi_empresa,
                 codi_safra = contaPagar.cash_conta_pagar_rateio.First().codi_safra,
                 data_movimento = contaPagar.data_pagamento.Value,
                 nume_documento = contaPagar.nume_documento,

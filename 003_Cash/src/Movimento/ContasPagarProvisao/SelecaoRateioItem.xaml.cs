@@ -92,7 +92,7 @@ namespace Cash.Movimento.ContasPagarProvisao
                 // item.
                 CentroDeCustosComboBox_OnSelectionChanged(null, null);
                 if (contaOperacionalComboBox.SelectedIndex == -1 && contaOperacionalComboBox.Items.Count > 0) Rateio.codi_conta_operacional = ((ItemCaixaCombinacao)contaOperacionalComboBox.Items[0]).chaveNumerica;
-                if (veiculoMaquinaComboBox.SelectedIndex == -1 && veiculoMaquinaComboBox.Items.Count > 0) Rateio.codi_veiculo_maquina = (short?)((ItemCaixaCombinacao)veiculoMaquinaComboBox.Items[0]).chaveNumerica;
+                if (veiculoMaquinaComboBox.SelectedIndex == -1 && veiculoMaquinaComboBox.Items.Count > 0) Rateio.codi_veiculo_maquina = ((ItemCaixaCombinacao)veiculoMaquinaComboBox.Items[0]).chaveNumerica;
                 if (safraComboBox.SelectedIndex == -1 && safraComboBox.Items.Count > 0) Rateio.codi_safra = ((ItemCaixaCombinacao)safraComboBox.Items[0]).chaveNumerica;
             }
 

@@ -134,7 +134,7 @@ namespace Cash.Movimento.ContasReceber
             DetalheContasReceber.View.MoveCurrentTo(itemAtual);
             
             // insere valores padrão para os campos
-            itemAtual.codi_empresa = (short)Titanium.Login.EmpresaRegistrada.codi_empresa;
+            itemAtual.codi_empresa = Titanium.Login.EmpresaRegistrada.codi_empresa;
             itemAtual.valo_documento = (decimal)0;
             itemAtual.codi_ixletia = 0;
             itemAtual.nume_parcela_total = itemAtual.nume_parcela_atual = 1;

@@ -575,7 +575,7 @@ namespace Cash.Movimento.ContasReceber
                             }
                             else
                             {
-                                newRecebimento.codi_banco_caixa = (short)bancoCaixa.codi_banco_caixa;
+                                newRecebimento.codi_banco_caixa = bancoCaixa.codi_banco_caixa;
                                 newRecebimento.data_recebimento = dataVencimentoSequencia;
                                 newRecebimento.codi_empresa = contaReceber.codi_empresa;
                                 // a baixa sempre será manual, independentemente da modalidade de transação efetuada no cartão

@@ -25,7 +25,7 @@ namespace Cash.Movimento.ContasReceber
         /// <summary>Adds the instalment to the context as an open bill of the logged company (saved by the caller).</summary>
         public void GravarParcela()
         {
-            Parcela.codi_empresa = (short)Login.EmpresaRegistrada.codi_empresa;
+            Parcela.codi_empresa = Login.EmpresaRegistrada.codi_empresa;
             Parcela.codi_ixletia = 0;
             Parcela.valo_liquido = Parcela.valo_aberto = Parcela.valo_documento;
             Parcela.valo_liquidado = 0;

@@ -326,7 +326,7 @@ namespace Cash.Movimento.ContasReceber
                 cash_conta_receber_rateio Rateio = new cash_conta_receber_rateio()
                                                    {
                                                        valo_rateio = Math.Round((total/veiculosMaquinas.Count), 2, MidpointRounding.AwayFromZero),
-                                                       codi_veiculo_maquina = (short)veiculo.chaveNumerica,
+                                                       codi_veiculo_maquina = veiculo.chaveNumerica,
                                                        codi_centro_custo = centroCusto,
                                                        codi_conta_operacional = contaOperacional
                                                    };

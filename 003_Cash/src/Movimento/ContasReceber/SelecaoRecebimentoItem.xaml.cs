@@ -838,7 +838,7 @@ namespace Cash.Movimento.ContasReceber
                 Contexto.farms_venda_grao_comercial_recebimento.AddObject(new farms_venda_grao_comercial_recebimento
                 {
                     codi_conta_receber_recebimento  = Recebimento.codi_conta_receber_recebimento,
-                    codi_venda_grao_comercial       = (short)ContaReceberAtual.codi_venda_grao_comercial,
+                    codi_venda_grao_comercial       = ContaReceberAtual.codi_venda_grao_comercial,
                     data_recebimento                = Recebimento.data_recebimento,
                     peso_kg_recebido                = PesoKgRecebido,
                     qtde_sc_recebido                = (decimal)(PesoKgRecebido / (decimal)vendaGraoComercial.peso_sc_venda),

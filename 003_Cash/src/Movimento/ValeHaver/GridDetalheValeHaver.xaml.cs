@@ -303,7 +303,7 @@ namespace Cash.Movimento.ValeHaver
 
                 ChequeRecebido = new cash_cheque_recebido()
                 {
-                    codi_relacionamento = (short)relacionamento.codi_relacionamento, //portador do vale haver
+                    codi_relacionamento = relacionamento.codi_relacionamento, //portador do vale haver
                     valo_cheque = itemAtual.valo_vale_haver,
                     data_emissao = itemAtual.data_emissao,
                     data_vencimento = itemAtual.data_emissao,
