@@ -796,17 +796,17 @@ namespace Cash.Movimento.ContasPagarProvisao
         /// </summary>
         private void dataEmissao_Lostfocus(object sender, RoutedEventArgs e)
         {
-            DateTime data = new DateTime();
-            DateTime data2 = new DateTime();
-            DateTime.TryParse(dataEmissaoTextBox.Text, out data2);
-            DateTime.TryParse(primeiroVencimentoTextBox.Text, out data);
-            if (data < data2)
+            DateTime primeiroVencimento = new DateTime();
+            DateTime dataEmissao = new DateTime();
+            DateTime.TryParse(dataEmissaoTextBox.Text, out dataEmissao);
+            DateTime.TryParse(primeiroVencimentoTextBox.Text, out primeiroVencimento);
+            if (primeiroVencimento < dataEmissao)
             {
                 primeiroVencimentoTextBox.Text = dataEmissaoTextBox.Text;
-                DateTime.TryParse(dataEmissaoTextBox.Text, out data);
+                DateTime.TryParse(dataEmissaoTextBox.Text, out primeiroVencimento);
             }
 
-            (View.CurrentItem as cash_conta_pagar_provisao).data_primeiro_vencimento = data;
+            (View.CurrentItem as cash_conta_pagar_provisao).data_primeiro_vencimento = primeiroVencimento;
         }
 
         #region Excluir Parcela
