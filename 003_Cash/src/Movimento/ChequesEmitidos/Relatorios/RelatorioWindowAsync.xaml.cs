@@ -324,7 +324,7 @@ namespace Cash.Movimento.ChequesEmitidos.Relatorios
                     decimal contAux = 1;
                     decimal totalRegistros = listaCheques.Count;
 
-                    foreach (var item1 in listaCheques)
+                    foreach (var cheque in listaCheques)
                     {
                         string TempoDecorrido = GerenciadorTempo.TempoDecorridoHhMmSs(inicioLeitura, DateTime.Now);
 
@@ -332,7 +332,7 @@ namespace Cash.Movimento.ChequesEmitidos.Relatorios
 
                         // Two writes fire two progress events. The first carries an empty elapsed
                         // part after the '|'.
-                        TarefaAtual = "Processando......." + item1.nume_cheque_proprio + "|";
+                        TarefaAtual = "Processando......." + cheque.nume_cheque_proprio + "|";
 
                         TarefaAtual = TarefaAtual + TempoDecorrido + "  Processando " + contAux + " de " + totalRegistros + " itens";
 
@@ -340,18 +340,18 @@ namespace Cash.Movimento.ChequesEmitidos.Relatorios
 
                         chequesPropriosEmitidos chequeEmitidoTmp = new chequesPropriosEmitidos();
 
-                        chequeEmitidoTmp.codigoChequeEmitido = item1.codi_cheque_proprio;
-                        chequeEmitidoTmp.nomeFavorecido = item1.nome_favorecido;
-                        chequeEmitidoTmp.numeroChequeEmitido = item1.nume_cheque_proprio.ToString();
+                        chequeEmitidoTmp.codigoChequeEmitido = cheque.codi_cheque_proprio;
+                        chequeEmitidoTmp.nomeFavorecido = cheque.nome_favorecido;
+                        chequeEmitidoTmp.numeroChequeEmitido = cheque.nume_cheque_proprio.ToString();
                         // Issue date, due date and value are assumed non-null; .Value throws
                         // otherwise and the load ends in "Erro".
-                        chequeEmitidoTmp.dataEmissao = item1.data_emissao.Value;
-                        chequeEmitidoTmp.dataVencimento = item1.data_vencimento.Value;
+                        chequeEmitidoTmp.dataEmissao = cheque.data_emissao.Value;
+                        chequeEmitidoTmp.dataVencimento = cheque.data_vencimento.Value;
                         // A cheque with no clearing date keeps DateTime.MinValue.
-                        if (item1.data_compensacao.HasValue) chequeEmitidoTmp.dataCompensacao = item1.data_compensacao.Value;
-                        chequeEmitidoTmp.canceladoSN = TrataBooleano.EhVerdadeiro(item1.stat_cancelado) ? "SIM" : "NÂO";
-                        chequeEmitidoTmp.valorCheque = item1.valo_cheque_proprio.Value;
-                        chequeEmitidoTmp.descricao = item1.desc_cheque_proprio;
+                        if (cheque.data_compensacao.HasValue) chequeEmitidoTmp.dataCompensacao = cheque.data_compensacao.Value;
+                        chequeEmitidoTmp.canceladoSN = TrataBooleano.EhVerdadeiro(cheque.stat_cancelado) ? "SIM" : "NÂO";
+                        chequeEmitidoTmp.valorCheque = cheque.valo_cheque_proprio.Value;
+                        chequeEmitidoTmp.descricao = cheque.desc_cheque_proprio;
                         ListaChequeEmitidos.Add(chequeEmitidoTmp);
                     }
                 }
