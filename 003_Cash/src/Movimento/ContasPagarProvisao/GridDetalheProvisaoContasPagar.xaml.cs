@@ -367,7 +367,7 @@ namespace Cash.Movimento.ContasPagarProvisao
                                 // bank-account shares are scaled by it in the same way as the
                                 // instalment shares. Unlike the instalment shares, these are
                                 // rounded one by one with no remainder adjustment.
-                                decimal? rotio = (contaCorrente.valo_movimento / contaPagar.valo_liquido);
+                                decimal? proporcao = (contaCorrente.valo_movimento / contaPagar.valo_liquido);
 
                                 // This is a deferred query. It is enumerated only in the loop
                                 // further down, after the new shares have been added to the
@@ -380,7 +380,7 @@ namespace Cash.Movimento.ContasPagarProvisao
                                     var novoContaPagarRateio = new cash_conta_corrente_rateio
                                     {
                                         codi_conta_corrente = codigoContaCorrente,
-                                        valo_rateio = Math.Round((decimal)(rateio.valo_rateio * rotio), 2),
+                                        valo_rateio = Math.Round((decimal)(rateio.valo_rateio * proporcao), 2),
                                         codi_centro_custo = rateio.codi_centro_custo,
                                         codi_conta_radar = rateio.codi_conta_radar,
                                         codi_conta_operacional = rateio.codi_conta_operacional,
@@ -521,7 +521,7 @@ namespace Cash.Movimento.ContasPagarProvisao
                             {
                                 var contaCorrente = Contexto.cash_conta_corrente.FirstOrDefault(p => p.codi_conta_pagar_pagamento == codigoContaPagarPagamento);
                                 var codigoContaCorrente = contaCorrente.codi_conta_corrente;
-                                decimal? rotio = (contaCorrente.valo_movimento / contaPagar.valo_liquido);
+                                decimal? proporcao = (contaCorrente.valo_movimento / contaPagar.valo_liquido);
 
                                 var visaoRateioConta = Contexto.cash_conta_corrente_rateio.Where(p => p.codi_conta_corrente == codigoContaCorrente);
 
@@ -531,7 +531,7 @@ namespace Cash.Movimento.ContasPagarProvisao
                                     var novoContaPagarRateio = new cash_conta_corrente_rateio
                                     {
                                         codi_conta_corrente = codigoContaCorrente,
-                                        valo_rateio = Math.Round((decimal)(rateio.valo_rateio * rotio), 2),
+                                        valo_rateio = Math.Round((decimal)(rateio.valo_rateio * proporcao), 2),
                                         codi_centro_custo = rateio.codi_centro_custo,
                                         codi_conta_radar = rateio.codi_conta_radar,
                                         codi_conta_operacional = rateio.codi_conta_operacional,
@@ -796,17 +796,17 @@ namespace Cash.Movimento.ContasPagarProvisao
         /// </summary>
         private void dataEmissao_Lostfocus(object sender, RoutedEventArgs e)
         {
-            DateTime data = new DateTime();
-            DateTime data2 = new DateTime();
-            DateTime.TryParse(dataEmissaoTextBox.Text, out data2);
-            DateTime.TryParse(primeiroVencimentoTextBox.Text, out data);
-            if (data < data2)
+            DateTime primeiroVencimento = new DateTime();
+            DateTime dataEmissao = new DateTime();
+            DateTime.TryParse(dataEmissaoTextBox.Text, out dataEmissao);
+            DateTime.TryParse(primeiroVencimentoTextBox.Text, out primeiroVencimento);
+            if (primeiroVencimento < dataEmissao)
             {
                 primeiroVencimentoTextBox.Text = dataEmissaoTextBox.Text;
-                DateTime.TryParse(dataEmissaoTextBox.Text, out data);
+                DateTime.TryParse(dataEmissaoTextBox.Text, out primeiroVencimento);
             }
 
-            (View.CurrentItem as cash_conta_pagar_provisao).data_primeiro_vencimento = data;
+            (View.CurrentItem as cash_conta_pagar_provisao).data_primeiro_vencimento = primeiroVencimento;
         }
 
         #region Excluir Parcela
@@ -1108,9 +1108,9 @@ namespace Cash.Movimento.ContasPagarProvisao
                 case "U":
                     if (View.CurrentItem != null)
                         (View.CurrentItem as cash_conta_pagar_provisao).codi_relacionamento = 0;
-                    var idsel2 = funcionarioComboBox.SelectedValue;
+                    var funcionarioSelecionado = funcionarioComboBox.SelectedValue;
                     funcionarioComboBox.ItemsSource = new FuncionariosItem(p => (p.codi_funcionario > 0), "", (GerenciadorParametros.ObterParametro(EmpresaRegistrada, Titanium.Parametros.V_EXIBIR_APENAS_FUNCIONARIOS_ATIVOS_SN) != "S")).ListaItens;
-                    funcionarioComboBox.SelectedValue = idsel2;
+                    funcionarioComboBox.SelectedValue = funcionarioSelecionado;
                     funcionarioPesquisaButton.Visibility = funcionarioComboBox.Visibility = Visibility.Visible;
                     relacionamentoPesquisaButton.Visibility = relacionamentoComboBox.Visibility = Visibility.Collapsed;
                     nome_favorecidoTextBox.Visibility = Visibility.Collapsed;
@@ -1134,9 +1134,9 @@ namespace Cash.Movimento.ContasPagarProvisao
             if (funcionarioDebitoStackPanel != null)
             {
                 funcionarioDebitoStackPanel.Visibility = Visibility.Visible;
-                var idsel2 = funcionarioDebitoComboBox.SelectedValue;
+                var funcionarioSelecionado = funcionarioDebitoComboBox.SelectedValue;
                 funcionarioDebitoComboBox.ItemsSource = new FuncionariosItem(p => (p.codi_funcionario > 0), "", (GerenciadorParametros.ObterParametro(EmpresaRegistrada, Titanium.Parametros.V_EXIBIR_APENAS_FUNCIONARIOS_ATIVOS_SN) != "S")).ListaItens;
-                funcionarioDebitoComboBox.SelectedValue = idsel2;
+                funcionarioDebitoComboBox.SelectedValue = funcionarioSelecionado;
                 // When the payee is an employee, that employee is the one debited, and the choice
                 // is locked. A different employee can be picked only when the payee is a supplier.
                 if (tipoFavorecidoComboBox.SelectedValue.ToString() == "U")

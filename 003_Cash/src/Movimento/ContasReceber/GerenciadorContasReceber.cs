@@ -144,7 +144,7 @@ namespace Cash.Movimento.ContasReceber
                         return false;
 
                     //insere as sporra dentro do  banco de dados....
-                    var passei = new cash_conta_receber_dedu_acres
+                    var novaMulta = new cash_conta_receber_dedu_acres
                     {
                         codi_conta_receber = contaReceber.codi_conta_receber,
                         tipo_dedu_acres = "M",
@@ -153,7 +153,7 @@ namespace Cash.Movimento.ContasReceber
                         valo_dedu_acres = Math.Round((decimal)(contaReceber.valo_documento * (taxaMultaPorAtraso / 100)), 2),
                         usua_responsavel = "Lcto.Automático " + DateTime.Now
                     };
-                    contaReceber.cash_conta_receber_dedu_acres.Add(passei);
+                    contaReceber.cash_conta_receber_dedu_acres.Add(novaMulta);
 
                     salvouConta = true;
 
@@ -208,12 +208,11 @@ namespace Cash.Movimento.ContasReceber
                         decimal? newValorRateio;
                         foreach (var q in lsRateio)
                         {
-                            var passei = q;
                             var rateio = q.valo_rateio;
                             // Example: rows 60 and 40 with a new net value of 110 give a
                             // difference of 10. The rows become 66 and 44.
                             newValorRateio = ((diferencaRateio * q.valo_rateio) / somaRateios);
-                            passei.valo_rateio = rateio + newValorRateio;
+                            q.valo_rateio = rateio + newValorRateio;
                         }
                         newValorRateio = lsRateio.Sum(p => p.valo_rateio);
 
@@ -389,10 +388,9 @@ namespace Cash.Movimento.ContasReceber
                         decimal? newValorRateio;
                         foreach (var q in lsRateio)
                         {
-                            var passei = q;
                             var rateio = q.valo_rateio;
                             newValorRateio = ((diferencaRateio * q.valo_rateio) / somaRateios);
-                            passei.valo_rateio = rateio + newValorRateio;
+                            q.valo_rateio = rateio + newValorRateio;
                         }
                         newValorRateio = lsRateio.Sum(p => p.valo_rateio);
 
@@ -577,7 +575,7 @@ namespace Cash.Movimento.ContasReceber
                             }
                             else
                             {
-                                newRecebimento.codi_banco_caixa = (short)bancoCaixa.codi_banco_caixa;
+                                newRecebimento.codi_banco_caixa = bancoCaixa.codi_banco_caixa;
                                 newRecebimento.data_recebimento = dataVencimentoSequencia;
                                 newRecebimento.codi_empresa = contaReceber.codi_empresa;
                                 // a baixa sempre será manual, independentemente da modalidade de transação efetuada no cartão
@@ -650,7 +648,7 @@ namespace Cash.Movimento.ContasReceber
 
 
                     // só faz a verificação se é dia util
-                    if (((int)dataVencimento.DayOfWeek == 0 || Titanium.Utilitarios.GerenciadorData.EhFeriado(dataVencimento) != ""))
+                    if ((dataVencimento.DayOfWeek == DayOfWeek.Sunday || Titanium.Utilitarios.GerenciadorData.EhFeriado(dataVencimento) != ""))
                         return mensagemRetorno;
 
                     List<cash_conta_receber> listaContasABaixar = contexto.cash_conta_receber.Where(p => p.situ_conta == "A RECEBER"
@@ -778,10 +776,10 @@ namespace Cash.Movimento.ContasReceber
                     short prioridadeCodi = 0;
                     foreach (var itemBandeira in lsPrioridades)
                     {
-                        var cartaoCome = contexto.cash_bandeira_cartao.FirstOrDefault(p => p.codi_bandeira_cartao == itemBandeira.Value);
-                        if (cartaoCome != null)
+                        var bandeira = contexto.cash_bandeira_cartao.FirstOrDefault(p => p.codi_bandeira_cartao == itemBandeira.Value);
+                        if (bandeira != null)
                         {
-                            cartaoCome.indi_prioridade = prioridadeCodi;
+                            bandeira.indi_prioridade = prioridadeCodi;
                             prioridadeCodi++;
                         }
                     }

@@ -216,7 +216,7 @@ namespace Cash.Movimento.ValeHaver
                     codi_caixa_diario_controle = codMovimentoCaixa,
                     data_movimento = itemAtual.data_emissao,
                     tipo_movimento = "E",
-                    tipo_origem_movimento = 20, //VALE HAVER
+                    tipo_origem_movimento = (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.EmissaoValeHaver, //VALE HAVER
                     valo_movimento = itemAtual.valo_vale_haver, 
                     hist_movimento = "EMISSÃO DE VALE HAVER"
                 };
@@ -303,7 +303,7 @@ namespace Cash.Movimento.ValeHaver
 
                 ChequeRecebido = new cash_cheque_recebido()
                 {
-                    codi_relacionamento = (short)relacionamento.codi_relacionamento, //portador do vale haver
+                    codi_relacionamento = relacionamento.codi_relacionamento, //portador do vale haver
                     valo_cheque = itemAtual.valo_vale_haver,
                     data_emissao = itemAtual.data_emissao,
                     data_vencimento = itemAtual.data_emissao,
@@ -631,7 +631,7 @@ namespace Cash.Movimento.ValeHaver
                 codi_caixa_diario_controle = codMovimentoCaixa,
                 data_movimento = cvaleHaver.data_baixa,
                 tipo_movimento = "S",
-                tipo_origem_movimento = 22, //baixa do vale haver
+                tipo_origem_movimento = (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.BaixaValeHaverManual, //baixa do vale haver
                 valo_movimento = cvaleHaver.valo_vale_haver,
                 hist_movimento = "BAIXA MANUAL DO VALE HAVER Nº " + cvaleHaver.codi_vale_haver
             };
