@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# OCR (007_MELVANORTesseract): Debian's Tesseract 5 / Leptonica 1.82 and English data for the Tesseract package.
+# OCR (MELVANOR.Tesseract): Debian's Tesseract 5 / Leptonica 1.82 and English data for the Tesseract package.
 # MELVANOR.Tesseract.csproj copies the libraries in under the package's own names at build time.
 set -euo pipefail
 pkgs="tesseract-ocr tesseract-ocr-eng libtesseract5 liblept5"

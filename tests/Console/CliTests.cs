@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Enterprise.Tests.CashConsole
 {
-    // The Cash console (003_Cash/Console): menu tree, shell commands and a script run, through Cli, Script and
+    // The Cash console (Cash/Console): menu tree, shell commands and a script run, through Cli, Script and
     // the Interpreter over a one-function library. The program builds folder\file paths, so under Mono the
     // tests need MONO_IOMAP=all, which mono.runsettings sets.
     public class CliTests
