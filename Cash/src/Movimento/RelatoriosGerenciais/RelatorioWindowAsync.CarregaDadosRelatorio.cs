@@ -166,12 +166,12 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         // dataFinal. The same three-way test is repeated in every ageing bucket
                         // and must stay identical across them so that no title is counted twice or
                         // dropped.
-                        var contaS = bancoDados.cash_conta_receber
+                        var contasFaixa = bancoDados.cash_conta_receber
                             .Where(p => p.data_emissao <= dataFinal && p.data_vencimento >= dataInicial && p.data_vencimento <= dataFinal && (p.data_recebimento == null || p.data_recebimento == DateTime.MinValue || p.data_recebimento > dataFinal))
                             .ToList();
                         // valo_liquido.Value throws if any selected row has a null net value. An
                         // empty result sums to zero.
-                        saldoCR = contaS.Sum(q => q.valo_liquido.Value);
+                        saldoCR = contasFaixa.Sum(q => q.valo_liquido.Value);
                         linhaSCR.valor = saldoCR;
                         Colecao.Add(linhaSCR);
                         linhaTCR.valor += saldoCR;
@@ -183,10 +183,10 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         // day earlier as the range end.
                         linhaSCR = new BDRItem() { balancoDre = "B", ativoPassivo = "A", grupo = 4, subGrupo = 1, item = 2, titulo = "  ---> VENCIDAS Aprox. 30 Dias (de  " + primeiroDiaMesAntes.ToShortDateString() + " a " + ultimoDiaMesAntes.AddDays(-1).ToShortDateString(), valor = 0 };
 
-                        contaS = bancoDados.cash_conta_receber
+                        contasFaixa = bancoDados.cash_conta_receber
                             .Where(p => p.data_emissao <= dataFinal && p.data_vencimento >= primeiroDiaMesAntes && p.data_vencimento <= ultimoDiaMesAntes && (p.data_recebimento == null || p.data_recebimento == DateTime.MinValue || p.data_recebimento > dataFinal))
                             .ToList();
-                        saldoCR = contaS.Sum(q => q.valo_liquido.Value);
+                        saldoCR = contasFaixa.Sum(q => q.valo_liquido.Value);
 
                         linhaSCR.valor = saldoCR;
                         Colecao.Add(linhaSCR);
@@ -198,10 +198,10 @@ namespace Cash.Movimento.RelatoriosGerenciais
 
                         linhaSCR = new BDRItem() { balancoDre = "B", ativoPassivo = "A", grupo = 4, subGrupo = 1, item = 3, titulo = "  ---> VENCIDAS Aprox. 60 Dias (de  " + primeiroDiaMesAntes2.ToShortDateString() + " a " + ultimoDiaMesAntes2.AddDays(-1).ToShortDateString(), valor = 0 };
 
-                        contaS = bancoDados.cash_conta_receber
+                        contasFaixa = bancoDados.cash_conta_receber
                             .Where(p => p.data_emissao <= dataFinal && p.data_vencimento >= primeiroDiaMesAntes2 && p.data_vencimento <= ultimoDiaMesAntes2 && (p.data_recebimento == null || p.data_recebimento == DateTime.MinValue || p.data_recebimento > dataFinal))
                             .ToList();
-                        saldoCR = contaS.Sum(q => q.valo_liquido.Value);
+                        saldoCR = contasFaixa.Sum(q => q.valo_liquido.Value);
                         linhaSCR.valor = saldoCR;
                         Colecao.Add(linhaSCR);
                         linhaTCR.valor += saldoCR;
@@ -214,10 +214,10 @@ namespace Cash.Movimento.RelatoriosGerenciais
 
                         // Everything due before the start of the second month window, with no
                         // lower bound, falls into the oldest bucket.
-                        contaS = bancoDados.cash_conta_receber
+                        contasFaixa = bancoDados.cash_conta_receber
                             .Where(p => p.data_emissao <= dataFinal && p.data_vencimento < primeiroDiaMesAntes2 && (p.data_recebimento == null || p.data_recebimento == DateTime.MinValue || p.data_recebimento > dataFinal))
                             .ToList();
-                        saldoCR = contaS.Sum(q => q.valo_liquido.Value);
+                        saldoCR = contasFaixa.Sum(q => q.valo_liquido.Value);
                         linhaSCR.valor = saldoCR;
                         Colecao.Add(linhaSCR);
                         linhaTCR.valor += saldoCR;
@@ -298,7 +298,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         // All receivables issued up to dataFinal are loaded once and then split in
                         // memory. This section uses valo_aberto, the open amount, whereas the
                         // balance report above uses valo_liquido.
-                        var contaSa = bancoDados.cash_conta_receber
+                        var contasEmitidas = bancoDados.cash_conta_receber
                             .Where(p => p.data_emissao <= dataFinal)
                             .AsNoTracking().ToList();
 
@@ -306,7 +306,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
 
                         // A title due exactly on dataFinal counts as "a vencer" here, because the
                         // comparison is >= and not >.
-                        saldoCR = contaSa.Where(q => q.data_vencimento >= dataFinalParam).Sum(q => q.valo_aberto.Value);
+                        saldoCR = contasEmitidas.Where(q => q.data_vencimento >= dataFinalParam).Sum(q => q.valo_aberto.Value);
                         linhaTCR.valor += saldoCR;
                         BDRItem linhaSCR = new BDRItem() { balancoDre = "B", ativoPassivo = "A", grupo = 5, subGrupo = 1, titulo = "  ---> A VENCER a partir de " + dataFinalParam.ToShortDateString(), valor = saldoCR };
                         Colecao.Add(linhaSCR);
@@ -315,13 +315,13 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         // D-60 up to D-1 fall into "até 60 dias", and titles due before D-60 fall
                         // into "+ de 60 dias".
                         var data60Dias = dataFinalParam.AddDays(-60);
-                        saldoCR = contaSa.Where(q => q.data_vencimento >= data60Dias && q.data_vencimento < dataFinalParam).Sum(q => q.valo_aberto.Value);
+                        saldoCR = contasEmitidas.Where(q => q.data_vencimento >= data60Dias && q.data_vencimento < dataFinalParam).Sum(q => q.valo_aberto.Value);
 
                         linhaTCR.valor += saldoCR;
                         linhaSCR = new BDRItem() { balancoDre = "B", ativoPassivo = "A", grupo = 5, subGrupo = 3, titulo = "  ---> VENCIDAS ATÉ 60 DIAS", valor = saldoCR };
                         Colecao.Add(linhaSCR);
 
-                        saldoCR = contaSa.Where(q => q.data_vencimento < data60Dias).Sum(q => q.valo_aberto.Value);
+                        saldoCR = contasEmitidas.Where(q => q.data_vencimento < data60Dias).Sum(q => q.valo_aberto.Value);
                         linhaTCR.valor += saldoCR;
                         linhaSCR = new BDRItem() { balancoDre = "B", ativoPassivo = "A", grupo = 5, subGrupo = 4, titulo = "  ---> VENCIDAS A + DE 60 DIAS", valor = saldoCR };
                         Colecao.Add(linhaSCR);
