@@ -205,7 +205,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                 // below skips.
                 var totaisPorConta = rateio.GroupBy(p => p.cash_conta_operacional).Select(p => new { Conta = p.Key, Valor = p.Sum(n => n.valo_rateio.Value) });
 
-                var gerencidorConta = new Titanium.Cadastro.ContaOperacional.GerenciadorContaOperacional();
+                var gerenciadorContaOperacional = new Titanium.Cadastro.ContaOperacional.GerenciadorContaOperacional();
                 List<cash_conta_operacional> ccp = new List<cash_conta_operacional>();
                 List<decimal> vlr = new List<decimal>();
                 foreach (var registro in totaisPorConta)
@@ -233,7 +233,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                     Int16 nivelAtual = 3;
                     while (nivelAtual > 0)
                     {
-                        var contaPai = gerencidorConta.ObterPai(contaFilha, nivelAtual);
+                        var contaPai = gerenciadorContaOperacional.ObterPai(contaFilha, nivelAtual);
                         // Reloads the parent from ctx so the same tracked instance is reused each
                         // time. ccp.IndexOf relies on reference equality with that instance.
                         var pai = ctx.cash_conta_operacional.First(p => p.codi_conta_operacional == contaPai.codi_conta_operacional);
