@@ -219,7 +219,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                 // These are the source entries for the detailed cash-book listing (origin 3,
                 // outflow, not reversed). The totals instead use recebimentosDebitados, so the
                 // listing and the total can be drawn from different sets.
-                var recebimentosDebitados1 = entidade.cash_caixa_diario.Where(p => p.tipo_origem_movimento == (short)3 && p.data_movimento >= diaInicial && p.data_movimento <= diaFinal && p.tipo_movimento == "S" && p.codi_caixa_diario_estornado == 0 && p.codi_caixa_diario_estorno == 0).ToList();
+                var lancamentosCaixaSemProvisao = entidade.cash_caixa_diario.Where(p => p.tipo_origem_movimento == (short)3 && p.data_movimento >= diaInicial && p.data_movimento <= diaFinal && p.tipo_movimento == "S" && p.codi_caixa_diario_estornado == 0 && p.codi_caixa_diario_estorno == 0).ToList();
                 // Outflows tied to a payable payment are excluded, because that expense is already
                 // counted through the payable's rateio.
                 var recebimentosDebitados = entidade.cash_caixa_diario_rateio.Where(p => p.cash_caixa_diario != null && p.cash_caixa_diario.data_movimento >= diaInicial &&
@@ -234,7 +234,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                     var rateioCorrigido = new cash_conta_pagar_rateio { cash_conta_operacional = rateio.cash_conta_operacional, valo_rateio = rateio.valo_rateio };
                     conta.Add(rateioCorrigido);
                 }
-                var lancamentosContasCorrentesDebitadas1 = entidade.cash_conta_corrente.Where(p => p.data_movimento >= diaInicial && p.data_movimento <= diaFinal && p.tipo_movimento == "D" && (p.codi_conta_pagar_pagamento == null || p.codi_conta_pagar_pagamento == 0)
+                var lancamentosContasCorrentesListagem = entidade.cash_conta_corrente.Where(p => p.data_movimento >= diaInicial && p.data_movimento <= diaFinal && p.tipo_movimento == "D" && (p.codi_conta_pagar_pagamento == null || p.codi_conta_pagar_pagamento == 0)
                     && p.codi_conta_corrente_estornado == 0 && p.codi_conta_corrente_estorno == 0).ToList();
                 // Same rule for bank/cash account debits. Entries tied to a payable payment are
                 // left out to avoid counting them twice.
@@ -440,7 +440,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                                 listaLanctosRateioContrario.Add(valorFinal);
                             }
 
-                            foreach (var itemConta1 in recebimentosDebitados1.Where(p =>
+                            foreach (var itemConta1 in lancamentosCaixaSemProvisao.Where(p =>
                                 p.cash_caixa_diario_rateio.Any(q => q.codi_centro_custo == codigoCentroDeCustos && (codigoSafra == 0 || q.codi_safra == codigoSafra) & q.codi_conta_operacional == codigoConta)))
                             {
                                 var valRateio = itemConta1.cash_caixa_diario_rateio.Where(p => (p.codi_centro_custo == codigoCentroDeCustos && (codigoSafra == 0 || p.codi_safra == codigoSafra) & p.codi_conta_operacional == codigoConta)).Sum(p => p.valo_rateio);
@@ -464,7 +464,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                                 listaLanctosRateioContrario.Add(valorFinal);
                             }
 
-                            foreach (var itemConta1 in lancamentosContasCorrentesDebitadas1.Where(p => p.cash_conta_corrente_rateio.Any(q => q.codi_centro_custo == codigoCentroDeCustos && (codigoSafra == 0 || q.codi_safra == codigoSafra) & q.codi_conta_operacional == codigoConta)))
+                            foreach (var itemConta1 in lancamentosContasCorrentesListagem.Where(p => p.cash_conta_corrente_rateio.Any(q => q.codi_centro_custo == codigoCentroDeCustos && (codigoSafra == 0 || q.codi_safra == codigoSafra) & q.codi_conta_operacional == codigoConta)))
                             {
                                 var valRateio = itemConta1.cash_conta_corrente_rateio.Where(p => (p.codi_centro_custo == codigoCentroDeCustos && (codigoSafra == 0 || p.codi_safra == codigoSafra) & p.codi_conta_operacional == codigoConta)).Sum(p => p.valo_rateio);
                                 if (valRateio == 0) continue;
