@@ -65,8 +65,8 @@ namespace Cash.Movimento.CaixaDiario
                     // button, for example origin 4.
                     if (!gridSomenteLeitura)
                         gridSomenteLeitura = ((itemEdicao as cash_caixa_diario).tipo_origem_movimento > 3) &&
-                            ((itemEdicao as cash_caixa_diario).tipo_origem_movimento != 15) &&
-                            ((itemEdicao as cash_caixa_diario).tipo_origem_movimento != 23);
+                            ((itemEdicao as cash_caixa_diario).tipo_origem_movimento != (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.SuprimentoCaixa) &&
+                            ((itemEdicao as cash_caixa_diario).tipo_origem_movimento != (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.OutrasEntradasManual);
 
                     detalheBase.iniciaVisualizacao(itemEdicao);
 

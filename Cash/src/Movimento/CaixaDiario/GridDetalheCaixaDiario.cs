@@ -131,11 +131,11 @@ namespace Cash.Movimento.CaixaDiario
             cash_caixa_diario itemAtual = View.CurrentItem as cash_caixa_diario;
             // Only one opening-change entry is allowed per cash control. The current entry is
             // excluded by its own key, so editing it is not rejected.
-            if (itemAtual.tipo_origem_movimento == 1 &&
+            if (itemAtual.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.TrocoAbertura &&
                 (Contexto.cash_caixa_diario.Any(p => p.codi_caixa_diario_controle == itemAtual.codi_caixa_diario_controle
                                                   && p.codi_caixa_diario != itemAtual.codi_caixa_diario
                                                   && p.tipo_movimento == "E"
-                                                  && p.tipo_origem_movimento == 1)))
+                                                  && p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.TrocoAbertura)))
             {
                 MensagemAlerta.Exibe(
                     Titanium.Login.UsuarioRegistrado.nome_usuario +
@@ -347,7 +347,7 @@ namespace Cash.Movimento.CaixaDiario
         {
             // For an opening-change entry, the type and origin are locked while editing.
             // AlteracaoEncerrada unlocks them again.
-            if (View.CurrentItem is cash_caixa_diario && (View.CurrentItem as cash_caixa_diario).tipo_origem_movimento == 1)
+            if (View.CurrentItem is cash_caixa_diario && (View.CurrentItem as cash_caixa_diario).tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.TrocoAbertura)
             {
                 tipoOrigemMovimentoComboBox.IsEnabled = tipoMovimentoComboBox.IsEnabled = false;
             }
@@ -463,7 +463,7 @@ namespace Cash.Movimento.CaixaDiario
             // The origin list is rebuilt only for new entries or for origins 1–3 and 23. Entries
             // with other origins keep their existing list and selection.
             if (View.IsAddingNew || 
-                item.tipo_origem_movimento < 4 || item.tipo_origem_movimento == 23)
+                item.tipo_origem_movimento < 4 || item.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.OutrasEntradasManual)
             {
                 List<ItemCaixaCombinacao> GRID_TIPO_ORIGEM_MOVIMENTO =
                         new List<ItemCaixaCombinacao>();

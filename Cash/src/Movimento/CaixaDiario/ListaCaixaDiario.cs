@@ -704,7 +704,7 @@ namespace Cash.Movimento.CaixaDiario
 
             // Only origins 0 through 3, 15 and 23 may be reversed; a null origin counts as 0 and
             // is allowed.
-            if (itemAtual.tipo_origem_movimento.GetValueOrDefault() > 3 && itemAtual.tipo_origem_movimento != 15 && itemAtual.tipo_origem_movimento != 23)
+            if (itemAtual.tipo_origem_movimento.GetValueOrDefault() > 3 && itemAtual.tipo_origem_movimento != (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.SuprimentoCaixa && itemAtual.tipo_origem_movimento != (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.OutrasEntradasManual)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", somente Troco Abertura,Suprimento de Caixa, Outras Entradas, Sangria e Pagamento de Conta Não Provisionada podem ser estornados.", CorFundo.VERMELHO);
                 ListaBaseTela.TextoPesquisaTextBox.Focus();

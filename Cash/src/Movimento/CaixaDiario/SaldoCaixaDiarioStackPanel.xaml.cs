@@ -166,7 +166,7 @@ namespace Cash.Movimento.CaixaDiario
                 // Type-3 origin entries that are neither reversed nor reversals count as expenses
                 // paid outside provision, always as cash.
                 var gastos = db.cash_caixa_diario.AsNoTracking().Where(p=> (p.codi_caixa_diario_controle == CodigoCaixaDiarioControle) 
-                                && (p.tipo_origem_movimento == 3) && (p.codi_caixa_diario_estornado == 0) 
+                                && (p.tipo_origem_movimento == (short)OrigemLancamentoCaixaDiarioEnum.PagtoSemProvisao) && (p.codi_caixa_diario_estornado == 0) 
                                 && (p.codi_caixa_diario_estorno == 0)).ToList();
 
                 // Every expense and account payment below is labelled and totalled as cash,

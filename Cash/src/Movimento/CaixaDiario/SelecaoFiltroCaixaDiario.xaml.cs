@@ -264,7 +264,7 @@ namespace Cash.Movimento.CaixaDiario
                 .FirstOrDefault(p => p.codi_caixa_diario_estornado == 0
                                      && p.codi_caixa_diario_estorno == 0
                                      && p.codi_caixa_diario_controle == controleCaixa.codi_caixa_diario_controle
-                                     && (p.valo_movimento == null || (p.tipo_origem_movimento == 4 && !p.supra_venda_parcela.Any())));
+                                     && (p.valo_movimento == null || (p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.Venda && !p.supra_venda_parcela.Any())));
 
             TarefaAtual = "Carregando Dados para análise do Caixa Diário. Aguarde... |";
             if (OperacaoAsyncCancelada || lancamentoInconsistente == null && !transferencias.Any())
@@ -274,7 +274,7 @@ namespace Cash.Movimento.CaixaDiario
                 .Where(p => p.codi_caixa_diario_estornado == 0
                             && p.codi_caixa_diario_estorno == 0
                             && p.codi_caixa_diario_controle == controleCaixa.codi_caixa_diario_controle
-                            && (p.valo_movimento == null || (p.tipo_origem_movimento == 4 && !p.supra_venda_parcela.Any())))
+                            && (p.valo_movimento == null || (p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.Venda && !p.supra_venda_parcela.Any())))
                 .ToList();
 
             foreach (cash_caixa_diario itemCaixaDiario in transferencias)
