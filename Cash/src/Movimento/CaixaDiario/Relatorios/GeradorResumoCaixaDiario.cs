@@ -880,19 +880,19 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                     }
                     // The session entries are summed by movement type ("E" entry, "S" exit) and
                     // origin code. Empty groups sum to 0.
-                    resumoCaixaDiario.TrocoAberturaCaixa = listaCaixaDiario.Where(p => p.tipo_movimento == "E" && p.tipo_origem_movimento == 1).Sum(p => p.valo_movimento).Value;
-                    resumoCaixaDiario.SuprimentosCaixa = listaCaixaDiario.Where(p => p.tipo_movimento == "E" && p.tipo_origem_movimento == 15).Sum(p => p.valo_movimento).Value;
-                    resumoCaixaDiario.RecebimContasDinheiro = listaCaixaDiario.Where(p => p.tipo_movimento == "E" && (p.tipo_origem_movimento == 8 || p.tipo_origem_movimento == 9)).Sum(p => p.valo_movimento).Value;
-                    resumoCaixaDiario.RecebimDiferencaTroca = listaCaixaDiario.Where(p => p.tipo_movimento == "E" && p.tipo_origem_movimento == 7).Sum(p => p.valo_movimento).Value;
-                    resumoCaixaDiario.EntradaTransFinanceiras = listaCaixaDiario.Where(p => p.tipo_movimento == "E" && p.tipo_origem_movimento == 13).Sum(p => p.valo_movimento).Value;
-                    resumoCaixaDiario.EntradaCreditoCliente = listaCaixaDiario.Where(p => p.tipo_movimento == "E" && p.tipo_origem_movimento == 16).Sum(p => p.valo_movimento).Value;
-                    resumoCaixaDiario.OutrasEntradasManual = listaCaixaDiario.Where(p => p.tipo_movimento == "E" && p.tipo_origem_movimento == 23).Sum(p => p.valo_movimento).Value;
+                    resumoCaixaDiario.TrocoAberturaCaixa = listaCaixaDiario.Where(p => p.tipo_movimento == "E" && p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.TrocoAbertura).Sum(p => p.valo_movimento).Value;
+                    resumoCaixaDiario.SuprimentosCaixa = listaCaixaDiario.Where(p => p.tipo_movimento == "E" && p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.SuprimentoCaixa).Sum(p => p.valo_movimento).Value;
+                    resumoCaixaDiario.RecebimContasDinheiro = listaCaixaDiario.Where(p => p.tipo_movimento == "E" && (p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.RecebtoParcialConta || p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.RecebtoTotalConta)).Sum(p => p.valo_movimento).Value;
+                    resumoCaixaDiario.RecebimDiferencaTroca = listaCaixaDiario.Where(p => p.tipo_movimento == "E" && p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.DiferencaTroca).Sum(p => p.valo_movimento).Value;
+                    resumoCaixaDiario.EntradaTransFinanceiras = listaCaixaDiario.Where(p => p.tipo_movimento == "E" && p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.TransferenciaFinanceira).Sum(p => p.valo_movimento).Value;
+                    resumoCaixaDiario.EntradaCreditoCliente = listaCaixaDiario.Where(p => p.tipo_movimento == "E" && p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.CreditoCliente).Sum(p => p.valo_movimento).Value;
+                    resumoCaixaDiario.OutrasEntradasManual = listaCaixaDiario.Where(p => p.tipo_movimento == "E" && p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.OutrasEntradasManual).Sum(p => p.valo_movimento).Value;
                     // Reversals of exits are counted only when the reversed exit is not in the
                     // same session. When it is, both entries belong to this session and the
                     // reversal is left out. Entries marked as not changing the balance are
                     // skipped.
                     resumoCaixaDiario.EstornoSaidas = 0;
-                    listaCaixaDiario.Where(p => p.tipo_movimento == "E" && p.tipo_origem_movimento == 14 && p.stat_nao_altera_saldo == false).ToList().ForEach(q =>
+                    listaCaixaDiario.Where(p => p.tipo_movimento == "E" && p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.Estorno && p.stat_nao_altera_saldo == false).ToList().ForEach(q =>
                     {
                         // The match is made inside the loaded entries only, so an exit from
                         // another period or session is never found here and its reversal is always
@@ -907,7 +907,7 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                     resumoCaixaDiario.SangriasRemessas = 0;
                     // Sangrias whose codi_caixa_diario_estorno points to an entry of the same
                     // session are left out, so a sangria reversed within the session adds nothing.
-                    listaCaixaDiario.Where(p => p.tipo_movimento == "S" && p.tipo_origem_movimento == 2).ToList().ForEach(q =>
+                    listaCaixaDiario.Where(p => p.tipo_movimento == "S" && p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.Sangria).ToList().ForEach(q =>
                     {
                         cash_caixa_diario itemEncontrado = listaCaixaDiario.FirstOrDefault(r => r.codi_caixa_diario == q.codi_caixa_diario_estorno);
                         if (!(itemEncontrado != null && itemEncontrado.codi_caixa_diario_controle == q.codi_caixa_diario_controle))
@@ -918,7 +918,7 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                     resumoCaixaDiario.PagamentoContasNP = 0;
                     // Account payments follow the same rule: one reversed within the same session
                     // is not counted.
-                    listaCaixaDiario.Where(p => p.tipo_movimento == "S" && p.tipo_origem_movimento == 3).ToList().ForEach(q =>
+                    listaCaixaDiario.Where(p => p.tipo_movimento == "S" && p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.PagtoSemProvisao).ToList().ForEach(q =>
                     {
                         cash_caixa_diario itemEncontrado = listaCaixaDiario.FirstOrDefault(r => r.codi_caixa_diario == q.codi_caixa_diario_estorno);
                         if (!(itemEncontrado != null && itemEncontrado.codi_caixa_diario_controle == q.codi_caixa_diario_controle))
@@ -928,7 +928,7 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                     });
                     // PagamentoContasProv is not reset before this loop, so it adds to whatever
                     // the new summary object starts with.
-                    listaCaixaDiario.Where(p => p.tipo_movimento == "S" && (p.tipo_origem_movimento == 11 || p.tipo_origem_movimento == 12)).ToList().ForEach(q =>
+                    listaCaixaDiario.Where(p => p.tipo_movimento == "S" && (p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.PagtoParcialConta || p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.PagtoTotalConta)).ToList().ForEach(q =>
                     {
                         cash_caixa_diario itemEncontrado = listaCaixaDiario.FirstOrDefault(r => r.codi_caixa_diario == q.codi_caixa_diario_estorno);
                         if (!(itemEncontrado != null && itemEncontrado.codi_caixa_diario_controle == q.codi_caixa_diario_controle))
@@ -939,17 +939,17 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                    
                     // Exchange-difference payments and financial-transfer exits are summed without
                     // any reversal check.
-                    resumoCaixaDiario.PagamentoDiferencaTroca = listaCaixaDiario.Where(p => p.tipo_movimento == "S" && p.tipo_origem_movimento == 6).Sum(p => p.valo_movimento).Value;
-                    resumoCaixaDiario.SaidaTransFinanceiras = listaCaixaDiario.Where(p => p.tipo_movimento == "S" && p.tipo_origem_movimento == 13).Sum(p => p.valo_movimento).Value;
+                    resumoCaixaDiario.PagamentoDiferencaTroca = listaCaixaDiario.Where(p => p.tipo_movimento == "S" && p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.DevolucaoVenda).Sum(p => p.valo_movimento).Value;
+                    resumoCaixaDiario.SaidaTransFinanceiras = listaCaixaDiario.Where(p => p.tipo_movimento == "S" && p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.TransferenciaFinanceira).Sum(p => p.valo_movimento).Value;
                     resumoCaixaDiario.EstornoEntradas = 0;
                     // This looks up the reversed entry in the database, not in the loaded entries,
                     // so entries from other sessions are also found. Origin 17 is taken whatever
                     // its stat_nao_altera_saldo. Reversals of origin-4 entries, or of entries not
                     // found, are not counted.
-                    foreach (cash_caixa_diario itemCaixaDiario in listaCaixaDiario.Where(p => (p.tipo_movimento == "S" && p.tipo_origem_movimento == 14 && p.stat_nao_altera_saldo == false) || p.tipo_origem_movimento == 17))
+                    foreach (cash_caixa_diario itemCaixaDiario in listaCaixaDiario.Where(p => (p.tipo_movimento == "S" && p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.Estorno && p.stat_nao_altera_saldo == false) || p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.ReducaoCreditoCliente))
                     {
                         cash_caixa_diario itemEncontrado = bancoDados.cash_caixa_diario.FirstOrDefault(p => p.codi_caixa_diario == itemCaixaDiario.codi_caixa_diario_estornado);
-                        if ((itemEncontrado != null) && itemEncontrado.tipo_origem_movimento != 4)
+                        if ((itemEncontrado != null) && itemEncontrado.tipo_origem_movimento != (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.Venda)
                         {
                             resumoCaixaDiario.EstornoEntradas += itemCaixaDiario.valo_movimento.GetValueOrDefault();
                         }
