@@ -155,7 +155,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                 {
                     if (itemCaixaDiario.codi_caixa_diario_estorno > 0 || itemCaixaDiario.codi_caixa_diario_estornado > 0) continue;
                     if (!GerenciadorObjetos.EstaNuloOuZero(itemCaixaDiario.codi_venda)) continue;
-                    if (itemCaixaDiario.tipo_origem_movimento != 23)
+                    if (itemCaixaDiario.tipo_origem_movimento != (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.OutrasEntradasManual)
                     {
                         continue;
                     }
@@ -219,7 +219,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                 // These are the source entries for the detailed cash-book listing (origin 3,
                 // outflow, not reversed). The totals instead use recebimentosDebitados, so the
                 // listing and the total can be drawn from different sets.
-                var lancamentosCaixaSemProvisao = entidade.cash_caixa_diario.Where(p => p.tipo_origem_movimento == (short)3 && p.data_movimento >= diaInicial && p.data_movimento <= diaFinal && p.tipo_movimento == "S" && p.codi_caixa_diario_estornado == 0 && p.codi_caixa_diario_estorno == 0).ToList();
+                var lancamentosCaixaSemProvisao = entidade.cash_caixa_diario.Where(p => p.tipo_origem_movimento == (short)Cash.Utilitarios.OrigemLancamentoCaixaDiarioEnum.PagtoSemProvisao && p.data_movimento >= diaInicial && p.data_movimento <= diaFinal && p.tipo_movimento == "S" && p.codi_caixa_diario_estornado == 0 && p.codi_caixa_diario_estorno == 0).ToList();
                 // Outflows tied to a payable payment are excluded, because that expense is already
                 // counted through the payable's rateio.
                 var recebimentosDebitados = entidade.cash_caixa_diario_rateio.Where(p => p.cash_caixa_diario != null && p.cash_caixa_diario.data_movimento >= diaInicial &&
