@@ -129,7 +129,7 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
             }
             else
             {
-                ResumoCartaoPrePago resumo1 = ResumoCaixa(controleCartaoPrePagoSelecionado);
+                ResumoCartaoPrePago resumoCalculado = ResumoCaixa(controleCartaoPrePagoSelecionado);
                 // This is the printer port. A port of "REDE" means a
                 // network printer, and this method prints nothing to it.
                 string portaImpressora = new ConversorPortaImpressora().Convert(Login.PontoDeAcesso.port_impressora_ticket, null, null, null).ToString();
@@ -201,60 +201,60 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
                             // 13 columns. Example: "Saldo Inicial" is 13 characters plus 22 for
                             // the padded " R$", giving 35 columns, and 1234.5 prints as "1,234.50"
                             // padded to 13.
-                            MP2064.FormataTX("Saldo Inicial" + " R$".PadLeft(22, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SaldoInicial).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
-                            MP2064.FormataTX("(+)Troco/Abertura de Caixa" + " R$".PadLeft(9, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TrocoAberturaCaixa).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
-                            MP2064.FormataTX("(+)Suprimentos de Caixa" + " R$".PadLeft(12, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SuprimentosCaixa).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
-                            MP2064.FormataTX("(+)Vendas em Dinheiro" + " R$".PadLeft(14, ' ') + string.Format("{0:###,###,##0.00}", resumo1.VendasDinheiro).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
-                            MP2064.FormataTX("(+)Recebim. de Contas(dinheiro)" + " R$".PadLeft(4, ' ') + string.Format("{0:###,###,##0.00}", resumo1.RecebimContasDinheiro).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("Saldo Inicial" + " R$".PadLeft(22, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.SaldoInicial).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("(+)Troco/Abertura de Caixa" + " R$".PadLeft(9, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.TrocoAberturaCaixa).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("(+)Suprimentos de Caixa" + " R$".PadLeft(12, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.SuprimentosCaixa).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("(+)Vendas em Dinheiro" + " R$".PadLeft(14, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.VendasDinheiro).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("(+)Recebim. de Contas(dinheiro)" + " R$".PadLeft(4, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.RecebimContasDinheiro).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.EntradaTransFinanceiras > 0M)
-                                MP2064.FormataTX("(+)Entrada de Transf. Financeira" + " R$".PadLeft(1, ' ') + string.Format("{0:###,###,##0.00}", resumo1.EntradaTransFinanceiras).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                MP2064.FormataTX("(+)Entrada de Transf. Financeira" + " R$".PadLeft(1, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.EntradaTransFinanceiras).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             // The entries subtotal and the exit lines are printed only when there
                             // are exits. Otherwise the ticket goes straight to the final balance.
                             if (this.Resumo.TotalSaidas > 0M)
                             {
                                 MP2064.FormataTX("--------------------".PadLeft(64, ' ') + "\n", 1, 0, 0, 0, 0);
-                                MP2064.FormataTX("Total de Entradas".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TotalEntradas).PadLeft(13, ' ') + "\n\n", 3, 0, 0, 0, 1);
+                                MP2064.FormataTX("Total de Entradas".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.TotalEntradas).PadLeft(13, ' ') + "\n\n", 3, 0, 0, 0, 1);
                                 if (this.Resumo.PagamentoContasNP > 0M)
                                 {
-                                    MP2064.FormataTX("(-)Pagamento de Contas" + " R$".PadLeft(13, ' ') + string.Format("{0:###,###,##0.00}", resumo1.PagamentoContasNP).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                    MP2064.FormataTX("(-)Pagamento de Contas" + " R$".PadLeft(13, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.PagamentoContasNP).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                                 }
                                 if (this.Resumo.SangriasRemessas > 0M)
                                 {
-                                    MP2064.FormataTX("(-)Sangrias/Remessas" + " R$".PadLeft(15, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SangriasRemessas).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                    MP2064.FormataTX("(-)Sangrias/Remessas" + " R$".PadLeft(15, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.SangriasRemessas).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                                 }
                                 if (this.Resumo.SaidaTransFinanceiras > 0M)
                                 {
-                                    MP2064.FormataTX("(-)Saída p/ Transf. Financeiras" + " R$".PadLeft(4, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SaidaTransFinanceiras).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                    MP2064.FormataTX("(-)Saída p/ Transf. Financeiras" + " R$".PadLeft(4, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.SaidaTransFinanceiras).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                                 }
                                 MP2064.FormataTX("--------------------".PadLeft(64, ' ') + "\n", 1, 0, 0, 0, 0);
-                                MP2064.FormataTX("Total de Saídas".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TotalSaidas).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                MP2064.FormataTX("Total de Saídas".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.TotalSaidas).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             }
                             MP2064.FormataTX("\n", 3, 0, 0, 0, 1);
-                            MP2064.FormataTX("= SALDO FINAL".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SaldoFinal).PadLeft(13, ' ') + "\n\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("= SALDO FINAL".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.SaldoFinal).PadLeft(13, ' ') + "\n\n", 3, 0, 0, 0, 1);
                             MP2064.FormataTX("----------------------------------------------------------------\n", 1, 0, 0, 0, 0);
                             MP2064.FormataTX("VENDAS POR MODALIDADE DE PAGAMENTO".PadLeft(41, ' ') + "\n\n", 2, 0, 0, 0, 1);
-                            MP2064.FormataTX("DINHEIRO" + " R$".PadLeft(27, ' ') + string.Format("{0:###,###,##0.00}", resumo1.Dinheiro).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
-                            MP2064.FormataTX("CARTÃO DE DÉBITO" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.CartaoDebito).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
-                            MP2064.FormataTX("CARTÃO DE CRÉDITO" + " R$".PadLeft(18, ' ') + string.Format("{0:###,###,##0.00}", resumo1.CartaoCredito).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("DINHEIRO" + " R$".PadLeft(27, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.Dinheiro).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("CARTÃO DE DÉBITO" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.CartaoDebito).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("CARTÃO DE CRÉDITO" + " R$".PadLeft(18, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.CartaoCredito).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ChequeVista > 0M)
-                                MP2064.FormataTX("CHEQUE A VISTA" + " R$".PadLeft(21, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ChequeVista).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                MP2064.FormataTX("CHEQUE A VISTA" + " R$".PadLeft(21, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.ChequeVista).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ChequePrazo > 0M)
-                                MP2064.FormataTX("CHEQUE A PRAZO" + " R$".PadLeft(21, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ChequePrazo).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                MP2064.FormataTX("CHEQUE A PRAZO" + " R$".PadLeft(21, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.ChequePrazo).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.AprazoCredLoja > 0M)
-                                MP2064.FormataTX("A PRAZO/CRED.LOJA" + " R$".PadLeft(18, ' ') + string.Format("{0:###,###,##0.00}", resumo1.AprazoCredLoja).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                MP2064.FormataTX("A PRAZO/CRED.LOJA" + " R$".PadLeft(18, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.AprazoCredLoja).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ValeTroco > 0M)
-                                MP2064.FormataTX("VALE HAVER" + " R$".PadLeft(25, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValeTroco).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                MP2064.FormataTX("VALE HAVER" + " R$".PadLeft(25, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.ValeTroco).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ValeAlimentacao > 0M)
-                                MP2064.FormataTX("VALE ALIMENTAÇÃO" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValeAlimentacao).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                MP2064.FormataTX("VALE ALIMENTAÇÃO" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.ValeAlimentacao).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ValePresente > 0M)
-                                MP2064.FormataTX("VALE PRESENTE" + " R$".PadLeft(22, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValePresente).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                MP2064.FormataTX("VALE PRESENTE" + " R$".PadLeft(22, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.ValePresente).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ValeCombustivel > 0M)
-                                MP2064.FormataTX("VALE COMBUSTÍVEL" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValeCombustivel).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                MP2064.FormataTX("VALE COMBUSTÍVEL" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.ValeCombustivel).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             MP2064.FormataTX("--------------------".PadLeft(64, ' ') + "\n", 1, 0, 0, 0, 0);
-                            MP2064.FormataTX("TOTAL DAS VENDAS" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TotalVendasMovimentos).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2064.FormataTX("TOTAL DAS VENDAS" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.TotalVendasMovimentos).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             MP2064.FormataTX("----------------------------------------------------------------\n", 1, 0, 0, 0, 0);
                             if (this.Resumo.TrocaDevolucao > 0M)
-                                MP2064.FormataTX("TROCA/DEVOLUÇÂO" + " R$".PadLeft(20, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TrocaDevolucao).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                MP2064.FormataTX("TROCA/DEVOLUÇÂO" + " R$".PadLeft(20, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.TrocaDevolucao).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             MP2064.FormataTX("\n----------------------------------------------------------------\n", 1, 0, 0, 0, 0);
                             ImprimeRodapeValrazo(modeloImpressora);
                             // The paper is cut before the port is closed, so the whole ticket has
@@ -280,63 +280,63 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
                                 MP2032.FormataTX("Fechamento: Pendente\n", 1, 0, 0, 0, 0);
                             }
                             MP2032.FormataTX("================================================================\n", 1, 0, 0, 0, 0);
-                            MP2032.FormataTX("Saldo Inicial" + " R$".PadLeft(22, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SaldoInicial).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
-                            MP2032.FormataTX("(+)Troco/Abertura de Caixa" + " R$".PadLeft(9, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TrocoAberturaCaixa).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
-                            MP2032.FormataTX("(+)Suprimentos de Caixa" + " R$".PadLeft(12, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SuprimentosCaixa).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
-                            MP2032.FormataTX("(+)Vendas em Dinheiro" + " R$".PadLeft(14, ' ') + string.Format("{0:###,###,##0.00}", resumo1.VendasDinheiro).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
-                            MP2032.FormataTX("(+)Recebim. de Contas(dinheiro)" + " R$".PadLeft(4, ' ') + string.Format("{0:###,###,##0.00}", resumo1.RecebimContasDinheiro).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("Saldo Inicial" + " R$".PadLeft(22, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.SaldoInicial).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("(+)Troco/Abertura de Caixa" + " R$".PadLeft(9, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.TrocoAberturaCaixa).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("(+)Suprimentos de Caixa" + " R$".PadLeft(12, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.SuprimentosCaixa).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("(+)Vendas em Dinheiro" + " R$".PadLeft(14, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.VendasDinheiro).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("(+)Recebim. de Contas(dinheiro)" + " R$".PadLeft(4, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.RecebimContasDinheiro).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.EntradaTransFinanceiras > 0M)
-                                MP2032.FormataTX("(+)Entrada de Transf. Financeira" + " R$".PadLeft(1, ' ') + string.Format("{0:###,###,##0.00}", resumo1.EntradaTransFinanceiras).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                MP2032.FormataTX("(+)Entrada de Transf. Financeira" + " R$".PadLeft(1, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.EntradaTransFinanceiras).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.TotalSaidas > 0M)
                             {
                                 MP2032.FormataTX("--------------------".PadLeft(64, ' ') + "\n", 1, 0, 0, 0, 0);
-                                MP2032.FormataTX("Total de Entradas".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TotalEntradas).PadLeft(13, ' ') + "\n\n", 3, 0, 0, 0, 1);
+                                MP2032.FormataTX("Total de Entradas".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.TotalEntradas).PadLeft(13, ' ') + "\n\n", 3, 0, 0, 0, 1);
                                 if (this.Resumo.PagamentoContasNP > 0M)
                                 {
-                                    MP2032.FormataTX("(-)Pagamento de Contas" + " R$".PadLeft(13, ' ') + string.Format("{0:###,###,##0.00}", resumo1.PagamentoContasNP).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                    MP2032.FormataTX("(-)Pagamento de Contas" + " R$".PadLeft(13, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.PagamentoContasNP).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                                 }
                                 if (this.Resumo.SangriasRemessas > 0M)
                                 {
-                                    MP2032.FormataTX("(-)Sangrias/Remessas" + " R$".PadLeft(15, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SangriasRemessas).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                    MP2032.FormataTX("(-)Sangrias/Remessas" + " R$".PadLeft(15, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.SangriasRemessas).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                                 }
                                 if (this.Resumo.SaidaTransFinanceiras > 0M)
                                 {
-                                    MP2032.FormataTX("(-)Saída p/ Transf. Financeiras" + " R$".PadLeft(4, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SaidaTransFinanceiras).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                    MP2032.FormataTX("(-)Saída p/ Transf. Financeiras" + " R$".PadLeft(4, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.SaidaTransFinanceiras).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                                 }
                                 MP2032.FormataTX("--------------------".PadLeft(64, ' ') + "\n", 1, 0, 0, 0, 0);
-                                MP2032.FormataTX("Total de Saídas".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TotalSaidas).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                MP2032.FormataTX("Total de Saídas".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.TotalSaidas).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             }
                             MP2032.FormataTX("\n", 3, 0, 0, 0, 1);
-                            MP2032.FormataTX("= SALDO FINAL".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumo1.SaldoFinal).PadLeft(13, ' ') + "\n\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("= SALDO FINAL".PadLeft(32, ' ') + " R$".PadLeft(3, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.SaldoFinal).PadLeft(13, ' ') + "\n\n", 3, 0, 0, 0, 1);
                             MP2032.FormataTX("----------------------------------------------------------------\n", 1, 0, 0, 0, 0);
                             MP2032.FormataTX("VENDAS POR MODALIDADE DE PAGAMENTO".PadLeft(41, ' ') + "\n\n", 2, 0, 0, 0, 1);
-                            // Payment-method totals come from resumo1, built fresh by ResumoCaixa,
+                            // Payment-method totals come from resumoCalculado, built fresh by ResumoCaixa,
                             // while the header, the closing line and the show/hide conditions read
                             // this.Resumo, the object passed to the constructor. The two can
                             // differ, so a line can be skipped or shown based on values other than
                             // the ones it prints.
-                            MP2032.FormataTX("DINHEIRO" + " R$".PadLeft(27, ' ') + string.Format("{0:###,###,##0.00}", resumo1.Dinheiro).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
-                            MP2032.FormataTX("CARTÃO DE DÉBITO" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.CartaoDebito).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
-                            MP2032.FormataTX("CARTÃO DE CRÉDITO" + " R$".PadLeft(18, ' ') + string.Format("{0:###,###,##0.00}", resumo1.CartaoCredito).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("DINHEIRO" + " R$".PadLeft(27, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.Dinheiro).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("CARTÃO DE DÉBITO" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.CartaoDebito).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("CARTÃO DE CRÉDITO" + " R$".PadLeft(18, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.CartaoCredito).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ChequeVista > 0M)
-                                MP2032.FormataTX("CHEQUE A VISTA" + " R$".PadLeft(21, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ChequeVista).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                MP2032.FormataTX("CHEQUE A VISTA" + " R$".PadLeft(21, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.ChequeVista).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ChequePrazo > 0M)
-                                MP2032.FormataTX("CHEQUE A PRAZO" + " R$".PadLeft(21, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ChequePrazo).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                MP2032.FormataTX("CHEQUE A PRAZO" + " R$".PadLeft(21, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.ChequePrazo).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.AprazoCredLoja > 0M)
-                                MP2032.FormataTX("A PRAZO/CRED.LOJA" + " R$".PadLeft(18, ' ') + string.Format("{0:###,###,##0.00}", resumo1.AprazoCredLoja).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                MP2032.FormataTX("A PRAZO/CRED.LOJA" + " R$".PadLeft(18, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.AprazoCredLoja).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ValeTroco > 0M)
-                                MP2032.FormataTX("VALE HAVER" + " R$".PadLeft(25, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValeTroco).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                MP2032.FormataTX("VALE HAVER" + " R$".PadLeft(25, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.ValeTroco).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ValeAlimentacao > 0M)
-                                MP2032.FormataTX("VALE ALIMENTAÇÃO" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValeAlimentacao).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                MP2032.FormataTX("VALE ALIMENTAÇÃO" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.ValeAlimentacao).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ValePresente > 0M)
-                                MP2032.FormataTX("VALE PRESENTE" + " R$".PadLeft(22, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValePresente).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                MP2032.FormataTX("VALE PRESENTE" + " R$".PadLeft(22, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.ValePresente).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             if (this.Resumo.ValeCombustivel > 0M)
-                                MP2032.FormataTX("VALE COMBUSTÍVEL" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.ValeCombustivel).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                MP2032.FormataTX("VALE COMBUSTÍVEL" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.ValeCombustivel).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             MP2032.FormataTX("--------------------".PadLeft(64, ' ') + "\n", 1, 0, 0, 0, 0);
-                            MP2032.FormataTX("TOTAL DAS VENDAS" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TotalVendasMovimentos).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                            MP2032.FormataTX("TOTAL DAS VENDAS" + " R$".PadLeft(19, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.TotalVendasMovimentos).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             MP2032.FormataTX("----------------------------------------------------------------\n", 1, 0, 0, 0, 0);
                             if (this.Resumo.TrocaDevolucao > 0M)
-                                MP2032.FormataTX("TROCA/DEVOLUÇÂO" + " R$".PadLeft(20, ' ') + string.Format("{0:###,###,##0.00}", resumo1.TrocaDevolucao).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
+                                MP2032.FormataTX("TROCA/DEVOLUÇÂO" + " R$".PadLeft(20, ' ') + string.Format("{0:###,###,##0.00}", resumoCalculado.TrocaDevolucao).PadLeft(13, ' ') + "\n", 3, 0, 0, 0, 1);
                             MP2032.FormataTX("\n----------------------------------------------------------------\n", 1, 0, 0, 0, 0);
                             ImprimeRodapeValrazo(modeloImpressora);
                             MP2032.AcionaGuilhotina(0);
