@@ -361,27 +361,27 @@ namespace Cash.Movimento.CartaoPrePago.Relatorios
             char ch3 =Convert.ToChar(num3);
             // These three bytes are sent as a raw printer command before the store header, ahead
             // of the formatted text.
-            string str1 = ch1.ToString() + ch2.ToString() + ch3.ToString();
+            string comandoImpressora = ch1.ToString() + ch2.ToString() + ch3.ToString();
             var _empresa = Login.EmpresaRegistrada;
-            string str2 = _empresa.ende_logradouro;
+            string logradouro = _empresa.ende_logradouro;
             // A street number or neighbourhood that is null, rather than empty, still gets its
             // separator. Without a neighbourhood, the city follows on the same line after " - ".
-            string str3 = str2 + (_empresa.ende_numero != "" ? ", " + _empresa.ende_numero : "") + (_empresa.ende_bairro != "" ? ", " + _empresa.ende_bairro + "\n" : " - ");
-            string str4 = str3 + _empresa.sistema_municipio.nome_municipio.ToUpper() + "/" + _empresa.sistema_municipio.esta_municipio;
+            string enderecoComBairro = logradouro + (_empresa.ende_numero != "" ? ", " + _empresa.ende_numero : "") + (_empresa.ende_bairro != "" ? ", " + _empresa.ende_bairro + "\n" : " - ");
+            string enderecoComMunicipio = enderecoComBairro + _empresa.sistema_municipio.nome_municipio.ToUpper() + "/" + _empresa.sistema_municipio.esta_municipio;
             // The postal code is formatted as 2.3-3 digits, so it must have at least 8 characters.
             // A shorter value makes Substring throw.
-            string str5 = str4 + ((!string.IsNullOrWhiteSpace(_empresa.ende_cep)) ? " - CEP " + _empresa.ende_cep.Substring(0, 2) + "." + _empresa.ende_cep.Substring(2, 3) + "-" + _empresa.ende_cep.Substring(5, 3) : "");
+            string enderecoCompleto = enderecoComMunicipio + ((!string.IsNullOrWhiteSpace(_empresa.ende_cep)) ? " - CEP " + _empresa.ende_cep.Substring(0, 2) + "." + _empresa.ende_cep.Substring(2, 3) + "-" + _empresa.ende_cep.Substring(5, 3) : "");
             if (modeloImpressora.Contains("BEMATECH") && Login.Versao64Bits)
             {
-                MP2064.ComandoTX(str1, str1.Length);
+                MP2064.ComandoTX(comandoImpressora, comandoImpressora.Length);
                 MP2064.FormataTX(_empresa.nome_fantasia + " - Telefone: " + _empresa.fone_primario + "\n", 1, 0, 0, 0, 0);
-                MP2064.FormataTX(str5 + "\n", 1, 0, 0, 0, 0);
+                MP2064.FormataTX(enderecoCompleto + "\n", 1, 0, 0, 0, 0);
             }
             else if (modeloImpressora.Contains("BEMATECH") && !Login.Versao64Bits)
             {
-                MP2032.ComandoTX(str1, str1.Length);
+                MP2032.ComandoTX(comandoImpressora, comandoImpressora.Length);
                 MP2032.FormataTX(_empresa.nome_fantasia + " - Telefone: " + _empresa.fone_primario + "\n", 1, 0, 0, 0, 0);
-                MP2032.FormataTX(str5 + "\n", 1, 0, 0, 0, 0);
+                MP2032.FormataTX(enderecoCompleto + "\n", 1, 0, 0, 0, 0);
             }
         }
 
