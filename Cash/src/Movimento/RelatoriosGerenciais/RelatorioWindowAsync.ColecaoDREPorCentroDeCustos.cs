@@ -424,63 +424,63 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         {
                             // The non-short-circuit & combines the safra and account tests. On
                             // bools it gives the same result as &&.
-                            foreach (var itemConta1 in lancamentosPagarDebitados.Where(p => p.cash_conta_pagar_rateio.Any(q => q.codi_centro_custo == codigoCentroDeCustos && (codigoSafra == 0 || q.codi_safra == codigoSafra) & q.codi_conta_operacional == codigoConta)))
+                            foreach (var contaPagar in lancamentosPagarDebitados.Where(p => p.cash_conta_pagar_rateio.Any(q => q.codi_centro_custo == codigoCentroDeCustos && (codigoSafra == 0 || q.codi_safra == codigoSafra) & q.codi_conta_operacional == codigoConta)))
                             {
-                                var valRateio = itemConta1.cash_conta_pagar_rateio.Where(p => (p.codi_centro_custo == codigoCentroDeCustos && (codigoSafra == 0 || p.codi_safra == codigoSafra) & p.codi_conta_operacional == codigoConta)).Sum(p => p.valo_rateio);
-                                string textoVendaRateio = itemConta1.data_emissao.Value.ToShortDateString() + "|";
-                                textoVendaRateio += "Cta.Pagar nº " + itemConta1.codi_conta_pagar + " Doc. " + itemConta1.nume_documento + "-" +
-                                    itemConta1.nome_favorecido + " " + itemConta1.obse_documento;
+                                var valRateio = contaPagar.cash_conta_pagar_rateio.Where(p => (p.codi_centro_custo == codigoCentroDeCustos && (codigoSafra == 0 || p.codi_safra == codigoSafra) & p.codi_conta_operacional == codigoConta)).Sum(p => p.valo_rateio);
+                                string textoVendaRateio = contaPagar.data_emissao.Value.ToShortDateString() + "|";
+                                textoVendaRateio += "Cta.Pagar nº " + contaPagar.codi_conta_pagar + " Doc. " + contaPagar.nume_documento + "-" +
+                                    contaPagar.nome_favorecido + " " + contaPagar.obse_documento;
                                 if (lancarSobraDeCaixaEmReceitas)
                                 {
                                     textoVendaRateio += " LCDPR:Não";
                                 }
                                 textoVendaRateio += " |" + string.Format("{0:###,###,##0.00}", valRateio) + "|@8";
-                                var valorFinal = new LanctosRateio() { dataMovimento = itemConta1.data_despesa_dre.Value, historicoLancamento = textoVendaRateio };
+                                var valorFinal = new LanctosRateio() { dataMovimento = contaPagar.data_despesa_dre.Value, historicoLancamento = textoVendaRateio };
 
                                 listaLanctosRateioContrario.Add(valorFinal);
                             }
 
-                            foreach (var itemConta1 in lancamentosCaixaSemProvisao.Where(p =>
+                            foreach (var lancamentoCaixa in lancamentosCaixaSemProvisao.Where(p =>
                                 p.cash_caixa_diario_rateio.Any(q => q.codi_centro_custo == codigoCentroDeCustos && (codigoSafra == 0 || q.codi_safra == codigoSafra) & q.codi_conta_operacional == codigoConta)))
                             {
-                                var valRateio = itemConta1.cash_caixa_diario_rateio.Where(p => (p.codi_centro_custo == codigoCentroDeCustos && (codigoSafra == 0 || p.codi_safra == codigoSafra) & p.codi_conta_operacional == codigoConta)).Sum(p => p.valo_rateio);
+                                var valRateio = lancamentoCaixa.cash_caixa_diario_rateio.Where(p => (p.codi_centro_custo == codigoCentroDeCustos && (codigoSafra == 0 || p.codi_safra == codigoSafra) & p.codi_conta_operacional == codigoConta)).Sum(p => p.valo_rateio);
                                 // An entry whose splits sum to zero for this account is not
                                 // listed.
                                 if (valRateio == 0) continue;
 
-                                string textoVendaRateio = itemConta1.data_movimento.Value.ToShortDateString() + "|";
+                                string textoVendaRateio = lancamentoCaixa.data_movimento.Value.ToShortDateString() + "|";
                                 textoVendaRateio += "Cx.Diário ";
-                                if (itemConta1.cash_caixa_diario_controle != null)
-                                    textoVendaRateio += itemConta1.cash_caixa_diario_controle.cash_banco_caixa.nume_codigo_reduzido + " nº " + itemConta1.cash_caixa_diario_controle.codi_caixa_diario_controle;
-                                textoVendaRateio += " Lançto " + itemConta1.codi_caixa_diario + " Doc. " + itemConta1.nume_documento + " " +
-                                    itemConta1.hist_movimento;
+                                if (lancamentoCaixa.cash_caixa_diario_controle != null)
+                                    textoVendaRateio += lancamentoCaixa.cash_caixa_diario_controle.cash_banco_caixa.nume_codigo_reduzido + " nº " + lancamentoCaixa.cash_caixa_diario_controle.codi_caixa_diario_controle;
+                                textoVendaRateio += " Lançto " + lancamentoCaixa.codi_caixa_diario + " Doc. " + lancamentoCaixa.nume_documento + " " +
+                                    lancamentoCaixa.hist_movimento;
                                 if (lancarSobraDeCaixaEmReceitas)
                                 {
                                     textoVendaRateio += " LCDPR:Não";
                                 }
                                 textoVendaRateio += " |" + string.Format("{0:###,###,##0.00}", valRateio) + "|@8";
-                                var valorFinal = new LanctosRateio() { dataMovimento = itemConta1.data_movimento.Value, historicoLancamento = textoVendaRateio };
+                                var valorFinal = new LanctosRateio() { dataMovimento = lancamentoCaixa.data_movimento.Value, historicoLancamento = textoVendaRateio };
 
                                 listaLanctosRateioContrario.Add(valorFinal);
                             }
 
-                            foreach (var itemConta1 in lancamentosContasCorrentesListagem.Where(p => p.cash_conta_corrente_rateio.Any(q => q.codi_centro_custo == codigoCentroDeCustos && (codigoSafra == 0 || q.codi_safra == codigoSafra) & q.codi_conta_operacional == codigoConta)))
+                            foreach (var lancamentoContaCorrente in lancamentosContasCorrentesListagem.Where(p => p.cash_conta_corrente_rateio.Any(q => q.codi_centro_custo == codigoCentroDeCustos && (codigoSafra == 0 || q.codi_safra == codigoSafra) & q.codi_conta_operacional == codigoConta)))
                             {
-                                var valRateio = itemConta1.cash_conta_corrente_rateio.Where(p => (p.codi_centro_custo == codigoCentroDeCustos && (codigoSafra == 0 || p.codi_safra == codigoSafra) & p.codi_conta_operacional == codigoConta)).Sum(p => p.valo_rateio);
+                                var valRateio = lancamentoContaCorrente.cash_conta_corrente_rateio.Where(p => (p.codi_centro_custo == codigoCentroDeCustos && (codigoSafra == 0 || p.codi_safra == codigoSafra) & p.codi_conta_operacional == codigoConta)).Sum(p => p.valo_rateio);
                                 if (valRateio == 0) continue;
-                                string textoVendaRateio = itemConta1.data_movimento.Value.ToShortDateString() + "|";
-                                textoVendaRateio += "" + (itemConta1.cash_banco_caixa.tipo_banco_caixa == "B" ? "Cta." + itemConta1.cash_banco_caixa.nume_codigo_reduzido + " " + itemConta1.cash_banco_caixa.nume_banco_conta_corrente : "Caixa" + itemConta1.cash_banco_caixa.nume_codigo_reduzido) + " Lançto " + itemConta1.codi_conta_corrente + " Doc. " + itemConta1.nume_documento + " " +
-                                    itemConta1.hist_movimento;
+                                string textoVendaRateio = lancamentoContaCorrente.data_movimento.Value.ToShortDateString() + "|";
+                                textoVendaRateio += "" + (lancamentoContaCorrente.cash_banco_caixa.tipo_banco_caixa == "B" ? "Cta." + lancamentoContaCorrente.cash_banco_caixa.nume_codigo_reduzido + " " + lancamentoContaCorrente.cash_banco_caixa.nume_banco_conta_corrente : "Caixa" + lancamentoContaCorrente.cash_banco_caixa.nume_codigo_reduzido) + " Lançto " + lancamentoContaCorrente.codi_conta_corrente + " Doc. " + lancamentoContaCorrente.nume_documento + " " +
+                                    lancamentoContaCorrente.hist_movimento;
                                 if (lancarSobraDeCaixaEmReceitas)
                                 {
-                                    if (itemConta1.tipo_lancamento == null || itemConta1.tipo_lancamento == "0")
+                                    if (lancamentoContaCorrente.tipo_lancamento == null || lancamentoContaCorrente.tipo_lancamento == "0")
                                         textoVendaRateio += " LCDPR:Não";
                                     else
                                         textoVendaRateio += " LCDPR:Sim";
                                 }
                                 textoVendaRateio += " |" + string.Format("{0:###,###,##0.00}", valRateio) + "|@8";
 
-                                var valorFinal = new LanctosRateio() { dataMovimento = itemConta1.data_movimento.Value, historicoLancamento = textoVendaRateio };
+                                var valorFinal = new LanctosRateio() { dataMovimento = lancamentoContaCorrente.data_movimento.Value, historicoLancamento = textoVendaRateio };
 
                                 listaLanctosRateioContrario.Add(valorFinal);
                             }
