@@ -25,8 +25,8 @@ namespace Titanium.Utilitarios
             {
                 // Ignoro se foi um erro do Crystal Reports.
                 if ((e.ExceptionObject as Exception).StackTrace.Contains("SAPBusinessObjects")) return;
-                var mensagemMyssa = "Ocorreu uma falha de execução. Lamentamos, mas o " + Settings.Default.Sistema + " será finalizado.";
-                mostrarMensagem(mensagemMyssa, null, e.ExceptionObject as Exception);
+                var mensagemFalha = "Ocorreu uma falha de execução. Lamentamos, mas o " + Settings.Default.Sistema + " será finalizado.";
+                mostrarMensagem(mensagemFalha, null, e.ExceptionObject as Exception);
             }
         }
 
@@ -44,49 +44,49 @@ namespace Titanium.Utilitarios
 
                 var textoExcecaoInterna = ex.InnerException == null ? "" : ex.InnerException?.ToString() + ex.InnerException.Message;
                 textoExcecaoInterna += (ex.InnerException != null && ex.InnerException.InnerException != null) ? ex.InnerException.InnerException.ToString() : "";
-                var mensMyssa = "Atenção !!! Houve uma pausa inesperada no sistema.";
-                if (!String.IsNullOrEmpty(mensagemUsuario)) mensMyssa = mensagemUsuario;
+                var mensagem = "Atenção !!! Houve uma pausa inesperada no sistema.";
+                if (!String.IsNullOrEmpty(mensagemUsuario)) mensagem = mensagemUsuario;
                 if (Login.UsuarioRegistrado != null && Login.UsuarioRegistrado.logi_usuario != "SUP")
-                    mensMyssa += "\nSe necessário, acione o Suporte Técnico pelos telefones: (00)0000-0000, (00)90000-0000(Whats) ou (00)90000-0001 (Plantão)\n";
+                    mensagem += "\nSe necessário, acione o Suporte Técnico pelos telefones: (00)0000-0000, (00)90000-0000(Whats) ou (00)90000-0001 (Plantão)\n";
                 if (textoExcecaoInterna.ToUpper().Contains("UNKNOWN COLUMN"))
-                    mensMyssa += "\nPossível solução: ATUALIZAR ESTRUTURAS na Tela de LOGIN.\n";
+                    mensagem += "\nPossível solução: ATUALIZAR ESTRUTURAS na Tela de LOGIN.\n";
                 else
                 if (textoExcecaoInterna.ToUpper().Contains("DATA TOO LONG"))
                 {
-                    mensMyssa += "\nO campo ";
-                    if (ex.InnerException.Message.Contains("'")) mensMyssa += ex.InnerException.Message.Split('\'')[1].ToUpper();
-                    else mensMyssa += "acima ";
-                    mensMyssa += " foi preechido com conteúdo MAIOR do que suporta.";
+                    mensagem += "\nO campo ";
+                    if (ex.InnerException.Message.Contains("'")) mensagem += ex.InnerException.Message.Split('\'')[1].ToUpper();
+                    else mensagem += "acima ";
+                    mensagem += " foi preechido com conteúdo MAIOR do que suporta.";
                 }
                 else
                 if (ex.InnerException != null && ex.InnerException.Message == "The underlying provider failed on Open.")
-                    mensMyssa += "\n\nPERDA DE CONEXÃO com o Banco de Dados.";
+                    mensagem += "\n\nPERDA DE CONEXÃO com o Banco de Dados.";
                 else
                 if (ex.InnerException != null && (textoExcecaoInterna.ToUpper().Contains("UNKNOWN DATABASE") || ex.InnerException.Message.Contains("Unable to connect")))
                 {
-                    mensMyssa = "Não foi possível estabelecer a Conexão com o Banco de Dados:\n    " + Settings.Default.nomeBanco.ToUpper() + " no Servidor " + Settings.Default.enderecoBanco.ToUpper();
-                    mensMyssa += "\nNesse caso, verifique: ";
-                    mensMyssa += "\n- Se ATUALIZOU o " + Login.NomeSistema + " Titanium RECENTEMENTE, deve reiniciá-lo;";
-                    mensMyssa += "\n- Verique se o nome do SERVIDOR e do BANCO DE DADOS estão CORRETOS;";
-                    mensMyssa += "\n- Certifique-se de que as CONEXÕES DE REDE estão OK.";
+                    mensagem = "Não foi possível estabelecer a Conexão com o Banco de Dados:\n    " + Settings.Default.nomeBanco.ToUpper() + " no Servidor " + Settings.Default.enderecoBanco.ToUpper();
+                    mensagem += "\nNesse caso, verifique: ";
+                    mensagem += "\n- Se ATUALIZOU o " + Login.NomeSistema + " Titanium RECENTEMENTE, deve reiniciá-lo;";
+                    mensagem += "\n- Verique se o nome do SERVIDOR e do BANCO DE DADOS estão CORRETOS;";
+                    mensagem += "\n- Certifique-se de que as CONEXÕES DE REDE estão OK.";
                 }
-                mensMyssa += "\nExceção Disparada: " + (ex.InnerException == null ? ex.Message : ex.InnerException.Message + "\n" + ex.InnerException?.ToString());
+                mensagem += "\nExceção Disparada: " + (ex.InnerException == null ? ex.Message : ex.InnerException.Message + "\n" + ex.InnerException?.ToString());
                 var tTrace = new StackTrace(true);
                 var sfr = tTrace.GetFrame(tTrace.FrameCount - 1);
-                if (ex.StackTrace != null) mensMyssa += "\nLocal da Exceção: " + FormataPilhaChamada(ex.StackTrace);
-                if (ex.Source != null) mensMyssa += "\nOrigem da Exceção:" + ex.Source;
+                if (ex.StackTrace != null) mensagem += "\nLocal da Exceção: " + FormataPilhaChamada(ex.StackTrace);
+                if (ex.Source != null) mensagem += "\nOrigem da Exceção:" + ex.Source;
                 if (mensagemMedidas != null)
                 {
-                    mensMyssa += "\nMEDIDAS POSSÍVEIS:";
+                    mensagem += "\nMEDIDAS POSSÍVEIS:";
                     var i = 'a';
                     foreach (var medida in mensagemMedidas)
                     {
-                        mensMyssa += "\n" + i + ") " + medida;
+                        mensagem += "\n" + i + ") " + medida;
                         i++;
                     }
                 }
                 if (!gerarMensagemOculta)
-                    MessageBox.Show(mensMyssa, "Exceção em  " + DateTime.Now + " - " + Login.NomeSistema + " Titanium - " + Login.VersaoSistema + " Win" + (Login.Versao64Bits ? "64" : "32") + " bits");
+                    MessageBox.Show(mensagem, "Exceção em  " + DateTime.Now + " - " + Login.NomeSistema + " Titanium - " + Login.VersaoSistema + " Win" + (Login.Versao64Bits ? "64" : "32") + " bits");
             }
             catch (Exception excc)
             {
