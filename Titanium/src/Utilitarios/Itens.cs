@@ -175,8 +175,8 @@ namespace Titanium.Utilitarios
             {
                 // Because filtro is a Func, this Where runs in memory over every species row, and
                 // the sort then runs in memory too.
-                var que = principal.farms_especie.Where(filtro).OrderBy(p => p.nome_especie);
-                foreach (farms_especie linha in que)
+                var especies = principal.farms_especie.Where(filtro).OrderBy(p => p.nome_especie);
+                foreach (farms_especie linha in especies)
                     ListaItens.Add(new ItemCaixaCombinacao
                     {
                         chaveNumerica = linha.codi_especie,
@@ -222,12 +222,12 @@ namespace Titanium.Utilitarios
         {
             using (TitaniumEntidades principal = new TitaniumEntidades(Login.ConexaoStringTitanium))
             {
-                var que = principal.farms_talhao.AsNoTracking();
+                var talhoes = principal.farms_talhao.AsNoTracking();
                 if (codigoSafra.HasValue)
-                    que = que.Where(p => p.codi_safra == codigoSafra);
+                    talhoes = talhoes.Where(p => p.codi_safra == codigoSafra);
                 if (codigoVariedade.HasValue)
-                    que = que.Where(p => p.codi_variedade == codigoVariedade);
-                this.ListaItens = que.OrderBy(p => p.nome_talhao).Select(k => new ItemCaixaCombinacao
+                    talhoes = talhoes.Where(p => p.codi_variedade == codigoVariedade);
+                this.ListaItens = talhoes.OrderBy(p => p.nome_talhao).Select(k => new ItemCaixaCombinacao
                 {
                     chaveNumerica = k.codi_talhao,
                     texto = k.nome_talhao
