@@ -131,11 +131,11 @@ namespace Titanium.Movimento.CartaFrete
         #region Pesquisas
         private void transportadorPesquisaButton_Click(object sender, RoutedEventArgs e)
         {
-            var ltb = new ListaTransportadores(null);
-            ltb.ListaBaseTela.AbertaComoPopup = true;
-            ltb.ListaBaseTela.ComboBoxRetornoPesquisa = transportadorComboBox;
-            ltb.ListaBaseTela.TipoComboBoxItem = typeof(TransportadoresItem);
-            new Popup(ltb, Window.GetWindow(this)).ShowDialog();
+            var listaTransportadores = new ListaTransportadores(null);
+            listaTransportadores.ListaBaseTela.AbertaComoPopup = true;
+            listaTransportadores.ListaBaseTela.ComboBoxRetornoPesquisa = transportadorComboBox;
+            listaTransportadores.ListaBaseTela.TipoComboBoxItem = typeof(TransportadoresItem);
+            new Popup(listaTransportadores, Window.GetWindow(this)).ShowDialog();
             // StoreWins reloads carriers from the database so that any added or changed in the
             // popup show up in this context.
             contextoTela.Refresh(System.Data.Objects.RefreshMode.StoreWins, contextoTela.geral_transportador);
