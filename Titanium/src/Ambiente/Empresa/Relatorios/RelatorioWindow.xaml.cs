@@ -72,11 +72,11 @@ namespace Titanium.Ambiente.Empresa.Relatorios
 
         public void relatorioButton_Click(object sender, RoutedEventArgs e)
         {
-            // If nothing is selected, relatorioSelecionado is null and r is null, so the check below
-            // shows the alert.
+            // If nothing is selected, relatorioSelecionado is null and classeRelatorio is null, so
+            // the check below shows the alert.
             RelatorioBase relatorioSelecionado = selecaoRelatorioListBox.SelectedItem as RelatorioBase;
-            var r = relatorioSelecionado != null ? relatorioSelecionado.ClasseRelatorio : null;
-            if (r == null)
+            var classeRelatorio = relatorioSelecionado != null ? relatorioSelecionado.ClasseRelatorio : null;
+            if (classeRelatorio == null)
             {
                 MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", nenhum relatório válido foi selecionado.");
                 return;
