@@ -35,18 +35,18 @@ namespace Titanium.Utilitarios.EtiquetasTextoLivre
 
             bool impressoraZebraArgox = nomeImpressora != "";
 
-            int qtdeGrande = 0;
+            int quantidadeEtiquetas = 0;
 
             // Empty or non-numeric input leaves the quantity at 0, so nothing prints and no
             // message is shown.
-            int.TryParse(etiquetasImprimirTextBox.Text, out qtdeGrande);
+            int.TryParse(etiquetasImprimirTextBox.Text, out quantidadeEtiquetas);
 
             if (!impressoraZebraArgox)
             {
                 MessageBox.Show("Seu COMPUTADOR NÃO POSSUI uma IMPRESSORA ZEBRA TLP 2844 ou ARGOX. Abaixo as Impressoras encontradas:\n"+impressoraEncontrada);
                 return;
             }
-            if (!impressoraZebraArgox || qtdeGrande < 1)
+            if (!impressoraZebraArgox || quantidadeEtiquetas < 1)
             {
                 return;
             }
@@ -56,7 +56,7 @@ namespace Titanium.Utilitarios.EtiquetasTextoLivre
                 nomeFantasiaLoja2Linha += " " + Login.EmpresaRegistrada.nome_fantasia.Split(' ')[2];
 
             // Each label is sent as its own print job, so a quantity of 5 sends 5 separate jobs.
-            for (int i = 1; i <= qtdeGrande; i++)
+            for (int i = 1; i <= quantidadeEtiquetas; i++)
             {
                 StringBuilder sb = new StringBuilder();
 
