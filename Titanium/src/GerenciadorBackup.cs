@@ -445,10 +445,10 @@ namespace Titanium
                                 TarefaAtual = "Removendo Cópias de Segurança antigas...";
                                 Dictionary<DateTime, string> dicionarioDataArquivo = new Dictionary<DateTime, string>();
                                 var arquivosBkps = arquivosWebNaPasta.ToArray().Where(k => k.ToString().ToUpper().EndsWith(".BKP") || k.ToString().ToUpper().EndsWith(".BKZ"));
-                                foreach (var l in arquivosBkps)
+                                foreach (var linhaListagem in arquivosBkps)
                                 {
                                     var dataDoArquivo =
-                                        FtpWeb.FtpWeb.ObterDataDoArquivo("MOVTOCLI/" + Empresa + "/" + l.Split(' ').Last());
+                                        FtpWeb.FtpWeb.ObterDataDoArquivo("MOVTOCLI/" + Empresa + "/" + linhaListagem.Split(' ').Last());
                                     // Year 1899 is skipped, since it is treated as a date that
                                     // could not be read.
                                     if (dataDoArquivo.Year == 1899)
@@ -457,7 +457,7 @@ namespace Titanium
                                     // because the dictionary keys on the date.
                                     if (dicionarioDataArquivo.Any(p => p.Key == dataDoArquivo))
                                         continue;
-                                    dicionarioDataArquivo.Add(dataDoArquivo, l.Split(' ').Last());
+                                    dicionarioDataArquivo.Add(dataDoArquivo, linhaListagem.Split(' ').Last());
                                 }
                                 // First throws when no .BKP or .BKZ file had a usable date; the
                                 // outer catch then reports the run as failed after the upload has
