@@ -18,11 +18,11 @@ namespace Titanium.Controles
             Content = new StackPanel { Orientation = Orientation.Horizontal };
             Width = 30; Height = 28;
 
-            var o = new BitmapImage();
-            o.BeginInit();
-            o.UriSource = new Uri("pack://application:,,,/Titanium;component/Images/findF10.png");
-            o.EndInit();
-            (Content as StackPanel).Children.Add(new Image { Source = o });
+            var imagem = new BitmapImage();
+            imagem.BeginInit();
+            imagem.UriSource = new Uri("pack://application:,,,/Titanium;component/Images/findF10.png");
+            imagem.EndInit();
+            (Content as StackPanel).Children.Add(new Image { Source = imagem });
             Background = System.Windows.Media.Brushes.BlueViolet;
             IsTabStop = false;
             Focusable = false;
