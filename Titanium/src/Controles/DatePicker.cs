@@ -60,11 +60,11 @@ namespace Titanium.Controles
 
             // Watermark is set through reflection and only when a non-public instance property
             // with that name exists. Otherwise the hint text is silently skipped.
-            PropertyInfo g = this.GetType().GetProperty("Watermark",
+            PropertyInfo propriedadeWatermark = this.GetType().GetProperty("Watermark",
                 BindingFlags.NonPublic | BindingFlags.Instance);
 
-            if (g != null)
-                g.SetValue(this, "Pressione \"espaço\" para abrir o calendário.", null);
+            if (propriedadeWatermark != null)
+                propriedadeWatermark.SetValue(this, "Pressione \"espaço\" para abrir o calendário.", null);
 
             Style style=new Style();
             // When disabled, the control renders as plain bold black text with no border or
