@@ -372,8 +372,8 @@ namespace Titanium.Controles
 				{
 					// Each tab's Content is expected to be a Panel. Any other content is passed as
 					// null.
-					foreach (TabItem tmp in (objGenerico as TabControl).Items)
-						defineApenasLeitura(p, tmp.Content as Panel);
+					foreach (TabItem aba in (objGenerico as TabControl).Items)
+						defineApenasLeitura(p, aba.Content as Panel);
 				}
 			}
 		}
