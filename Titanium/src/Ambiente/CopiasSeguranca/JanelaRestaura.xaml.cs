@@ -56,8 +56,8 @@ namespace Titanium.Ambiente.CopiasSeguranca
                 System.Windows.Forms.DialogResult resultado = sfd.ShowDialog();
                 if (resultado == System.Windows.Forms.DialogResult.OK)
                 {
-                    string caminhoArquvo = sfd.FileName;
-                    MessageBoxResult msg = System.Windows.MessageBox.Show("Deseja realmente carregar Cópia de Segurança a partir de \"" + caminhoArquvo + "\"?",
+                    string caminhoArquivo = sfd.FileName;
+                    MessageBoxResult msg = System.Windows.MessageBox.Show("Deseja realmente carregar Cópia de Segurança a partir de \"" + caminhoArquivo + "\"?",
                         "Confirmação", MessageBoxButton.YesNo);
                     // Declining returns before Hide, leaving the window open.
                     if (msg != MessageBoxResult.Yes) return;
@@ -83,7 +83,7 @@ namespace Titanium.Ambiente.CopiasSeguranca
                             // The completion handler relies on this and casts any non-bool Result
                             // to Exception. If this call throws, reading Result there rethrows the
                             // error.
-                            bool restauracaoRealizada = gerenciadorBackup.RestauraBackupSistemaArquivosLocal(caminhoArquvo, true);
+                            bool restauracaoRealizada = gerenciadorBackup.RestauraBackupSistemaArquivosLocal(caminhoArquivo, true);
                             if (restauracaoRealizada)
                                 args.Result = true;
                             else
