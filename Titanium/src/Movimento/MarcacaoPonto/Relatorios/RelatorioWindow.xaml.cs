@@ -117,8 +117,8 @@ namespace Titanium.Movimento.MarcacaoPonto.Relatorios
                     var horaRetornoAlmoco = new TimeSpan(13, 00, 00);
                     if (item.hora_retorno_almoco > horaRetornoAlmoco)
                     {
-                        var totalMinutosEntradaAlmocoAtrascadoCalculado = (int)(item.hora_retorno_almoco.Value - horaRetornoAlmoco).TotalMinutes;
-                        totalMinutosEntradaAlmocoAtrasado = totalMinutosEntradaAlmocoAtrascadoCalculado;
+                        var totalMinutosEntradaAlmocoAtrasadoCalculado = (int)(item.hora_retorno_almoco.Value - horaRetornoAlmoco).TotalMinutes;
+                        totalMinutosEntradaAlmocoAtrasado = totalMinutosEntradaAlmocoAtrasadoCalculado;
                         dadosRelatorio.totalMinutoEntradaAlmocoAtrasado = totalMinutosEntradaAlmocoAtrasado + "\t Minutos";
 
                     }
