@@ -209,11 +209,11 @@ namespace Titanium.Cadastro.Relacionamentos.Relatorios
                                 // order within the year matches numeric order.
                                 var nascimentoNormalizado=short.Parse(nascimento.Month.ToString().PadLeft(2,'0')+nascimento.Day.ToString().PadLeft(2,'0'));
 
-                                var dataIncialNormalizado = short.Parse(dataInicial.Month.ToString().PadLeft(2, '0') + dataInicial.Day.ToString().PadLeft(2, '0'));
+                                var dataInicialNormalizado = short.Parse(dataInicial.Month.ToString().PadLeft(2, '0') + dataInicial.Day.ToString().PadLeft(2, '0'));
                                 var dataFinalNormalizado = short.Parse(dataFinal.Month.ToString().PadLeft(2, '0') + dataFinal.Day.ToString().PadLeft(2, '0'));
 
                                 //Ignora Registros fora do filtro
-                                if(nascimentoNormalizado < dataIncialNormalizado || nascimentoNormalizado > dataFinalNormalizado)
+                                if(nascimentoNormalizado < dataInicialNormalizado || nascimentoNormalizado > dataFinalNormalizado)
                                     continue;
                             }
 
