@@ -37,11 +37,11 @@ namespace Titanium.Controles
         /// </summary>
         private void tabularComTeclaEnter(object sender, KeyEventArgs e)
         {
-            var jtb = e.OriginalSource as UIElement;
+            var uiElementoOriginal = e.OriginalSource as UIElement;
 
             if (e.Key == Key.Return)
             {
-                jtb.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
+                uiElementoOriginal.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
             }
         }
     }

@@ -30,17 +30,17 @@ namespace Titanium.Controles
             // also acting on it.
             passwordBox.PreviewKeyDown += (o, args) =>
             {
-                var jtb = args.OriginalSource as UIElement;
+                var uiElementoOriginal = args.OriginalSource as UIElement;
 
                 if (args.Key == Key.Up)
                 {
-                    jtb.MoveFocus(new TraversalRequest(FocusNavigationDirection.Previous));
+                    uiElementoOriginal.MoveFocus(new TraversalRequest(FocusNavigationDirection.Previous));
                     args.Handled = true;
                 }
 
                 if (args.Key == Key.Down || args.Key == Key.Return)
                 {
-                    jtb.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
+                    uiElementoOriginal.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
                     args.Handled = true;
                 }
             };
