@@ -634,8 +634,8 @@ namespace Titanium.Controles
             }
             if (e.Key == Key.Up)
             {
-                var s = e.OriginalSource as UIElement;
-                s.MoveFocus(new TraversalRequest(FocusNavigationDirection.Previous));
+                var uiElementoOriginal = e.OriginalSource as UIElement;
+                uiElementoOriginal.MoveFocus(new TraversalRequest(FocusNavigationDirection.Previous));
                 e.Handled = true;
             }
 
