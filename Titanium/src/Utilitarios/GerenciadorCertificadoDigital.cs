@@ -20,9 +20,9 @@ namespace Titanium.Utilitarios
             X509Certificate2Collection certificadosNoPrazo = collection.Find(X509FindType.FindByTimeValid, DateTime.Now, false);
             X509Certificate2Collection certificadosAssinatura = collection.Find(X509FindType.FindByKeyUsage, X509KeyUsageFlags.DigitalSignature, false);
 
-            var optionsSelect = "Selecione o certificado digital para uso no aplicativo";
-            var acao = "Certif(s) Digital(is) disponível(is)";
-            X509Certificate2Collection certificadosSelecionados = X509Certificate2UI.SelectFromCollection(certificadosAssinatura, acao, optionsSelect, X509SelectionFlag.SingleSelection);
+            var mensagemSelecao = "Selecione o certificado digital para uso no aplicativo";
+            var tituloSelecao = "Certif(s) Digital(is) disponível(is)";
+            X509Certificate2Collection certificadosSelecionados = X509Certificate2UI.SelectFromCollection(certificadosAssinatura, tituloSelecao, mensagemSelecao, X509SelectionFlag.SingleSelection);
             if (certificadosSelecionados.Count == 0)
             {
                 var strMSG = "Nenhum certificado digital foi selecionado ou o certificado selecionado está com problemas.";
