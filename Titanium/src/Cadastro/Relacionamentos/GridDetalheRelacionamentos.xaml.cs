@@ -405,14 +405,14 @@ namespace Titanium.Cadastro.Relacionamentos {
             }
 
             if (!string.IsNullOrEmpty(relacionamentoAtual.mail_relacionamento)) {
-                string checkmail = relacionamentoAtual.mail_relacionamento;
+                string textoEmails = relacionamentoAtual.mail_relacionamento;
                 // Several e-mail addresses can be separated by ';'. Each one is trimmed and
                 // validated, and the first invalid one stops the save.
-                string[] getmail = checkmail.Split(';');
+                string[] emails = textoEmails.Split(';');
 
-                foreach (string valmail in getmail) {
-                    if (!Preenchimento.ValidaEmail(valmail.Trim())) {
-                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o e-mail informado\n" + valmail + "\nNÃO É VÁLIDO.\nUse ; (ponto-e-vírgula) para separar vários e-mails.", CorFundo.AMARELO);
+                foreach (string email in emails) {
+                    if (!Preenchimento.ValidaEmail(email.Trim())) {
+                        MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", o e-mail informado\n" + email + "\nNÃO É VÁLIDO.\nUse ; (ponto-e-vírgula) para separar vários e-mails.", CorFundo.AMARELO);
                         emailRelacionamentoTextBox.Focus();
                         return false;
                     }
