@@ -39,8 +39,8 @@ namespace Titanium.Utilitarios
                 // INTERROMPENDO UM POSSíVEL SHOW-MODAL na TELA:
                 System.Windows.Input.Mouse.OverrideCursor = null;
                 // Encontro se é o Erro de MENSAGEM:
-                var esteWin = System.Windows.Application.Current.Windows.Cast<System.Windows.Window>().FirstOrDefault(x => x is MensagemAlertaWindow);
-                if (esteWin != null) esteWin.Close();
+                var janelaAlerta = System.Windows.Application.Current.Windows.Cast<System.Windows.Window>().FirstOrDefault(x => x is MensagemAlertaWindow);
+                if (janelaAlerta != null) janelaAlerta.Close();
 
                 var textoExcecaoInterna = ex.InnerException == null ? "" : ex.InnerException?.ToString() + ex.InnerException.Message;
                 textoExcecaoInterna += (ex.InnerException != null && ex.InnerException.InnerException != null) ? ex.InnerException.InnerException.ToString() : "";
