@@ -1192,7 +1192,7 @@ namespace Cash.ViewModel.Setting
             // Reading through the property lets the Ticket_Remark_switch setter run, and that
             // setter copies remark_content into TicketRemarkText. The branch below then sets the
             // same text again.
-            Ticket_Remark_switch = this.ticketConfigObject.is_remark == 1;
+            Ticket_Remark_switch = this.ticketConfigObject.is_remark == (int)QueryMethod.enable;
             if (Ticket_Remark_switch)
             {
                 this.TicketRemarkText = this.ticketConfigObject.remark_content;
@@ -1259,7 +1259,7 @@ namespace Cash.ViewModel.Setting
                 this.QrCodeDisplay = System.Windows.Visibility.Collapsed;
                 this.Order_qrcode_switch = false;
                 this.RemarkDisplay = System.Windows.Visibility.Visible;
-                Ticket_Remark_switch = this.ticketConfigObject.is_remark == 1;
+                Ticket_Remark_switch = this.ticketConfigObject.is_remark == (int)QueryMethod.enable;
             }
             else
             {
@@ -1269,7 +1269,7 @@ namespace Cash.ViewModel.Setting
                 //模板一的设计
                 this.MchNameDisplay = System.Windows.Visibility.Visible;
                 // The custom merchant name is restored only for the payment ticket.
-                TicketMchNameSwitch = this.ticketConfigObject.merchant_custom == 1;
+                TicketMchNameSwitch = this.ticketConfigObject.merchant_custom == (int)QueryMethod.enable;
                 this.TickMchName = this.ticketConfigObject.merchant_custom_name;
 
                 this.QrCodeDisplay = System.Windows.Visibility.Visible;
@@ -1440,7 +1440,7 @@ namespace Cash.ViewModel.Setting
                 this.Order_qrcode_switch = false;
                 RemarkDisplay = System.Windows.Visibility.Visible;
 
-                Ticket_Remark_switch = this.ticketConfigObject.is_remark == 1;
+                Ticket_Remark_switch = this.ticketConfigObject.is_remark == (int)QueryMethod.enable;
 
                 data.out_refund_no = "300622690011120011014481800007";
                 data.pay_status_msg = "退款成功";

@@ -100,7 +100,7 @@ namespace Cash.Views.ChangeShifts
                 printContent.Width = this.Width - 16;
 
                 var ticketInfo = new TicketConfigBLL().Query(Model.Enum.PreStyle.collection);
-                if (ticketInfo.merchant_custom == 1)
+                if (ticketInfo.merchant_custom == (int)Model.Enum.QueryMethod.enable)
                 {
                     // A custom name applies only when it is non-empty; otherwise the login
                     // merchant name is used, as when the custom flag is off.

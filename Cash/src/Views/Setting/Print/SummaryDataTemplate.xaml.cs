@@ -255,7 +255,7 @@ namespace Cash.Views.Setting.Print
             
             // With a custom merchant name enabled but left empty, the name falls back to the login
             // merchant name.
-            if (ticket_models.merchant_custom == 1)
+            if (ticket_models.merchant_custom == (int)Cash.Model.Enum.QueryMethod.enable)
             {
                 merchant_name.Text = string.IsNullOrEmpty(ticket_models.merchant_custom_name) ? GlobalData.loginInfo.merchant_name : ticket_models.merchant_custom_name;
             }
