@@ -966,8 +966,8 @@ namespace Cash.ViewModel.Setting
                 {
                     for (int l = 0; l < image.Width; l++)
                     {
-                        System.Drawing.Color pixel2 = bitmap.GetPixel(l, k);
-                        if (pixel2.R * 0.299 + pixel2.G * 0.587 + pixel2.B * 0.114 < averageR * 0.299 + averageG * 0.587 + averageB * 0.114)
+                        System.Drawing.Color pixel = bitmap.GetPixel(l, k);
+                        if (pixel.R * 0.299 + pixel.G * 0.587 + pixel.B * 0.114 < averageR * 0.299 + averageG * 0.587 + averageB * 0.114)
                         {
                             // Each padded row holds sendWidth / 8 bytes, and column l lands in
                             // byte l / 8 at bit 7 - l % 8 (leftmost pixel in the high bit). With
