@@ -937,7 +937,6 @@ namespace Cash.ViewModel.Setting
                 // pulls the averages down. For a 203 x 50 image the averages are scaled by 10150 /
                 // 11648.
                 double paddedArea = sendWidth * sendHeight;
-                byte[] array = new byte[sendWidth * sendHeight / 8];
                 for (int i = 0; i < image.Width; i++)
                 {
                     int a = 0;
