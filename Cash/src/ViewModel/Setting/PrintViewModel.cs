@@ -747,7 +747,7 @@ namespace Cash.ViewModel.Setting
             byte[] width = BitConverter.GetBytes(data.Width / 8 + ((data.Width % 8 > 0) ? 1 : 0));
             byte[] height = BitConverter.GetBytes(data.Height);
 
-            byte[] numArray;
+            byte[] rasterCommand;
             using (MemoryStream stream = new MemoryStream())
             {
                 using (BinaryWriter writer = new BinaryWriter(stream))
@@ -795,9 +795,9 @@ namespace Cash.ViewModel.Setting
                         y++;
                     }
                 }
-                numArray = stream.ToArray();
+                rasterCommand = stream.ToArray();
             }
-            return numArray;
+            return rasterCommand;
         }
         public class BitmapData
         {
