@@ -876,8 +876,8 @@ namespace Cash.ViewModel.Setting
             if (driveFreePrint.NewUsb.USBPortCount > 0)//查出USB打印机
             {
                 // Always links to the first USB printer found, whatever printer is configured.
-                bool mExitFlag = driveFreePrint.NewUsb.LinkUSB(0);
-                if (mExitFlag)
+                bool linked = driveFreePrint.NewUsb.LinkUSB(0);
+                if (linked)
                 {
                     driveFreePrint.SendData2USB(" ");
                     driveFreePrint.SendData2USB(" ");
