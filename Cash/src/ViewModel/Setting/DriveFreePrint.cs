@@ -75,9 +75,9 @@ namespace Cash.ViewModel.Setting
             // One bit per dot. For 208x152 that is 208*152/8 = 3952 bytes.
             _image = new byte[(width * height) / 8];
 
-            double b = 0;
-            double g = 0;
-            double r = 0;
+            double sumR = 0;
+            double sumG = 0;
+            double sumB = 0;
             double Average = width * height;
             //计算平均颜色
             for (int x = 0; x < image.Width; x++)
@@ -96,15 +96,15 @@ namespace Cash.ViewModel.Setting
                     g1 = srcpc.G;
                     b1 = srcpc.B;
 
-                    b += r1;
-                    g += g1;
-                    r += b1;
+                    sumR += r1;
+                    sumG += g1;
+                    sumB += b1;
                 }
             }
 
-            int aver_r = (int)(b / Average);
-            int aver_g = (int)(g / Average);
-            int aver_b = (int)(r / Average);
+            int aver_r = (int)(sumR / Average);
+            int aver_g = (int)(sumG / Average);
+            int aver_b = (int)(sumB / Average);
 
             for (int i = 0; i < image.Height; i++)
             {
