@@ -78,7 +78,7 @@ namespace Cash.ViewModel.Setting
             double sumR = 0;
             double sumG = 0;
             double sumB = 0;
-            double Average = width * height;
+            double paddedArea = width * height;
             //计算平均颜色
             for (int x = 0; x < image.Width; x++)
             {
@@ -102,9 +102,9 @@ namespace Cash.ViewModel.Setting
                 }
             }
 
-            int aver_r = (int)(sumR / Average);
-            int aver_g = (int)(sumG / Average);
-            int aver_b = (int)(sumB / Average);
+            int aver_r = (int)(sumR / paddedArea);
+            int aver_g = (int)(sumG / paddedArea);
+            int aver_b = (int)(sumB / paddedArea);
 
             for (int i = 0; i < image.Height; i++)
             {
