@@ -572,8 +572,8 @@ namespace Cash.ViewModel.FloatingWin
                     // The status is reset inside the lock before the hand-off, so any second
                     // caller sees Normal and skips it.
                     payStatus = PayStatus.None;
-                    bool b = new ControlBLL().Query().auto_clear_plat;
-                    if (b)
+                    bool autoClearPlat = new ControlBLL().Query().auto_clear_plat;
+                    if (autoClearPlat)
                     {
                         // total_fee is in cents, so 1234 becomes "12.34". Unlike TotalMoney, it is
                         // not padded to two decimals, so 1200 becomes "12".
