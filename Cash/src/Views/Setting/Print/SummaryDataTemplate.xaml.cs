@@ -131,9 +131,9 @@ namespace Cash.Views.Setting.Print
         /// </summary>
         private string TotalCount(string collection, string refund)
         {
-            int a = int.Parse(collection);
-            int b = int.Parse(refund);
-            return (a + b).ToString();
+            int collectionCount = int.Parse(collection);
+            int refundCount = int.Parse(refund);
+            return (collectionCount + refundCount).ToString();
         }
         /// <summary>
         /// Amounts arrive in cents and may carry decimals. They are rounded to int before any
@@ -143,9 +143,9 @@ namespace Cash.Views.Setting.Print
         /// </summary>
         private string TotalMoney(string collection, string refund)
         {
-            int a = Convert.ToInt32(Double.Parse(collection));
-            int b = Convert.ToInt32(Double.Parse(refund));
-            decimal decimalResult = (decimal)(a - Math.Abs(b)) / 100;
+            int collectionCents = Convert.ToInt32(Double.Parse(collection));
+            int refundCents = Convert.ToInt32(Double.Parse(refund));
+            decimal decimalResult = (decimal)(collectionCents - Math.Abs(refundCents)) / 100;
             return decimalResult.ToString("0.00");
         }
         /// <summary>
