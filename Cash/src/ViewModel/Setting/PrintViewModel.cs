@@ -747,7 +747,7 @@ namespace Cash.ViewModel.Setting
             byte[] width = BitConverter.GetBytes(data.Width / 8 + ((data.Width % 8 > 0) ? 1 : 0));
             byte[] height = BitConverter.GetBytes(data.Height);
 
-            byte[] numArray;
+            byte[] rasterCommand;
             using (MemoryStream stream = new MemoryStream())
             {
                 using (BinaryWriter writer = new BinaryWriter(stream))
@@ -795,9 +795,9 @@ namespace Cash.ViewModel.Setting
                         y++;
                     }
                 }
-                numArray = stream.ToArray();
+                rasterCommand = stream.ToArray();
             }
-            return numArray;
+            return rasterCommand;
         }
         public class BitmapData
         {
@@ -876,8 +876,8 @@ namespace Cash.ViewModel.Setting
             if (driveFreePrint.NewUsb.USBPortCount > 0)//查出USB打印机
             {
                 // Always links to the first USB printer found, whatever printer is configured.
-                bool mExitFlag = driveFreePrint.NewUsb.LinkUSB(0);
-                if (mExitFlag)
+                bool linked = driveFreePrint.NewUsb.LinkUSB(0);
+                if (linked)
                 {
                     driveFreePrint.SendData2USB(" ");
                     driveFreePrint.SendData2USB(" ");
@@ -937,7 +937,6 @@ namespace Cash.ViewModel.Setting
                 // pulls the averages down. For a 203 x 50 image the averages are scaled by 10150 /
                 // 11648.
                 double paddedArea = sendWidth * sendHeight;
-                byte[] array = new byte[sendWidth * sendHeight / 8];
                 for (int i = 0; i < image.Width; i++)
                 {
                     int a = 0;
@@ -966,8 +965,8 @@ namespace Cash.ViewModel.Setting
                 {
                     for (int l = 0; l < image.Width; l++)
                     {
-                        System.Drawing.Color pixel2 = bitmap.GetPixel(l, k);
-                        if (pixel2.R * 0.299 + pixel2.G * 0.587 + pixel2.B * 0.114 < averageR * 0.299 + averageG * 0.587 + averageB * 0.114)
+                        System.Drawing.Color pixel = bitmap.GetPixel(l, k);
+                        if (pixel.R * 0.299 + pixel.G * 0.587 + pixel.B * 0.114 < averageR * 0.299 + averageG * 0.587 + averageB * 0.114)
                         {
                             // Each padded row holds sendWidth / 8 bytes, and column l lands in
                             // byte l / 8 at bit 7 - l % 8 (leftmost pixel in the high bit). With
