@@ -94,6 +94,7 @@ namespace Titanium.Cadastro.Relacionamentos
         var indexData = conteudoArquivo.IndexOf("Acessado em ", 0, StringComparison.Ordinal);
         // Takes the 10 characters after "Acessado em " (12 characters), for example "25/03/2024".
         // If the label is missing, indexData is -1 and the read starts at position 11 of the file.
+        var dataSemFormato = conteudoArquivo.Substring(indexData + 12, 10);
         DateTime.TryParse(conteudoArquivo.Substring(indexData + 12, 10), out var dataAcessoCli);
         // When the parse fails, the date stays at DateTime.MinValue, the helper presumably reports
         // it, and the file is kept. Only files with a readable date older than 90 days are
@@ -274,12 +275,12 @@ namespace Titanium.Cadastro.Relacionamentos
           if (itemLicenca.codi_software == 12 || itemLicenca.codi_software == 14 ||
               itemLicenca.codi_software == 13 || itemLicenca.codi_software == 11) continue;
           // One query per licence. Inactive or missing relationships are skipped.
-          var relacionamento = Contexto.geral_relacionamento.FirstOrDefault(p => p.codi_relacionamento == (int?)itemLicenca.codi_relacionamento);
-          if (relacionamento == null || !relacionamento.stat_ativo) continue;
-          var nomeRazaoSocial = relacionamento.nome_razao_social;
+          var licenca = Contexto.geral_relacionamento.FirstOrDefault(p => p.codi_relacionamento == (int?)itemLicenca.codi_relacionamento);
+          if (licenca == null || !licenca.stat_ativo) continue;
+          var nomeRazaoSocial = licenca.nome_razao_social;
           // The trade name is appended unless the legal name already contains it. Contains throws
           // if nome_razao_social is null. A null trade name is not appended.
-          if (relacionamento.nome_fantasia != null && !relacionamento.nome_razao_social.Contains(relacionamento.nome_fantasia)) nomeRazaoSocial += " / " + relacionamento.nome_fantasia;
+          if (licenca.nome_fantasia != null && !licenca.nome_razao_social.Contains(licenca.nome_fantasia)) nomeRazaoSocial += " / " + licenca.nome_fantasia;
           var foiAtualizado = false;
           foreach (var itemAcessoCli in ListaAcessoCli.Where(p => p.nomeBancoDeDados == itemLicenca.nome_banco_atual))
           {
