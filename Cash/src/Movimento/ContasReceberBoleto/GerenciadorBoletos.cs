@@ -185,7 +185,7 @@ namespace Cash.Movimento.ContasReceberBoleto
             try
             {
                 var reqFTP = (System.Net.FtpWebRequest) System.Net.FtpWebRequest.Create("ftp://ftp.empresa.example/empresa.example/web/AreaDoCliente/Boletos/" + nomeArquivo);
-                reqFTP.Credentials = new System.Net.NetworkCredential("FTP_USER", "FTP_PASSWORD");
+                reqFTP.Credentials = new System.Net.NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["UsuarioFtpAreaDoCliente"], System.Configuration.ConfigurationManager.AppSettings["SenhaFtpAreaDoCliente"]);
                 reqFTP.UseBinary = true;
                 reqFTP.UsePassive = true;
                 reqFTP.KeepAlive = true;
