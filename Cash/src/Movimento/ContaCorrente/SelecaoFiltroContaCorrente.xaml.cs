@@ -205,15 +205,16 @@ namespace Cash.Movimento.ContaCorrente
             using (var bd = new CashEntidades(ConexaoStringCash))
             {
                 var datasChequesBaixar =
-                    bd.cash_cheque_proprio.Where(p => p.data_compensacao == null || p.data_compensacao == DateTime.MinValue)
-                        .Select(q => q.data_compensacao).ToList();
+                    bd.cash_cheque_proprio.Where(p => (p.data_compensacao == null || p.data_compensacao == DateTime.MinValue) && p.codi_banco_caixa == BancoCaixaAtual)
+                        .Select(q => q.data_vencimento).ToList();
 
                 if (!datasChequesBaixar.Any())
                     return;
 
                 var dataMaxima = datasChequesBaixar.Max(p => p.GetValueOrDefault());
 
-                if (dataMaxima > DataFinal)
+                // Before the first Show sets it, the end date is still unset and counts as today.
+                if (dataMaxima > (DataFinal == DateTime.MinValue ? DateTime.Today : DataFinal))
                     DataFinal = dataMaxima;
             }
         }
