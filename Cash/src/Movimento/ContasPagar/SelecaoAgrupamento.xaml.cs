@@ -168,6 +168,7 @@ namespace Cash.Movimento.ContasPagar {
       if (contaPagarAgrupada.obse_documento.Length > 150)
         contaPagarAgrupada.obse_documento = contaPagarAgrupada.obse_documento.Substring(0, 147) + "...";
 
+      Contexto.cash_conta_pagar.AddObject(contaPagarAgrupada);
       Contexto.SaveChanges();
       // Listeners are notified before the window closes.
       SelecaoSucesso(null, null);
