@@ -115,7 +115,7 @@ namespace Cash.CashControls.Setting
         {
             MouseHook.Stop();
             // (0,0) means no point recorded yet, so Finish does nothing and the hook stays
-            // stopped; a genuine click at the screen's top-left corner cannot be kept.
+            // stopped until Restart; a genuine click at the screen's top-left corner cannot be kept.
             if (point.X == 0 && point.Y == 0)
                 return;
             MoneyFill?.Invoke(point);
@@ -125,10 +125,11 @@ namespace Cash.CashControls.Setting
         private void RestartBtn_Click(object sender, RoutedEventArgs e)
         {
             PointTip.Text = "请点击定位";
-            // Resets to the unrecorded marker; the hook stays running, so the next outside click
-            // is recorded.
+            // Resets to the unrecorded marker and starts the hook again if a Finish with no point
+            // stopped it (Start does nothing while it runs), so the next outside click is recorded.
             point.X = 0;
             point.Y = 0;
+            MouseHook.Start();
         }
 
         private void Button_Click(object sender, RoutedEventArgs e)
