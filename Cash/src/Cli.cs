@@ -1544,10 +1544,11 @@ namespace Cash
       {
         if (this.mHCmdProcessingThread != null)
         {
-          // Interrupt only takes effect while the thread is blocked in a wait or sleep. The Join
-          // then waits for the loop to end.
+          // Interrupt only takes effect while the thread is blocked in a wait or sleep, not while
+          // it reads a line, so the Join waits at most a second for the loop to end; a loop left in
+          // its read is a background thread and does not keep the process alive.
           this.mHCmdProcessingThread.Interrupt();
-          this.mHCmdProcessingThread.Join();
+          this.mHCmdProcessingThread.Join(1000);
           this.mHCmdProcessingThread = null;
           this.IsReady = false;
         }

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.IO.Pipes;
+using System.Threading;
 using Cash;
 using Xunit;
 
@@ -138,6 +140,24 @@ namespace Enterprise.Tests.CashConsole
             string text = output.ToString();
             Assert.Contains("Variable '$nobody' not defined", text);
             Assert.Contains("still here", text);
+        }
+
+        [Fact]
+        public void Stop_Returns_WhileTheLoopWaitsForALine()
+        {
+            // a pipe that stays open and empty: the loop blocks in its read, as on a console nobody types into
+            using (var pipe = new AnonymousPipeServerStream(PipeDirection.Out))
+            using (var input = new AnonymousPipeClientStream(PipeDirection.In, pipe.ClientSafePipeHandle))
+            {
+                Cli cli = NewCli(Folder("menu", "files.mnu", Menu), new StringWriter());
+                cli.SetReader(new StreamReader(input));
+                cli.Start();
+                Thread.Sleep(500);
+
+                var stop = new Thread(cli.Stop) { IsBackground = true };
+                stop.Start();
+                Assert.True(stop.Join(10000));
+            }
         }
 
         [Fact]
