@@ -232,7 +232,9 @@ namespace Cash.Movimento.ContasReceber
                 return;
             }
             var itemSelecionado = (ListaBaseTela.GridPesquisa.SelectedItem as cash_conta_receber);
-            if (itemSelecionado == null) return;
+            // A space typed in the search box or on another control of the list is left to it:
+            // only a space pressed in the grid toggles the selected entry.
+            if (itemSelecionado == null || !ListaBaseTela.GridPesquisa.IsKeyboardFocusWithin) return;
             itemSelecionado.stat_marcada = !itemSelecionado.stat_marcada;
             // The toggle is saved at once, so marks survive reopening the screen and are seen by
             // other screens using the same data.

@@ -147,7 +147,9 @@ namespace Cash.Movimento.ContasReceberBoleto
         {
             if (e.Key != Key.Space) return;
             var itemAtual = ListaBaseTela.GridPesquisa.SelectedItem as cash_boleto_cobranca;
-            if (itemAtual == null) return;
+            // Only a space pressed in the grid toggles the slip; a space typed in the search box or
+            // on another control of the list is left to it.
+            if (itemAtual == null || !ListaBaseTela.GridPesquisa.IsKeyboardFocusWithin) return;
             MarcaDesmarcaSelecionado_OnClick(null,null);
             ListaBaseTela.GridPesquisa.ScrollIntoView(ListaBaseTela.GridPesquisa.SelectedItem);
             // The row container exists only once it has been realized, so ScrollIntoView has to
