@@ -704,7 +704,7 @@ namespace Cash.Movimento.ContasReceber
                         if (PontoDeAcesso.prov_tef == 01 && (Recebimento.nume_modalidade == 19 || Recebimento.nume_modalidade == 20) )
                         {
                             string numerodocumento_temp = ContaReceberAtual.nume_documento + "-" + ContaReceberAtual.nume_parcela_atual.ToString();
-                            bool autorizado = GerenciadorTef.GravaReqVendaElgin(numerodocumento_temp, Recebimento.valo_recebimento ?? 0, Recebimento.nume_modalidade == 20 ? TipoVendaTef.DebitoAVista : TipoVendaTef.CreditoAVista, 1);
+                            bool autorizado = GerenciadorTef.GravaReqVendaElgin(numerodocumento_temp, Recebimento.valo_recebimento ?? 0, Recebimento.nume_modalidade == 20 ? TipoVendaTef.CreditoAVista : TipoVendaTef.DebitoAVista, 1);
                             if (autorizado)
                             {
                                 GerenciadorTef.ConfirmaTransacaoTefElgin();
