@@ -472,7 +472,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 					Contexto.cash_conta_cliente.AddObject(relacionamentoSaldoDebito);
 
 					caixaDiario.codi_caixa_diario_controle = codigoCaixaDiarioAtual;
-					caixaDiario.codi_agrupamento_conta_receber_recebimento = AgrupamentoAtual.codi_agrupamento_conta_receber;
+					caixaDiario.codi_agrupamento_conta_receber_recebimento = Recebimento.codi_agrupamento_conta_receber_recebimento;
 					caixaDiario.data_movimento = relacionamentoSaldoDebito.data_movimento;
 					caixaDiario.tipo_movimento = "E";
 					caixaDiario.stat_nao_altera_saldo = true;
