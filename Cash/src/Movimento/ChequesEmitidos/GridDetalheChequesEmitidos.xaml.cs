@@ -21,7 +21,7 @@ namespace Cash.Movimento.ChequesEmitidos
 	/// </summary>
 	public partial class GridDetalheChequesEmitidos : UserControl, IDetalheGrid
 	{
-		private static BindingListCollectionView View;
+		private BindingListCollectionView View;
 		private CashEntidades Contexto;
 
 		public GridDetalheChequesEmitidos(CashEntidades contexto, BindingListCollectionView view)
