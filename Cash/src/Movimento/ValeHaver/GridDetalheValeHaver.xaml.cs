@@ -24,10 +24,10 @@ namespace Cash.Movimento.ValeHaver
         public Enum PermissaoTela => Permissoes.Cash_Movimento_ControleDeValeHaverTL;
 
         /// <summary>
-        /// This is static, so every instance shares it. The last one constructed replaces the view
-        /// for all of them, and every handler reads the current item from it.
+        /// Per instance, so each grid keeps the view its constructor set, and every handler reads
+        /// the current item from it.
         /// </summary>
-        private static BindingListCollectionView View;
+        private BindingListCollectionView View;
 
         public List<string> ErrosValidacao { get; set; }
 
