@@ -371,11 +371,11 @@ namespace Cash.Movimento.CaixaDiario
 
                 // Atualizando as Informações de Saldo do Caixa Diario                
 
-                rodapeSaldos.saldoAnteriorLabel.Foreground = !caixaDiarioControle.saldo_inicial.HasValue
+                rodapeSaldos.saldoAnteriorLabel.Foreground = caixaDiarioControle?.saldo_inicial == null
                                                                  ? Brushes.DarkOrchid
                                                                  : (saldoInicialControle < 0) ? Brushes.Red : Brushes.ForestGreen;
 
-                rodapeSaldos.saldoAnteriorLabel.Content = caixaDiarioControle.saldo_inicial.HasValue
+                rodapeSaldos.saldoAnteriorLabel.Content = caixaDiarioControle?.saldo_inicial != null
                                                               ? saldoInicialControle.ToString("C")
                                                               : "Movto.Aberto";
 
@@ -385,7 +385,7 @@ namespace Cash.Movimento.CaixaDiario
                 rodapeSaldos.totalOutrasSaidasLabel.Content = outrasSaidas.ToString("C");
 
                 rodapeSaldos.saldoFinalLabel.Foreground = (saldoFinal < 0) ? Brushes.Red : Brushes.ForestGreen;
-                rodapeSaldos.saldoFinalLabel.Content = caixaDiarioControle.saldo_inicial.HasValue ? saldoFinal.ToString("C") : "Movto.Ant.Aberto";
+                rodapeSaldos.saldoFinalLabel.Content = caixaDiarioControle?.saldo_inicial != null ? saldoFinal.ToString("C") : "Movto.Ant.Aberto";
 
                 if (rodapeSaldos.Visibility == Visibility.Collapsed) ListaBaseTela.GridPesquisa.Height -= 65;
 
@@ -396,7 +396,7 @@ namespace Cash.Movimento.CaixaDiario
 
                 // Refreshing the list writes the computed closing balance back to the day whenever
                 // it differs from the stored one.
-                if (caixaDiarioControle.saldo_final != saldoFinal)
+                if (caixaDiarioControle != null && caixaDiarioControle.saldo_final != saldoFinal)
                 {
                     caixaDiarioControle.saldo_final = saldoFinal;
                     gravarSaldoTemporario = true;
@@ -405,7 +405,7 @@ namespace Cash.Movimento.CaixaDiario
 
                 // A day with no opening balance never keeps a closing balance, so the next day
                 // will not copy a figure built on an unknown start.
-                if (caixaDiarioControle.saldo_inicial == null)
+                if (caixaDiarioControle != null && caixaDiarioControle.saldo_inicial == null)
                 {
                     caixaDiarioControle.saldo_final = null;
                     gravarSaldoTemporario = true;
