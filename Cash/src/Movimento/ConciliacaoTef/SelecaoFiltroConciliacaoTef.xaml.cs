@@ -134,14 +134,15 @@ namespace Cash.Movimento.ConciliacaoTef
 
             foreach (var itemParcela in listaItens)
             {
-                // The range filter already excludes null sale dates. The time is dropped so every
-                // sale that day maps to one record.
+                // The range filter already excludes null sale dates. The time is dropped, as the
+                // record keeps the day only.
                 DateTime dataVenda = itemParcela.supra_venda.data_venda.Value.Date;
 
-                // One record per day and payment type. Existing records, and ones created earlier
-                // in this loop, are left unchanged.
+                // One record per parcel, on its day and payment type. Existing records, and ones
+                // created earlier in this loop, are left unchanged.
                 cash_conciliacao_tef item = conciliacao.FirstOrDefault(p => p.data_lancamento == dataVenda
-                                                         && p.tipo_meio_pagamento == itemParcela.nume_modalidade);
+                                                         && p.tipo_meio_pagamento == itemParcela.nume_modalidade
+                                                         && p.codi_venda_parcela == itemParcela.codi_venda_parcela);
 
                 if (item == null)
                 {
@@ -155,8 +156,8 @@ namespace Cash.Movimento.ConciliacaoTef
                     };
 
                     Contexto.cash_conciliacao_tef.AddObject(item);
-                    // Added to the local list too, so later parcels with the same day and payment
-                    // type find this record instead of creating a second one before SaveChanges.
+                    // Added to the local list too, so the lookup above also sees the records
+                    // created in this loop before SaveChanges.
                     conciliacao.Add(item);
                 }
             }
