@@ -41,14 +41,6 @@ namespace Cash.Movimento.ContaComissao
             var contaComissao = View.CurrentItem as cash_conta_comissao;
             if (contaComissao == null) return;
 
-            // A reversed entry has " (ESTORNADA)" appended to its label, and a reversing entry is
-            // labelled as a reversal. The origin checks that follow overwrite the label, though,
-            // so only the appended text can be kept.
-            if (contaComissao.codi_conta_comissao_estorno > 0)
-                origemContaComissaoLabel.Content += " (ESTORNADA)";
-            else if (contaComissao.codi_conta_comissao_estornado > 0)
-                origemContaComissaoLabel.Content = "ESTORNO DE CONTA CORRENTE";
-
             visualizaVendaButton.Visibility = Visibility.Collapsed;
 
             if (contaComissao.codi_conta_pagar > 0)
@@ -62,6 +54,13 @@ namespace Cash.Movimento.ContaComissao
                 origemContaComissaoLabel.Content = "Pedido de Venda " + contaComissao.nume_documento;
             else
                 origemContaComissaoLabel.Content = "Lançamento MANUAL";
+
+            // After the origin text is set, a reversed entry has " (ESTORNADA)" appended to it,
+            // and a reversing entry is labelled as a reversal.
+            if (contaComissao.codi_conta_comissao_estorno > 0)
+                origemContaComissaoLabel.Content += " (ESTORNADA)";
+            else if (contaComissao.codi_conta_comissao_estornado > 0)
+                origemContaComissaoLabel.Content = "ESTORNO DE CONTA CORRENTE";
         }
 
         public void InicializaNovo(object itemPrevio)
