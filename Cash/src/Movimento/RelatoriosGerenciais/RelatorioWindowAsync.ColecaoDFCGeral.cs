@@ -45,11 +45,9 @@ namespace Cash.Movimento.RelatoriosGerenciais
                     if (rateioCorrente.valo_rateio > rateioCorrente.cash_conta_corrente.valo_movimento)
                     {
                         // An allocation larger than its movement is capped at the movement value
-                        // and written back to the database, so running this report also changes
-                        // stored data. The cap applies before the value is copied into the working
-                        // list.
+                        // in this report only; nothing is saved. The cap applies before the value
+                        // is copied into the working list.
                         rateioCorrente.valo_rateio = rateioCorrente.cash_conta_corrente.valo_movimento;
-                        ctx.SaveChanges();
                     }
 
                     rateio.valo_rateio = rateioCorrente.valo_rateio;
@@ -69,10 +67,8 @@ namespace Cash.Movimento.RelatoriosGerenciais
                     if (rateioDiario.valo_rateio > rateioDiario.cash_caixa_diario.valo_movimento)
                     {
                         // The same cap applies to cash-book allocations. For example, an
-                        // allocation of 1,200.00 on a 1,000.00 movement is saved and reported as
-                        // 1,000.00.
+                        // allocation of 1,200.00 on a 1,000.00 movement is reported as 1,000.00.
                         rateioDiario.valo_rateio = rateioDiario.cash_caixa_diario.valo_movimento;
-                        ctx.SaveChanges();
                     }
 
                     rateio.valo_rateio = rateioDiario.valo_rateio;

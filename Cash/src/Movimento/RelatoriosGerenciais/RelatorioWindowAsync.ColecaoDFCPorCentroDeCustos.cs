@@ -103,13 +103,12 @@ namespace Cash.Movimento.RelatoriosGerenciais
 
                     cash_conta_corrente_rateio r = new cash_conta_corrente_rateio();
                     r.cash_conta_operacional = rat.cash_conta_operacional;
-                    // An allocation larger than its posting is capped in the database as well, so
-                    // the report writes data. The capped value is copied into r after the cap. For
-                    // a 100.00 posting allocated 150.00, 100.00 is saved and counted.
+                    // An allocation larger than its posting is capped in this report only;
+                    // nothing is saved. The capped value is copied into r after the cap. For a
+                    // 100.00 posting allocated 150.00, 100.00 is counted.
                     if (rat.valo_rateio > rat.cash_conta_corrente.valo_movimento)
                     {
                         rat.valo_rateio = rat.cash_conta_corrente.valo_movimento;
-                        ctx.SaveChanges();
                     }
                     r.valo_rateio = rat.valo_rateio;
                     rateio.Add(r);
@@ -137,13 +136,11 @@ namespace Cash.Movimento.RelatoriosGerenciais
                     cash_conta_corrente_rateio r = new cash_conta_corrente_rateio();
                     r.cash_conta_operacional = rat.cash_conta_operacional;
                     // The value is copied before the cap below, so this line adds the uncapped
-                    // amount even though the database row is capped. The checking-account loop
-                    // copies after the cap.
+                    // amount. The checking-account loop copies after the cap.
                     r.valo_rateio = rat.valo_rateio;
                     if (rat.valo_rateio > rat.cash_caixa_diario.valo_movimento)
                     {
                         rat.valo_rateio = rat.cash_caixa_diario.valo_movimento;
-                        ctx.SaveChanges();
                     }
                     rateio.Add(r);
                     if (rat.cash_conta_operacional == null)
@@ -193,7 +190,6 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         if (itemRateio.valo_rateio > lctoCaixa.valo_movimento)
                         {
                             itemRateio.valo_rateio = lctoCaixa.valo_movimento.GetValueOrDefault();
-                            ctx.SaveChanges();
                         }
                         rateio.Add(r);
                     }

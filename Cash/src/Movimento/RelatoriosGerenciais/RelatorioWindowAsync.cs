@@ -83,13 +83,12 @@ namespace Cash.Movimento.RelatoriosGerenciais
                 {
                     cash_conta_corrente_rateio _cash_conta_corrente_rateio_pai = new cash_conta_corrente_rateio();
                     _cash_conta_corrente_rateio_pai.cash_conta_operacional = _cash_conta_corrente_rateio.cash_conta_operacional;
-                    // Clamps each allocation to its posting's own amount and saves that clamp to
-                    // the database, so running this report changes stored data; an allocation of
-                    // 150 on a posting of 100 is written back as 100 and reported as 100.
+                    // Clamps each allocation to its posting's own amount in this report only;
+                    // nothing is saved, so an allocation of 150 on a posting of 100 is reported as
+                    // 100 and stays 150.
                     if (_cash_conta_corrente_rateio.valo_rateio > _cash_conta_corrente_rateio.cash_conta_corrente.valo_movimento)
                     {
                         _cash_conta_corrente_rateio.valo_rateio = _cash_conta_corrente_rateio.cash_conta_corrente.valo_movimento;
-                        con.SaveChanges();
                     }
                     _cash_conta_corrente_rateio_pai.valo_rateio = _cash_conta_corrente_rateio.valo_rateio;
                     contaCorrenteRateioConsulta.Add(_cash_conta_corrente_rateio_pai);
@@ -102,7 +101,6 @@ namespace Cash.Movimento.RelatoriosGerenciais
                     if (_caixa_diario_rateio.valo_rateio > _caixa_diario_rateio.cash_caixa_diario.valo_movimento)
                     {
                         _caixa_diario_rateio.valo_rateio = _caixa_diario_rateio.cash_caixa_diario.valo_movimento;
-                        con.SaveChanges();
                     }
                     _cash_conta_corrente_rateio_pai.valo_rateio = _caixa_diario_rateio.valo_rateio;
                     contaCorrenteRateioConsulta.Add(_cash_conta_corrente_rateio_pai);
