@@ -78,7 +78,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                     select p;
                 var _cash_caixa_diarioRateioConsulta = _consultaCaixaDiarioRateio.ToList();
 
-                // Atualiza os valores Rateios Utilizados no CCorrente ou Caixa para usar na proxima
+                // Limita os valores Rateios Utilizados no CCorrente ou Caixa ao valor do lançamento, só neste relatório
                 foreach (cash_conta_corrente_rateio _cash_conta_corrente_rateio in _cash_conta_corrente_rateioConsulta)
                 {
                     cash_conta_corrente_rateio _cash_conta_corrente_rateio_pai = new cash_conta_corrente_rateio();
