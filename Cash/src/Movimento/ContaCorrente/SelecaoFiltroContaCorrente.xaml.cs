@@ -94,6 +94,11 @@ namespace Cash.Movimento.ContaCorrente
             {
                 if (padroesAplicados) return;
                 padroesAplicados = true;
+                // The start date resets to the first of the current month on each Show. The
+                // end date keeps its last value and falls back to today only while unset; both
+                // are set before the account is preselected, whose handler may extend the end date.
+                DataInicial = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+                DataFinal = DataFinal == DateTime.MinValue ? DateTime.Today : DataFinal;
                 bancoCaixaComboBox.ItemsSource = GerenciadorContaCorrente.BancosCaixasPermitidos("BC");
                 // Code 0 means no account has been chosen yet, so the first allowed account is
                 // preselected.
@@ -109,11 +114,6 @@ namespace Cash.Movimento.ContaCorrente
                     dataInicialTextBox.Focus();
                 else
                     bancoCaixaComboBox.Focus();
-
-                // The start date resets to the first of the current month on each Show. The
-                // end date keeps its last value and falls back to today only while unset.
-                DataInicial = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
-                DataFinal = DataFinal == DateTime.MinValue ? DateTime.Today : DataFinal;
             };
         }
 
@@ -213,8 +213,7 @@ namespace Cash.Movimento.ContaCorrente
 
                 var dataMaxima = datasChequesBaixar.Max(p => p.GetValueOrDefault());
 
-                // Before the first Show sets it, the end date is still unset and counts as today.
-                if (dataMaxima > (DataFinal == DateTime.MinValue ? DateTime.Today : DataFinal))
+                if (dataMaxima > DataFinal)
                     DataFinal = dataMaxima;
             }
         }
