@@ -181,7 +181,7 @@ namespace Titanium.Ambiente.Empresa
             }
             // These session flags are recomputed after every save, even when another company was
             // edited.
-            Login.AtividadePostoCombustivel = GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_RAMO_DE_ATIVIDADE_PRESTADOR_DE_SERVICO_DE_FRETE_SN) == "S";
+            Login.AtividadePostoCombustivel = GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_RAMO_DE_ATIVIDADE_POSTO_DE_COMBUSTIVEL_SN) == "S";
             Login.AtividadeAtacadistaDistribuidor = GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_RAMO_DE_ATIVIDADE_ATACADISTA_OU_DISTRIBUIDOR_SN) == "S";
             Login.UtilizaContabilidade = GerenciadorParametros.ObterParametro(Login.EmpresaRegistrada, Parametros.E_GERA_ARQUIVOS_DE_LANCAMENTOS_PARA_SISTEMA_CONTABIL_SN) == "S";
 
