@@ -905,15 +905,16 @@ namespace Titanium.Controles
 					((IDetalheGrid) GridDetalheEspecifico).ErrosValidacao.Remove(textoErro);
 				}
 			}
-			// The list is shown and then replaced with an empty one, so every save attempt
-			// revalidates from scratch. Focus goes to a TextBox first, then a masked box, then a
-			// ComboBox.
+			// The list is shown and then loses the checks' messages, so every save attempt
+			// revalidates from scratch; binding errors ("Campo ...") stay until their Removed event,
+			// as no new Added event comes for them. Focus goes to a TextBox first, then a masked
+			// box, then a ComboBox.
 			if (((IDetalheGrid) GridDetalheEspecifico).ErrosValidacao.Any())
 			{
 				var aviso = ((IDetalheGrid) GridDetalheEspecifico).ErrosValidacao.Aggregate("Foram encontrados erros que impedem a gravação:\n\n", (current, erro) => current + (erro + "\n"));
 				aviso += "\n\nCorrija os erros e tente gravar novamente.";
 				MessageBox.Show(aviso);
-				((IDetalheGrid) GridDetalheEspecifico).ErrosValidacao = new List<string>();
+				((IDetalheGrid) GridDetalheEspecifico).ErrosValidacao.RemoveAll(erro => !erro.StartsWith("Campo "));
 				if (erroTextBox != null)
 					erroTextBox.Focus();
 				else if (erroTextBoxMascarada != null)
