@@ -42,7 +42,7 @@ namespace Titanium.Utilitarios
                 return null;
             }
             /*Lê o XML*/
-            var xmlReader = new XmlTextReader(hwrs.GetResponseStream());
+            using var xmlReader = new XmlTextReader(hwrs.GetResponseStream());
             // DTDs are prohibited and no resolver is set, so the response cannot pull in external
             // entities.
             xmlReader.DtdProcessing = DtdProcessing.Prohibit;
@@ -74,7 +74,7 @@ namespace Titanium.Utilitarios
             var retornoPesquisaWeb = new RetornoPesquisaWeb();
             try
             {
-                var wrs = wrq.GetResponse();
+                using var wrs = wrq.GetResponse();
                 var hwrs = wrs as HttpWebResponse;
                 var stream = hwrs.GetResponseStream();
                 var sr = new StreamReader(stream);
@@ -100,7 +100,7 @@ namespace Titanium.Utilitarios
             wrq.Timeout = 5000;
             try
             {
-                var wrs = wrq.GetResponse();
+                using var wrs = wrq.GetResponse();
                 var hwrs = wrs as HttpWebResponse;
                 var stream = hwrs.GetResponseStream();
                 var sr = new StreamReader(stream);
@@ -142,7 +142,7 @@ namespace Titanium.Utilitarios
             var retornoPesquisaWeb = new RetornoPesquisaWeb();
             try
             {
-                var wrs = wrq.GetResponse();
+                using var wrs = wrq.GetResponse();
                 var hwrs = wrs as HttpWebResponse;
                 var stream = hwrs.GetResponseStream();
                 var sr = new StreamReader(stream);
