@@ -79,7 +79,7 @@ namespace Cash.ViewModel.Setting.Print
                 {
                     return;
                 }
-                ticket = new TicketConfigBLL().Query(mode);    //查询打印模板
+                TicketInfoModel ticket = new TicketConfigBLL().Query(mode);    //查询打印模板
                 // Refund, encash and recharge receipts never carry the order QR code, whatever the
                 // template says.
                 if (mode == PreStyle.Refund || mode == PreStyle.encash || mode == PreStyle.MemberRecharge)
@@ -157,7 +157,7 @@ namespace Cash.ViewModel.Setting.Print
                 {
                     return;
                 }
-                ticket = new TicketConfigBLL().Query(mode);    //查询打印模板
+                TicketInfoModel ticket = new TicketConfigBLL().Query(mode);    //查询打印模板
                 // A member recharge takes its merchant name and QR settings from the refund
                 // template, not from its own.
                 if (mode == PreStyle.MemberRecharge)
