@@ -126,25 +126,24 @@ namespace Cash.Views.Setting.Print
         }
         /// <summary>
         /// Counts are added, not subtracted, so the total count is collections plus refunds. For
-        /// example, "5" and "2" give "7". Both strings must parse as int, and null or blank input
-        /// throws.
+        /// example, "5" and "2" give "7". A null or blank count counts as 0, as in DataHandle.
         /// </summary>
         private string TotalCount(string collection, string refund)
         {
-            int collectionCount = int.Parse(collection);
-            int refundCount = int.Parse(refund);
+            int collectionCount = string.IsNullOrWhiteSpace(collection) ? 0 : int.Parse(collection);
+            int refundCount = string.IsNullOrWhiteSpace(refund) ? 0 : int.Parse(refund);
             return (collectionCount + refundCount).ToString();
         }
         /// <summary>
         /// Amounts arrive in cents and may carry decimals. They are rounded to int before any
         /// arithmetic. The refund is subtracted as an absolute value, so it works whether the
         /// refund string is stored as positive or negative. For example, "1050" and "-250" give
-        /// (1050 - 250) / 100 = "8.00".
+        /// (1050 - 250) / 100 = "8.00". A null or blank amount counts as 0, as in DataHandle.
         /// </summary>
         private string TotalMoney(string collection, string refund)
         {
-            int collectionCents = Convert.ToInt32(Double.Parse(collection));
-            int refundCents = Convert.ToInt32(Double.Parse(refund));
+            int collectionCents = string.IsNullOrWhiteSpace(collection) ? 0 : Convert.ToInt32(Double.Parse(collection));
+            int refundCents = string.IsNullOrWhiteSpace(refund) ? 0 : Convert.ToInt32(Double.Parse(refund));
             decimal decimalResult = (decimal)(collectionCents - Math.Abs(refundCents)) / 100;
             return decimalResult.ToString("0.00");
         }
@@ -152,10 +151,15 @@ namespace Cash.Views.Setting.Print
         /// This returns where to cut the padding string so that the count plus its padding fills
         /// space.Length characters. With an 8-space gap, a count "12" returns 2, which leaves 6
         /// spaces. A count longer than the gap returns space.Length - 2, which always keeps two
-        /// spaces before the amount.
+        /// spaces before the amount. A null count prints nothing, so it returns 0, as an empty
+        /// count does.
         /// </summary>
         private int ComputerSpace(string space, string preStr)
         {
+            if (preStr == null)
+            {
+                return 0;
+            }
             if (preStr.Length > space.Length)
             {
                 return space.Length - 2;
