@@ -521,15 +521,15 @@ namespace Cash.Views.Setting.Print
             if (wxpre.Visibility == Visibility.Visible)
             {
                 wxpre.total_count.Text = preData.Wx_Count;
-                // The pre-authorisation amounts parse without a blank check. A visible block
-                // therefore needs every one of its four money strings to be numeric.
-                wxpre.total_fee.Text = (Double.Parse(preData.Wx_Money) / 100).ToString("0.00");
+                // A null or blank pre-authorisation amount counts as 0, as in the channel rows
+                // above, since a visible block may lack any of its four sources.
+                wxpre.total_fee.Text = ((string.IsNullOrWhiteSpace(preData.Wx_Money) ? 0 : Double.Parse(preData.Wx_Money)) / 100).ToString("0.00");
                 wxpre.finish_count.Text = preFinishData.Wx_Count;
-                wxpre.finish_fee.Text = (Double.Parse(preFinishData.Wx_Money) / 100).ToString("0.00");
+                wxpre.finish_fee.Text = ((string.IsNullOrWhiteSpace(preFinishData.Wx_Money) ? 0 : Double.Parse(preFinishData.Wx_Money)) / 100).ToString("0.00");
                 wxpre.cancel_count.Text = preCancelData.Wx_Count;
-                wxpre.cancel_fee.Text = (Double.Parse(preCancelData.Wx_Money) / 100).ToString("0.00");
+                wxpre.cancel_fee.Text = ((string.IsNullOrWhiteSpace(preCancelData.Wx_Money) ? 0 : Double.Parse(preCancelData.Wx_Money)) / 100).ToString("0.00");
                 wxpre.finishcancel_count.Text = preFinishCancelData.Wx_Count;
-                wxpre.finishcancel_fee.Text = (Double.Parse(preFinishCancelData.Wx_Money) / 100).ToString("0.00");
+                wxpre.finishcancel_fee.Text = ((string.IsNullOrWhiteSpace(preFinishCancelData.Wx_Money) ? 0 : Double.Parse(preFinishCancelData.Wx_Money)) / 100).ToString("0.00");
                 stringbuilder.Append("微信预授权：\n");
                 stringbuilder.Append("完成"); stringbuilder.Append(space); stringbuilder.Append(preData.Wx_Count);
                 stringbuilder.Append(space.Substring(ComputerSpace(space, preData.Wx_Count))); stringbuilder.Append(wxpre.total_fee.Text); stringbuilder.Append("\n");
@@ -549,13 +549,13 @@ namespace Cash.Views.Setting.Print
             if (zfbpre.Visibility == Visibility.Visible)
             {
                 zfbpre.total_count.Text = preData.Zfb_Count;
-                zfbpre.total_fee.Text = (Double.Parse(preData.Zfb_Money) / 100).ToString("0.00");
+                zfbpre.total_fee.Text = ((string.IsNullOrWhiteSpace(preData.Zfb_Money) ? 0 : Double.Parse(preData.Zfb_Money)) / 100).ToString("0.00");
                 zfbpre.finish_count.Text = preFinishData.Zfb_Count;
-                zfbpre.finish_fee.Text = (Double.Parse(preFinishData.Zfb_Money) / 100).ToString("0.00");
+                zfbpre.finish_fee.Text = ((string.IsNullOrWhiteSpace(preFinishData.Zfb_Money) ? 0 : Double.Parse(preFinishData.Zfb_Money)) / 100).ToString("0.00");
                 zfbpre.cancel_count.Text = preCancelData.Zfb_Count;
-                zfbpre.cancel_fee.Text = (Double.Parse(preCancelData.Zfb_Money) / 100).ToString("0.00");
+                zfbpre.cancel_fee.Text = ((string.IsNullOrWhiteSpace(preCancelData.Zfb_Money) ? 0 : Double.Parse(preCancelData.Zfb_Money)) / 100).ToString("0.00");
                 zfbpre.finishcancel_count.Text = preFinishCancelData.Zfb_Count;
-                zfbpre.finishcancel_fee.Text = (Double.Parse(preFinishCancelData.Zfb_Money) / 100).ToString("0.00");
+                zfbpre.finishcancel_fee.Text = ((string.IsNullOrWhiteSpace(preFinishCancelData.Zfb_Money) ? 0 : Double.Parse(preFinishCancelData.Zfb_Money)) / 100).ToString("0.00");
                 stringbuilder.Append("支付宝预授权：\n");
                 stringbuilder.Append("完成"); stringbuilder.Append(space); stringbuilder.Append(preData.Zfb_Count);
                 stringbuilder.Append(space.Substring(ComputerSpace(space, preData.Zfb_Count))); stringbuilder.Append(zfbpre.total_fee.Text); stringbuilder.Append("\n");
@@ -571,13 +571,13 @@ namespace Cash.Views.Setting.Print
             if (otherpre.Visibility == Visibility.Visible)
             {
                 otherpre.total_count.Text = preData.Other_Count;
-                otherpre.total_fee.Text = (Double.Parse(preData.Other_Money) / 100).ToString("0.00");
+                otherpre.total_fee.Text = ((string.IsNullOrWhiteSpace(preData.Other_Money) ? 0 : Double.Parse(preData.Other_Money)) / 100).ToString("0.00");
                 otherpre.finish_count.Text = preFinishData.Other_Count;
-                otherpre.finish_fee.Text = (Double.Parse(preFinishData.Other_Money) / 100).ToString("0.00");
+                otherpre.finish_fee.Text = ((string.IsNullOrWhiteSpace(preFinishData.Other_Money) ? 0 : Double.Parse(preFinishData.Other_Money)) / 100).ToString("0.00");
                 otherpre.cancel_count.Text = preCancelData.Other_Count;
-                otherpre.cancel_fee.Text = (Double.Parse(preCancelData.Other_Money) / 100).ToString("0.00");
+                otherpre.cancel_fee.Text = ((string.IsNullOrWhiteSpace(preCancelData.Other_Money) ? 0 : Double.Parse(preCancelData.Other_Money)) / 100).ToString("0.00");
                 otherpre.finishcancel_count.Text = preFinishCancelData.Other_Count;
-                otherpre.finishcancel_fee.Text = (Double.Parse(preFinishCancelData.Other_Money) / 100).ToString("0.00");
+                otherpre.finishcancel_fee.Text = ((string.IsNullOrWhiteSpace(preFinishCancelData.Other_Money) ? 0 : Double.Parse(preFinishCancelData.Other_Money)) / 100).ToString("0.00");
                 stringbuilder.Append("其他预授权：\n");
                 stringbuilder.Append("完成"); stringbuilder.Append(space); stringbuilder.Append(preData.Other_Count);
                 stringbuilder.Append(space.Substring(ComputerSpace(space, preData.Other_Count))); stringbuilder.Append(otherpre.total_fee.Text); stringbuilder.Append("\n");
@@ -595,13 +595,13 @@ namespace Cash.Views.Setting.Print
             if (sumpre.Visibility == Visibility.Visible)
             {
                 sumpre.total_count.Text = preData.Total_Count;
-                sumpre.total_fee.Text = (Double.Parse(preData.Total_Money) / 100).ToString("0.00");
+                sumpre.total_fee.Text = ((string.IsNullOrWhiteSpace(preData.Total_Money) ? 0 : Double.Parse(preData.Total_Money)) / 100).ToString("0.00");
                 sumpre.finish_count.Text = preFinishData.Total_Count;
-                sumpre.finish_fee.Text = (Double.Parse(preFinishData.Total_Money) / 100).ToString("0.00");
+                sumpre.finish_fee.Text = ((string.IsNullOrWhiteSpace(preFinishData.Total_Money) ? 0 : Double.Parse(preFinishData.Total_Money)) / 100).ToString("0.00");
                 sumpre.cancel_count.Text = preCancelData.Total_Count;
-                sumpre.cancel_fee.Text = (Double.Parse(preCancelData.Total_Money) / 100).ToString("0.00");
+                sumpre.cancel_fee.Text = ((string.IsNullOrWhiteSpace(preCancelData.Total_Money) ? 0 : Double.Parse(preCancelData.Total_Money)) / 100).ToString("0.00");
                 sumpre.finishcancel_count.Text = preFinishCancelData.Total_Count;
-                sumpre.finishcancel_fee.Text = (Double.Parse(preFinishCancelData.Total_Money) / 100).ToString("0.00");
+                sumpre.finishcancel_fee.Text = ((string.IsNullOrWhiteSpace(preFinishCancelData.Total_Money) ? 0 : Double.Parse(preFinishCancelData.Total_Money)) / 100).ToString("0.00");
                 stringbuilder.Append("预授权汇总：\n");
                 stringbuilder.Append("完成"); stringbuilder.Append(space); stringbuilder.Append(preData.Total_Count);
                 stringbuilder.Append(space.Substring(ComputerSpace(space, preData.Total_Count))); stringbuilder.Append(sumpre.total_fee.Text); stringbuilder.Append("\n");
