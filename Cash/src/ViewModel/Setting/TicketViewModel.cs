@@ -1198,6 +1198,9 @@ namespace Cash.ViewModel.Setting
                 this.TicketRemarkText = this.ticketConfigObject.remark_content;
             }
 
+            //是否输出优惠金额
+            this.Output_discount = this.ticketConfigObject.is_discount == (int)QueryMethod.enable;
+
             //字体大小枚举值
             this.BodyFontSelectIndex = this.ticketConfigObject.body_font;
             //字体大小-支付状态是否勾选
