@@ -333,7 +333,7 @@ namespace ZaldeTra
 					tmpVar0_1.Add("9600");
 					tmpVar0_1.Add("19200");
 					tmpVar0_1.Add("57600");
-					tmpVar0_1.Add("112500");
+					tmpVar0_1.Add("115200");
 				}
 				
 				ScanerChkUse.Checked = m.Kassa.Setting.scanUse;
