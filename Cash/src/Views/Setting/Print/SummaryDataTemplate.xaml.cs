@@ -126,25 +126,24 @@ namespace Cash.Views.Setting.Print
         }
         /// <summary>
         /// Counts are added, not subtracted, so the total count is collections plus refunds. For
-        /// example, "5" and "2" give "7". Both strings must parse as int, and null or blank input
-        /// throws.
+        /// example, "5" and "2" give "7". A null or blank count counts as 0, as in DataHandle.
         /// </summary>
         private string TotalCount(string collection, string refund)
         {
-            int collectionCount = int.Parse(collection);
-            int refundCount = int.Parse(refund);
+            int collectionCount = string.IsNullOrWhiteSpace(collection) ? 0 : int.Parse(collection);
+            int refundCount = string.IsNullOrWhiteSpace(refund) ? 0 : int.Parse(refund);
             return (collectionCount + refundCount).ToString();
         }
         /// <summary>
         /// Amounts arrive in cents and may carry decimals. They are rounded to int before any
         /// arithmetic. The refund is subtracted as an absolute value, so it works whether the
         /// refund string is stored as positive or negative. For example, "1050" and "-250" give
-        /// (1050 - 250) / 100 = "8.00".
+        /// (1050 - 250) / 100 = "8.00". A null or blank amount counts as 0, as in DataHandle.
         /// </summary>
         private string TotalMoney(string collection, string refund)
         {
-            int collectionCents = Convert.ToInt32(Double.Parse(collection));
-            int refundCents = Convert.ToInt32(Double.Parse(refund));
+            int collectionCents = string.IsNullOrWhiteSpace(collection) ? 0 : Convert.ToInt32(Double.Parse(collection));
+            int refundCents = string.IsNullOrWhiteSpace(refund) ? 0 : Convert.ToInt32(Double.Parse(refund));
             decimal decimalResult = (decimal)(collectionCents - Math.Abs(refundCents)) / 100;
             return decimalResult.ToString("0.00");
         }
@@ -152,10 +151,15 @@ namespace Cash.Views.Setting.Print
         /// This returns where to cut the padding string so that the count plus its padding fills
         /// space.Length characters. With an 8-space gap, a count "12" returns 2, which leaves 6
         /// spaces. A count longer than the gap returns space.Length - 2, which always keeps two
-        /// spaces before the amount.
+        /// spaces before the amount. A null count prints nothing, so it returns 0, as an empty
+        /// count does.
         /// </summary>
         private int ComputerSpace(string space, string preStr)
         {
+            if (preStr == null)
+            {
+                return 0;
+            }
             if (preStr.Length > space.Length)
             {
                 return space.Length - 2;
@@ -517,15 +521,15 @@ namespace Cash.Views.Setting.Print
             if (wxpre.Visibility == Visibility.Visible)
             {
                 wxpre.total_count.Text = preData.Wx_Count;
-                // The pre-authorisation amounts parse without a blank check. A visible block
-                // therefore needs every one of its four money strings to be numeric.
-                wxpre.total_fee.Text = (Double.Parse(preData.Wx_Money) / 100).ToString("0.00");
+                // A null or blank pre-authorisation amount counts as 0, as in the channel rows
+                // above, since a visible block may lack any of its four sources.
+                wxpre.total_fee.Text = ((string.IsNullOrWhiteSpace(preData.Wx_Money) ? 0 : Double.Parse(preData.Wx_Money)) / 100).ToString("0.00");
                 wxpre.finish_count.Text = preFinishData.Wx_Count;
-                wxpre.finish_fee.Text = (Double.Parse(preFinishData.Wx_Money) / 100).ToString("0.00");
+                wxpre.finish_fee.Text = ((string.IsNullOrWhiteSpace(preFinishData.Wx_Money) ? 0 : Double.Parse(preFinishData.Wx_Money)) / 100).ToString("0.00");
                 wxpre.cancel_count.Text = preCancelData.Wx_Count;
-                wxpre.cancel_fee.Text = (Double.Parse(preCancelData.Wx_Money) / 100).ToString("0.00");
+                wxpre.cancel_fee.Text = ((string.IsNullOrWhiteSpace(preCancelData.Wx_Money) ? 0 : Double.Parse(preCancelData.Wx_Money)) / 100).ToString("0.00");
                 wxpre.finishcancel_count.Text = preFinishCancelData.Wx_Count;
-                wxpre.finishcancel_fee.Text = (Double.Parse(preFinishCancelData.Wx_Money) / 100).ToString("0.00");
+                wxpre.finishcancel_fee.Text = ((string.IsNullOrWhiteSpace(preFinishCancelData.Wx_Money) ? 0 : Double.Parse(preFinishCancelData.Wx_Money)) / 100).ToString("0.00");
                 stringbuilder.Append("微信预授权：\n");
                 stringbuilder.Append("完成"); stringbuilder.Append(space); stringbuilder.Append(preData.Wx_Count);
                 stringbuilder.Append(space.Substring(ComputerSpace(space, preData.Wx_Count))); stringbuilder.Append(wxpre.total_fee.Text); stringbuilder.Append("\n");
@@ -545,13 +549,13 @@ namespace Cash.Views.Setting.Print
             if (zfbpre.Visibility == Visibility.Visible)
             {
                 zfbpre.total_count.Text = preData.Zfb_Count;
-                zfbpre.total_fee.Text = (Double.Parse(preData.Zfb_Money) / 100).ToString("0.00");
+                zfbpre.total_fee.Text = ((string.IsNullOrWhiteSpace(preData.Zfb_Money) ? 0 : Double.Parse(preData.Zfb_Money)) / 100).ToString("0.00");
                 zfbpre.finish_count.Text = preFinishData.Zfb_Count;
-                zfbpre.finish_fee.Text = (Double.Parse(preFinishData.Zfb_Money) / 100).ToString("0.00");
+                zfbpre.finish_fee.Text = ((string.IsNullOrWhiteSpace(preFinishData.Zfb_Money) ? 0 : Double.Parse(preFinishData.Zfb_Money)) / 100).ToString("0.00");
                 zfbpre.cancel_count.Text = preCancelData.Zfb_Count;
-                zfbpre.cancel_fee.Text = (Double.Parse(preCancelData.Zfb_Money) / 100).ToString("0.00");
+                zfbpre.cancel_fee.Text = ((string.IsNullOrWhiteSpace(preCancelData.Zfb_Money) ? 0 : Double.Parse(preCancelData.Zfb_Money)) / 100).ToString("0.00");
                 zfbpre.finishcancel_count.Text = preFinishCancelData.Zfb_Count;
-                zfbpre.finishcancel_fee.Text = (Double.Parse(preFinishCancelData.Zfb_Money) / 100).ToString("0.00");
+                zfbpre.finishcancel_fee.Text = ((string.IsNullOrWhiteSpace(preFinishCancelData.Zfb_Money) ? 0 : Double.Parse(preFinishCancelData.Zfb_Money)) / 100).ToString("0.00");
                 stringbuilder.Append("支付宝预授权：\n");
                 stringbuilder.Append("完成"); stringbuilder.Append(space); stringbuilder.Append(preData.Zfb_Count);
                 stringbuilder.Append(space.Substring(ComputerSpace(space, preData.Zfb_Count))); stringbuilder.Append(zfbpre.total_fee.Text); stringbuilder.Append("\n");
@@ -567,13 +571,13 @@ namespace Cash.Views.Setting.Print
             if (otherpre.Visibility == Visibility.Visible)
             {
                 otherpre.total_count.Text = preData.Other_Count;
-                otherpre.total_fee.Text = (Double.Parse(preData.Other_Money) / 100).ToString("0.00");
+                otherpre.total_fee.Text = ((string.IsNullOrWhiteSpace(preData.Other_Money) ? 0 : Double.Parse(preData.Other_Money)) / 100).ToString("0.00");
                 otherpre.finish_count.Text = preFinishData.Other_Count;
-                otherpre.finish_fee.Text = (Double.Parse(preFinishData.Other_Money) / 100).ToString("0.00");
+                otherpre.finish_fee.Text = ((string.IsNullOrWhiteSpace(preFinishData.Other_Money) ? 0 : Double.Parse(preFinishData.Other_Money)) / 100).ToString("0.00");
                 otherpre.cancel_count.Text = preCancelData.Other_Count;
-                otherpre.cancel_fee.Text = (Double.Parse(preCancelData.Other_Money) / 100).ToString("0.00");
+                otherpre.cancel_fee.Text = ((string.IsNullOrWhiteSpace(preCancelData.Other_Money) ? 0 : Double.Parse(preCancelData.Other_Money)) / 100).ToString("0.00");
                 otherpre.finishcancel_count.Text = preFinishCancelData.Other_Count;
-                otherpre.finishcancel_fee.Text = (Double.Parse(preFinishCancelData.Other_Money) / 100).ToString("0.00");
+                otherpre.finishcancel_fee.Text = ((string.IsNullOrWhiteSpace(preFinishCancelData.Other_Money) ? 0 : Double.Parse(preFinishCancelData.Other_Money)) / 100).ToString("0.00");
                 stringbuilder.Append("其他预授权：\n");
                 stringbuilder.Append("完成"); stringbuilder.Append(space); stringbuilder.Append(preData.Other_Count);
                 stringbuilder.Append(space.Substring(ComputerSpace(space, preData.Other_Count))); stringbuilder.Append(otherpre.total_fee.Text); stringbuilder.Append("\n");
@@ -591,13 +595,13 @@ namespace Cash.Views.Setting.Print
             if (sumpre.Visibility == Visibility.Visible)
             {
                 sumpre.total_count.Text = preData.Total_Count;
-                sumpre.total_fee.Text = (Double.Parse(preData.Total_Money) / 100).ToString("0.00");
+                sumpre.total_fee.Text = ((string.IsNullOrWhiteSpace(preData.Total_Money) ? 0 : Double.Parse(preData.Total_Money)) / 100).ToString("0.00");
                 sumpre.finish_count.Text = preFinishData.Total_Count;
-                sumpre.finish_fee.Text = (Double.Parse(preFinishData.Total_Money) / 100).ToString("0.00");
+                sumpre.finish_fee.Text = ((string.IsNullOrWhiteSpace(preFinishData.Total_Money) ? 0 : Double.Parse(preFinishData.Total_Money)) / 100).ToString("0.00");
                 sumpre.cancel_count.Text = preCancelData.Total_Count;
-                sumpre.cancel_fee.Text = (Double.Parse(preCancelData.Total_Money) / 100).ToString("0.00");
+                sumpre.cancel_fee.Text = ((string.IsNullOrWhiteSpace(preCancelData.Total_Money) ? 0 : Double.Parse(preCancelData.Total_Money)) / 100).ToString("0.00");
                 sumpre.finishcancel_count.Text = preFinishCancelData.Total_Count;
-                sumpre.finishcancel_fee.Text = (Double.Parse(preFinishCancelData.Total_Money) / 100).ToString("0.00");
+                sumpre.finishcancel_fee.Text = ((string.IsNullOrWhiteSpace(preFinishCancelData.Total_Money) ? 0 : Double.Parse(preFinishCancelData.Total_Money)) / 100).ToString("0.00");
                 stringbuilder.Append("预授权汇总：\n");
                 stringbuilder.Append("完成"); stringbuilder.Append(space); stringbuilder.Append(preData.Total_Count);
                 stringbuilder.Append(space.Substring(ComputerSpace(space, preData.Total_Count))); stringbuilder.Append(sumpre.total_fee.Text); stringbuilder.Append("\n");
