@@ -1185,10 +1185,14 @@ namespace Cash.ViewModel.ChangeShifts
                    }
                    if (hand.isClear)
                    {
-                       // The report result is ignored, so SetSignIn and the cancel dialog still
-                       // run when the upload fails; only a successful report moves
+                       // A failed report shows its failure and stays on this shift: SetSignIn and
+                       // the cancel dialog run only after a successful report, which also moves
                        // handover_time_flag forward.
-                       ReportStatistics();
+                       if (!ReportStatistics())
+                       {
+                           MessageControlManager.Show("交易汇总上送失败", GlobalData.MinorToken);
+                           return;
+                       }
                        // Records this moment as the new sign-in time in the local store, which
                        // begins the next shift.
                        new LoginBLL().SetSignIn(GlobalData.loginInfo?.user_id, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
