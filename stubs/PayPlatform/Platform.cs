@@ -573,7 +573,7 @@ namespace PayPlatform
                 { ["app_name"] = "Cashier", ["must_update"] = "1", ["update_version"] = client_version, ["update_note"] = "", ["url"] = update_url ?? "" });
         }
 
-        /// <summary>会员交易：trade_type 0 余额收款、1 充值；按时间、会员（昵称/手机号）、单号、状态、支付方式、收银员筛选，页码从 1 起</summary>
+        /// <summary>会员交易：trade_type 0 余额收款、1 充值；按时间、会员（昵称/手机号）、单号、状态、支付方式、终端、收银员筛选，页码从 1 起</summary>
         private Dictionary<string, object> MemberTradeList(Dictionary<string, string> req)
         {
             string Want(string key) => string.IsNullOrEmpty(Get(req, key)) ? null : Get(req, key);
@@ -582,6 +582,7 @@ namespace PayPlatform
                     && ((m.nick_name ?? "").Contains(Want("member_filter")) || (m.phone ?? "").Contains(Want("member_filter")))))
                 .Where(t => t.out_trade_no.Contains(Want("member_trade_no") ?? "") && (Want("pay_status_code") == null || MemberStatus(t) == Want("pay_status_code")))
                 .Where(t => Want("pay_type") == null || Want("pay_type") == t.pay_type || Want("pay_type") == PayCode(t.pay_type))
+                .Where(t => Want("terminal_id") == null || t.terminal_id == Want("terminal_id"))
                 .Where(t => Want("query_type") != "1" || t.user_id == Get(req, "user_id"))
                 .OrderByDescending(t => t.time).ToList();
             int size = int.TryParse(Get(req, "page_size"), out int z) && z > 0 ? z : 10;

@@ -30,6 +30,10 @@ namespace Cash.Model.Member
         /// </summary>
         public string store_id { get; set; }
         /// <summary>
+        /// 终端ID
+        /// </summary>
+        public string terminal_id { get; set; }
+        /// <summary>
         /// 交易状态 0--查全部
         /// </summary>
         public string pay_status_code { get; set; }

@@ -978,6 +978,7 @@ namespace Cash.ViewModel.Member
             tradeInfo.member_filter = Keyword;
             tradeInfo.member_trade_no = Member_trade_no;
             tradeInfo.store_id = CurrentStore?.store_id;
+            tradeInfo.terminal_id = CurrentTerminal?.terminal_id;
             tradeInfo.pay_status_code = CurrentPayStatusItem?.value;
             // Administrators and store managers send query_type "1". Other roles send no
             // query_type.

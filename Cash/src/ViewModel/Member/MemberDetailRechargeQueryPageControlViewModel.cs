@@ -1126,6 +1126,7 @@ namespace Cash.ViewModel.Member
             tradeInfo.member_filter = this.Keyword; //会员姓名或者手机号
             tradeInfo.member_trade_no = this.Member_trade_no; //会员交易单号
             tradeInfo.store_id = this.CurrentStore?.store_id;
+            tradeInfo.terminal_id = this.CurrentTerminal?.terminal_id;
             tradeInfo.pay_status_code = this.CurrentPayStatusItem?.value;
             tradeInfo.pay_type = this.CurrentPayStyleItem?.value;
 
