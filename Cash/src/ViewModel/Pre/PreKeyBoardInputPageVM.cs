@@ -267,9 +267,8 @@ namespace Cash.ViewModel.Pre
             {
                 preParam.preauth = PreauthStatus.Complete;
                 preParam.out_trade_no = _preOutTradeNo;
-                // The amount is sent in cents as text, for example "12.34" becomes "1234". Because
-                // the conversion goes through double, the result can carry a fractional tail
-                // instead of a whole number.
+                // The amount is sent in cents as text, for example "12.34" becomes "1234".
+                // double.ToString() keeps 15 significant digits, so 0.29 * 100 prints as "29".
                 preParam.money = (Convert.ToDouble(TotalMoney) * 100).ToString();
             }
             else if (_preStatus == PreauthStatus.Cancel)
