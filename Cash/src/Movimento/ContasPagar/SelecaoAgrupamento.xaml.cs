@@ -170,6 +170,11 @@ namespace Cash.Movimento.ContasPagar {
 
       Contexto.cash_conta_pagar.AddObject(contaPagarAgrupada);
       Contexto.SaveChanges();
+      // The grouped payable's key exists only after the save. Each original payable then takes it
+      // as its grouping code, written by the second save.
+      foreach (var contaPagar in ContasPagar)
+        Contexto.cash_conta_pagar.First(p => p.codi_conta_pagar == contaPagar.codi_conta_pagar).codi_agrupamento = contaPagarAgrupada.codi_conta_pagar;
+      Contexto.SaveChanges();
       // Listeners are notified before the window closes.
       SelecaoSucesso(null, null);
       Close();

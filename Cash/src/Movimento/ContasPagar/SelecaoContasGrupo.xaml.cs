@@ -220,6 +220,13 @@ namespace Cash.Movimento.ContasPagar
 
                 Contexto.SaveChanges();
 
+                // The merged bill's key exists only after the save. Each original bill then takes
+                // it as its grouping code, written by the second save.
+                foreach (var itemConta in ContasPagar)
+                    Contexto.cash_conta_pagar.First(p => p.codi_conta_pagar == itemConta.codi_conta_pagar).codi_agrupamento = conta.codi_conta_pagar;
+
+                Contexto.SaveChanges();
+
                 SelecaoSucesso.Invoke(null, null);
 
                 Close();
