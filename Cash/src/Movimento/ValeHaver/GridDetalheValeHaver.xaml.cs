@@ -637,12 +637,15 @@ namespace Cash.Movimento.ValeHaver
             };
             Contexto.cash_caixa_diario.AddObject(crecebido);
             cvaleHaver.hist_baixa = "BAIXA COM SAÍDA DO CAIXA DIÁRIO Nº " + codMovimentoCaixa;
-            cvaleHaver.codi_caixa_diario_baixa = crecebido.codi_caixa_diario;
             // The voucher key is passed as the document reference for the settlement-side
             // current-account entry. A result of -1 stops before anything is saved.
             var retGravar = GerenciadorContaCorrente.GeraContaCorrente(cvaleHaver, Contexto, "baixa", cvaleHaver.codi_vale_haver.ToString());
             if (retGravar == -1) return; //nao permite gravar se der erro aqui
 
+            Contexto.SaveChanges();
+            // The cash entry's key exists only after the save, so the voucher takes it here and the
+            // second save writes the link.
+            cvaleHaver.codi_caixa_diario_baixa = crecebido.codi_caixa_diario;
             Contexto.SaveChanges();
             MensagemAlerta.Exibe("blz " + Login.UsuarioRegistrado.nome_usuario + ", o Vale Haver foi BAIXADO com sucesso.", CorFundo.VERDE);
             usuarioBaixaTextBox.Width = 525;
