@@ -289,10 +289,12 @@ namespace Cash.Movimento.ContasReceber
                         valorRecebidoDolar = valorRecebidoDolar + recebSacaria.valo_recebido_dolar;
                     }
 
-                    // PesoKgRecebido is the weight the constructor proposed for this receipt. The
-                    // local pesoKgRecebido is the total already stored for the contract. The new
-                    // weight must fit in the contract weight that is left.
-                    if (PesoKgRecebido > (vendaGraoComercial.peso_kg_venda - pesoKgRecebido))
+                    // The weight box holds this receipt's weight, as proposed by the constructor or
+                    // the amount. The local pesoKgRecebido is the total already stored for the
+                    // contract. The new weight must fit in the contract weight that is left.
+                    decimal pesoKgRecebimento;
+                    decimal.TryParse(pesoKgRecebidoTextBox.Text, out pesoKgRecebimento);
+                    if (pesoKgRecebimento > (vendaGraoComercial.peso_kg_venda - pesoKgRecebido))
                     {
                         MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", o Saldo a RECEBER do Contrato é " + string.Format("{0:n0}", vendaGraoComercial.peso_kg_venda - pesoKgRecebido) + " Kg.", CorFundo.VERMELHO);
                         pesoKgRecebidoTextBox.Focus();
