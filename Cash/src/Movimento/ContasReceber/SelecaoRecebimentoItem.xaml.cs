@@ -46,11 +46,13 @@ namespace Cash.Movimento.ContasReceber
             {
                 vendaGraoComercialFarmsStackPanel.Visibility = Visibility.Visible;
 
-                // In edit mode the stored contract link fills the weight, bag and dollar fields.
+                // In edit mode the stored contract link fills the weight, bag and dollar fields,
+                // and PesoKgRecebido keeps its weight for a deletion.
                 var linkDeVenda = Contexto.farms_venda_grao_comercial_recebimento.FirstOrDefault(p => p.codi_conta_receber_recebimento == Recebimento.codi_conta_receber_recebimento);
 
                 if (linkDeVenda != null)
                 {
+                    PesoKgRecebido = linkDeVenda.peso_kg_recebido;
                     pesoKgRecebidoTextBox.Text  = string.Format("{0:n0}", linkDeVenda.peso_kg_recebido);
                     qtdeScRecebidoTextBox.Text  = string.Format("{0:n2}", linkDeVenda.qtde_sc_recebido);
                     valorRecebidoDolarTextBox.Text  = string.Format("{0:n2}", linkDeVenda.valo_recebido_dolar);
@@ -834,9 +836,11 @@ namespace Cash.Movimento.ContasReceber
 
             if (ContaReceberAtual.codi_venda_grao_comercial > 0)
             {
-                // The contract link stores the weight proposed in the constructor. Bags are
+                // PesoKgRecebido, until now the contract's weight received so far, takes this
+                // receipt's weight from the weight box, and the contract link stores it. Bags are
                 // derived as weight divided by bag weight, for example 6,000 kg / 60 = 100 bags.
                 // Dollars are derived as reais divided by the rate, or 0 when no rate was given.
+                decimal.TryParse(pesoKgRecebidoTextBox.Text, out PesoKgRecebido);
                 Contexto.farms_venda_grao_comercial_recebimento.AddObject(new farms_venda_grao_comercial_recebimento
                 {
                     codi_conta_receber_recebimento  = Recebimento.codi_conta_receber_recebimento,
@@ -1083,8 +1087,8 @@ namespace Cash.Movimento.ContasReceber
                     foreach (var recebSacaria in recebimentos)
                         recebKg = recebKg + recebSacaria.peso_kg_recebido;
 
-                    // The total is the weight of the stored links minus PesoKgRecebido. It then
-                    // sets the status to L, P or A.
+                    // The query still returns this receipt's links, marked deleted, so their weight,
+                    // PesoKgRecebido, is taken off the total. It then sets the status to L, P or A.
                     recebKg = recebKg - PesoKgRecebido;
 
                     vendaGraoComercial.situ_recebimento = recebKg >= vendaGraoComercial.peso_kg_venda ? "L" : recebKg > 0 ? "P" : "A";
