@@ -224,8 +224,9 @@ namespace Cash.Movimento.ContasReceber
 				Contexto.SaveChanges();
 				SelecaoSucesso(null, null);
 			}
-			catch
+			catch (Exception ex)
 			{
+				Titanium.Controles.MensagemAlerta.Exibe(ex.Message, Titanium.Controles.CorFundo.VERMELHO);
 			}
 		}
 
