@@ -261,7 +261,9 @@ namespace Cash.Movimento.ContasReceber
 
             // ContaReceberFake exists only after RATEIO has been run. The generate button stays
             // disabled until then, in the constructor and after clearing, so the cost split is
-            // always present here.
+            // always present here. The total is read again first, as the installments will be, so
+            // a total changed after RATEIO fails this check until RATEIO is run again.
+            decimal.TryParse(valorTotalTextBox.Text, out ValorTotal);
             if (ValorTotal != ContaReceberFake.cash_conta_receber_rateio.Sum(p=>p.valo_rateio))
             {
                 MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", a SOMA do RATEIO está DIFERENTE do VALOR TOTAL.", CorFundo.AMARELO);
@@ -453,8 +455,9 @@ namespace Cash.Movimento.ContasReceber
 
         private void RateioButton_OnClick(object sender, RoutedEventArgs e)
         {
-            // ValorTotal is set here. Generating and saving both compare against this value, so
-            // changing the total afterwards without running RATEIO again makes those checks fail.
+            // ValorTotal is set here and the split is built for it. Generating reads the total
+            // again and compares it with this split, so changing the total afterwards without
+            // running RATEIO again makes that check fail.
             ValorTotal = 0;
             decimal.TryParse(valorTotalTextBox.Text, out ValorTotal);
             if (ValorTotal <= 0)
