@@ -1153,7 +1153,7 @@ namespace Cash
             // columns default to 0 or false.
             CashFormaPagamento.Campos.Add(new Titanium.Campo("codi_banco_caixa_baixa_automatica", "smallint not null default 0", false));
             CashFormaPagamento.Campos.Add(new Titanium.Campo("stat_baixa_automatica", "bool not null default false", false));
-            CashFormaPagamento.Campos.Add(new Titanium.Campo("perc_taxa_adm", "decimal not null default 0", false));
+            CashFormaPagamento.Campos.Add(new Titanium.Campo("perc_taxa_adm", "decimal(18,4) not null default 0", false));
             CashFormaPagamento.Campos.Add(new Titanium.Campo("codi_conta_operacional_taxa_adm", "smallint", false));
             // These two flags are nullable, so an omitted value is NULL rather than false.
             CashFormaPagamento.Campos.Add(new Titanium.Campo("stat_forma_pagamento_padrao_venda", "bool", false));

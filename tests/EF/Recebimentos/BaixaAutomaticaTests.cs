@@ -184,5 +184,18 @@ namespace Enterprise.Tests.EF.Recebimentos
                 Assert.Equal(new[] { ("C", 1000m), ("D", 20m) }, c.cash_conta_corrente.OrderBy(p => p.tipo_movimento).ToList().Select(p => (p.tipo_movimento, p.valo_movimento.Value)).ToArray());
             }
         }
+
+        // FormaPagamento: the administration fee as typed, 2.5 %
+        [Fact]
+        public void Taxa_de_administracao_da_forma_guarda_as_casas_decimais()
+        {
+            using (var c = Contexto())
+            {
+                c.cash_forma_pagamento.AddObject(new cash_forma_pagamento { desc_forma_pagamento = "CARTAO", perc_taxa_adm = 2.5m });
+                c.SaveChanges();
+            }
+            using (var c = Contexto())
+                Assert.Equal(2.5m, c.cash_forma_pagamento.Single().perc_taxa_adm);
+        }
     }
 }
