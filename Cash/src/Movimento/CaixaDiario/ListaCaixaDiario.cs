@@ -581,9 +581,9 @@ namespace Cash.Movimento.CaixaDiario
 
             if (caixaDiario.saldo_inicial == null)
             {
-                // Only day code 1 may be closed without an opening balance; for any other code, a
-                // missing opening balance means the previous day is still open.
-                if (codigoCaixaDiarioControleAtual > 1)
+                // Only a register's first day (number 1) may be closed without an opening balance;
+                // for any other day, a missing opening balance means the previous day is still open.
+                if (caixaDiario.nume_caixa_diario_controle > 1)
                 {
                     MensagemAlerta.Exibe(Login.UsuarioRegistrado.nome_usuario + ", O Movimento do Caixa ANTERIOR ainda está ABERTO.\nNão posso fechar esse Movimento antes de fechar o Movimento Anterior.", CorFundo.VERMELHO);
                     return;
@@ -629,9 +629,9 @@ namespace Cash.Movimento.CaixaDiario
                         #region Definiçao do saldo inicial
 
                         var saldoCalculado = 0m;
-                        // For code 1 the opening balance is taken as 0; for others .Value relies
-                        // on the check above having ensured it is set.
-                        if (codigoCaixaDiarioControleAtual > 1)
+                        // For a register's first day the opening balance is taken as 0; for others
+                        // .Value relies on the check above having ensured it is set.
+                        if (caixaDiario.nume_caixa_diario_controle > 1)
                             saldoCalculado = Contexto.cash_caixa_diario_controle.FirstOrDefault(p => p.codi_caixa_diario_controle == codigoCaixaDiarioControleAtual).saldo_inicial.Value;
 
                         // Unlike the footer, this sum includes reversed and reversing entries;
