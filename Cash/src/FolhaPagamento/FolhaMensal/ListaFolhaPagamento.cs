@@ -133,9 +133,10 @@ namespace Cash.FolhaPagamento.FolhaMensal
 
 			// Each action works on the whole month of the start of the filter period and reads the
 			// calendar month before it, e.g. a start of 15/03 gives 01/03–31/03 and 01/02–29/02 in
-			// a leap year.
-			var primeiroDiaPeriodoAtual = new DateTime(SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Year, SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Month, 1);
-			var ultimoDiaPeriodoAtual = new DateTime(SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Year, SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Month, DateTime.DaysInMonth(SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Year, SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Month));
+			// a leap year. An open period (year 1) works on the current month.
+			var periodoInicialAtual = SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Year == 1 ? DateTime.Today : SelecaoFiltroFolhaPagamento.PeriodoInicialAtual;
+			var primeiroDiaPeriodoAtual = new DateTime(periodoInicialAtual.Year, periodoInicialAtual.Month, 1);
+			var ultimoDiaPeriodoAtual = new DateTime(periodoInicialAtual.Year, periodoInicialAtual.Month, DateTime.DaysInMonth(periodoInicialAtual.Year, periodoInicialAtual.Month));
 
 			var diaFinalAnterior = primeiroDiaPeriodoAtual.AddDays(-1);
 			var diaInicialAnterior = new DateTime(diaFinalAnterior.Year, diaFinalAnterior.Month, 1);
@@ -288,8 +289,9 @@ namespace Cash.FolhaPagamento.FolhaMensal
 
 		private void saldoCredorMesAnteriorButtonOnClick(object sender, RoutedEventArgs routedEventArgs)
 		{
-			var primeiroDiaPeriodoAtual = new DateTime(SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Year, SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Month, 1);
-			var ultimoDiaPeriodoAtual = new DateTime(SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Year, SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Month, DateTime.DaysInMonth(SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Year, SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Month));
+			var periodoInicialAtual = SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Year == 1 ? DateTime.Today : SelecaoFiltroFolhaPagamento.PeriodoInicialAtual;
+			var primeiroDiaPeriodoAtual = new DateTime(periodoInicialAtual.Year, periodoInicialAtual.Month, 1);
+			var ultimoDiaPeriodoAtual = new DateTime(periodoInicialAtual.Year, periodoInicialAtual.Month, DateTime.DaysInMonth(periodoInicialAtual.Year, periodoInicialAtual.Month));
 
 			var diaFinalAnterior = primeiroDiaPeriodoAtual.AddDays(-1);
 			var diaInicialAnterior = new DateTime(diaFinalAnterior.Year, diaFinalAnterior.Month, 1);
@@ -353,8 +355,9 @@ namespace Cash.FolhaPagamento.FolhaMensal
 
 		private void saldoDevedorMesAnteriorButtonOnClick(object sender, RoutedEventArgs routedEventArgs)
 		{
-			var primeiroDiaPeriodoAtual = new DateTime(SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Year, SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Month, 1);
-			var ultimoDiaPeriodoAtual = new DateTime(SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Year, SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Month, DateTime.DaysInMonth(SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Year, SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Month));
+			var periodoInicialAtual = SelecaoFiltroFolhaPagamento.PeriodoInicialAtual.Year == 1 ? DateTime.Today : SelecaoFiltroFolhaPagamento.PeriodoInicialAtual;
+			var primeiroDiaPeriodoAtual = new DateTime(periodoInicialAtual.Year, periodoInicialAtual.Month, 1);
+			var ultimoDiaPeriodoAtual = new DateTime(periodoInicialAtual.Year, periodoInicialAtual.Month, DateTime.DaysInMonth(periodoInicialAtual.Year, periodoInicialAtual.Month));
 
 			var diaFinalAnterior = primeiroDiaPeriodoAtual.AddDays(-1);
 			var diaInicialAnterior = new DateTime(diaFinalAnterior.Year, diaFinalAnterior.Month, 1);
