@@ -135,13 +135,12 @@ namespace Cash.Movimento.RelatoriosGerenciais
 
                     cash_conta_corrente_rateio r = new cash_conta_corrente_rateio();
                     r.cash_conta_operacional = rat.cash_conta_operacional;
-                    // The value is copied before the cap below, so this line adds the uncapped
-                    // amount. The checking-account loop copies after the cap.
-                    r.valo_rateio = rat.valo_rateio;
+                    // Capped as in the checking-account loop; the capped value is copied into r.
                     if (rat.valo_rateio > rat.cash_caixa_diario.valo_movimento)
                     {
                         rat.valo_rateio = rat.cash_caixa_diario.valo_movimento;
                     }
+                    r.valo_rateio = rat.valo_rateio;
                     rateio.Add(r);
                     if (rat.cash_conta_operacional == null)
                     {
@@ -185,12 +184,12 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         }
                         cash_conta_corrente_rateio r = new cash_conta_corrente_rateio();
                         r.cash_conta_operacional = conta;
-                        // As in the cash-book loop, the uncapped value is the one counted.
-                        r.valo_rateio = itemRateio.valo_rateio;
+                        // As in the cash-book loop, the capped value is the one counted.
                         if (itemRateio.valo_rateio > lctoCaixa.valo_movimento)
                         {
                             itemRateio.valo_rateio = lctoCaixa.valo_movimento.GetValueOrDefault();
                         }
+                        r.valo_rateio = itemRateio.valo_rateio;
                         rateio.Add(r);
                     }
                 }
