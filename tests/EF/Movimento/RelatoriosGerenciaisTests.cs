@@ -45,6 +45,18 @@ namespace Enterprise.Tests.EF.Movimento
 
         static string Valor(decimal valor) => string.Format("{0:###,###,##0.00}", valor);
 
+        int ContaCorrente(string origem, decimal valor)
+        {
+            using (var c = Contexto())
+            {
+                var lancamento = new cash_conta_corrente { codi_banco_caixa = banco, data_movimento = Dia(5), tipo_movimento = "C", tipo_conta_origem = origem, valo_movimento = valor, nome_origem_favorecido = "SOBRA" };
+                lancamento.cash_conta_corrente_rateio.Add(new cash_conta_corrente_rateio { codi_centro_custo = centro, codi_conta_operacional = folha, valo_rateio = valor });
+                c.cash_conta_corrente.AddObject(lancamento);
+                c.SaveChanges();
+                return lancamento.codi_conta_corrente;
+            }
+        }
+
         [Fact]
         public void DFC_por_centro_conta_o_rateio_do_caixa_diario_limitado_ao_valor_do_lancamento()
         {
@@ -57,6 +69,29 @@ namespace Enterprise.Tests.EF.Movimento
             }
 
             Assert.Equal(" |ENTRADAS|" + Valor(100m) + "|@negrito@sublinhado@12|", Linhas("ColecaoDFCPorCentroDeCustoss", centro, false).First(p => p.StartsWith(" |ENTRADAS|")));
+        }
+
+        [Fact]
+        public void DRE_detalhada_nao_junta_credito_manual_a_venda_de_mesmo_codigo()
+        {
+            TabelasDaVenda("supra_venda", "supra_venda_parcela");
+            var recebimento = ContaCorrente("V", 100m);
+            var credito = ContaCorrente("M", 40m);
+            using (var c = Contexto())
+            {
+                var forma = new cash_forma_pagamento { desc_forma_pagamento = "DINHEIRO" };
+                c.cash_forma_pagamento.AddObject(forma);
+                c.SaveChanges();
+                // the sale's code is the manual credit's
+                c.supra_venda.AddObject(new supra_venda { codi_venda = credito, nume_venda_empresa = 77, codi_forma_pagamento = forma.codi_forma_pagamento, data_venda = Dia(5), situ_venda = "F", nome_consumidor = "JOAO", tipo_atend_balcao_delivery = "B" });
+                c.supra_venda_parcela.AddObject(new supra_venda_parcela { codi_venda_parcela = 1, codi_venda = credito, codi_conta_corrente = recebimento, valo_parcela = 100m });
+                c.SaveChanges();
+            }
+
+            var detalhe = Linhas("ColecaoDREPorCentroDeCustoss", centro, true).Where(p => p.EndsWith("|@8")).ToList();
+            Assert.Equal(2, detalhe.Count);
+            Assert.Contains(detalhe, p => p.Contains("Venda nº 77 ") && p.EndsWith("|" + Valor(100m) + "|@8"));
+            Assert.Contains(detalhe, p => p.Contains("Créd.Conta 2 Lcto. nº " + credito + " ") && p.EndsWith("|" + Valor(40m) + "|@8"));
         }
     }
 }

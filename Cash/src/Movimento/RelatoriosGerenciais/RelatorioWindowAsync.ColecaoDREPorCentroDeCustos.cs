@@ -144,7 +144,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         var operacional = entidade.cash_conta_operacional.FirstOrDefault(p => p.codi_conta_operacional == (int?)contaRateio.codi_conta_operacional);
                         if (operacional == null) continue;
                         conta.Add(new cash_conta_pagar_rateio { cash_conta_operacional = operacional, valo_rateio = itemRateio.valo_rateio });
-                        listaLanctosRateio.Add(new LanctosRateio() { codigoLancamento = itemCaixaDiario.codi_caixa_diario, valorRateio = itemRateio.valo_rateio, codigoContaOperacional = contaRateio.codi_conta_operacional });
+                        listaLanctosRateio.Add(new LanctosRateio() { codigoLancamento = itemCaixaDiario.codi_caixa_diario, valorRateio = itemRateio.valo_rateio, codigoContaOperacional = contaRateio.codi_conta_operacional, historicoLancamento = "Cx.Diário" });
                     }
                 }
                 // This covers non-manual cash books. Only entries with no linked sale are taken,
@@ -168,7 +168,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         var operacional = entidade.cash_conta_operacional.FirstOrDefault(p => p.codi_conta_operacional == (int?)contaRateio.codi_conta_operacional);
                         if (operacional == null) continue;
                         conta.Add(new cash_conta_pagar_rateio { cash_conta_operacional = operacional, valo_rateio = itemRateio.valo_rateio });
-                        listaLanctosRateio.Add(new LanctosRateio() { codigoLancamento = itemCaixaDiario.codi_caixa_diario, valorRateio = itemRateio.valo_rateio.GetValueOrDefault(), codigoContaOperacional = contaRateio.codi_conta_operacional });
+                        listaLanctosRateio.Add(new LanctosRateio() { codigoLancamento = itemCaixaDiario.codi_caixa_diario, valorRateio = itemRateio.valo_rateio.GetValueOrDefault(), codigoContaOperacional = contaRateio.codi_conta_operacional, historicoLancamento = "Cx.Diário" });
                     }
                 }
 
@@ -188,7 +188,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         if (operacional != null && (operacional.nume_nivel_quarto != 0 && operacional.tipo_natureza_conta == ("R")))
                         {
                             conta.Add(new cash_conta_pagar_rateio { cash_conta_operacional = operacional, valo_rateio = itemRateio.valo_rateio });
-                            listaLanctosRateio.Add(new LanctosRateio() { codigoLancamento = itemContaCorrente.codi_conta_corrente, valorRateio = itemRateio.valo_rateio.GetValueOrDefault(), codigoContaOperacional = contaRateio.codi_conta_operacional });
+                            listaLanctosRateio.Add(new LanctosRateio() { codigoLancamento = itemContaCorrente.codi_conta_corrente, valorRateio = itemRateio.valo_rateio.GetValueOrDefault(), codigoContaOperacional = contaRateio.codi_conta_operacional, historicoLancamento = "Créd.Conta" });
                         }
                         else
                         {
@@ -346,15 +346,17 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         {
                             var listaVendasContaRec = new List<LanctosRateio>();
                             // Details merge all splits of the same source entry into one line per
-                            // entry for this account.
-                            var listaTotaisVendasPorContaRec = listaLanctosRateio.Where(p => p.codigoContaOperacional == codigoConta).GroupBy(q => q.codigoLancamento).Select(y => new { CodigoLancamento = y.Key, ValorRateio = y.Sum(n => n.valorRateio) });
+                            // entry for this account. The kind of entry (historicoLancamento: empty
+                            // for a sale, "Cx.Diário" or "Créd.Conta") is part of the key, as the
+                            // codes of sales, cash-book and account entries overlap.
+                            var listaTotaisVendasPorContaRec = listaLanctosRateio.Where(p => p.codigoContaOperacional == codigoConta).GroupBy(q => new { q.historicoLancamento, q.codigoLancamento }).Select(y => new { Tipo = y.Key.historicoLancamento, CodigoLancamento = y.Key.codigoLancamento, ValorRateio = y.Sum(n => n.valorRateio) });
                             foreach (var itemVenda in listaTotaisVendasPorContaRec)
                             {
                                 var registroVendaRateio = new LanctosRateio();
-                                // A code not found among the sales is taken to be a manual credit
-                                // entry. Codes that match neither are dropped. Manual cash entries
-                                // and the tipo-23 entries stored above fall into this case.
-                                var venda = receitasVendas.FirstOrDefault(p => p.codi_venda == itemVenda.CodigoLancamento);
+                                // A sale is looked up among the sales, a manual credit among the
+                                // manual credit entries. Manual cash entries and the tipo-23 entries
+                                // stored above match neither and are dropped.
+                                var venda = itemVenda.Tipo == null ? receitasVendas.FirstOrDefault(p => p.codi_venda == itemVenda.CodigoLancamento) : null;
                                 if (venda != null)
                                 {
                                     string textoVendaRateio = venda.data_venda.Value.ToShortDateString() + "|" + "Venda nº " +
@@ -372,7 +374,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                                 }
                                 else
                                 {
-                                    var contaCorrenteCredito =
+                                    var contaCorrenteCredito = itemVenda.Tipo != "Créd.Conta" ? null :
                                     lancamentosContasCorrentesManuaisCreditados.FirstOrDefault(p => p.codi_conta_corrente == itemVenda.CodigoLancamento);
                                     if (contaCorrenteCredito == null) continue;
                                     string textoVendaRateio = contaCorrenteCredito.data_movimento.Value.ToShortDateString() + "|" + "Créd.Conta " +
