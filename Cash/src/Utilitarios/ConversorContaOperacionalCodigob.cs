@@ -12,9 +12,9 @@ namespace Cash.Utilitarios
         public object Convert(object value, Type targetType,
         object parameter, CultureInfo culture)
         {
-            // A value that does not parse leaves codigo at 0, and the lookup is skipped.
+            // A value that does not parse, or none, leaves codigo at 0, and the lookup is skipped.
             int codigo = 0;
-            int.TryParse(value.ToString(), out codigo);
+            int.TryParse(value?.ToString(), out codigo);
 
             string descricao = "";
 

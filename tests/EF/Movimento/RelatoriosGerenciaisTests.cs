@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using Cash;
 using Cash.Movimento.RelatoriosGerenciais;
+using Cash.Utilitarios;
 using Titanium;
 using Titanium.Utilitarios;
 using Xunit;
@@ -13,7 +14,8 @@ namespace Enterprise.Tests.EF.Movimento
 {
     /// <summary>
     /// The management reports' lines by cost centre (RelatorioWindowAsync's DFC and DRE builders, run on a window that is
-    /// never shown) over a chart of four levels, "1" to "1.1.1.1", whose leaf takes the allocations.
+    /// never shown) over a chart of four levels, "1" to "1.1.1.1", whose leaf takes the allocations; and the converter
+    /// that shows an operating account.
     /// </summary>
     public class RelatoriosGerenciaisTests : TitaniumTeste
     {
@@ -92,6 +94,13 @@ namespace Enterprise.Tests.EF.Movimento
             Assert.Equal(2, detalhe.Count);
             Assert.Contains(detalhe, p => p.Contains("Venda nº 77 ") && p.EndsWith("|" + Valor(100m) + "|@8"));
             Assert.Contains(detalhe, p => p.Contains("Créd.Conta 2 Lcto. nº " + credito + " ") && p.EndsWith("|" + Valor(40m) + "|@8"));
+        }
+
+        // A new or empty row binds no value
+        [Fact]
+        public void Conversor_da_conta_operacional_sem_valor_mostra_vazio()
+        {
+            Assert.Equal("", new ConversorContaOperacionalCodigob().Convert(null, typeof(string), null, null));
         }
     }
 }
