@@ -37,7 +37,6 @@ namespace Cash.ViewModel.Setting.Print
     public class PrintProvider
     {
         private static readonly object printlock = new object();
-        private TicketInfoModel ticket;
         private bool _isPrint;
         private UsbOperation usbOperation;
         private bool is_ticket80;
