@@ -290,7 +290,10 @@ namespace Titanium
                         (Owner as Principal).StatusAtual = "";
                     };
 
-                    backupFtpWorker.RunWorkerAsync();
+                    // Started on the window's thread, as a worker raises ProgressChanged and
+                    // RunWorkerCompleted through the context of the thread that starts it; started
+                    // from this pool thread they would run on pool threads and touch the window.
+                    Owner.Dispatcher.Invoke(() => backupFtpWorker.RunWorkerAsync());
                 }
             };
 
