@@ -49,7 +49,7 @@ namespace Titanium.Cadastro.SafraEspecieSemente
          var colunas = new List<DataGridColumn>
                           {
                              new ColunaTexto("Safra", new Binding("nome_safra"), 1, AlinhamentoColuna.ESQUERDA),
-                             new ColunaTexto("Espécie Cultivada", new Binding("farms_safra.nome_especie"), 1, AlinhamentoColuna.ESQUERDA),
+                             new ColunaTexto("Espécie Cultivada", new Binding("codi_especie") { Converter = new ConversorEspecieNome() }, 1, AlinhamentoColuna.ESQUERDA),
                              new ColunaTexto("Nome Reg. M.A.P.A. (p/ Etiquetas)", new Binding("nome_registro_mapa"), 1, AlinhamentoColuna.ESQUERDA),
                              new ColunaTexto("Produtor", new Binding("nome_fantasia"), 1, AlinhamentoColuna.ESQUERDA),
                           };
@@ -78,6 +78,30 @@ namespace Titanium.Cadastro.SafraEspecieSemente
 
       public void AbrePesquisaComposta()
       {
+      }
+   }
+
+   /// <summary>
+   /// Shows the name of a season's species from its code (the model has no navigation from the season
+   /// to its species); no code or no match shows empty.
+   /// </summary>
+   class ConversorEspecieNome : IValueConverter
+   {
+      public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+      {
+         if (value == null)
+            return "";
+         using (var contexto = new TitaniumEntidades(Login.ConexaoStringTitanium))
+         {
+            var codigoEspecie = (short)value;
+            var especie = contexto.farms_especie.FirstOrDefault(p => p.codi_especie == codigoEspecie);
+            return especie == null ? "" : especie.nome_especie;
+         }
+      }
+
+      public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+      {
+         return value;
       }
    }
 }
