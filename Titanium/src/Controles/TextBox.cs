@@ -569,9 +569,9 @@ namespace Titanium.Controles
 
         public void defineEditavel(bool isEditavel, Brush foreground)
         {
+            defineEditavel(isEditavel);
             Foreground = !IsReadOnly ? (CorDeFrente == null ? (Background != Brushes.White ? Brushes.Black : Brushes.Blue) : CorDeFrente) : foreground;
             Background = IsReadOnly ? Brushes.Transparent : Brushes.White;
-            defineEditavel(isEditavel);
         }
 
         /// <summary>

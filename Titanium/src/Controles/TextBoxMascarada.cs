@@ -294,14 +294,14 @@ namespace Titanium.Controles
         }
 
         /// <summary>
-        /// The colours are chosen from the current IsReadOnly value before the overload below
-        /// changes it, and that overload then overwrites them.
+        /// The overload above sets IsReadOnly first; the colours are then chosen from it, so a
+        /// read-only box takes the given foreground on a transparent background.
         /// </summary>
         public void defineEditavel(bool isEditavel, Brush foreground)
         {
+            defineEditavel(isEditavel);
             Foreground = !IsReadOnly ? (CorDeFrente ?? (Background != Brushes.White ? Brushes.Black : Brushes.Blue)) : foreground;
             Background = IsReadOnly ? Brushes.Transparent : Brushes.White;
-            defineEditavel(isEditavel);
         }
 
         private void tabularComTeclaEnter(object sender, KeyEventArgs e)
