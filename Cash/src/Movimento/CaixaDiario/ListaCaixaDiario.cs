@@ -319,9 +319,9 @@ namespace Cash.Movimento.CaixaDiario
                 var totalSaidasPagtos = 0m;
                 var outrasSaidas = 0m;
 
-                // Totals come from the rows the grid currently holds, so a text search that hides
-                // rows also changes the footer totals and the saved closing balance.
-                var itensAtualLista = ListaBaseTela.GridPesquisa.Items.Cast<cash_caixa_diario>();
+                // Totals come from all of the day's rows under the grid's view, so a text search that
+                // hides rows changes neither the footer totals nor the saved closing balance.
+                var itensAtualLista = ListaBaseTela.View.SourceCollection.Cast<cash_caixa_diario>();
                 foreach (var lancamento in itensAtualLista)
                 {
                     //exclusao de itens que nao afetam saldo ou estornados
