@@ -189,5 +189,23 @@ namespace Enterprise.Tests.EF.Movimento
             }
             finally { Login.NomeSistema = sistema; }
         }
+
+        // The same summary counts the account receipts of the till's sessions in the period, not another till's
+        [Fact]
+        public void Resumo_por_caixa_e_periodo_soma_os_recebimentos_de_contas_do_caixa_no_periodo()
+        {
+            var conta = Conta("CX", "CAIXA", true);
+            var controle = Controle(Conta("CX2", "OUTRO CAIXA", true), 1, Dia(10), null, null);
+            cash_banco_caixa caixa;
+            using (var contexto = Contexto())
+            {
+                contexto.cash_conta_receber_recebimento.AddObject(new cash_conta_receber_recebimento { codi_caixa_diario_controle = Controle(conta, 1, Dia(10), null, null), data_recebimento = Dia(10), nume_modalidade = 1, valo_recebimento = 30m });
+                contexto.cash_conta_receber_recebimento.AddObject(new cash_conta_receber_recebimento { codi_caixa_diario_controle = controle, data_recebimento = Dia(10), nume_modalidade = 1, valo_recebimento = 500m });
+                contexto.SaveChanges();
+                caixa = contexto.cash_banco_caixa.Single(p => p.codi_banco_caixa == conta);
+            }
+
+            Assert.Equal(30m, Cash.Movimento.CaixaDiario.Relatorios.GeradorResumoCaixaDiario.ResumoCaixa(0, caixa, Dia(1), Dia(31)).RecebtoContaDinheiro);
+        }
     }
 }

@@ -965,9 +965,12 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                     resumoCaixaDiario.CalculaSaldoFinal();
                     resumoCaixaDiario.CalculaTotalVendasMovimentos();
 
-                    // Account receipts are selected only by the session code. With a code of 0
-                    // this filter does not use the bank or date range.
-                    List<cash_conta_receber_recebimento> listaRecebimentos = bancoDados.cash_conta_receber_recebimento.Where(p => p.codi_caixa_diario_controle == codigoControleSelecionado).AsNoTracking().ToList();
+                    // Account receipts are selected like the entries: by the session code, or with
+                    // a code of 0 by the bank of their session and the receipt date.
+                    List<cash_conta_receber_recebimento> listaRecebimentos;
+                    if (codigoControleSelecionado != 0)
+                        listaRecebimentos = bancoDados.cash_conta_receber_recebimento.Where(p => p.codi_caixa_diario_controle == codigoControleSelecionado).AsNoTracking().ToList();
+                    else listaRecebimentos = bancoDados.cash_conta_receber_recebimento.Where(p => bancoDados.cash_caixa_diario_controle.Any(q => q.codi_caixa_diario_controle == p.codi_caixa_diario_controle && q.codi_banco_caixa == bancoCaixaSelecionado.codi_banco_caixa) && p.data_recebimento >= dataInicial && p.data_recebimento <= datafinal).AsNoTracking().ToList();
 
                     resumoCaixaDiario.RecebtoContaDinheiro = listaRecebimentos.Where(p => p.nume_modalidade == 1).Sum(p => p.valo_recebimento).Value;
                     resumoCaixaDiario.RecebtoContaAprazoCredLoja = listaRecebimentos.Where(p => p.nume_modalidade == 6).Sum(p => p.valo_recebimento).Value;
