@@ -39,10 +39,10 @@ namespace Enterprise.Tests.EF.Movimento
             }
         }
 
-        // CarregaDadosRelatorio: one cost centre, no season or account filter, March 2024
-        static List<string> Linhas(string construtor, short centro, bool detalhadas) =>
+        // CarregaDadosRelatorio: one cost centre, no account filter and by default no season, March 2024
+        static List<string> Linhas(string construtor, short centro, bool detalhadas, short safra = 0) =>
             ((IEnumerable<LinhaRelatorio>)typeof(RelatorioWindowAsync).GetMethod(construtor, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(FormatterServices.GetUninitializedObject(typeof(RelatorioWindowAsync)), new object[] { (short)0, centro, (short)0, Dia(1), Dia(31), detalhadas, detalhadas }))
+                .Invoke(FormatterServices.GetUninitializedObject(typeof(RelatorioWindowAsync)), new object[] { safra, centro, (short)0, Dia(1), Dia(31), detalhadas, detalhadas }))
             .Select(p => p.Conteudo).ToList();
 
         static string Valor(decimal valor) => string.Format("{0:###,###,##0.00}", valor);
@@ -71,6 +71,30 @@ namespace Enterprise.Tests.EF.Movimento
             }
 
             Assert.Equal(" |ENTRADAS|" + Valor(100m) + "|@negrito@sublinhado@12|", Linhas("ColecaoDFCPorCentroDeCustoss", centro, false).First(p => p.StartsWith(" |ENTRADAS|")));
+        }
+
+        // A manual till's split has no season, so a season's report leaves it out
+        [Fact]
+        public void DFC_por_centro_de_uma_safra_nao_conta_entrada_de_caixa_manual()
+        {
+            short safra;
+            using (var c = Contexto())
+            {
+                var caixaManual = new cash_banco_caixa { nume_codigo_reduzido = "3", nome_banco_caixa = "CAIXA MANUAL", tipo_banco_caixa = "C", stat_caixa_manual = true };
+                var controle = new cash_caixa_diario_controle { codi_empresa = 1, cash_banco_caixa = caixaManual };
+                var contaRateio = new cash_caixa_diario_manual_conta_rateio { codi_centro_custo = centro, codi_conta_operacional = folha };
+                var colheita = new farms_safra { nome_safra = "SOJA 23/24" };
+                c.cash_caixa_diario_manual_conta_rateio.AddObject(contaRateio);
+                c.farms_safra.AddObject(colheita);
+                c.SaveChanges();
+                var lancamento = new cash_caixa_diario { cash_caixa_diario_controle = controle, data_movimento = Dia(5), tipo_movimento = "E", valo_movimento = 70m };
+                lancamento.cash_caixa_diario_manual_rateio.Add(new cash_caixa_diario_manual_rateio { codi_conta_rateio = contaRateio.codi_conta, valo_rateio = 70m });
+                c.cash_caixa_diario.AddObject(lancamento);
+                c.SaveChanges();
+                safra = colheita.codi_safra;
+            }
+
+            Assert.Equal(" |ENTRADAS|" + Valor(0m) + "|@negrito@sublinhado@12|", Linhas("ColecaoDFCPorCentroDeCustoss", centro, false, safra).First(p => p.StartsWith(" |ENTRADAS|")));
         }
 
         [Fact]

@@ -150,9 +150,9 @@ namespace Cash.Movimento.RelatoriosGerenciais
                 }
                 // Manual cash-box entries of type "E" from boxes flagged stat_caixa_manual carry
                 // their split in a separate table. That split is mapped to cost center and account
-                // through cash_caixa_diario_manual_conta_rateio. The safra filter is not applied
-                // to them.
-                List<cash_caixa_diario> cda = ctx.cash_caixa_diario.Where(p => p.data_movimento >= diaInicial && p.data_movimento <= diaFinal &&
+                // through cash_caixa_diario_manual_conta_rateio. That split carries no safra, so
+                // these entries are taken only when no safra is selected.
+                List<cash_caixa_diario> cda = ctx.cash_caixa_diario.Where(p => codigoSafra == 0 && p.data_movimento >= diaInicial && p.data_movimento <= diaFinal &&
                                                                                                                p.tipo_movimento == "E" &&
                                                                                                                p.cash_caixa_diario_controle.cash_banco_caixa.stat_caixa_manual).ToList();
 
