@@ -45,12 +45,13 @@ namespace Cash.Helper
                 {
                     // Replaces t wholesale, so its fields now come from the JSON itself.
                     t = JsonConvert.DeserializeObject<T>(str);
+                    t.success = true;
                 }
                 catch (Exception ex)
                 {
                     LogManager.Log4NetManager.ErrorLog("请求反序列化失败,请求数据为:" + str, ex);
+                    t.return_msg = server_err_msg;
                 }
-                t.success = true;
                 return t;
             }
             else

@@ -161,6 +161,14 @@ namespace Enterprise.Tests.CashHelper
         }
 
         [Fact]
+        public void AnOkReplyWhoseBodyDoesNotFitIsAFailure()
+        {
+            var reply = RequestHelper.ResponseCheck<StoreList>("{\"return_code\":\"01\",\"result_code\":\"01\",\"return_msg\":\"成功\",\"store_list\":\"none\"}");
+            Assert.False(reply.success);
+            Assert.Equal("网络异常", reply.return_msg);
+        }
+
+        [Fact]
         public void TimeOutIsReportedOnlyForASlowAction()
         {
             Assert.False(TaskExHelper.MethodExcTimeOut(() => { }, 5000));
