@@ -1371,12 +1371,12 @@ namespace Cash.ViewModel.Main
             }
             if (CurrentSimpleWin.Visibility != Visibility.Visible)
             {
-                // Unlike the other conversions, this one parses TotalMoney without
-                // ThousandToString, so a value with separators would throw here.
-                int money = (int)(double.Parse((ViewModelLocator.Instance.SuspensionVM.TotalMoney)) * 100);
+                // As in SimplePay, ThousandToString drops separators and turns an empty amount into
+                // "0", so the window opens with no amount.
+                int money = (int)(double.Parse(ConvertExtend.ThousandToString(ViewModelLocator.Instance.SuspensionVM.TotalMoney)) * 100);
                 if (money > 0)
                 {
-                    ViewModelLocator.Instance.SimpleCashierVM.TotalMoney = ViewModelLocator.Instance.SuspensionVM.TotalMoney;
+                    ViewModelLocator.Instance.SimpleCashierVM.TotalMoney = ConvertExtend.ThousandToString(ViewModelLocator.Instance.SuspensionVM.TotalMoney);
                 }
                 else
                 {
