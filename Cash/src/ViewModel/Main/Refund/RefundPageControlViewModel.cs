@@ -863,9 +863,9 @@ namespace Cash.ViewModel.Main.Refund
                         RefundErrorMethod("网络异常,请检查网络是否正常");
                         return;
                     }
-                    // return_code "01" with result_code "01" means success, and "02" means
-                    // failure. Any other combination changes nothing, and the page stays in the
-                    // refunding state.
+                    // return_code "01" with result_code "01" means success. Any other
+                    // combination ends the refunding state with the server's message, or
+                    // "退款失败" when it sends none.
                     if (data.return_code == "01")
                     {
                         if (data.result_code == "01")
@@ -873,12 +873,12 @@ namespace Cash.ViewModel.Main.Refund
                             //退款成功
                             RefundOKMethod(data);
                         }
-                        else if (data.result_code == "02")
+                        else
                         {
                             RefundErrorMethod(string.IsNullOrEmpty(data.return_msg) ? "退款失败" : data.return_msg);
                         }
                     }
-                    else if (data.return_code == "02")
+                    else
                     {
                         if (!string.IsNullOrEmpty(data.return_msg))
                         {
