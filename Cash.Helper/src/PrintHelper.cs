@@ -310,7 +310,7 @@ namespace Cash.Helper
       * (由于有的打印机不支持打印编码，需要检查返回的结果是否正常，果不正常，
       * 请联系您的打印机供货商，修改打印机的机器码页面)
       */
-        public static string getQrCodeCmd(string qrCode)
+        public static byte[] getQrCodeCmd(string qrCode)
         {
             int store_len = qrCode.Length + 3;
             byte store_pL = (byte)(store_len % 256);
@@ -328,13 +328,13 @@ namespace Cash.Helper
             byte[] printSymbolCmd = new byte[] { 0x1D, 0x28, 0x6B, 0x03, 0x00, 0x31, 0x51, 0x30 };
 
 
-            return bytesToString(byteMerger(byteMerger(byteMerger(byteMerger(byteMerger(selectModelCmd, moduleSizeCmd), errorCorrectionCmd), storeDataCmd), stringToBytes(qrCode)), printSymbolCmd));
+            return byteMerger(byteMerger(byteMerger(byteMerger(byteMerger(selectModelCmd, moduleSizeCmd), errorCorrectionCmd), storeDataCmd), stringToBytes(qrCode)), printSymbolCmd);
         }
 
         /**
          * 打印条码
          */
-        public static string getBarcodeCmd(string barcode)
+        public static byte[] getBarcodeCmd(string barcode)
         {
             int isOdd;
             string barCon;
@@ -404,7 +404,7 @@ namespace Cash.Helper
             //空格
             byte[] lineFeed = new byte[] { 0x0a, 0x00 };
 
-            return bytesToString(byteMerger(byteMerger(byteMerger(byteMerger(byteMerger(barleft, barsize), barhigh), barprint), stringToBytes(barCon)), lineFeed));
+            return byteMerger(byteMerger(byteMerger(byteMerger(byteMerger(barleft, barsize), barhigh), barprint), stringToBytes(barCon)), lineFeed);
         }
 
         /**

@@ -169,6 +169,17 @@ namespace Enterprise.Tests.CashHelper
         }
 
         [Fact]
+        public void PrinterCodeCommandsKeepTheirHighBytes()
+        {
+            // Barcode height 0xFE and a QR length byte above 0x7F reach the printer unchanged.
+            Assert.Equal(new byte[] { 0x1D, 0x48, 2, 0x1D, 0x77, 2, 0x1D, 0x68, 0xFE, 0x1D, 0x6B, 0x49, 5, (byte)'{', (byte)'B', (byte)'1', (byte)'2', (byte)'3', 0x0A, 0x00 },
+                PrintHelper.getBarcodeCmd("123"));
+            byte[] qr = PrintHelper.getQrCodeCmd(new string('a', 130));
+            Assert.Equal(0x85, qr[28]);
+            Assert.Equal(25 + 8 + 130 + 8, qr.Length);
+        }
+
+        [Fact]
         public void TimeOutIsReportedOnlyForASlowAction()
         {
             Assert.False(TaskExHelper.MethodExcTimeOut(() => { }, 5000));
