@@ -410,7 +410,7 @@ namespace Cash.Movimento.ContasReceber
 
                 Contexto.cash_conta_receber.DeleteObject(itemSelecionado);
                 // The slip is cancelled in the same SaveChanges as the deletion. If saving fails,
-                // neither change is written.
+                // neither change is written, and the catch undoes both in the shared context.
                 if (boletoOriginal != null) boletoOriginal.situ_boleto = "C";
                 Contexto.SaveChanges();
                 // Runs only after the database save has succeeded. A null due date is passed as
@@ -422,6 +422,11 @@ namespace Cash.Movimento.ContasReceber
             }
             catch (Exception ex)
             {
+                // The deletions and the slip's cancellation left pending by the failed save are
+                // reloaded from the database, so a later save (a mark toggle, for example) does
+                // not write them, and the error is shown.
+                Contexto.Refresh(System.Data.Objects.RefreshMode.StoreWins, Contexto.ObjectStateManager
+                    .GetObjectStateEntries(System.Data.EntityState.Modified | System.Data.EntityState.Deleted).Where(p => !p.IsRelationship).Select(p => p.Entity).ToList());
                 ExcecaoValrazo.mostrarMensagem("Não foi possível EXCLUIR o Lançamento.", null, ex, false);
             }
         }
