@@ -1375,7 +1375,10 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 			// APAGA CAIXADIÁRIO DE ABERTURA
 			if (ValorTrocoDinheiro > 0)
 			{
-				cash_caixa_diario caixaDiarioTroco = Contexto.cash_caixa_diario.FirstOrDefault(p => p.codi_agrupamento_conta_receber_recebimento == Recebimento.codi_agrupamento_conta_receber_recebimento);
+				// Only the change entry is taken: the receipt's own cash entry, already reversed
+				// above, carries the same receipt code.
+				cash_caixa_diario caixaDiarioTroco = Contexto.cash_caixa_diario.FirstOrDefault(p => p.codi_agrupamento_conta_receber_recebimento == Recebimento.codi_agrupamento_conta_receber_recebimento &&
+																										p.tipo_origem_movimento == (int)Utilitarios.OrigemLancamentoCaixaDiarioEnum.TrocoRecebtoConta);
 
 				if (caixaDiarioTroco != null)
 				{
