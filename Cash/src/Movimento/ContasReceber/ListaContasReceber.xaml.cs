@@ -24,7 +24,7 @@ namespace Cash.Movimento.ContasReceber
     {
         public static string TipoContaReceber = "COB";
         private const string Titulo = "Contas a Receber";
-        public static CashEntidades Contexto;
+        public CashEntidades Contexto;
         public Enum PermissaoTela
         {
             get { return Permissoes.Cash_Movimento_ContasAReceberTL; }
@@ -70,9 +70,8 @@ namespace Cash.Movimento.ContasReceber
 
         public ListaContasReceber()
         {
-            // Contexto is static and is replaced each time a screen is built. Every instance, and
-            // the static filter helpers, then share the newest context, and entities loaded
-            // through an older one become detached from it.
+            // Each screen has its own context, the one its ListaBase, filter window and dialogs
+            // use, so a second screen opened meanwhile does not take the first one's place.
             Contexto = new CashEntidades(Login.ConexaoStringCash);
 
             var Colunas = new List<DataGridColumn>
