@@ -838,7 +838,8 @@ namespace Cash.Movimento.ContasReceber
             {
                 // PesoKgRecebido, until now the contract's weight received so far, takes this
                 // receipt's weight from the weight box, and the contract link stores it. Bags are
-                // derived as weight divided by bag weight, for example 6,000 kg / 60 = 100 bags.
+                // derived as weight divided by bag weight, for example 6,000 kg / 60 = 100 bags,
+                // and are 0 when the contract has no bag weight.
                 // Dollars are derived as reais divided by the rate, or 0 when no rate was given.
                 decimal.TryParse(pesoKgRecebidoTextBox.Text, out PesoKgRecebido);
                 Contexto.farms_venda_grao_comercial_recebimento.AddObject(new farms_venda_grao_comercial_recebimento
@@ -847,7 +848,7 @@ namespace Cash.Movimento.ContasReceber
                     codi_venda_grao_comercial       = ContaReceberAtual.codi_venda_grao_comercial,
                     data_recebimento                = Recebimento.data_recebimento,
                     peso_kg_recebido                = PesoKgRecebido,
-                    qtde_sc_recebido                = (decimal)(PesoKgRecebido / (decimal)vendaGraoComercial.peso_sc_venda),
+                    qtde_sc_recebido                = vendaGraoComercial.peso_sc_venda > 0 ? (decimal)(PesoKgRecebido / (decimal)vendaGraoComercial.peso_sc_venda) : 0,
                     valo_ptax_dolar                 = ValorPtaxDolar,
                     valo_recebido_real              = Recebimento.valo_recebimento ?? 0,
                     valo_recebido_dolar             = (decimal)(ValorPtaxDolar <= 0 ? 0 : (Recebimento.valo_recebimento / ValorPtaxDolar)),
@@ -1124,7 +1125,7 @@ namespace Cash.Movimento.ContasReceber
                 var porcentoVenda = ContaReceberAtual.valo_aberto >= valor ? (valor / ContaReceberAtual.valo_liquido) : 1;
 
                 // The default bag weight of 40 is used only when the contract is not found. A
-                // contract without a bag weight gives 0 and a division by zero at the bag count.
+                // contract without a bag weight gives 0, and then a bag count of 0.
                 decimal pesoSaca = 40;
                 decimal pesoKgReceber = 0;
 
@@ -1142,7 +1143,7 @@ namespace Cash.Movimento.ContasReceber
 
                 pesoKgRecebidoTextBox.Text = string.Format("{0:n0}", pesoKgReceber);
                 pesoSacaTextBox.Text = string.Format("{0:n0}", pesoSaca);
-                qtdeScRecebidoTextBox.Text = string.Format("{0:n0}", pesoKgReceber / pesoSaca);
+                qtdeScRecebidoTextBox.Text = string.Format("{0:n0}", pesoSaca > 0 ? pesoKgReceber / pesoSaca : 0);
             }
 
         }
