@@ -567,8 +567,10 @@ namespace Cash.Movimento.ContasReceber
             valorPagoLabel.Content = String.Format("{0:c}", conta.valo_liquidado);
 
             // Open amount = net minus the sum of payments received. Example: net 975 with 500
-            // received leaves 475 open, which makes the account REC.PARCIAL.
+            // received leaves 475 open, which makes the account REC.PARCIAL. A net below what was
+            // received (a deduction after a partial receipt) leaves 0 open and settles it.
             conta.valo_aberto = conta.valo_liquido - conta.valo_liquidado;
+            if (conta.valo_aberto < 0) conta.valo_aberto = 0;
             valorAbertoLabel.Content = String.Format("{0:c}", conta.valo_aberto);
 
             // Atualiza situação do título !

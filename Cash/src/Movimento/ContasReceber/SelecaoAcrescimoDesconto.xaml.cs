@@ -287,6 +287,13 @@ namespace Cash.Movimento.ContasReceber
 				ContaReceber.situ_conta = ContaReceber.valo_liquidado > 0 ? "REC.PARCIAL" : "A RECEBER";
 				ContaReceber.valo_aberto = ContaReceber.valo_documento + totalMulta + totalJuros + totalAcrescimos - totalDescontos - ContaReceber.valo_liquidado;
 			}
+			// A net at or below what was already received leaves nothing open, and the account
+			// is settled.
+			else if (valorTotal >= ContaReceber.valo_documento + totalMulta + totalJuros + totalAcrescimos - totalDescontos)
+			{
+				ContaReceber.situ_conta = "LIQUIDADA";
+				ContaReceber.valo_aberto = 0;
+			}
 
 			bool contaSemAgrupamento = !ContaReceber.situ_conta.Equals("LIQUIDADA") && Titanium.Utilitarios.GerenciadorObjetos.EstaNuloOuZero (ContaReceber.codi_agrupamento);
 			// New entries are blocked when the net is exactly zero, or when the account is settled
