@@ -24,7 +24,7 @@ namespace Cash.Movimento.ContasReceber
     {
         public static string TipoContaReceber = "COB";
         private const string Titulo = "Contas a Receber";
-        public static CashEntidades Contexto;
+        public CashEntidades Contexto;
         public Enum PermissaoTela
         {
             get { return Permissoes.Cash_Movimento_ContasAReceberTL; }
@@ -70,9 +70,8 @@ namespace Cash.Movimento.ContasReceber
 
         public ListaContasReceber()
         {
-            // Contexto is static and is replaced each time a screen is built. Every instance, and
-            // the static filter helpers, then share the newest context, and entities loaded
-            // through an older one become detached from it.
+            // Each screen has its own context, the one its ListaBase, filter window and dialogs
+            // use, so a second screen opened meanwhile does not take the first one's place.
             Contexto = new CashEntidades(Login.ConexaoStringCash);
 
             var Colunas = new List<DataGridColumn>
@@ -410,7 +409,7 @@ namespace Cash.Movimento.ContasReceber
 
                 Contexto.cash_conta_receber.DeleteObject(itemSelecionado);
                 // The slip is cancelled in the same SaveChanges as the deletion. If saving fails,
-                // neither change is written.
+                // neither change is written, and the catch undoes both in the shared context.
                 if (boletoOriginal != null) boletoOriginal.situ_boleto = "C";
                 Contexto.SaveChanges();
                 // Runs only after the database save has succeeded. A null due date is passed as
@@ -422,6 +421,11 @@ namespace Cash.Movimento.ContasReceber
             }
             catch (Exception ex)
             {
+                // The deletions and the slip's cancellation left pending by the failed save are
+                // reloaded from the database, so a later save (a mark toggle, for example) does
+                // not write them, and the error is shown.
+                Contexto.Refresh(System.Data.Objects.RefreshMode.StoreWins, Contexto.ObjectStateManager
+                    .GetObjectStateEntries(System.Data.EntityState.Modified | System.Data.EntityState.Deleted).Where(p => !p.IsRelationship).Select(p => p.Entity).ToList());
                 ExcecaoValrazo.mostrarMensagem("Não foi possível EXCLUIR o Lançamento.", null, ex, false);
             }
         }
