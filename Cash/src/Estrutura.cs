@@ -877,8 +877,7 @@ namespace Cash
             CashContaReceber.Campos.Add(new Titanium.Campo("codi_bandeira_cartao", "smallint", false));
             CashContaReceber.Campos.Add(new Titanium.Campo("tipo_operacao_cartao", "char", false));
             CashContaReceber.Campos.Add(new Titanium.Campo("situ_conta", "varchar(13)", false));
-            // varchar(12) here. The matching column in the archive table is varchar(10), so a
-            // value longer than 10 characters does not fit when it is copied there.
+            // varchar(12) here and in the archive table, so the value fits when it is copied there.
             CashContaReceber.Campos.Add(new Titanium.Campo("nume_fatura", "varchar(12)", false));
             CashContaReceber.Campos.Add(new Titanium.Campo("nume_ordem_duplicata", "varchar(12)", false));
             CashContaReceber.Campos.Add(new Titanium.Campo("valo_fatura", "decimal(10,2)", false));
@@ -896,11 +895,12 @@ namespace Cash
             // archived row can keep the id it had in cash_conta_receber.
             CashContaReceberArquivo.Campos.Add(new Titanium.Campo("codi_conta_receber", "int", true));
             CashContaReceberArquivo.Campos.Add(new Titanium.Campo("codi_empresa", "smallint", false));
-            // Except for a few widths, the archive's column list mirrors cash_conta_receber, so a
-            // row can be copied column by column.
+            // The archive's column list mirrors cash_conta_receber, so a row can be copied column
+            // by column.
             CashContaReceberArquivo.Campos.Add(new Titanium.Campo("codi_agrupamento", "int DEFAULT 0", false));
             CashContaReceberArquivo.Campos.Add(new Titanium.Campo("codi_agrupamento_conta_receber_recebimento", "int", false));
             CashContaReceberArquivo.Campos.Add(new Titanium.Campo("codi_provisao", "int", false));
+            CashContaReceberArquivo.Campos.Add(new Titanium.Campo("codi_contrato_recorrencia", "int", false));
             CashContaReceberArquivo.Campos.Add(new Titanium.Campo("codi_ixletia", "int", false));
             CashContaReceberArquivo.Campos.Add(new Titanium.Campo("codi_atend_medico", "int", false));
             CashContaReceberArquivo.Campos.Add(new Titanium.Campo("codi_pedido_venda_semente", "int not null default 0", false));
@@ -925,8 +925,8 @@ namespace Cash
             CashContaReceberArquivo.Campos.Add(new Titanium.Campo("codi_bandeira_cartao", "smallint", false));
             CashContaReceberArquivo.Campos.Add(new Titanium.Campo("tipo_operacao_cartao", "char", false));
             CashContaReceberArquivo.Campos.Add(new Titanium.Campo("situ_conta", "varchar(13)", false));
-            CashContaReceberArquivo.Campos.Add(new Titanium.Campo("nume_fatura", "varchar(10)", false));
-            CashContaReceberArquivo.Campos.Add(new Titanium.Campo("nume_ordem_duplicata", "varchar(10)", false));
+            CashContaReceberArquivo.Campos.Add(new Titanium.Campo("nume_fatura", "varchar(12)", false));
+            CashContaReceberArquivo.Campos.Add(new Titanium.Campo("nume_ordem_duplicata", "varchar(12)", false));
             CashContaReceberArquivo.Campos.Add(new Titanium.Campo("valo_fatura", "decimal(10,2)", false));
             CashContaReceberArquivo.Campos.Add(new Titanium.Campo("valo_duplicata", "decimal(10,2) not null default 0", false));
             CashContaReceberArquivo.Campos.Add(new Titanium.Campo("prac_pagamento", "varchar(30)", false));
@@ -1003,7 +1003,7 @@ namespace Cash
 
             Titanium.Tabela CashContaReceberRecebimentoArquivo = new Titanium.Tabela("cash_conta_receber_recebimento_arquivo", "", false);
             // Archived receipts. The id is supplied by the writer, and the column list matches the
-            // live table apart from codi_instituicao_financeira and nume_nsu_meio_eletronico.
+            // live table.
             CashContaReceberRecebimentoArquivo.Campos.Add(new Titanium.Campo("codi_conta_receber_recebimento", "int", true));
             CashContaReceberRecebimentoArquivo.Campos.Add(new Titanium.Campo("codi_empresa", "smallint", false));
             CashContaReceberRecebimentoArquivo.Campos.Add(new Titanium.Campo("codi_conta_receber", "int", false));
@@ -1015,7 +1015,9 @@ namespace Cash
             CashContaReceberRecebimentoArquivo.Campos.Add(new Titanium.Campo("codi_cheque", "int", false));
             CashContaReceberRecebimentoArquivo.Campos.Add(new Titanium.Campo("codi_conta_receber_destino", "int not null default 0", false));
             CashContaReceberRecebimentoArquivo.Campos.Add(new Titanium.Campo("nume_modalidade", "smallint", false));
+            CashContaReceberRecebimentoArquivo.Campos.Add(new Titanium.Campo("codi_instituicao_financeira", "smallint", false));
             CashContaReceberRecebimentoArquivo.Campos.Add(new Titanium.Campo("usua_responsavel", "varchar(40)", false));
+            CashContaReceberRecebimentoArquivo.Campos.Add(new Titanium.Campo("nume_nsu_meio_eletronico", "varchar(12)", false));
             Tabelas.Add(CashContaReceberRecebimentoArquivo);
 
             Titanium.Tabela CashEventoFolhaPagamento = new Titanium.Tabela("cash_evento_folha_pagamento", "", false);

@@ -95,5 +95,24 @@ namespace Enterprise.Tests.Estrutura
             Assert.Equal(1L, Convert.ToInt64(Executa("SELECT COUNT(*) FROM cash_banco_caixa WHERE nome_banco_caixa = @nome AND stat_caixa_diario = 0 AND nome_titular IS NULL", nome: "CAIXA")));
             Assert.Contains("cash_banco_caixa stat_caixa_diario tinyint(1) NO 0  ", Colunas());
         }
+
+        // A receivable from a recurring contract, with a 12-character invoice number, and its card receipt, archived column by column
+        [Fact]
+        public void ContaReceberArquivadaColunaAColuna_GuardaTodasAsColunas()
+        {
+            var tabelas = TabelasCashTitanium();
+            Verifica(tabelas);
+            Executa("INSERT INTO cash_conta_receber (codi_contrato_recorrencia, nume_fatura) VALUES (7, @nome)", nome: "FAT-12345678");
+            Executa("INSERT INTO cash_conta_receber_recebimento (codi_instituicao_financeira, nume_nsu_meio_eletronico) VALUES (3, @nome)", nome: "NSU-123");
+
+            foreach (var tabela in new[] { "cash_conta_receber", "cash_conta_receber_recebimento" })
+            {
+                var colunas = string.Join(", ", tabelas.Single(t => t.Nome == tabela).Campos.Select(c => "`" + c.Nome + "`"));
+                Executa("INSERT INTO " + tabela + "_arquivo (" + colunas + ") SELECT " + colunas + " FROM " + tabela);
+            }
+
+            Assert.Equal("7 FAT-12345678", Executa("SELECT CONCAT_WS(' ', codi_contrato_recorrencia, nume_fatura) FROM cash_conta_receber_arquivo"));
+            Assert.Equal("3 NSU-123", Executa("SELECT CONCAT_WS(' ', codi_instituicao_financeira, nume_nsu_meio_eletronico) FROM cash_conta_receber_recebimento_arquivo"));
+        }
     }
 }
