@@ -98,7 +98,9 @@ namespace Cash.Movimento.ContasPagar
                     cpItem.nume_documento = (ContaPagar.nume_documento.Length > tamanhoMaximoPraCaber ? ContaPagar.nume_documento.Substring(0, tamanhoMaximoPraCaber) : ContaPagar.nume_documento) + "/" + i;
                 }
 
-                cpItem.valo_documento = cpItem.valo_aberto = cpItem.valo_liquido = ValorParcela;
+                // The last instalment takes the rounding remainder, so the instalments add up to
+                // the open amount: 100.00 over 3 gives 33.33, 33.33 and 33.34.
+                cpItem.valo_documento = cpItem.valo_aberto = cpItem.valo_liquido = i < NumeroParcelas ? ValorParcela : ContaPagar.valo_aberto.GetValueOrDefault() - ValorParcela * (NumeroParcelas - 1);
 
                 Contexto.cash_conta_pagar.AddObject(cpItem);
             }
@@ -139,7 +141,8 @@ namespace Cash.Movimento.ContasPagar
         }
 
         /// <summary>
-        /// Rounds to cents, for example 100.00 over 3 gives 33.33 per instalment.
+        /// Rounds to cents, for example 100.00 over 3 gives 33.33 per instalment; on confirming, the
+        /// last instalment takes the remainder (33.34).
         /// </summary>
         private void NumeroParcelasTextBox_OnSourceUpdated(object sender, DataTransferEventArgs e)
         {
