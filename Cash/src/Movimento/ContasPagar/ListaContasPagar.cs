@@ -324,7 +324,12 @@ namespace Cash.Movimento.ContasPagar
             {
                 if (MensagemAlerta.Pergunta(UsuarioRegistrado.nome_usuario + ", essa Conta a Pagar gerou um Débito na Conta de Comissão do Vendedor/Representante que será AUTOMATICAMENTE ESTORNADO.\nPosso EXCLUIR o Lançto de Conta Pagar nº "
                                              + itemSelecionado.codi_conta_pagar, CorFundo.VERMELHO, BotoesVisiveis.SIM_NAO) == BotaoSelecao.NAO)
+                {
+                    // The employee debit's deletion confirmed above is reloaded from the database,
+                    // so it is not left pending in Contexto for a later save.
+                    if (funcionario != null) Contexto.Refresh(System.Data.Objects.RefreshMode.StoreWins, funcionario);
                     return;
+                }
 
                 // The link to this entry is cleared and the history text is set before
                 // GeraEstorno, so the reversal no longer points at the entry about to be deleted.
@@ -354,7 +359,10 @@ namespace Cash.Movimento.ContasPagar
             }
             catch (Exception erro)
             {
-                // If saving fails the error is shown, and the deletions stay pending in Contexto.
+                // If saving fails the deletions and the commission's changes are reloaded from the
+                // database, so they are not left pending in Contexto for a later save, and the
+                // error is shown.
+                Contexto.Refresh(System.Data.Objects.RefreshMode.StoreWins, new object[] { itemSelecionado, funcionario, comissao }.Where(p => p != null));
                 ExcecaoValrazo.mostrarMensagem("Não foi possível EXCLUIR o Lançamento.", null, erro, false);
             }
         }
