@@ -112,6 +112,18 @@ namespace Enterprise.Tests.EF.Recebimentos
             Assert.EndsWith("_Vencto_" + vencimento.ToString("dd-MM-yyyy") + ".pdf", arquivo);
         }
 
+        // A generator made while another account's is made too (a background generation and the batch screen)
+        [Fact]
+        public void Cada_gerador_monta_o_boleto_com_a_sua_conta()
+        {
+            using (var c = Contexto())
+            {
+                var gerador = new GerenciadorBoletos(c.cash_banco_caixa.First(p => p.codi_banco_caixa == contaCobranca), 1);
+                new GerenciadorBoletos(new cash_banco_caixa { nume_proximo_boleto = "99999" }, 1);
+                Assert.EndsWith("45678", gerador.ProcessaBoleto(c, c.cash_conta_receber.First(p => p.codi_conta_receber == contaReceber), "").Boleto.NossoNumero);
+            }
+        }
+
         [Fact]
         public void Multa_e_juros_diarios_da_empresa_incidem_sobre_o_valor_em_aberto_e_vao_nas_instrucoes()
         {

@@ -16,12 +16,12 @@ namespace Cash.Movimento.ContasReceberBoleto
     {
         public Boleto BoletoGerado;
         /// <summary>
-        /// These fields are static, so every instance and every call to GerarBoleto shares one bank
-        /// account and one COMPE code. A second generation started while a worker is still running
-        /// replaces them for the boletos that worker has not built yet.
+        /// Each instance keeps the bank account and COMPE code it was made with, and GerarBoleto
+        /// keeps its own in locals that its worker captures, so a second generation started while
+        /// a worker is still running does not change the boletos that worker builds.
         /// </summary>
-        private static cash_banco_caixa ContaBanco;
-        private static short CodigoBancoCompe;
+        private cash_banco_caixa ContaBanco;
+        private short CodigoBancoCompe;
         public Exception ErroOcorrido;
 
         public GerenciadorBoletos(cash_banco_caixa contaBanco, short codigoBancoCompe)
@@ -32,7 +32,7 @@ namespace Cash.Movimento.ContasReceberBoleto
 
         public static bool GerarBoleto(CashEntidades contexto, cash_conta_receber itemAtual, cash_banco_caixa contaBanco, List<cash_conta_receber> listaBoletosGerar = null)
         {
-            ContaBanco = contaBanco;
+            var ContaBanco = contaBanco;
             var conta = contaBanco == null ? null : contexto.sistema_banco.FirstOrDefault(p => p.codi_banco == contaBanco.nume_banco);
 
             if (conta == null || contaBanco == null || string.IsNullOrEmpty(contaBanco.nume_carteira))
@@ -43,7 +43,7 @@ namespace Cash.Movimento.ContasReceberBoleto
 
             // If the compensation code does not parse, TryParse leaves CodigoBancoCompe at 0, and
             // Banco.Instancia then receives 0.
-            short.TryParse(conta.nume_codigo_compensacao, out CodigoBancoCompe);
+            short.TryParse(conta.nume_codigo_compensacao, out short CodigoBancoCompe);
 
             var cnpj = ContaBanco.nume_cnpj_cedente;
 
@@ -83,10 +83,9 @@ namespace Cash.Movimento.ContasReceberBoleto
 
                     if (boletoGerado != null)
                     {
-                        // Result keeps only the outcome of the last item. An error on an earlier
-                        // item is overwritten when a later item succeeds, and a success is
-                        // overwritten when a later item fails.
-                        args.Result = true;
+                        // A success does not overwrite an earlier item's error, so that error is
+                        // still shown; a later item's failure overwrites a success.
+                        if (!(args.Result is Exception)) args.Result = true;
 
                         var nossoNumero = boletoGerado.Boleto.NossoNumero + (string.IsNullOrEmpty(boletoGerado.Boleto.NossoNumeroDV) ? "" : "-" + boletoGerado.Boleto.NossoNumeroDV);
                         var nre = boletoGerado.Boleto.NossoNumero;
