@@ -148,6 +148,15 @@ namespace Cash.Views.Setting.Print
             return decimalResult.ToString("0.00");
         }
         /// <summary>
+        /// A pre-authorisation amount in cents as yuan text, "1050" giving "10.50". A null or blank
+        /// amount counts as 0, as in the channel rows, since a visible block may lack any of its
+        /// four sources.
+        /// </summary>
+        private string ToYuan(string cents)
+        {
+            return ((string.IsNullOrWhiteSpace(cents) ? 0 : Double.Parse(cents)) / 100).ToString("0.00");
+        }
+        /// <summary>
         /// This returns where to cut the padding string so that the count plus its padding fills
         /// space.Length characters. With an 8-space gap, a count "12" returns 2, which leaves 6
         /// spaces. A count longer than the gap returns space.Length - 2, which always keeps two
@@ -521,15 +530,13 @@ namespace Cash.Views.Setting.Print
             if (wxpre.Visibility == Visibility.Visible)
             {
                 wxpre.total_count.Text = preData.Wx_Count;
-                // A null or blank pre-authorisation amount counts as 0, as in the channel rows
-                // above, since a visible block may lack any of its four sources.
-                wxpre.total_fee.Text = ((string.IsNullOrWhiteSpace(preData.Wx_Money) ? 0 : Double.Parse(preData.Wx_Money)) / 100).ToString("0.00");
+                wxpre.total_fee.Text = ToYuan(preData.Wx_Money);
                 wxpre.finish_count.Text = preFinishData.Wx_Count;
-                wxpre.finish_fee.Text = ((string.IsNullOrWhiteSpace(preFinishData.Wx_Money) ? 0 : Double.Parse(preFinishData.Wx_Money)) / 100).ToString("0.00");
+                wxpre.finish_fee.Text = ToYuan(preFinishData.Wx_Money);
                 wxpre.cancel_count.Text = preCancelData.Wx_Count;
-                wxpre.cancel_fee.Text = ((string.IsNullOrWhiteSpace(preCancelData.Wx_Money) ? 0 : Double.Parse(preCancelData.Wx_Money)) / 100).ToString("0.00");
+                wxpre.cancel_fee.Text = ToYuan(preCancelData.Wx_Money);
                 wxpre.finishcancel_count.Text = preFinishCancelData.Wx_Count;
-                wxpre.finishcancel_fee.Text = ((string.IsNullOrWhiteSpace(preFinishCancelData.Wx_Money) ? 0 : Double.Parse(preFinishCancelData.Wx_Money)) / 100).ToString("0.00");
+                wxpre.finishcancel_fee.Text = ToYuan(preFinishCancelData.Wx_Money);
                 stringbuilder.Append("微信预授权：\n");
                 stringbuilder.Append("完成"); stringbuilder.Append(space); stringbuilder.Append(preData.Wx_Count);
                 stringbuilder.Append(space.Substring(ComputerSpace(space, preData.Wx_Count))); stringbuilder.Append(wxpre.total_fee.Text); stringbuilder.Append("\n");
@@ -549,13 +556,13 @@ namespace Cash.Views.Setting.Print
             if (zfbpre.Visibility == Visibility.Visible)
             {
                 zfbpre.total_count.Text = preData.Zfb_Count;
-                zfbpre.total_fee.Text = ((string.IsNullOrWhiteSpace(preData.Zfb_Money) ? 0 : Double.Parse(preData.Zfb_Money)) / 100).ToString("0.00");
+                zfbpre.total_fee.Text = ToYuan(preData.Zfb_Money);
                 zfbpre.finish_count.Text = preFinishData.Zfb_Count;
-                zfbpre.finish_fee.Text = ((string.IsNullOrWhiteSpace(preFinishData.Zfb_Money) ? 0 : Double.Parse(preFinishData.Zfb_Money)) / 100).ToString("0.00");
+                zfbpre.finish_fee.Text = ToYuan(preFinishData.Zfb_Money);
                 zfbpre.cancel_count.Text = preCancelData.Zfb_Count;
-                zfbpre.cancel_fee.Text = ((string.IsNullOrWhiteSpace(preCancelData.Zfb_Money) ? 0 : Double.Parse(preCancelData.Zfb_Money)) / 100).ToString("0.00");
+                zfbpre.cancel_fee.Text = ToYuan(preCancelData.Zfb_Money);
                 zfbpre.finishcancel_count.Text = preFinishCancelData.Zfb_Count;
-                zfbpre.finishcancel_fee.Text = ((string.IsNullOrWhiteSpace(preFinishCancelData.Zfb_Money) ? 0 : Double.Parse(preFinishCancelData.Zfb_Money)) / 100).ToString("0.00");
+                zfbpre.finishcancel_fee.Text = ToYuan(preFinishCancelData.Zfb_Money);
                 stringbuilder.Append("支付宝预授权：\n");
                 stringbuilder.Append("完成"); stringbuilder.Append(space); stringbuilder.Append(preData.Zfb_Count);
                 stringbuilder.Append(space.Substring(ComputerSpace(space, preData.Zfb_Count))); stringbuilder.Append(zfbpre.total_fee.Text); stringbuilder.Append("\n");
@@ -571,13 +578,13 @@ namespace Cash.Views.Setting.Print
             if (otherpre.Visibility == Visibility.Visible)
             {
                 otherpre.total_count.Text = preData.Other_Count;
-                otherpre.total_fee.Text = ((string.IsNullOrWhiteSpace(preData.Other_Money) ? 0 : Double.Parse(preData.Other_Money)) / 100).ToString("0.00");
+                otherpre.total_fee.Text = ToYuan(preData.Other_Money);
                 otherpre.finish_count.Text = preFinishData.Other_Count;
-                otherpre.finish_fee.Text = ((string.IsNullOrWhiteSpace(preFinishData.Other_Money) ? 0 : Double.Parse(preFinishData.Other_Money)) / 100).ToString("0.00");
+                otherpre.finish_fee.Text = ToYuan(preFinishData.Other_Money);
                 otherpre.cancel_count.Text = preCancelData.Other_Count;
-                otherpre.cancel_fee.Text = ((string.IsNullOrWhiteSpace(preCancelData.Other_Money) ? 0 : Double.Parse(preCancelData.Other_Money)) / 100).ToString("0.00");
+                otherpre.cancel_fee.Text = ToYuan(preCancelData.Other_Money);
                 otherpre.finishcancel_count.Text = preFinishCancelData.Other_Count;
-                otherpre.finishcancel_fee.Text = ((string.IsNullOrWhiteSpace(preFinishCancelData.Other_Money) ? 0 : Double.Parse(preFinishCancelData.Other_Money)) / 100).ToString("0.00");
+                otherpre.finishcancel_fee.Text = ToYuan(preFinishCancelData.Other_Money);
                 stringbuilder.Append("其他预授权：\n");
                 stringbuilder.Append("完成"); stringbuilder.Append(space); stringbuilder.Append(preData.Other_Count);
                 stringbuilder.Append(space.Substring(ComputerSpace(space, preData.Other_Count))); stringbuilder.Append(otherpre.total_fee.Text); stringbuilder.Append("\n");
@@ -595,13 +602,13 @@ namespace Cash.Views.Setting.Print
             if (sumpre.Visibility == Visibility.Visible)
             {
                 sumpre.total_count.Text = preData.Total_Count;
-                sumpre.total_fee.Text = ((string.IsNullOrWhiteSpace(preData.Total_Money) ? 0 : Double.Parse(preData.Total_Money)) / 100).ToString("0.00");
+                sumpre.total_fee.Text = ToYuan(preData.Total_Money);
                 sumpre.finish_count.Text = preFinishData.Total_Count;
-                sumpre.finish_fee.Text = ((string.IsNullOrWhiteSpace(preFinishData.Total_Money) ? 0 : Double.Parse(preFinishData.Total_Money)) / 100).ToString("0.00");
+                sumpre.finish_fee.Text = ToYuan(preFinishData.Total_Money);
                 sumpre.cancel_count.Text = preCancelData.Total_Count;
-                sumpre.cancel_fee.Text = ((string.IsNullOrWhiteSpace(preCancelData.Total_Money) ? 0 : Double.Parse(preCancelData.Total_Money)) / 100).ToString("0.00");
+                sumpre.cancel_fee.Text = ToYuan(preCancelData.Total_Money);
                 sumpre.finishcancel_count.Text = preFinishCancelData.Total_Count;
-                sumpre.finishcancel_fee.Text = ((string.IsNullOrWhiteSpace(preFinishCancelData.Total_Money) ? 0 : Double.Parse(preFinishCancelData.Total_Money)) / 100).ToString("0.00");
+                sumpre.finishcancel_fee.Text = ToYuan(preFinishCancelData.Total_Money);
                 stringbuilder.Append("预授权汇总：\n");
                 stringbuilder.Append("完成"); stringbuilder.Append(space); stringbuilder.Append(preData.Total_Count);
                 stringbuilder.Append(space.Substring(ComputerSpace(space, preData.Total_Count))); stringbuilder.Append(sumpre.total_fee.Text); stringbuilder.Append("\n");
