@@ -525,9 +525,9 @@ namespace Titanium
                 dumpProcess.Start();
 
                 dumpProcess.WaitForExit();
-                // The exit code is not checked, so a dump file that exists is the only sign of
-                // success.
-                if (!File.Exists(caminhoDump))
+                // A non-zero exit code (e.g. a refused login) fails the backup even when the tool
+                // has already created the dump file.
+                if (dumpProcess.ExitCode != 0 || !File.Exists(caminhoDump))
                 {
                     MessageBox.Show("Não foi possível fazer o Dump de Dados !");
                     OperacaoBackupEmAndamento = false;
