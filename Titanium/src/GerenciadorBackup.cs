@@ -620,12 +620,12 @@ namespace Titanium
                 else if (tipoArq == "BKZ")
                 {
                     string arquivoRarBkp = @"FORMATO_A_PARTIR_21-03-2025";
-                    // The names below assume that the first dot in the temp path is the one before
-                    // the extension; a dot anywhere earlier in the path would cut the name short.
+                    // The names below keep the archive's file name up to its first dot, so a dot
+                    // in the temp folder path does not cut them short.
                     if (!caminhoDoArquivoFtp.Contains("BDZERADO.BKZ") && caminhoDoArquivoFtp.Contains("."))
                     {
-                        arquivoCarregado = arquivoCarregado.Split('.')[0] + ".EXE";
-                        arquivoRarBkp = arquivoCarregado.Split('.')[0] + ".SHA";
+                        arquivoCarregado = Path.Combine(PastaTmp, nomeDoArquivoFtp.Split('.')[0] + ".EXE");
+                        arquivoRarBkp = Path.Combine(PastaTmp, nomeDoArquivoFtp.Split('.')[0] + ".SHA");
                     }
                     // Leftovers from an earlier restore are removed first, so that the File.Exists
                     // checks below only see files made by this extraction.
