@@ -656,9 +656,9 @@ namespace Titanium
                 string result = "", errors = "";
                 string pathMysql = Path.Combine(System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "mysql.exe");
                 // The dump is fed to mysql through standard input rather than passed as an
-                // argument. The port is not passed here, unlike in the dump step.
+                // argument. The port is passed as in the dump step.
                 bool status = ExecutaProcessoComRedirecionamento(pathMysql, 
-                        "--host=" + Aspas(EnderecoBancoDeDados) + " -u" + Aspas(Login.UserBanco) + " -p" + Aspas(Login.PasswordBanco) + " " + Aspas(NomeBancoDeDados), arquivoCarregado.Replace(@"\\", @"\"),
+                        "--host=" + Aspas(EnderecoBancoDeDados) + " -P" + Login.PortaMySqlServer + " -u" + Aspas(Login.UserBanco) + " -p" + Aspas(Login.PasswordBanco) + " " + Aspas(NomeBancoDeDados), arquivoCarregado.Replace(@"\\", @"\"),
                         out result, out errors);
 
                 GerenciadorArquivos.DeletarArquivo(arquivoCarregado);
