@@ -148,9 +148,8 @@ namespace Titanium
                 else
                     args.Result = gerenciadorBackup.ErroOcorrido;
 
-                // Login.PontoDeAcesso is not checked for null here, unlike above; a null would
-                // throw inside DoWork.
-                bool executarBkpWebpacto = Login.UsuarioRegistrado.logi_usuario == "BKP" || !Login.PontoDeAcesso.stat_desativa_backup_auto_pribenix;
+                // As above, with no access point set nothing turns the remote backup off.
+                bool executarBkpWebpacto = Login.UsuarioRegistrado.logi_usuario == "BKP" || Login.PontoDeAcesso == null || !Login.PontoDeAcesso.stat_desativa_backup_auto_pribenix;
                 try
                 {
                     var pathToFile = Path.Combine(Login.PastaArquivosComunsValrazo, "Log");
