@@ -148,9 +148,8 @@ namespace Titanium
                 else
                     args.Result = gerenciadorBackup.ErroOcorrido;
 
-                // Login.PontoDeAcesso is not checked for null here, unlike above; a null would
-                // throw inside DoWork.
-                bool executarBkpWebpacto = Login.UsuarioRegistrado.logi_usuario == "BKP" || !Login.PontoDeAcesso.stat_desativa_backup_auto_pribenix;
+                // As above, with no access point set nothing turns the remote backup off.
+                bool executarBkpWebpacto = Login.UsuarioRegistrado.logi_usuario == "BKP" || Login.PontoDeAcesso == null || !Login.PontoDeAcesso.stat_desativa_backup_auto_pribenix;
                 try
                 {
                     var pathToFile = Path.Combine(Login.PastaArquivosComunsValrazo, "Log");
@@ -525,9 +524,9 @@ namespace Titanium
                 dumpProcess.Start();
 
                 dumpProcess.WaitForExit();
-                // The exit code is not checked, so a dump file that exists is the only sign of
-                // success.
-                if (!File.Exists(caminhoDump))
+                // A non-zero exit code (e.g. a refused login) fails the backup even when the tool
+                // has already created the dump file.
+                if (dumpProcess.ExitCode != 0 || !File.Exists(caminhoDump))
                 {
                     MessageBox.Show("Não foi possível fazer o Dump de Dados !");
                     OperacaoBackupEmAndamento = false;
@@ -620,12 +619,12 @@ namespace Titanium
                 else if (tipoArq == "BKZ")
                 {
                     string arquivoRarBkp = @"FORMATO_A_PARTIR_21-03-2025";
-                    // The names below assume that the first dot in the temp path is the one before
-                    // the extension; a dot anywhere earlier in the path would cut the name short.
+                    // The names below keep the archive's file name up to its first dot, so a dot
+                    // in the temp folder path does not cut them short.
                     if (!caminhoDoArquivoFtp.Contains("BDZERADO.BKZ") && caminhoDoArquivoFtp.Contains("."))
                     {
-                        arquivoCarregado = arquivoCarregado.Split('.')[0] + ".EXE";
-                        arquivoRarBkp = arquivoCarregado.Split('.')[0] + ".SHA";
+                        arquivoCarregado = Path.Combine(PastaTmp, nomeDoArquivoFtp.Split('.')[0] + ".EXE");
+                        arquivoRarBkp = Path.Combine(PastaTmp, nomeDoArquivoFtp.Split('.')[0] + ".SHA");
                     }
                     // Leftovers from an earlier restore are removed first, so that the File.Exists
                     // checks below only see files made by this extraction.
@@ -656,9 +655,9 @@ namespace Titanium
                 string result = "", errors = "";
                 string pathMysql = Path.Combine(System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "mysql.exe");
                 // The dump is fed to mysql through standard input rather than passed as an
-                // argument. The port is not passed here, unlike in the dump step.
+                // argument. The port is passed as in the dump step.
                 bool status = ExecutaProcessoComRedirecionamento(pathMysql, 
-                        "--host=" + Aspas(EnderecoBancoDeDados) + " -u" + Aspas(Login.UserBanco) + " -p" + Aspas(Login.PasswordBanco) + " " + Aspas(NomeBancoDeDados), arquivoCarregado.Replace(@"\\", @"\"),
+                        "--host=" + Aspas(EnderecoBancoDeDados) + " -P" + Login.PortaMySqlServer + " -u" + Aspas(Login.UserBanco) + " -p" + Aspas(Login.PasswordBanco) + " " + Aspas(NomeBancoDeDados), arquivoCarregado.Replace(@"\\", @"\"),
                         out result, out errors);
 
                 GerenciadorArquivos.DeletarArquivo(arquivoCarregado);
