@@ -1353,7 +1353,7 @@ namespace Cash.ViewModel.Setting
             }
 
             // Only the upper bound is enforced here: "25" becomes "10", while negative or zero
-            // values pass unchanged. int.Parse throws on non-numeric text such as "5s".
+            // values pass unchanged. Non-numeric text such as "5s" is refused by the save first.
             if (!string.IsNullOrEmpty(this.TicketTimeInterval) && int.Parse(this.TicketTimeInterval) > 10)
             {
                 this.TicketTimeInterval = "10";
@@ -1734,6 +1734,12 @@ namespace Cash.ViewModel.Setting
             if (String.IsNullOrWhiteSpace(_ticketTimeInterval))
             {
                 MessageControlManager.Show("小票间隔不能为空", GlobalData.MinorToken);
+                return;
+            }
+            //检查小票间隔须为整数
+            if (!int.TryParse(_ticketTimeInterval, out _))
+            {
+                MessageControlManager.Show("小票间隔只能填写整数", GlobalData.MinorToken);
                 return;
             }
 
