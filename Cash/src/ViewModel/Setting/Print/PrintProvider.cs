@@ -1978,10 +1978,14 @@ namespace Cash.ViewModel.Setting.Print
             });
             // Every image-mode receipt uses the same file path, so a second print replaces the
             // first one's image.
-            var img1 = System.Drawing.Image.FromFile(imgPath);
-            Bitmap MyBitmap = new Bitmap(img1);
-            // The image is centred and sent in 24-dot bands, then the paper is cut.
-            List<List<byte>> dataLst = PrintImageCmd(MyBitmap, Center);
+            List<List<byte>> dataLst;
+            // The image is disposed before sending, so the file is free for the next receipt.
+            using (var img1 = System.Drawing.Image.FromFile(imgPath))
+            using (Bitmap MyBitmap = new Bitmap(img1))
+            {
+                // The image is centred and sent in 24-dot bands, then the paper is cut.
+                dataLst = PrintImageCmd(MyBitmap, Center);
+            }
             SendMsg(type, dataLst);
             SendMsg(type, Cutting);
         }
@@ -1996,9 +2000,12 @@ namespace Cash.ViewModel.Setting.Print
             {
                 Command.SaveWindowContent(printTemp, printTemp.Height, printTemp.Width, imgPath);
             });
-            var img1 = System.Drawing.Image.FromFile(imgPath);
-            Bitmap MyBitmap = new Bitmap(img1);
-            List<List<byte>> dataLst = PrintImageCmd(MyBitmap, Center);
+            List<List<byte>> dataLst;
+            using (var img1 = System.Drawing.Image.FromFile(imgPath))
+            using (Bitmap MyBitmap = new Bitmap(img1))
+            {
+                dataLst = PrintImageCmd(MyBitmap, Center);
+            }
             SendMsg(type, dataLst);
             SendMsg(type, Cutting);
         }
