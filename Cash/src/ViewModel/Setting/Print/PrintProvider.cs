@@ -390,6 +390,7 @@ namespace Cash.ViewModel.Setting.Print
                             default:
                                 break;
                         }
+                        printTemp.Close();  //关闭模板窗口，USB打印由USBPrintPayData关闭
                     }
                     #endregion
                 }));
@@ -469,6 +470,7 @@ namespace Cash.ViewModel.Setting.Print
                             default:
                                 break;
                         }
+                        printTemp.Close();  //关闭模板窗口，USB打印由USBPrintPayData关闭
                     }
                     #endregion
                 }));
@@ -1033,7 +1035,7 @@ namespace Cash.ViewModel.Setting.Print
             // title is carried over.
             if (firstIn && printTemp.RootViewbox.ActualHeight > printTemp.Height)//设置打印针式打印机宽度后Viewbox高度会增加问题
             {
-                printTemp.Hide();
+                printTemp.Close();
                 string old = printTemp.TicketTitle.Text;
                 printTemp = new PrintTemplate();
                 printTemp.RootViewbox.Stretch = Stretch.Fill;
@@ -1357,10 +1359,10 @@ namespace Cash.ViewModel.Setting.Print
                 printTemp.Show();
                 #region 重写格式化宽度
                 // This is the same one-time rebuild as for order receipts. When no rebuild is
-                // needed, the window is left shown.
+                // needed, the window is left shown; the caller closes it after printing.
                 if (firstIn && printTemp.RootViewbox.ActualHeight > printTemp.Height)//设置打印针式打印机宽度后Viewbox高度会增加问题
                 {
-                    printTemp.Hide();
+                    printTemp.Close();
                     string old = printTemp.TicketTitle.Text;
                     printTemp = new MemberPrintTemplate();
                     printTemp.RootViewbox.Stretch = Stretch.Fill;
@@ -1394,6 +1396,7 @@ namespace Cash.ViewModel.Setting.Print
             // printing.
             if (!PrintHelper.UsbSelectPrintQuere(pd, PrintName))
             {
+                window.Close();
                 return false;
             }
             try
