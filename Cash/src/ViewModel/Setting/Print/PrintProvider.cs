@@ -2686,36 +2686,46 @@ namespace Cash.ViewModel.Setting.Print
         private void DriverFreePrint(string Text, List<byte[]> PrintTxt = null)
         {
             DriveFreePrint _fastPrint = new DriveFreePrint();
-            _fastPrint.NewUsb.FindUSBPrinter();  //寻找USB打印机
-            // A missing USB port is only logged. Connecting to port 0 is still attempted.
-            if (_fastPrint.NewUsb.USBPortCount <= 0)
+            try
             {
-                Log4NetManager.WriteLog("未找到可用USB端口");
-            }
-            if (_fastPrint.NewUsb.LinkUSB(0))  //0是默认的打印机
-            {
-                _fastPrint.SendData2USB(" ");
-                _fastPrint.SendData2USB(" ");
-                // Raw byte blocks, when given, are sent instead of the text.
-                if (PrintTxt != null && PrintTxt.Count > 0)
+                _fastPrint.NewUsb.FindUSBPrinter();  //寻找USB打印机
+                // A missing USB port is only logged. Connecting to port 0 is still attempted.
+                if (_fastPrint.NewUsb.USBPortCount <= 0)
                 {
-                    foreach (var item in PrintTxt)
+                    Log4NetManager.WriteLog("未找到可用USB端口");
+                }
+                if (_fastPrint.NewUsb.LinkUSB(0))  //0是默认的打印机
+                {
+                    _fastPrint.SendData2USB(" ");
+                    _fastPrint.SendData2USB(" ");
+                    // Raw byte blocks, when given, are sent instead of the text.
+                    if (PrintTxt != null && PrintTxt.Count > 0)
                     {
-                        _fastPrint.NewUsb.SendData2USB(item, item.Length);
+                        foreach (var item in PrintTxt)
+                        {
+                            _fastPrint.NewUsb.SendData2USB(item, item.Length);
+                        }
                     }
+                    else
+                    {
+                        _fastPrint.SendData2USB(Text);  //向打印机发送数据
+                    }
+
+                    _fastPrint.SendData2USB("\r\n");  //向打印机发送数据
+                    _fastPrint.SendData2USB(GlobalData.PRINT_ENCODING.GetString(Cutting));  
                 }
                 else
                 {
-                    _fastPrint.SendData2USB(Text);  //向打印机发送数据
+                    Log4NetManager.WriteLog("打印机连接失败");
                 }
-
-                _fastPrint.SendData2USB("\r\n");  //向打印机发送数据
-                _fastPrint.SendData2USB(GlobalData.PRINT_ENCODING.GetString(Cutting));  
-                _fastPrint.NewUsb.CloseUSBPort();  //关闭打印机
             }
-            else
+            catch (Exception ex)
             {
-                Log4NetManager.WriteLog("打印机连接失败");
+                Log4NetManager.WriteLog("DriverFreePrint免驱打印" + ex);
+            }
+            finally
+            {
+                _fastPrint.NewUsb.CloseUSBPort();  //关闭打印机
             }
         }
 
