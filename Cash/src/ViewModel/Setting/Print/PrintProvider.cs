@@ -2541,19 +2541,20 @@ namespace Cash.ViewModel.Setting.Print
         /// <summary> 网络打印 - 无界打印 </summary>
         private void NetPrint(PrinterConfigModel printParam, string str)
         {
-            //1、设置端口IP
-            IPAddress Ip = IPAddress.Parse(printParam.print_ip);
-            IPEndPoint endpoint = new IPEndPoint(Ip, Convert.ToInt32(printParam.print_port)); //设置打印机端口IP
-            Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-
-            // As above, this check runs before Connect.
-            if (!Command.IsSocketConnected(socket))//判断端口连接状态
-            {
-                Log4NetManager.WriteLog("PrintTest网络打印机连接失败");
-                return;
-            }
+            Socket socket = null;
             try
             {
+                //1、设置端口IP
+                IPAddress Ip = IPAddress.Parse(printParam.print_ip);
+                IPEndPoint endpoint = new IPEndPoint(Ip, Convert.ToInt32(printParam.print_port)); //设置打印机端口IP
+                socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+
+                // As above, this check runs before Connect.
+                if (!Command.IsSocketConnected(socket))//判断端口连接状态
+                {
+                    Log4NetManager.WriteLog("PrintTest网络打印机连接失败");
+                    return;
+                }
                 socket.Connect(endpoint);
                 socket.Send(GlobalData.PRINT_ENCODING.GetBytes(str));  //送打印内容到端口 
                 socket.Send(cmd4, cmd4.Length, SocketFlags.None);	//切纸	
@@ -2564,7 +2565,7 @@ namespace Cash.ViewModel.Setting.Print
             }
             finally
             {
-                socket.Close();
+                socket?.Close();
             }
         }
 
