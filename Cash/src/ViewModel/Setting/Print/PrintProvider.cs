@@ -390,6 +390,7 @@ namespace Cash.ViewModel.Setting.Print
                             default:
                                 break;
                         }
+                        printTemp.Close();  //关闭模板窗口，USB打印由USBPrintPayData关闭
                     }
                     #endregion
                 }));
@@ -469,6 +470,7 @@ namespace Cash.ViewModel.Setting.Print
                             default:
                                 break;
                         }
+                        printTemp.Close();  //关闭模板窗口，USB打印由USBPrintPayData关闭
                     }
                     #endregion
                 }));
@@ -1033,7 +1035,7 @@ namespace Cash.ViewModel.Setting.Print
             // title is carried over.
             if (firstIn && printTemp.RootViewbox.ActualHeight > printTemp.Height)//设置打印针式打印机宽度后Viewbox高度会增加问题
             {
-                printTemp.Hide();
+                printTemp.Close();
                 string old = printTemp.TicketTitle.Text;
                 printTemp = new PrintTemplate();
                 printTemp.RootViewbox.Stretch = Stretch.Fill;
@@ -1357,10 +1359,10 @@ namespace Cash.ViewModel.Setting.Print
                 printTemp.Show();
                 #region 重写格式化宽度
                 // This is the same one-time rebuild as for order receipts. When no rebuild is
-                // needed, the window is left shown.
+                // needed, the window is left shown; the caller closes it after printing.
                 if (firstIn && printTemp.RootViewbox.ActualHeight > printTemp.Height)//设置打印针式打印机宽度后Viewbox高度会增加问题
                 {
-                    printTemp.Hide();
+                    printTemp.Close();
                     string old = printTemp.TicketTitle.Text;
                     printTemp = new MemberPrintTemplate();
                     printTemp.RootViewbox.Stretch = Stretch.Fill;
@@ -1394,6 +1396,7 @@ namespace Cash.ViewModel.Setting.Print
             // printing.
             if (!PrintHelper.UsbSelectPrintQuere(pd, PrintName))
             {
+                window.Close();
                 return false;
             }
             try
@@ -1978,10 +1981,14 @@ namespace Cash.ViewModel.Setting.Print
             });
             // Every image-mode receipt uses the same file path, so a second print replaces the
             // first one's image.
-            var img1 = System.Drawing.Image.FromFile(imgPath);
-            Bitmap MyBitmap = new Bitmap(img1);
-            // The image is centred and sent in 24-dot bands, then the paper is cut.
-            List<List<byte>> dataLst = PrintImageCmd(MyBitmap, Center);
+            List<List<byte>> dataLst;
+            // The image is disposed before sending, so the file is free for the next receipt.
+            using (var img1 = System.Drawing.Image.FromFile(imgPath))
+            using (Bitmap MyBitmap = new Bitmap(img1))
+            {
+                // The image is centred and sent in 24-dot bands, then the paper is cut.
+                dataLst = PrintImageCmd(MyBitmap, Center);
+            }
             SendMsg(type, dataLst);
             SendMsg(type, Cutting);
         }
@@ -1996,9 +2003,12 @@ namespace Cash.ViewModel.Setting.Print
             {
                 Command.SaveWindowContent(printTemp, printTemp.Height, printTemp.Width, imgPath);
             });
-            var img1 = System.Drawing.Image.FromFile(imgPath);
-            Bitmap MyBitmap = new Bitmap(img1);
-            List<List<byte>> dataLst = PrintImageCmd(MyBitmap, Center);
+            List<List<byte>> dataLst;
+            using (var img1 = System.Drawing.Image.FromFile(imgPath))
+            using (Bitmap MyBitmap = new Bitmap(img1))
+            {
+                dataLst = PrintImageCmd(MyBitmap, Center);
+            }
             SendMsg(type, dataLst);
             SendMsg(type, Cutting);
         }
@@ -2531,19 +2541,20 @@ namespace Cash.ViewModel.Setting.Print
         /// <summary> 网络打印 - 无界打印 </summary>
         private void NetPrint(PrinterConfigModel printParam, string str)
         {
-            //1、设置端口IP
-            IPAddress Ip = IPAddress.Parse(printParam.print_ip);
-            IPEndPoint endpoint = new IPEndPoint(Ip, Convert.ToInt32(printParam.print_port)); //设置打印机端口IP
-            Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-
-            // As above, this check runs before Connect.
-            if (!Command.IsSocketConnected(socket))//判断端口连接状态
-            {
-                Log4NetManager.WriteLog("PrintTest网络打印机连接失败");
-                return;
-            }
+            Socket socket = null;
             try
             {
+                //1、设置端口IP
+                IPAddress Ip = IPAddress.Parse(printParam.print_ip);
+                IPEndPoint endpoint = new IPEndPoint(Ip, Convert.ToInt32(printParam.print_port)); //设置打印机端口IP
+                socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+
+                // As above, this check runs before Connect.
+                if (!Command.IsSocketConnected(socket))//判断端口连接状态
+                {
+                    Log4NetManager.WriteLog("PrintTest网络打印机连接失败");
+                    return;
+                }
                 socket.Connect(endpoint);
                 socket.Send(GlobalData.PRINT_ENCODING.GetBytes(str));  //送打印内容到端口 
                 socket.Send(cmd4, cmd4.Length, SocketFlags.None);	//切纸	
@@ -2554,7 +2565,7 @@ namespace Cash.ViewModel.Setting.Print
             }
             finally
             {
-                socket.Close();
+                socket?.Close();
             }
         }
 
@@ -2676,36 +2687,46 @@ namespace Cash.ViewModel.Setting.Print
         private void DriverFreePrint(string Text, List<byte[]> PrintTxt = null)
         {
             DriveFreePrint _fastPrint = new DriveFreePrint();
-            _fastPrint.NewUsb.FindUSBPrinter();  //寻找USB打印机
-            // A missing USB port is only logged. Connecting to port 0 is still attempted.
-            if (_fastPrint.NewUsb.USBPortCount <= 0)
+            try
             {
-                Log4NetManager.WriteLog("未找到可用USB端口");
-            }
-            if (_fastPrint.NewUsb.LinkUSB(0))  //0是默认的打印机
-            {
-                _fastPrint.SendData2USB(" ");
-                _fastPrint.SendData2USB(" ");
-                // Raw byte blocks, when given, are sent instead of the text.
-                if (PrintTxt != null && PrintTxt.Count > 0)
+                _fastPrint.NewUsb.FindUSBPrinter();  //寻找USB打印机
+                // A missing USB port is only logged. Connecting to port 0 is still attempted.
+                if (_fastPrint.NewUsb.USBPortCount <= 0)
                 {
-                    foreach (var item in PrintTxt)
+                    Log4NetManager.WriteLog("未找到可用USB端口");
+                }
+                if (_fastPrint.NewUsb.LinkUSB(0))  //0是默认的打印机
+                {
+                    _fastPrint.SendData2USB(" ");
+                    _fastPrint.SendData2USB(" ");
+                    // Raw byte blocks, when given, are sent instead of the text.
+                    if (PrintTxt != null && PrintTxt.Count > 0)
                     {
-                        _fastPrint.NewUsb.SendData2USB(item, item.Length);
+                        foreach (var item in PrintTxt)
+                        {
+                            _fastPrint.NewUsb.SendData2USB(item, item.Length);
+                        }
                     }
+                    else
+                    {
+                        _fastPrint.SendData2USB(Text);  //向打印机发送数据
+                    }
+
+                    _fastPrint.SendData2USB("\r\n");  //向打印机发送数据
+                    _fastPrint.SendData2USB(GlobalData.PRINT_ENCODING.GetString(Cutting));  
                 }
                 else
                 {
-                    _fastPrint.SendData2USB(Text);  //向打印机发送数据
+                    Log4NetManager.WriteLog("打印机连接失败");
                 }
-
-                _fastPrint.SendData2USB("\r\n");  //向打印机发送数据
-                _fastPrint.SendData2USB(GlobalData.PRINT_ENCODING.GetString(Cutting));  
-                _fastPrint.NewUsb.CloseUSBPort();  //关闭打印机
             }
-            else
+            catch (Exception ex)
             {
-                Log4NetManager.WriteLog("打印机连接失败");
+                Log4NetManager.WriteLog("DriverFreePrint免驱打印" + ex);
+            }
+            finally
+            {
+                _fastPrint.NewUsb.CloseUSBPort();  //关闭打印机
             }
         }
 
