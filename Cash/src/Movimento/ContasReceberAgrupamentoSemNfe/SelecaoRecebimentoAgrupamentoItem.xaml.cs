@@ -145,8 +145,13 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 			// The account is read only while its combo is on screen, so a stale selection from a
 			// hidden combo is ignored. Code 0 means no account was picked.
 			if (contaCaixaBancoComboBox.SelectedValue != null && contaCaixaBancoComboBox.IsVisible) short.TryParse(contaCaixaBancoComboBox.SelectedValue.ToString(), out codigoBancoCaixa);
-			// This assumes a payment method is selected. With no selection, SelectedValue is null
-			// and ToString throws.
+			// A payment method must be selected before it is read.
+			if (meioDePagamentoComboBox.SelectedValue == null)
+			{
+				MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, selecione corretamente o Meio de Pagamento para concluir a Baixa.", CorFundo.AMARELO);
+				meioDePagamentoComboBox.Focus();
+				return false;
+			}
 			Recebimento.nume_modalidade = sbyte.Parse(meioDePagamentoComboBox.SelectedValue.ToString());
 			Recebimento.valo_recebimento = valorRecebimento;
 			Recebimento.codi_banco_caixa = codigoBancoCaixa;
