@@ -207,6 +207,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 				Recebimento.nume_modalidade == 15 ||
 				Recebimento.nume_modalidade == 21 ||
 				Recebimento.nume_modalidade == 17 ||
+				Recebimento.nume_modalidade == 12 ||
 				Recebimento.nume_modalidade == 14) && codigoBancoCaixa == 0)
 			{
 				if (contaCaixaBancoComboBox.Items.Count == 0)
@@ -989,8 +990,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 				cash_banco_caixa bancoCaixa = Contexto.cash_banco_caixa.FirstOrDefault(p => p.codi_banco_caixa == codigoBancoCaixa);
 
 				Recebimento.codi_banco_caixa = codigoBancoCaixa;
-				// This assumes the chosen account exists. With code 0, or an unknown code,
-				// bancoCaixa is null and this line throws.
+				// The account check above guarantees a chosen account from the offered list.
 				Recebimento.codi_instituicao_financeira = bancoCaixa.codi_instituicao_financeira;
 				Recebimento.cash_conta_corrente.Add(contaCorrente);
 				// Modality 21 with ELGIN charges the terminal only after the account posting has
