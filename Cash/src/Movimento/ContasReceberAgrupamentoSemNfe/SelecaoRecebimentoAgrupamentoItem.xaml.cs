@@ -101,21 +101,21 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 					if (valeHaverRecebido != null) numeroValeHaverRecebidoTextBox.Text = valeHaverRecebido.codi_vale_haver.ToString();
 				}
 
+				// The saved change is loaded whether or not the change panel is in use, so that deleting
+				// the receipt reverses it. The panel itself is shown only while it is in use.
+				cash_caixa_diario caixaDiarioTroco = Contexto.cash_caixa_diario.FirstOrDefault(p => p.codi_agrupamento_conta_receber_recebimento == Recebimento.codi_agrupamento_conta_receber_recebimento &&
+																										p.tipo_origem_movimento == (int)Utilitarios.OrigemLancamentoCaixaDiarioEnum.TrocoRecebtoConta);
+				ValorTrocoDinheiro = caixaDiarioTroco?.valo_movimento ?? 0;
+
+				cash_vale_haver valeHaverTroco = Contexto.cash_vale_haver.FirstOrDefault(p => p.codi_agrupamento_recebimento_origem == Recebimento.codi_agrupamento_conta_receber_recebimento &&
+																										p.tipo_origem_vale_haver == (int)Utilitarios.OrigemValeHaverEmitidoEnum.TrocoRecebimentoConta && !p.stat_cancelado);
+				ValorTrocoValeHaver = valeHaverTroco?.valo_vale_haver ?? 0;
+				descEquivalenciaValeHaverTextBox.Text = valeHaverTroco?.desc_equivalencia ?? "";
+
+				trocoDinheiroTextBox.Text = string.Format("{0:n2}", ValorTrocoDinheiro);
+				trocoValeHaverTextBox.Text = string.Format("{0:n2}", ValorTrocoValeHaver);
 				if (composicaoTrocoStackPanel.Visibility == Visibility.Visible)
-				{
-					cash_caixa_diario caixaDiarioTroco = Contexto.cash_caixa_diario.FirstOrDefault(p => p.codi_agrupamento_conta_receber_recebimento == Recebimento.codi_agrupamento_conta_receber_recebimento &&
-																											p.tipo_origem_movimento == (int)Utilitarios.OrigemLancamentoCaixaDiarioEnum.TrocoRecebtoConta);
-					ValorTrocoDinheiro = caixaDiarioTroco?.valo_movimento ?? 0;
-
-					cash_vale_haver valeHaverTroco = Contexto.cash_vale_haver.FirstOrDefault(p => p.codi_agrupamento_recebimento_origem == Recebimento.codi_agrupamento_conta_receber_recebimento &&
-																											p.tipo_origem_vale_haver == (int)Utilitarios.OrigemValeHaverEmitidoEnum.TrocoRecebimentoConta && !p.stat_cancelado);
-					ValorTrocoValeHaver = valeHaverTroco?.valo_vale_haver ?? 0;
-					descEquivalenciaValeHaverTextBox.Text = valeHaverTroco?.desc_equivalencia ?? "";
-
-					trocoDinheiroTextBox.Text = string.Format("{0:n2}", ValorTrocoDinheiro);
-					trocoValeHaverTextBox.Text = string.Format("{0:n2}", ValorTrocoValeHaver);
 					composicaoTrocoStackPanel.Visibility = ValorTrocoDinheiro + ValorTrocoValeHaver > 0 ? Visibility.Visible : Visibility.Collapsed;
-				}
 			}
 
 			meioDePagamentoComboBox.Focus();
