@@ -994,8 +994,8 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 				Recebimento.codi_instituicao_financeira = bancoCaixa.codi_instituicao_financeira;
 				Recebimento.cash_conta_corrente.Add(contaCorrente);
 				// Modality 21 with ELGIN charges the terminal only after the account posting has
-				// been attached to the receipt. A cancelled terminal transaction returns before
-				// anything is saved.
+				// been attached to the receipt. A cancelled terminal transaction takes the posting
+				// and the settlements back and returns before anything is saved.
 				if (Recebimento.nume_modalidade == 21 && PontoDeAcesso.prov_tef == (int)TipoProvedorTef.TefElgin)
 				{
 					string id = AgrupamentoAtual.codi_agrupamento_conta_receber.ToString();
@@ -1009,6 +1009,8 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 
 					if (!resultadoTef)
 					{
+						Recebimento.cash_conta_corrente.Remove(contaCorrente);
+						DesfazBaixasContasReceber();
 					    MensagemAlerta.Exibe("Operação Cancelada !", CorFundo.ROXO);
 					    valorRecebimentoTextBox.Focus();
 					    return false;
@@ -1173,6 +1175,20 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 			// event is null and this call throws.
 			RecebimentoGravado(null, null);
 			return true;
+		}
+
+		// Takes back what a refused save already settled in the context: the grouped receivables'
+		// new receipt rows are dropped and their settled and open values reloaded, so saving again
+		// does not settle them twice.
+		private void DesfazBaixasContasReceber()
+		{
+			foreach (cash_agrupamento_conta_receber_item contaReceber in AgrupamentoAtual.cash_agrupamento_conta_receber_item.ToList())
+			{
+				cash_conta_receber contaReceberAlvo = Contexto.cash_conta_receber.FirstOrDefault(p => p.codi_conta_receber == contaReceber.codi_conta_receber);
+				if (contaReceberAlvo == null) continue;
+				contaReceberAlvo.cash_conta_receber_recebimento.Where(p => p.EntityState == System.Data.EntityState.Added).ToList().ForEach(Contexto.cash_conta_receber_recebimento.DeleteObject);
+				Contexto.Refresh(System.Data.Objects.RefreshMode.StoreWins, contaReceberAlvo);
+			}
 		}
 		
 		private void ComprovanteTefButtonOnClick(object sender, RoutedEventArgs e)
