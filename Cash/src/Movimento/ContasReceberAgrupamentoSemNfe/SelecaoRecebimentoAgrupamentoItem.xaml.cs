@@ -321,7 +321,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 			int contaReceberProcessoAtual = 1;
 			if (Recebimento.nume_modalidade == 1 || Recebimento.nume_modalidade == 7 || Recebimento.nume_modalidade == 14)
 			{
-				if (Recebimento.nume_modalidade == 1)
+				if (Recebimento.nume_modalidade == 1 || Recebimento.nume_modalidade == 14)
 				{
 					// The amount is capped to what is still owed. For example, with a net value of
 					// 500, 450 already received and 80 paid, only 50 is posted. The cash change is
@@ -448,11 +448,13 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 				}
 				if (Recebimento.nume_modalidade == 14)
 				{
-					// Paying with customer credit may not exceed the group's net value, because no
-					// change can be given from credit. The row is removed and an Insert key press
+					// Paying with customer credit may not exceed what is still owed (the amount was
+					// capped to it above), because no change can be given from credit. The
+					// settlements above are taken back, the row is removed and an Insert key press
 					// is simulated, which hands control back to the parent screen's key handling.
-					if (valorRecebido > AgrupamentoAtual.valo_liquido)
+					if (Recebimento.valo_recebimento > valorRecebido)
 					{
+						DesfazBaixasContasReceber();
 						MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, Para Recebimento com Crédito de Cliente NÃO É PERMITIDO DEVOLVER TROCO.", CorFundo.ROXO);
 						CancelarButton_OnClick(null, null);
 						KeyboardSimulator.KeyPress(System.Windows.Forms.Keys.Insert);
