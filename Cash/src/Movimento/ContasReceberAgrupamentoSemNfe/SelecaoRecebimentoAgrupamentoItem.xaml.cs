@@ -1331,7 +1331,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 					Contexto.cash_cheque_recebido.DeleteObject(cheque);
 				}
 			}
-			else if (Recebimento.nume_modalidade == 13 || Recebimento.nume_modalidade == 15 ||  Recebimento.nume_modalidade == 21 || Recebimento.nume_modalidade == 17)
+			else if (Recebimento.nume_modalidade == 12 || Recebimento.nume_modalidade == 13 || Recebimento.nume_modalidade == 15 ||  Recebimento.nume_modalidade == 21 || Recebimento.nume_modalidade == 17)
 			{
 				cash_conta_corrente contaCorrente = Contexto.cash_conta_corrente.FirstOrDefault(p => p.codi_agrupamento_conta_receber_recebimento == Recebimento.codi_agrupamento_conta_receber_recebimento);
 				if (contaCorrente == null || GerenciadorContaCorrente.GeraEstorno(contaCorrente) == null)
