@@ -101,21 +101,21 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 					if (valeHaverRecebido != null) numeroValeHaverRecebidoTextBox.Text = valeHaverRecebido.codi_vale_haver.ToString();
 				}
 
+				// The saved change is loaded whether or not the change panel is in use, so that deleting
+				// the receipt reverses it. The panel itself is shown only while it is in use.
+				cash_caixa_diario caixaDiarioTroco = Contexto.cash_caixa_diario.FirstOrDefault(p => p.codi_agrupamento_conta_receber_recebimento == Recebimento.codi_agrupamento_conta_receber_recebimento &&
+																										p.tipo_origem_movimento == (int)Utilitarios.OrigemLancamentoCaixaDiarioEnum.TrocoRecebtoConta);
+				ValorTrocoDinheiro = caixaDiarioTroco?.valo_movimento ?? 0;
+
+				cash_vale_haver valeHaverTroco = Contexto.cash_vale_haver.FirstOrDefault(p => p.codi_agrupamento_recebimento_origem == Recebimento.codi_agrupamento_conta_receber_recebimento &&
+																										p.tipo_origem_vale_haver == (int)Utilitarios.OrigemValeHaverEmitidoEnum.TrocoRecebimentoConta && !p.stat_cancelado);
+				ValorTrocoValeHaver = valeHaverTroco?.valo_vale_haver ?? 0;
+				descEquivalenciaValeHaverTextBox.Text = valeHaverTroco?.desc_equivalencia ?? "";
+
+				trocoDinheiroTextBox.Text = string.Format("{0:n2}", ValorTrocoDinheiro);
+				trocoValeHaverTextBox.Text = string.Format("{0:n2}", ValorTrocoValeHaver);
 				if (composicaoTrocoStackPanel.Visibility == Visibility.Visible)
-				{
-					cash_caixa_diario caixaDiarioTroco = Contexto.cash_caixa_diario.FirstOrDefault(p => p.codi_agrupamento_conta_receber_recebimento == Recebimento.codi_agrupamento_conta_receber_recebimento &&
-																											p.tipo_origem_movimento == (int)Utilitarios.OrigemLancamentoCaixaDiarioEnum.TrocoRecebtoConta);
-					ValorTrocoDinheiro = caixaDiarioTroco?.valo_movimento ?? 0;
-
-					cash_vale_haver valeHaverTroco = Contexto.cash_vale_haver.FirstOrDefault(p => p.codi_agrupamento_recebimento_origem == Recebimento.codi_agrupamento_conta_receber_recebimento &&
-																											p.tipo_origem_vale_haver == (int)Utilitarios.OrigemValeHaverEmitidoEnum.TrocoRecebimentoConta && !p.stat_cancelado);
-					ValorTrocoValeHaver = valeHaverTroco?.valo_vale_haver ?? 0;
-					descEquivalenciaValeHaverTextBox.Text = valeHaverTroco?.desc_equivalencia ?? "";
-
-					trocoDinheiroTextBox.Text = string.Format("{0:n2}", ValorTrocoDinheiro);
-					trocoValeHaverTextBox.Text = string.Format("{0:n2}", ValorTrocoValeHaver);
 					composicaoTrocoStackPanel.Visibility = ValorTrocoDinheiro + ValorTrocoValeHaver > 0 ? Visibility.Visible : Visibility.Collapsed;
-				}
 			}
 
 			meioDePagamentoComboBox.Focus();
@@ -145,8 +145,13 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 			// The account is read only while its combo is on screen, so a stale selection from a
 			// hidden combo is ignored. Code 0 means no account was picked.
 			if (contaCaixaBancoComboBox.SelectedValue != null && contaCaixaBancoComboBox.IsVisible) short.TryParse(contaCaixaBancoComboBox.SelectedValue.ToString(), out codigoBancoCaixa);
-			// This assumes a payment method is selected. With no selection, SelectedValue is null
-			// and ToString throws.
+			// A payment method must be selected before it is read.
+			if (meioDePagamentoComboBox.SelectedValue == null)
+			{
+				MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, selecione corretamente o Meio de Pagamento para concluir a Baixa.", CorFundo.AMARELO);
+				meioDePagamentoComboBox.Focus();
+				return false;
+			}
 			Recebimento.nume_modalidade = sbyte.Parse(meioDePagamentoComboBox.SelectedValue.ToString());
 			Recebimento.valo_recebimento = valorRecebimento;
 			Recebimento.codi_banco_caixa = codigoBancoCaixa;
@@ -202,6 +207,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 				Recebimento.nume_modalidade == 15 ||
 				Recebimento.nume_modalidade == 21 ||
 				Recebimento.nume_modalidade == 17 ||
+				Recebimento.nume_modalidade == 12 ||
 				Recebimento.nume_modalidade == 14) && codigoBancoCaixa == 0)
 			{
 				if (contaCaixaBancoComboBox.Items.Count == 0)
@@ -315,7 +321,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 			int contaReceberProcessoAtual = 1;
 			if (Recebimento.nume_modalidade == 1 || Recebimento.nume_modalidade == 7 || Recebimento.nume_modalidade == 14)
 			{
-				if (Recebimento.nume_modalidade == 1)
+				if (Recebimento.nume_modalidade == 1 || Recebimento.nume_modalidade == 14)
 				{
 					// The amount is capped to what is still owed. For example, with a net value of
 					// 500, 450 already received and 80 paid, only 50 is posted. The cash change is
@@ -442,11 +448,13 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 				}
 				if (Recebimento.nume_modalidade == 14)
 				{
-					// Paying with customer credit may not exceed the group's net value, because no
-					// change can be given from credit. The row is removed and an Insert key press
+					// Paying with customer credit may not exceed what is still owed (the amount was
+					// capped to it above), because no change can be given from credit. The
+					// settlements above are taken back, the row is removed and an Insert key press
 					// is simulated, which hands control back to the parent screen's key handling.
-					if (valorRecebido > AgrupamentoAtual.valo_liquido)
+					if (Recebimento.valo_recebimento > valorRecebido)
 					{
+						DesfazBaixasContasReceber();
 						MensagemAlerta.Exibe($"{UsuarioRegistrado.nome_usuario}, Para Recebimento com Crédito de Cliente NÃO É PERMITIDO DEVOLVER TROCO.", CorFundo.ROXO);
 						CancelarButton_OnClick(null, null);
 						KeyboardSimulator.KeyPress(System.Windows.Forms.Keys.Insert);
@@ -984,13 +992,12 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 				cash_banco_caixa bancoCaixa = Contexto.cash_banco_caixa.FirstOrDefault(p => p.codi_banco_caixa == codigoBancoCaixa);
 
 				Recebimento.codi_banco_caixa = codigoBancoCaixa;
-				// This assumes the chosen account exists. With code 0, or an unknown code,
-				// bancoCaixa is null and this line throws.
+				// The account check above guarantees a chosen account from the offered list.
 				Recebimento.codi_instituicao_financeira = bancoCaixa.codi_instituicao_financeira;
 				Recebimento.cash_conta_corrente.Add(contaCorrente);
 				// Modality 21 with ELGIN charges the terminal only after the account posting has
-				// been attached to the receipt. A cancelled terminal transaction returns before
-				// anything is saved.
+				// been attached to the receipt. A cancelled terminal transaction takes the posting
+				// and the settlements back and returns before anything is saved.
 				if (Recebimento.nume_modalidade == 21 && PontoDeAcesso.prov_tef == (int)TipoProvedorTef.TefElgin)
 				{
 					string id = AgrupamentoAtual.codi_agrupamento_conta_receber.ToString();
@@ -1004,6 +1011,8 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 
 					if (!resultadoTef)
 					{
+						Recebimento.cash_conta_corrente.Remove(contaCorrente);
+						DesfazBaixasContasReceber();
 					    MensagemAlerta.Exibe("Operação Cancelada !", CorFundo.ROXO);
 					    valorRecebimentoTextBox.Focus();
 					    return false;
@@ -1169,6 +1178,20 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 			RecebimentoGravado(null, null);
 			return true;
 		}
+
+		// Takes back what a refused save already settled in the context: the grouped receivables'
+		// new receipt rows are dropped and their settled and open values reloaded, so saving again
+		// does not settle them twice.
+		private void DesfazBaixasContasReceber()
+		{
+			foreach (cash_agrupamento_conta_receber_item contaReceber in AgrupamentoAtual.cash_agrupamento_conta_receber_item.ToList())
+			{
+				cash_conta_receber contaReceberAlvo = Contexto.cash_conta_receber.FirstOrDefault(p => p.codi_conta_receber == contaReceber.codi_conta_receber);
+				if (contaReceberAlvo == null) continue;
+				contaReceberAlvo.cash_conta_receber_recebimento.Where(p => p.EntityState == System.Data.EntityState.Added).ToList().ForEach(Contexto.cash_conta_receber_recebimento.DeleteObject);
+				Contexto.Refresh(System.Data.Objects.RefreshMode.StoreWins, contaReceberAlvo);
+			}
+		}
 		
 		private void ComprovanteTefButtonOnClick(object sender, RoutedEventArgs e)
 		{
@@ -1308,7 +1331,7 @@ namespace Cash.Movimento.ContasReceberAgrupamentoSemNfe
 					Contexto.cash_cheque_recebido.DeleteObject(cheque);
 				}
 			}
-			else if (Recebimento.nume_modalidade == 13 || Recebimento.nume_modalidade == 15 ||  Recebimento.nume_modalidade == 21 || Recebimento.nume_modalidade == 17)
+			else if (Recebimento.nume_modalidade == 12 || Recebimento.nume_modalidade == 13 || Recebimento.nume_modalidade == 15 ||  Recebimento.nume_modalidade == 21 || Recebimento.nume_modalidade == 17)
 			{
 				cash_conta_corrente contaCorrente = Contexto.cash_conta_corrente.FirstOrDefault(p => p.codi_agrupamento_conta_receber_recebimento == Recebimento.codi_agrupamento_conta_receber_recebimento);
 				if (contaCorrente == null || GerenciadorContaCorrente.GeraEstorno(contaCorrente) == null)
