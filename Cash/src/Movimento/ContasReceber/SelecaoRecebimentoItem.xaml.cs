@@ -672,6 +672,7 @@ namespace Cash.Movimento.ContasReceber
 
                             if (!autorizado)
                             {
+                                Recebimento.cash_conta_corrente.Remove(contacorrente);
                                 MensagemAlerta.Exibe("Operação Cancelada !", CorFundo.LARANJA);
                                 valorRecebimentoTextBox.Focus();
                                 return;
