@@ -97,6 +97,21 @@ namespace Enterprise.Tests.EF.Movimento
             Assert.Equal(" |ENTRADAS|" + Valor(0m) + "|@negrito@sublinhado@12|", Linhas("ColecaoDFCPorCentroDeCustoss", centro, false, safra).First(p => p.StartsWith(" |ENTRADAS|")));
         }
 
+        // A cash-book posting with no till control record is still listed
+        [Fact]
+        public void DFC_por_centro_detalhada_lista_lancamento_do_caixa_sem_controle()
+        {
+            using (var c = Contexto())
+            {
+                var lancamento = new cash_caixa_diario { data_movimento = Dia(5), tipo_movimento = "E", valo_movimento = 100m, hist_movimento = "VENDA" };
+                lancamento.cash_caixa_diario_rateio.Add(new cash_caixa_diario_rateio { codi_centro_custo = centro, codi_conta_operacional = folha, valo_rateio = 100m });
+                c.cash_caixa_diario.AddObject(lancamento);
+                c.SaveChanges();
+            }
+
+            Assert.Contains(Linhas("ColecaoDFCPorCentroDeCustoss", centro, true), p => p.Contains("|VENDA ") && p.EndsWith("|" + Valor(100m) + "|@8"));
+        }
+
         [Fact]
         public void DRE_detalhada_nao_junta_credito_manual_a_venda_de_mesmo_codigo()
         {

@@ -302,9 +302,9 @@ namespace Cash.Movimento.RelatoriosGerenciais
                                     continue;
                                 }
                                 LanctosRateio lanctoCred = new LanctosRateio { dataMovimento = lcto.data_movimento.Value };
-                                // Assumes every posting listed here has a cash-box control record.
-                                // The expense branch checks for it and this branch does not.
-                                lanctoCred.historicoLancamento = lcto.data_movimento.Value.ToShortDateString() + "|" + lcto.hist_movimento + " " + lcto.cash_caixa_diario_controle.cash_banco_caixa.nume_codigo_reduzido + lcto.cash_caixa_diario_controle.codi_caixa_diario_controle + " Lançto " + lcto.codi_caixa_diario + " Doc. " + lcto.nume_documento + " |" + string.Format("{0:###,###,##0.00}", totalRateio) + "|@8";
+                                // A posting without a cash-box control record shows no box, as in
+                                // the expense branch.
+                                lanctoCred.historicoLancamento = lcto.data_movimento.Value.ToShortDateString() + "|" + lcto.hist_movimento + " " + lcto.cash_caixa_diario_controle?.cash_banco_caixa.nume_codigo_reduzido + lcto.cash_caixa_diario_controle?.codi_caixa_diario_controle + " Lançto " + lcto.codi_caixa_diario + " Doc. " + lcto.nume_documento + " |" + string.Format("{0:###,###,##0.00}", totalRateio) + "|@8";
                                 lanctosRateio.Add(lanctoCred);
                             }
                             foreach (cash_conta_corrente lcto in cc.Where(p => p.hist_movimento != "TRANSF. C/C" && p.valo_movimento > 0 &&
