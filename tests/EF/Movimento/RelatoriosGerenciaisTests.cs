@@ -112,6 +112,48 @@ namespace Enterprise.Tests.EF.Movimento
             Assert.Contains(Linhas("ColecaoDFCPorCentroDeCustoss", centro, true), p => p.Contains("|VENDA ") && p.EndsWith("|" + Valor(100m) + "|@8"));
         }
 
+        // One posting split between two accounts of the cost centre: each account lists its own share
+        [Fact]
+        public void DFC_por_centro_detalhada_mostra_em_cada_conta_a_sua_parte_do_lancamento()
+        {
+            using (var c = Contexto())
+            {
+                var outra = new cash_conta_operacional { codi_empresa = 1, nome_conta_operacional = "CONTA 1.1.1.2", nume_codigo_extendido = "1.1.1.2", tipo_natureza_conta = "R",
+                                                         nume_nivel_primeiro = 1, nume_nivel_segundo = 1, nume_nivel_terceiro = 1, nume_nivel_quarto = 2 };
+                c.cash_conta_operacional.AddObject(outra);
+                c.SaveChanges();
+                var lancamento = new cash_conta_corrente { codi_banco_caixa = banco, data_movimento = Dia(5), tipo_movimento = "C", tipo_conta_origem = "M", valo_movimento = 100m, nome_origem_favorecido = "SOBRA" };
+                lancamento.cash_conta_corrente_rateio.Add(new cash_conta_corrente_rateio { codi_centro_custo = centro, codi_conta_operacional = folha, valo_rateio = 60m });
+                lancamento.cash_conta_corrente_rateio.Add(new cash_conta_corrente_rateio { codi_centro_custo = centro, codi_conta_operacional = outra.codi_conta_operacional, valo_rateio = 40m });
+                c.cash_conta_corrente.AddObject(lancamento);
+                c.SaveChanges();
+            }
+
+            var detalhe = Linhas("ColecaoDFCPorCentroDeCustoss", centro, true).Where(p => p.EndsWith("|@8")).Select(p => p.Split('|')[2]);
+            Assert.Equal(new[] { Valor(60m), Valor(40m) }, detalhe);
+        }
+
+        // A season's report lists only that season's share of a posting split between seasons
+        [Fact]
+        public void DFC_por_centro_detalhada_de_uma_safra_mostra_so_a_parte_da_safra()
+        {
+            short safra;
+            using (var c = Contexto())
+            {
+                var colheita = new farms_safra { nome_safra = "SOJA 23/24" };
+                c.farms_safra.AddObject(colheita);
+                c.SaveChanges();
+                safra = colheita.codi_safra;
+                var lancamento = new cash_conta_corrente { codi_banco_caixa = banco, data_movimento = Dia(5), tipo_movimento = "C", tipo_conta_origem = "M", valo_movimento = 100m, nome_origem_favorecido = "SOBRA" };
+                lancamento.cash_conta_corrente_rateio.Add(new cash_conta_corrente_rateio { codi_centro_custo = centro, codi_conta_operacional = folha, codi_safra = safra, valo_rateio = 70m });
+                lancamento.cash_conta_corrente_rateio.Add(new cash_conta_corrente_rateio { codi_centro_custo = centro, codi_conta_operacional = folha, valo_rateio = 30m });
+                c.cash_conta_corrente.AddObject(lancamento);
+                c.SaveChanges();
+            }
+
+            Assert.Equal(new[] { Valor(70m) }, Linhas("ColecaoDFCPorCentroDeCustoss", centro, true, safra).Where(p => p.EndsWith("|@8")).Select(p => p.Split('|')[2]));
+        }
+
         [Fact]
         public void DRE_detalhada_nao_junta_credito_manual_a_venda_de_mesmo_codigo()
         {

@@ -285,18 +285,18 @@ namespace Cash.Movimento.RelatoriosGerenciais
                         {
                             // vai na coleção dos lançamentos e verifica os lançamentos que têm o rateio como a conta escolhida
                             List<LanctosRateio> lanctosRateio = new List<LanctosRateio>();
-                            // Allocations are matched on account only, not on cost center. The
-                            // amount shown is the posting's allocation to this cost center,
-                            // filtered by the selected operating account and not by contaOp. A
-                            // posting split across several accounts can therefore show the same
-                            // cost-center total under each of them.
+                            // Postings are matched on account only, not on cost center. The
+                            // amount shown is the posting's allocation to this cost center and
+                            // to contaOp (and to the safra, when one is chosen), so a posting
+                            // split across several accounts shows each account its own share,
+                            // and one with none of it in this cost center is left out.
                             foreach (cash_caixa_diario lcto in cd.Where(p => p.hist_movimento != "TRANSF. C/C" && p.valo_movimento > 0 &&
                                                                              p.codi_caixa_diario_estorno == 0 && p.codi_caixa_diario_estornado == 0 &&
                                                                              p.cash_caixa_diario_rateio.Sum(p1 => p1.valo_rateio) > 0 &&
                                                                              p.cash_caixa_diario_rateio.Any(pf => pf.cash_conta_operacional != null && (pf.cash_conta_operacional.codi_conta_operacional == codigoConta && 
                                                                                                                                                 pf.cash_conta_operacional.nume_nivel_quarto == contaOp.nume_nivel_quarto))))
                             {
-                                var totalRateio = lcto.cash_caixa_diario_rateio.Where(p => p.codi_centro_custo == codigoCentroDeCustos && (codigoContaOperacional == 0 || p.codi_conta_operacional == codigoContaOperacional)).Sum(p => p.valo_rateio);
+                                var totalRateio = lcto.cash_caixa_diario_rateio.Where(p => p.codi_centro_custo == codigoCentroDeCustos && p.codi_conta_operacional == codigoConta && (codigoSafra == 0 || p.codi_safra == codigoSafra)).Sum(p => p.valo_rateio);
                                 if (totalRateio == 0)
                                 {
                                     continue;
@@ -315,7 +315,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                                                                                                                    q1.cash_conta_operacional != null && q1.cash_conta_operacional.codi_conta_operacional == codigoConta && 
                                                                                                                    q1.cash_conta_operacional.nume_nivel_quarto == contaOp.nume_nivel_quarto)))
                             {
-                                var totalRateio = lcto.cash_conta_corrente_rateio.Where(p => p.codi_centro_custo == codigoCentroDeCustos && (codigoContaOperacional == 0 || p.codi_conta_operacional == codigoContaOperacional)).Sum(p => p.valo_rateio);
+                                var totalRateio = lcto.cash_conta_corrente_rateio.Where(p => p.codi_centro_custo == codigoCentroDeCustos && p.codi_conta_operacional == codigoConta && (codigoSafra == 0 || p.codi_safra == codigoSafra)).Sum(p => p.valo_rateio);
                                 if (totalRateio == 0)
                                 {
                                     continue;
@@ -366,7 +366,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                                                                              p.cash_caixa_diario_rateio.Sum(p1 => p1.valo_rateio) > 0 && 
                                                                              p.cash_caixa_diario_rateio.Any(pf => pf.cash_conta_operacional != null && (pf.cash_conta_operacional.codi_conta_operacional == codigoConta && pf.cash_conta_operacional.nume_nivel_quarto == contaOp.nume_nivel_quarto))))
                             {
-                                var totalRateio = lcto.cash_caixa_diario_rateio.Where(p => p.codi_centro_custo == codigoCentroDeCustos && (codigoContaOperacional == 0 || p.codi_conta_operacional == codigoContaOperacional)).Sum(p => p.valo_rateio);
+                                var totalRateio = lcto.cash_caixa_diario_rateio.Where(p => p.codi_centro_custo == codigoCentroDeCustos && p.codi_conta_operacional == codigoConta && (codigoSafra == 0 || p.codi_safra == codigoSafra)).Sum(p => p.valo_rateio);
                                 if (totalRateio == 0)
                                 {
                                     continue;
@@ -389,7 +389,7 @@ namespace Cash.Movimento.RelatoriosGerenciais
                                                                                                                    q1.cash_conta_operacional != null && q1.cash_conta_operacional.codi_conta_operacional == codigoConta &&
                                                                                                                    q1.cash_conta_operacional.nume_nivel_quarto == contaOp.nume_nivel_quarto)))
                             {
-                                var totalRateio = lcto.cash_conta_corrente_rateio.Where(p => p.codi_centro_custo == codigoCentroDeCustos && (codigoContaOperacional == 0 || p.codi_conta_operacional == codigoContaOperacional)).Sum(p => p.valo_rateio);
+                                var totalRateio = lcto.cash_conta_corrente_rateio.Where(p => p.codi_centro_custo == codigoCentroDeCustos && p.codi_conta_operacional == codigoConta && (codigoSafra == 0 || p.codi_safra == codigoSafra)).Sum(p => p.valo_rateio);
                                 if (totalRateio == 0)
                                 {
                                     continue;
