@@ -190,9 +190,11 @@ namespace Cash.FolhaPagamento.FolhaMensal
 						if (setor == null)
 						{
 							MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", o funcionário " + funcionario.nome_funcionario + " não está alocado em um Departamento/Setor.", CorFundo.VERMELHO);
-							// Returning here abandons the whole run without SaveChanges: entries
-							// already added to the context for earlier employees stay pending in
-							// Contexto and are saved by the next SaveChanges on it.
+							// Returning here abandons the whole run without SaveChanges, and the
+							// entries it added or changed for earlier employees are undone in
+							// Contexto, so no later SaveChanges on it writes them.
+							foreach (var novo in Contexto.ObjectStateManager.GetObjectStateEntries(System.Data.EntityState.Added).Select(p => p.Entity).OfType<cash_folha_pagamento>().ToList()) Contexto.Detach(novo);
+							Contexto.Refresh(RefreshMode.StoreWins, Contexto.cash_folha_pagamento);
 							return;
 						}
 
@@ -252,8 +254,10 @@ namespace Cash.FolhaPagamento.FolhaMensal
 					if (eventoDescontoQuinzena == null)
 					{
 						MensagemAlerta.Exibe(UsuarioRegistrado.nome_usuario + ", O EVENTO nº 7-DESCONTO DE ADTO QUINZENAL não está Cadastrado.", CorFundo.AMARELO);
-						// As above, a missing event 7 returns before SaveChanges, leaving any
-						// entries added so far unsaved but still tracked by the context.
+						// As above, a missing event 7 returns before SaveChanges, and the
+						// entries added or changed so far are undone.
+						foreach (var novo in Contexto.ObjectStateManager.GetObjectStateEntries(System.Data.EntityState.Added).Select(p => p.Entity).OfType<cash_folha_pagamento>().ToList()) Contexto.Detach(novo);
+						Contexto.Refresh(RefreshMode.StoreWins, Contexto.cash_folha_pagamento);
 						return;
 					}
 
