@@ -259,11 +259,10 @@ namespace Cash.Movimento.ContasReceber
 			//*** Calcula o total de novos itens ***
 			foreach (SelecaoAcrescimoDescontoItem item in lancamentosPanel.Children)
 			{
-				// Entries that already exist in the database are counted through
-				// ContaReceber.cash_conta_receber_dedu_acres above. Only rows whose key is not yet
-				// in the context are added here, so saved entries are not counted twice. This runs
-				// one database query per row on screen.
-				if (!Contexto.cash_conta_receber_dedu_acres.Any(p => p.codi_conta_receber_dedu_acres == item.AcrescimoDesconto.codi_conta_receber_dedu_acres))
+				// Entries already in ContaReceber.cash_conta_receber_dedu_acres, saved or attached
+				// by a confirm that stopped on a later row, are counted above. Only rows not yet
+				// in that collection are added here, so no entry is counted twice.
+				if (!ContaReceber.cash_conta_receber_dedu_acres.Contains(item.AcrescimoDesconto))
 				{
 					if (item.AcrescimoDesconto.tipo_dedu_acres == "J") totalJuros += item.AcrescimoDesconto.valo_dedu_acres;
 					else if (item.AcrescimoDesconto.tipo_dedu_acres == "M") totalMulta += item.AcrescimoDesconto.valo_dedu_acres;
