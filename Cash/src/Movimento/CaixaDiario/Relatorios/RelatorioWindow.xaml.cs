@@ -766,7 +766,7 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                     relatorio.DefineParametro("caixaAindaAberto", GerenciadorCaixaDiario.VerificarStatusCaixa(caixaDiarioControleSelecionado) != "F");
                     var printerPort = new ConversorPortaImpressora().Convert(PontoDeAcesso.port_impressora_ticket, null, null, null);
                     // With a Bematech model and a configured ticket port, the stock report goes
-                    // straight to the printer and the viewer is skipped.
+                    // straight to the printer and the viewer is skipped when it can print there.
                     if (ModeloImpressoraCaixaDiario.Contains("BEMATECH") && !string.IsNullOrEmpty(printerPort.ToString()))
                     {
                         var emulador = GerenciadorImpressoras.AcionaImpressora("CaixaDiario");
@@ -774,7 +774,7 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                         // Limited to 62 characters so the issue line fits one printed line.
                         var dataMovimentacao = TrataString.Trunca("Emissão:" + DateTime.Now.ToShortDateString() + " as " + DateTime.Now.ToShortTimeString() + " - " + Login.UsuarioRegistrado.nome_usuario, 62);
                         // Direct printing runs only for a Bematech emulation on a 64-bit client.
-                        // Otherwise nothing is printed, but the method still returns.
+                        // Otherwise the report opens in the viewer, as the other reports do.
                         if (emulador.Contains("BEMATECH") && Login.Versao64Bits)
                         {
                             Impressoras.MP2064.ImprimeBmpEspecial(imagePath, -1, 100, 0);
@@ -810,9 +810,9 @@ namespace Cash.Movimento.CaixaDiario.Relatorios
                             // Bematech branch.
                             Impressoras.MP2064.AcionaGuilhotina(0);
                             Impressoras.MP2064.FechaPorta();
+                            carregandoOperacaoParalelaImage.Visibility = Visibility.Hidden;
+                            return;
                         }
-                        carregandoOperacaoParalelaImage.Visibility = Visibility.Hidden;
-                        return;
                     }
                 }
             }
