@@ -73,6 +73,13 @@ namespace Enterprise.Tests.TitaniumBase
         }
 
         [Fact]
+        public void ZipComSenhaQueNaoGravaAvisaOChamador()
+        {
+            var zip = Path.Combine(pasta, "nao_existe", "log.zip");
+            Assert.ThrowsAny<Exception>(() => GerenciadorArquivos.CriarArquivoZipComSenha(new List<string> { Arquivo("log.txt", "linha") }, zip, "s3nha"));
+        }
+
+        [Fact]
         public void EntradaForaDaPastaNaoEExtraida()
         {
             var zip = Path.Combine(pasta, "malicioso.zip");

@@ -167,10 +167,9 @@ namespace Titanium.Utilitarios
                         catch (Exception){}
                     }
                 }
-                // Failures while adding or saving are swallowed, so a missing or partial zip gives
-                // no signal to the caller.
-                try { zip.Save(arquivoZipDestino); }
-                catch (Exception) {}
+                // Failures while adding are swallowed; a failed save reaches the caller as its
+                // exception, like the other zip methods here.
+                zip.Save(arquivoZipDestino);
             }
         }
         /// <summary>
