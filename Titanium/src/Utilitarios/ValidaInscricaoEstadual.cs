@@ -193,11 +193,13 @@ namespace Titanium.Utilitarios
                         sCpo = (sInscricao.Trim() + "000000000").Substring(0, 9);
                         iDigito = 9;
                         // Only numbers starting with 03 are checked. The weights run 9 down to 2
-                        // over the first eight digits.
+                        // over the first eight digits, and the sum starts at 5 up to 03017000, at
+                        // 9 up to 03019022 and at 0 above.
                         if (sCpo.Substring(0, 2) == "03")
                         {
                             sCpo = (sInscricao.Trim() + "000000000").Substring(0, 9);
-                            iSoma = 0;
+                            int iFaixa = int.Parse(sCpo.Substring(0, 8));
+                            iSoma = iFaixa <= 3017000 ? 5 : iFaixa <= 3019022 ? 9 : 0;
                             for (iIndice = 1; iIndice <= 8; iIndice++)
                             {
                                 int iPeso = int.Parse(sCpo.Substring(iIndice - 1, 1));
@@ -207,10 +209,10 @@ namespace Titanium.Utilitarios
 
                             int iSub1 = iSoma % 11;
                             int iSub2 = 11 - iSub1;
-                            // Only the last character of 11 - remainder is kept. A remainder of 0
-                            // gives 11, so the digit is 1; a remainder of 1 gives 10, so the digit
-                            // is 0.
-                            sAux = Convert.ToString(iSub2).Substring(Convert.ToString(iSub2).Length - 1);
+                            // Only the last character of 11 - remainder is kept, so a remainder of
+                            // 1 gives 10 and the digit 0. A remainder of 0 gives 1 in the middle
+                            // range and 0 elsewhere.
+                            sAux = iSub1 == 0 ? (iFaixa > 3017000 && iFaixa <= 3019022 ? "1" : "0") : Convert.ToString(iSub2).Substring(Convert.ToString(iSub2).Length - 1);
                             sChave = sCpo.Substring(0, 8) + sAux;
                             if (sChave == sInscricao) validaInscricaoEstadual = true;
                         }
