@@ -273,7 +273,7 @@ namespace Titanium.Utilitarios
                                     // The final key rebuilds the six leading digits, then the
                                     // digit from this pass, then the digit from the first pass.
                                     sChave = sCpo.Substring(0, 6) + sAux + sCampo;
-                                    if (sChave == sInscricao) validaInscricaoEstadual = true;
+                                    validaInscricaoEstadual = sChave == sInscricao;
                                 }
                             }
                             else if (("679".IndexOf(sCpo.Substring(0, 1), 0, StringComparison.OrdinalIgnoreCase) + 1) > 0 && sCpo.Length == 8)
@@ -309,7 +309,7 @@ namespace Titanium.Utilitarios
                                     sAux = (iSub1 == 0 ? "0" : Convert.ToString(11 - iSub1)).Substring(
                                         (iSub1 == 0 ? "0" : Convert.ToString(11 - iSub1)).Length - 1);
                                     sChave = sCpo.Substring(0, 6) + sAux + sCampo;
-                                    if (sChave == sInscricao) validaInscricaoEstadual = true;
+                                    validaInscricaoEstadual = sChave == sInscricao;
                                 }
                             }
                             else if (("0123456789".IndexOf(sCpo.Substring(1, 1), 0, StringComparison.OrdinalIgnoreCase) + 1) > 0 && sCpo.Length == 9)
@@ -350,7 +350,7 @@ namespace Titanium.Utilitarios
                                     sAux = (iSub1 == 0 ? "0" : Convert.ToString(iModulo - iSub1)).Substring(
                                         (iSub1 == 0 ? "0" : Convert.ToString(iModulo - iSub1)).Length - 1);
                                     sChave = sCpo.Substring(0, 7) + sAux + sCampo;
-                                    if (sChave == sInscricao) validaInscricaoEstadual = true;
+                                    validaInscricaoEstadual = sChave == sInscricao;
                                 }
                             }
                         }
@@ -606,7 +606,7 @@ namespace Titanium.Utilitarios
                             if (iSub2 < 2) iSub2 = 11;
                             sCampo = (11 - iSub2).ToString();
                             sChave = sCpo.Substring(0, 12) + sCampo;
-                            if (sChave == sInscricao) validaInscricaoEstadual = true;
+                            validaInscricaoEstadual = sChave == sInscricao;
                         }
                     }
                     break;
@@ -696,7 +696,7 @@ namespace Titanium.Utilitarios
                             if (iSub2 > 9) iSub2 = 0;
                             sCampo = Convert.ToString(iSub2).Substring(Convert.ToString(iSub2).Length - 1);
                             sChave = sCpo.Substring(0, 8) + sCampo;
-                            if (sChave == sInscricao) validaInscricaoEstadual = true;
+                            validaInscricaoEstadual = sChave == sInscricao;
                         }
                     }
                     break;
