@@ -193,11 +193,13 @@ namespace Titanium.Utilitarios
                         sCpo = (sInscricao.Trim() + "000000000").Substring(0, 9);
                         iDigito = 9;
                         // Only numbers starting with 03 are checked. The weights run 9 down to 2
-                        // over the first eight digits.
+                        // over the first eight digits, and the sum starts at 5 up to 03017000, at
+                        // 9 up to 03019022 and at 0 above.
                         if (sCpo.Substring(0, 2) == "03")
                         {
                             sCpo = (sInscricao.Trim() + "000000000").Substring(0, 9);
-                            iSoma = 0;
+                            int iFaixa = int.Parse(sCpo.Substring(0, 8));
+                            iSoma = iFaixa <= 3017000 ? 5 : iFaixa <= 3019022 ? 9 : 0;
                             for (iIndice = 1; iIndice <= 8; iIndice++)
                             {
                                 int iPeso = int.Parse(sCpo.Substring(iIndice - 1, 1));
@@ -207,10 +209,10 @@ namespace Titanium.Utilitarios
 
                             int iSub1 = iSoma % 11;
                             int iSub2 = 11 - iSub1;
-                            // Only the last character of 11 - remainder is kept. A remainder of 0
-                            // gives 11, so the digit is 1; a remainder of 1 gives 10, so the digit
-                            // is 0.
-                            sAux = Convert.ToString(iSub2).Substring(Convert.ToString(iSub2).Length - 1);
+                            // Only the last character of 11 - remainder is kept, so a remainder of
+                            // 1 gives 10 and the digit 0. A remainder of 0 gives 1 in the middle
+                            // range and 0 elsewhere.
+                            sAux = iSub1 == 0 ? (iFaixa > 3017000 && iFaixa <= 3019022 ? "1" : "0") : Convert.ToString(iSub2).Substring(Convert.ToString(iSub2).Length - 1);
                             sChave = sCpo.Substring(0, 8) + sAux;
                             if (sChave == sInscricao) validaInscricaoEstadual = true;
                         }
@@ -271,7 +273,7 @@ namespace Titanium.Utilitarios
                                     // The final key rebuilds the six leading digits, then the
                                     // digit from this pass, then the digit from the first pass.
                                     sChave = sCpo.Substring(0, 6) + sAux + sCampo;
-                                    if (sChave == sInscricao) validaInscricaoEstadual = true;
+                                    validaInscricaoEstadual = sChave == sInscricao;
                                 }
                             }
                             else if (("679".IndexOf(sCpo.Substring(0, 1), 0, StringComparison.OrdinalIgnoreCase) + 1) > 0 && sCpo.Length == 8)
@@ -307,7 +309,7 @@ namespace Titanium.Utilitarios
                                     sAux = (iSub1 == 0 ? "0" : Convert.ToString(11 - iSub1)).Substring(
                                         (iSub1 == 0 ? "0" : Convert.ToString(11 - iSub1)).Length - 1);
                                     sChave = sCpo.Substring(0, 6) + sAux + sCampo;
-                                    if (sChave == sInscricao) validaInscricaoEstadual = true;
+                                    validaInscricaoEstadual = sChave == sInscricao;
                                 }
                             }
                             else if (("0123456789".IndexOf(sCpo.Substring(1, 1), 0, StringComparison.OrdinalIgnoreCase) + 1) > 0 && sCpo.Length == 9)
@@ -348,7 +350,7 @@ namespace Titanium.Utilitarios
                                     sAux = (iSub1 == 0 ? "0" : Convert.ToString(iModulo - iSub1)).Substring(
                                         (iSub1 == 0 ? "0" : Convert.ToString(iModulo - iSub1)).Length - 1);
                                     sChave = sCpo.Substring(0, 7) + sAux + sCampo;
-                                    if (sChave == sInscricao) validaInscricaoEstadual = true;
+                                    validaInscricaoEstadual = sChave == sInscricao;
                                 }
                             }
                         }
@@ -604,7 +606,7 @@ namespace Titanium.Utilitarios
                             if (iSub2 < 2) iSub2 = 11;
                             sCampo = (11 - iSub2).ToString();
                             sChave = sCpo.Substring(0, 12) + sCampo;
-                            if (sChave == sInscricao) validaInscricaoEstadual = true;
+                            validaInscricaoEstadual = sChave == sInscricao;
                         }
                     }
                     break;
@@ -694,7 +696,7 @@ namespace Titanium.Utilitarios
                             if (iSub2 > 9) iSub2 = 0;
                             sCampo = Convert.ToString(iSub2).Substring(Convert.ToString(iSub2).Length - 1);
                             sChave = sCpo.Substring(0, 8) + sCampo;
-                            if (sChave == sInscricao) validaInscricaoEstadual = true;
+                            validaInscricaoEstadual = sChave == sInscricao;
                         }
                     }
                     break;
